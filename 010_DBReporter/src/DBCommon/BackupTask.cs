@@ -1,0 +1,15 @@
+using MelneRio.Enums;
+
+namespace DBReporter.DBCommon
+{
+    public class BackupTask : EnumeratingTask
+    {
+        /// <summary>
+        /// Reuses the container handling from EnumeratingTask and overrides only the task type.
+        /// </summary>
+        public BackupTask()
+        {
+            this.taskType = ReporterTaskType.Backup;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using MelneRio.Enums;
+
+namespace DBReporter.DBCommon
+{
+    public class ChangesCollectingTask : EnumeratingTask
+    {
+        /// <summary>
+        /// Shares the container handling and label of EnumeratingTask, with its own task type.
+        /// </summary>
+        public ChangesCollectingTask()
+        {
+            this.taskType = ReporterTaskType.ChangesCollect;
+        }
+    }
+}

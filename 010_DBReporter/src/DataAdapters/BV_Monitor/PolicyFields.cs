@@ -1,0 +1,24 @@
+namespace DBReporter.DataAdapters.BV_Monitor;
+
+/// <summary>
+/// Summary description for PolicyFields
+/// </summary>
+public static class PolicyFields
+{
+	public const string ID = "ID";
+	public const string Name = "Name";
+	/// <summary>
+	/// Policy names allow 300 characters, and descriptions 500.
+	/// </summary>
+	public const int NameLength = 300;
+	public const string Description = "Description";
+	public const int DescriptionLength = 500;
+	public const string ApprovalType = "ApprovalType";
+	public const string Created = "Created";
+	public const string Enabled = "Enabled";
+	public const string Deleted = "Deleted";
+	public const string RootObject = "RootObject";
+	public const string Modified = "Modified";
+	public const string Priority = "Priority";
+	public const string ObjectType = "ObjectType";
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Data;
+using Microsoft.Data.SqlClient;
+
+namespace DBReporter.DataAdapters
+{
+    /// <summary>
+    /// Wrapper class for reporter.FillReportCache_BackupRestoreSession_Users procedure
+    /// </summary>
+    public sealed class FillReportCache_BackupRestoreSession_Users : PRBase
+    {
+
+        public FillReportCache_BackupRestoreSession_Users() : base("reporter.FillReportCache_BackupRestoreSession_Users")
+        {
+            AddParameter("@SessionID", ParameterDirection.Input, "SessionID", DbType.Int32, 10, 0, 0);
+        }
+
+        public FillReportCache_BackupRestoreSession_Users(SqlConnection connection) : this() { SetConnection(connection); }
+        public FillReportCache_BackupRestoreSession_Users(SqlConnection connection, SqlTransaction transction) : this()
+        {
+            SetConnection(connection);
+            SetTransaction(transction);
+        }
+
+        /// <summary>
+        /// Convenience form without a transaction; inside one, construct with the transaction
+        /// overload and assign SessionID afterwards.
+        /// </summary>
+        public FillReportCache_BackupRestoreSession_Users( SqlConnection connection, int _sessionID ) : this( connection )
+        {
+            SessionID  = _sessionID;
+        }
+
+        public int  SessionID 
+        {
+            // Write-only; the key must stay "@SessionID" to reach the parameter declared above.
+            set { SetValue("@SessionID", value); }
+        }
+    }
+}

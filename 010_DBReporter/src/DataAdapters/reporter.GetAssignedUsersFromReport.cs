@@ -1,0 +1,40 @@
+using System;
+using System.Data;
+using Microsoft.Data.SqlClient;
+
+namespace DBReporter.DataAdapters
+{
+    /// <summary>
+    /// Wrapper class for reporter.GetAssignedUsersFromReport procedure
+    /// </summary>
+    public sealed class GetAssignedUsersFromReport : PRBase
+    {
+
+        public GetAssignedUsersFromReport() : base("reporter.GetAssignedUsersFromReport")
+        {
+            AddParameter("@report_id", ParameterDirection.Input, "report_id", DbType.Int32, 10, 0, 0);
+        }
+
+        public GetAssignedUsersFromReport(SqlConnection connection) : this() { SetConnection(connection); }
+        public GetAssignedUsersFromReport(SqlConnection connection, SqlTransaction transction) : this()
+        {
+            SetConnection(connection);
+            SetTransaction(transction);
+        }
+
+        /// <summary>
+        /// Binds no transaction; construct with the transaction overload and assign report_id
+        /// afterwards to run inside one.
+        /// </summary>
+        public GetAssignedUsersFromReport( SqlConnection connection, int _report_id ) : this( connection )
+        {
+            report_id  = _report_id;
+        }
+
+        public int  report_id 
+        {
+            // Write-only; the key "@report_id" must stay identical to the AddParameter name.
+            set { SetValue("@report_id", value); }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace ReportWriters
+{
+	/// <summary>
+	/// Document output format choices.
+	/// </summary>
+	public enum RTFPDFFormat
+	{
+		RTF,
+		PDF,
+	}
+}

@@ -1,0 +1,12 @@
+namespace ReportWriters.ReportFormatters.Reporter.Visio
+{
+	/// <summary>
+	/// License level that governs report generation.
+	/// </summary>
+	public enum LicenseStates
+	{
+		Normal,
+		Evaluation,
+		NotEnoughLicense
+	}
+}

@@ -1,0 +1,19 @@
+namespace MelneRio.Agent.DataCollectionService.Interface.Collector.Dto.Events;
+
+using ProtoBuf;
+
+[ProtoContract]
+public class CollectionEventDto : INotificationDataDto, IHaveCollectionInfo, IHaveTaskInfo
+{
+    [ProtoMember(1)]
+    public Guid CollectionId { get; set; }
+
+    [ProtoMember(2)]
+    public string CollectionName { get; set; }
+
+    [ProtoMember(3)]
+    public Guid TaskId { get; set; }
+
+    [ProtoMember(4)]
+    public string TaskName { get; set; }
+}

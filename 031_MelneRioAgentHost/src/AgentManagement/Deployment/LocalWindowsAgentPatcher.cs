@@ -1,0 +1,133 @@
+using Microsoft.Extensions.Logging;
+using System;
+using System.Security.Cryptography;
+using MelneRio.Agent.AgentUpdaterService.Interface;
+using MelneRio.Agent.Deployment.Common;
+using MelneRio.Agent.Deployment.Management.Security;
+using MelneRio.Agent.Deployment.Management.Serialization;
+using MelneRio.Agent.Deployment.Scenarios;
+using MelneRio.Agent.Deployment.Scenarios.Activities.Builders;
+using MelneRio.Agent.Deployment.Scenarios.Activities.Builders.Specs;
+using MelneRio.Agent.Interface;
+using MelneRio.Agent.Interface.HostInterfaces;
+using MelneRio.Agent.Interface.Models;
+using MelneRio.Agent.Interface.Models.AgentTasks;
+using MelneRio.Agent.Interface.Models.Deployment;
+using MelneRio.Agent.Interface.Models.InternalTokens;
+using MelneRio.Agent.Interface.Security;
+using MelneRio.Agent.Security.CylenoSentry;
+using MelneRio.Agent.Deployment.Management.Modifiers;
+using Microsoft.Win32;
+
+namespace MelneRio.Agent.Host.AgentManagement.Deployment;
+
+/// <summary>
+/// Provides patching of a local agent
+/// </summary>
+internal class LocalWindowsAgentPatcher : WindowsAgentDeployer
+{
+    private readonly ILogger _logger;
+
+    private readonly AgentId _agentId;
+    private readonly AgentInstanceId _instanceId;
+    private readonly AgentType _agentType;
+    /// <summary>
+    /// Name of the host server
+    /// </summary>
+    private readonly string _hostName;
+    private readonly AgentDeploymentConfig _deploymentConfig;
+    private readonly OneAgentHostServerConfig _hostServerConfig;
+    private readonly IAgentUpdaterContract _agentUpdater;
+    private readonly IPathResolver _pathResolver;
+    private readonly ISerializerProvider _serializerProvider;
+
+    public LocalWindowsAgentPatcher(
+        AgentId agentId,
+        AgentInstanceId instanceId,
+        AgentType agentType,
+        string hostName,
+        EAgentTaskType taskType,
+        AgentDeploymentConfig deploymentConfig,
+        OneAgentHostServerConfig hostServerConfig,
+        IAgentTaskManager agentTaskManager,
+        IAgentUpdaterContract agentUpdater,
+        IPathResolver pathResolver,
+        ISerializerProvider serializerProvider,
+        ILogger logger) :
+        base(
+            agentId,
+            instanceId,
+            hostName,
+            taskType,
+            agentTaskManager,
+            pathResolver
+        )
+    {
+        _logger = logger;
+        _agentId = agentId;
+        _instanceId = instanceId;
+        _agentType = agentType;
+        _hostName = hostName;
+        _hostServerConfig = hostServerConfig;
+        _deploymentConfig = deploymentConfig;
+        _agentUpdater = agentUpdater;
+        _pathResolver = pathResolver;
+        _serializerProvider = serializerProvider;
+    }
+
+    protected override Guid DoStart(StartAgentTaskDto taskSpec)
+    {
+        var taskId = base.DoStart(taskSpec);
+
+        var serializer = _serializerProvider.Current;
+        var parameters = new ActivityParametersDto
+        {
+            Serializer = serializer.Type,
+            SerializedParameters = serializer.Serialize(taskSpec.ActivityParameters)
+        };
+
+        _agentUpdater.StartUpdate(parameters);
+
+        return taskId;
+    }
+
+   
+    protected override TordeToActivityParameters PrepareActivity(Guid activityId, Guid agentTaskId)
+    {
+        var taskBuilderSpec = PrepareTaskBuilderSpec();
+        var taskBuilder = new LocalWindowsAgentPatchTaskBuilder(activityId, agentTaskId, taskBuilderSpec, _logger);
+        var activity = taskBuilder.Build();
+
+        return activity;
+    }
+
+    private LocalWindowsAgentPatchSpec PrepareTaskBuilderSpec()
+    {
+        var agentSpec = new AgentSpec(
+            _agentId,
+            _instanceId,
+            _agentType,
+            new AgentHostSpec(_hostName, _hostServerConfig.Port, _hostServerConfig.CertificateThumbprint),
+            null);
+        var deploymentServiceSpec = PrepareDeploymentServiceSpec(_deploymentConfig);
+        var dotNetInstallationSpec = PrepareDotNetInstallationSpec(_deploymentConfig);
+        var agentMspSpec = PrepareAgentMspSpec(_deploymentConfig);
+        return new LocalWindowsAgentPatchSpec(
+            agentSpec,
+            deploymentServiceSpec,
+            dotNetInstallationSpec,
+            agentMspSpec);
+    }
+
+    protected override string GetFilePath(params string[] path) => _pathResolver.GetRelative(path);
+
+    protected override DeploymentServiceSpec PrepareDeploymentServiceSpec(AgentDeploymentConfig deploymentConfig)
+    {
+        return new(
+            serviceName: "MelneRioDeploymentSvc",
+            dependencies: [],
+            packageDirectory: deploymentConfig.DeploymentServiceDeploymentDirectory,
+            serviceFileName: "MelneRio.Agent.Deployment.Service.exe",
+            verificationInfo: GetSignatureVerificationSpec(CommonDeploymentConstants.DeploymentService));
+    }
+}

@@ -1,0 +1,32 @@
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using MelneRio.Agent.Security.Interfaces;
+
+namespace MelneRio.Agent.Security.EfCore.ValueConversion
+{
+    public class BinaryValueEncryptor : ValueConverter<byte[], byte[]>
+    {
+        /// <summary>
+        /// The encryptor is disposed when Create returns, yet the conversion lambdas keep using it
+        /// on every later read and write.
+        /// </summary>
+        public static ValueConverter Create(IEncryptionProvider encryptionProvider)
+        {
+            using var encryptor = encryptionProvider.GetEncryptor();
+
+            return new BinaryValueEncryptor(encryptor);
+        }
+
+        internal BinaryValueEncryptor(IEncryptor encryptor, ConverterMappingHints? mappingHints = null)
+            : base(
+                  v => encryptor.Encrypt(v),
+                  e => encryptor.Decrypt(e),
+                  mappingHints)
+        { }
+
+        /// <summary>
+        /// False means EF Core does not pass nulls to the converter, so a null column stays null
+        /// and is never encrypted.
+        /// </summary>
+        public override bool ConvertsNulls => false;
+    }
+}

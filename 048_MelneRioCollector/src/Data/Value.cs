@@ -1,0 +1,9 @@
+namespace MelneRio.Collector.Data
+{
+   /// <summary>
+   /// Base for values. It declares no members.
+   /// </summary>
+   abstract class Value
+   {
+   }
+}

@@ -1,0 +1,15 @@
+namespace Collector.ExtPlatform.Models
+{
+	public enum ServerStateEnum
+	{
+		/// <summary>
+		/// Explicit numbers keep stored or exchanged states stable.
+		/// </summary>
+		Available = 0,
+		NotAvailable = 1,
+		RequiredUpgrade = 2,
+		UpdateExists = 3,
+		UnsupportedVersion = 4,
+		Failed = 5
+	}
+}

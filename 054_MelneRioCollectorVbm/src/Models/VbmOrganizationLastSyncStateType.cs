@@ -1,0 +1,10 @@
+namespace MelneRio.Collector.Vbm.Models;
+
+public enum VbmOrganizationLastSyncStateType
+{
+    /// <summary>
+    /// Incremental is 0, so it is the default when unset.
+    /// </summary>
+    Incremental,
+    Full
+}

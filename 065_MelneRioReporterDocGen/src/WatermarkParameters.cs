@@ -1,0 +1,6 @@
+namespace MelneRio.Reporter.DocGen;
+
+public class WatermarkParameters
+{
+    public string? Text { get; set; }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Cyleno.Reporter.CachingService.Common.Models.Exceptions;
+
+public abstract class
+    BaseCachingServiceException : Exception
+{
+    /// <summary>
+    /// Shown when no specific message applies to the failure.
+    /// </summary>
+    private const string DefaultMessage =
+        "Failed to perform the operation. " +
+        "Unknown Cyleno ONE Caching serivce error. " +
+        "If the issue persists, contact the technical support team.";
+}

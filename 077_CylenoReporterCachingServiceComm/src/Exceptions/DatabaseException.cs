@@ -1,0 +1,11 @@
+namespace Cyleno.Reporter.CachingService.Common.Models.Exceptions;
+
+public class DatabaseException : BaseCachingServiceException
+{
+	/// <summary>
+	/// Message is a get-only auto-property that no constructor here sets.
+	/// </summary>
+	private const string DefaultMessage = "Failed to perform the operation. Unknown reporting database error. If the issue persists, contact the technical support team.";
+
+	public override string Message { get; }
+}

@@ -1,0 +1,13 @@
+namespace Cyleno.Reporter.CachingService.Common.Models.Exceptions;
+
+public class MaintenanceException : BaseCachingServiceException
+{
+	/// <summary>
+	/// MaintenanceState and Message are get-only properties that no constructor here sets.
+	/// </summary>
+	private const string DefaultMessage = "Cyleno ONE Caching service is temporarily unavailable";
+
+	public Models.Maintenance.MaintenanceState MaintenanceState { get; }
+
+	public override string Message { get; }
+}

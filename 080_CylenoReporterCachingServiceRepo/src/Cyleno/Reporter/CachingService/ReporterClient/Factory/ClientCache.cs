@@ -1,0 +1,60 @@
+using Microsoft.Extensions.Logging;
+using Cyleno.Reporter.CachingService.Common;
+using Cyleno.Reporter.CachingService.Common.Models.Abstract.ReporterClient;
+
+namespace Cyleno.Reporter.CachingService.ReporterClient.Factory;
+
+internal class ClientCache : IClientCache
+{
+	private record CachedClient(Key Key, ReporterItem ReporterItem);
+
+	/// <summary>
+	/// Value equality over both fields, so a change to either the URL or the thumbprint counts as a
+	/// new key.
+	/// </summary>
+	private record struct Key(string Url, string? CertificateThumbprint);
+
+	private readonly object _lock;
+	private CachedClient? _cachedClient;
+	private ILogger<ClientCache> _logger;
+
+	public ClientCache(ILogger<ClientCache> logger)
+	{
+		this._logger = logger;
+		_lock = new object();
+	}
+
+	public IReporterClient GetOrAdd(string url, string certificateThumbprint, Func<ReporterItem> creationAction)
+	{
+        // Check, dispose and replace run as one step, so concurrent callers cannot interleave
+        // them.
+        lock (_lock)
+		{
+			Key key = new Key(url, certificateThumbprint);
+			if (_cachedClient is null || !_cachedClient.Key.Equals(key))
+			{
+				if (_cachedClient is not null)
+				{
+					_logger.LogInformation("Remove obsolete cached REST client for URL {URL} and certificate thumbprint {Certificate}",
+                        _cachedClient.Key.Url, _cachedClient.Key.CertificateThumbprint);
+					// The stale item is disposed before its replacement is created.
+					_cachedClient.ReporterItem.DisposeSafe(_logger);
+				}
+				ReporterItem newClient = creationAction();
+				_cachedClient = new CachedClient(key, newClient);
+                _logger.LogInformation("REST client saved to cache for URL {URL} and certificate thumbprint {Certificate}", url, certificateThumbprint);
+			}
+			// A later call with another key disposes this client's resources.
+			return _cachedClient.ReporterItem.Client;
+		}
+	}
+
+	public void Dispose()
+	{
+		lock (_lock)
+		{
+            _cachedClient?.ReporterItem?.Dispose();
+			_cachedClient = null;
+		}
+	}
+}

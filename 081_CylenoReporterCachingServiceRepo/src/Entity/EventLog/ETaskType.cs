@@ -1,0 +1,10 @@
+namespace Cyleno.Reporter.CachingService.Repository.Entity.EventLog;
+
+/// <summary>
+/// Distinguishes infrastructure collection tasks from report data collection tasks.
+/// </summary>
+public enum ETaskType
+{
+    InfrastructureCollection,
+    ReportDataCollection
+}

@@ -1,0 +1,73 @@
+using Microsoft.Extensions.Hosting;
+using Cyleno.Reporter.CachingService.Resources;
+using System;
+
+namespace Cyleno.Reporter.CachingService.WebApi.Framework
+{
+    /// <summary>
+    /// Process-wide holder of the one web host; InitializeInstance must run before Instance is
+    /// read.
+    /// </summary>
+    public class CWebHostStarter : IDisposable
+    {
+        private static CWebHostStarter _instance;
+        private readonly IWebApiHostCreator _hostCreator;
+
+        private IHost _webHost;
+
+        public static void InitializeInstance(IWebApiHostCreator hostCreator)
+        {
+            // Calling again replaces the instance without disposing the old host.
+            _instance = new CWebHostStarter(hostCreator);
+        }
+
+        public static CWebHostStarter Instance
+        {
+            get
+            {
+                if (_instance == null)
+                {
+                    throw new Exception("Web host starter is not initialized.");
+                }
+
+                return _instance;
+            }
+        }
+
+        private CWebHostStarter(IWebApiHostCreator hostCreator)
+        {
+            _hostCreator = hostCreator;
+        }
+
+        /// <summary>
+        /// async void: the caller cannot await startup, and a StartAsync failure is not passed back
+        /// to it.
+        /// </summary>
+        public async void StartWebHost()
+        {
+            _webHost = _hostCreator.CreateWebHost();
+            await _webHost.StartAsync();
+            Console.WriteLine("Service started.");
+        }
+
+        /// <summary>
+        /// Stops and disposes the current host, then builds a new one from the same creator.
+        /// </summary>
+        public async void RestartWebHost()
+        {
+            Console.WriteLine("Restarting web host...");
+
+            await _webHost.StopAsync();
+            _webHost.Dispose();
+            StartWebHost();
+        }
+
+        public void Dispose()
+        {
+            Console.WriteLine("Stopping web host...");
+            // Blocks until the host has stopped, since Dispose cannot be async.
+            _webHost.StopAsync().GetAwaiter().GetResult();
+            _webHost.Dispose();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Cyleno.Reporter.Entities;
+
+namespace Cyleno.Reporter.Entities.Migrations
+{
+    [DbContext(typeof(ReporterDbContext))]
+    [Migration("20190507153506_DeploymentProjects")]
+    public partial class DeploymentProjects : Microsoft.EntityFrameworkCore.Migrations.Migration
+    {
+        public DeploymentProjects()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Cyleno.Reporter.Entities.Migrations
+{
+    public partial class DashboardSidVisibilityMigration : Migration
+    {
+    }
+}

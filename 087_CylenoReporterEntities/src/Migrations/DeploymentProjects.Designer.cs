@@ -1,0 +1,3619 @@
+using System;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using Cyleno.Reporter.Entities.Reporter.DeploymentProjects;
+
+namespace Cyleno.Reporter.Entities.Migrations
+{
+    [DbContext(typeof(ReporterDbContext))]
+    [Migration("20190507153506_DeploymentProjects")]
+    public partial class DeploymentProjects : Migration
+    {
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+            modelBuilder
+                .HasDefaultSchema("reporter")
+                .HasAnnotation("ProductVersion", "2.2.0-rtm-35687")
+                .HasAnnotation("Relational:MaxIdentifierLength", 128)
+                .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Common.CommonUser", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("DisplayName")
+                        .HasColumnName("DisplayName")
+                        .HasMaxLength(500);
+
+                    b.Property<string>("Domain")
+                        .IsRequired()
+                        .HasColumnName("Domain")
+                        .HasMaxLength(170);
+
+                    b.Property<string>("Email")
+                        .HasColumnName("Email")
+                        .HasMaxLength(256);
+
+                    b.Property<bool?>("IsRole")
+                        .HasColumnName("IsRole");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(170);
+
+                    b.Property<string>("Sid")
+                        .HasColumnName("SID")
+                        .HasMaxLength(500);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("Name", "Domain", "Deleted")
+                        .IsUnique()
+                        .HasName("UniqueKey_User")
+                        .HasFilter("[Deleted] IS NOT NULL");
+
+                    b.ToTable("User","common");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Common.EmailSettings", b =>
+                {
+                    b.Property<string>("Host")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Host")
+                        .HasMaxLength(255);
+
+                    b.Property<string>("From")
+                        .HasColumnName("From")
+                        .HasMaxLength(500);
+
+                    b.Property<string>("Login")
+                        .HasColumnName("Login")
+                        .HasMaxLength(255);
+
+                    b.Property<string>("Password")
+                        .HasColumnName("Password");
+
+                    b.Property<int?>("Port")
+                        .HasColumnName("Port");
+
+                    b.Property<int?>("Timeout")
+                        .HasColumnName("Timeout");
+
+                    b.Property<bool?>("UseCredentials")
+                        .HasColumnName("UseCredentials");
+
+                    b.Property<bool?>("UseSSL")
+                        .HasColumnName("UseSSL");
+
+                    b.HasKey("Host");
+
+                    b.ToTable("EMailSetting","common");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Monitor.MonitorUser", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("id")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<DateTime?>("CreatedTime")
+                        .HasColumnName("created_time")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("Domain")
+                        .IsRequired()
+                        .HasColumnName("domain")
+                        .HasMaxLength(512);
+
+                    b.Property<DateTime?>("LastUpdate")
+                        .HasColumnName("last_update")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("LocalUserPassword")
+                        .HasColumnName("local_user_password")
+                        .HasMaxLength(1024);
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("name")
+                        .HasMaxLength(512);
+
+                    b.Property<string>("Sid")
+                        .IsRequired()
+                        .HasColumnName("sid")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("User","monitor");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Dashboards.Dashboard", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Author")
+                        .IsRequired()
+                        .HasColumnName("Author")
+                        .HasMaxLength(500);
+
+                    b.Property<string>("DashboardColor")
+                        .HasColumnName("DashboardColor")
+                        .HasMaxLength(10);
+
+                    b.Property<int?>("DashboardImageHoverId")
+                        .HasColumnName("DashboardImageHover");
+
+                    b.Property<int?>("DashboardImageId")
+                        .HasColumnName("DashboardImage");
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("Description")
+                        .HasColumnName("Config");
+
+                    b.Property<int?>("Infrastructure")
+                        .HasColumnName("Infrastructure");
+
+                    b.Property<byte>("Layout")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Layout")
+                        .HasDefaultValueSql("((1))");
+
+                    b.Property<string>("Name")
+                        .HasColumnName("Name")
+                        .HasMaxLength(255);
+
+                    b.Property<int>("Position")
+                        .HasColumnName("Position");
+
+                    b.Property<bool>("Publish")
+                        .HasColumnName("Publish");
+
+                    b.Property<string>("SampleSignature")
+                        .HasColumnName("SampleSignature")
+                        .HasMaxLength(1024);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("DashboardImageHoverId");
+
+                    b.HasIndex("DashboardImageId");
+
+                    b.ToTable("Dashboard","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardImage", b =>
+                {
+                    b.Property<int>("ResourceLibraryId")
+                        .HasColumnName("ResourceLibrary");
+
+                    b.Property<bool?>("Custom")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Custom")
+                        .HasDefaultValueSql("((1))");
+
+                    b.HasKey("ResourceLibraryId");
+
+                    b.ToTable("DashboardImage","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardWidget", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Caption")
+                        .HasColumnName("Caption");
+
+                    b.Property<int>("ColumnIndex")
+                        .HasColumnName("ColumnIndex");
+
+                    b.Property<int>("DashboardId")
+                        .HasColumnName("Dashboard");
+
+                    b.Property<int?>("ExtensionItemWidgetId")
+                        .HasColumnName("ExtensionItemWidget");
+
+                    b.Property<int>("Height")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Height")
+                        .HasDefaultValueSql("((300))");
+
+                    b.Property<int>("Position")
+                        .HasColumnName("Position");
+
+                    b.Property<string>("ReportDatasource")
+                        .HasColumnName("ReportDatasource");
+
+                    b.Property<int?>("ReportId")
+                        .HasColumnName("Report");
+
+                    b.Property<bool?>("ReportIsCustom")
+                        .HasColumnName("ReportIsCustom");
+
+                    b.Property<int?>("UserId")
+                        .HasColumnName("User");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("DashboardId");
+
+                    b.HasIndex("ExtensionItemWidgetId");
+
+                    b.HasIndex("ReportId");
+
+                    b.HasIndex("UserId");
+
+                    b.ToTable("DashboardWidget","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardWidgetDataField", b =>
+                {
+                    b.Property<int>("DashboardWidgetId")
+                        .HasColumnName("DashboardWidget");
+
+                    b.Property<byte>("FieldType")
+                        .HasColumnName("FieldType");
+
+                    b.Property<string>("FieldName")
+                        .HasColumnName("FieldName")
+                        .HasMaxLength(340);
+
+                    b.Property<string>("AggregateFunction")
+                        .IsRequired()
+                        .HasColumnName("AggregateFunction")
+                        .HasMaxLength(100);
+
+                    b.HasKey("DashboardWidgetId", "FieldType", "FieldName");
+
+                    b.HasIndex("DashboardWidgetId", "FieldName", "FieldType")
+                        .IsUnique()
+                        .HasName("UniqueKey_DashboardWidgetDataField");
+
+                    b.ToTable("DashboardWidgetDataField","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardWidgetParameterValue", b =>
+                {
+                    b.Property<int>("DashboardWidgetId")
+                        .HasColumnName("DashboardWidget");
+
+                    b.Property<int>("ExtensionItemParameterId")
+                        .HasColumnName("ExtensionItemParameter");
+
+                    b.Property<string>("AdditionalValue")
+                        .HasColumnName("AdditionalValue");
+
+                    b.Property<string>("Value")
+                        .IsRequired()
+                        .HasColumnName("Value");
+
+                    b.HasKey("DashboardWidgetId", "ExtensionItemParameterId");
+
+                    b.HasIndex("ExtensionItemParameterId")
+                        .HasName("IX_ExtensionItemParameter");
+
+                    b.ToTable("DashboardWidgetParameterValue","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProject", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<DateTime?>("CompletedDate")
+                        .HasColumnName("Completed");
+
+                    b.Property<string>("ContainerExternalId")
+                        .IsRequired()
+                        .HasColumnName("ContainerExternalID")
+                        .HasMaxLength(255);
+
+                    b.Property<string>("ContainerName")
+                        .IsRequired()
+                        .HasColumnName("ContainerName")
+                        .HasMaxLength(512);
+
+                    b.Property<string>("CreatedBy")
+                        .IsRequired()
+                        .HasColumnName("CreatedBy")
+                        .HasMaxLength(512);
+
+                    b.Property<DateTime>("CreatedDate")
+                        .HasColumnName("Created");
+
+                    b.Property<string>("Datastores")
+                        .HasColumnName("Datastores")
+                        .HasMaxLength(2048);
+
+                    b.Property<DateTime?>("DueDate")
+                        .HasColumnName("Due");
+
+                    b.Property<string>("ModifiedBy")
+                        .HasColumnName("ModifiedBy");
+
+                    b.Property<DateTime?>("ModifiedDate")
+                        .HasColumnName("Modified");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(1024);
+
+                    b.Property<bool>("NeedCalculation")
+                        .HasColumnName("NeedCalculation");
+
+                    b.Property<int>("ProjectStateId")
+                        .HasColumnName("ProjectState");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ProjectStateId");
+
+                    b.ToTable("utbl_CP_Project","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectCalculationResult", b =>
+                {
+                    b.Property<int>("ProjectId")
+                        .HasColumnName("Project");
+
+                    b.Property<string>("CalculationResult")
+                        .HasColumnName("CalculationResult")
+                        .HasColumnType("xml");
+
+                    b.Property<int>("CalculationStateId")
+                        .HasColumnName("CalcState");
+
+                    b.HasKey("ProjectId");
+
+                    b.HasIndex("CalculationStateId");
+
+                    b.ToTable("utbl_CP_ProjectCalculationResult","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectCalculationState", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("utbl_CP_CalcState","reporter");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = 1,
+                            Name = "Needs to be calculated"
+                        },
+                        new
+                        {
+                            Id = 2,
+                            Name = "Passed"
+                        },
+                        new
+                        {
+                            Id = 3,
+                            Name = "Failed"
+                        },
+                        new
+                        {
+                            Id = 4,
+                            Name = "Needs to be recalculated"
+                        },
+                        new
+                        {
+                            Id = 5,
+                            Name = "In Progress"
+                        });
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectItem", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<int?>("Count")
+                        .HasColumnName("Count");
+
+                    b.Property<int?>("Cpu")
+                        .HasColumnName("CPU");
+
+                    b.Property<int?>("DiskIo")
+                        .HasColumnName("DiskIO");
+
+                    b.Property<string>("ExternalId")
+                        .HasColumnName("ExternalID");
+
+                    b.Property<int?>("Memory")
+                        .HasColumnName("Memory");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(512);
+
+                    b.Property<int>("ProjectId")
+                        .HasColumnName("Project");
+
+                    b.Property<int>("ProjectItemActionTypeId")
+                        .HasColumnName("ProjectItemActionType");
+
+                    b.Property<int>("ProjectItemTypeId")
+                        .HasColumnName("ProjectItemType");
+
+                    b.Property<int?>("Storage")
+                        .HasColumnName("Storage");
+
+                    b.Property<short?>("VirtualCpus")
+                        .HasColumnName("vCPUs");
+
+                    b.Property<short?>("VirtualDisks")
+                        .HasColumnName("vDisks");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ProjectId");
+
+                    b.HasIndex("ProjectItemActionTypeId");
+
+                    b.HasIndex("ProjectItemTypeId");
+
+                    b.ToTable("utbl_CP_ProjectItem","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectItemActionType", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("utbl_CP_ProjectItemActionType","reporter");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = 1,
+                            Name = "Add"
+                        },
+                        new
+                        {
+                            Id = 2,
+                            Name = "Evict"
+                        });
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectItemType", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("utbl_CP_ProjectItemType","reporter");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = 1,
+                            Name = "Virtual Machine"
+                        },
+                        new
+                        {
+                            Id = 2,
+                            Name = "Host"
+                        });
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectSettings", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<int>("CpuMaxLoad")
+                        .HasColumnName("CpuMaxLoad");
+
+                    b.Property<int>("DiskIoMaxLoad")
+                        .HasColumnName("DiskIOMaxLoad");
+
+                    b.Property<int>("MemoryMaxLoad")
+                        .HasColumnName("MemoryMaxLoad");
+
+                    b.Property<string>("ReferenceHostExternalId")
+                        .HasColumnName("ReferenceHostExternalID")
+                        .HasMaxLength(255);
+
+                    b.Property<string>("ReferenceHostName")
+                        .HasColumnName("ReferenceHostName")
+                        .HasMaxLength(512);
+
+                    b.Property<int>("StorageMaxLoad")
+                        .HasColumnName("StorageMaxLoad");
+
+                    b.Property<short?>("VirtualCpuPerCore")
+                        .HasColumnName("vCpusPerCore");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("utbl_CP_Settings","reporter");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = 1,
+                            CpuMaxLoad = 80,
+                            DiskIoMaxLoad = 90,
+                            MemoryMaxLoad = 90,
+                            StorageMaxLoad = 90
+                        });
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectState", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("utbl_CP_ProjectState","reporter");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = 1,
+                            Name = "Pending"
+                        },
+                        new
+                        {
+                            Id = 2,
+                            Name = "Completed"
+                        });
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItem", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<int>("ExtensionModuleId")
+                        .HasColumnName("ExtensionModule");
+
+                    b.Property<bool?>("FreeVersion")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("FreeVersion")
+                        .HasDefaultValueSql("((1))");
+
+                    b.Property<byte?>("ObjectType")
+                        .HasColumnName("ObjectType");
+
+                    b.Property<bool?>("Sidvisibility")
+                        .HasColumnName("SIDVisibility");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ExtensionModuleId");
+
+                    b.ToTable("ExtensionItem","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemParameter", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<byte?>("ColumnIndex")
+                        .HasColumnName("ColumnIndex");
+
+                    b.Property<int?>("DataSourceId")
+                        .HasColumnName("DataSourceId");
+
+                    b.Property<string>("DefaultValue")
+                        .HasColumnName("DefaultValue");
+
+                    b.Property<string>("Dependence")
+                        .HasColumnName("Dependence")
+                        .HasMaxLength(150);
+
+                    b.Property<string>("DisplayName")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("EmptyText")
+                        .HasColumnName("EmptyText")
+                        .HasMaxLength(150);
+
+                    b.Property<int>("ExtensionItemId")
+                        .HasColumnName("ExtensionItem");
+
+                    b.Property<byte>("ExtensionParameterTypeId")
+                        .HasColumnName("ExtensionParameterType");
+
+                    b.Property<string>("Group")
+                        .HasColumnName("Group")
+                        .HasMaxLength(300);
+
+                    b.Property<byte>("Index")
+                        .HasColumnName("Index");
+
+                    b.Property<int?>("LabelWidth")
+                        .HasColumnName("LabelWidth");
+
+                    b.Property<int?>("MaxValue")
+                        .HasColumnName("MaxValue");
+
+                    b.Property<int?>("MinValue")
+                        .HasColumnName("MinValue");
+
+                    b.Property<string>("Name")
+                        .HasColumnName("ParamName")
+                        .HasMaxLength(300);
+
+                    b.Property<byte?>("PageIndex")
+                        .HasColumnName("PageIndex");
+
+                    b.Property<int?>("ParameterWidth")
+                        .HasColumnName("ParameterWidth");
+
+                    b.Property<string>("Postback")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Postback")
+                        .HasDefaultValueSql("((1))")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("PostfixText")
+                        .HasColumnName("PostfixText")
+                        .HasMaxLength(150);
+
+                    b.Property<bool>("Required")
+                        .HasColumnName("Required");
+
+                    b.Property<string>("SpparamName")
+                        .HasColumnName("SPParamName")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("SqlSelectCommand")
+                        .HasColumnName("SQLSelectCommand")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("Validator")
+                        .HasColumnName("Validator")
+                        .HasMaxLength(2048);
+
+                    b.Property<string>("ValueType")
+                        .HasColumnName("ValueType")
+                        .HasMaxLength(10);
+
+                    b.Property<bool>("Visible")
+                        .HasColumnName("Visible");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ExtensionItemId");
+
+                    b.HasIndex("ExtensionParameterTypeId");
+
+                    b.ToTable("ExtensionItemParameter","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemWidget", b =>
+                {
+                    b.Property<int>("Id")
+                        .HasColumnName("ID");
+
+                    b.Property<int?>("CssId")
+                        .HasColumnName("CSS");
+
+                    b.Property<string>("Description")
+                        .HasColumnName("Description")
+                        .HasMaxLength(2048);
+
+                    b.Property<string>("DisplayName")
+                        .IsRequired()
+                        .HasColumnName("DisplayName");
+
+                    b.Property<int?>("ExtensionItemId")
+                        .HasColumnName("ExtensionItem");
+
+                    b.Property<int>("Infrastructure")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Infrastructure")
+                        .HasDefaultValueSql("((2))");
+
+                    b.Property<bool>("IsCustom")
+                        .HasColumnName("IsCustom");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(300);
+
+                    b.Property<int?>("PreviewImageId")
+                        .HasColumnName("PreviewImage");
+
+                    b.Property<bool?>("ReportBased")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ReportBased")
+                        .HasDefaultValueSql("((1))");
+
+                    b.Property<int?>("SourceCodeId")
+                        .HasColumnName("SourceCode");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("CssId");
+
+                    b.HasIndex("ExtensionItemId")
+                        .IsUnique()
+                        .HasFilter("[ExtensionItem] IS NOT NULL");
+
+                    b.HasIndex("PreviewImageId");
+
+                    b.HasIndex("SourceCodeId");
+
+                    b.ToTable("ExtensionItemWidget","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemWidgetDataSource", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Id")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<int>("ExtensionItemId")
+                        .HasColumnName("ExtensionItemId");
+
+                    b.Property<bool>("RequireParameters")
+                        .HasColumnName("RequireParameters");
+
+                    b.Property<string>("SourceAlias")
+                        .HasColumnName("SourceAlias")
+                        .HasMaxLength(1024);
+
+                    b.Property<string>("SourceName")
+                        .HasColumnName("SourceName")
+                        .HasMaxLength(1024);
+
+                    b.Property<byte>("SourceType")
+                        .HasColumnName("SourceType");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ExtensionItemId")
+                        .HasName("IX_ExtensionItemId");
+
+                    b.ToTable("ExtensionItemWidgetDataSources","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemWidgetDataSourceParameter", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Id")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("DefaultValue")
+                        .HasColumnName("DefaultValue")
+                        .HasMaxLength(1024);
+
+                    b.Property<string>("ParameterName")
+                        .HasColumnName("ParameterName")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("ParameterType")
+                        .HasColumnName("ParameterType")
+                        .HasMaxLength(10);
+
+                    b.Property<int>("WidgetDataSourceId")
+                        .HasColumnName("WidgetDataSourceId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("WidgetDataSourceId")
+                        .HasName("IX_WidgetDataSourceId");
+
+                    b.ToTable("ExtensionItemWidgetDataSourceParameters","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionModule", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<bool?>("Basic")
+                        .HasColumnName("Basic");
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("Description")
+                        .HasColumnName("Description");
+
+                    b.Property<byte>("ExtensionModuleTypeId")
+                        .HasColumnName("ExtensionModuleType");
+
+                    b.Property<bool?>("FreeVersion")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("FreeVersion")
+                        .HasDefaultValueSql("((1))");
+
+                    b.Property<int>("Infrastructure")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Infrastructure")
+                        .HasDefaultValueSql("((2))");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(300);
+
+                    b.Property<int>("Order")
+                        .HasColumnName("Order");
+
+                    b.Property<int?>("PreviewImageId")
+                        .HasColumnName("PreviewImage");
+
+                    b.Property<bool?>("Sidvisibility")
+                        .HasColumnName("SIDVisibility");
+
+                    b.Property<string>("Signature")
+                        .HasColumnName("Signature");
+
+                    b.Property<string>("Uid")
+                        .HasColumnName("UID")
+                        .HasMaxLength(100);
+
+                    b.Property<int>("Version")
+                        .HasColumnName("Version");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ExtensionModuleTypeId");
+
+                    b.HasIndex("PreviewImageId");
+
+                    b.ToTable("ExtensionModule","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionModuleType", b =>
+                {
+                    b.Property<byte>("Id")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(300);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("ExtensionModuleType","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionParameterType", b =>
+                {
+                    b.Property<byte>("Id")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Behavior")
+                        .HasColumnName("Behavior")
+                        .HasMaxLength(32);
+
+                    b.Property<int?>("CssId")
+                        .HasColumnName("CSS");
+
+                    b.Property<bool>("HasExternalStore")
+                        .HasColumnName("HasExternalStore");
+
+                    b.Property<bool>("HasSaveProcedure")
+                        .HasColumnName("HasSaveProcedure");
+
+                    b.Property<bool>("IsCustom")
+                        .HasColumnName("IsCustom");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(300);
+
+                    b.Property<int?>("SourceCodeId")
+                        .HasColumnName("SourceCode");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("CssId");
+
+                    b.HasIndex("SourceCodeId");
+
+                    b.ToTable("ExtensionParameterType","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.BusinessviewTaskContainer", b =>
+                {
+                    b.Property<string>("SiteName")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("SiteName")
+                        .HasMaxLength(1024);
+
+                    b.HasKey("SiteName");
+
+                    b.ToTable("BusinessviewTaskContainers","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.CacheProcedure", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Commit")
+                        .HasColumnName("Commit")
+                        .HasMaxLength(128);
+
+                    b.Property<int>("ExtensionModuleId")
+                        .HasColumnName("ExtensionModule");
+
+                    b.Property<string>("Rollback")
+                        .HasColumnName("Rollback")
+                        .HasMaxLength(128);
+
+                    b.Property<string>("Update")
+                        .HasColumnName("Update")
+                        .HasMaxLength(128);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ExtensionModuleId");
+
+                    b.ToTable("CacheProcedures","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.Chain", b =>
+                {
+                    b.Property<int>("ChainId")
+                        .HasColumnName("ChainID");
+
+                    b.Property<byte>("ChildTypeId")
+                        .HasColumnName("ChildType");
+
+                    b.Property<byte>("ParentTypeId")
+                        .HasColumnName("ParentType");
+
+                    b.Property<bool?>("IgnoreChild")
+                        .HasColumnName("IgnoreChild");
+
+                    b.Property<bool?>("IgnoreParent")
+                        .HasColumnName("IgnoreParent");
+
+                    b.HasKey("ChainId", "ChildTypeId", "ParentTypeId");
+
+                    b.HasIndex("ChainId")
+                        .HasName("IDX_ChainID");
+
+                    b.HasIndex("ChildTypeId")
+                        .HasName("IDX_ChildType");
+
+                    b.HasIndex("ParentTypeId")
+                        .HasName("IDX_ParentType");
+
+                    b.ToTable("Chain","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.DatabaseVersion", b =>
+                {
+                    b.Property<int?>("CurrentVersion")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("current_version")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.HasKey("CurrentVersion");
+
+                    b.ToTable("DatabaseVersion","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.DatastoresToIgnore", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(300);
+
+                    b.Property<int>("TaskContainerId")
+                        .HasColumnName("TaskContainer");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TaskContainerId");
+
+                    b.ToTable("DatastoresToIgnore","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.EventPropagationMap", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<byte>("ChildTypeId")
+                        .HasColumnName("ChildTypeID");
+
+                    b.Property<string>("EventType")
+                        .IsRequired()
+                        .HasColumnName("EventType")
+                        .HasMaxLength(100);
+
+                    b.Property<byte>("ParentTypeId")
+                        .HasColumnName("ParentTypeID");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ChildTypeId");
+
+                    b.HasIndex("ParentTypeId");
+
+                    b.ToTable("EventPropagationMap","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.ExcludedNode", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("ObjectKey")
+                        .IsRequired()
+                        .HasColumnName("ObjectKey")
+                        .HasMaxLength(1024);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("ExcludedNode","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.LatestObjectProperty", b =>
+                {
+                    b.Property<int>("ObjectId")
+                        .HasColumnName("ObjectID");
+
+                    b.Property<string>("PropKey")
+                        .HasColumnName("PropKey")
+                        .HasMaxLength(300);
+
+                    b.Property<bool>("Callout")
+                        .HasColumnName("Callout");
+
+                    b.Property<int>("CreationId")
+                        .HasColumnName("CreationID");
+
+                    b.Property<DateTime?>("DateTimeValue")
+                        .HasColumnName("DateTimeValue")
+                        .HasColumnType("datetime");
+
+                    b.Property<long?>("IntValue")
+                        .HasColumnName("IntValue");
+
+                    b.Property<int>("ModificationId")
+                        .HasColumnName("ModificationID");
+
+                    b.Property<byte?>("ObjectTypeId")
+                        .HasColumnName("ObjectTypeID");
+
+                    b.Property<int?>("ParentId")
+                        .HasColumnName("ParentID");
+
+                    b.Property<byte?>("ParentTypeId")
+                        .HasColumnName("ParentTypeID");
+
+                    b.Property<int>("PropertyId")
+                        .HasColumnName("PropertyID");
+
+                    b.Property<string>("Value")
+                        .HasColumnName("Value")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("ObjectId", "PropKey");
+
+                    b.HasIndex("ObjectId")
+                        .HasName("IDX_LatestObjectPropertyObjectID");
+
+                    b.HasIndex("ObjectTypeId")
+                        .HasName("IDX_LatestObjectPropertyObjType");
+
+                    b.HasIndex("ParentId")
+                        .HasName("IDX_LatestObjectPropertyParentID");
+
+                    b.HasIndex("ParentTypeId")
+                        .HasName("IDX_LatestObjectPropertyParentType");
+
+                    b.HasIndex("PropertyId")
+                        .HasAnnotation("SqlServer:Clustered", true);
+
+                    b.HasIndex("ObjectId", "PropertyId", "ParentId")
+                        .HasName("IDX_LatestObjectProperty_ParentToObject");
+
+                    b.HasIndex("ParentId", "Value", "IntValue", "DateTimeValue", "ObjectId", "PropertyId", "PropKey")
+                        .HasName("IDX_LatestObjectProperty_ObjectPropertyValue");
+
+                    b.ToTable("LatestObjectProperty","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.LicenseReport", b =>
+                {
+                    b.Property<DateTime>("CreationDate")
+                        .HasColumnName("CreationDate")
+                        .HasColumnType("datetime");
+
+                    b.Property<byte[]>("ReportCsv")
+                        .HasColumnName("ReportCSV");
+
+                    b.Property<byte[]>("ReportExcel")
+                        .HasColumnName("ReportEXCEL");
+
+                    b.Property<byte[]>("ReportPdf")
+                        .HasColumnName("ReportPDF");
+
+                    b.HasKey("CreationDate");
+
+                    b.ToTable("LicenseReport","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.LicensedHost", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<byte>("Cpucount")
+                        .HasColumnName("CPUCount");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("ObjectKey")
+                        .IsRequired()
+                        .HasColumnName("ObjectKey")
+                        .HasMaxLength(300);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("LicensedHost","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.LicensedHyperVhost", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<byte>("Cpucount")
+                        .HasColumnName("CPUCount");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("ObjectKey")
+                        .IsRequired()
+                        .HasColumnName("ObjectKey")
+                        .HasMaxLength(300);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("LicensedHyperVHost","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.NotificationSetting", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<bool>("NotificationIsOn")
+                        .HasColumnName("NotificationIsOn");
+
+                    b.Property<bool?>("OnFailure")
+                        .HasColumnName("OnFailure");
+
+                    b.Property<bool?>("OnSuccess")
+                        .HasColumnName("OnSuccess");
+
+                    b.Property<bool?>("OnWarning")
+                        .HasColumnName("OnWarning");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("NotificationSettings","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.Object", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<int>("CreationId")
+                        .HasColumnName("CreationID");
+
+                    b.Property<int?>("DeletionId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("DeletionID")
+                        .HasDefaultValueSql("((-1))");
+
+                    b.Property<string>("ObjectKey")
+                        .HasColumnName("ObjectKey")
+                        .HasMaxLength(1024);
+
+                    b.Property<byte>("TypeId")
+                        .HasColumnName("TypeID");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("CreationId");
+
+                    b.HasIndex("TypeId")
+                        .HasName("IDX_TypeID");
+
+                    b.HasIndex("ObjectKey", "Id")
+                        .HasName("IX_Object");
+
+                    b.ToTable("Object","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectAuditPropertyMap", b =>
+                {
+                    b.Property<int>("Id")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("ObjectAuditDescription")
+                        .IsRequired()
+                        .HasColumnName("ObjectAuditDescription")
+                        .HasMaxLength(100);
+
+                    b.Property<byte>("ObjectTypeId")
+                        .HasColumnName("ObjectTypeID");
+
+                    b.Property<int?>("PropertyId")
+                        .HasColumnName("PropertyID");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ObjectTypeId");
+
+                    b.HasIndex("PropertyId");
+
+                    b.ToTable("ObjectAuditPropertyMap","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectProperty", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<bool>("Callout")
+                        .HasColumnName("Callout");
+
+                    b.Property<int>("CreationId")
+                        .HasColumnName("CreationID");
+
+                    b.Property<DateTime?>("DateTimeValue")
+                        .HasColumnName("DateTimeValue")
+                        .HasColumnType("datetime");
+
+                    b.Property<long?>("IntValue")
+                        .HasColumnName("IntValue");
+
+                    b.Property<bool>("IsDeleted")
+                        .HasColumnName("IsDeleted");
+
+                    b.Property<int>("ModificationId")
+                        .HasColumnName("ModificationID");
+
+                    b.Property<int>("ObjectId")
+                        .HasColumnName("ObjectID");
+
+                    b.Property<byte?>("ObjectTypeId")
+                        .HasColumnName("ObjectTypeID");
+
+                    b.Property<int?>("ParentId")
+                        .HasColumnName("ParentID");
+
+                    b.Property<byte?>("ParentTypeId")
+                        .HasColumnName("ParentTypeID");
+
+                    b.Property<string>("PropKey")
+                        .HasColumnName("PropKey")
+                        .HasMaxLength(300);
+
+                    b.Property<int>("PropertyId")
+                        .HasColumnName("PropertyID");
+
+                    b.Property<string>("Value")
+                        .HasColumnName("Value");
+
+                    b.HasKey("Id")
+                        .HasName("PK_ObjectProperties")
+                        .HasAnnotation("SqlServer:Clustered", false);
+
+                    b.HasIndex("CreationId");
+
+                    b.HasIndex("ModificationId")
+                        .HasName("IDX_ModificationID")
+                        .HasAnnotation("SqlServer:Clustered", true);
+
+                    b.HasIndex("ObjectId");
+
+                    b.HasIndex("ObjectTypeId");
+
+                    b.HasIndex("ParentId");
+
+                    b.HasIndex("ParentTypeId");
+
+                    b.HasIndex("PropertyId");
+
+                    b.HasIndex("Id", "ObjectId", "ParentId", "ObjectTypeId", "ParentTypeId", "IsDeleted")
+                        .HasName("IDX_IsDeleted");
+
+                    b.ToTable("ObjectProperty","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectType", b =>
+                {
+                    b.Property<byte>("Id")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comments")
+                        .HasColumnName("Comments")
+                        .HasMaxLength(300);
+
+                    b.Property<DateTime?>("CreatedDate")
+                        .HasColumnName("CreatedDate")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("DisplayName")
+                        .HasColumnName("DisplayName")
+                        .HasMaxLength(300);
+
+                    b.Property<int>("GenericType")
+                        .HasColumnName("GenericType");
+
+                    b.Property<int>("Infrastructure")
+                        .HasColumnName("InfrastructureID");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(50)
+                        .IsUnicode(false);
+
+                    b.Property<bool>("ShowInBusinessView")
+                        .HasColumnName("ShowInBusinessView");
+
+                    b.Property<bool?>("ShowInChangeManagement")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ShowInChangeManagement")
+                        .HasDefaultValueSql("((1))");
+
+                    b.Property<bool?>("ShowInRs")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ShowInRS")
+                        .HasDefaultValueSql("((1))");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("ObjectType","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.Property", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Comments")
+                        .HasColumnName("Comments")
+                        .HasMaxLength(300);
+
+                    b.Property<DateTime>("CreatedDate")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("CreatedDate")
+                        .HasColumnType("datetime")
+                        .HasDefaultValueSql("('1753.01.01 00:00:00')");
+
+                    b.Property<string>("DisplayName")
+                        .HasColumnName("DisplayName")
+                        .HasMaxLength(300);
+
+                    b.Property<bool>("IsAggregate")
+                        .HasColumnName("IsAggregate");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(255);
+
+                    b.Property<string>("ReportName")
+                        .HasColumnName("ReportName")
+                        .HasMaxLength(255);
+
+                    b.Property<string>("ReportNameSuffix")
+                        .HasColumnName("ReportNameSuffix")
+                        .HasMaxLength(255);
+
+                    b.Property<bool?>("ShowInChangeManagement")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ShowInChangeManagement")
+                        .HasDefaultValueSql("((1))");
+
+                    b.Property<bool?>("ShowInRs")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ShowInRS")
+                        .HasDefaultValueSql("((1))");
+
+                    b.Property<bool?>("ShowInVisio")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ShowInVisio")
+                        .HasDefaultValueSql("((1))");
+
+                    b.Property<string>("ValueType")
+                        .HasColumnName("ValueType")
+                        .HasMaxLength(100);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("Property","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.PropertyGroup", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("id")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(300);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("PropertyGroup","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.PropertyObjectType", b =>
+                {
+                    b.Property<byte>("ObjectTypeId")
+                        .HasColumnName("ObjectType");
+
+                    b.Property<int>("PropertyId")
+                        .HasColumnName("Property");
+
+                    b.HasKey("ObjectTypeId", "PropertyId");
+
+                    b.HasIndex("PropertyId");
+
+                    b.ToTable("PropertyObjectType","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.PropertyPropertyGroup", b =>
+                {
+                    b.Property<int>("PropertyGroupId")
+                        .HasColumnName("PropertyGroup");
+
+                    b.Property<int>("PropertyId")
+                        .HasColumnName("Property");
+
+                    b.HasKey("PropertyGroupId", "PropertyId");
+
+                    b.HasIndex("PropertyId");
+
+                    b.ToTable("PropertyPropertyGroup","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.RootObjectVisibility", b =>
+                {
+                    b.Property<int>("ObjectId")
+                        .HasColumnName("Object");
+
+                    b.HasKey("ObjectId");
+
+                    b.ToTable("RootObjectVisibility","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.ServerSetting", b =>
+                {
+                    b.Property<bool>("Ssrsenabled")
+                        .HasColumnName("SSRSEnabled");
+
+                    b.Property<bool>("BusinessViewEnabled")
+                        .HasColumnName("BusinessViewEnabled");
+
+                    b.Property<byte[]>("CustomReportHeader")
+                        .HasColumnName("CustomReportHeader");
+
+                    b.Property<string>("CustomReportHeaderName")
+                        .HasColumnName("CustomReportHeaderName")
+                        .HasMaxLength(1024);
+
+                    b.Property<DateTime?>("LastCheckForUpdates")
+                        .HasColumnName("LastCheckForUpdates")
+                        .HasColumnType("datetime");
+
+                    b.Property<int?>("LogoAlign")
+                        .HasColumnName("LogoAlign");
+
+                    b.Property<string>("ScheduleKey")
+                        .HasColumnName("ScheduleKey")
+                        .HasMaxLength(50);
+
+                    b.Property<int>("SizeMeasureValues")
+                        .HasColumnName("SizeMeasureValues");
+
+                    b.Property<string>("SsrsconnectionString")
+                        .HasColumnName("SSRSConnectionString");
+
+                    b.Property<string>("Ssrsedition")
+                        .HasColumnName("SSRSEdition")
+                        .HasMaxLength(50);
+
+                    b.Property<string>("SsrsidentityPassword")
+                        .HasColumnName("SSRSIdentityPassword")
+                        .HasMaxLength(1024);
+
+                    b.Property<string>("SsrsidentityUserName")
+                        .HasColumnName("SSRSIdentityUserName")
+                        .HasMaxLength(1024);
+
+                    b.Property<int>("SsrssnapshotMaxSizeMb")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("SSRSSnapshotMaxSizeMB")
+                        .HasDefaultValueSql("((10))");
+
+                    b.Property<int?>("Ssrstimeout")
+                        .HasColumnName("SSRSTimeout");
+
+                    b.Property<bool>("Ssrsupdate")
+                        .HasColumnName("SSRSUpdate");
+
+                    b.Property<string>("Ssrsuri")
+                        .HasColumnName("SSRSUri")
+                        .HasMaxLength(500);
+
+                    b.Property<bool?>("SsrsuseBaseIdentity")
+                        .HasColumnName("SSRSUseBaseIdentity");
+
+                    b.HasKey("Ssrsenabled");
+
+                    b.ToTable("ServerSettings","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.ServiceState", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("DisplayName")
+                        .HasColumnName("DisplayName")
+                        .HasMaxLength(50);
+
+                    b.Property<DateTime?>("LastUpdate")
+                        .HasColumnName("LastUpdate")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("LogPath")
+                        .HasColumnName("LogPath")
+                        .HasMaxLength(255);
+
+                    b.Property<string>("MachineName")
+                        .HasColumnName("MachineName")
+                        .HasMaxLength(100);
+
+                    b.Property<string>("Version")
+                        .HasColumnName("Version")
+                        .HasMaxLength(50);
+
+                    b.Property<int?>("WaitThreshold")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("WaitThreshold")
+                        .HasDefaultValueSql("((10000))");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("ServiceState","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.UitreeCache", b =>
+                {
+                    b.Property<int>("ChainId")
+                        .HasColumnName("ChainID");
+
+                    b.Property<int>("ObjectId")
+                        .HasColumnName("ObjectID");
+
+                    b.Property<int?>("ParentId")
+                        .HasColumnName("ParentID");
+
+                    b.HasKey("ChainId", "ObjectId");
+
+                    b.HasIndex("ObjectId");
+
+                    b.HasIndex("ParentId");
+
+                    b.ToTable("UITreeCache","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.ViSessionTree", b =>
+                {
+                    b.Property<int>("ObjectId")
+                        .HasColumnName("ObjectID");
+
+                    b.Property<byte>("ObjectTypeId")
+                        .HasColumnName("ObjectTypeID");
+
+                    b.Property<short>("Level")
+                        .HasColumnName("Level");
+
+                    b.Property<string>("ObjectPath")
+                        .HasColumnName("ObjectPath")
+                        .IsUnicode(false)
+                        .HasMaxLength(4000);
+
+                    b.Property<int>("ParentId")
+                        .HasColumnName("ParentID");
+
+                    b.Property<int>("ParentObjectId")
+                        .HasColumnName("ParentObjectID");
+
+                    b.Property<byte>("ParentTypeId")
+                        .HasColumnName("ParentTypeID");
+
+                    b.Property<string>("TypePath")
+                        .HasColumnName("TypePath")
+                        .IsUnicode(false)
+                        .HasMaxLength(4000);
+
+                    b.Property<int?>("VcrootId")
+                        .HasColumnName("VCRootID");
+
+                    b.HasKey("ObjectId", "ObjectTypeId");
+
+                    b.HasIndex("ObjectId")
+                        .HasName("IX_ObjectID")
+                        .HasAnnotation("SqlServer:Clustered", true);
+
+                    b.HasIndex("ObjectId", "ParentId", "ObjectTypeId")
+                        .HasName("IX_ObjectTypeID");
+
+                    b.ToTable("VISessionTree","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Permissions.PermissionDashboard", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<int>("DashboardId")
+                        .HasColumnName("Dashboard");
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<int?>("PermissionLevel")
+                        .HasColumnName("PermissionLevel");
+
+                    b.Property<int?>("RoleId")
+                        .HasColumnName("Role");
+
+                    b.Property<int?>("UserId")
+                        .HasColumnName("User");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("DashboardId");
+
+                    b.HasIndex("RoleId");
+
+                    b.HasIndex("UserId", "RoleId", "DashboardId", "Deleted")
+                        .IsUnique()
+                        .HasName("UniqueKey_PermissionDasboard")
+                        .HasFilter("[User] IS NOT NULL AND [Role] IS NOT NULL AND [Deleted] IS NOT NULL");
+
+                    b.ToTable("PermissionDashboard","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Permissions.PermissionObject", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<int>("ObjectId")
+                        .HasColumnName("Object");
+
+                    b.Property<int?>("RoleId")
+                        .HasColumnName("Role");
+
+                    b.Property<int?>("UserId")
+                        .HasColumnName("User");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ObjectId");
+
+                    b.HasIndex("RoleId");
+
+                    b.HasIndex("UserId", "RoleId", "ObjectId", "Deleted")
+                        .IsUnique()
+                        .HasName("UniqueKey_PermissionObject")
+                        .HasFilter("[User] IS NOT NULL AND [Role] IS NOT NULL AND [Deleted] IS NOT NULL");
+
+                    b.ToTable("PermissionObject","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Permissions.PermissionReport", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<int>("ReportId")
+                        .HasColumnName("Report");
+
+                    b.Property<int?>("RoleId")
+                        .HasColumnName("Role");
+
+                    b.Property<int?>("UserId")
+                        .HasColumnName("User");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ReportId");
+
+                    b.HasIndex("RoleId");
+
+                    b.HasIndex("UserId", "RoleId", "ReportId", "Deleted")
+                        .IsUnique()
+                        .HasName("UniqueKey_PermissionReport")
+                        .HasFilter("[User] IS NOT NULL AND [Role] IS NOT NULL AND [Deleted] IS NOT NULL");
+
+                    b.ToTable("PermissionReport","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Permissions.ResolvedPermission", b =>
+                {
+                    b.Property<string>("Sid")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("SID")
+                        .HasMaxLength(184);
+
+                    b.Property<int?>("AccessLevel")
+                        .HasColumnName("AccessLevel");
+
+                    b.Property<long?>("ObjectId")
+                        .HasColumnName("ObjectID");
+
+                    b.Property<long?>("TechParentId")
+                        .HasColumnName("TechParentId");
+
+                    b.Property<long?>("VcdParentId")
+                        .HasColumnName("VcdParentId");
+
+                    b.HasKey("Sid");
+
+                    b.HasIndex("Sid", "ObjectId")
+                        .HasName("IX_ResolvedPermissions");
+
+                    b.ToTable("ResolvedPermissions","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Permissions.ResolvedPermissionsBuffer", b =>
+                {
+                    b.Property<string>("Sid")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("SID")
+                        .HasMaxLength(184);
+
+                    b.Property<int?>("AccessLevel")
+                        .HasColumnName("AccessLevel");
+
+                    b.Property<long?>("ObjectId")
+                        .HasColumnName("ObjectID");
+
+                    b.Property<long?>("TechParentId")
+                        .HasColumnName("TechParentId");
+
+                    b.Property<long?>("VcdParentId")
+                        .HasColumnName("VcdParentId");
+
+                    b.HasKey("Sid");
+
+                    b.ToTable("ResolvedPermissionsBuffer","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Permissions.Role", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("Description")
+                        .HasColumnName("Description")
+                        .HasMaxLength(500);
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(340);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("Name", "Deleted")
+                        .IsUnique()
+                        .HasName("UniqueKey_Role")
+                        .HasFilter("[Deleted] IS NOT NULL");
+
+                    b.ToTable("Role","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Permissions.UserChain", b =>
+                {
+                    b.Property<int>("Id")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(256);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("UserChain","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Permissions.UserRole", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<int>("RoleId")
+                        .HasColumnName("Role");
+
+                    b.Property<int>("UserId")
+                        .HasColumnName("User");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("RoleId");
+
+                    b.HasIndex("UserId", "RoleId", "Deleted")
+                        .IsUnique()
+                        .HasName("UniqueKey_UserRole")
+                        .HasFilter("[Deleted] IS NOT NULL");
+
+                    b.ToTable("UserRole","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.ReportData.DbwriterSession", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<DateTime?>("EndDate")
+                        .HasColumnName("EndDate");
+
+                    b.Property<bool>("IsCommited")
+                        .HasColumnName("IsCommited");
+
+                    b.Property<int?>("ParentSessionId");
+
+                    b.Property<DateTime?>("StartDate")
+                        .IsRequired()
+                        .HasColumnName("StartDate");
+
+                    b.Property<byte>("StatusId")
+                        .HasColumnName("StatusID");
+
+                    b.Property<Guid>("TaskId")
+                        .HasColumnName("TaskID");
+
+                    b.Property<string>("TaskName")
+                        .HasColumnName("TaskName");
+
+                    b.Property<byte>("TaskType")
+                        .HasColumnName("TaskType");
+
+                    b.Property<bool>("Visible")
+                        .HasColumnName("Visible");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ParentSessionId");
+
+                    b.ToTable("DBWriterSession","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.ReportCacheAuditUser", b =>
+                {
+                    b.Property<string>("Id")
+                        .HasColumnName("ID")
+                        .HasMaxLength(512);
+
+                    b.Property<string>("Initiator")
+                        .HasColumnName("Initiator")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id", "Initiator");
+
+                    b.ToTable("ReportCache_Audit_Users","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.ReportCacheBackupJobChangeTrackingUser", b =>
+                {
+                    b.Property<string>("Id")
+                        .HasColumnName("ID")
+                        .HasMaxLength(512);
+
+                    b.Property<string>("Initiator")
+                        .HasColumnName("Initiator")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id", "Initiator");
+
+                    b.ToTable("ReportCache_BackupJobChangeTracking_Users","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.ReportCacheBackupRestoreSessionUser", b =>
+                {
+                    b.Property<string>("Id")
+                        .HasColumnName("ID")
+                        .HasMaxLength(512);
+
+                    b.Property<string>("Initiator")
+                        .HasColumnName("Initiator")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id", "Initiator");
+
+                    b.ToTable("ReportCache_BackupRestoreSession_Users","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.ReporterMonitorMapping", b =>
+                {
+                    b.Property<int>("ReporterObjectId")
+                        .HasColumnName("ReporterObjectID");
+
+                    b.Property<long>("MonitorObjectId")
+                        .HasColumnName("MonitorObjectID");
+
+                    b.HasKey("ReporterObjectId", "MonitorObjectId");
+
+                    b.HasIndex("MonitorObjectId", "ReporterObjectId")
+                        .IsUnique()
+                        .HasName("IX_ReporterMonitorMapping");
+
+                    b.ToTable("ReporterMonitorMapping","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.RsFolder", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<bool>("IsSystem")
+                        .HasColumnName("IsSystem");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(400);
+
+                    b.Property<bool?>("OverwriteChildSchedule")
+                        .HasColumnName("OverwriteChildSchedule");
+
+                    b.Property<int?>("ParentId")
+                        .HasColumnName("Parent");
+
+                    b.Property<string>("TenantSid")
+                        .HasColumnName("TenantSID")
+                        .HasMaxLength(300);
+
+                    b.Property<int?>("User")
+                        .HasColumnName("User");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ParentId");
+
+                    b.HasIndex("Name", "ParentId", "User", "IsSystem")
+                        .IsUnique()
+                        .HasName("UniqueKey_rs_Folder")
+                        .HasFilter("[Parent] IS NOT NULL AND [User] IS NOT NULL");
+
+                    b.ToTable("rs_Folder","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.RsReportDefinition", b =>
+                {
+                    b.Property<int>("Id")
+                        .HasColumnName("ID");
+
+                    b.Property<bool?>("CustomChart")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("CustomChart")
+                        .HasDefaultValueSql("((1))");
+
+                    b.Property<string>("Definition")
+                        .IsRequired()
+                        .HasColumnName("Definition");
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("Description")
+                        .HasColumnName("Description")
+                        .HasMaxLength(500);
+
+                    b.Property<string>("DisplayName")
+                        .IsRequired()
+                        .HasColumnName("DisplayName")
+                        .HasMaxLength(300);
+
+                    b.Property<bool?>("EnableUicache")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("EnableUICache")
+                        .HasDefaultValueSql("((1))");
+
+                    b.Property<int>("Infrastructure")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Infrastructure")
+                        .HasDefaultValueSql("((2))");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(300);
+
+                    b.Property<byte>("ReportType")
+                        .HasColumnName("ReportType");
+
+                    b.Property<int?>("RsReportDefinitionOwnerId")
+                        .HasColumnName("rs_ReportDefinitionOwner");
+
+                    b.Property<string>("State")
+                        .HasColumnName("State")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("Uid")
+                        .HasColumnName("UID")
+                        .HasMaxLength(100);
+
+                    b.Property<bool>("Visible")
+                        .HasColumnName("Visible");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("RsReportDefinitionOwnerId");
+
+                    b.ToTable("rs_ReportDefinition","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.RsReportHistory", b =>
+                {
+                    b.Property<DateTime>("Date")
+                        .HasColumnName("Date")
+                        .HasColumnType("datetime");
+
+                    b.Property<int?>("RsReportId")
+                        .HasColumnName("rs_Report");
+
+                    b.Property<int?>("VmrReportId")
+                        .HasColumnName("vmr_Report");
+
+                    b.Property<int?>("ReportTemplate")
+                        .HasColumnName("ReportTemplate");
+
+                    b.Property<string>("UserBy")
+                        .IsRequired()
+                        .HasColumnName("UserBy")
+                        .HasMaxLength(200);
+
+                    b.HasKey("Date", "RsReportId", "VmrReportId");
+
+                    b.HasIndex("RsReportId");
+
+                    b.HasIndex("VmrReportId");
+
+                    b.ToTable("rs_ReportHistory","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.RsReportParameterValue", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("AdditionalValue")
+                        .HasColumnName("AdditionalValue");
+
+                    b.Property<int>("ExtensionItemParameterId")
+                        .HasColumnName("ExtensionItemParameter");
+
+                    b.Property<int>("RsReportId")
+                        .HasColumnName("rs_Report");
+
+                    b.Property<string>("Value")
+                        .IsRequired()
+                        .HasColumnName("Value");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ExtensionItemParameterId");
+
+                    b.HasIndex("RsReportId");
+
+                    b.ToTable("rs_ReportParameterValue","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.RsReportTag", b =>
+                {
+                    b.Property<int>("ReportTagListId")
+                        .HasColumnName("ReportTagList");
+
+                    b.Property<int>("RsReportDefinitionId")
+                        .HasColumnName("rs_ReportDefinition");
+
+                    b.HasKey("ReportTagListId", "RsReportDefinitionId")
+                        .HasName("PK_ReportTag");
+
+                    b.HasIndex("RsReportDefinitionId");
+
+                    b.ToTable("rs_ReportTag","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.RsReportTagList", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Tag")
+                        .IsRequired()
+                        .HasColumnName("Tag")
+                        .HasMaxLength(2048);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("rs_ReportTagList","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.SsrsReport", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Author")
+                        .HasColumnName("Author")
+                        .HasMaxLength(200);
+
+                    b.Property<string>("Definition")
+                        .HasColumnName("Definition");
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("Description")
+                        .HasColumnName("Description")
+                        .HasMaxLength(1024);
+
+                    b.Property<string>("DisplayName")
+                        .HasColumnName("DisplayName")
+                        .HasMaxLength(200);
+
+                    b.Property<int?>("ParentId")
+                        .HasColumnName("rs_ReportOwner");
+
+                    b.Property<bool>("Publish")
+                        .HasColumnName("Publish");
+
+                    b.Property<string>("ReportId")
+                        .HasColumnName("ReportID")
+                        .HasMaxLength(200);
+
+                    b.Property<int?>("RsFolderId")
+                        .HasColumnName("rs_Folder");
+
+                    b.Property<int>("RsReportDefinitionId")
+                        .HasColumnName("rs_ReportDefinition");
+
+                    b.Property<string>("SampleSignature")
+                        .HasColumnName("SampleSignature")
+                        .HasMaxLength(1024);
+
+                    b.Property<string>("Sid")
+                        .HasColumnName("SID")
+                        .HasMaxLength(160);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ParentId");
+
+                    b.HasIndex("RsFolderId");
+
+                    b.HasIndex("RsReportDefinitionId");
+
+                    b.ToTable("rs_Report","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.VideoReportData", b =>
+                {
+                    b.Property<int>("SessionId")
+                        .HasColumnName("SessionID");
+
+                    b.Property<int>("HostId")
+                        .HasColumnName("HostID");
+
+                    b.Property<long>("Capacity")
+                        .HasColumnName("Capacity");
+
+                    b.Property<int?>("ClusterId")
+                        .HasColumnName("ClusterID");
+
+                    b.Property<int>("VmsCount")
+                        .HasColumnName("VMsCount");
+
+                    b.HasKey("SessionId", "HostId");
+
+                    b.HasIndex("ClusterId");
+
+                    b.HasIndex("HostId");
+
+                    b.ToTable("VideoReportData","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.VmrReport", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("BusinessViewXml")
+                        .HasColumnName("BusinessViewXML");
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("Description")
+                        .HasColumnName("Description");
+
+                    b.Property<bool>("IncludeVms")
+                        .HasColumnName("IncludeVMs");
+
+                    b.Property<int?>("Interval")
+                        .HasColumnName("Interval");
+
+                    b.Property<int?>("IntervalPeriod")
+                        .HasColumnName("IntervalPeriod");
+
+                    b.Property<bool>("IsFlashReport")
+                        .HasColumnName("IsFlashReport");
+
+                    b.Property<bool>("Multipath")
+                        .HasColumnName("Multipath");
+
+                    b.Property<bool>("MultipathVisio")
+                        .HasColumnName("MultipathVisio");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name");
+
+                    b.Property<bool>("RawDataAnalysis")
+                        .HasColumnName("RawDataAnalysis");
+
+                    b.Property<string>("RootIdsXml")
+                        .HasColumnName("RootIDsXML");
+
+                    b.Property<int?>("RsFolderId")
+                        .HasColumnName("rs_Folder");
+
+                    b.Property<int?>("SessionId")
+                        .HasColumnName("SessionId");
+
+                    b.Property<bool>("Visio")
+                        .HasColumnName("Visio");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("RsFolderId");
+
+                    b.HasIndex("SessionId");
+
+                    b.ToTable("vmr_Report","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Resources.ResourceLibrary", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Id")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<byte[]>("Data")
+                        .IsRequired()
+                        .HasColumnName("Data");
+
+                    b.Property<DateTime?>("Deleted")
+                        .HasColumnName("Deleted")
+                        .HasColumnType("datetime");
+
+                    b.Property<int?>("ExtensionModuleId")
+                        .HasColumnName("ExtensionModule");
+
+                    b.Property<string>("Filename")
+                        .IsRequired()
+                        .HasColumnName("Filename")
+                        .HasMaxLength(1024);
+
+                    b.Property<byte>("ResourceTypeId")
+                        .HasColumnName("ResourceType");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ExtensionModuleId");
+
+                    b.HasIndex("ResourceTypeId");
+
+                    b.ToTable("ResourceLibrary","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Resources.ResourceType", b =>
+                {
+                    b.Property<byte>("Id")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Mimetype")
+                        .IsRequired()
+                        .HasColumnName("MIMEType")
+                        .HasMaxLength(250);
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnName("Name")
+                        .HasMaxLength(150);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("ResourceType","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Scheduling.TaskSession", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTimeOffset?>("EndDate");
+
+                    b.Property<bool>("ManualRun");
+
+                    b.Property<Guid?>("ParentSessionId");
+
+                    b.Property<byte>("Progress");
+
+                    b.Property<DateTimeOffset?>("StartDate");
+
+                    b.Property<int>("Status");
+
+                    b.Property<Guid>("TaskId");
+
+                    b.Property<string>("TaskName");
+
+                    b.Property<bool>("Visible");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ParentSessionId");
+
+                    b.ToTable("TaskSessions","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Scheduling.TaskSessionLog", b =>
+                {
+                    b.Property<int?>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("Details");
+
+                    b.Property<DateTimeOffset?>("LogDateTime");
+
+                    b.Property<Guid?>("SessionId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SessionId");
+
+                    b.ToTable("TaskSessionLogs","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskContainer", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("ApiVersion")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ApiVersion")
+                        .HasDefaultValueSql("('2.0')")
+                        .HasMaxLength(50);
+
+                    b.Property<DateTime?>("CreatedDate")
+                        .HasColumnName("CreatedDate")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("InstanceUuid")
+                        .HasColumnName("InstanceUuid")
+                        .HasMaxLength(38);
+
+                    b.Property<bool>("IsDeleted")
+                        .HasColumnName("IsDeleted");
+
+                    b.Property<bool>("IsRoot")
+                        .HasColumnName("IsRoot");
+
+                    b.Property<bool?>("IsVirtualCenter")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("IsVirtualCenter")
+                        .HasDefaultValueSql("((1))");
+
+                    b.Property<string>("Login")
+                        .IsRequired()
+                        .HasColumnName("Login")
+                        .HasMaxLength(50);
+
+                    b.Property<DateTime?>("ModificationDate")
+                        .HasColumnName("ModificationDate")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("Password")
+                        .IsRequired()
+                        .HasColumnName("Password")
+                        .HasMaxLength(400);
+
+                    b.Property<int>("Port")
+                        .HasColumnName("Port");
+
+                    b.Property<string>("ProxyAddress")
+                        .HasColumnName("ProxyAddress")
+                        .HasMaxLength(255);
+
+                    b.Property<string>("ProxyLogin")
+                        .HasColumnName("ProxyLogin")
+                        .HasMaxLength(50);
+
+                    b.Property<string>("ProxyPassword")
+                        .HasColumnName("ProxyPassword")
+                        .HasMaxLength(400);
+
+                    b.Property<int?>("ProxyPort")
+                        .HasColumnName("ProxyPort");
+
+                    b.Property<byte?>("ProxyType")
+                        .HasColumnName("ProxyType");
+
+                    b.Property<string>("RootObjectKey")
+                        .HasColumnName("RootObjectKey")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("RootObjectMoRef")
+                        .HasColumnName("RootObjectMoRef")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("RootObjectName")
+                        .HasColumnName("RootObjectName")
+                        .HasMaxLength(255);
+
+                    b.Property<string>("Server")
+                        .IsRequired()
+                        .HasColumnName("Server")
+                        .HasMaxLength(255);
+
+                    b.Property<int>("TaskId")
+                        .HasColumnName("Task");
+
+                    b.Property<bool?>("UseCustomCredentials")
+                        .HasColumnName("UseCustomCredentials");
+
+                    b.Property<bool>("UseSsl")
+                        .HasColumnName("UseSSL");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TaskContainer","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskContainerBackup", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<DateTime?>("CreatedDate")
+                        .HasColumnName("CreatedDate")
+                        .HasColumnType("datetime");
+
+                    b.Property<bool>("IsDeleted")
+                        .HasColumnName("IsDeleted");
+
+                    b.Property<string>("Login")
+                        .IsRequired()
+                        .HasColumnName("Login")
+                        .HasMaxLength(50);
+
+                    b.Property<DateTime?>("ModificationDate")
+                        .HasColumnName("ModificationDate")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("Password")
+                        .IsRequired()
+                        .HasColumnName("Password")
+                        .HasMaxLength(400);
+
+                    b.Property<int>("Port")
+                        .HasColumnName("Port");
+
+                    b.Property<string>("RootObjectKey")
+                        .HasColumnName("RootObjectKey")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("RootObjectMoRef")
+                        .HasColumnName("RootObjectMoRef")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("RootObjectName")
+                        .HasColumnName("RootObjectName")
+                        .HasMaxLength(255);
+
+                    b.Property<int>("RootType")
+                        .HasColumnName("RootType");
+
+                    b.Property<string>("Server")
+                        .IsRequired()
+                        .HasColumnName("Server")
+                        .HasMaxLength(255);
+
+                    b.Property<int>("TaskId")
+                        .HasColumnName("Task");
+
+                    b.Property<bool?>("UseCustomCredentials")
+                        .HasColumnName("UseCustomCredentials");
+
+                    b.Property<bool>("UseSsl")
+                        .HasColumnName("UseSSL");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TaskContainerBackup","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskContainerHyperV", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<string>("ApiVersion")
+                        .IsRequired()
+                        .HasColumnName("ApiVersion")
+                        .HasMaxLength(50);
+
+                    b.Property<DateTime?>("CreatedDate")
+                        .HasColumnName("CreatedDate")
+                        .HasColumnType("datetime");
+
+                    b.Property<bool>("IsDeleted")
+                        .HasColumnName("IsDeleted");
+
+                    b.Property<string>("Login")
+                        .IsRequired()
+                        .HasColumnName("Login")
+                        .HasMaxLength(50);
+
+                    b.Property<DateTime?>("ModificationDate")
+                        .HasColumnName("ModificationDate")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("Password")
+                        .IsRequired()
+                        .HasColumnName("Password")
+                        .HasMaxLength(400);
+
+                    b.Property<int>("Port")
+                        .HasColumnName("Port");
+
+                    b.Property<string>("RootObjectKey")
+                        .HasColumnName("RootObjectKey")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("RootObjectMoRef")
+                        .HasColumnName("RootObjectMoRef")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("RootObjectName")
+                        .HasColumnName("RootObjectName")
+                        .HasMaxLength(255);
+
+                    b.Property<int>("RootType")
+                        .HasColumnName("RootType");
+
+                    b.Property<string>("Server")
+                        .IsRequired()
+                        .HasColumnName("Server")
+                        .HasMaxLength(255);
+
+                    b.Property<int>("TaskId")
+                        .HasColumnName("Task");
+
+                    b.Property<bool?>("UseCustomCredentials")
+                        .HasColumnName("UseCustomCredentials");
+
+                    b.Property<bool>("UseSsl")
+                        .HasColumnName("UseSSL");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TaskContainerHyperV","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskContainerVcloud", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("ID")
+                        .HasAnnotation("SqlServer:ValueGenerationStrategy", SqlServerValueGenerationStrategy.IdentityColumn);
+
+                    b.Property<DateTime?>("CreatedDate")
+                        .HasColumnName("CreatedDate")
+                        .HasColumnType("datetime");
+
+                    b.Property<bool>("IsDeleted")
+                        .HasColumnName("IsDeleted");
+
+                    b.Property<string>("Login")
+                        .IsRequired()
+                        .HasColumnName("Login")
+                        .HasMaxLength(50);
+
+                    b.Property<DateTime?>("ModificationDate")
+                        .HasColumnName("ModificationDate")
+                        .HasColumnType("datetime");
+
+                    b.Property<string>("Password")
+                        .IsRequired()
+                        .HasColumnName("Password")
+                        .HasMaxLength(400);
+
+                    b.Property<string>("Server")
+                        .IsRequired()
+                        .HasColumnName("Server")
+                        .HasMaxLength(255);
+
+                    b.Property<int>("TaskId")
+                        .HasColumnName("Task");
+
+                    b.Property<bool?>("UseCustomCredentials")
+                        .HasColumnName("UseCustomCredentials");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TaskContainerVCloud","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskReportingDashboard", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("DashboardId");
+
+                    b.Property<bool>("Deleted");
+
+                    b.Property<string>("EmailSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<string>("ReportSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<string>("ScheduleSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<string>("TaskName");
+
+                    b.Property<int?>("UserId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("DashboardId");
+
+                    b.HasIndex("UserId");
+
+                    b.ToTable("TaskReportingDashboard","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskReportingFolder", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<bool>("Deleted");
+
+                    b.Property<string>("EmailSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<int>("FolderId");
+
+                    b.Property<string>("ReportSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<string>("ScheduleSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<string>("TaskName");
+
+                    b.Property<int?>("UserId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FolderId");
+
+                    b.HasIndex("UserId");
+
+                    b.ToTable("TaskReportingFolder","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskReportingSsrs", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<bool>("Deleted");
+
+                    b.Property<string>("EmailSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<int>("ReportId");
+
+                    b.Property<string>("ReportSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<string>("ScheduleSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<string>("TaskName");
+
+                    b.Property<int?>("UserId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ReportId");
+
+                    b.HasIndex("UserId");
+
+                    b.ToTable("TaskReportingSSRS","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskReportingVmr", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<bool>("Deleted");
+
+                    b.Property<string>("EmailSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<int>("ReportId");
+
+                    b.Property<string>("ReportSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<string>("ScheduleSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<string>("TaskName");
+
+                    b.Property<int?>("UserId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ReportId");
+
+                    b.HasIndex("UserId");
+
+                    b.ToTable("TaskReportingVMR","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskService", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<bool>("Deleted");
+
+                    b.Property<string>("ScheduleSettings")
+                        .HasDefaultValue("null");
+
+                    b.Property<string>("TaskName");
+
+                    b.Property<string>("TaskSettings");
+
+                    b.Property<int>("TaskType");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TaskService","reporter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Dashboards.Dashboard", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardImage", "DashboardImageHover")
+                        .WithMany("DashboardDashboardImageHovers")
+                        .HasForeignKey("DashboardImageHoverId")
+                        .HasConstraintName("FK_Dashboard_DashboardImageHover");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardImage", "DashboardImage")
+                        .WithMany("DashboardDashboardImages")
+                        .HasForeignKey("DashboardImageId")
+                        .HasConstraintName("FK_Dashboard_DashboardImage");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardImage", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Resources.ResourceLibrary", "ResourceLibrary")
+                        .WithOne("DashboardImage")
+                        .HasForeignKey("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardImage", "ResourceLibraryId")
+                        .HasConstraintName("FK_DashboardImage_ResourceLibrary");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardWidget", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Dashboards.Dashboard", "Dashboard")
+                        .WithMany("DashboardWidgets")
+                        .HasForeignKey("DashboardId")
+                        .HasConstraintName("FK_DashboardWidget_Dashboard");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemWidget", "ExtensionItemWidget")
+                        .WithMany("DashboardWidgets")
+                        .HasForeignKey("ExtensionItemWidgetId")
+                        .HasConstraintName("FK_DashboardWidget_ExtensionItemWidget");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.SsrsReport", "Report")
+                        .WithMany("DashboardWidgets")
+                        .HasForeignKey("ReportId")
+                        .HasConstraintName("FK_DashboardWidget_rs_Report");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Common.CommonUser", "User")
+                        .WithMany("DashboardWidgets")
+                        .HasForeignKey("UserId")
+                        .HasConstraintName("FK_DashboardWidget_User");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardWidgetDataField", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardWidget", "DashboardWidget")
+                        .WithMany("DashboardWidgetDataFields")
+                        .HasForeignKey("DashboardWidgetId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .HasConstraintName("FK_DashboardWidgetDataField_DashboardWidget");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardWidgetParameterValue", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Dashboards.DashboardWidget", "DashboardWidget")
+                        .WithMany("DashboardWidgetParameterValues")
+                        .HasForeignKey("DashboardWidgetId")
+                        .HasConstraintName("FK_DashboardWidgetParameterValue_DashboardWidget");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemParameter", "ExtensionItemParameter")
+                        .WithMany("DashboardWidgetParameterValues")
+                        .HasForeignKey("ExtensionItemParameterId")
+                        .HasConstraintName("FK_reporter.DashboardWidgetParameterValue_reporter.ExtensionItemParameter_ExtensionItemParameter");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProject", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectState", "ProjectState")
+                        .WithMany("Projects")
+                        .HasForeignKey("ProjectStateId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .HasConstraintName("FK_utbl_CP_Project_utbl_CP_ProjectState");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectCalculationResult", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectCalculationState", "CalculationState")
+                        .WithMany("CalculationResults")
+                        .HasForeignKey("CalculationStateId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .HasConstraintName("DF__utbl_CP_P__CalcS__2E9BCA86");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProject", "Project")
+                        .WithOne("CalculationResult")
+                        .HasForeignKey("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectCalculationResult", "ProjectId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectItem", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProject", "Project")
+                        .WithMany("ProjectItems")
+                        .HasForeignKey("ProjectId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .HasConstraintName("FK_utbl_CP_ProjectItem_utbl_CP_Project");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectItemActionType", "ItemActionType")
+                        .WithMany("ProjectItems")
+                        .HasForeignKey("ProjectItemActionTypeId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .HasConstraintName("FK_utbl_CP_ProjectItem_utbl_CP_ProjectItemActionType");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.DeploymentProjects.DeploymentProjectItemType", "ItemType")
+                        .WithMany("ProjectItems")
+                        .HasForeignKey("ProjectItemTypeId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .HasConstraintName("FK_utbl_CP_ProjectItem_utbl_CP_ProjectItemType");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItem", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionModule", "ExtensionModule")
+                        .WithMany("ExtensionItems")
+                        .HasForeignKey("ExtensionModuleId")
+                        .HasConstraintName("FK_ExtensionItem_ExtensionModule");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemParameter", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItem", "ExtensionItem")
+                        .WithMany("ExtensionItemParameters")
+                        .HasForeignKey("ExtensionItemId")
+                        .HasConstraintName("FK_ExtensionItemParameter_ExtensionItem");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionParameterType", "ExtensionParameterType")
+                        .WithMany("ExtensionItemParameters")
+                        .HasForeignKey("ExtensionParameterTypeId")
+                        .HasConstraintName("FK_ExtensionItemParameter_ExtensionParameterType");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemWidget", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Resources.ResourceLibrary", "Css")
+                        .WithMany("ExtensionItemWidgetCsses")
+                        .HasForeignKey("CssId")
+                        .HasConstraintName("FK_ExtensionItemWidget_CSS");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItem", "ExtensionItem")
+                        .WithOne("ExtensionItemWidget")
+                        .HasForeignKey("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemWidget", "ExtensionItemId")
+                        .OnDelete(DeleteBehavior.SetNull);
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Resources.ResourceLibrary", "PreviewImage")
+                        .WithMany("ExtensionItemWidgetPreviewImages")
+                        .HasForeignKey("PreviewImageId")
+                        .HasConstraintName("FK_ExtensionItemWidget_PreviewImage");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Resources.ResourceLibrary", "SourceCode")
+                        .WithMany("ExtensionItemWidgetSourceCodes")
+                        .HasForeignKey("SourceCodeId")
+                        .HasConstraintName("FK_ExtensionItemWidget_ResourceLibrary");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemWidgetDataSource", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItem", "ExtensionItem")
+                        .WithMany("ExtensionItemWidgetDataSources")
+                        .HasForeignKey("ExtensionItemId")
+                        .HasConstraintName("FK_reporter.ExtensionItemWidgetDataSources_reporter.ExtensionItem_ExtensionItemId");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemWidgetDataSourceParameter", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemWidgetDataSource", "WidgetDataSource")
+                        .WithMany("ExtensionItemWidgetDataSourceParameters")
+                        .HasForeignKey("WidgetDataSourceId")
+                        .HasConstraintName("FK_reporter.ExtensionItemWidgetDataSourceParameters_reporter.ExtensionItemWidgetDataSources_WidgetDataSourceId");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionModule", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionModuleType", "ExtensionModuleType")
+                        .WithMany("ExtensionModules")
+                        .HasForeignKey("ExtensionModuleTypeId")
+                        .HasConstraintName("FK_ExtensionModule_ExtensionModuleType");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Resources.ResourceLibrary", "PreviewImage")
+                        .WithMany("ExtensionModules")
+                        .HasForeignKey("PreviewImageId")
+                        .HasConstraintName("FK_ExtensionModule_PreviewImage");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionParameterType", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Resources.ResourceLibrary", "Css")
+                        .WithMany("ExtensionParameterTypeCsses")
+                        .HasForeignKey("CssId")
+                        .HasConstraintName("FK_ExtensionParameterType_CSS");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Resources.ResourceLibrary", "SourceCode")
+                        .WithMany("ExtensionParameterTypeSourceCodes")
+                        .HasForeignKey("SourceCodeId")
+                        .HasConstraintName("FK_ExtensionParameterType_SourceCode");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.CacheProcedure", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionModule", "ExtensionModule")
+                        .WithMany("CacheProcedures")
+                        .HasForeignKey("ExtensionModuleId")
+                        .HasConstraintName("FK_CacheProcedures_ExtensionModule");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.Chain", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectType", "ChildType")
+                        .WithMany("ChainChildTypes")
+                        .HasForeignKey("ChildTypeId")
+                        .HasConstraintName("FK_Chains_ObjectTypes1");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectType", "ParentType")
+                        .WithMany("ChainParentTypes")
+                        .HasForeignKey("ParentTypeId")
+                        .HasConstraintName("FK_Chains_ObjectTypes");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.DatastoresToIgnore", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Tasks.TaskContainer", "TaskContainer")
+                        .WithMany("DatastoresToIgnores")
+                        .HasForeignKey("TaskContainerId")
+                        .HasConstraintName("FK_DatastoresToIgnore_TaskContainer");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.EventPropagationMap", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectType", "ChildType")
+                        .WithMany("EventPropagationMapChildTypeIds")
+                        .HasForeignKey("ChildTypeId")
+                        .HasConstraintName("FK_EventPropagationMap_ChildTypeID");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectType", "ParentType")
+                        .WithMany("EventPropagationMapParentTypeIds")
+                        .HasForeignKey("ParentTypeId")
+                        .HasConstraintName("FK_EventPropagationMap_ParentTypeID");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.Object", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.ReportData.DbwriterSession", "Creation")
+                        .WithMany("Objects")
+                        .HasForeignKey("CreationId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .HasConstraintName("FK_Object_DBWriterSession");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectType", "Type")
+                        .WithMany("Objects")
+                        .HasForeignKey("TypeId")
+                        .HasConstraintName("FK_Object_ObjectType");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectAuditPropertyMap", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectType", "ObjectType")
+                        .WithMany("ObjectAuditPropertyMaps")
+                        .HasForeignKey("ObjectTypeId")
+                        .HasConstraintName("FK_ObjectAuditPropertyMap_ObjectType");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.Property", "Property")
+                        .WithMany("ObjectAuditPropertyMaps")
+                        .HasForeignKey("PropertyId")
+                        .HasConstraintName("FK_ObjectAuditPropertyMap_Property");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectProperty", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.ReportData.DbwriterSession", "Creation")
+                        .WithMany("ObjectPropertyCreationIds")
+                        .HasForeignKey("CreationId")
+                        .HasConstraintName("FK_ObjectPropertyCreation_DBWriterSession");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.ReportData.DbwriterSession", "Modification")
+                        .WithMany("ObjectPropertyModificationIds")
+                        .HasForeignKey("ModificationId")
+                        .HasConstraintName("FK_ObjectPropertyModification_DBWriterSession");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.Object", "Object")
+                        .WithMany("ObjectPropertyObjectIds")
+                        .HasForeignKey("ObjectId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .HasConstraintName("FK_ObjectProperty_Object");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectType", "ObjectType")
+                        .WithMany("ObjectPropertyObjectTypeIds")
+                        .HasForeignKey("ObjectTypeId")
+                        .HasConstraintName("FK_ObjectProperty_ObjectType");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.Object", "Parent")
+                        .WithMany("ObjectPropertyParentIds")
+                        .HasForeignKey("ParentId")
+                        .HasConstraintName("FK_ObjectProperty_ObjectParent");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectType", "ParentType")
+                        .WithMany("ObjectPropertyParentTypeIds")
+                        .HasForeignKey("ParentTypeId")
+                        .HasConstraintName("FK_ObjectProperty_ParentType");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.Property", "Property")
+                        .WithMany("ObjectProperties")
+                        .HasForeignKey("PropertyId")
+                        .HasConstraintName("FK_ObjectProperty_Property");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.PropertyObjectType", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.ObjectType", "ObjectType")
+                        .WithMany("PropertyObjectTypes")
+                        .HasForeignKey("ObjectTypeId")
+                        .HasConstraintName("FK_PropertyObjectType_ObjectType");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.Property", "Property")
+                        .WithMany("PropertyObjectTypes")
+                        .HasForeignKey("PropertyId")
+                        .HasConstraintName("FK_PropertyObjectType_Property");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.PropertyPropertyGroup", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.PropertyGroup", "PropertyGroup")
+                        .WithMany("PropertyPropertyGroups")
+                        .HasForeignKey("PropertyGroupId")
+                        .HasConstraintName("FK_PropertyPropertyGroup_PropertyGroup");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.Property", "Property")
+                        .WithMany("PropertyPropertyGroups")
+                        .HasForeignKey("PropertyId")
+                        .HasConstraintName("FK_PropertyPropertyGroup_Property");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.RootObjectVisibility", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.Object", "Object")
+                        .WithOne("RootObjectVisibility")
+                        .HasForeignKey("Cyleno.Reporter.Entities.Reporter.NotSorted.RootObjectVisibility", "ObjectId")
+                        .HasConstraintName("FK_RootObjectVisibility_Object");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.NotSorted.UitreeCache", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.Object", "Object")
+                        .WithMany("UitreeCacheObjectIds")
+                        .HasForeignKey("ObjectId")
+                        .HasConstraintName("FK_UITreeCache_Object");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.Object", "Parent")
+                        .WithMany("UitreeCacheParentIds")
+                        .HasForeignKey("ParentId")
+                        .HasConstraintName("FK_UITreeCache_Parent");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Permissions.PermissionDashboard", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Dashboards.Dashboard", "Dashboard")
+                        .WithMany("PermissionDashboards")
+                        .HasForeignKey("DashboardId")
+                        .HasConstraintName("FK_PermissionDashboard_Dashboard");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Permissions.Role", "Role")
+                        .WithMany("PermissionDashboards")
+                        .HasForeignKey("RoleId")
+                        .HasConstraintName("FK_PermissionDashboard_Role");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Common.CommonUser", "User")
+                        .WithMany("PermissionDashboards")
+                        .HasForeignKey("UserId")
+                        .HasConstraintName("FK_PermissionDashboard_User");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Permissions.PermissionObject", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.Object", "Object")
+                        .WithMany("PermissionObjects")
+                        .HasForeignKey("ObjectId")
+                        .HasConstraintName("FK_PermissionObject_Object");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Permissions.Role", "Role")
+                        .WithMany("PermissionObjects")
+                        .HasForeignKey("RoleId")
+                        .HasConstraintName("FK_PermissionObject_Role");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Common.CommonUser", "User")
+                        .WithMany("PermissionObjects")
+                        .HasForeignKey("UserId")
+                        .HasConstraintName("FK_PermissionObject_User");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Permissions.PermissionReport", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.SsrsReport", "Report")
+                        .WithMany("PermissionReports")
+                        .HasForeignKey("ReportId")
+                        .HasConstraintName("FK_PermissionReport_rs_Report");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Permissions.Role", "Role")
+                        .WithMany("PermissionReports")
+                        .HasForeignKey("RoleId")
+                        .HasConstraintName("FK_PermissionReport_Role");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Common.CommonUser", "User")
+                        .WithMany("PermissionReports")
+                        .HasForeignKey("UserId")
+                        .HasConstraintName("FK_PermissionReport_User");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Permissions.UserRole", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Permissions.Role", "Role")
+                        .WithMany("UserRoles")
+                        .HasForeignKey("RoleId")
+                        .HasConstraintName("FK_UserRole_Role");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Common.CommonUser", "User")
+                        .WithMany("UserRoles")
+                        .HasForeignKey("UserId")
+                        .HasConstraintName("FK_UserRole_User");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.ReportData.DbwriterSession", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.ReportData.DbwriterSession", "ParentSession")
+                        .WithMany("ChildSessions")
+                        .HasForeignKey("ParentSessionId");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.RsFolder", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.RsFolder", "Parent")
+                        .WithMany("InverseParent")
+                        .HasForeignKey("ParentId")
+                        .HasConstraintName("FK_rs_Folder_rs_Folder");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.RsReportDefinition", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItem", "ExtensionItem")
+                        .WithOne("RsReportDefinition")
+                        .HasForeignKey("Cyleno.Reporter.Entities.Reporter.Reports.RsReportDefinition", "Id")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .HasConstraintName("FK_rs_ReportDefinition_ExtensionItem");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.RsReportDefinition", "RsReportDefinitionOwner")
+                        .WithMany("InverseRsReportDefinitionOwner")
+                        .HasForeignKey("RsReportDefinitionOwnerId")
+                        .HasConstraintName("FK_rs_ReportDefinition_rs_ReportDefinition");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.RsReportHistory", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.SsrsReport", "RsReport")
+                        .WithMany("RsReportHistories")
+                        .HasForeignKey("RsReportId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .HasConstraintName("FK_rs_ReportHistory_rs_Report");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.VmrReport", "VmrReport")
+                        .WithMany("RsReportHistories")
+                        .HasForeignKey("VmrReportId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .HasConstraintName("FK_rs_ReportHistory_vmr_Report");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.RsReportParameterValue", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemParameter", "ExtensionItemParameter")
+                        .WithMany("RsReportParameterValues")
+                        .HasForeignKey("ExtensionItemParameterId")
+                        .HasConstraintName("FK_rs_ReportParameterValue_ExtensionItemParameter");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.SsrsReport", "RsReport")
+                        .WithMany("RsReportParameterValues")
+                        .HasForeignKey("RsReportId")
+                        .HasConstraintName("FK_rs_ReportParameterValue_rs_Report");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.RsReportTag", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.RsReportTagList", "ReportTagList")
+                        .WithMany("RsReportTags")
+                        .HasForeignKey("ReportTagListId")
+                        .HasConstraintName("FK_ReportTag_ReportTagList");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.RsReportDefinition", "RsReportDefinition")
+                        .WithMany("RsReportTags")
+                        .HasForeignKey("RsReportDefinitionId")
+                        .HasConstraintName("FK_ReportTag_rs_ReportDefinition");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.SsrsReport", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.SsrsReport", "ParentRsReport")
+                        .WithMany("InverseRsReportOwner")
+                        .HasForeignKey("ParentId")
+                        .HasConstraintName("FK_rs_Report_rs_Report");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.RsFolder", "RsFolder")
+                        .WithMany("RsReports")
+                        .HasForeignKey("RsFolderId")
+                        .HasConstraintName("FK_rs_Report_rs_Folder");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.RsReportDefinition", "RsReportDefinition")
+                        .WithMany("RsReports")
+                        .HasForeignKey("RsReportDefinitionId")
+                        .HasConstraintName("FK_rs_Report_rs_ReportDefinition");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.VideoReportData", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.Object", "Cluster")
+                        .WithMany("VideoReportDataClusterIds")
+                        .HasForeignKey("ClusterId")
+                        .HasConstraintName("FK_VideoReportData_ClusterObject");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.NotSorted.Object", "Host")
+                        .WithMany("VideoReportDataHostIds")
+                        .HasForeignKey("HostId")
+                        .HasConstraintName("FK_VideoReportData_HostObject");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.ReportData.DbwriterSession", "Session")
+                        .WithMany("VideoReportData")
+                        .HasForeignKey("SessionId")
+                        .HasConstraintName("FK_VideoReportData_DBWriterSession");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Reports.VmrReport", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.RsFolder", "RsFolder")
+                        .WithMany("VmrReports")
+                        .HasForeignKey("RsFolderId")
+                        .HasConstraintName("FK_vmr_Report_rs_Folder");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.ReportData.DbwriterSession", "Session")
+                        .WithMany("VmrReports")
+                        .HasForeignKey("SessionId")
+                        .HasConstraintName("FK_vmr_Report_DBWriterSession");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Resources.ResourceLibrary", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionModule", "ExtensionModule")
+                        .WithMany("ResourceLibraries")
+                        .HasForeignKey("ExtensionModuleId")
+                        .HasConstraintName("FK_ResourceLibrary_ExtensionModule");
+
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Resources.ResourceType", "ResourceType")
+                        .WithMany("ResourceLibraries")
+                        .HasForeignKey("ResourceTypeId")
+                        .HasConstraintName("FK_ResourceLibrary_ResourceType");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Scheduling.TaskSession", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Scheduling.TaskSession", "ParentSession")
+                        .WithMany("ChildsSessions")
+                        .HasForeignKey("ParentSessionId");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Scheduling.TaskSessionLog", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Scheduling.TaskSession", "Session")
+                        .WithMany("SessionLogs")
+                        .HasForeignKey("SessionId");
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskReportingDashboard", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Dashboards.Dashboard", "Dashboard")
+                        .WithMany("ReportingTasks")
+                        .HasForeignKey("DashboardId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Cyleno.Reporter.Entities.Common.CommonUser", "User")
+                        .WithMany("TasksReportingDashboard")
+                        .HasForeignKey("UserId")
+                        .OnDelete(DeleteBehavior.SetNull);
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskReportingFolder", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.RsFolder", "Folder")
+                        .WithMany("ReportingTasks")
+                        .HasForeignKey("FolderId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Cyleno.Reporter.Entities.Common.CommonUser", "User")
+                        .WithMany("TasksReportingFolder")
+                        .HasForeignKey("UserId")
+                        .OnDelete(DeleteBehavior.SetNull);
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskReportingSsrs", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.SsrsReport", "Report")
+                        .WithMany("ReportingTasks")
+                        .HasForeignKey("ReportId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Cyleno.Reporter.Entities.Common.CommonUser", "User")
+                        .WithMany("TasksReportingSsrs")
+                        .HasForeignKey("UserId")
+                        .OnDelete(DeleteBehavior.SetNull);
+                });
+
+            modelBuilder.Entity("Cyleno.Reporter.Entities.Reporter.Tasks.TaskReportingVmr", b =>
+                {
+                    b.HasOne("Cyleno.Reporter.Entities.Reporter.Reports.VmrReport", "Report")
+                        .WithMany("ReportingTasks")
+                        .HasForeignKey("ReportId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Cyleno.Reporter.Entities.Common.CommonUser", "User")
+                        .WithMany("TasksReportingVmr")
+                        .HasForeignKey("UserId")
+                        .OnDelete(DeleteBehavior.SetNull);
+                });
+#pragma warning restore 612, 618
+        }
+    }
+}

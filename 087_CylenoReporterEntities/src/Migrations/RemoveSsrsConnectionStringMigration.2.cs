@@ -1,0 +1,7 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Cyleno.Reporter.Entities.Migrations;
+
+public partial class RemoveSsrsConnectionStringMigration : Migration
+{
+}

@@ -1,0 +1,5 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Cyleno.Reporter.Entities.Migrations;
+
+public partial class ReportShareEnabledMigration : Migration { }

@@ -1,0 +1,18 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Cyleno.Reporter.Entities.Migrations
+{
+    [DbContext(typeof(ReporterDbContext))]
+    [Migration("20210218184916_StoredProc11A_Migration")]
+    public partial class StoredProc11A_Migration : Migration
+    {
+        /// <summary>
+        /// Rollback does nothing, so reverting past this migration leaves the stored procedure
+        /// changes in place.
+        /// </summary>
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
+    }
+}

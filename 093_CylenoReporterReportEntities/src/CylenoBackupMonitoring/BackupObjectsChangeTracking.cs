@@ -1,0 +1,58 @@
+using Cyleno.Reporter.Sdk;
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace Cyleno.Reporter.ReportEntities.CylenoBackupMonitoring
+{
+    /// <summary>
+    /// Maps the "dsCollectingData" data set of the change tracking report. Each row records one
+    /// change to a single property of a backup object.
+    /// </summary>
+    [ReportEntity("3589f9ee-09c0-4b57-9d04-a0989ff3a959", "dsCollectingData", "OutputTableName")]
+    public class BackupObjectsChangeTracking
+    {
+        [Column("section_id")]
+        public Int16? section_id { get; set; }
+        [Column("row_id")]
+        public Guid? row_id { get; set; }
+        [Column("event_id")]
+        public Int64? event_id { get; set; }
+        /// <summary>
+        /// bs_id is int here but Int64 in BackupJobStatus. The two reports do not share a single id
+        /// type.
+        /// </summary>
+        [Column("bs_id")]
+        public int? bs_id { get; set; }
+        [Column("bs_name")]
+        public string? bs_name { get; set; }
+        [Column("object_id")]
+        public int? object_id { get; set; }
+        [Column("object_name")]
+        public string? object_name { get; set; }
+        [Column("object_type_id")]
+        public int? object_type_id { get; set; }
+        [Column("object_type")]
+        public string? object_type { get; set; }
+        [Column("property_name")]
+        public string? property_name { get; set; }
+        /// <summary>
+        /// Both values are strings whatever the property's real type. property_type holds that type
+        /// as a separate numeric code.
+        /// </summary>
+        [Column("old_value")]
+        public string? old_value { get; set; }
+        [Column("current_value")]
+        public string? current_value { get; set; }
+        [Column("property_type")]
+        public Int16? property_type { get; set; }
+        [Column("mod_time", TypeName = "datetime")]
+        public DateTime? mod_time { get; set; }
+        [Column("mod_initiator")]
+        public string? mod_initiator { get; set; }
+        /// <summary>
+        /// The initiator is given both as a name and as an Int64 id, and either one may be null.
+        /// </summary>
+        [Column("mod_initiator_id")]
+        public Int64? mod_initiator_id { get; set; }
+    }
+}

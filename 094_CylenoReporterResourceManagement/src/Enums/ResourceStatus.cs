@@ -1,0 +1,19 @@
+namespace Cyleno.Reporter.ResourceManagement.Enums;
+
+/// <summary>
+/// Status of a resource collection.
+/// </summary>
+public enum ResourceStatus
+{
+    /// <summary>
+    /// Default value, before any collection has run.
+    /// </summary>
+    None = 0,
+
+    Error = 1,
+    Ready = 2,
+
+    Collecting = 3,
+    Canceled = 4,
+    Deleted = 5
+}

@@ -1,0 +1,7 @@
+using Cyleno.Reporter.Shared.Interfaces;
+
+namespace Cyleno.Reporter.Service.Managers;
+
+public partial class ReportFoldersManager : IReportFoldersManager
+{
+}

@@ -1,0 +1,18 @@
+using Cyleno.Reporter.Shared.Converters;
+
+namespace Cyleno.Reporter.Shared.Enums
+{
+    /// <summary>
+    /// Unknown is 255, not 0, so default(ReportTemplateType) is Main. Value 3 has no member.
+    /// </summary>
+    public enum ReportTemplateType : byte
+    {
+        Unknown = 255,
+        Main = 0,
+        Subreport = 1,
+        Dashboard = 2,
+        Predefined = 4,
+        VmrReport = 5,
+        WebView = 6,
+    }
+}

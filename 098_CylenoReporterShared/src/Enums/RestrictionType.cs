@@ -1,0 +1,16 @@
+using Cyleno.Reporter.Shared.Converters;
+
+namespace Cyleno.Reporter.Shared.Enums
+{
+    /// <summary>
+    /// Zero is None, so an uninitialized value means no restriction.
+    /// </summary>
+    public enum RestrictionType
+    {
+        None = 0,
+        IncompatibleLicense = 1,
+        CommunityLimitReached = 2,
+        IncompatibleInfrastructure = 3,
+        IncompatibleObjectType = 4
+    }
+}

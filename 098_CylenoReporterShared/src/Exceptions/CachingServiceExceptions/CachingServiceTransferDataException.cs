@@ -1,0 +1,10 @@
+namespace Cyleno.Reporter.Shared.Exceptions.CachingServiceExceptions
+{
+    /// <summary>
+    /// DefaultText is the message used when no text is given.
+    /// </summary>
+    public class CachingServiceTransferDataException : BaseUiException
+    {
+        private const string DefaultText = "Failed to transfer data to the Cyleno ONE Caching service";
+    }
+}

@@ -1,0 +1,12 @@
+using Cyleno.Reporter.Shared.Extensions;
+
+namespace Cyleno.Reporter.Shared.Exceptions
+{
+    /// <summary>
+    /// The default message calls the token a protection cookie.
+    /// </summary>
+    public class ProtectionTokenValidationException : BaseUiException
+    {
+        private const string DefaultText = "Failed to validate the protection cookie";
+    }
+}

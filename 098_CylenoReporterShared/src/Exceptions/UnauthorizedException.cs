@@ -1,0 +1,12 @@
+using System.Net;
+
+namespace Cyleno.Reporter.Shared.Exceptions
+{
+    /// <summary>
+    /// DefaultText is the message used when no text is given.
+    /// </summary>
+    public class UnauthorizedException : BaseUiException
+    {
+        private const string DefaultText = "Authorization failed";
+    }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using Cyleno.Reporter.SortAndFind.Abstractions.Page;
+
+namespace Cyleno.Reporter.Shared.Infos.JobCalendar
+{
+    /// <summary>
+    /// Monthly page: Items holds this page and TotalCount holds all matches across pages.
+    /// </summary>
+    public class JobCalendarMonthlyInfo : IPage<JobCalendarMonthlyItemInfo>
+    {
+        public IEnumerable<JobCalendarMonthlyItemInfo> Items { get; set; }
+        public int TotalCount { get; set; }
+
+        /// <summary>
+        /// Restricted items
+        /// </summary>
+        public JobCalendarRestrictions Restrictions { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.UnstructuredData.FileShare
+{
+    /// <summary>
+    /// Published as FileShareType. Every value is one more than in FileShareType; for example, Nfs
+    /// is 1 there and 2 here, so a plain cast does not line up.
+    /// </summary>
+    [CustomSwaggerSchema(Name = "FileShareType")]
+    public enum FileShareType2
+    {
+        Unknown = 0,
+        Cifs = 1,
+        Nfs = 2,
+        CifsServer = 3,
+        NfsServer = 4,
+        CifsShare = 5,
+        NfsShare = 6,
+        SanCifsServer = 7,
+        SanNfsServer = 8,
+        HardwareFileServer = 9,
+    }
+}

@@ -1,0 +1,17 @@
+namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.Vm
+{
+    /// <summary>
+    /// The numbers are contiguous here. VmBackupType2 uses different, spread-out values for the
+    /// same kinds, so a cast between the two does not line up.
+    /// </summary>
+    public enum VmBackupType
+    {
+        Unknown = 0,
+        VMBackup = 1,
+        Replication = 2,
+        BackupCopyPeriodic = 3,
+        BackupCopyImmediate = 4,
+        NutanixAhvBackup = 5,
+        CDPPolicy = 6,
+    }
+}

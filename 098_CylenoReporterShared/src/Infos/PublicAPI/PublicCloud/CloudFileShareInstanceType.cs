@@ -1,0 +1,13 @@
+namespace Cyleno.Reporter.Shared.Infos.PublicAPI.PublicCloud
+{
+    /// <summary>
+    /// Unknown is 0; the kinds start at 1.
+    /// </summary>
+    public enum CloudFileShareInstanceType
+    {
+        Unknown = 0,
+        EFS = 1,
+        Files = 2,
+        FSx = 3,
+    }
+}

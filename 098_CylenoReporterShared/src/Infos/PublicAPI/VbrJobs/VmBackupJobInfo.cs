@@ -1,0 +1,56 @@
+namespace Cyleno.Reporter.Shared.Infos.PublicAPI.VbrJobs
+{
+    /// <summary>
+    /// Platform is a non-nullable enum, so a missing value takes the enum's zero member. The timing
+    /// and size fields stay null instead.
+    /// </summary>
+    public class VmBackupJobInfo
+    {
+        /// <summary>
+        /// Unique identifier of VM Backup job in VBR.
+        /// </summary>
+        public Guid? VmBackupJobUid { get; set; }
+
+        /// <summary>
+        /// Not nullable. A value left out of the input becomes 0.
+        /// </summary>
+        public long BackupServerId { get; set; }
+
+        public BackupJobStatus Status { get; set; }
+
+        /// <summary>
+        /// Job name.
+        /// </summary>
+        public string? Name { get; set; }
+
+        /// <summary>
+        /// Job description.
+        /// </summary>
+        public string? Description { get; set; }
+
+        /// <summary>
+        /// Platform type.
+        /// </summary>
+        public VmBackupJobPlatform Platform { get; set; }
+
+        /// <summary>
+        /// Started on.
+        /// </summary>
+        public DateTime? LastRun { get; set; }
+
+        /// <summary>
+        /// Last run duration, sec.
+        /// </summary>
+        public int? LastRunDurationSec { get; set; }
+
+        /// <summary>
+        /// Average duration, sec.
+        /// </summary>
+        public int? AvgDurationSec { get; set; }
+
+        /// <summary>
+        /// Stored on disk as part of incremental backup (full backup excluded) (bytes).
+        /// </summary>
+        public long? LastTransferredDataBytes { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Cyleno.Reporter.Shared.Infos.TreeObjects.ReportBuilder
+{
+    public enum TreeItemType
+    {
+        /// <summary>
+        /// Folder is 0, the default value.
+        /// </summary>
+        Folder = 0,
+        Report = 1,
+        Section = 2,
+        WebViewReport = 3
+    }
+}

@@ -1,0 +1,21 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Cyleno.Reporter.Shared.Infos.WebView
+{
+    /// <summary>
+    /// Request parameters what dataset and just how much to keep
+    /// </summary>
+    public class CachingServiceRetentionPolicyItem
+    {
+        /// <summary>
+        /// Identifier of dataset
+        /// </summary>
+        public Guid DatasetUid { get; set; }
+
+        /// <summary>
+        /// Period for which you want to change the value.
+        /// </summary>
+        [Range(0, int.MaxValue, ErrorMessage = "Parameter \"{0}\" cannot be negative or greater than 2147483647")]
+        public int? RetentionPeriodMonths { get; set; }
+    }
+}

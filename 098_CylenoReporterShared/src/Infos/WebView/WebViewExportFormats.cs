@@ -1,0 +1,21 @@
+namespace Cyleno.Reporter.Shared.Infos.WebView
+{
+    /// <summary>
+    /// Export formats for Web View reports
+    /// </summary>
+    public enum WebViewExportFormats
+    {
+        /// <summary>
+        /// No export format selected
+        /// </summary>
+        None = 0,
+        /// <summary>
+        /// PDF (Portable Document Format) format
+        /// </summary>
+        Pdf = 1,
+        /// <summary>
+        /// CSV (Comma Separated Values) format
+        /// </summary>
+        Csv = 2,
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Cyleno.ServiceNow.Client
+{
+    /// <summary>
+    /// The message falls back to the inner exception's message, and may be null if both are.
+    /// </summary>
+    public class SNowInvalidOperationException : SNowException
+    {
+        public SNowInvalidOperationException(string message = null, Exception innerException = null, int? httpCode = null)
+            : base(message ?? innerException?.Message, innerException, httpCode, SNowErrorTypes.InvalidOperationError)
+        {
+        }
+    }
+}

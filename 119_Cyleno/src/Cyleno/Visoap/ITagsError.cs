@@ -1,0 +1,8 @@
+namespace Cyleno.Visoap {
+/// <summary>
+/// Errors from the tag service expose a single log line through GetLogStr.
+/// </summary>
+public interface ITagsError {
+	string GetLogStr();
+}
+}

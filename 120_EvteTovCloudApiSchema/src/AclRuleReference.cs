@@ -1,0 +1,12 @@
+namespace EvteTo.vCloud.Api.Schema
+{
+    using System.Xml.Serialization;
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "1.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlRootAttribute("AclRuleReference", Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.ComponentModel.DescriptionAttribute("A single aclRule query result in reference format.")]
+    public class AclRuleReference : ReferenceType {
+    }
+}

@@ -1,0 +1,18 @@
+namespace EvteTo.vCloud.Api.Schema
+{
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    using System;
+
+    [GeneratedCode("XmlSchemaClassGenerator", "1.0.0.0")]
+    [Serializable]
+    [XmlRoot("BlockingTaskReferences", Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [DesignerCategory("code")]
+    [DebuggerStepThrough()]
+    [Description("A container for blockingTask query results in references format.")]
+    public class BlockingTaskReferences : ReferencesType
+    {
+    }
+}

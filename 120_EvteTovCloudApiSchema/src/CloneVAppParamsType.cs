@@ -1,0 +1,21 @@
+namespace EvteTo.vCloud.Api.Schema
+{
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    using System.Xml.Schema;
+    using System;
+    using System.ComponentModel;
+    using System.ComponentModel.DataAnnotations;
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "1.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.ComponentModel.Description("0.9 Parameters for a clonevApp request.")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.Xml.Serialization.XmlRootAttribute("CloneVAppParams", Namespace="http://www.evteto.com/vcloud/v1.5")]
+    public class CloneVAppParamsType : InstantiateVAppParamsType {
+    }
+}

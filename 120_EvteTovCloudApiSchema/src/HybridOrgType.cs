@@ -1,0 +1,17 @@
+namespace EvteTo.vCloud.Api.Schema {
+    using System;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    using System.ComponentModel;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "1.0.0.0")]
+    [System.SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.Xml.Serialization.XmlRootAttribute("HybridOrg", Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [Description(@"5.6 Lists links to hybrid operations and entities in the context of an Org.")]
+    public class HybridOrgType : ResourceType {
+    }
+}

@@ -1,0 +1,20 @@
+namespace EvteTo.vCloud.Api.Schema
+{
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    using System.Xml.Schema;
+    using System;
+    
+    
+    /// <remarks>
+    ///A single orgAssociation query result in reference format.</remarks>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "1.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.ComponentModel.DescriptionAttribute("A single orgAssociation query result in reference format.")]
+    [System.Xml.Serialization.XmlRootAttribute("OrgAssociationReference", Namespace="http://www.evteto.com/vcloud/v1.5")]
+    public class OrgAssociationReference : ReferenceType
+    {
+    }
+}

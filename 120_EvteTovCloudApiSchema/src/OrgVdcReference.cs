@@ -1,0 +1,12 @@
+namespace EvteTo.vCloud.Api.Schema {
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "1.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlRootAttribute("OrgVdcReference", Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.ComponentModel.DescriptionAttribute("A single orgVdc query result in reference format.")]
+    public class OrgVdcReference : ReferenceType {
+    }
+}

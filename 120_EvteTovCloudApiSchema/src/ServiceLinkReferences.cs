@@ -1,0 +1,16 @@
+namespace EvteTo.vCloud.Api.Schema {
+    using System.Xml.Serialization;
+
+
+    /// <summary>
+    /// A container for serviceLink query results in references format.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "1.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlRootAttribute("ServiceLinkReferences", Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.ComponentModel.DescriptionAttribute("A container for serviceLink query results in references format.")]
+    public class ServiceLinkReferences : ReferencesType {
+    }
+}

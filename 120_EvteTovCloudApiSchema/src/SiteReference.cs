@@ -1,0 +1,16 @@
+namespace EvteTo.vCloud.Api.Schema {
+    using System.Xml.Serialization;
+
+
+    /// <summary>
+    /// A single site query result in reference format.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "1.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlRootAttribute("SiteReference", Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.ComponentModel.DescriptionAttribute("A single site query result in reference format.")]
+    public class SiteReference : ReferenceType {
+    }
+}

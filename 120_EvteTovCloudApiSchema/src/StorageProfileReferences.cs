@@ -1,0 +1,11 @@
+namespace EvteTo.vCloud.Api.Schema {
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "1.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlRootAttribute("StorageProfileReferences", Namespace="http://www.evteto.com/vcloud/v1.5")]
+    [System.ComponentModel.DescriptionAttribute("A container for storageProfile query results in references format.")]
+    public class StorageProfileReferences : ReferencesType {
+    }
+}

@@ -1,0 +1,15 @@
+namespace EvteTo.vCloud.Api.Schema
+{
+    using System.Xml.Serialization;
+
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "1.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlRootAttribute(ElementName = "VMWProviderVdcReference", Namespace = "http://www.evteto.com/vcloud/v1.5")]
+    [System.ComponentModel.DescriptionAttribute("A single providerVdc query result in reference format.")]
+    public class VMWProviderVdcReference : ReferenceType
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace EvteTo.vCloud.Api.Schema.Wbem.Wscim.CIM_ResourceAllocationSettingData {
+    using EvteTo.vCloud.Api.Schema.Wbem.Wscim.Common;
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "1.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlRootAttribute("Address", Namespace="http://schemas.dmtf.org/wbem/wscim/1/cim-schema/2/CIM_ResourceAllocationSettingData")]
+    public class Address : cimString { }
+}

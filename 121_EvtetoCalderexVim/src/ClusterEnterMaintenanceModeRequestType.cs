@@ -1,0 +1,59 @@
+namespace Evteto.Calderex.Vim {
+    using System.Xml.Serialization;
+    using Evteto.Calderex.Vim;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ClusterEnterMaintenanceModeRequestType {
+        
+        private ManagedObjectReference _thisField;
+        
+        private ManagedObjectReference[] hostField;
+        
+        private OptionValue[] optionField;
+        
+        private ClusterComputeResourceMaintenanceInfo infoField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public ManagedObjectReference _this {
+            get {
+                return this._thisField;
+            }
+            set {
+                this._thisField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("host", Order=1)]
+        public ManagedObjectReference[] host {
+            get {
+                return this.hostField;
+            }
+            set {
+                this.hostField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("option", Order=2)]
+        public OptionValue[] option {
+            get {
+                return this.optionField;
+            }
+            set {
+                this.optionField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public ClusterComputeResourceMaintenanceInfo info {
+            get {
+                return this.infoField;
+            }
+            set {
+                this.infoField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace Evteto.Calderex.Vim {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class CryptoSpecRegister : CryptoSpecNoOp {
+        
+        private CryptoKeyId cryptoKeyIdField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public CryptoKeyId cryptoKeyId {
+            get {
+                return this.cryptoKeyIdField;
+            }
+            set {
+                this.cryptoKeyIdField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,47 @@
+namespace Evteto.Calderex.Vim {
+    using System.Xml.Serialization;
+    using Evteto.Calderex.Vim;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class ExtendHCIRequestType {
+        
+        private ManagedObjectReference _thisField;
+        
+        private ClusterComputeResourceHostConfigurationInput[] hostInputsField;
+        
+        private SDDCBase vSanConfigSpecField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public ManagedObjectReference _this {
+            get {
+                return this._thisField;
+            }
+            set {
+                this._thisField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("hostInputs", Order=1)]
+        public ClusterComputeResourceHostConfigurationInput[] hostInputs {
+            get {
+                return this.hostInputsField;
+            }
+            set {
+                this.hostInputsField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public SDDCBase vSanConfigSpec {
+            get {
+                return this.vSanConfigSpecField;
+            }
+            set {
+                this.vSanConfigSpecField = value;
+            }
+        }
+    }
+}

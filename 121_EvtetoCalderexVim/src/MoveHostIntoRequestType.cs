@@ -1,0 +1,47 @@
+namespace Evteto.Calderex.Vim {
+    using System.Xml.Serialization;
+    using Evteto.Calderex.Vim;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class MoveHostIntoRequestType {
+        
+        private ManagedObjectReference _thisField;
+        
+        private ManagedObjectReference hostField;
+        
+        private ManagedObjectReference resourcePoolField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public ManagedObjectReference _this {
+            get {
+                return this._thisField;
+            }
+            set {
+                this._thisField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public ManagedObjectReference host {
+            get {
+                return this.hostField;
+            }
+            set {
+                this.hostField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public ManagedObjectReference resourcePool {
+            get {
+                return this.resourcePoolField;
+            }
+            set {
+                this.resourcePoolField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,50 @@
+namespace Evteto.Calderex.Vim {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vsan")]
+    public partial class QuerySyncingVsanObjectsSummaryRequestType {
+        
+        private ManagedObjectReference _thisField;
+        
+        private ManagedObjectReference clusterField;
+        
+        private VsanSyncingObjectFilter syncingObjectFilterField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public ManagedObjectReference _this {
+            get {
+                return this._thisField;
+            }
+            set {
+                this._thisField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public ManagedObjectReference cluster {
+            get {
+                return this.clusterField;
+            }
+            set {
+                this.clusterField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public VsanSyncingObjectFilter syncingObjectFilter {
+            get {
+                return this.syncingObjectFilterField;
+            }
+            set {
+                this.syncingObjectFilterField = value;
+            }
+        }
+    }
+}

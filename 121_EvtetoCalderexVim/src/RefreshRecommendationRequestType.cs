@@ -1,0 +1,23 @@
+namespace Evteto.Calderex.Vim {
+    using System.Xml.Serialization;
+    using Evteto.Calderex.Vim;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    public partial class RefreshRecommendationRequestType {
+        
+        private ManagedObjectReference _thisField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public ManagedObjectReference _this {
+            get {
+                return this._thisField;
+            }
+            set {
+                this._thisField = value;
+            }
+        }
+    }
+}

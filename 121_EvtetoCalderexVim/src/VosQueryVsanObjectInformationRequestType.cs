@@ -1,0 +1,50 @@
+namespace Evteto.Calderex.Vim {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vsan")]
+    public partial class VosQueryVsanObjectInformationRequestType {
+        
+        private ManagedObjectReference _thisField;
+        
+        private ManagedObjectReference clusterField;
+        
+        private VsanObjectQuerySpec[] vsanObjectQuerySpecsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public ManagedObjectReference _this {
+            get {
+                return this._thisField;
+            }
+            set {
+                this._thisField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public ManagedObjectReference cluster {
+            get {
+                return this.clusterField;
+            }
+            set {
+                this.clusterField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("vsanObjectQuerySpecs", Order=2)]
+        public VsanObjectQuerySpec[] vsanObjectQuerySpecs {
+            get {
+                return this.vsanObjectQuerySpecsField;
+            }
+            set {
+                this.vsanObjectQuerySpecsField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Evteto.Calderex.Vim {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlType(Namespace="urn:vsan")]
+    public partial class VsanHealthActionSteps : VsanHealthActionBase {
+        
+        private VsanHealthActionBase[] stepsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("steps", Order=0)]
+        public VsanHealthActionBase[] steps {
+            get {
+                return this.stepsField;
+            }
+            set {
+                this.stepsField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Evteto.Calderex.Vim {
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vsan")]
+    public partial class VsanNetworkConfigBaseIssue : DynamicData {
+    }
+}

@@ -1,0 +1,24 @@
+namespace Evteto.Calderex.Vim {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vsan")]
+    public partial class VsanNetworkVMotionVmknicNotFountIssue : VsanNetworkConfigBaseIssue {
+        
+        private ManagedObjectReference hostWithoutVmotionVmknicField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public ManagedObjectReference hostWithoutVmotionVmknic {
+            get {
+                return this.hostWithoutVmotionVmknicField;
+            }
+            set {
+                this.hostWithoutVmotionVmknicField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.Xml.Serialization;
+
+namespace Evteto.Calderex.Vim {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vsan")]
+    public class VsanVitGetIscsiLUNsRequestType {
+        
+        private ManagedObjectReference _thisField;
+        
+        private ManagedObjectReference clusterField;
+        
+        private string[] targetAliasesField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public ManagedObjectReference _this {
+            get {
+                return this._thisField;
+            }
+            set {
+                this._thisField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public ManagedObjectReference cluster {
+            get {
+                return this.clusterField;
+            }
+            set {
+                this.clusterField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("targetAliases", Order=2)]
+        public string[] targetAliases {
+            get {
+                return this.targetAliasesField;
+            }
+            set {
+                this.targetAliasesField = value;
+            }
+        }
+    }
+}

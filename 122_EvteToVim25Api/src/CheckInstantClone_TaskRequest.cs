@@ -1,0 +1,35 @@
+namespace EvteTo.Vim25Api {
+    using System.ServiceModel;
+    using System.ComponentModel;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [MessageContractAttribute(WrapperName="CheckInstantClone_Task", WrapperNamespace="urn:vim25", IsWrapped=true)]
+    public partial class CheckInstantClone_TaskRequest {
+        
+        [MessageBodyMemberAttribute(Namespace="urn:vim25", Order=0)]
+        public EvteTo.Vim25Api.ManagedObjectReference _this;
+        
+        [MessageBodyMemberAttribute(Namespace="urn:vim25", Order=1)]
+        public EvteTo.Vim25Api.ManagedObjectReference vm;
+        
+        [MessageBodyMemberAttribute(Namespace="urn:vim25", Order=2)]
+        public EvteTo.Vim25Api.VirtualMachineInstantCloneSpec spec;
+
+        [MessageBodyMemberAttribute(Namespace="urn:vim25", Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute("testType")]
+        public string[] testType;
+        
+        public CheckInstantClone_TaskRequest() {
+        }
+        
+        public CheckInstantClone_TaskRequest(EvteTo.Vim25Api.ManagedObjectReference _this, EvteTo.Vim25Api.ManagedObjectReference vm, EvteTo.Vim25Api.VirtualMachineInstantCloneSpec spec, string[] testType) {
+            this._this = _this;
+            this.vm = vm;
+            this.spec = spec;
+            this.testType = testType;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace EvteTo.Vim25Api {
+    using System.ServiceModel;
+    using System.ComponentModel;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [MessageContractAttribute(WrapperName="CheckMigrate_TaskResponse", WrapperNamespace="urn:vim25", IsWrapped=true)]
+    public partial class CheckMigrate_TaskResponse {
+        
+        [MessageBodyMemberAttribute(Namespace="urn:vim25", Order=0)]
+        public EvteTo.Vim25Api.ManagedObjectReference returnval;
+        
+        public CheckMigrate_TaskResponse() {
+        }
+        
+        public CheckMigrate_TaskResponse(EvteTo.Vim25Api.ManagedObjectReference returnval) {
+            this.returnval = returnval;
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System.Diagnostics;
+using System.Xml.Serialization;
+using System.ServiceModel;
+using System.ComponentModel;
+using EvteTo.Vim25Api;
+
+namespace EvteTo.Vim25Api {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="RetrieveHostCustomizationsForProfile", WrapperNamespace="urn:vim25", IsWrapped=true)]
+    public class RetrieveHostCustomizationsForProfileRequest {
+        
+        /// <remarks/>
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:vim25", Order=0)]
+        public EvteTo.Vim25Api.ManagedObjectReference _this;
+        
+        /// <remarks/>
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:vim25", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("hosts")]
+        public EvteTo.Vim25Api.ManagedObjectReference[] hosts;
+        
+        /// <remarks/>
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:vim25", Order=2)]
+        public EvteTo.Vim25Api.HostApplyProfile applyProfile;
+        
+        /// <remarks/>
+        public RetrieveHostCustomizationsForProfileRequest() {
+        }
+        
+        /// <remarks/>
+        public RetrieveHostCustomizationsForProfileRequest(EvteTo.Vim25Api.ManagedObjectReference _this, EvteTo.Vim25Api.ManagedObjectReference[] hosts, EvteTo.Vim25Api.HostApplyProfile applyProfile) {
+            this._this = _this;
+            this.hosts = hosts;
+            this.applyProfile = applyProfile;
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="RetrieveHostCustomizationsForProfileResponse", WrapperNamespace="urn:vim25", IsWrapped=true)]
+    public class RetrieveHostCustomizationsForProfileResponse {
+        
+        /// <remarks/>
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:vim25", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("returnval")]
+        public EvteTo.Vim25Api.StructuredCustomizations[] returnval;
+        
+        /// <remarks/>
+        public RetrieveHostCustomizationsForProfileResponse() {
+        }
+        
+        /// <remarks/>
+        public RetrieveHostCustomizationsForProfileResponse(EvteTo.Vim25Api.StructuredCustomizations[] returnval) {
+            this.returnval = returnval;
+        }
+    }
+}
