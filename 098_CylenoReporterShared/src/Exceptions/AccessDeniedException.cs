@@ -6,5 +6,10 @@ namespace Cyleno.Reporter.Shared.Exceptions
     public class AccessDeniedException : BaseUiException
     {
         private const string DefaultText = "Access denied";
+
+        public AccessDeniedException(string uiText = null, Exception innerException = null)
+            : base(uiText ?? DefaultText, 403, innerException)
+        {
+        }
     }
 }

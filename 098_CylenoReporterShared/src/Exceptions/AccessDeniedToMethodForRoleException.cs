@@ -1,3 +1,5 @@
+using MelneRio.Enums;
+
 namespace Cyleno.Reporter.Shared.Exceptions
 {
     /// <summary>
@@ -6,5 +8,10 @@ namespace Cyleno.Reporter.Shared.Exceptions
     public class AccessDeniedToMethodForRoleException : BaseUiException
     {
         private const string DefaultTemplate = "This method is not allowed for users with \"{0}\" role";
+
+        public AccessDeniedToMethodForRoleException(AccessTokenRole role, Exception innerException = null)
+            : base(string.Format(DefaultTemplate, role), 403, innerException)
+        {
+        }
     }
 }

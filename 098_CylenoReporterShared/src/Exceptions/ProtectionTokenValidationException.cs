@@ -8,5 +8,10 @@ namespace Cyleno.Reporter.Shared.Exceptions
     public class ProtectionTokenValidationException : BaseUiException
     {
         private const string DefaultText = "Failed to validate the protection cookie";
+
+        public ProtectionTokenValidationException(string uiText = null, Exception innerException = null)
+            : base(uiText ?? DefaultText, 403, innerException)
+        {
+        }
     }
 }

@@ -7,5 +7,10 @@ namespace Cyleno.Reporter.Shared.Exceptions
     {
         private const string DefaultMessage = "Failed to perform the operation. The data is no longer available.";
         private const int DefaultHttpCode = 410;
+
+        public ResourceGoneException(string uiText = null, int? httpCode = null, Exception innerException = null)
+            : base(uiText ?? DefaultMessage, httpCode ?? DefaultHttpCode, innerException)
+        {
+        }
     }
 }

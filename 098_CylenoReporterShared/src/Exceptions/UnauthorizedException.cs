@@ -8,5 +8,10 @@ namespace Cyleno.Reporter.Shared.Exceptions
     public class UnauthorizedException : BaseUiException
     {
         private const string DefaultText = "Authorization failed";
+
+        public UnauthorizedException(string uiText = null, Exception innerException = null)
+            : base(uiText ?? DefaultText, 401, innerException)
+        {
+        }
     }
 }

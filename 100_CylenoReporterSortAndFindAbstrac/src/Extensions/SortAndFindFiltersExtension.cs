@@ -9,7 +9,7 @@ namespace Cyleno.Reporter.SortAndFind.Abstractions.Extensions
         /// <summary>
         /// Combine two filter expressions using the specified operation
         /// </summary>
-        public static FilterExpression Combine(FilterExpression leftFilter, FilterExpression rightFilter, Operation operation)
+        public static FilterExpression Combine(this FilterExpression leftFilter, FilterExpression rightFilter, Operation operation)
         {
             // A null side returns the other side unchanged; both null gives null.
             if (rightFilter == null)

@@ -6,5 +6,10 @@ namespace Cyleno.Reporter.Shared.Exceptions.CachingServiceExceptions
     public class CachingServiceInProgressException : BaseUiException
     {
         private const string DefaultText = "Cannot generate the report. Data caching is in progress.";
+
+        public CachingServiceInProgressException(string uiText = null, Exception inner = null)
+            : base(uiText ?? DefaultText, 460, inner)
+        {
+        }
     }
 }

@@ -6,5 +6,10 @@ namespace Cyleno.Reporter.Shared.Exceptions.CachingServiceExceptions
     public class CachingServiceQueryDataException : BaseUiException
     {
         private const string DefaultText = "Failed to generate the report. Cannot get the caching data.";
+
+        public CachingServiceQueryDataException(string uiText = null, Exception inner = null)
+            : base(uiText ?? DefaultText, 500, inner)
+        {
+        }
     }
 }

@@ -6,5 +6,10 @@ namespace Cyleno.Reporter.Shared.Exceptions.CachingServiceExceptions
     public class CachingServiceTransferDataException : BaseUiException
     {
         private const string DefaultText = "Failed to transfer data to the Cyleno ONE Caching service";
+
+        public CachingServiceTransferDataException(string uiText = null, Exception inner = null)
+            : base(uiText ?? DefaultText, 500, inner)
+        {
+        }
     }
 }

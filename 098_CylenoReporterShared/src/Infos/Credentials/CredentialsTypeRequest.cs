@@ -8,6 +8,7 @@ namespace Cyleno.Reporter.Shared.Infos.Credentials
     /// </summary>
     public enum CredentialsTypeRequest
     {
+        None = CredentialsType.Invalid,
         Password = CredentialsType.Password,
         SshKey = CredentialsType.SshKey
     }

@@ -10,6 +10,8 @@ namespace Cyleno.Reporter.Shared.Infos.JobCalendar
     {
         public IEnumerable<JobCalendarMonthlyItemInfo> Items { get; set; }
         public int TotalCount { get; set; }
+        string IPageInfo.ItemsTypeName => nameof(JobCalendarMonthlyItemInfo);
+        int IPageInfo.ItemsCount => (Items as ICollection<JobCalendarMonthlyItemInfo>)?.Count ?? 0;
 
         /// <summary>
         /// Restricted items

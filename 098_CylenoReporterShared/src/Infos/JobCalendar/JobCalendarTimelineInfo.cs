@@ -10,6 +10,8 @@ namespace Cyleno.Reporter.Shared.Infos.JobCalendar
     {
         public IEnumerable<JobCalendarJobWithSessionsInfo> Items { get; set; }
         public int TotalCount { get; set; }
+        string IPageInfo.ItemsTypeName => nameof(JobCalendarJobWithSessionsInfo);
+        int IPageInfo.ItemsCount => (Items as ICollection<JobCalendarJobWithSessionsInfo>)?.Count ?? 0;
 
         /// <summary>
         /// Workload's heatmap values

@@ -1,0 +1,42 @@
+namespace SelvoVio;
+
+/// <summary>
+/// The stored values behind the defaults. Current settings live under the common key; the Legacy_
+/// ones under the keys earlier versions used (database settings apart from the rest).
+/// </summary>
+public partial class CommonSettings
+{
+	internal static NativeMethods.SettingsHandle get_common_handle() => NativeMethods.Common;
+
+	internal static NativeMethods.SettingsHandle get_legacy_handle() => NativeMethods.Legacy;
+
+	internal static NativeMethods.SettingsHandle get_legacy_db_handle() => NativeMethods.LegacyDb;
+
+	protected static string Legacy_DatabaseServer => NativeMethods.Get(get_legacy_db_handle(), Legacy_DatabaseServerDefault);
+
+	protected static string Legacy_DatabaseName => NativeMethods.Get(get_legacy_db_handle(), Legacy_DatabaseNameDefault);
+
+	protected static bool Legacy_DatabaseSqlAuth => NativeMethods.Get(get_legacy_db_handle(), Legacy_DatabaseSqlAuthDefault);
+
+	protected static string Legacy_DatabaseLogin => NativeMethods.Get(get_legacy_db_handle(), Legacy_DatabaseLoginDefault);
+
+	protected static string Legacy_DatabasePassword => NativeMethods.GetEncrypted(get_legacy_db_handle(), Legacy_DatabasePasswordDefault);
+
+	protected static bool Legacy_UseSystemWebProxy => NativeMethods.Get(get_legacy_handle(), Legacy_UseSystemWebProxyDefault);
+
+	protected static int Legacy_ServicePointConnectionLimit => NativeMethods.Get(get_legacy_handle(), Legacy_ServicePointConnectionLimitDefault);
+
+	protected static int Legacy_SecProtocol => NativeMethods.Get(get_legacy_handle(), Legacy_SecProtocolDefault);
+
+	protected static bool Legacy_Expect100Continue => NativeMethods.Get(get_legacy_handle(), Legacy_Expect100ContinueDefault);
+
+	protected static bool Legacy_DumpWithFullMemory => NativeMethods.Get(get_legacy_handle(), Legacy_DumpWithFullMemoryDefault);
+
+	protected static string Legacy_SecurityKey => NativeMethods.Get(get_legacy_handle(), Legacy_SecurityKeyDefault);
+
+	protected static TimeSpanMinutes Legacy_AccessTokenLifetime => NativeMethods.Get(get_legacy_handle(), Legacy_AccessTokenLifetimeDefault);
+
+	protected static TimeSpanMinutes Legacy_RefreshTokenLifetime => NativeMethods.Get(get_legacy_handle(), Legacy_RefreshTokenLifetimeDefault);
+
+	protected static TimeSpanMinutes Legacy_ReportTokenLifetime => NativeMethods.Get(get_legacy_handle(), Legacy_ReportTokenLifetimeDefault);
+}

@@ -1,0 +1,27 @@
+namespace SelvoVio
+{
+    /// <summary>
+    /// The stored service values behind the Legacy_ chains. The two restore point timeouts have no
+    /// default of their own, so unset they are zero seconds.
+    /// </summary>
+    public partial class MonitorServiceSettings
+    {
+        internal static NativeMethods.SettingsHandle get_handle() => NativeMethods.MonitorService;
+
+        internal static NativeMethods.SettingsHandle get_legacy_db_handle() => NativeMethods.LegacyDb;
+
+        /// <summary>
+        /// The oldest place of the connection timeout: the service key itself.
+        /// </summary>
+        private static TimeSpanSeconds LegacyLegacy_DatabaseConnectionTimeout => NativeMethods.Get(get_handle(), LegacyLegacy_DatabaseConnectionTimeoutDefault);
+
+        private static TimeSpanSeconds Legacy_DatabaseConnectionTimeout => NativeMethods.Get(get_legacy_db_handle(), Legacy_DatabaseConnectionTimeoutDefault);
+        private static TimeSpanSeconds Legacy_DatabaseCommandTimeout => NativeMethods.Get(get_legacy_db_handle(), Legacy_DatabaseCommandTimeoutDefault);
+        private static int Legacy_DatabaseCommandRetryCount => NativeMethods.Get(get_legacy_db_handle(), Legacy_DatabaseCommandRetryCountDefault);
+        private static TimeSpanSeconds Legacy_DatabaseCommandRetryDelay => NativeMethods.Get(get_legacy_db_handle(), Legacy_DatabaseCommandRetryDelayDefault);
+        private static int Legacy_CollectorVbmRestorePointOfflineProcessingThreads => NativeMethods.Get(get_legacy_db_handle(), Legacy_CollectorVbmRestorePointOfflineProcessingThreadsDefault);
+        private static TimeSpanSeconds Legacy_CollectorVbmHttpRequestTimeoutRestorePointObjectSec => NativeMethods.Get(get_legacy_db_handle(), default(TimeSpanSeconds));
+        private static TimeSpanSeconds Legacy_CollectorVbmHttpRequestTimeoutOfflineRestorePointObjectSec => NativeMethods.Get(get_legacy_db_handle(), default(TimeSpanSeconds));
+        private static int Legacy_CollectorVbmHttpRequestRestorePointObjectRetriesCount => NativeMethods.Get(get_legacy_db_handle(), Legacy_CollectorVbmHttpRequestRestorePointObjectRetriesCountDefault);
+    }
+}

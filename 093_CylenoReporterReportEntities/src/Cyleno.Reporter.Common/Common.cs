@@ -1,0 +1,5 @@
+// Imported by CustomReports/BackupCustomInfrastructure.cs, which uses no type from it, so the
+// namespace is declared empty.
+namespace Cyleno.Reporter.Common
+{
+}

@@ -1,0 +1,16 @@
+namespace MelneRio.Enums
+{
+    /// <summary>
+    /// Kind of a monitored entity as the agent, the collectors and the reporter's banners name it.
+    /// </summary>
+    public enum EntityType
+    {
+        Unknown = 0,
+        EvteTo = 1,
+        EsxiHost = 2,
+        Job = 3,
+        BackupServer = 4,
+        ManagedServer = 5,
+        VBRServer = 6,
+    }
+}
