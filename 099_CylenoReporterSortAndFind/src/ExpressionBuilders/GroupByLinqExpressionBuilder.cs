@@ -43,7 +43,7 @@ public static class GroupByLinqExpressionBuilder
         catch (Exception exception)
         {
             Logger.Error(exception);
-            throw new SortAndFindParseException(exceptionMessage: "Unknown error occurred while parsing select expression");
+            throw new SortAndFindParseException(message: "Unknown error occurred while parsing select expression");
         }
     }
 
@@ -217,7 +217,7 @@ public static class GroupByLinqExpressionBuilder
                 if (!groupByResultType.InnerProperties.TryGetValue(selectorField.Name, out var propertyInfo))
                 {
                     throw new SortAndFindParseException(
-                        exceptionMessage: $"Cannot find the property \"{selectorField.Name}\" in the grouping result");
+                        message: $"Cannot find the property \"{selectorField.Name}\" in the grouping result");
                 }
 
                 if (propertyInfo.AggregationPropertyInfo is not null)
@@ -364,7 +364,7 @@ public static class GroupByLinqExpressionBuilder
 
         // ToDictionary throws if two options name the same property, even when they differ only in
         // case.
-        var groupingOptionLookup = groupingOptions?.ToDictionary(k => k.PropertyName, v => v.Option,
+        var groupingOptionLookup = groupingOptions?.ToImmutableDictionary(k => k.PropertyName, v => v.Option,
             StringComparer.OrdinalIgnoreCase) ?? ImmutableDictionary<string, GroupingOptions>.Empty;
         
         var sourceTypeParameterExpression = Expression.Parameter(sourceType);

@@ -16,7 +16,7 @@ public static class PageQueryableExtensions
 			return await queryable.ToPageStartLimitAsync(query, cancellationToken);
 
 		return await queryable
-			.ApplyQuery(query)
+			.ApplyQuery(query, applyLimits: false)
 			.ToPageStartLimitAsync(query, cancellationToken);
 	}
 
@@ -49,7 +49,7 @@ public static class PageQueryableExtensions
 			return await queryable.ToPageStartLimitAsync(query, transform, cancellationToken);
 
 		return await queryable
-			.ApplyQuery(query)
+			.ApplyQuery(query, applyLimits: false)
 			.ToPageStartLimitAsync(query, transform, cancellationToken);
 	}
 
@@ -143,7 +143,7 @@ public static class PageQueryableExtensions
 		if (query is null)
 			return await queryable.ToPageStartLimitAsync(query, cancellationToken);
 
-		return await queryable.ApplyQuery(query)
+		return await queryable.ApplyQuery(query, applyLimits: false)
 			.ToPageStartLimitAsync(query, cancellationToken);
 	}
 
@@ -155,7 +155,7 @@ public static class PageQueryableExtensions
 
 		try
 		{
-			return await queryable.ApplyQueryWithSelect(query)
+			return await queryable.ApplyQueryWithSelect(query, applyLimits: false)
 				.ToPageStartLimitAsync(query, cancellationToken);
 		}
 		catch (InvalidOperationException ex) when (ex.Message.StartsWith("The LINQ"))
@@ -166,7 +166,7 @@ public static class PageQueryableExtensions
 			LogProvider.GetLogger().Warn("Failed to translate expression: " + ex.Message);
 		}
 
-		return await queryable.ApplyQueryWithSelect(query)
+		return await queryable.ApplyQueryWithSelect(query, applyLimits: false)
 			.ToPageStartLimitAsync(query, cancellationToken);
 	}
 
@@ -175,7 +175,7 @@ public static class PageQueryableExtensions
 		if (query is null)
 			return queryable.ToPageStartLimit(query);
 
-		return queryable.ApplyQuery(query)
+		return queryable.ApplyQuery(query, applyLimits: false)
 			.ToPageStartLimit(query);
 	}
 
@@ -186,7 +186,7 @@ public static class PageQueryableExtensions
 
 		try
 		{
-			return queryable.ApplyQueryWithSelect(query)
+			return queryable.ApplyQueryWithSelect(query, applyLimits: false)
 				.ToPageStartLimit(query);
 		}
 		catch (InvalidOperationException ex) when (ex.Message.StartsWith("The LINQ"))
@@ -197,7 +197,7 @@ public static class PageQueryableExtensions
 			LogProvider.GetLogger().Warn("Failed to translate expression: " + ex.Message);
 		}
 
-		return queryable.ApplyQueryWithSelect(query)
+		return queryable.ApplyQueryWithSelect(query, applyLimits: false)
 			.ToPageStartLimit(query);
 	}
 
