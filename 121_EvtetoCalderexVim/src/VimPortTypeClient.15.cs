@@ -1,6 +1,4 @@
 namespace Evteto.Calderex.Vim {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     public partial class VimPortTypeClient : System.ServiceModel.ClientBase<VimPortType>, VimPortType {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<QueryCmmdsResponse> VimPortType.QueryCmmdsAsync(QueryCmmdsRequest request) {

@@ -1,8 +1,6 @@
 namespace Evteto.Calderex.Vim {
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class VimPortTypeClient : System.ServiceModel.ClientBase<VimPortType>, VimPortType {
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         QueryMonitoredEntitiesResponse VimPortType.QueryMonitoredEntities(QueryMonitoredEntitiesRequest request) {

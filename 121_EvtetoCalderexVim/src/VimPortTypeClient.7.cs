@@ -1,8 +1,6 @@
 namespace Evteto.Calderex.Vim {
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     public partial class VimPortTypeClient : System.ServiceModel.ClientBase<VimPortType>, VimPortType {
         
         public System.Threading.Tasks.Task<ManagedObjectReference> StartRecording_TaskAsync(ManagedObjectReference _this, string name, string description) {
