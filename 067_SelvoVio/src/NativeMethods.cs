@@ -112,6 +112,41 @@ internal static unsafe class NativeMethods
 		return Encoding.Unicode.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored), entropy, DataProtectionScope.LocalMachine));
 	}
 
+	/// <summary>
+	/// Stores a setting in the form Get reads back (bool as 0/1, time spans as whole counts of their
+	/// unit) and keeps it in the handle's cache; where there is no registry (Linux) the cache alone
+	/// holds it for the process. Null removes the value.
+	/// </summary>
+	internal static void Set<T>(SettingsHandle handle, T value, [CallerMemberName] string name = null)
+	{
+		object raw = value switch
+		{
+			bool b => b ? 1 : 0,
+			TimeSpanMilliseconds v => v.Count,
+			TimeSpanSeconds v => v.Count,
+			TimeSpanMinutes v => v.Count,
+			TimeSpanHours v => v.Count,
+			TimeSpanDays v => v.Count,
+			_ => value
+		};
+		lock (handle.Cache)
+		{
+			if (OperatingSystem.IsWindows())
+			{
+				using RegistryKey key = Registry.LocalMachine.CreateSubKey(handle.KeyPath);
+				if (raw == null)
+				{
+					key.DeleteValue(name, false);
+				}
+				else
+				{
+					key.SetValue(name, raw);
+				}
+			}
+			handle.Cache[name] = raw;
+		}
+	}
+
 	private static object Read(SettingsHandle handle, string valueName)
 	{
 		lock (handle.Cache)
