@@ -2,7 +2,7 @@ using System;
 
 namespace Cyleno.Reporter.CachingService.Common.Models.Exceptions;
 
-public abstract class
+public abstract partial class
     BaseCachingServiceException : Exception
 {
     /// <summary>

@@ -7,6 +7,13 @@ public class MaintenanceException : BaseCachingServiceException
 	/// </summary>
 	private const string DefaultMessage = "Cyleno ONE Caching service is temporarily unavailable";
 
+	public MaintenanceException(Models.Maintenance.MaintenanceState maintenanceState, string message = null) :
+		base(message ?? DefaultMessage, null)
+	{
+		MaintenanceState = maintenanceState;
+		Message = message ?? DefaultMessage;
+	}
+
 	public Models.Maintenance.MaintenanceState MaintenanceState { get; }
 
 	public override string Message { get; }

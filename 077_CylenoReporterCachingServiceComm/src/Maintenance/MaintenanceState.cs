@@ -29,5 +29,17 @@ public enum MaintenanceState
     /// <summary>
     /// In progress state while recreating the infrastructure collector hub in response to the database changes.
     /// </summary>
-    CollectorRestarting
+    CollectorRestarting,
+
+    // The names below are the ones the service (082) and its Web API (083) set and check. Online, None
+    // and Disabled (maintenance switched off) all mean normal operation, the same value as Completed.
+    Online = Completed,
+    None = Completed,
+    Disabled = Completed,
+    EnabledOnApplicationStart = CollectorRestarting + 1,
+    DatabaseConnectionEstablished,
+    DbConnectionOffline,
+    Misconfigured,
+    DbMigration,
+    DatabaseInitializing
 }

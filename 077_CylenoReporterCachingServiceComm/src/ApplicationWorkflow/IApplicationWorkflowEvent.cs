@@ -1,0 +1,6 @@
+namespace Cyleno.Reporter.CachingService.Common.Models.ApplicationWorkflow;
+
+/// <summary>
+/// Событие жизненного цикла приложения (marks an application workflow event).
+/// </summary>
+public interface IApplicationWorkflowEvent { }
