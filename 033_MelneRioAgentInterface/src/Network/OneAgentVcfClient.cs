@@ -213,7 +213,7 @@ public class OneAgentVcfClient : IOneAgentVcfClient, IDisposable
             var reconnectSettings = new ConnectionRetrySettings
             {
                 RetryCount = Int32.MaxValue,
-                RetryDelay = config.ReconnectDelay,
+                RetryDelay = config.ReconnectDelay ?? TimeSpan.FromSeconds(10),
                 NeedRetryOnError = (exception, i) =>
                 {
                     _logger.Information($"Connection retry: {i}. " +

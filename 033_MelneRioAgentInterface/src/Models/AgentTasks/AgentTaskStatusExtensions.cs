@@ -9,7 +9,7 @@ public static class AgentTaskStatusExtensions
     {
         return taskStatus switch
         {
-            EAgentTaskStatus.Processing => false,
+            EAgentTaskStatus.Running => false,
             EAgentTaskStatus.Success => true,
             EAgentTaskStatus.Failed => true,
             EAgentTaskStatus.Canceled => true,
