@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics.CodeAnalysis;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
@@ -208,6 +209,24 @@ public abstract class CertificateManager : ICertificateManager
       {
          logOp.SetErrorResult(e);
          throw;
+      }
+   }
+
+   /// <summary>
+   /// Reads the agent instance id that agent certificate subjects carry as their common name.
+   /// </summary>
+   public bool TryGetInstanceIdFromCertificate(X509Certificate2 certificate, [NotNullWhen(true)] out AgentInstanceId? instanceId)
+   {
+      try
+      {
+         instanceId = CertificateSubjects.ParseAgentInfo(certificate.SubjectName);
+         return true;
+      }
+      catch (Exception e)
+      {
+         _logger.LogWarning("Failed to read the agent instance id from certificate {Thumbprint}: {Error}", certificate.Thumbprint, e.Message);
+         instanceId = null;
+         return false;
       }
    }
 

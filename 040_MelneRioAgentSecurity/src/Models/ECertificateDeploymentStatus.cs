@@ -8,5 +8,6 @@ public enum ECertificateDeploymentStatus
     Started,
     WaitReconnect,
     Failed,
-    Warning
+    Warning,
+    Succeeded
 }

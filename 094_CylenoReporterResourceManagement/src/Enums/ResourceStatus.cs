@@ -15,5 +15,12 @@ public enum ResourceStatus
 
     Collecting = 3,
     Canceled = 4,
-    Deleted = 5
+    Deleted = 5,
+
+    // The names that 081 (caching service repository) reads: New and Failed are None and Error under its
+    // spelling; Pending and Crashed are states nothing in the build sets yet.
+    New = None,
+    Failed = Error,
+    Pending = 6,
+    Crashed = 7
 }

@@ -28,6 +28,23 @@ public class CollectableResourceService<TKey, TContext> :
 	private readonly int                                                         _resourceCountLimit;
 	private int                                                                  _resourceCount;
 
+	public CollectableResourceService(ILogger  logger,
+	                                  TimeSpan slidingExpiration,
+	                                  TimeSpan absoluteExpiration,
+	                                  TimeSpan outDateCheckPeriod,
+	                                  int      resourceCountLimit = DefaultResourceLimit)
+		: base(logger, outDateCheckPeriod)
+	{
+		_logger = logger;
+		_expirationLogger = logger;
+		_slidingExpiration = slidingExpiration;
+		_absoluteExpiration = absoluteExpiration;
+		// The limit is read under both names: the count check and the eviction loop.
+		_resourceLimit = resourceCountLimit;
+		_resourceCountLimit = resourceCountLimit;
+		_resources = new ConcurrentDictionary<TKey, ICollectableResource<TContext>>();
+	}
+
 	public async Task<ICollectableResource<TContext>> GetResourceOrCreate(
 		TKey                                               resourceKey,
 		Func<Task<ICollectableResource<TContext>>> resourceSource)

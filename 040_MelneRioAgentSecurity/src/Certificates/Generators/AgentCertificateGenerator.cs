@@ -62,7 +62,7 @@ public class AgentCertificateGenerator : ICertificateGenerator
         // with a root certificate.
         var clientCert = X509Extensions.Certificates.CreateAgentCertificate(agentCertSubject,
             _settings.AgentCertificateFriendlyName,
-            signCert: null, 
+            rootCertificate: null, 
             string.IsNullOrEmpty(_hostName) ? [] : [_hostName],
             password,
             _accessToken);

@@ -89,7 +89,7 @@ public class ServerCertificateGenerator : ICertificateGenerator
                 rootCertificate,
                 string.IsNullOrEmpty(agent.HostName) ? [] : [agent.HostName],
                 password,
-                accessToken: null);
+                jwtToken: null);
             return clientCert;
         }
         catch (Exception ex)

@@ -1,7 +1,7 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
 using MelneRio.Agent.Security.Certificates.X509Extensions;
-using static MelneRio.Agent.Security.Certificates.X509Extensions.X509AlternativeName;
+using MelneRio.Agent.Security.Certificates.X509Extensions.X509AlternativeName;
 
 namespace MelneRio.Agent.Security.Certificates.X509Extensions;
 

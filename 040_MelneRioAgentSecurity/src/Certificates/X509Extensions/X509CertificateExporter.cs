@@ -5,7 +5,7 @@ namespace MelneRio.Agent.Security.Certificates.X509Extensions
 {
     internal class X509CertificateExporter
     {
-        public ExportableCertificate ExportCertificate(X509Certificate2 certificate, string password)
+        public ExportableCertificate ExportCertificate(X509Certificate2 certificate, string password = null)
         {
             // The password is also stored in the result, so anyone who has the export has the key.
             var pem = certificate.ToX509CertificatePem(password);

@@ -13,15 +13,25 @@ public static class LoggerOperationExtensions
 {
     /// <summary>
     /// Logs "-->caller message" now and "&lt;--caller (in elapsed) result" when the operation is disposed.
+    /// logLevel: level of the start line and of a successful end line (default Information); writeFunctionLog:
+    /// the lines carry the calling function's name; logStart: the start line is written; shortInfo: the end line
+    /// leaves the message out (false: repeats it); name: the operation's name in place of the function's.
     /// </summary>
-    public static LoggerOperation Operation(this ILogger logger, string? message = null, [CallerMemberName] string? caller = null)
+    public static LoggerOperation Operation(this ILogger logger, string? message = null, LogLevel? logLevel = null,
+        bool writeFunctionLog = true, bool logStart = true, bool shortInfo = true, string? name = null,
+        [CallerMemberName] string? caller = null)
     {
-        return new LoggerOperation(logger, caller, message);
+        return new LoggerOperation(logger, name ?? (writeFunctionLog ? caller : null), message, logLevel ?? LogLevel.Information, logStart, shortInfo);
     }
 
     public static void FunctionError(this ILogger logger, Exception ex, [CallerMemberName] string? caller = null)
     {
         logger.WriteText(LogLevel.Error, ex, "[" + caller + "]: " + ex.Message);
+    }
+
+    public static void FunctionWarning(this ILogger logger, string message, [CallerMemberName] string? caller = null)
+    {
+        logger.WriteText(LogLevel.Warning, null, "[" + caller + "]: " + message);
     }
 
     public static void Information(this ILogger logger, string message)
@@ -44,22 +54,30 @@ public sealed class LoggerOperation : IDisposable
     private readonly ILogger _logger;
     private readonly string? _name;
     private readonly Stopwatch _stopwatch;
+    private readonly LogLevel _level;
+    private readonly string? _endMessage;
     private string _resultText = string.Empty;
     private Exception? _error;
     private bool _failed;
+    private bool _warned;
     private bool _disposed;
 
-    public LoggerOperation(ILogger logger, string? name, string? message)
+    public LoggerOperation(ILogger logger, string? name, string? message, LogLevel level = LogLevel.Information,
+        bool logStart = true, bool shortInfo = true)
     {
         _logger = logger;
         _name = name;
-        _logger.WriteText(LogLevel.Information, null, string.IsNullOrWhiteSpace(message) ? $"-->{name}" : $"-->{name} {message}");
+        _level = level;
+        _endMessage = shortInfo || string.IsNullOrWhiteSpace(message) ? null : message + " ";
+        if (logStart)
+            _logger.WriteText(level, null, string.IsNullOrWhiteSpace(message) ? $"-->{name}" : $"-->{name} {message}");
         _stopwatch = Stopwatch.StartNew();
     }
 
     public void SetSuccessResult(string? text = null)
     {
         _failed = false;
+        _warned = false;
         _error = null;
         _resultText = text ?? string.Empty;
     }
@@ -67,6 +85,37 @@ public sealed class LoggerOperation : IDisposable
     public void SetErrorResult(Exception ex, string? text = null)
     {
         _failed = true;
+        _warned = false;
+        _error = ex;
+        _resultText = text == null ? ex.Message : $"{text}. {ex.Message}";
+    }
+
+    public void SetErrorResult(string text)
+    {
+        _failed = true;
+        _warned = false;
+        _error = null;
+        _resultText = text;
+    }
+
+    /// <summary>
+    /// The operation went on despite a problem: its end line is logged as a warning.
+    /// </summary>
+    public void SetWarningResult(string text)
+    {
+        _failed = false;
+        _warned = true;
+        _error = null;
+        _resultText = text;
+    }
+
+    /// <summary>
+    /// The operation went on despite the exception: its end line is logged as a warning.
+    /// </summary>
+    public void SetWarningResult(Exception ex, string? text = null)
+    {
+        _failed = false;
+        _warned = true;
         _error = ex;
         _resultText = text == null ? ex.Message : $"{text}. {ex.Message}";
     }
@@ -77,7 +126,7 @@ public sealed class LoggerOperation : IDisposable
             return;
         _disposed = true;
         _stopwatch.Stop();
-        _logger.WriteText(_failed ? LogLevel.Error : LogLevel.Information, _error,
-            $"<--{_name} (in {_stopwatch.Elapsed:g}) {_resultText}");
+        _logger.WriteText(_failed ? LogLevel.Error : _warned ? LogLevel.Warning : _level, _error,
+            $"<--{_name} (in {_stopwatch.Elapsed:g}) {_endMessage}{_resultText}");
     }
 }
