@@ -12,5 +12,8 @@ public enum EDbAuthType
     Native = 0,
 
     [Display(Description = "Windows Authentication (integrated security)")]
-    Windows = 1
+    Windows = 1,
+
+    // The spelling that 081 uses: OS (integrated) authentication, no password in the connection string.
+    OsAuth = Windows
 }

@@ -5,7 +5,6 @@ using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using Npgsql;
 using NpgsqlTypes;
-using Cyleno.Reporter.CachingService.Common.Models.CollectorSettings;
 using Cyleno.Reporter.CachingService.Repository.Entity;
 using Cyleno.Reporter.CachingService.Repository.Entity.CollectorSettings;
 using Cyleno.Reporter.CachingService.Repository.Entity.EventLog;

@@ -23,6 +23,11 @@ public class ReporterDynamicDbContext : ReportsEntityContext
     /// </summary>
     private readonly SemaphoreSlim _semaphore = new SemaphoreSlim(1, 1);
 
+    public ReporterDynamicDbContext(DbContextOptions options) : base(options)
+    {
+        Options = options;
+    }
+
     public override void Dispose()
     {
         _semaphore.Dispose();

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.Versioning;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Design;
+using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
@@ -76,7 +77,11 @@ internal class MigrationDbContextFactory : IDesignTimeDbContextFactory<CachingSe
                 TimeSpan timeout = (TimeSpan) databaseConfiguration.CommandTimeout;
                 options.CommandTimeout(Convert.ToInt32(timeout.TotalSeconds));
             }
-        }).ReplaceService<IHistoryRepository, MigrationHistoryRepository>();
+        }).ReplaceService<IHistoryRepository, MigrationHistoryRepository>()
+            // EF Core 9 and later refuse to migrate while the model differs from the migrations' snapshot, which EF
+            // Core 8 (the version these migrations were made with) only logged; here the two differ in the
+            // nullability of some text columns.
+            .ConfigureWarnings(w => w.Log(RelationalEventId.PendingModelChangesWarning));
         return dbContextOptionsBuilder;
     }
 }

@@ -8,7 +8,7 @@ using Cyleno.Reporter.CachingService.Common.Models.Abstract.Repositories;
 using Cyleno.Reporter.CachingService.Common.Models.CollectorSettings;
 using Cyleno.Reporter.CachingService.Repository.DatabaseContext;
 
-using DataSetMapper = Cyleno.Reporter.CachingService.Repository.DataSetMapper.DataSetMapper;
+using DataSetMapper = Cyleno.Reporter.CachingService.Repository.Repositories.DataSetMapper;
 
 namespace Cyleno.Reporter.CachingService.Repository.Repositories;
 

@@ -1,4 +1,6 @@
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Options;
+using Cyleno.Reporter.CachingService.Common.Models.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -19,6 +21,13 @@ namespace Cyleno.Reporter.CachingService.Repository.ResourceManagement
 
       private CleanupRetryContainer _retryContainer;
       private ILogger<ResourceStorageService> _logger;
+
+      public ResourceStorageService(CleanupRetryContainer retryContainer, ILogger<ResourceStorageService> logger, IOptions<ResourceManagementConfiguration> configuration)
+         : base(logger, configuration.Value.GetSlidingExpiration(), configuration.Value.GetAbsoluteExpiration(), configuration.Value.GetOutDateCheckPeriod())
+      {
+         _retryContainer = retryContainer;
+         _logger = logger;
+      }
 
       /// <summary>
       /// The base update runs first, then failed table drops are retried once per period.

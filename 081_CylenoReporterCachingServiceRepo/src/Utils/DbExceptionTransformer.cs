@@ -13,7 +13,7 @@ namespace Cyleno.Reporter.CachingService.Repository.Utils
     {
         public Exception TryTransform(Exception exception)
         {
-            var outer = exception switch
+            Exception? outer = exception switch
             {
                 NpgsqlException exc => exc,
                 InvalidOperationException ioe when ioe.InnerException is NpgsqlException => ioe,

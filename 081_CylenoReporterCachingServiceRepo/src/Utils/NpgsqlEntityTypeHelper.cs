@@ -9,7 +9,7 @@ namespace Cyleno.Reporter.CachingService.Repository.Utils
         /// Maps a database type name to the driver enum and returns null when the name is not
         /// recognised. A name with no dot is used as it stands.
         /// </summary>
-        internal static NpgsqlDbType? ToNpgsqlDbType(string dataTypeName)
+        internal static NpgsqlDbType? ToNpgsqlDbType(this string dataTypeName)
         {
             var normalizedDataTypeName = dataTypeName;
 
@@ -53,10 +53,10 @@ namespace Cyleno.Reporter.CachingService.Repository.Utils
 
                 // Date/Time Data Types
                 "timestamp" => NpgsqlDbType.Timestamp,        // pg_type: timestamp
-                "timestamptz" => NpgsqlDbType.TimestampTZ,    // pg_type: timestamptz
+                "timestamptz" => NpgsqlDbType.TimestampTz,    // pg_type: timestamptz
                 "date" => NpgsqlDbType.Date,                  // pg_type: date
                 "time" => NpgsqlDbType.Time,                  // pg_type: time
-                "timetz" => NpgsqlDbType.TimeTZ,              // pg_type: timetz
+                "timetz" => NpgsqlDbType.TimeTz,              // pg_type: timetz
                 "interval" => NpgsqlDbType.Interval,          // pg_type: interval
 
                 // Network Address Data Types
@@ -104,7 +104,7 @@ namespace Cyleno.Reporter.CachingService.Repository.Utils
                 "int8range" => NpgsqlDbType.BigIntRange,      // pg_type: int8range
                 "numrange" => NpgsqlDbType.NumericRange,      // pg_type: numrange
                 "tsrange" => NpgsqlDbType.TimestampRange,     // pg_type: tsrange
-                "tstzrange" => NpgsqlDbType.TimestampTZRange, // pg_type: tstzrange
+                "tstzrange" => NpgsqlDbType.TimestampTzRange, // pg_type: tstzrange
                 "daterange" => NpgsqlDbType.DateRange,        // pg_type: daterange
 
                 // Multirange Types
@@ -112,7 +112,7 @@ namespace Cyleno.Reporter.CachingService.Repository.Utils
                 "int8multirange" => NpgsqlDbType.BigIntMultirange,      // pg_type: int8multirange
                 "nummultirange" => NpgsqlDbType.NumericMultirange,      // pg_type: nummultirange
                 "tsmultirange" => NpgsqlDbType.TimestampMultirange,     // pg_type: tsmultirange
-                "tstzmultirange" => NpgsqlDbType.TimestampTZMultirange, // pg_type: tstzmultirange
+                "tstzmultirange" => NpgsqlDbType.TimestampTzMultirange, // pg_type: tstzmultirange
                 "datemultirange" => NpgsqlDbType.DateMultirange,        // pg_type: datemultirange
 
                 // Domain-Specific Types
@@ -186,10 +186,10 @@ namespace Cyleno.Reporter.CachingService.Repository.Utils
 
                 // Date/Time Data Types
                 NpgsqlDbType.Timestamp or
-                    NpgsqlDbType.TimestampTZ or
+                    NpgsqlDbType.TimestampTz or
                     NpgsqlDbType.Date => DateTime.Parse(strValue),
                 NpgsqlDbType.Time => TimeOnly.Parse(strValue),
-                NpgsqlDbType.TimeTZ => DateTime.Parse(strValue),
+                NpgsqlDbType.TimeTz => DateTime.Parse(strValue),
                 NpgsqlDbType.Interval => TimeSpan.Parse(strValue),
 
                 // Boolean Data Types

@@ -13,9 +13,9 @@ namespace Cyleno.Reporter.CachingService.Repository.Entity.EventLog
     /// Saves log entities immediately and keeps failed ones in memory, retrying them in bulk every
     /// 30 seconds.
     /// </summary>
-    internal class DelayedLogSaver(IDbContextFactory<CachingServiceDbContext> dbRepositoryFactory, CachingServiceDbContext dbContext, ILogger<DelayedLogSaver> logger) :
-        PeriodicUpdateHostedService(dbRepositoryFactory, logger,
-         TimeSpan.FromSeconds(30)), IBackgroundService
+    internal class DelayedLogSaver(CachingServiceDbContext dbContext, Microsoft.Extensions.Options.IOptions<Common.Models.Configuration.ResourceManagementConfiguration> options, ILogger<DelayedLogSaver> logger) :
+        PeriodicUpdateHostedService(logger,
+         options.Value.EventLogSaveRetryPeriod ?? TimeSpan.FromSeconds(30)), IBackgroundService
     {
         /// <summary>
         /// One semaphore and one pending queue per log type, keyed by entity key; only these five
