@@ -126,7 +126,7 @@ namespace MelneRio.Agent.Configuration
             // disposed right after use, so it must not hold a callback.
             if (registerReload)
             {
-                _reloadTokenRegistration = configurationManager.GetReloadToken().RegisterChangeCallback(
+                _reloadTokenRegistration = ((IConfiguration)configurationManager).GetReloadToken().RegisterChangeCallback(
                     _ => { OnConfigReloaded(); }, 0);
             }
 
@@ -140,7 +140,7 @@ namespace MelneRio.Agent.Configuration
         private void OnConfigReloaded()
         {
             _reloadTokenRegistration?.Dispose();
-            _reloadTokenRegistration = _lazyConfigurationManager.Value.GetReloadToken()!.RegisterChangeCallback(
+            _reloadTokenRegistration = ((IConfiguration)_lazyConfigurationManager.Value).GetReloadToken()!.RegisterChangeCallback(
                 _ => { OnConfigReloaded(); }, 0);
 
             OnReload?.Invoke();
@@ -217,12 +217,12 @@ namespace MelneRio.Agent.Configuration
 
         Microsoft.Extensions.Primitives.IChangeToken IConfiguration.GetReloadToken()
         {
-            return _lazyConfigurationManager.Value.GetReloadToken();
+            return ((IConfiguration)_lazyConfigurationManager.Value).GetReloadToken();
         }
 
         void IConfigurationRoot.Reload()
         {
-            _lazyConfigurationManager.Value.Reload();
+            ((IConfigurationRoot)_lazyConfigurationManager.Value).Reload();
         }
 
         IEnumerable<IConfigurationProvider> IConfigurationRoot.Providers => ((IConfigurationRoot)_lazyConfigurationManager.Value).Providers;

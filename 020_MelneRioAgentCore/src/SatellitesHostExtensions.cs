@@ -15,6 +15,7 @@ using MelneRio.Agent.Interface;
 using MelneRio.Agent.Interface.Contracts;
 using MelneRio.Agent.Interface.Models;
 using Serilog;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 
 namespace MelneRio.Agent.Core;
 

@@ -111,10 +111,10 @@ public static class OneAgentLogProvider
             level = LogEventLevel.Information;
 
         return conf.MinimumLevel.Is(level)
-            .WriteTo.RollingFile(pathFormat: logFilePath,
-                retainedFileSizeLimit: loggerConfig.LogFileSizeLimitBytes ?? config.LogFileSizeLimitBytes,
-                retainedFileCountLimit: loggerConfig.LogFilesCountLimit ?? config.LogFilesCountLimit,
-                retainedArchivesCountLimit: loggerConfig.LogArchivesCountLimit ?? config.LogArchivesCountLimit,
+            .WriteTo.RollingFile(path: logFilePath,
+                fileSizeLimitBytes: loggerConfig.LogFileSizeLimitBytes ?? config.LogFileSizeLimitBytes,
+                fileslimit: loggerConfig.LogFilesCountLimit ?? config.LogFilesCountLimit,
+                archiveslimit: loggerConfig.LogArchivesCountLimit ?? config.LogArchivesCountLimit,
                 formatter: formatter);
     }
 

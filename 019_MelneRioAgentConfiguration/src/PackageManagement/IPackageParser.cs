@@ -29,5 +29,10 @@ public interface ISatelliteManifestParser
 	/// </summary>
 	bool TryReadSatelliteManifest(string folder, out SatelliteManifestInfo? satelliteInfo);
 
+	/// <summary>
+	/// Throws when the folder holds no readable manifest.
+	/// </summary>
+	SatelliteManifestInfo ReadSatelliteManifest(string folder);
+
 	SatelliteManifestInfo ParseManifest(Stream stream);
 }

@@ -110,7 +110,7 @@ public class AgentNetworkConnection : IAgentNetworkConnection
         var port = Config.Connection.Port;
 
         var peerId = await _peerIdProvider.GetAgentPeerIdAsync(cancel);
-        var agentStatus = await _productsDetector.GetInstalledProductsAsync(monitoredOnly: false, cancel);
+        var agentStatus = await _productsDetector.GetInstalledProductsAsync(collectRuntimeInfo: Config.ProductsMonitoring.CollectRuntimeInfo, cancel);
 
         try
         {
@@ -308,9 +308,9 @@ public class AgentNetworkConnection : IAgentNetworkConnection
 
     private async Task<AgentConnectionRegistrationInfo> PrepareRegistrationInfoAsync(CancellationToken cancellationToken)
     {
-        var productsInfo = await _productsDetector.GetInstalledProductsAsync(monitoredOnly: true, cancellationToken);
+        var productsInfo = await _productsDetector.GetInstalledProductsAsync(collectRuntimeInfo: Config.ProductsMonitoring.CollectRuntimeInfo, cancellationToken);
         var statusProvider = _serviceProvider.GetRequiredService<IAgentStatusProvider>();
-        var agentInfo = await statusProvider.GetAgentStatusInfoAsync(includeFileSystem: true, cancellationToken);
+        var agentInfo = await statusProvider.GetAgentStatusInfoAsync(connectedToHost: true, cancellationToken);
 
         var registrationInfo = new AgentConnectionRegistrationInfo
         {
@@ -336,18 +336,18 @@ public class AgentNetworkConnection : IAgentNetworkConnection
             var agentHost = await GetRemoteHostContractAsync<IAgentHostContract>(cancellationToken);
             var response = await agentHost.RegisterAgentConnectionAsync(registrationInfo, cancellationToken);
 
-            if (response.Status == AgentRegistrationStatus.Error && response.HostError != null)
+            if (response.Status == AgentRegistrationStatus.RegistrationFailed && response.HostError != null)
             {
                 _logger.LogWarning(
                     $"Registration was rejected by the server. Response: {JsonSerializer.Serialize(response)}");
-                if (response.HostError.AgentHostErrorType == HostErrorType.IncorrectData)
+                if (response.HostError.AgentHostErrorType == HostErrorType.ServerIsBusy)
                 {
                     var retryDelay = Config.Connection.RegistrationRetryDelay.Equals(TimeSpan.Zero)
                         ? TimeSpan.FromSeconds(1)
                         : Config.Connection.RegistrationRetryDelay;
 
                     var retrier = new ExponentialRetrier(retryDelay, Config.Connection.MaxRegistrationRetryDelay);
-                    while (response.HostError?.AgentHostErrorType == HostErrorType.IncorrectData &&
+                    while (response.HostError?.AgentHostErrorType == HostErrorType.ServerIsBusy &&
                            retrier.WillRetry())
                     {
                         await Task.Delay(retrier.GetNextDelay(), cancellationToken);
@@ -371,12 +371,12 @@ public class AgentNetworkConnection : IAgentNetworkConnection
                 }
             }
 
-            if (response.Status == AgentRegistrationStatus.Error)
+            if (response.Status == AgentRegistrationStatus.RegistrationFailed)
             {
                 throw new RegistrationFailedException();
             }
 
-            if (response.Status == AgentRegistrationStatus.Deleted)
+            if (response.Status == AgentRegistrationStatus.AgentDeleted)
             {
                 throw new DeletedAgentException(registrationInfo.AgentId);
             }

@@ -112,7 +112,7 @@ public class NetworkPierStatusSender
             var myPeerId = GetAgentPeerId();
             // Agent status goes out first, then one connected status per started satellite, so the
             // host learns the agent before its satellites.
-            var hostContract = await _agentNetworkConnection.GetRemoteHostContractAsync<IAgentHostContract>();
+            var hostContract = await _agentNetworkConnection.GetRemoteHostContractAsync<IAgentHostContract>(CancellationToken.None);
             hostContract.SetPierConnectionStatus(
                 NetworkPierConnectionStatus.ConnectedStatus(
                     _config.CurrentValue.AgentId, _config.CurrentValue.InstanceId, isPrimary, myPeerId)
@@ -122,7 +122,7 @@ public class NetworkPierStatusSender
             {
                 // Only satellites in Started state are re-announced; others are left for their own
                 // connect events.
-                if (manager.Status == SatelliteStatus.Started)
+                if (manager.Status == SatelliteStatus.Active)
                 {
                     var satellitePeerId = GetSatellitePeerId(manager.Type);
 

@@ -321,7 +321,7 @@ public class SatelliteToAgentClient : ISatelliteToAgentClient
                 AgentId = config.AgentId,
                 HostName = DnsNameResolver.ResolveHostName(),
                 ProcessId = _processIdProvider.GetProcessId(),
-                PeerId = await _peerIdProvider.GetSatellitePeerIdAsync(config.SatelliteType)
+                PeerId = await _peerIdProvider.GetSatellitePeerIdAsync(config.SatelliteType, CancellationToken.None)
             };
 
             var registrationResult = agentContract.RegisterSatelliteConnection(connectionRegistrationInfo);
@@ -370,7 +370,7 @@ public class SatelliteToAgentClient : ISatelliteToAgentClient
                 HandleSuccessfulRegistration(result.AgentStatus);
                 break;
 
-            case SatelliteRegistrationStatus.Error:
+            case SatelliteRegistrationStatus.Failure:
                 HandleFailedRegistration(result);
                 break;
 
@@ -406,7 +406,7 @@ public class SatelliteToAgentClient : ISatelliteToAgentClient
         {
             case SatelliteRegistrationFailureReason.AgentIdMismatch:
                 break;
-            case SatelliteRegistrationFailureReason.ConnectedPeerIdChanged:
+            case SatelliteRegistrationFailureReason.IncorrectPeerId:
                 _peerIdProvider.UpdateSatellitePeerId(new NetworkPierId(result.Data));
                 break;
         }

@@ -73,7 +73,7 @@ public class SatelliteWorkerContractService : ISatelliteWorkerContract
 
             return new SatelliteStatusInfo
             {
-                Status = SatelliteStatus.Error,
+                Status = SatelliteStatus.Failed,
                 StatusInfo = exception.GetFullMessage(true)
             };
         }

@@ -58,7 +58,7 @@ public static class GlobalExceptionHandler
         if (args.IsTerminating)
         {
             // Dispose all loggers
-            StructuredLogging.LogProvider.DisposeAll();
+            Cyleno.StructuredLogging.LogProvider.DisposeAll();
         }
     }
 

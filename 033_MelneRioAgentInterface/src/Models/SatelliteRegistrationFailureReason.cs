@@ -6,5 +6,6 @@ namespace MelneRio.Agent.Interface.Models;
 public enum SatelliteRegistrationFailureReason
 {
     Unknown,
-    IncorrectPeerId
+    IncorrectPeerId,
+    AgentIdMismatch
 }

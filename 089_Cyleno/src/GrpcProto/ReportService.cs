@@ -755,15 +755,15 @@ namespace GrpcProto {
         /// give the names used in JSON output.
         /// </summary>
         [pbr::OriginalName("UNKNOWN")] Unknown = 0,
-        [pbr::OriginalName("REPORT_VIEW_DATA")] ReportViewData = 1,
-        [pbr::OriginalName("SUB_REPORT_VIEW_DATA")] SubReportViewData = 2,
-        [pbr::OriginalName("DATATABLE_VIEW_DATA")] DatatableViewData = 3,
+        [pbr::OriginalName("REPORT_DATA")] ReportData = 1,
+        [pbr::OriginalName("SUB_REPORT")] SubReport = 2,
+        [pbr::OriginalName("REPORT_DATA_TABLE")] ReportDataTable = 3,
         /// <summary>
         /// A render result header and render result chunks share one stream; ChunkType is how a
         /// receiver tells them apart.
         /// </summary>
-        [pbr::OriginalName("RENDER_RESULT_HEADER")] RenderResultHeader = 4,
-        [pbr::OriginalName("RENDER_RESULT")] RenderResult = 5,
+        [pbr::OriginalName("TEMPLATE_RESULT")] TemplateResult = 4,
+        [pbr::OriginalName("TEMPLATE_FILE_DATA")] TemplateFileData = 5,
       }
 
     }

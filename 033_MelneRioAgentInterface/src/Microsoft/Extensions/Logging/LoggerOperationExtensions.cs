@@ -39,6 +39,19 @@ public static class LoggerOperationExtensions
         logger.WriteText(LogLevel.Information, null, message);
     }
 
+    public static void Error(this ILogger logger, Exception ex, string message)
+    {
+        logger.WriteText(LogLevel.Error, ex, message);
+    }
+
+    /// <summary>
+    /// Logs the exception as an error with its message as the text.
+    /// </summary>
+    public static void LogError(this ILogger logger, Exception ex)
+    {
+        logger.WriteText(LogLevel.Error, ex, ex.Message);
+    }
+
     internal static void WriteText(this ILogger logger, LogLevel level, Exception? ex, string text)
     {
         logger.Log(level, default, text, ex, (state, _) => state);

@@ -221,7 +221,7 @@ namespace Cyleno.Reporter.GrpcShared
 			}
 
 			// also make custom error because there is no body or it is not valid json
-			return GrpcServerInfo.ConvertGrpcExMsg( ex, null, _grpcAddress, defaultHResult: hresult );
+			return GrpcServerInfo.ConvertGrpcExMsg( ex, null, _grpcAddress, customErrorCode: hresult );
 		}
 
 		/// <summary>

@@ -1,0 +1,4 @@
+// Files of this part import this namespace and take no type from it; declared empty so the using resolves.
+namespace MelneRio.Agent.Interface.NetworkContracts
+{
+}
