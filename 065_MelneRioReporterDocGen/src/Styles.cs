@@ -42,35 +42,47 @@ public static class Styles
     }
 
     /// <summary>
+    /// The embedded fonts are not in the tree: a font whose resource is missing falls back to the
+    /// system's default family at the same weight.
+    /// </summary>
+    private static SKTypeface LoadTypeface(string name, SKFontStyleWeight weight)
+    {
+        var stream = ResourceManager.LoadFont(name);
+        return stream != null
+            ? SKTypeface.FromStream(stream)
+            : SKTypeface.FromFamilyName(null, weight, SKFontStyleWidth.Normal, SKFontStyleSlant.Upright);
+    }
+
+    /// <summary>
     /// Fonts are tried in this order. Index 0 is the default when no listed family can draw the
     /// text. The style arrays built from this list keep the same order, so a style index matches
     /// the font index.
     /// </summary>
     public static SKTypeface[] FallbackTypefaceRegular { get; } =
     [
-        SKTypeface.FromStream(ResourceManager.LoadFont("InterTight-Regular")),
-        SKTypeface.FromStream(ResourceManager.LoadFont("OpenSans-Regular")),
-        SKTypeface.FromStream(ResourceManager.LoadFont("NotoSans-Regular")),
-        SKTypeface.FromStream(ResourceManager.LoadFont("NotoSansKR-Regular")),
-        SKTypeface.FromStream(ResourceManager.LoadFont("NotoSansSC-Regular")),
+        LoadTypeface("InterTight-Regular", SKFontStyleWeight.Normal),
+        LoadTypeface("OpenSans-Regular", SKFontStyleWeight.Normal),
+        LoadTypeface("NotoSans-Regular", SKFontStyleWeight.Normal),
+        LoadTypeface("NotoSansKR-Regular", SKFontStyleWeight.Normal),
+        LoadTypeface("NotoSansSC-Regular", SKFontStyleWeight.Normal),
     ];
 
     public static SKTypeface[] FallbackTypefaceSemiBold { get; } =
     [
-        SKTypeface.FromStream(ResourceManager.LoadFont("InterTight-SemiBold")),
-        SKTypeface.FromStream(ResourceManager.LoadFont("OpenSans-SemiBold")),
-        SKTypeface.FromStream(ResourceManager.LoadFont("NotoSans-SemiBold")),
-        SKTypeface.FromStream(ResourceManager.LoadFont("NotoSansKR-SemiBold")),
-        SKTypeface.FromStream(ResourceManager.LoadFont("NotoSansSC-SemiBold")),
+        LoadTypeface("InterTight-SemiBold", SKFontStyleWeight.SemiBold),
+        LoadTypeface("OpenSans-SemiBold", SKFontStyleWeight.SemiBold),
+        LoadTypeface("NotoSans-SemiBold", SKFontStyleWeight.SemiBold),
+        LoadTypeface("NotoSansKR-SemiBold", SKFontStyleWeight.SemiBold),
+        LoadTypeface("NotoSansSC-SemiBold", SKFontStyleWeight.SemiBold),
     ];
 
     public static SKTypeface[] FallbackTypefaceBold { get; } =
     [
-        SKTypeface.FromStream(ResourceManager.LoadFont("InterTight-Bold")),
-        SKTypeface.FromStream(ResourceManager.LoadFont("OpenSans-Bold")),
-        SKTypeface.FromStream(ResourceManager.LoadFont("NotoSans-Bold")),
-        SKTypeface.FromStream(ResourceManager.LoadFont("NotoSansKR-Bold")),
-        SKTypeface.FromStream(ResourceManager.LoadFont("NotoSansSC-Bold")),
+        LoadTypeface("InterTight-Bold", SKFontStyleWeight.Bold),
+        LoadTypeface("OpenSans-Bold", SKFontStyleWeight.Bold),
+        LoadTypeface("NotoSans-Bold", SKFontStyleWeight.Bold),
+        LoadTypeface("NotoSansKR-Bold", SKFontStyleWeight.Bold),
+        LoadTypeface("NotoSansSC-Bold", SKFontStyleWeight.Bold),
     ];
 
     /// <summary>

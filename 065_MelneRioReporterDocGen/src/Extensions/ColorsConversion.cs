@@ -20,12 +20,12 @@ public static class ColorsConversion
     {
         if (SKColor.TryParse(colorString, out var skColorRgb))
         {
-            return skColorRgb;
+            return (uint)skColorRgb;
         }
 
         if (ColorsMapping.TryGetValue(colorString, out var skColorName))
         {
-            return skColorName;
+            return (uint)skColorName;
         }
 
         throw new ArgumentOutOfRangeException(nameof(colorString), colorString,

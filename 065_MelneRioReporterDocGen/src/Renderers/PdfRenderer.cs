@@ -129,7 +129,7 @@ public sealed class PdfRenderer: RendererBase, IDisposable
    {
       ArgumentNullException.ThrowIfNull(leafBlock);
 
-      var inline = leafBlock.Inline;
+      Inline? inline = leafBlock.Inline;
       var text = new StringBuilder();
 
       while (inline != null)
@@ -1119,7 +1119,7 @@ public sealed class PdfRenderer: RendererBase, IDisposable
 
       var styledText = Pdf.Utilities.GetStylesForText(
          text: text,
-         textStyles: styles);
+         textStyle: styles);
       var textStyle = styledText.First().Item1;
 
       // Text is centred vertically in its line height: the baseline sits at half of the spare

@@ -1,4 +1,4 @@
-using MelneRio.Reporter.DocGen.Renderers.Pdf.Styles;
+using TextStyle = MelneRio.Reporter.DocGen.Styles.TextStyle;
 
 namespace MelneRio.Reporter.DocGen.Renderers.Pdf;
 

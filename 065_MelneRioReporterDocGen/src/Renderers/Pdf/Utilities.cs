@@ -1,6 +1,6 @@
 using SkiaSharp;
 using System.Text;
-using MelneRio.Reporter.DocGen.Renderers.Pdf.Styles;
+using TextStyle = MelneRio.Reporter.DocGen.Styles.TextStyle;
 using MelneRio.Reporter.DocGen.Exceptions;
 
 namespace MelneRio.Reporter.DocGen.Renderers.Pdf;
