@@ -17,6 +17,13 @@ namespace MelneRio.Collector
     public delegate void DatabaseStorageStateDelegate(EDatabaseStorageState state);
 
     /// <summary>
+    /// The batch that BatchStartedDelegate passes; BatchCompletedDelegate gives only its id.
+    /// </summary>
+    public interface IBatch
+    {
+    }
+
+    /// <summary>
     /// The Flags attribute lets callers combine options with bitwise OR; None must stay zero so
     /// that an empty combination is the default value.
     /// </summary>

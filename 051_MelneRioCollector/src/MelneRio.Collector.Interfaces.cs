@@ -27,6 +27,14 @@ namespace MelneRio.Collector
         Stopping = 6,
         Stopped = 7,
         Error = 8,
+        /// <summary>
+        /// The states of a metric loop collection (052's LoopCollection): ready, a pass under way, a
+        /// pass failed, a stop asked for. They follow the values above so that those keep their numbers.
+        /// </summary>
+        CollectionPerformed = 9,
+        CollectionInProgress = 10,
+        CollectionFailed = 11,
+        AwaitStop = 12,
     }
     /// <summary>
     /// The collector has no Starting, Limping or Stopping states, so collector and collection state

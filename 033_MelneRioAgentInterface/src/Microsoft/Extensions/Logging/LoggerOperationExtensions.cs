@@ -45,6 +45,14 @@ public static class LoggerOperationExtensions
     }
 
     /// <summary>
+    /// Logs the exception as an error with its message as the text (as 052's LoopCollection calls it).
+    /// </summary>
+    public static void Error(this ILogger logger, Exception ex)
+    {
+        logger.WriteText(LogLevel.Error, ex, ex.Message);
+    }
+
+    /// <summary>
     /// Logs the exception as an error with its message as the text.
     /// </summary>
     public static void LogError(this ILogger logger, Exception ex)
