@@ -10,6 +10,7 @@ using Microsoft.EntityFrameworkCore.SqlServer.Infrastructure;
 using Microsoft.EntityFrameworkCore.Storage;
 using Serilog;
 using SelvoVio;
+using Cyleno.Reporter.Entities.DynamicDataSets.Context;
 using Cyleno.Reporter.Entities.Utilities;
 using Cyleno.Reporter.Settings;
 using Cyleno.Reporter.Shared;
@@ -37,7 +38,7 @@ namespace Cyleno.Reporter.Entities
         private readonly System.Action<DbContextOptionsBuilder<T>> _builderAction;
         private readonly DbConnection _connection;
         private static readonly Microsoft.Extensions.Logging.ILoggerFactory MsLogger = new EfLoggerFactory(
-            LogProvider.GetLogger("EF Core", level: Cyleno.StructuredLogging.LogLevel.Information));
+            LogProvider.GetLogger("EF Core", null, Serilog.Events.LogEventLevel.Information));
 
         private string ConnectionString
         {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Entities.Reporter.Tasks;
 using Cyleno.Reporter.Shared;
 using Cyleno.Reporter.Shared.Enums;

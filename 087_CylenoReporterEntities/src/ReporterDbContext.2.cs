@@ -31,7 +31,6 @@ namespace Cyleno.Reporter.Entities
         public virtual DbSet<DeploymentProject> DeploymentProjects { get; set; }
         public virtual DbSet<DeploymentProjectState> ProjectState { get; set; }
         public virtual DbSet<DeploymentProjectSettings> DeploymentProjectSettings { get; set; }
-        public virtual DbSet<Entity> Entity { get; set; }
 
         #endregion
 

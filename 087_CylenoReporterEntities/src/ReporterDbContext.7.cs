@@ -77,7 +77,7 @@ namespace Cyleno.Reporter.Entities
                            .FirstOrDefault(u => u.Name.ToLower() == "Administrator".ToLower() &&
                                            string.IsNullOrEmpty(u.Domain) &&
                                            string.IsNullOrEmpty(u.Sid) &&
-                                           u.RoleType == UserRoleType.Administrator &&
+                                           u.RoleType == MelneRio.Enums.AccessTokenRole.Administrator &&
                                            u.Deleted == null)
                        ?? throw new InvalidOperationException("Failed to find default admin user");
             }

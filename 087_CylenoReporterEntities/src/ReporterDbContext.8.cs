@@ -19,7 +19,6 @@ using Cyleno.Reporter.Entities.Service.Reporter.CProxyManager;
 using Cyleno.Reporter.Entities.Service.Reporter.SbrScheduler;
 using Cyleno.Reporter.Shared.Enums;
 using Cyleno.Reporter.Shared.Infos.WebView.Layout;
-using Cyleno.Reporter.Entities.Version;
 using Cyleno.Reporter.Settings.Models.Enum;
 
 namespace Cyleno.Reporter.Entities;

@@ -18,10 +18,6 @@ namespace Cyleno.Reporter.Entities
 {
     public partial class ReporterDbContext : DbContext, IPriorityContext
     {
-        public virtual DbSet<Entity> Entity { get; set; }
-
-        public virtual DbSet<Property> Properties { get; set; }
-
         public DbSet<ServiceState> ServiceStates { get; set; }
 
         public DbSet<UserProfile> UserProfiles { get; set; }

@@ -93,7 +93,7 @@ public partial class ReporterDbContext
       {
          // Names come from the catalogue query restricted to RestSchema, so this drops every
          // working table in that schema, including those of other context UIDs.
-         await DropDynamicTableByNameAsync($"{dynamicTable.TableSchema}.{dynamicTable.TableName}");
+         await DropDynamicTableByNameAsync($"{dynamicTable.Schema}.{dynamicTable.TableName}");
       }
    }
 
@@ -373,7 +373,6 @@ public partial class ReporterDbContext
          .ToArrayAsync(cancellationToken);
    }
 
-   public virtual DbSet<Alarm> Alarms { get; set; }
    public virtual DbSet<AssignAlarm> AssignAlarms { get; set; }
    public virtual DbSet<ExcludedAlarm> ExcludedAlarm { get; set; }
 

@@ -271,19 +271,10 @@ namespace Cyleno.Reporter.Entities
                 // whose TaskId matches no task row never appears. Rows are read-only and never
                 // tracked, so changes to an EventLogView cannot be saved. Id carries the session
                 // Id, but EF does not treat it as a key.
-                entity.ToQuery(() => TaskSessions
-                .Join(Tasks, s => s.TaskId, t => t.Id, (s, t) => new EventLogView 
-                {
-                    Id = s.Id,
-                    TaskId = s.TaskId,
-                    Status = s.Status,
-                    Progress = s.Progress,
-                    StartDate = s.StartDate,
-                    EndDate = s.EndDate,
-                    Visible = s.Visible,
-                    TaskName = t.TaskName,
-                    TaskType = t.TaskType
-                }));
+                // (ToQuery is gone from EF Core; the same inner join as SQL over the mapped tables.)
+                entity.ToSqlQuery("SELECT s.[ID] AS [Id], s.[TaskID] AS [TaskId], s.[StatusID] AS [Status], s.[Progress], " +
+                    "s.[StartDate], s.[EndDate], s.[Visible], t.[Name] AS [TaskName], t.[TaskType] " +
+                    "FROM [reporter].[TaskSession] AS s INNER JOIN [reporter].[Task] AS t ON s.[TaskID] = t.[ID]");
 
             });
 

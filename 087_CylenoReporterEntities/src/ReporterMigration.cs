@@ -25,7 +25,7 @@ using Cyleno.Reporter.Settings;
 using Cyleno.Reporter.Shared.Exceptions;
 using Cyleno.StructuredLogging;
 
-using LogLevel = Cyleno.StructuredLogging.LogLevel;
+using LogLevel = Serilog.Events.LogEventLevel;
 using Cyleno.Reporter.Shared.Enums;
 
 namespace Cyleno.Reporter.Entities

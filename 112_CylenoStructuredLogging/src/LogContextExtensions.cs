@@ -10,11 +10,11 @@ namespace Cyleno.StructuredLogging
 	{
 		/// <inheritdoc cref="LogOperation" />
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static LogOperation Operation(this ILogger logger, string msg = null, LogEventLevel? level = null, [CallerMemberName] string caller = null)
+		public static LogOperation Operation(this ILogger logger, string msg = null, LogEventLevel? level = null, [CallerMemberName] string operation = null)
 		{
 			// Stack depth 2 is passed so LogOperation can look past this extension method.
 			// NoInlining keeps that frame on the stack so the depth stays correct.
-			return new LogOperation(logger, caller, 2, level ?? LogEventLevel.Information, msg);
+			return new LogOperation(logger, operation, 2, level ?? LogEventLevel.Information, msg);
 		}
 		
 		/// <inheritdoc cref="LogOperation" />

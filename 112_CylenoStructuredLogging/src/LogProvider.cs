@@ -107,6 +107,15 @@ namespace Cyleno.StructuredLogging
 			return new LogWrapper(log, l => l);
 		}
 		
+		/// <summary>Gets the logger as <see cref="GetLogger(string?, string?, int)"/> does, passing on only events at <paramref name="level"/> or above</summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public static Serilog.ILogger GetLogger(string? sourceContext, string? logId, Serilog.Events.LogEventLevel level)
+		{
+			// stackDeep 2 skips this overload too, so the caller's type names the logger.
+			var logger = GetLogger(sourceContext, logId, 2);
+			return new Serilog.LoggerConfiguration().MinimumLevel.Is(level).WriteTo.Logger(logger).CreateLogger();
+		}
+		
 		/// <summary>Closes loggers and releases its configurations</summary>
 		public static void DisposeAll()
 		{

@@ -39,4 +39,27 @@ public partial class CommonSettings
 	protected static TimeSpanMinutes Legacy_RefreshTokenLifetime => NativeMethods.Get(get_legacy_handle(), Legacy_RefreshTokenLifetimeDefault);
 
 	protected static TimeSpanMinutes Legacy_ReportTokenLifetime => NativeMethods.Get(get_legacy_handle(), Legacy_ReportTokenLifetimeDefault);
+
+	// Current values, under the common key; each falls back to its default (for the database ones,
+	// the Legacy_ value). The password is stored encrypted like Legacy_DatabasePassword.
+
+	public static string DatabaseServer => NativeMethods.Get(get_common_handle(), DatabaseServerDefault);
+
+	public static string DatabaseName => NativeMethods.Get(get_common_handle(), DatabaseNameDefault);
+
+	public static bool DatabaseSqlAuth => NativeMethods.Get(get_common_handle(), DatabaseSqlAuthDefault);
+
+	public static string DatabaseLogin => NativeMethods.Get(get_common_handle(), DatabaseLoginDefault);
+
+	public static string DatabasePassword => NativeMethods.GetEncrypted(get_common_handle(), DatabasePasswordDefault);
+
+	public static bool SqlServerMultiSubnetFailover => NativeMethods.Get(get_common_handle(), SqlServerMultiSubnetFailoverDefault);
+
+	public static int DatabaseConnectionEncryptionMode => NativeMethods.Get(get_common_handle(), DatabaseConnectionEncryptionModeDefault);
+
+	public static bool DatabaseTrustServerCertificate => NativeMethods.Get(get_common_handle(), DatabaseTrustServerCertificateDefault);
+
+	public static bool DatabaseMultipleActiveResultSets => NativeMethods.Get(get_common_handle(), DatabaseMultipleActiveResultSetsDefault);
+
+	public static bool DetailedLogging => NativeMethods.Get(get_common_handle(), DetailedLoggingDefault);
 }

@@ -50,6 +50,9 @@ namespace Cyleno.Reporter.Entities.Converters
         /// <inheritdoc/>
         public override Type ProviderClrType => typeof(string);
 
+        /// <inheritdoc/> (abstract since EF Core 9: the expression that yields this converter)
+        public override Expression ConstructorExpression => Expression.Property(null, typeof(JsonValueConverter<TModel>).GetProperty(nameof(Default)));
+
         #endregion
 
         #region Constructors

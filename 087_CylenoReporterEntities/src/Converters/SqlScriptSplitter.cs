@@ -23,7 +23,7 @@ namespace Cyleno.Reporter.Entities.Converters
 
         #region Functions
 
-        public static IEnumerable<string> Split(string input)
+        public static IReadOnlyList<string> Split(string input)
         {
             var statement = new StringBuilder(input.Length);
             var currentState = States.Text;

@@ -42,6 +42,10 @@ namespace Cyleno.Reporter.Entities.DynamicDataSets
 
         private DbPriority _priority = default;
 
+        public ReporterDynamicContext() : base(DefaultOptions)
+        {
+        }
+
         /// <inheritdoc />
         public async Task<IAsyncEnumerable<object>> ExecuteStoredProcedure(Guid entityId,
                                                                            string procedure,

@@ -8,8 +8,6 @@ using Cyleno.Reporter.Entities.Reporter.DeploymentProjects;
 
 namespace Cyleno.Reporter.Entities.Migrations
 {
-    [DbContext(typeof(ReporterDbContext))]
-    [Migration("20190507153506_DeploymentProjects")]
     public partial class DeploymentProjects : Migration
     {
         protected override void BuildTargetModel(ModelBuilder modelBuilder)

@@ -7,8 +7,6 @@ using Cyleno.Reporter.Entities;
 
 namespace Cyleno.Reporter.Entities.Migrations
 {
-    [DbContext(typeof(ReporterDbContext))]
-    [Migration("20190712144217_ParameterTypeDataSource")]
     public partial class ParameterTypeDataSource : Migration
     {
         protected override void BuildTargetModel(ModelBuilder modelBuilder)

@@ -16,7 +16,7 @@ namespace Cyleno.Reporter.Entities.Migrations
             // comes from nameof on ReportView, so renaming that property changes the migration's
             // column name.
             migrationBuilder.AddColumn<int>(
-                name: $"{nameof(ReportView.WebViewDefinitionResourceId)}",
+                name: "WebViewDefinitionResourceId",
                 schema: "reporter",
                 table: "rs_ReportDefinition",
                 type: "int",
@@ -25,7 +25,7 @@ namespace Cyleno.Reporter.Entities.Migrations
             // Nullable nvarchar(max) lets existing reports stay without a configuration and places
             // no length limit on it.
             migrationBuilder.AddColumn<string>(
-                name: nameof(ReportView.WebViewConfig),
+                name: "WebViewConfig",
                 schema: "reporter",
                 table: "rs_Report",
                 type: "nvarchar(max)",
@@ -35,14 +35,14 @@ namespace Cyleno.Reporter.Entities.Migrations
         protected override void Down(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropColumn(
-                name: $"{nameof(ReportView.WebViewDefinitionResourceId)}",
+                name: "WebViewDefinitionResourceId",
                 schema: "reporter",
                 table: "rs_ReportDefinition");
 
             // Dropping the column discards any stored web view configuration, so rolling back
             // loses that data permanently.
             migrationBuilder.DropColumn(
-                 name: $"{nameof(ReportView.WebViewConfig)}",
+                 name: "WebViewConfig",
                  schema: "reporter",
                  table: "rs_Report");
         }

@@ -8,7 +8,7 @@ using Microsoft.Data.SqlClient;
 using Cyleno.Reporter.Shared.Exceptions;
 using Cyleno.Reporter.Shared;
 
-using LogLevel = Cyleno.StructuredLogging.LogLevel;
+using LogLevel = Serilog.Events.LogEventLevel;
 
 namespace Cyleno.Reporter.Entities.Utilities
 {
@@ -19,6 +19,11 @@ namespace Cyleno.Reporter.Entities.Utilities
     public class BaseSqlUiException : BaseUiException
     {
         private const int DefaultHttpCode = 523;
+
+        protected BaseSqlUiException(string message, Exception innerException = null)
+            : base(message, null, innerException, null, DefaultHttpCode)
+        {
+        }
 
         [SuppressMessage("ReSharper", "ExceptionNotDocumented")]
         public static BaseSqlUiException MakeException(Exception ex, string migrationName = null)

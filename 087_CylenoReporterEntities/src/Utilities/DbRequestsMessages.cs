@@ -10,7 +10,7 @@ using Microsoft.EntityFrameworkCore.Diagnostics;
 
 using Cyleno.StructuredLogging;
 
-using LogLevel = Cyleno.StructuredLogging.LogLevel;
+using LogLevel = Serilog.Events.LogEventLevel;
 
 using Cyleno.Reporter.Shared;
 using Serilog.Events;

@@ -113,7 +113,7 @@ public class DbRequestsScheduling<T> : DbConnectionInterceptor
             ScheduledOperation queuedConnectionState = default;
             // Admits queued callers in priority order until the cap is reached again, so one close
             // can release several waiters.
-            while (_connectionTrackers.Count < _concurrency && _priorityQueue.TryDequeue(ref queuedConnectionState))
+            while (_connectionTrackers.Count < _concurrency && _priorityQueue.TryDequeue(out queuedConnectionState))
             {
                 var (connectionId, state, connectionOpening) = queuedConnectionState;
 

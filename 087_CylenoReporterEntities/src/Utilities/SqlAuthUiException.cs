@@ -7,5 +7,9 @@ namespace Cyleno.Reporter.Entities.Utilities
     public class SqlAuthUiException : BaseSqlUiException
     {
         private const string AuthErrorMessage = "Failed to authenticate on the database server. Make sure the specified credentials are correct and the account has all the required permissions.";
+
+        public SqlAuthUiException(Exception ex) : base(AuthErrorMessage, ex)
+        {
+        }
     }
 }

@@ -7,6 +7,10 @@ public class SqlMigrationUiException : BaseSqlUiException
     /// </summary>
     private const string DefaultMessage = "Failed to perform database migration \"{0}\". Re-create the database.";
 
+    public SqlMigrationUiException(Exception ex, string migrationName) : base(GetMessage(migrationName), ex)
+    {
+    }
+
     private static string GetMessage(string migrationName)
     {
         return string.Format(DefaultMessage, migrationName);

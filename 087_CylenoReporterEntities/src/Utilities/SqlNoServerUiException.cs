@@ -8,5 +8,9 @@ namespace Cyleno.Reporter.Entities.Utilities
     public class SqlNoServerUiException : BaseSqlUiException
     {
         private const string NoServerMessage = "Failed to connect to the database. Make sure the database is up, running, and accessible.";
+
+        public SqlNoServerUiException(System.Exception ex) : base(NoServerMessage, ex)
+        {
+        }
     }
 }

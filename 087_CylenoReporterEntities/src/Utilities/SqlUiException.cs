@@ -12,6 +12,10 @@ public class SqlUiException : BaseSqlUiException
     {
     }
 
+    public SqlUiException(Exception ex) : base(GetMessage(ex), ex)
+    {
+    }
+
     /// <summary>
     /// Builds the text shown to users: an already user-facing message passes through unchanged,
     /// otherwise a generic text plus the first SQL error.

@@ -19,12 +19,12 @@ public class BackupTree
     public long ParentId { get; set; }
 
     [ForeignKey("Id")]
-    public virtual Cyleno.Reporter.Entities.Monitor.ProtectedData.Entity? Entity { get; set; }
+    public virtual Cyleno.Reporter.Entities.Monitor.Entity? Entity { get; set; }
 
     /// <summary>
     /// Both navigations target Entity, so an entity can appear as the child in one row and as the
     /// parent in another.
     /// </summary>
     [ForeignKey("ParentId")]
-    public virtual Cyleno.Reporter.Entities.Monitor.ProtectedData.Entity? Parent { get; set; }
+    public virtual Cyleno.Reporter.Entities.Monitor.Entity? Parent { get; set; }
 }

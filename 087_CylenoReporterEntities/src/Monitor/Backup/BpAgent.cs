@@ -81,12 +81,12 @@ public class BpAgent
     /// Joins on BpServerId; a null BpServerId leaves BpBackupServer null.
     /// </summary>
     [ForeignKey("BpServerId")]
-    public virtual Monitor.Bp.BpBackupServer? BpBackupServer { get; set; }
+    public virtual Monitor.Backup.BpBackupServer? BpBackupServer { get; set; }
     /// <summary>
     /// These navigations have no foreign key attributes, so their mapping relies on configuration
     /// outside this class.
     /// </summary>
-    public virtual Cyleno.Reporter.Entities.Monitor.ProtectedData.Entity? Entity { get; set; }
+    public virtual Cyleno.Reporter.Entities.Monitor.Entity? Entity { get; set; }
     public virtual Cyleno.Reporter.Entities.Monitor.ProtectedData.BpEpPlugin? AgentAsPlugin { get; set; }
     public virtual ICollection<Cyleno.Reporter.Entities.Monitor.ProtectedData.BpAgentRestorePoint>? BpAgentRestorePoints { get; set; }
 

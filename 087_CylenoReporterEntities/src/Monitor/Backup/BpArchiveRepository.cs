@@ -67,11 +67,11 @@ public class BpArchiveRepository
     /// <summary>
     /// These navigations have no foreign key attribute, so their joins are configured elsewhere.
     /// </summary>
-    public virtual Cyleno.Reporter.Entities.Monitor.ProtectedData.BpRepositoryBase? BpRepositoryBase { get; set; }
+    public virtual Cyleno.Reporter.Entities.Monitor.Backup.BpRepositoryBase? BpRepositoryBase { get; set; }
 
-    public virtual Cyleno.Reporter.Entities.Monitor.ProtectedData.BpExtendableRepositoryExtentBase? BpExtendableRepositoryExtentBase { get; set; }
+    public virtual Cyleno.Reporter.Entities.Monitor.Backup.BpExtendableRepositoryExtentBase? BpExtendableRepositoryExtentBase { get; set; }
     
-    public virtual Cyleno.Reporter.Entities.Monitor.ProtectedData.Entity? Entity { get; set; }
+    public virtual Cyleno.Reporter.Entities.Monitor.Entity? Entity { get; set; }
 
     public virtual ICollection<BpJob>? BpJobs { get; set; }
 }

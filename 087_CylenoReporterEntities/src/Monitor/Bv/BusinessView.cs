@@ -19,7 +19,7 @@ public class BusinessView
     /// No foreign key attribute here, so how Entity and Parent map to Id and ParentId is configured
     /// outside this class.
     /// </summary>
-    public virtual Cyleno.Reporter.Entities.Monitor.ProtectedData.Entity? Entity { get; set; }
+    public virtual Cyleno.Reporter.Entities.Monitor.Entity? Entity { get; set; }
 
-    public virtual Cyleno.Reporter.Entities.Monitor.ProtectedData.Entity? Parent { get; set; }
+    public virtual Cyleno.Reporter.Entities.Monitor.Entity? Parent { get; set; }
 }

@@ -21,5 +21,5 @@ public class BusinessViewGroup
     /// Declared non-nullable without an initializer, so it stays null unless it is loaded or
     /// included.
     /// </summary>
-    public virtual Cyleno.Reporter.Entities.Monitor.ProtectedData.Entity Entity { get; set; }
+    public virtual Cyleno.Reporter.Entities.Monitor.Entity Entity { get; set; }
 }

@@ -135,7 +135,7 @@ public class HvVirtualMachine
     /// of Entity that shares its key.
     /// </summary>
     [ForeignKey("Id")]
-    public virtual Cyleno.Reporter.Entities.Monitor.ProtectedData.Entity? Entity { get; set; }
+    public virtual Cyleno.Reporter.Entities.Monitor.Entity? Entity { get; set; }
 
     public virtual ICollection<Cyleno.Reporter.Entities.Monitor.ProtectedData.BpVm>? BpVms { get; set; }
 }

@@ -17,7 +17,7 @@ namespace Cyleno.Reporter.Entities.Reporter.ReportData
         {
             ObjectPropertyCreationIds = new HashSet<ObjectProperty>();
             ObjectPropertyModificationIds = new HashSet<ObjectProperty>();
-            Objects = new HashSet<Object>();
+            Objects = new HashSet<Entities.Reporter.NotSorted.Object>();
         }
 
         [Key]
@@ -38,6 +38,6 @@ namespace Cyleno.Reporter.Entities.Reporter.ReportData
         /// </summary>
         public virtual ICollection<ObjectProperty> ObjectPropertyCreationIds { get; set; }
         public virtual ICollection<ObjectProperty> ObjectPropertyModificationIds { get; set; }
-        public virtual ICollection<Object> Objects { get; set; }
+        public virtual ICollection<Entities.Reporter.NotSorted.Object> Objects { get; set; }
     }
 }

@@ -1,0 +1,97 @@
+using System;
+using System.Linq;
+using Cyleno.Reporter.Entities;
+using Cyleno.Reporter.Entities.Common;
+using Cyleno.Reporter.Entities.Converters;
+using Cyleno.Reporter.Entities.DynamicRest.Models;
+using Cyleno.Reporter.Entities.Monitor.Backup;
+using Cyleno.Reporter.Entities.Reporter.Scheduling;
+using Cyleno.Reporter.Entities.Reporter.Tasks;
+using Cyleno.Reporter.Entities.Utilities;
+using Cyleno.Reporter.Shared.Enums;
+using Microsoft.EntityFrameworkCore;
+using Xunit;
+
+namespace Reporter.Tests;
+
+public class ReporterEntitiesTests
+{
+	// SQL Server is not on these machines: the model and the SQL are built, no connection is opened.
+	private static ReporterDbContext NewContext(DbPriority priority = DbPriority.Normal) =>
+		new(priority, new DbContextOptionsBuilder<ReporterDbContext>()
+			.UseSqlServer("Server=unreachable;Database=Reporter;User ID=u;Password=p").Options);
+
+	[Fact]
+	public void Model_builds_with_the_keys_and_conversions_the_code_declares()
+	{
+		using var context = NewContext();
+		var model = context.Model;
+
+		var job = model.FindEntityType(typeof(BpJob))!;
+		Assert.Equal(new[] { "Uid", "BpServerId" }, job.FindPrimaryKey()!.Properties.Select(p => p.Name));
+		Assert.Equal("monitor", job.GetSchema());
+
+		var protectedVm = model.FindEntityType(typeof(DynamicProtectedVmEntity))!;
+		Assert.Equal(new[] { "VmUidInVbr", "BackupServerId" }, protectedVm.FindPrimaryKey()!.Properties.Select(p => p.Name));
+
+		var session = model.FindEntityType(typeof(TaskSession))!;
+		var toTask = session.GetForeignKeys().Single(fk => fk.PrincipalEntityType.ClrType == typeof(TaskBase));
+		Assert.Equal(DeleteBehavior.Cascade, toTask.DeleteBehavior);
+
+		var mailServer = model.FindEntityType(typeof(DbEmailSettingsServer))!;
+		Assert.Same(CryptedStringConverter.Default, mailServer.FindProperty(nameof(DbEmailSettingsServer.SmtpPassword))!.GetValueConverter());
+		Assert.Equal("EMailSettingsServers", mailServer.GetTableName());
+
+		Assert.Null(model.FindEntityType(typeof(EventLogView))!.FindPrimaryKey());
+	}
+
+	[Fact]
+	public void Queries_through_configured_joins_translate_to_sql()
+	{
+		using var context = NewContext();
+
+		string sql = context.Set<BpJob>().Where(j => j.BpServerId == 7).Select(j => j.BpJobSessions.Count).ToQueryString();
+
+		Assert.Contains("[b].[uid] = [b0].[job_id] AND [b].[bp_server_id] = [b0].[bp_server_id]", sql);
+		Assert.Contains("FROM [reporter].[TaskSession] AS s INNER JOIN [reporter].[Task]", context.Set<EventLogView>().ToQueryString());
+	}
+
+	[Fact]
+	public void Crypted_string_converter_stores_ciphertext_and_reads_it_back()
+	{
+		var converter = CryptedStringConverter.Default;
+
+		var stored = (string)converter.ConvertToProvider("s3cret-Pässword");
+
+		Assert.DoesNotContain("s3cret", stored);
+		Assert.NotEqual(stored, (string)converter.ConvertToProvider("s3cret-Pässword"));
+		Assert.Equal("s3cret-Pässword", converter.ConvertFromProvider(stored));
+		// A null value is stored as an encrypted empty string; a value that does not decrypt reads as empty.
+		Assert.Equal("", converter.ConvertFromProvider(converter.ConvertToProvider(null)));
+		Assert.Equal("", converter.ConvertFromProvider(Convert.ToBase64String(new byte[48])));
+	}
+
+	[Fact]
+	public void Connection_cap_queues_all_but_highest_priority()
+	{
+		var scheduling = new DbRequestsScheduling<ReporterDbContext>(1);
+		using var first = NewContext();
+		using var second = NewContext(DbPriority.Low);
+		using var urgent = NewContext(DbPriority.Highest);
+
+		Assert.Null(scheduling.OnConnectionOpen(first));
+		var waiting = scheduling.OnConnectionOpen(second);
+		Assert.NotNull(waiting);
+		Assert.False(waiting.WaitAsync().IsCompleted);
+		Assert.Null(scheduling.OnConnectionOpen(urgent));
+	}
+
+	[Fact]
+	public void Script_splitter_splits_on_go_outside_strings_and_comments()
+	{
+		var batches = SqlScriptSplitter.Split("CREATE TABLE a (x int)\nGO\nSELECT 'GO\nGO' /* \nGO\n */\ngo\n\nGO\n");
+
+		Assert.Equal(2, batches.Count);
+		Assert.Contains("'GO\nGO'", batches[1]);
+	}
+}
