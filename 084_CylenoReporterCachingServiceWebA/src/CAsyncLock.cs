@@ -28,7 +28,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
       /// </summary>
       /// <param name="cancellationToken">Token for cancelling operation.</param>
       /// <returns>Task with semaphore scope result.</returns>
-      public async Task<IDisposable> EnterAsync(CancellationToken cancellationToken)
+      public async Task<IDisposable> EnterAsync(CancellationToken cancellationToken = default)
       {
          return await SemaphoreScope.CreateInstanceAsync(_semaphore, cancellationToken);
       }

@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Mvc;
-using Microsoft.AspNetCore.Mvc.ApiExplorer;
+using Asp.Versioning;
+using Asp.Versioning.ApiExplorer;
 using Microsoft.AspNetCore.StaticFiles;
 using Microsoft.Extensions.FileProviders;
 using Swashbuckle.AspNetCore.Swagger;
@@ -39,7 +39,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
             if (_useGeneratedSpecs)
             {
                 // Specs are written in the Swagger 2.0 format rather than OpenAPI 3.
-                _app.UseSwagger(c => c.SerializeAsV2 = true); // Generate swagger specification
+                _app.UseSwagger(c => c.OpenApiVersion = Microsoft.OpenApi.OpenApiSpecVersion.OpenApi2_0); // Generate swagger specification
             }
             else
             {
@@ -130,7 +130,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
 
             // Substring(1) drops the leading "v"; a folder name that does not parse as a version
             // throws here.
-            return ApiVersion.Parse(specFile.Directory?.Name.Substring(1)).ToString(_groupNameFormat);
+            return ApiVersionParser.Default.Parse(specFile.Directory?.Name.Substring(1)).ToString(_groupNameFormat);
         }
 
         /// <summary>
@@ -142,21 +142,21 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
             // A lone spec file can only be the latest folder, so it becomes version 1.0-rev0.
             if (specsPaths.Length == 1)
             {
-                return ApiVersion.Parse("1.0-rev0").ToString(_groupNameFormat);
+                return ApiVersionParser.Default.Parse("1.0-rev0").ToString(_groupNameFormat);
             }
 
             // The match on "latest" checks the whole path, so any path with that text is left out.
             var latestVersion = specsPaths.Where(folder => !folder.Contains("latest")).Select(folder =>
             {
                 var info = new FileInfo(folder);
-                return  ApiVersion.Parse(info.Directory?.Name.Substring(1));
+                return  ApiVersionParser.Default.Parse(info.Directory?.Name.Substring(1));
             }).OrderByDescending<ApiVersion, ApiVersion>(ver => ver, new CApiVersionStatusComparer())
                 .FirstOrDefault();
 
             if (latestVersion == null)
             {
                 CachingService.Logging.Log.Error("No api version specification founded for latest folder");
-                return ApiVersion.Parse("1.0-rev0").ToString(_groupNameFormat);
+                return ApiVersionParser.Default.Parse("1.0-rev0").ToString(_groupNameFormat);
             }
             else
             {

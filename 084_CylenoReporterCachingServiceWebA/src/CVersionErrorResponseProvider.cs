@@ -1,11 +1,28 @@
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using Microsoft.AspNetCore.Mvc.Versioning;
+using Microsoft.AspNetCore.Mvc.Abstractions;
+using Microsoft.AspNetCore.Routing;
 using Cyleno.Reporter.CachingService.Resources;
 
 namespace Cyleno.Reporter.CachingService.WebApi.Framework
 {
-    public class CVersionErrorResponseProvider : IErrorResponseProvider
+    public class CVersionErrorResponseProvider : IProblemDetailsWriter
     {
+        /// <summary>
+        /// Asp.Versioning names the failure in the "code" extension of its problem details.
+        /// </summary>
+        public record ErrorResponseContext(string ErrorCode, string Message);
+
+        public bool CanWrite(ProblemDetailsContext context) =>
+            context.ProblemDetails.Extensions.TryGetValue("code", out var code) && code is string;
+
+        public ValueTask WriteAsync(ProblemDetailsContext context)
+        {
+            var response = CreateResponse(new ErrorResponseContext((string)context.ProblemDetails.Extensions["code"], context.ProblemDetails.Detail));
+            return new ValueTask(response.ExecuteResultAsync(new ActionContext(context.HttpContext, context.HttpContext.GetRouteData(), new ActionDescriptor())));
+        }
+
         /// <summary>
         /// Every versioning failure is sent as 400, with the error code telling the failure kinds
         /// apart.

@@ -52,7 +52,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
                   .AddFluentValidation(fv =>                        // for solution enumarations to int, so we need to change serializer options
                   {
                      // Only FluentValidation validators run; data annotation checks are skipped.
-                     fv.RunDefaultMvcValidationAfterFluentValidationExecutes = false;
+                     fv.DisableDataAnnotationsValidation = true;
                      fv.RegisterValidatorsFromAssembly(_apiAssembly);
                   });
 

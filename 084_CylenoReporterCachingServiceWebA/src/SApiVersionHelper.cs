@@ -1,4 +1,4 @@
-using Microsoft.AspNetCore.Mvc;
+using Asp.Versioning;
 
 namespace Cyleno.Reporter.CachingService.WebApi.Framework
 {

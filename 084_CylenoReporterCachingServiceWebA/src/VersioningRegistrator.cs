@@ -1,7 +1,8 @@
-using Microsoft.AspNetCore.Mvc.ApiExplorer;
-using Microsoft.AspNetCore.Mvc.Versioning;
-using Microsoft.AspNetCore.Mvc.Versioning.Conventions;
+using Asp.Versioning;
+using Asp.Versioning.Conventions;
+using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection.Extensions;
 
 namespace Cyleno.Reporter.CachingService.WebApi.Framework
 {
@@ -26,17 +27,23 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
                 // A request with no version goes to the newest implemented version instead of
                 // failing.
                 options.ApiVersionSelector = new CurrentImplementationApiVersionSelector(options);
+            })
+            // Asp.Versioning keeps the conventions in the MVC options and reports version errors as
+            // problem details, which CVersionErrorResponseProvider writes as Error bodies.
+            .AddMvc(options =>
+            {
                 // Each controller's version comes from its namespace.
                 options.Conventions.Add(new VersionByNamespaceConvention());
-                options.ErrorResponses = new CVersionErrorResponseProvider();
-            });
-
-            services.AddVersionedApiExplorer(options =>
+            })
+            .AddApiExplorer(options =>
             {
                 // Must stay the same as the format in CSwaggerUiRegistrator so group names match
                 // the spec folder keys.
                 options.GroupNameFormat = "'v'VVV";
             });
+
+            services.TryAddEnumerable(ServiceDescriptor.Singleton<IProblemDetailsWriter, CVersionErrorResponseProvider>());
+            services.AddProblemDetails();
         }
     }
 }

@@ -8,10 +8,10 @@ internal class CustomTimeoutRequestExecutor : ICustomTimeoutRequestExecutor
     private readonly IRequestExecutor _requestExecutor;
     private readonly TimeSpan _defaultRequestTimeout;
 
-    public CustomTimeoutRequestExecutor(IRequestExecutor requestExecutor, TimeSpan defaultRequestTimeout)
+    public CustomTimeoutRequestExecutor(IRequestExecutor executor, TimeSpan timeout)
     {
-        _requestExecutor = requestExecutor;
-        _defaultRequestTimeout = defaultRequestTimeout;
+        _requestExecutor = executor;
+        _defaultRequestTimeout = timeout;
     }
 
     public Task<TResponse> RequestAsync<TResponse>(Func<CancellationToken, Task<TResponse>> request, CancellationToken ct)
