@@ -212,7 +212,7 @@ internal class SchedulerSession: IScheduleTaskSession
             .Permit(Trigger.Rollback, State.RollbackOnFail);
 
         sm.Configure(State.Running)
-            .OnEntryAsync(() => SetSessionStatus(ScheduleSessionStatus.Running))
+            .OnEntryAsync(() => SetSessionStatus(ScheduleSessionStatus.Processing))
             .OnEntryAsync(StartExecuting)
             .Permit(Trigger.Executed, State.FinishedWithSuccess)
             .Permit(Trigger.CancelByUser, State.RunningWithCancel)
@@ -228,7 +228,7 @@ internal class SchedulerSession: IScheduleTaskSession
         // own entry actions run.
         sm.Configure(State.RunningWithStop)
             .SubstateOf(State.Running)
-            .OnEntryAsync(() => SetSessionStatus(ScheduleSessionStatus.Aborting))
+            .OnEntryAsync(() => SetSessionStatus(ScheduleSessionStatus.Stopping))
             .OnEntryAsync(t => t.Trigger == Trigger.Stop ? AddSessionLogAsyncSafe(LogEventLevel.Warning, AbortedUiMessage, false) : Task.CompletedTask)
             .OnEntry(() => _askStopCts.Cancel())
             .Ignore(Trigger.CancelByUser)
@@ -281,19 +281,19 @@ internal class SchedulerSession: IScheduleTaskSession
 
         sm.Configure(State.RollbackOnStop)
             .SubstateOf(State.Rollback)
-            .OnEntryAsync(() => SetSessionStatus(ScheduleSessionStatus.Aborting))
+            .OnEntryAsync(() => SetSessionStatus(ScheduleSessionStatus.Stopping))
             .OnEntryAsync(() => StartRollback(ScheduleTaskRollbackReason.RollbackOnStop))
             .Permit(Trigger.Executed, State.FinishedWithStop);
 
         sm.Configure(State.RollbackOnCancel)
             .SubstateOf(State.Rollback)
-            .OnEntryAsync(() => SetSessionStatus(ScheduleSessionStatus.Aborting))
+            .OnEntryAsync(() => SetSessionStatus(ScheduleSessionStatus.Stopping))
             .OnEntryAsync(() => StartRollback(ScheduleTaskRollbackReason.RollbackOnCancel))
             .Permit(Trigger.Executed, State.FinishedWithCancel);
 
         sm.Configure(State.RollbackOnTimeout)
             .SubstateOf(State.Rollback)
-            .OnEntryAsync(() => SetSessionStatus(ScheduleSessionStatus.Aborting))
+            .OnEntryAsync(() => SetSessionStatus(ScheduleSessionStatus.Stopping))
             .OnEntryAsync(() => StartRollback(ScheduleTaskRollbackReason.RollbackOnTimeout))
             .Permit(Trigger.Executed, State.FinishedWithTimeout);
 
@@ -313,19 +313,19 @@ internal class SchedulerSession: IScheduleTaskSession
             .Ignore(Trigger.Fail);
 
         sm.Configure(State.FinishedWithSuccess)
-            .OnEntryAsync(() => OnFinished(ScheduleSessionStatus.Successful))
+            .OnEntryAsync(() => OnFinished(ScheduleSessionStatus.Success))
             .SubstateOf(State.Finished);
 
         sm.Configure(State.FinishedWithCancel)
-            .OnEntryAsync(() => OnFinished(ScheduleSessionStatus.Canceled))
+            .OnEntryAsync(() => OnFinished(ScheduleSessionStatus.Stopped))
             .SubstateOf(State.Finished);
 
         sm.Configure(State.FinishedWithStop)
-            .OnEntryAsync(() => OnFinished(ScheduleSessionStatus.Aborted))
+            .OnEntryAsync(() => OnFinished(ScheduleSessionStatus.Stopped))
             .SubstateOf(State.Finished);
 
         sm.Configure(State.FinishedWithTimeout)
-            .OnEntryAsync(() => OnFinished(ScheduleSessionStatus.Aborted))
+            .OnEntryAsync(() => OnFinished(ScheduleSessionStatus.Stopped))
             .SubstateOf(State.Finished);
 
         sm.Configure(State.FinishedWithWarning)
@@ -333,12 +333,12 @@ internal class SchedulerSession: IScheduleTaskSession
             .SubstateOf(State.Finished);
 
         sm.Configure(State.FinishedWithFail)
-            .OnEntryAsync(() => OnFinished(ScheduleSessionStatus.Aborted))
+            .OnEntryAsync(() => OnFinished(ScheduleSessionStatus.Failed))
             .SubstateOf(State.Finished);
 
         // The session is finished without the commit flag because the rollback did not complete.
         sm.Configure(State.FinishedWithFailedRollback)
-            .OnEntryAsync(() => OnFinished(ScheduleSessionStatus.Aborted, false))
+            .OnEntryAsync(() => OnFinished(ScheduleSessionStatus.Failed, false))
             .SubstateOf(State.Finished);
 
         return sm;
@@ -467,7 +467,7 @@ internal class SchedulerSession: IScheduleTaskSession
                 {
                     Exception? loggingException = null;
 
-                    if (Log.TryGetLoggingException(ref loggingException))
+                    if (Log.TryGetLoggingException(out loggingException))
                     {
                         throw new InternalErrorException($"Failed to initiate logging: {loggingException!.Message}", 500, loggingException);
                     }
@@ -752,7 +752,7 @@ internal class SchedulerSession: IScheduleTaskSession
                 
                 try
                 {
-                    await using var context = new ReporterDbContext(DbPriority.MaxMinusOne);
+                    await using var context = new ReporterDbContext(DbPriority.High);
                     var dbSession = await context.TaskSessions.FirstOrDefaultAsync(s => s.Id == SessionId, _disposeCts.Token);
 
                     // A lower or equal value is never written back. This keeps the database from

@@ -43,9 +43,9 @@ namespace Cyleno.Reporter.Scheduler.Impl
       {
          switch (intervalType)
          {
-            case ScheduleIntervalType.Minute:
+            case ScheduleIntervalType.Minutes:
                return TimeSpan.FromMinutes(interval);
-            case ScheduleIntervalType.Hour:
+            case ScheduleIntervalType.Hours:
                return TimeSpan.FromHours(interval);
             default:
                throw new InvalidOperationException($"Unknown {nameof(ScheduleIntervalType)}: {intervalType}");

@@ -22,7 +22,7 @@ namespace Cyleno.Reporter.Scheduler.Impl
     /// Wraps one scheduled task and guarantees at most one running session at a time; _running,
     /// _currentSession and _currentSessionScope change only under _lock.
     /// </summary>
-    internal class ScheduleTask : IScheduleTask
+    internal class ScheduleTask : IScheduleTask, IDisposable
     {
         private static readonly ILogger Log = LogProvider.GetLogger();
 
@@ -161,7 +161,7 @@ namespace Cyleno.Reporter.Scheduler.Impl
         {
             // Records a session that never ran: start and end are both now, with a single log line
             // carrying the message.
-            await using var context = new ReporterDbContext(DbPriority.BACKGROUND);
+            await using var context = new ReporterDbContext(DbPriority.Low);
             await context.TaskSessions.AddAsync(new TaskSession
             {
                 TaskId = TaskId,
@@ -212,7 +212,7 @@ namespace Cyleno.Reporter.Scheduler.Impl
         public async Task<DateTimeOffset?> FindLastScheduledTime()
         {
             using var _ = Log.Operation($"Task[{TaskId}] '{TaskName}': FindLastScheduledTime");
-            await using var context = new ReporterDbContext(DbPriority.BACKGROUND_LOW);
+            await using var context = new ReporterDbContext(DbPriority.Lowest);
 
             // Newest non-manual session with a set start date; null when the task has never run on
             // schedule.
@@ -233,7 +233,7 @@ namespace Cyleno.Reporter.Scheduler.Impl
 
         public async Task<string> FindSessionErrorMessage(int sessionId, CancellationToken cancel)
         {
-            await using var context = new ReporterDbContext(DbPriority.BACKGROUND_LOW);
+            await using var context = new ReporterDbContext(DbPriority.Lowest);
             var sessionLogs = await context.TaskSessionLogs
                 .Where(s => s.Session.Id == sessionId)
                 .OrderBy(s => s.LogDateTime)

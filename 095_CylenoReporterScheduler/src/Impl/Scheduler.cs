@@ -330,7 +330,7 @@ public class Scheduler : IScheduler, IDisposable
         if (session is not null)
         {
             Log.Info("Waiting to stop");
-            await session.AskCancelByUserAsync(asyncRollback: false);
+            await session.AskCancelByUserAsync(false);
             await session.WaiterForFinish.WaitAsync();
         }
 

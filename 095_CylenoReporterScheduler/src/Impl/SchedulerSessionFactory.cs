@@ -35,7 +35,7 @@ internal class SchedulerSessionFactory
         try
         {
             // The row has to be saved first because the logger and the scope need session.Id.
-            await using (var context = new ReporterDbContext(DbPriority.Background))
+            await using (var context = new ReporterDbContext(DbPriority.Low))
             {
                 session = new TaskSession
                 {
@@ -43,7 +43,7 @@ internal class SchedulerSessionFactory
                     StartDate = DateTime.UtcNow,
                     Manually = manualRun,
                     Visible = true,
-                    Status = ScheduleSessionStatus.Waiting,
+                    Status = ScheduleSessionStatus.InQueue,
                     ParentSessionId = parentSessionId
                 };
                 await context.TaskSessions.AddAsync(session);
@@ -73,7 +73,7 @@ internal class SchedulerSessionFactory
             if (session is null)
                 return;
 
-            await using var context = new ReporterDbContext(DbPriority.Realtime);
+            await using var context = new ReporterDbContext(DbPriority.Highest);
             var session2 = await context.TaskSessions.FirstOrDefaultAsync(s => s.Id == session.Id);
             if (session2 is null)
                 return;
@@ -124,15 +124,16 @@ internal class SchedulerSessionFactory
         var logname = string.IsNullOrWhiteSpace(taskName) ? "unnamed_task" : taskName.Trim();
         // These task types keep their old log name. For example, task 7 called "Nightly" logs to
         // "Nightly_tid7_outer".
-        if (taskType is TaskType.VMBackup or TaskType.HostBackup or TaskType.SBRRestorePointSlaReportBySnapshots or TaskType.SBRRestorePointSlaReportBySessions)
+        // This version's TaskType has none of these old types, so they are matched by name.
+        if (taskType.ToString() is "VMBackup" or "HostBackup" or "SBRRestorePointSlaReportBySnapshots" or "SBRRestorePointSlaReportBySessions")
             logname += $"_tid{taskId}_outer"; // это общий лог задачи из прошлых версий.
 
         LogProvider.SetConfig(logname, c => LogConfiguration.ConfigureForLog(c, logname,
-            commonSettings: CommonSettings.DetailedLogging,
-            logFileSizeLimit: ReporterSettings.LogFileSizeLimitBytes,
+            detailedLogging: CommonSettings.DetailedLogging,
+            logFileSizeLimitBytes: ReporterSettings.LogFileSizeLimitBytes,
             logFilesCountLimit: ReporterSettings.LogFilesCountLimit,
             logArchivesCountLimit: ReporterSettings.LogArchivesCountLimit,
-            logDirectory: SharedConstants.TasksLogDirectory));
+            folder: SharedConstants.TasksLogDirectory));
         return LogProvider.GetLogger($"Session[{sessionId}]", logname);
     }
 }

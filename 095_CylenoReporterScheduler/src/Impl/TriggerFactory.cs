@@ -54,11 +54,11 @@ namespace Cyleno.Reporter.Scheduler.Impl
                 switch (plan.ScheduleType)
                 {
                     // "Never" gets a fresh DummyTrigger instead of the shared ManualRunTrigger.
-                    case ScheduleType.Never:
+                    case ScheduleType.Manually:
                         return new DummyTrigger();
                     // Each schedule type needs its matching settings section; a missing one throws
                     // ArgumentNullException instead of building a partial trigger.
-                    case ScheduleType.Periodically:
+                    case ScheduleType.Periodic:
                         if (plan.Periodically == null)
                             throw new ArgumentNullException(nameof(plan.Periodically));
                         return new PeriodicTrigger(PeriodicTrigger.GetPeriod(plan.Periodically.Period, plan.Periodically.Interval), tzInfo);
@@ -66,11 +66,11 @@ namespace Cyleno.Reporter.Scheduler.Impl
                         if (plan.Daily == null)
                             throw new ArgumentNullException(nameof(plan.Daily));
                         return new DailyTrigger(plan.StartTime, tzInfo, plan.Daily.DaysOfWeek);
-                    case ScheduleType.MonthlyByDates:
+                    case ScheduleType.MonthlyDays:
                         if (plan.MonthlyDays == null)
                             throw new ArgumentNullException(nameof(plan.MonthlyDays));
                         return new MonthlyOnDaysTrigger(plan.StartTime, tzInfo, plan.MonthlyDays.Months, plan.MonthlyDays.Days);
-                    case ScheduleType.MonthlyByWeekDays:
+                    case ScheduleType.MonthlyWeekDays:
                         if (plan.MonthlyWeekDays == null)
                             throw new ArgumentNullException(nameof(plan.MonthlyWeekDays));
                         return new MonthlyWeekDaysTrigger(plan.StartTime, tzInfo, plan.MonthlyWeekDays.Months, plan.MonthlyWeekDays.DayOfWeekAppearance, plan.MonthlyWeekDays.DaysOfWeek);

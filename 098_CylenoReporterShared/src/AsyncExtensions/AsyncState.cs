@@ -7,9 +7,10 @@ namespace Cyleno.Reporter.Shared.AsyncExtensions
     /// A manual-reset event that is awaited instead of blocking a thread: WaitAsync completes once
     /// Set has been called (at once when the state was created set).
     /// </summary>
-    public class AsyncState
+    public class AsyncState : IReadonlyAsyncState
     {
-        private readonly TaskCompletionSource<bool> _waiting = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+        private readonly object _lock = new object();
+        private TaskCompletionSource<bool> _waiting = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
 
         public AsyncState(bool state = false)
         {
@@ -22,9 +23,40 @@ namespace Cyleno.Reporter.Shared.AsyncExtensions
         /// <summary>
         /// Returns false when the state was already set.
         /// </summary>
+        public bool State
+        {
+            get
+            {
+                lock (_lock)
+                {
+                    return _waiting.Task.IsCompleted;
+                }
+            }
+        }
+
         public bool Set()
         {
-            return _waiting.TrySetResult(true);
+            lock (_lock)
+            {
+                return _waiting.TrySetResult(true);
+            }
+        }
+
+        /// <summary>
+        /// Clears the state; returns false when it was not set (waiters already attached stay).
+        /// </summary>
+        public bool Reset()
+        {
+            lock (_lock)
+            {
+                if (!_waiting.Task.IsCompleted)
+                {
+                    return false;
+                }
+
+                _waiting = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+                return true;
+            }
         }
 
         /// <summary>
@@ -33,7 +65,19 @@ namespace Cyleno.Reporter.Shared.AsyncExtensions
         /// </summary>
         public Task WaitAsync(CancellationToken cancel = default)
         {
-            return _waiting.Task.WaitAsync(cancel);
+            lock (_lock)
+            {
+                return _waiting.Task.WaitAsync(cancel);
+            }
         }
+    }
+
+    /// <summary>
+    /// The read side of an AsyncState: its current state and a wait for it to be set.
+    /// </summary>
+    public interface IReadonlyAsyncState
+    {
+        bool State { get; }
+        Task WaitAsync(CancellationToken cancel = default);
     }
 }

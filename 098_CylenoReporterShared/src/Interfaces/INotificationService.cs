@@ -10,7 +10,10 @@ namespace Cyleno.Reporter.Shared.Interfaces
     /// </summary>
     public interface INotificationService : IDisposable
     {
-        Task Notify(NotificationTopic topic, NotificationEventType eventType, object data, IEnumerable<string> clients);
+        /// <summary>
+        /// Null clients means every connected client.
+        /// </summary>
+        Task Notify(NotificationTopic topic, NotificationEventType eventType, object data = null, IEnumerable<string> clients = null);
         Task Notify(NotificationMessage message);
         /// <summary>
         /// The client ids returned here can be passed to Notify.
