@@ -995,7 +995,7 @@ public class WebViewReport : IWebViewReport
                     column.Formatter,
                     dataSet,
                     this._parameters,
-                    invariantCultureFormat: true);
+                    invariantFormatter: true);
 
                 dataSetInvariantColumnFormatters.Add(column.Field, invariantColumnFormatter);
             }
@@ -1237,7 +1237,7 @@ public class WebViewReport : IWebViewReport
                     column.Formatter,
                     dataSet,
                     this._parameters,
-                    invariantCultureFormat: true);
+                    invariantFormatter: true);
 
                 dataSetInvariantColumnFormatters.Add(column.Field, invariantColumnFormatter);
             }
@@ -1502,12 +1502,12 @@ public class WebViewReport : IWebViewReport
 
     private static SortExpression[] ConvertSortingExpression(JArray sorting)
     {
-        static Direction ToSortDirection(SortingDirection sortingDirection)
+        static Direction ToSortDirection(Models.SortDirection sortingDirection)
         {
             return sortingDirection switch
             {
-                SortingDirection.None or SortingDirection.Ascending => Direction.Ascending,
-                SortingDirection.Descending => Direction.Descending,
+                Models.SortDirection.None or Models.SortDirection.Ascending => Direction.Ascending,
+                Models.SortDirection.Descending => Direction.Descending,
                 _ => throw new ArgumentOutOfRangeException(nameof(sortingDirection), sortingDirection, "Unknown sorting direction")
             };
         }
@@ -1529,8 +1529,8 @@ public class WebViewReport : IWebViewReport
         var webViewSections = format switch
         {
             WebViewExportFormats.Html => sections,
-            WebViewExportFormats.WordOpenXml => sections.OrderBy(s => s.Type),
-            WebViewExportFormats.ExcelOpenXml => sections.Where(s => s.Type == WebViewSectionType.TableOverview || s.Type == WebViewSectionType.Table || s.Type == WebViewSectionType.Report)
+            WebViewExportFormats.Pdf => sections.OrderBy(s => s.Type),
+            WebViewExportFormats.Csv => sections.Where(s => s.Type == WebViewSectionType.TableOverview || s.Type == WebViewSectionType.Table || s.Type == WebViewSectionType.Report)
                 .OrderBy(s => s.Type),
             _ => throw new ArgumentOutOfRangeException(nameof(format), format, "Unknown export format")
         };

@@ -197,7 +197,7 @@ public class PdfReportTemplateBuilder
                 columns.Add(c.Size);
                 aligns.Add(ToTextAlign(c.Align));
                 
-                var colorMapping = c.ColorMap.Length == 0 ? ImmutableDictionary<string, uint>.Empty : c.ColorMap.ToDictionary(k => k.Value, v => v.Color.ConvertColor());
+                var colorMapping = c.ColorMap.Length == 0 ? (IDictionary<string, uint>)ImmutableDictionary<string, uint>.Empty : c.ColorMap.ToDictionary(k => k.Value, v => ColorsConversion.ConvertColor(v.Color));
                 colorMappings.Add(colorMapping);
             });
 
@@ -261,7 +261,7 @@ public class PdfReportTemplateBuilder
     internal static TextAlign ToTextAlign(Models.WebView.Template.Table.TableColumnAlign tableColumnAlign)
         => tableColumnAlign switch
         {
-            Models.WebView.Template.Table.TableColumnAlign.None => TextAlign.Auto,
+            Models.WebView.Template.Table.TableColumnAlign.None => TextAlign.None,
             Models.WebView.Template.Table.TableColumnAlign.Left => TextAlign.Left,
             Models.WebView.Template.Table.TableColumnAlign.Right => TextAlign.Right,
             Models.WebView.Template.Table.TableColumnAlign.Center => TextAlign.Center,
@@ -293,7 +293,7 @@ public class PdfReportTemplateBuilder
 
         public string VirtualChartId { get; set; }
         
-        public CaptureFormatType FormatType { get; set; } = CaptureFormatType.Raster;
+        public CaptureFormatType FormatType { get; set; } = CaptureFormatType.Png;
 
         public int Width { get; set; }
 
@@ -333,12 +333,12 @@ public class PdfReportTemplateBuilder
 
             parameters.Width = (int)(x.Params.Size switch
             {
-                "s" => x.Params.FormatType != CaptureFormatType.Raster ? smallWidth : smallWidth * rasterScale,
-                "m" => x.Params.FormatType != CaptureFormatType.Raster ? mediumWidth : mediumWidth * rasterScale,
-                _ => x.Params.FormatType != CaptureFormatType.Raster ? x.Params.Width : x.Params.Width * rasterScale
+                "s" => x.Params.FormatType != CaptureFormatType.Png ? smallWidth : smallWidth * rasterScale,
+                "m" => x.Params.FormatType != CaptureFormatType.Png ? mediumWidth : mediumWidth * rasterScale,
+                _ => x.Params.FormatType != CaptureFormatType.Png ? x.Params.Width : x.Params.Width * rasterScale
             });
 
-            if (x.Params.FormatType == CaptureFormatType.Raster)
+            if (x.Params.FormatType == CaptureFormatType.Png)
             {
                 x.Params.Height = (int)(x.Params.Height * rasterScale);
             }
@@ -362,7 +362,7 @@ public class PdfReportTemplateBuilder
                         capturingTask.Params.ChartStub)
                     );
                 
-                _template.Data[uid.ToString()] = (ChartType.Bitmap, chartStream);
+                _template.Data[uid.ToString()] = (ChartType.Svg, chartStream);
             } 
             else
             {
@@ -380,9 +380,8 @@ public class PdfReportTemplateBuilder
 
     private static ChartType ToChartType(CaptureFormatType type) => type switch
     {
-        CaptureFormatType.Vector => ChartType.Vector,
-        CaptureFormatType.Raster => ChartType.Raster,
-        CaptureFormatType.Image => ChartType.Bitmap,
+        CaptureFormatType.Svg => ChartType.Svg,
+        CaptureFormatType.Png => ChartType.Png,
         _ => throw new ArgumentOutOfRangeException(nameof(type)),
     };
     

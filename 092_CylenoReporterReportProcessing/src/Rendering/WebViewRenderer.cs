@@ -68,7 +68,7 @@ public sealed class WebViewRenderer(WebViewReport report,
         return format switch
         {
             WebViewExportFormats.Pdf => await RenderPdf(output, cancel),
-            WebViewExportFormats.CsvArchive => await GenerateCsvArchive(output, cancel),
+            WebViewExportFormats.Csv => await GenerateCsvArchive(output, cancel),
             _ => throw new ArgumentOutOfRangeException(nameof(format), format, $"Unsupported format {format}")
         };
     }
@@ -210,7 +210,7 @@ public sealed class WebViewRenderer(WebViewReport report,
                     .SetPath(output)
                     .Build());
 
-            return new WebViewRenderResult(output, WebViewExportFormats.CsvArchive, _errors.ToArray());
+            return new WebViewRenderResult(output, WebViewExportFormats.Csv, _errors.ToArray());
         }
         catch (Exception e)
         {
@@ -232,7 +232,7 @@ public sealed class WebViewRenderer(WebViewReport report,
         cancel.ThrowIfCancellationRequested();
 
         // We shouldn't allow grouping for CSV rendering, because else user will get only group names
-        if (groupings.Length > 0 && format != WebViewExportFormats.CsvArchive)
+        if (groupings.Length > 0 && format != WebViewExportFormats.Csv)
         {
             return await _dataSourceService.GetWebViewReportDataSourceGroup(tablesContext, dataSetInfo,
                  tableSectionConfiguration.Formatters, groupings, query, cancel);
@@ -255,17 +255,17 @@ public sealed class WebViewRenderer(WebViewReport report,
         IDictionary<int, ICollectableResource<WebViewContextDto>> resourceMapping,
         IReadOnlyCollection<string>? sectionsFilter = null, bool innerReport = false)
     {
-        IEnumerable<IWebViewSectionConfiguration> sections = currentReport.GetSections(WebViewExportFormats.CsvArchive, sectionsFilter);
+        IEnumerable<IWebViewSectionConfiguration> sections = currentReport.GetSections(WebViewExportFormats.Csv, sectionsFilter);
         foreach (IWebViewSectionConfiguration section in sections)
         {
             switch (section.Type)
             {
                 case WebViewSectionType.Table:
-                case WebViewSectionType.Widget:
+                case WebViewSectionType.TableOverview:
                     {
                         var tableConfiguration = (TableSectionConfiguration)section;
                         IDataSourceGroup? tableDataSource = await GetTableDataSource(currentReport, currentResource,
-                            tableConfiguration, WebViewExportFormats.CsvArchive, _token);
+                            tableConfiguration, WebViewExportFormats.Csv, _token);
                         if (tableDataSource is not null)
                         {
                             // Tables from nested reports are prefixed with the report name so that
@@ -277,7 +277,7 @@ public sealed class WebViewRenderer(WebViewReport report,
 
                         break;
                     }
-                case WebViewSectionType.NestedReport:
+                case WebViewSectionType.Report:
                     {
                         var reportConfiguration = (ReportSectionConfiguration)section;
                         // A non-numeric nested report ID aborts the entire export, while a missing
@@ -299,7 +299,7 @@ public sealed class WebViewRenderer(WebViewReport report,
 
                         // The nested report's layout is loaded before its sections are read,
                         // because GetSections depends on the layout.
-                        WebViewLayoutInfo layoutInfo = await _webViewReportService.GetWebViewReportLayout(nestedReport.Id);
+                        WebViewLayoutInfo layoutInfo = await _webViewReportService.GetWebViewReportLayout(nestedReport.Id, _token);
                         nestedReport.UpdateReportLayout(layoutInfo);
 
                         // The nested section filter limits which sections of the child report are
@@ -381,7 +381,7 @@ public sealed class WebViewRenderer(WebViewReport report,
                         // the last place where the warnings can appear, so they are written here.
                         // The Ensure method is expected to add the block only once.
                         if (!sections.Any(x =>
-                            x.Type is WebViewSectionType.Summary or WebViewSectionType.NestedReport))
+                            x.Type is WebViewSectionType.Summary or WebViewSectionType.Report))
                         {
                             builder.EnsureExceptionsAndWarnings(WebViewTemplateConstants.ExceptionsAndWarningsSectionTitle,
                                 warnings);
@@ -438,7 +438,7 @@ public sealed class WebViewRenderer(WebViewReport report,
                     }
 
                 case WebViewSectionType.Table:
-                case WebViewSectionType.Widget:
+                case WebViewSectionType.TableOverview:
                     {
                         var tableConfiguration = (TableSectionConfiguration)section;
                         IDataSourceGroup? tableDataSource = await GetTableDataSource(currentReport, currentResource,
@@ -458,7 +458,7 @@ public sealed class WebViewRenderer(WebViewReport report,
                         break;
                     }
 
-                case WebViewSectionType.NestedReport:
+                case WebViewSectionType.Report:
                     {
                         var reportConfiguration = (ReportSectionConfiguration)section;
                         if (!int.TryParse(reportConfiguration.Id, out int nestedReportId))
@@ -484,7 +484,7 @@ public sealed class WebViewRenderer(WebViewReport report,
 
                         IReadOnlyCollection<string>? nestedSectionFilter = reportConfiguration.Sections;
 
-                        WebViewLayoutInfo layoutInfo = await _webViewReportService.GetWebViewReportLayout(nestedReport.Id);
+                        WebViewLayoutInfo layoutInfo = await _webViewReportService.GetWebViewReportLayout(nestedReport.Id, _token);
                         nestedReport.UpdateReportLayout(layoutInfo);
                         // The count is passed by value into the recursion, so sibling reports and
                         // reports at different depths are counted separately. Every nested report

@@ -114,7 +114,7 @@ public static class DefaultWebViewLayout
         if (defaultFiltering == null) return null;
 
         var filters = defaultFiltering.ToObject<Filtering[]>()
-            .Select(f => new FilterExpressionModel(f.Field, new FilterValueModel(f.Value, default, default), f.GetFilterOperation()))
+            .Select(f => new FilterExpressionModel(f.Field, new FilterValueModel(f.Value, default, default), f.GetFilterOperation(), null))
             .Where(f => f.Operation != default)
             .ToArray();
 

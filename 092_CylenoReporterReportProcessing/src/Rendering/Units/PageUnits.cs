@@ -53,7 +53,7 @@ public static class PageUnits
         // landscape keeps the portrait size.
         return orientation switch
         {
-            WebViewPageOrientation.Portait => pageSize,
+            WebViewPageOrientation.Portrait => pageSize,
             WebViewPageOrientation.Landscape => pageSize.Rotate(),
             _ => pageSize,
         };

@@ -16,7 +16,7 @@ public class XmlGroupByParameter
                 new XAttribute("name", p.Name),
                 new XAttribute("value", p.Value),
                 new XAttribute("isSelectedField", p.IsSelectedField),
-                new XAttribute("aggregateFunction", p.AggregateFunction != AggregateFunction.None ? p.AggregateFunction.ToString() : "not set"))));
+                new XAttribute("aggregateFunction", p.AggregateFunction != AggregateFunction.NotSet ? p.AggregateFunction.ToString() : "not set"))));
     }
 
     public static GroupByDto? SafeParseToDto(string value)

@@ -17,5 +17,9 @@ namespace Cyleno.Reporter.Shared.Infos.WebView
         /// CSV (Comma Separated Values) format
         /// </summary>
         Csv = 2,
+        /// <summary>
+        /// The interactive HTML view: every section, in template order
+        /// </summary>
+        Html = 3,
     }
 }

@@ -21,7 +21,7 @@ public class ForwardGroupDataCollection : IDataSourceGroup
     /// </summary>
     public ForwardGroupDataCollection(IDataSource singleSource)
     {
-        _groupData = new []{ new GroupData(GroupDataType.ForwardSource, singleSource) };
+        _groupData = new []{ new GroupData(GroupDataType.Source, singleSource) };
     }
 
     /// <summary>

@@ -117,7 +117,7 @@ public class GroupDataReader
                 enumerator);
            
             // this iterates over a bridged set of uniform groups
-            yield return new GroupData(GroupDataType.ForwardSource, dataEnumerator);
+            yield return new GroupData(GroupDataType.Source, dataEnumerator);
 
             previousGroupIterator = groupIterator;
             // The row source has already advanced the shared enumerator onto the first row of the

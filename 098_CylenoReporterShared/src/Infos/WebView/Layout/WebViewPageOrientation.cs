@@ -6,6 +6,10 @@ namespace Cyleno.Reporter.Shared.Infos.WebView.Layout
         /// Portrait is 0, the default value.
         /// </summary>
         Portrait = 0,
-        Landscape = 1
+        Landscape = 1,
+        /// <summary>
+        /// Orientation left to the renderer; page sizes are taken as portrait.
+        /// </summary>
+        Auto = 2
     }
 }

@@ -81,7 +81,7 @@ public class FormattedObjectSource : IDataSource
         _rowIndex++;
 
         // The previous row's formatted object is disposed before it is replaced by the next one.
-        _current.Dispose();
+        if (_rowIndex > 1) _current.Dispose();
         _current = (FormattedObject)_enumerator.Current;
 
         return _hasNext;

@@ -16,6 +16,6 @@ public readonly record struct GroupIteratorLayer1 (string Group1): IGroupIterato
         // Ordinal-insensitive is not used; two values that differ only by culture rules still
         // count as different.
         if (!string.Equals(Group1, iterator.Group1, StringComparison.InvariantCulture))
-            yield return new GroupData(GroupDataType.Group1, Group1);
+            yield return new GroupData(GroupDataType.Group, Group1);
     }
 }

@@ -16,10 +16,10 @@ public readonly record struct GroupIteratorLayer2(string Group1, string Group2) 
         // under the new outer group.
         if (!string.Equals(Group1, iterator.Group1, StringComparison.InvariantCulture))
         {
-            yield return new GroupData(GroupDataType.Group1, Group1);
-            yield return new GroupData(GroupDataType.Group1, Group2);
+            yield return new GroupData(GroupDataType.Group, Group1);
+            yield return new GroupData(GroupDataType.Group, Group2);
         }
         else if (!string.Equals(Group2, iterator.Group2, StringComparison.InvariantCulture))
-            yield return new GroupData(GroupDataType.Group1, Group2);
+            yield return new GroupData(GroupDataType.Group, Group2);
     }
 }

@@ -16,16 +16,16 @@ public readonly record struct GroupIteratorLayer3(string Group1, string Group2, 
         // level. For example, a change only in Group2 yields Group2 then Group3.
         if (!string.Equals(Group1, iterator.Group1, StringComparison.InvariantCulture))
         {
-            yield return new GroupData(GroupDataType.Group1, Group1);
-            yield return new GroupData(GroupDataType.Group1, Group2);
-            yield return new GroupData(GroupDataType.Group1, Group3);
+            yield return new GroupData(GroupDataType.Group, Group1);
+            yield return new GroupData(GroupDataType.Group, Group2);
+            yield return new GroupData(GroupDataType.Group, Group3);
         }
         else if (!string.Equals(Group2, iterator.Group2, StringComparison.InvariantCulture))
         {
-            yield return new GroupData(GroupDataType.Group1, Group2);
-            yield return new GroupData(GroupDataType.Group1, Group3);
+            yield return new GroupData(GroupDataType.Group, Group2);
+            yield return new GroupData(GroupDataType.Group, Group3);
         }
         else if (!string.Equals(Group3, iterator.Group3, StringComparison.InvariantCulture))
-            yield return new GroupData(GroupDataType.Group1, Group3);
+            yield return new GroupData(GroupDataType.Group, Group3);
     }
 }

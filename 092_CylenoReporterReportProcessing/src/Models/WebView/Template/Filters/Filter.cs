@@ -100,7 +100,7 @@ namespace Cyleno.Reporter.ReportProcessing.Models.WebView.Template.Filters
     /// </summary>
     public class ReportLayoutSorting
     {
-        public ReportLayoutSorting (string property, SortingDirection direction)
+        public ReportLayoutSorting (string property, SortDirection direction)
         {
             Direction = direction;
             Property = property;
@@ -112,7 +112,7 @@ namespace Cyleno.Reporter.ReportProcessing.Models.WebView.Template.Filters
         /// </summary>
         [JsonProperty("direction", Order = 1)]
         [JsonConverter(typeof(LayoutStringEnumConverter))]
-        public SortingDirection Direction { get; }
+        public SortDirection Direction { get; }
         [JsonProperty("property", Order = 2)]
         public string Property { get; }
     }
@@ -149,6 +149,6 @@ namespace Cyleno.Reporter.ReportProcessing.Models.WebView.Template.Filters
         /// </summary>
         [JsonProperty("direction")]
         [JsonConverter(typeof(LayoutStringEnumConverter))]
-        public SortingDirection Direction { get; set; }
+        public SortDirection Direction { get; set; }
     }
 }
