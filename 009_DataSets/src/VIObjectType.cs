@@ -214,6 +214,18 @@ namespace DataSets
         /// </summary>
         BackupCapacityStorage = 170,
         /// <summary>
+        /// The names later versions give to types listed above, under the same values: callers use
+        /// both spellings. (A value's ToString gives one of its names.)
+        /// </summary>
+        Datastore = Storage,
+        Host = HostSystem,
+        Cluster = ClusterComputeResource,
+        vApp = VirtualApp,
+        DistributedSwitch = DistributedVirtualSwitch,
+        DistributedPortGroup = DistributedVirtualPortgroup,
+        DatastoreCluster = StoragePod,
+        VirtualCenterServer = VC,
+        /// <summary>
         /// One past the highest member, 171, usable as a count or array size for lookups indexed by
         /// object type. It must stay one above the largest member whenever a new kind is added.
         /// </summary>

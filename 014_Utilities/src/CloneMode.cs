@@ -7,6 +7,7 @@ namespace Utilities
     {
         None,
         ShallowCopy,
-        DeepCopy
+        DeepCopy,
+        NullCopy
     };
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Utilities
 {
@@ -53,9 +54,9 @@ namespace Utilities
         /// Duplicates are removed after concatenation, so the first occurrence in arr1 wins over
         /// one in arr2.
         /// </summary>
-        public static String[] ConcatenateArraysWithDeduplication(IEnumerable<string> arr1, IEnumerable<string> arr2)
+        public static T[] ConcatenateArraysWithDeduplication<T>(this IEnumerable<T> arr1, IEnumerable<T> arr2)
         {
-            return removeDuplicates(ConcatenateArrays(arr1, arr2)).ToArray();
+            return arr1.Concat(arr2).Distinct().ToArray();
         }
     }
 }

@@ -23,7 +23,7 @@ public interface ISatelliteInstanceManager
     /// <summary>
     /// Gives both the previous and the new status, so listeners can react to transitions.
     /// </summary>
-    event Action<ISatelliteInstanceManager, (SatelliteStatus PreviousStatus, SatelliteStatus NewStatus)> StatusChangedEvent;
+    event Action<ISatelliteInstanceManager, (SatelliteStatus NewStatus, SatelliteStatus OldStatus)> StatusChangedEvent;
 
     void Start();
     void Stop();

@@ -34,6 +34,11 @@ public class OneAgentConfig
     public LoggerGlobalConfig Logging { get; set; } = null!;
 
     /// <summary>
+    /// Null when the configuration has no such section: no signature checks of installed satellites.
+    /// </summary>
+    public AgentSecurityConfig? Security { get; set; }
+
+    /// <summary>
     /// Unlike the other sections, this one is created here, so it is never null even when the
     /// configuration omits it.
     /// </summary>
@@ -105,10 +110,24 @@ public class SatellitesConfig
     public bool DisableValidation { get; set; }
 
     /// <summary>
+    /// A package whose MD5 hash is not the one its supplier gave is refused (otherwise only noted).
+    /// </summary>
+    [YamlCustom(HideIfDefault = true)]
+    public bool DenyInvalidMd5 { get; set; }
+
+    /// <summary>
     /// Per-satellite overrides keyed by name; a null field in an entry leaves the matching global
     /// setting in force.
     /// </summary>
     public Dictionary<string, SatelliteConfigOptions> Options { get; set; } = new();
+}
+
+public class AgentSecurityConfig
+{
+    /// <summary>
+    /// The Cyleno Sentry signatures of each installed satellite are checked before it is started.
+    /// </summary>
+    public bool CheckSignatures { get; set; }
 }
 
 public class SatelliteConfigOptions

@@ -45,8 +45,8 @@ namespace MelneRio.Agent.Satellites
                 var satelliteFolder = (string)Config.Folders.SatellitesFolder ?? throw new InvalidOperationException("Config.Folders.SatellitesFolder is null");
                 // CreateDirectory does nothing if the folder already exists, so this only
                 // guarantees that the folder is there before the repositories scan or write it.
-                SafeResult.Try<DirectoryInfo>(() => Directory.CreateDirectory(satelliteFolder), throwOnFault: true)
-                    .OnFault(ex => throw new InvalidOperationException($"Failed to create folder \"{satelliteFolder}\". {ex.Message}", ex), throwOnFault: true);
+                SafeResult.Try<DirectoryInfo>(() => Directory.CreateDirectory(satelliteFolder), throwOnCancel: true)
+                    .OnFault(ex => throw new InvalidOperationException($"Failed to create folder \"{satelliteFolder}\". {ex.Message}", ex), catchActionError: false);
 
 
                 var actualSatellites = satellitesFileRepository.GetActualInstalledSatellitesByType();
@@ -83,8 +83,8 @@ namespace MelneRio.Agent.Satellites
             try
             {
                 var satelliteFolder = (string)Config.Folders.SatellitesFolder ?? throw new InvalidOperationException("Config.Folders.SatellitesFolder is null");
-                SafeResult.Try<DirectoryInfo>(() => Directory.CreateDirectory(satelliteFolder), throwOnFault: true)
-                    .OnFault(ex => throw new InvalidOperationException($"Failed to create folder \"{satelliteFolder}\". {ex.Message}", ex), throwOnFault: true);
+                SafeResult.Try<DirectoryInfo>(() => Directory.CreateDirectory(satelliteFolder), throwOnCancel: true)
+                    .OnFault(ex => throw new InvalidOperationException($"Failed to create folder \"{satelliteFolder}\". {ex.Message}", ex), catchActionError: false);
 
 
                 //  Refresh list of actual and packages respectively
@@ -144,8 +144,8 @@ namespace MelneRio.Agent.Satellites
             try
             {
                 var satelliteFolder = (string)Config.Folders.SatellitesFolder ?? throw new InvalidOperationException("Config.Folders.SatellitesFolder is null");
-                SafeResult.Try<DirectoryInfo>(() => Directory.CreateDirectory(satelliteFolder), throwOnFault: true)
-                    .OnFault(ex => throw new InvalidOperationException($"Failed to create folder \"{satelliteFolder}\". {ex.Message}", ex), throwOnFault: true);
+                SafeResult.Try<DirectoryInfo>(() => Directory.CreateDirectory(satelliteFolder), throwOnCancel: true)
+                    .OnFault(ex => throw new InvalidOperationException($"Failed to create folder \"{satelliteFolder}\". {ex.Message}", ex), catchActionError: false);
 
                 //  Reinstall packages (uninstall first)
                 var typesToRemove = satellitesFileRepository.GetAllInstalledSatellitesInfo().Where(s => s.ManagedInstallation && typesToInstall.Contains(s.Type)).ToList();

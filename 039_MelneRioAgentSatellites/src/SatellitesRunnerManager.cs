@@ -72,7 +72,7 @@ public class SatellitesRunnerManager : ISatellitesRunnerManager, IDisposable
 
     public event Action<ISatelliteInstanceManager, (SatelliteStatus, SatelliteStatus)>? OnSatelliteStatusChangeEvent;
 
-    public event Action<(ISatelliteInstanceManager manager, bool isOnline)>? OnSatelliteConnectChanged;
+    public event Action<(ISatelliteInstanceManager, bool)>? OnSatelliteConnectChanged;
 
     public async Task CleanUpAsync(CancellationToken cancel)
     {
@@ -484,7 +484,7 @@ public class SatellitesRunnerManager : ISatellitesRunnerManager, IDisposable
     {
         // Matches by type only and ignores the agent id. When nothing matches, the default pair's
         // Value is null, so the result is null.
-        var instMan = _satelliteInstances.FirstOrDefault(s=>s.Key.Type == satelliteType).Value;
+        var instMan = _satelliteInstances.FirstOrDefault(s=>s.Value.Type == satelliteType).Value;
         return instMan?.TryGetProxyFor<T>();
     }
 }

@@ -13,4 +13,13 @@ public enum SatelliteStatus
     Stopping = 5,
     Failed = 6,
     Upgrading = 7,
+    // The agent's own names for its satellite managers' states. A process that runs and is connected to the
+    // agent is Active, as the satellite reports itself (020's status sender re-announces Active managers as
+    // "Started"); the states that Active does not cover take new numbers.
+    Started = Active,
+    Running = Active,
+    Connected = Active,
+    Starting = 8,
+    Connecting = 9,
+    InstallingDependencies = 10,
 }

@@ -109,7 +109,7 @@ public class SatellitesFileRepository : ISatellitesFileRepository
                     return false;
                 }
 
-                if (packageFile.Result != null)
+                if (packageFile?.Result != null)
                 {
                     try
                     {
@@ -132,7 +132,7 @@ public class SatellitesFileRepository : ISatellitesFileRepository
                 try
                 {
                     var manifest = _manifestParser.ReadSatelliteManifest(satellite.ServiceFolder);
-                    packageFile.ManifestInfo = manifest;
+                    packageFile?.ManifestInfo = manifest;
                     if (!satellite.ValidateIntegrity(logOp) || !satellite.ValidateCriticalFileSizes(true, logOp))
                     {
                         logOp.SetErrorResult("Package validation failed, installation denied");

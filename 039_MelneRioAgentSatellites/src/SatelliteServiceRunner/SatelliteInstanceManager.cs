@@ -67,6 +67,12 @@ public class SatelliteInstanceManager : ISatelliteInstanceManager, SatelliteStat
         _stateMachine.CleanUp();
     }
 
+    public void SetSatelliteInfo(SatelliteFilesInfo newInfo)
+    {
+        // Read by the next process start, so a reinstalled satellite runs from its new folder.
+        _serviceInfo = newInfo;
+    }
+
     public void OnConnectedToAgent(SatelliteConnectionRegistrationInfo registrationInfo, SPP.Communication.ChannelEndPoint endPoint)
     {
         // Endpoint and registration are stored before the state machine is notified, so handlers
@@ -215,7 +221,7 @@ public class SatelliteInstanceManager : ISatelliteInstanceManager, SatelliteStat
             {
                 _serviceProcess.OnProcessConsoleOut += x =>
                 {
-                    Console.WriteLine($"{_serviceInfo.Type}: {(x.IsError?"Error ":"")}{x.Text}");
+                    Console.WriteLine($"{_serviceInfo.Type}: {(x.IsError?"Error ":"")}{x.Message}");
                 };
             }
 
@@ -223,7 +229,7 @@ public class SatelliteInstanceManager : ISatelliteInstanceManager, SatelliteStat
             {
                 _serviceProcess.OnProcessConsoleOut += x =>
                 {
-                    _logger.LogInformation("Console: {ConsoleText}", x.Text);
+                    _logger.LogInformation("Console: {ConsoleText}", x.Message);
                 };
             }
 

@@ -26,5 +26,29 @@ public class PackageFileInfo
 
 	public DateTime Date => MainFolder.ManifestInfo.Date;
 
+	/// <summary>
+	/// The manifest of the package's main folder.
+	/// </summary>
+	public SatelliteManifestInfo ManifestInfo
+	{
+		get => MainFolder.ManifestInfo;
+		set => MainFolder.ManifestInfo = value;
+	}
+
+	/// <summary>
+	/// The MD5 hash (hex) that the supplier of the package gave for it; null when it came with none.
+	/// </summary>
+	public string? Result { get; set; }
+
+	/// <summary>
+	/// Whether the package file's MD5 hash is the one in Result.
+	/// </summary>
+	public bool ValidateByMd5()
+	{
+		using var stream = System.IO.File.OpenRead(PackageFileName);
+		var hash = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(stream));
+		return string.Equals(hash, Result?.Trim(), StringComparison.OrdinalIgnoreCase);
+	}
+
 	public override string ToString() => $"{Type}[{Version}-{Date:u}] \"{ShortFileName}\"";
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Threading;
+using VISoap.DataProvider;
 using VISoap.DataProvider.Services;
 using Cyleno.ErrorHandling.Exceptions;
 using Cyleno.Visoap.TagsRetriever.Cis;
@@ -125,6 +126,16 @@ namespace Cyleno.Visoap
                 string hostTypeName = HostType == EHostType.VC ? "vCenter Server" : HostType.ToString();
                 throw new CommonException($"The time at the specified {hostTypeName} is different than the time at the Cyleno ONE Server. Please make sure you have it synchronized and try again.");
             }
+        }
+
+        /// <summary>
+        /// For callers that name a proxy rather than a policy: useProxy takes the system proxy
+        /// (proxyHost and proxyPort are not used, as in RootObjectCollector.TestConnection), under a
+        /// policy of its own that validates the server certificate against the machine's trust.
+        /// </summary>
+        public CSoapConnection(string host, int port, string user, string password, bool useProxy, string proxyHost, int proxyPort, TimeSpan timeout)
+            : this(host, port, user, password, timeout, new NetSecPolicy { UseSystemWebProxy = useProxy })
+        {
         }
 
         /// <summary>
@@ -490,7 +501,7 @@ namespace Cyleno.Visoap
             objects.AddRange(theData.RetrieveContentByType("DistributedVirtualSwitch"));
             objects.AddRange(theData.RetrieveContentByType("EvtetoDistributedVirtualSwitch"));
 
-            ManagedObjectReference[] dvses = ObjectContentParser.GetMORs(objects);
+            ManagedObjectReference[] dvses = ObjectContentParser.GetMORs(objects).ToArray();
 
             foreach (ManagedObjectReference dvs in dvses)
             {

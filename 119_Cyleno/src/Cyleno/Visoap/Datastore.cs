@@ -48,7 +48,7 @@ namespace Cyleno.Visoap
       this.m_FreeSpace = (long) this.m_Summary.freeSpace;
       this.m_Capacity = (long) this.m_Summary.capacity;
       // The accessible flag is mapped onto the two-state enum.
-      this.m_AccessibleState = !this.m_Summary.accessible ? DsAccessibleState.Inaccessible : DsAccessibleState.Accessible;
+      this.m_AccessibleState = !this.m_Summary.accessible ? DsAccessibleState.NotAccessible : DsAccessibleState.Accessible;
       // Type names match case-insensitively. nfs and nfs41 both map to Nfs, and any unlisted type
       // maps to Unknown.
       if (string.Compare(this.m_Summary.type, "vmfs", true) == 0)

@@ -28,14 +28,14 @@ public interface ITagsRetriever {
 	/// <summary>
 	/// Bulk attach; returns a string result for the whole batch, not one result per entity.
 	/// </summary>
-	string AttachTagToMultipleObjects( Full_ID tagFull_ID, IEnumerable<(string entityRef, string entityType)> entities);
+	string AttachTagToMultipleObjects( Full_ID tagFull_ID, IEnumerable<(string Ref, string Type)> entities);
 
 	void DetachTagFromEntity(Full_ID tagFull_ID, string entityRef, string entityType);
 
 	/// <summary>
 	/// Bulk detach; like the attach form, it reports one string for the whole batch.
 	/// </summary>
-	string DetachTagFromMultipleObjects( Full_ID tagFull_ID, IEnumerable<(string entityRef, string entityType)> entities);
+	string DetachTagFromMultipleObjects( Full_ID tagFull_ID, IEnumerable<(string Ref, string Type)> entities);
 
 	// categories
 	Full_ID CreateCategory(string name, string description, EInventoryServiceCategoryCardinality cardinality);

@@ -10,7 +10,6 @@ using Utilities;
 using DataSets;
 
 using _TagsRetrieverAPI = VISoap.TagsRetriever;
-using _PerfHelperAPI = VISoap.PerfHelper;
 
 namespace Cyleno.Visoap;
 

@@ -237,77 +237,77 @@ public static class VITypeHelper
     /// <summary>
     /// The Is... tests compare the type name only and throw on a null reference.
     /// </summary>
-    public static bool IsDatastore(ManagedObjectReference mor)
+    public static bool IsDatastore(this ManagedObjectReference mor)
     {
         return mor.type == "Datastore";
     }
 
-    public static bool IsVirtualMachine(ManagedObjectReference mor)
+    public static bool IsVirtualMachine(this ManagedObjectReference mor)
     {
         return mor.type == "VirtualMachine";
     }
 
-    public static bool IsNetwork(ManagedObjectReference mor)
+    public static bool IsNetwork(this ManagedObjectReference mor)
     {
         return mor.type == "Network";
     }
 
-    public static bool IsOpaqueNetwork(ManagedObjectReference mor)
+    public static bool IsOpaqueNetwork(this ManagedObjectReference mor)
     {
         return mor.type == "OpaqueNetwork";
     }
 
-    public static bool IsHostSystem(ManagedObjectReference mor)
+    public static bool IsHostSystem(this ManagedObjectReference mor)
     {
         return mor.type == "HostSystem";
     }
 
-    public static bool IsVmotionSystem(ManagedObjectReference mor)
+    public static bool IsVmotionSystem(this ManagedObjectReference mor)
     {
         return mor.type == "HostVMotionSystem";
     }
 
-    public static bool IsNetworkSystem(ManagedObjectReference mor)
+    public static bool IsNetworkSystem(this ManagedObjectReference mor)
     {
         return mor.type == "HostNetworkSystem";
     }
 
-    public static bool IsUserDirectory(ManagedObjectReference mor)
+    public static bool IsUserDirectory(this ManagedObjectReference mor)
     {
         return mor.type == "UserDirectory";
     }
 
-    public static bool IsStorageSystem(ManagedObjectReference mor)
+    public static bool IsStorageSystem(this ManagedObjectReference mor)
     {
         return mor.type == "HostStorageSystem";
     }
 
-    public static bool IsFolder(ManagedObjectReference mor)
+    public static bool IsFolder(this ManagedObjectReference mor)
     {
         return mor.type == "Folder";
     }
 
-    public static bool IsDatacenter(ManagedObjectReference mor)
+    public static bool IsDatacenter(this ManagedObjectReference mor)
     {
         return mor.type == "Datacenter";
     }
 
-    public static bool IsClusterComputeResource(ManagedObjectReference mor)
+    public static bool IsClusterComputeResource(this ManagedObjectReference mor)
     {
         return mor.type == "ClusterComputeResource";
     }
 
-    public static bool IsComputeResource(ManagedObjectReference mor)
+    public static bool IsComputeResource(this ManagedObjectReference mor)
     {
         return mor.type == "ComputeResource";
     }
 
-    public static bool IsResourcePool(ManagedObjectReference mor)
+    public static bool IsResourcePool(this ManagedObjectReference mor)
     {
         return mor.type == "ResourcePool";
     }
 
-    public static bool IsVirtualApp(ManagedObjectReference mor)
+    public static bool IsVirtualApp(this ManagedObjectReference mor)
     {
         return mor.type == "VirtualApp";
     }

@@ -9,9 +9,7 @@ using VISoap.DataProvider.Models;
 using Utilities;
 using System.Threading;
 using Evteto.Calderex.Vim;
-using SessionObjectContent = VISoap.TagsRetriever.SessionObjectContent;
 using Type = System.Type;
-using Tag = VISoap.TagsRetriever.Tag;
 
 
 // ReSharper disable once CheckNamespace

@@ -39,6 +39,14 @@ public static class LoggerOperationExtensions
         logger.WriteText(LogLevel.Information, null, message);
     }
 
+    /// <summary>
+    /// Logs a warning; details (e.g. an exception's full message) follow the message.
+    /// </summary>
+    public static void Warning(this ILogger logger, string message, string? details = null)
+    {
+        logger.WriteText(LogLevel.Warning, null, details == null ? message : message + " " + details);
+    }
+
     public static void Error(this ILogger logger, Exception ex, string message)
     {
         logger.WriteText(LogLevel.Error, ex, message);
@@ -94,6 +102,28 @@ public sealed class LoggerOperation : IDisposable
             _logger.WriteText(level, null, string.IsNullOrWhiteSpace(message) ? $"-->{name}" : $"-->{name} {message}");
         _stopwatch = Stopwatch.StartNew();
     }
+
+    /// <summary>
+    /// The result set last, as the end line will carry it.
+    /// </summary>
+    public string ResultString => _resultText;
+
+    /// <summary>
+    /// Writes the start line, for an operation made with logStart false.
+    /// </summary>
+    public void LogStart(string? message = null)
+    {
+        _logger.WriteText(_level, null, string.IsNullOrWhiteSpace(message) ? $"-->{_name}" : $"-->{_name} {message}");
+    }
+
+    /// <summary>
+    /// Lines written inside the operation, marked with its name.
+    /// </summary>
+    public void LogInformation(string text) => _logger.WriteText(LogLevel.Information, null, $"---{_name} {text}");
+
+    public void LogWarning(string text) => _logger.WriteText(LogLevel.Warning, null, $"---{_name} {text}");
+
+    public void LogError(string text) => _logger.WriteText(LogLevel.Error, null, $"---{_name} {text}");
 
     public void SetSuccessResult(string? text = null)
     {

@@ -292,7 +292,7 @@ namespace Cyleno.Visoap.Performance
                     && diffBetweenPerfIntervals > 1
                     && loadedMetrics.Length != 0)
                 {
-                    foreach (PerfEntityMetric loadedEntity in loadedMetrics)
+                    foreach (Evteto.Calderex.Vim.PerfEntityMetric loadedEntity in loadedMetrics)
                     {
                         if (loadedEntity.sampleInfo == null
                             || loadedEntity.sampleInfo.Length <= 1)
@@ -465,11 +465,11 @@ namespace Cyleno.Visoap.Performance
 
                 // Merges series by entity type and value across windows, so each object gets one
                 // continuous timeline.
-                foreach (PerfEntityMetric metric in loadedMetrics)
+                foreach (Evteto.Calderex.Vim.PerfEntityMetric metric in loadedMetrics)
                 {
-                    PerfEntityMetric mergeMetric = null;
+                    Evteto.Calderex.Vim.PerfEntityMetric mergeMetric = null;
 
-                    foreach (PerfEntityMetric i in metrics)
+                    foreach (Evteto.Calderex.Vim.PerfEntityMetric i in metrics)
                     {
                         if (metric.entity.type == i.entity.type
                             && metric.entity.Value == i.entity.Value)
@@ -593,7 +593,7 @@ namespace Cyleno.Visoap.Performance
             foreach (PerfEntityMetricBase baseEntity in i_Metrics)
             {
 
-                var metric = baseEntity as PerfEntityMetric;
+                var metric = baseEntity as Evteto.Calderex.Vim.PerfEntityMetric;
                 if (metric != null && metric.sampleInfo != null)
                 {
                     foreach (PerfSampleInfo info in metric.sampleInfo)
@@ -720,7 +720,7 @@ namespace Cyleno.Visoap.Performance
             {
                 if (metricCSV.value != null && !string.IsNullOrEmpty(metricCSV.sampleInfoCSV))
                 {
-                    var curEntity = new PerfEntityMetric();
+                    var curEntity = new Evteto.Calderex.Vim.PerfEntityMetric();
                     curEntity.entity = metricCSV.entity;
 
                     // Format is {"interval", "timestamp"}...

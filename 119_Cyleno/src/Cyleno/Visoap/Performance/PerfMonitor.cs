@@ -41,7 +41,7 @@ namespace Cyleno.Visoap.Performance
 			// Must run before a loader is created, because every loader is handed this map.
 			createVim2MonitorCounterMap();
 
-			VersionID apiVersion = _soapConn.ApiVersion;
+			CApiVersion apiVersion = _soapConn.ApiVersion;
 			// Only a 4.0-compatible management server gets the multi-threaded loader. Standalone
 			// hosts and older APIs always load on one thread.
 			if (apiVersion.Is40Compatible() == true)
@@ -84,7 +84,7 @@ namespace Cyleno.Visoap.Performance
 		/// </summary>
 		public void DisableMtPerfLoading(bool i_Disable)
 		{
-			VersionID apiVersion = _soapConn.ApiVersion;
+			CApiVersion apiVersion = _soapConn.ApiVersion;
 			if (apiVersion.Is40Compatible() == true)
 			{
 				if (!i_Disable && (_soapConn.IsVC == true))

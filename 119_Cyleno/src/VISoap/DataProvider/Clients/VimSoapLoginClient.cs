@@ -20,6 +20,11 @@ namespace VISoap.DataProvider.Clients
             _wsTrustBehavior = wsTrustBehavior;
         }
 
+        public UserSession Login(ManagedObjectReference sessionManager, string userName, string password, string locale)
+        {
+            return ExecuteWithRetry(() => _soapClient.Login(sessionManager, userName, password, locale), nameof(Login));
+        }
+
         /// <summary>
         /// Falls back to the current Windows logon when the credential is null or its user name or
         /// password is empty; otherwise it builds explicit Negotiate outbound credentials.

@@ -207,7 +207,7 @@ public class VimSoapConnection : ISoapConnection<VimPortTypeClient>
         // One timeout drives all four binding limits.
         var customBinding = WcfUtilities.CreateWcfBinding(
             _configurationInfo.Url,
-            isLegacyHttp: true,
+            keepAlive: true,
             _netSecPolicy.UseSystemWebProxy,
             (TransferMode)CommonSettings.WcfTransferMode);
         customBinding.OpenTimeout = timeOutValue;

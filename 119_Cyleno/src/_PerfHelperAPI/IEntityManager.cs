@@ -1,0 +1,11 @@
+using System;
+
+namespace _PerfHelperAPI
+{
+    /// <summary>
+    /// The entity manager of a session (IService.EntityManager); EntityManager builds the models.
+    /// </summary>
+    public interface IEntityManager
+    {
+    }
+}
