@@ -180,6 +180,12 @@ namespace RemotePerformanceMonitor {
     [ComImport()]
     public class PerfObjectMonitorClass : IPerfObjectMonitor, PerfObjectMonitor, _IPerfObjectMonitorEvents_Event {
         
+        // Events of _IPerfObjectMonitorEvents_Event; the COM runtime routes them to its event provider.
+        public virtual extern event _IPerfObjectMonitorEvents_OnDataUpdatedEventHandler OnDataUpdated;
+        public virtual extern event _IPerfObjectMonitorEvents_OnStoppedEventHandler OnStopped;
+        public virtual extern event _IPerfObjectMonitorEvents_OnStartedEventHandler OnStarted;
+        public virtual extern event _IPerfObjectMonitorEvents_OnNoDataAvailableEventHandler OnNoDataAvailable;
+        
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(2)]
@@ -230,6 +236,12 @@ namespace RemotePerformanceMonitor {
     [ComSourceInterfaces("RemotePerformanceMonitor._IPerfObjectMonitorEvents\0\0")]
     [ComImport()]
     public class PerfObjectMonitorUnixClass : IPerfObjectMonitor, PerfObjectMonitorUnix, _IPerfObjectMonitorEvents_Event {
+        
+        // Events of _IPerfObjectMonitorEvents_Event; the COM runtime routes them to its event provider.
+        public virtual extern event _IPerfObjectMonitorEvents_OnDataUpdatedEventHandler OnDataUpdated;
+        public virtual extern event _IPerfObjectMonitorEvents_OnStoppedEventHandler OnStopped;
+        public virtual extern event _IPerfObjectMonitorEvents_OnStartedEventHandler OnStarted;
+        public virtual extern event _IPerfObjectMonitorEvents_OnNoDataAvailableEventHandler OnNoDataAvailable;
         
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -18,6 +18,12 @@ namespace Cyleno.Setup.Extensions.Host
         private readonly string _folderPath;
         private AssemblyDependencyResolver _resolver;
 
+        public AssemblyLoader(string assemblyPath)
+        {
+            _folderPath = Path.GetDirectoryName(assemblyPath);
+            _resolver = new AssemblyDependencyResolver(assemblyPath);
+        }
+
         /// <summary>
         /// Returning null hands resolution back to the default context, so a dependency missing
         /// from the resolver's dependency set comes from the host instead.
