@@ -181,7 +181,7 @@ namespace Cyleno.DM.Requester.Client
                     }
             }
 
-            protected override Task Handle(Statement statement)
+            protected override Task Handle(Interaction.Statement statement)
             {
                 return Task.CompletedTask;
             }

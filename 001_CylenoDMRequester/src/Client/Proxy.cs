@@ -9,8 +9,8 @@ namespace Cyleno.DM.Requester.Client
     /// </summary>
     public abstract class Proxy
     {
-        public abstract Task<Response> Post(Request request, CancellationToken token);
-        public abstract Task<Response> Post(Request request);
+        public abstract Task<Response> Post(Cyleno.DM.Requester.Request request, CancellationToken token);
+        public abstract Task<Response> Post(Cyleno.DM.Requester.Request request);
         public abstract Task<Response> Recall(Response.Identity id, CancellationToken token);
         public abstract Task<Response> Recall(Response.Identity id);
         public abstract Task Close();

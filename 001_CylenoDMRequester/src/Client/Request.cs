@@ -386,6 +386,8 @@ namespace Cyleno.DM.Requester.Client
         public override T Get<T>() => _Request.Get<T>();
         public override bool TryGet<T>([NotNullWhen(true)] out T value) => _Request.TryGet<T>(out value);
         public override bool TryGetName(out string name) => _Request.TryGetName(out name);
+        public override bool Is<T>([NotNullWhen(true)] out Cyleno.DM.Requester.Interaction.INode<T> node) => _Request.Is(out node);
+        public override Cyleno.DM.Requester.Interaction.INode<T> As<T>() => _Request.As<T>();
         public override bool TryGetType([NotNullWhen(true)] out Type type) {
             System.Type type_ = default!;
             type = default!;

@@ -36,10 +36,10 @@ partial class Requester
 
         #region IRequester implementation
 
-        public override async Task<Response> Post(Request request, CancellationToken token)
+        public override async Task<Response> Post(Cyleno.DM.Requester.Request request, CancellationToken token)
             => await _server.Post(request, token);
 
-        public override async Task<Response> Post(Request request)
+        public override async Task<Response> Post(Cyleno.DM.Requester.Request request)
             => await _server.Post(request);
 
         public override async Task<Response> Recall(Response.Identity id, CancellationToken token)
@@ -133,7 +133,7 @@ partial class Requester
         /// Two round trips: the first posts the request and streams back the id it was given, the
         /// second asks to read the results for that id.
         /// </summary>
-        public override async Task<Cyleno.DM.Requester.Response> Post(Request request, CancellationToken token)
+        public override async Task<Cyleno.DM.Requester.Response> Post(Cyleno.DM.Requester.Request request, CancellationToken token)
         {
             var thread = await _vice.Send(new Interaction.Messages.Logic.Post(request), token);
             // The whole post thread is drained before reading, so the read is only sent once the
@@ -158,14 +158,21 @@ partial class Requester
             return Result;
         }
 
-        public override async Task<Cyleno.DM.Requester.Response> Post(Request request)
+        public override async Task<Cyleno.DM.Requester.Response> Post(Cyleno.DM.Requester.Request request)
             => await Post(request, CancellationToken.None);
 
         /// <summary>
         /// Ignores the caller's token and passes CancellationToken.None.
         /// </summary>
         public override async Task<Cyleno.DM.Requester.Response> Recall(Cyleno.DM.Requester.Response.Identity id, CancellationToken token)
-            => await Recall(id, CancellationToken.None);
+            => await Recall(id);
+
+        /// <summary>
+        /// Remote responses carry no identity (Identity.Empty) and the protocol has no recall
+        /// message, so there is nothing to recall.
+        /// </summary>
+        public override Task<Cyleno.DM.Requester.Response> Recall(Cyleno.DM.Requester.Response.Identity id)
+            => throw new RequesterException("No response is kept under an identity on the remote side.");
 
         public override void Dispose()
         {
@@ -274,7 +281,7 @@ partial class Requester
             /// is kept.
             /// </summary>
             public Vice(Channel channel)
-                => _id = Client.Instance.Provide(channel);
+                => _id = global::Cyleno.DM.Requester.Client.Client.Instance.Provide(channel);
 
             public Vice(string name)
                 => _name = name;
@@ -284,7 +291,7 @@ partial class Requester
 
             public Vice(Channel channel, string name)
             {
-                _id = Client.Instance.Provide(channel, name);
+                _id = global::Cyleno.DM.Requester.Client.Client.Instance.Provide(channel, name);
                 _name = name;
             }
 
@@ -298,10 +305,10 @@ partial class Requester
             /// </summary>
             public async Task<Thread> Send(Interaction.Messages.Logic.Message message, CancellationToken cancellation = default)
                 => _id.HasValue ?
-                       await Client.Instance.Send(_id.Value, message, cancellation) :
+                       await global::Cyleno.DM.Requester.Client.Client.Instance.Send(_id.Value, message, cancellation) :
                        _name is { } ?
-                           await Client.Instance.Send(_name, message, cancellation) :
-                           await Client.Instance.Send(message, cancellation);
+                           await global::Cyleno.DM.Requester.Client.Client.Instance.Send(_name, message, cancellation) :
+                           await global::Cyleno.DM.Requester.Client.Client.Instance.Send(message, cancellation);
 
             #endregion
 

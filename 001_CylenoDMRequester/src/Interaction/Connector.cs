@@ -400,6 +400,7 @@ internal abstract partial class Connector : Channel
                 }
 
                 public Channel? Channel {
+                    get => _Channel;
                     set => _Channel = value;
                 }
 
@@ -901,7 +902,7 @@ internal abstract partial class Connector : Channel
                         switch (_State)
                         {
                             case ChannelState.Connected:
-                                Raise (new ChannelEvent.Connected (TimeSpan.Zero));
+                                Raise (new ChannelEvent.Connected (TimeSpan.Zero, 0));
 
                                 break;
                         }

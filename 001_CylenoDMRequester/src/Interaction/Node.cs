@@ -1377,7 +1377,7 @@ namespace Cyleno.DM.Requester.Interaction
             IEnumerator IEnumerable.    GetEnumerator() => ((IEnumerable<INode>)this).GetEnumerator();
         }
         
-        protected abstract class Node
+        protected internal abstract class Node
         {
             /// <summary>
             /// Null until an id is assigned; only Container reads it as optional.
@@ -1487,7 +1487,7 @@ namespace Cyleno.DM.Requester.Interaction
         [DebuggerDisplay(       "{Get(), nq}"
                        , Name = "{DebugName, nq}"
                        )]
-        protected partial class Container
+        protected internal partial class Container
             : Node
             , INode
         {

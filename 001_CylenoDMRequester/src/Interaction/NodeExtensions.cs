@@ -1,4 +1,4 @@
-using Cyleno.DM.Requester.Authorization.Authorization;
+using static Cyleno.DM.Requester.Authorization.Authorization;
 
 using System;
 using System.Linq;

@@ -1,6 +1,6 @@
 namespace Cyleno.DM.Requester.Option;
 
-using INode = Requester.Interaction.INode;
+using INode = global::Cyleno.DM.Requester.Interaction.INode;
 
 [System.Diagnostics.DebuggerTypeProxy(typeof(Option.Public.OptionDebugView))]
 public abstract partial class Option : INode, System.Collections.Generic.IEnumerable<INode>, System.Collections.IEnumerable

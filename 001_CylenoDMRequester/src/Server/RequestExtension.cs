@@ -22,9 +22,9 @@ namespace Cyleno.DM.Requester.Server
 			return request[_Interface][0].Name;
 		}
 
-		public static IEnumerable<Target.Target> GetTargets(this Request request)
+		public static IEnumerable<global::Cyleno.DM.Requester.Target.Target> GetTargets(this Request request)
 		{
-			return request[Request.label.Request.Target._Name].Select(node => Target.Target.Factory.Replicate(node[0]));
+			return request[Request.label.Request.Target._Name].Select(node => global::Cyleno.DM.Requester.Target.Target.Factory.Replicate(node[0]));
 		}
 
 		public static bool IsReport(this Request request)

@@ -53,7 +53,7 @@ partial class Requester : IRequester
     public Task<Cyleno.DM.Requester.Response> Post(Request request) => Post(request, CancellationToken.None);
     public Task<Cyleno.DM.Requester.Response> Recall(Cyleno.DM.Requester.Response.Identity id) => Recall(id, CancellationToken.None);
 
-    class Response : Server.Response
+    class Response : global::Cyleno.DM.Requester.Server.Response
     {
         readonly Requester _Requester;
         readonly Request _Request;
@@ -214,7 +214,7 @@ partial class Requester : IRequester
     /// <summary>
     /// This completes synchronously. When nothing matches, supported is null and must not be used.
     /// </summary>
-    Task<bool> IsSupported(Target.Target target, out Appliance.Target supported)
+    Task<bool> IsSupported(global::Cyleno.DM.Requester.Target.Target target, out Appliance.Target supported)
     {
         // cSpell:disable-next-line
         foreach (var targets in _Appliance.Values.SelectMany(Appliance => Appliance.Targets.Where(Target => Target.Name == target.Name)))

@@ -8,7 +8,7 @@ using Cyleno.DM.Requester.Issues;
 namespace Cyleno.DM.Requester.Server;
 
 // Base class for response on client side
-internal abstract class Response : Requester.Response
+internal abstract class Response : global::Cyleno.DM.Requester.Response
 {
     // Every returned object is either started or pending,
     // no need to keep track on individual responses

@@ -72,7 +72,7 @@ namespace Cyleno.DM.Requester.Server
       await Task.CompletedTask;
     }
 
-    private class Repository : global::Cyleno.DM.Requester.Server.Repository
+    private abstract class Repository : global::Cyleno.DM.Requester.Server.Repository
     {
       #region Post
 
@@ -209,11 +209,15 @@ namespace Cyleno.DM.Requester.Server
 
       public override T Get<T>() => _Request.Get<T>();
 
-      public override bool TryGet<T>([NotNullWhen(true)] out T? value) =>
+      public override bool TryGet<T>([NotNullWhen(true)] out T? value) where T : default =>
         _Request.TryGet<T>(out value);
 
       public override bool TryGetName(out string? name) =>
         _Request.TryGetName(out name);
+
+      public override bool Is<T>([NotNullWhen(true)] out Interaction.INode<T>? node) => _Request.Is(out node);
+
+      public override Interaction.INode<T> As<T>() => _Request.As<T>();
 
       /// <summary>
       /// Always returns false with a null type; the wrapped node is not consulted.
@@ -241,7 +245,7 @@ namespace Cyleno.DM.Requester.Server
       }
     }
 
-    private class Dispatcher : global::Cyleno.DM.Requester.Server.Dispatcher
+    private abstract class Dispatcher : global::Cyleno.DM.Requester.Server.Dispatcher
     {
       public Dispatcher()
       {
@@ -323,7 +327,7 @@ namespace Cyleno.DM.Requester.Server
         await base.Write();
       }
 
-      protected override async Task Handle(Statement statement)
+      protected override async Task Handle(Interaction.Statement statement)
       {
         var Message = statement.Message;
 
@@ -348,7 +352,7 @@ namespace Cyleno.DM.Requester.Server
               // Processing starts only after the client has been told the id, and it is not
               // awaited, so Handle returns while the post runs.
               if (await Accept(NewRequest, Id))
-                Process(new Request(Post.Node), Id);
+                Process(new Server.Request(Post.Node), Id);
             }
             break;
 
@@ -391,7 +395,7 @@ namespace Cyleno.DM.Requester.Server
           return Result;
         }
 
-        async Task Process(Request request, int id)
+        async Task Process(Server.Request request, int id)
         {
           var Count = 0;
 

@@ -6,7 +6,7 @@ namespace Cyleno.DM.Requester.Solutions
     /// Base of every outcome; callers tell outcomes apart by type, since the base exposes no
     /// members.
     /// </summary>
-    public abstract class Solution
+    public abstract class Solution : Cyleno.DM.Requester.Solution
     {
     }
 

@@ -12,7 +12,6 @@ namespace Cyleno.DM.Requester.Target
     using Factory = Cyleno.DM.Requester.Target.Target.Public.Factory;
     using INode = Cyleno.DM.Requester.Interaction.INode;
     using Container = Cyleno.DM.Requester.Interaction.INode.Container;
-    using Value = Cyleno.DM.Requester.Interaction.INode.Value;
     using Token = Cyleno.DM.Requester.Interaction.INode.Token;
     using TargetFluent = Cyleno.DM.Requester.Target.Target.Public.Fluent;
     using TargetFluentNodes = Cyleno.DM.Requester.Target.Target.Public.Fluent.Nodes;

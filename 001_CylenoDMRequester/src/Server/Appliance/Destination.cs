@@ -8,7 +8,7 @@ namespace Cyleno.DM.Requester.Server.Appliance;
 /// or builds a fresh tree that carries only the management target and the message.
 /// </summary>
 class Destination : 
-    Server.Target
+    global::Cyleno.DM.Requester.Server.Target
 {
     /// <summary>
     /// Returns null unless the first entry of the chosen target is named "Management"; the base
@@ -23,8 +23,8 @@ class Destination :
         root.AppendValue(Request.label.Request.Version._Name, "1.0");
 
         var destination = root
-            .AppendContainer(Request.label.Request.Target._Name, null)
-                .AppendContainer(Request.label.Request.Target.Management._Name, null);
+            .AppendContainer(Request.label.Request.Target._Name, (Type?)null)
+                .AppendContainer(Request.label.Request.Target.Management._Name, (Type?)null);
 
         // Address is optional, so it is copied only when present; namespace and the conventional
         // user are read unconditionally and must exist.

@@ -21,13 +21,13 @@ static class TargetExtension
     /// True only when the target is a Management; management is then non-null.
     /// </summary>
     public static bool IsManagement(this Cyleno.DM.Requester.Target.Target target,
-        [NotNullWhen(true)] out Management management) =>
-            (management = target as Management) is not null;
+        [NotNullWhen(true)] out Cyleno.DM.Requester.Target.Target.Public.Management management) =>
+            (management = target as Cyleno.DM.Requester.Target.Target.Public.Management) is not null;
     
     /// <summary>
     /// Address is absent when the label is missing; absence means the target counts as local.
     /// </summary>
-    public static bool IsRemote(this Management target,
+    public static bool IsRemote(this Cyleno.DM.Requester.Target.Target.Public.Management target,
         [NotNullWhen(true)] out string Address) =>
             (Address = target.Contains(_Address) ?
                 target[_Address].Get<string>() : null) is not null;
@@ -35,19 +35,19 @@ static class TargetExtension
     /// <summary>
     /// Even with an address present, the target is remote only if is_local rejects it.
     /// </summary>
-    public static bool IsRemote(this Management target,
+    public static bool IsRemote(this Cyleno.DM.Requester.Target.Target.Public.Management target,
         [NotNullWhen(true)] out string Address, Func<string, bool> is_local) =>
             (Address = target.Contains(_Address) ?
                 target[_Address].Get<string>() : null) is not null && !is_local(Address);
     
-    public static string GetNamespace(this Management target) =>
+    public static string GetNamespace(this Cyleno.DM.Requester.Target.Target.Public.Management target) =>
         target[_Namespace].Get<string>();
     
     /// <summary>
     /// Takes the first authorization entry and replicates it, so callers get a copy they can alter;
     /// throws if it is not Conventional.
     /// </summary>
-    public static Conventional GetAuthorization(this Management target) =>
+    public static Conventional GetAuthorization(this Cyleno.DM.Requester.Target.Target.Public.Management target) =>
         (Conventional)Authorization.Authorization.Factory.Replicate(
             target[_Authorization][0]);
 
@@ -55,9 +55,9 @@ static class TargetExtension
     /// Yields the options node only for a management target that contains options; otherwise node
     /// is null and the result false.
     /// </summary>
-    public static bool IsManagementOptions(this Management target, 
+    public static bool IsManagementOptions(this Cyleno.DM.Requester.Target.Target.Public.Management target, 
         [NotNullWhen(true)] out INode node) =>
         (node = IsManagement(target,
-            out Management management) && management.Contains(Label.Management.Options.name) ?
+            out Cyleno.DM.Requester.Target.Target.Public.Management management) && management.Contains(Label.Management.Options.name) ?
                 management[Label.Management.Options.name] : null) is not null;
 }

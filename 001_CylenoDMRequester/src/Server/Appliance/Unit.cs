@@ -89,7 +89,7 @@ class Unit : Cyleno.DM.Requester.Unit
 
     public override object? Get() => _Root.Get();
     public override T Get<T>() => _Root.Get<T>();
-    public override bool TryGet<T>([NotNullWhen(true)] out T? value) =>
+    public override bool TryGet<T>([NotNullWhen(true)] out T? value) where T : default =>
         _Root.TryGet(out value);
 
     public override bool TryGetName(out string? name) => _Root.TryGetName(out name);

@@ -383,7 +383,7 @@ internal partial class Inventory
             /// Wraps the call in an enumerator-backed response. Nothing runs until the response is
             /// enumerated.
             /// </summary>
-            public static Server.Response Create(Inventory body, MessagePart query, CancellationToken cancellation)
+            public static global::Cyleno.DM.Requester.Server.Response Create(Inventory body, MessagePart query, CancellationToken cancellation)
             {
                 return new Response(new Call(body, query, cancellation));
             }

@@ -28,7 +28,7 @@ namespace Cyleno.DM.Requester.Client.Issue.Consistency
 
         public override string Message => _Consistency.Message;
 
-        public override Task Resolve(Solutions.Solution solution) => _Consistency.Resolve(solution);
+        public override Task Resolve(Solution solution) => _Consistency.Resolve(solution);
     }
     internal class ResponseLoss : Consistency_.ResponseLoss
     {
@@ -42,6 +42,6 @@ namespace Cyleno.DM.Requester.Client.Issue.Consistency
 
         public override string Message => _Consistency.Message;
 
-        public override Task Resolve(Solutions.Solution solution) => _Consistency.Resolve(solution);
+        public override Task Resolve(Solution solution) => _Consistency.Resolve(solution);
     }
 }

@@ -1,6 +1,6 @@
 using Cyleno.DM.Requester.Interaction;
 using Cyleno.DM.Requester.Issues.Message;
-using Cyleno.DM.Requester.Issues.Message.NotFound;
+using static Cyleno.DM.Requester.Issues.Message.NotFound;
 
 namespace Cyleno.DM.Requester.Client.Issue.Message;
 

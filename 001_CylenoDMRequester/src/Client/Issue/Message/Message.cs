@@ -19,7 +19,7 @@ namespace Cyleno.DM.Requester.Client.Issue.Message
 
         public override string Message => _Message.Message;
 
-        public override Task Resolve(Solutions.Solution solution) => _Message.Resolve(solution);
+        public override Task Resolve(Solution solution) => _Message.Resolve(solution);
     }
     internal class MethodNotFound : Message_.NotFound.Method
     {
@@ -33,7 +33,7 @@ namespace Cyleno.DM.Requester.Client.Issue.Message
 
         public override string Message => _Message.Message;
 
-        public override Task Resolve(Solutions.Solution solution) => _Message.Resolve(solution);
+        public override Task Resolve(Solution solution) => _Message.Resolve(solution);
     }
     /// <summary>
     /// Shared base for message problems; unlike Break, it offers no Ignore or Accept shortcut.
@@ -57,6 +57,6 @@ namespace Cyleno.DM.Requester.Client.Issue.Message
 
         public override string Message => _Message.Message;
 
-        public override Task Resolve(Solutions.Solution solution) => _Message.Resolve(solution);
+        public override Task Resolve(Solution solution) => _Message.Resolve(solution);
     }
 }

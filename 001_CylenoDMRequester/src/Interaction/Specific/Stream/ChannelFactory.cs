@@ -70,11 +70,11 @@ public static class ChannelFactory
     {
         public static new Channel ForClient(Duplex duplex, ILoggerFactory loggerFactory)
         {
-            return Channel.ForClient(duplex, loggerFactory: loggerFactory);
+            return Channel.ForClient(duplex, factory: loggerFactory);
         }
         public static new Channel ForServer(Duplex duplex, ILoggerFactory loggerFactory)
         {
-            return Channel.ForServer(duplex, loggerFactory: loggerFactory);
+            return Channel.ForServer(duplex, factory: loggerFactory);
         }
     }
 }

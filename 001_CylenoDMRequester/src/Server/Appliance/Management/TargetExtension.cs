@@ -1,7 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Management;
 using NetDns = System.Net.Dns;
-using static Request.label.Request.Target.Management;
+using static Cyleno.DM.Requester.Request.label.Request.Target.Management;
 
 namespace Cyleno.DM.Requester.Server.Appliance.Management
 {

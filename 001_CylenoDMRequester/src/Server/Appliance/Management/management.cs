@@ -10,12 +10,11 @@ using Microsoft.Extensions.Logging.Abstractions;
 
 using Cyleno.DM.Requester.Viscera.Diagnostics;
 
-using Cyleno.DM.Requester.Connection;
 using Cyleno.DM.Requester.Solutions;
 
 namespace Cyleno.DM.Requester.Server.Appliance.Management
 {
-    internal class Appliance : Server.Appliance.Appliance
+    internal class Appliance : global::Cyleno.DM.Requester.Server.Appliance.Appliance
     {
         private static readonly String _LoggerName = "Requester.Appliance";
 
@@ -78,11 +77,11 @@ namespace Cyleno.DM.Requester.Server.Appliance.Management
                 {
                     Cyleno.DM.Requester.Issue? issue = null;
                     try { scope = await Connect(target, cancellation); }
-                    catch (ManagementException ex) when (control && ex.ErrorCode == ManagementStatus.AccessDenied) { issue = new Server.Issue.Target.Denied(ex.Message); }
-                    catch (ManagementException op) when (control && op.ErrorCode == ManagementStatus.InvalidNamespace) { issue = new Server.Issue.Target.Unavailable(op.Message); }
-                    catch (ManagementException km) when (control && km.ErrorCode == ManagementStatus.Failed && km.Message.StartsWith(_KeyObjectMissing, StringComparison.InvariantCulture)) { issue = new Server.Issue.Target.Unavailable(km.Message); }
-                    catch (UnauthorizedAccessException an) when (control) { issue = new Server.Issue.Target.Denied(an.Message); }
-                    catch (Exception e) { if (control) issue = new Server.Issue.Undefined(e); else break; }
+                    catch (ManagementException ex) when (control && ex.ErrorCode == ManagementStatus.AccessDenied) { issue = new global::Cyleno.DM.Requester.Server.Issue.Target.Denied(ex.Message); }
+                    catch (ManagementException op) when (control && op.ErrorCode == ManagementStatus.InvalidNamespace) { issue = new global::Cyleno.DM.Requester.Server.Issue.Target.Unavailable(op.Message); }
+                    catch (ManagementException km) when (control && km.ErrorCode == ManagementStatus.Failed && km.Message.StartsWith(_KeyObjectMissing, StringComparison.InvariantCulture)) { issue = new global::Cyleno.DM.Requester.Server.Issue.Target.Unavailable(km.Message); }
+                    catch (UnauthorizedAccessException an) when (control) { issue = new global::Cyleno.DM.Requester.Server.Issue.Target.Denied(an.Message); }
+                    catch (Exception e) { if (control) issue = new global::Cyleno.DM.Requester.Server.Issue.Undefined(e); else break; }
                     if (scope is not null)
                     {
                         yield return new Connection(_Requester, scope);
@@ -97,7 +96,7 @@ namespace Cyleno.DM.Requester.Server.Appliance.Management
                         {
                             if (await issue.Solution() is Abort)
                             {
-                                yield return new Server.Issue.Break.Abortion();
+                                yield return new global::Cyleno.DM.Requester.Server.Issue.Break.Abortion();
                                 break;
                             }
                         }
@@ -105,7 +104,7 @@ namespace Cyleno.DM.Requester.Server.Appliance.Management
                         {
                             if (await issue.Solution() is Abort)
                             {
-                                yield return new Server.Issue.Break.Abortion();
+                                yield return new global::Cyleno.DM.Requester.Server.Issue.Break.Abortion();
                                 break;
                             }
                         }
@@ -115,7 +114,7 @@ namespace Cyleno.DM.Requester.Server.Appliance.Management
                             // retrying. The delay throws if cancellation fires while it is
                             // waiting.
                             if (await issue.Solution() is Abort)
-                                yield return new Server.Issue.Break.Abortion();
+                                yield return new global::Cyleno.DM.Requester.Server.Issue.Break.Abortion();
                             else
                                 await Task.Delay(TimeSpan.FromMinutes(1), cancellation);
                         }
@@ -235,7 +234,7 @@ namespace Cyleno.DM.Requester.Server.Appliance.Management
                 }
             }
 
-            private class Connection(IRequester requester, ManagementScope scope) : Server.Appliance.Connection(requester)
+            private class Connection(IRequester requester, ManagementScope scope) : global::Cyleno.DM.Requester.Server.Appliance.Connection(requester)
             {
                 private readonly ManagementScope _Scope = scope;
 
@@ -243,10 +242,12 @@ namespace Cyleno.DM.Requester.Server.Appliance.Management
                 /// The scope is held but not used here. The response is built from the request
                 /// alone.
                 /// </summary>
-                public override Task<Server.Response> Send(MessagePart query, CancellationToken cancellation)
+                public override Task<global::Cyleno.DM.Requester.Server.Response> Send(MessagePart query, CancellationToken cancellation)
                 {
-                    return Task.FromResult<Server.Response>(new Response(_Requester, query.Request));
+                    return Task.FromResult<global::Cyleno.DM.Requester.Server.Response>(new Response(_Requester, query.Request));
                 }
+
+                public override ValueTask DisposeAsync() => ValueTask.CompletedTask;
             }
         }
     }

@@ -11,21 +11,23 @@ using Microsoft.Extensions.Logging;
 /// <summary>
 /// In-process appliance with one target that routes queries to the local inventory.
 /// </summary>
-class Appliance : Server.Appliance.Appliance
+class Appliance : global::Cyleno.DM.Requester.Server.Appliance.Appliance
 {
     const string _Name = "Requester";
     readonly ILogger _Logger;
     
     class Target :
-        Server.Appliance.Appliance.Protected.Target
+        global::Cyleno.DM.Requester.Server.Appliance.Appliance.Protected.Target
     {
         /// <summary>
         /// Every query sent through this connection goes straight to the requester's inventory.
         /// </summary>
-        sealed class Connection(IRequester requester) : Server.Appliance.Connection(requester)
+        sealed class Connection(IRequester requester) : global::Cyleno.DM.Requester.Server.Appliance.Connection(requester)
         {
-            public override Task<Response> Send(MessagePart query, CancellationToken cancellation) =>
+            public override Task<global::Cyleno.DM.Requester.Server.Response> Send(MessagePart query, CancellationToken cancellation) =>
                 _Requester.Inventory.Execute(query, cancellation);
+
+            public override ValueTask DisposeAsync() => ValueTask.CompletedTask;
         }
 
         public Target(IRequester requester, ILoggerFactory factory) :

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Block = Cyleno.DM.Requester.Protocol.Block;
-using MessagePart = Cyleno.DM.Requester.Protocol.MessagePart;
+using Block = Cyleno.DM.Requester.Block;
+using MessagePart = Cyleno.DM.Requester.Server.Appliance.MessagePart;
 
 namespace Cyleno.DM.Requester.Server.Appliance.Requester
 {
@@ -22,7 +22,7 @@ namespace Cyleno.DM.Requester.Server.Appliance.Requester
             async IAsyncEnumerable<Block> Step(MessagePart query, [System.Runtime.CompilerServices.EnumeratorCancellation] System.Threading.CancellationToken cancellation)
             {
                 IAsyncEnumerator<Block> stream;
-                Issue? issue = null;
+                global::Cyleno.DM.Requester.Issue? issue = null;
 
                 do
                 {

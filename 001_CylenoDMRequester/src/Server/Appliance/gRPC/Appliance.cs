@@ -20,7 +20,7 @@ namespace Cyleno.DM.Requester.Server.Appliance.gRPC;
 
 
 class Appliance
-    : Server.Appliance.Appliance
+    : global::Cyleno.DM.Requester.Server.Appliance.Appliance
 {
     enum Protocol
     {
@@ -85,7 +85,7 @@ class Appliance
     /// Creates an appliance that uses the current protocol, with connection retries and user
     /// prompts.
     /// </summary>
-    public static Server.Appliance.Appliance
+    public static global::Cyleno.DM.Requester.Server.Appliance.Appliance
     Create(IRequester requester, ILoggerFactory? factory = null)
     {
         return new Appliance(requester, Protocol.DataIntegrationService, factory);
@@ -95,7 +95,7 @@ class Appliance
     /// Creates an appliance that uses the legacy protocol, which sends a stored authorization
     /// token.
     /// </summary>
-    public static Server.Appliance.Appliance
+    public static global::Cyleno.DM.Requester.Server.Appliance.Appliance
     CreateLegacy(IRequester requester, ILoggerFactory? factory = null)
     {
         return new Appliance(requester, Protocol.Transitional, factory);
@@ -113,7 +113,7 @@ class Appliance
 
 
     class Connection
-        : Server.Appliance.Connection
+        : global::Cyleno.DM.Requester.Server.Appliance.Connection
     {
         readonly IChannelFactory _ChannelFactory;
 
@@ -127,11 +127,11 @@ class Appliance
 
 
 
-        public override Task<Server.Response>
+        public override Task<global::Cyleno.DM.Requester.Server.Response>
         Send(MessagePart query, CancellationToken cancellation)
         {
             var response = new Response(_ChannelFactory, query.Request, cancellation);
-            return Task.FromResult<Server.Response>(response);
+            return Task.FromResult<global::Cyleno.DM.Requester.Server.Response>(response);
         }
 
         public override ValueTask
@@ -315,7 +315,7 @@ class Appliance
 
                         // Only an untrusted certificate is handled in this inner loop. Success (no
                         // issue) and every other issue leave the loop and are handled below.
-                        if(issue is not UntrustedCertificate untrustedCertificate)
+                        if(issue is not Issues.Target.UntrustedCertificate untrustedCertificate)
                             break;
 
                         yield return issue;
@@ -362,7 +362,7 @@ class Appliance
 
                         // After Denied or Unavailable, any answer other than Abort reconnects at
                         // once with no delay.
-                        if(issue is Denied)
+                        if(issue is Issues.Target.Denied)
                         {
                             var solution = await issue.Solution();
                             if(solution is Solutions.Abort)
@@ -372,7 +372,7 @@ class Appliance
                                 yield break;
                             }
                         }
-                        else if(issue is Unavailable)
+                        else if(issue is Issues.Target.Unavailable)
                         {
                             var solution = await issue.Solution();
                             if(solution is Solutions.Abort)

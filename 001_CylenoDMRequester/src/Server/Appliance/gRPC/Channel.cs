@@ -41,8 +41,8 @@ using Grpc = global::Grpc;
 /// </remarks>
 internal class Channel : ChannelBase, IDisposable
 {
-    private static readonly Dictionary<Target.Target, CertificateInfo>
-        _failedCertificates = new Dictionary<Target.Target, CertificateInfo>();
+    private static readonly Dictionary<global::Cyleno.DM.Requester.Target.Target, CertificateInfo>
+        _failedCertificates = new Dictionary<global::Cyleno.DM.Requester.Target.Target, CertificateInfo>();
     private static readonly Dictionary<(string hostname, ushort port), HashSet<string>>
         _trustedThumbprints =
             new Dictionary<(string hostname, ushort port), HashSet<string>>();
@@ -158,7 +158,7 @@ internal class Channel : ChannelBase, IDisposable
         }
     }
 
-    public static bool TryGetFailedCertificate(Target.Target target,
+    public static bool TryGetFailedCertificate(global::Cyleno.DM.Requester.Target.Target target,
         [NotNullWhen(true)] out string? hostname,
         [NotNullWhen(true)] out ushort? port,
         [NotNullWhen(true)] out byte[]? certificate,
@@ -187,7 +187,7 @@ internal class Channel : ChannelBase, IDisposable
             out certificate,
             out errors);
 
-    public static void ResetFailedCertificate(Target.Target target)
+    public static void ResetFailedCertificate(global::Cyleno.DM.Requester.Target.Target target)
     {
         lock (_certLock)
         {
@@ -800,7 +800,7 @@ internal class Channel : ChannelBase, IDisposable
         }
     }
 
-    private readonly Target.Target _target;
+    private readonly global::Cyleno.DM.Requester.Target.Target _target;
     private readonly ILogger _logger;
 
     private int? _hash;
@@ -810,7 +810,7 @@ internal class Channel : ChannelBase, IDisposable
     private SuccessfulTokenResponse? _token;
     private GrpcChannel? _clientChannel;
 
-    static string TargetAddress(Target.Target target)
+    static string TargetAddress(global::Cyleno.DM.Requester.Target.Target target)
     {
         if (!RequestExtension.IsRemote(target, out var address))
             return "127.0.0.1";
@@ -818,7 +818,7 @@ internal class Channel : ChannelBase, IDisposable
         return FixIpv6(address!);
     }
 
-    public Channel(Target.Target target, ILogger? logger = null) : base(TargetAddress(target))
+    public Channel(global::Cyleno.DM.Requester.Target.Target target, ILogger? logger = null) : base(TargetAddress(target))
     {
         // Actual target address should be specified in `base` constructor, otherwise `GrpcChannel` is not happy
         _target = target;

@@ -7,10 +7,10 @@ namespace Cyleno.DM.Requester.Server.Appliance.gRPC
 {
     internal class ChannelFactory : IChannelFactory
     {
-        private Target.Target _Target;
+        private global::Cyleno.DM.Requester.Target.Target _Target;
         private ILogger _Logger;
 
-        public ChannelFactory(Target.Target Target, ILogger Logger)
+        public ChannelFactory(global::Cyleno.DM.Requester.Target.Target Target, ILogger Logger)
         {
             _Target = Target;
             _Logger = Logger;
@@ -32,7 +32,7 @@ namespace Cyleno.DM.Requester.Server.Appliance.gRPC
         private class ChannelPool : IDisposable
         {
             public async Task<Channel> GetChannel(
-                Target.Target target,
+                global::Cyleno.DM.Requester.Target.Target target,
                 ILogger logger,
                 CancellationToken cancellation)
             {

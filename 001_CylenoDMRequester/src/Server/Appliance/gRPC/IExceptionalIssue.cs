@@ -9,5 +9,5 @@ namespace Cyleno.DM.Requester.Server.Appliance.gRPC;
         /// Nullable, so an Issue can be reported without an Exception.
         /// </summary>
         Exception? Exception { get; }
-        Issue Issue { get; }
+        global::Cyleno.DM.Requester.Issue Issue { get; }
     }

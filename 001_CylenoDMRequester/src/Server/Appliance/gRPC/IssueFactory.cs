@@ -62,9 +62,9 @@ internal static class IssueFactory
             // Must stay after the more specific identity case above, since patterns match top to
             // bottom.
             case IdentityBaseException: return new Denied(_Message());
-            case OperationCanceledException: return new Server.Issue.Break.Cancellation(_Message());
+            case OperationCanceledException: return new global::Cyleno.DM.Requester.Server.Issue.Break.Cancellation(_Message());
         }
-        return new Server.Issue.Undefined(exception);
+        return new global::Cyleno.DM.Requester.Server.Issue.Undefined(exception);
 
         // With a correlation ID the text reads, for example, "Timed out. Correlation ID: 1b4e…",
         // so the failing request can be traced on the server.
@@ -82,7 +82,7 @@ internal static class IssueFactory
 
     public static Issues.Break.Abortion Abortion(IExceptionalIssue exceptionalIssue)
     {
-        return new Server.Issue.Break.Abortion(exceptionalIssue.Exception.Message);
+        return new global::Cyleno.DM.Requester.Server.Issue.Break.Abortion(exceptionalIssue.Exception.Message);
     }
     
     /// <summary>

@@ -12,10 +12,10 @@ using Grpc.Core;
 
 namespace Cyleno.DM.Requester.Server.Appliance.gRPC;
 
-internal class Response : Server.Response {
+internal class Response : global::Cyleno.DM.Requester.Server.Response {
   readonly RpcProtobufEnumerator _Enumerator;
 
-  public Response(IChannelFactory channelFactory, Interaction.Request request, CancellationToken cancellationToken) {
+  public Response(IChannelFactory channelFactory, global::Cyleno.DM.Requester.Request request, CancellationToken cancellationToken) {
     _Enumerator = request.IsQuery() ? new Query(request)
                 : request.IsCall() ? new Call(request)
                 : new Instance(request);
@@ -40,7 +40,7 @@ internal class Response : Server.Response {
   }
 
 
-  class Portion : Requester.Portion {
+  class Portion : global::Cyleno.DM.Requester.Portion {
     readonly List<Unit> _Units;
 
     Portion(List<Unit> units) {
@@ -123,7 +123,7 @@ internal class Response : Server.Response {
 
 
       while (true) {
-        Requester.Issue? issue = null;
+        global::Cyleno.DM.Requester.Issue? issue = null;
         // A block holds at most maxMessagesPerBlock messages: 3 for select queries and 1 for calls
         // and instance lookups.
         List< IMessage> portion = new List< IMessage>(maxMessagesPerBlock);
@@ -142,7 +142,7 @@ internal class Response : Server.Response {
                 portion.Add(response.Current);
             } while (hasMore && portion.Count < maxMessagesPerBlock);
           } catch (Exception e) when (e.Data.Contains(ExceptionDetail.RequestIssue)) {
-            issue = e.Data[ExceptionDetail.RequestIssue] as Requester.Issue;
+            issue = e.Data[ExceptionDetail.RequestIssue] as global::Cyleno.DM.Requester.Issue;
           } catch (Exception e) {
             issue = IssueFactory.CreateIssue(channel ?? channelFactory.GetRawChannel(), e,
               _correlationId.IsValueCreated ? _correlationId.Value : null);
@@ -380,7 +380,7 @@ internal class Response : Server.Response {
         portion = InvokeMethod(channel, objectName,
           objectName.EqualsOrdinal("EventLog") ? "GetEventLogs" : "Get" + objectName + "ListByCustomFilter",
           _ =>
-            ParseQuery(select.GetSelectFilter(out var filter)
+            ParseQuery(query.GetSelectFilter(out var filter)
               ? $"{wql} where {filter}"
               : wql),
           null, cancellation);

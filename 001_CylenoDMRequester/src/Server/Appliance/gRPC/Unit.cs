@@ -375,7 +375,7 @@ internal class Unit : global::Cyleno.DM.Requester.Unit
     public override INode this[INode.Token id] => _Root[id];
     public override object Get() => _Root.Get();
     public override T Get<T>() => _Root.Get<T>();
-    public override bool TryGet<T>([NotNullWhen(true)] out T? value) => _Root.TryGet(out value);
+    public override bool TryGet<T>([NotNullWhen(true)] out T? value) where T : default => _Root.TryGet(out value);
     public override bool TryGetName([NotNullWhen(true)] out string? name) => _Root.TryGetName(out name);
     public override bool Is<T>([NotNullWhen(true)] out INode<T>? node) => _Root.Is(out node);
     public override INode<T> As<T>() => _Root.As<T>();

@@ -15,12 +15,12 @@ internal class InvalidTransport: Issues.Target.InvalidTransport
 		_Access = new(message);
 	}
 
-	internal override Task<Requester.Solution> Solution()
+	internal override Task<global::Cyleno.DM.Requester.Solution> Solution()
 	{
 		return _Access.Solution();
 	}
 
-	public override Task Resolve(Requester.Solution solution)
+	public override Task Resolve(global::Cyleno.DM.Requester.Solution solution)
 	{
 		return _Access.Resolve(solution);
 	}

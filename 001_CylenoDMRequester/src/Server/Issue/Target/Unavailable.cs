@@ -21,14 +21,14 @@ internal class Unavailable: Issues.Target.Unavailable
 	}
 
 	#region Solutions
-	internal override Task<Requester.Solution> Solution()
+	internal override Task<global::Cyleno.DM.Requester.Solution> Solution()
 	{
 		return _Access.Solution();
 	}
 
 	public override string Message => _Access.Message;
 
-	public override Task Resolve(Requester.Solution solution)
+	public override Task Resolve(global::Cyleno.DM.Requester.Solution solution)
 	{
 		return _Access.Resolve(solution);
 	}

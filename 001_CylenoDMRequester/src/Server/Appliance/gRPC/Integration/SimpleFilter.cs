@@ -2,7 +2,6 @@ using System;
 
 namespace Cyleno.DM.Requester.Server.Appliance.gRPC.Integration;
 
-using IntegrationType = Integration.IntegrationType;
 
 /// <summary>
 /// Wraps one of two generated filter messages behind a single shape, so callers can set field,

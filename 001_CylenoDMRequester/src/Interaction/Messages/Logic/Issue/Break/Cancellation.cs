@@ -9,7 +9,7 @@ namespace Cyleno.DM.Requester.Interaction.Messages.Logic.Issue.Break
         /// Completed by Resolve; every caller of Solution shares this one task and sees the same
         /// answer.
         /// </summary>
-        readonly TaskCompletionSource<Requester.Solution> _Solution = new();
+        readonly TaskCompletionSource<global::Cyleno.DM.Requester.Solution> _Solution = new();
 
         public Cancellation(string message = null) : base(message)
         {
@@ -34,13 +34,13 @@ namespace Cyleno.DM.Requester.Interaction.Messages.Logic.Issue.Break
             };
         }
 
-        public override Task<Requester.Solution> Solution()
+        public override Task<global::Cyleno.DM.Requester.Solution> Solution()
         {
             // Stays pending until Resolve runs; it has no timeout.
             return _Solution.Task;
         }
 
-        public override Task Resolve(Requester.Solution solution)
+        public override Task Resolve(global::Cyleno.DM.Requester.Solution solution)
         {
             // SetResult throws InvalidOperationException if a solution was already set, so Resolve
             // must be called at most once per instance; a second answer for the same request fails

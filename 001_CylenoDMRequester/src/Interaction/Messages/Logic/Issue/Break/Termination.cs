@@ -16,7 +16,7 @@ namespace Cyleno.DM.Requester.Interaction.Messages.Logic.Issue.Break
 
         }
 
-        public override Requester.Interaction.Message Convert()
+        public override global::Cyleno.DM.Requester.Interaction.Message Convert()
         {
             // Wire form sets Question so the peer replies; only the Termination case of the break
             // is filled.
@@ -37,14 +37,14 @@ namespace Cyleno.DM.Requester.Interaction.Messages.Logic.Issue.Break
             };
         }
 
-        readonly TaskCompletionSource<Solution> _Solution = new TaskCompletionSource<Solution>();
+        readonly TaskCompletionSource<global::Cyleno.DM.Requester.Solution> _Solution = new TaskCompletionSource<global::Cyleno.DM.Requester.Solution>();
 
-        public override Task<Solution> Solution()
+        public override Task<global::Cyleno.DM.Requester.Solution> Solution()
         {
             return _Solution.Task;
         }
 
-        public override Task Resolve(Solution solution)
+        public override Task Resolve(global::Cyleno.DM.Requester.Solution solution)
         {
             // SetResult throws if called twice, so each instance accepts exactly one solution.
             _Solution.SetResult(solution);

@@ -15,7 +15,7 @@ namespace Cyleno.DM.Requester.Interaction.Messages.Logic.Issue.Break
 
         }
 
-        public override Requester.Interaction.Message Convert()
+        public override global::Cyleno.DM.Requester.Interaction.Message Convert()
         {
             // Marked as a question; only the UntrustedResponse case of the break is set.
             return new Message()
@@ -35,13 +35,13 @@ namespace Cyleno.DM.Requester.Interaction.Messages.Logic.Issue.Break
             };
         }
 
-        readonly TaskCompletionSource<Solution> _Solution = new TaskCompletionSource<Solution>();
-        public override Task<Solution> Solution()
+        readonly TaskCompletionSource<global::Cyleno.DM.Requester.Solution> _Solution = new TaskCompletionSource<global::Cyleno.DM.Requester.Solution>();
+        public override Task<global::Cyleno.DM.Requester.Solution> Solution()
         {
             return _Solution.Task;
         }
 
-        public override Task Resolve(Solution solution)
+        public override Task Resolve(global::Cyleno.DM.Requester.Solution solution)
         {
             // A second Resolve throws, because the completion source can only be completed once.
             _Solution.SetResult(solution);

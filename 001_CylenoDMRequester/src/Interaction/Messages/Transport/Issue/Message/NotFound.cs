@@ -12,7 +12,7 @@ namespace Cyleno.DM.Requester.Interaction.Messages.Transport.Issue.Message {
   /// 1), Instance (field 2) or Method (field 3). At most one case is held at a time, in type_, and
   /// typeCase_ records which one it is.
   /// </summary>
-  public sealed class NotFound : Nested, pb::IMessage<NotFound> {
+  public sealed class NotFound : Nested, pb::IMessage<NotFound>, pb::IBufferMessage {
     private static readonly pb::MessageParser<NotFound> _parser = new pb::MessageParser<NotFound>(() => new NotFound());
     private pb::UnknownFieldSet _unknownFields;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -363,7 +363,7 @@ namespace Cyleno.DM.Requester.Interaction.Messages.Transport.Issue.Message {
       /// Empty marker message whose only content is unknown fields. It selects which internal
       /// NotFound issue is produced.
       /// </summary>
-      public sealed class Class : Nested, pb::IMessage<Class> {
+      public sealed class Class : Nested, pb::IMessage<Class>, pb::IBufferMessage {
         private static readonly pb::MessageParser<Class> _parser = new pb::MessageParser<Class>(() => new Class());
         private pb::UnknownFieldSet _unknownFields;
         /// <summary>
@@ -517,7 +517,7 @@ namespace Cyleno.DM.Requester.Interaction.Messages.Transport.Issue.Message {
       /// Empty marker message that selects the internal NotFound.Instance issue. Its only content
       /// is unknown fields.
       /// </summary>
-      public sealed class Instance : Nested, pb::IMessage<Instance> {
+      public sealed class Instance : Nested, pb::IMessage<Instance>, pb::IBufferMessage {
         private static readonly pb::MessageParser<Instance> _parser = new pb::MessageParser<Instance>(() => new Instance());
         private pb::UnknownFieldSet _unknownFields;
         /// <summary>
@@ -666,7 +666,7 @@ namespace Cyleno.DM.Requester.Interaction.Messages.Transport.Issue.Message {
       /// Empty marker message that selects the internal NotFound.Method issue. Its only content is
       /// unknown fields.
       /// </summary>
-      public sealed class Method : Nested, pb::IMessage<Method> {
+      public sealed class Method : Nested, pb::IMessage<Method>, pb::IBufferMessage {
         private static readonly pb::MessageParser<Method> _parser = new pb::MessageParser<Method>(() => new Method());
         private pb::UnknownFieldSet _unknownFields;
         /// <summary>

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading.Tasks;
+using BackupServerStandIn;
+using Cyleno.DM.Requester;
+using Cyleno.DM.Requester.Issues.Target;
+using Xunit;
+using Authorization = Cyleno.DM.Requester.Authorization.Authorization;
+using Message = Cyleno.DM.Requester.Message.Message;
+using Target = Cyleno.DM.Requester.Target.Target;
+
+namespace Collector.Tests;
+
+/// <summary>
+/// 001 (Cyleno.DM.Requester): a local requester opens a gRPC channel to a remote backup server's
+/// data service (the stand-in in stubs/BackupServerStandIn, started in-process on a free loopback
+/// port) and runs a query; the identity token and the certificate trust go through the requester's
+/// own code.
+/// </summary>
+public class DMRequesterTests
+{
+    private const string Data = """
+        {
+          "SbJob": [
+            { "key": { "instanceUid": "job-1" }, "name": "Daily", "scheduleEnabled": true, "usn": "1001" },
+            { "key": { "instanceUid": "job-2" }, "name": "Weekly", "scheduleEnabled": false, "usn": "1010" },
+            { "key": { "instanceUid": "job-3" }, "name": "Replica Check", "scheduleEnabled": true, "usn": "1020" }
+          ],
+          "Accounts": [ { "name": "backupadmin", "password": "right" } ]
+        }
+        """;
+
+    private static Target DataService(int port, Authorization authorization) =>
+        Target.Factory.Address("127.0.0.1").Cyleno().DataIntegrationService((uint)port).BackupServer()
+            .Authorization(authorization).Create();
+
+    /// <summary>
+    /// Posts the query and collects the units; the server's certificate is accepted when it is the
+    /// stand-in's one (by thumbprint), every other issue aborts the request.
+    /// </summary>
+    private static async Task<(List<Unit> Units, List<Issue> Issues)> Run(Target target, string where, X509Certificate2 trusted)
+    {
+        var issues = new List<Issue>();
+        await using var requester = await Requester.Create();
+        var query = Message.Factory.Class("SbJob").Select();
+        var request = Request.Factory.Target(target).Message(where is null ? query.Create() : query.Where(where).Create()).Create();
+        var response = (await requester.Post(request)).Handle(async issue =>
+        {
+            issues.Add(issue);
+            if (issue is UntrustedCertificate certificate && new X509Certificate2(certificate.Certificate).Thumbprint == trusted?.Thumbprint)
+                await certificate.Accept();
+            else
+                await issue.Resolve(Solution.Abort());
+        });
+
+        var units = new List<Unit>();
+        await foreach (var unit in response.Enumerate())
+            units.Add(unit);
+        return (units, issues);
+    }
+
+    [Fact]
+    public async Task QueryOverTheDataServiceReturnsTheFilteredObjects()
+    {
+        await using var server = await StandInServer.StartAsync(DataStore.Parse(Data));
+
+        var (units, issues) = await Run(DataService(server.Port, Authorization.Factory.AsMelneRio().User().Current().Create()),
+            "ScheduleEnabled = true and Usn > 1005", server.Certificate);
+
+        var unit = Assert.Single(units);
+        Assert.Equal("job-3", unit["InstanceUid"].Get<string>());
+        Assert.Equal("Replica Check", unit["Name"].Get<string>());
+        Assert.IsAssignableFrom<UntrustedCertificate>(Assert.Single(issues));
+    }
+
+    [Fact]
+    public async Task RefusedCredentialsOrAStoppedServerEndTheRequestWithAnIssue()
+    {
+        var server = await StandInServer.StartAsync(DataStore.Parse(Data));
+        var credentials = Authorization.Factory.AsMelneRio().User().Credentials("backupadmin", "wrong").Create();
+
+        var refused = await Run(DataService(server.Port, credentials), null, server.Certificate);
+        var port = server.Port;
+        await server.DisposeAsync();
+        var unreachable = await Run(DataService(port, Authorization.Factory.AsMelneRio().User().Current().Create()), null, null);
+
+        Assert.Empty(refused.Units);
+        Assert.Contains(refused.Issues, issue => issue is Denied);
+        Assert.Empty(unreachable.Units);
+        Assert.IsAssignableFrom<Unavailable>(unreachable.Issues.First());
+    }
+}
