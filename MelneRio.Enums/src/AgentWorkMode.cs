@@ -10,5 +10,8 @@ namespace MelneRio.Enums
         Normal = 1,
         Plain = Normal,
         OnHold = 2,
+        // The agent runs as a component of another product's installation; the LogAnalyzer satellite (034) stops its
+        // jobs in this mode. Not a value of the gRPC contract.
+        Mydomain_OneComponent = 3,
     }
 }

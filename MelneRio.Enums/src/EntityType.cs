@@ -12,5 +12,10 @@ namespace MelneRio.Enums
         BackupServer = 4,
         ManagedServer = 5,
         VBRServer = 6,
+        // Runtime service entities of the backup server (044's VbrRuntimeServiceController maps them).
+        Vm = 7,
+        Repository = 8,
+        Tape = 9,
+        Proxy = 10,
     }
 }
