@@ -74,7 +74,7 @@ namespace Cyleno.Reporter.CachingService.Collector
 		/// <param name="cancellationToken">Cancellation Token</param>
 		/// <returns>Stream of report items</returns>
 		/// <exception cref="InvalidOperationException">Thrown when no session is open</exception>
-		public IAsyncEnumerable<T> GetDataSetAsync<T>(int readBufferSize, int parallelStreams, TimeSpan pollingRate, TimeSpan reporterRequestTimeout, IDataItemProcessor? itemProcessor, CancellationToken cancellationToken)
+		public IAsyncEnumerable<T> GetDataSetAsync<T>(int readBufferSize, int parallelStreams, TimeSpan pollingRate, TimeSpan reporterRequestTimeout, IDataItemProcessor? itemProcessor = null, CancellationToken cancellationToken = default)
 		{
 			// Checked eagerly here because CollectDataOrThrowAsync is an iterator and would not
 			// run until first enumerated.

@@ -79,7 +79,7 @@ public class Program
             builder.Services.AddScoped<ReporterConnectionService>();
             builder.Services.AddScoped<DatabaseConnectionService>();
             builder.Services.AddCachingServiceDbContext(configuration);
-            builder.Services.AddDataProtectionServices(configuration);
+            builder.Services.AddDataProtectionServices();
             builder.Services.AddAuthenticationManagement(configuration);
             builder.Services.AddReporterClient(configuration);
             builder.Services.AddCollector(configuration);

@@ -30,7 +30,7 @@ namespace Cyleno.Reporter.CachingService.WebApi
             // Cancel returns 204 whether or not the id matched a task, so a repeated cancel is
             // answered the same way.
             asyncTaskManager.Value.Cancel(taskId);
-            return Task.FromResult(new CylenoActionResult<EmptySuccessResponse>(204));
+            return Task.FromResult(new CylenoActionResult<EmptySuccessResponse>(new CylenoActionResult(204)));
         }
     }
 }

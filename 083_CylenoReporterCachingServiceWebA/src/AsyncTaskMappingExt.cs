@@ -27,9 +27,9 @@ namespace Cyleno.Reporter.CachingService.WebApi
                     return AsyncTaskStatus.Pending;
                 case EAsyncTaskState.Success:
                     return AsyncTaskStatus.Success;
-                case EAsyncTaskState.Failed:
+                case EAsyncTaskState.Failure:
                     return AsyncTaskStatus.Failed;
-                case EAsyncTaskState.Canceled:
+                case EAsyncTaskState.Cancelled:
                     return AsyncTaskStatus.Canceled;
                 default:
                     throw new ArgumentOutOfRangeException(val.ToString());

@@ -76,7 +76,7 @@ namespace Cyleno.Reporter.CachingService.WebApi
             });
         }
 
-        public void Configure(IApplicationBuilder app, IWebHostEnvironment env, Microsoft.AspNetCore.Mvc.ApiExplorer.IApiVersionDescriptionProvider provider)
+        public void Configure(IApplicationBuilder app, IWebHostEnvironment env, Asp.Versioning.ApiExplorer.IApiVersionDescriptionProvider provider)
         {
             // Request logging runs first so that every request is logged, including those later
             // rejected by throttling, hash validation or errors.

@@ -44,7 +44,7 @@ internal class ReporterStateProvider
                     DatasetRetentionTimes = reporterConfig.RetentionPolicy.DatasetRetentions.ToDictionary(
                         k => k.DatasetUid, v => v.RetentionTime),
                     IndexesCreated = reporterConfig.IndexesCreated,
-                    BackupServers = backupServerResults.Where(x => x.Status == Common.Models.Abstract.ReporterClient.Models.BackupCollectingStatus.Initialized)
+                    BackupServers = backupServerResults.Where(x => x.Status == Common.Models.Abstract.ReporterClient.Models.BackupCollectingStatus.Ready)
                         .Select(Map)
                         .ToList()
                 };

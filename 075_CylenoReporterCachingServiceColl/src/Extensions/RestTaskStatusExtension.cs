@@ -39,7 +39,7 @@ internal static class RestTaskStatusExtension
                     : pollingRate;
                 switch (taskStatus.State)
                 {
-                    case RestTaskState.Pending:
+                    case RestTaskState.Idle:
                         // Task is not started yet.
                         await Task.Delay(pollingInterval, combinedCts.Token);
                         break;

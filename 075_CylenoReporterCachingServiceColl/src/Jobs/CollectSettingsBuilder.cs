@@ -51,7 +51,7 @@ internal sealed class CollectSettingsBuilder<TCollectorSettings> where TCollecto
 			var result = new TCollectorSettings
 			{
 				NextTimestampThreshold = dtNow.Subtract(_config.IntervalCollectOverlap),
-				CollectingState = ECollectingState.OnlyNonChecked,
+				CollectingState = ECollectingState.Collecting,
 				CollectorMode = ECollectorMode.Initial,
 			};
 			result.StartTime = GetStartTime(result.Id).BeginOfDay();
@@ -91,7 +91,7 @@ internal sealed class CollectSettingsBuilder<TCollectorSettings> where TCollecto
 					EndTime = currentSettings.EndTime.Add(_config.InitialCollectShiftInterval).EndOfDay(),
 					TimestampThreshold = currentSettings.TimestampThreshold,
 					NextTimestampThreshold = currentSettings.NextTimestampThreshold,
-					CollectingState = ECollectingState.OnlyNonChecked,
+					CollectingState = ECollectingState.Collecting,
 					CollectorMode = ECollectorMode.Initial
 				};
 				res1.ServerStates.AddRange(currentSettings.ServerStates);
@@ -108,7 +108,7 @@ internal sealed class CollectSettingsBuilder<TCollectorSettings> where TCollecto
 				var result = new TCollectorSettings
 				{
 					NextTimestampThreshold = currentSettings.NextTimestampThreshold,
-					CollectingState = ECollectingState.All,
+					CollectingState = ECollectingState.Collected,
 					CollectorMode = ECollectorMode.Incremental
 				};
 				result.ServerStates.AddRange(currentSettings.ServerStates);
@@ -140,7 +140,7 @@ internal sealed class CollectSettingsBuilder<TCollectorSettings> where TCollecto
 					StartTime = startTime,
 					EndTime = startTime.Add(_config.InitialCollectShiftInterval).EndOfDay(),
 					NextTimestampThreshold = dtNow.Subtract(_config.IntervalCollectOverlap),
-					CollectingState = ECollectingState.OnlyNonChecked,
+					CollectingState = ECollectingState.Collecting,
 					CollectorMode = ECollectorMode.Initial,
 				};
 				result.ServerStates.AddRange(currentSettings.ServerStates);
@@ -169,7 +169,7 @@ internal sealed class CollectSettingsBuilder<TCollectorSettings> where TCollecto
 					EndTime = dtNow,
 					TimestampThreshold = currentSettings.NextTimestampThreshold,
 					NextTimestampThreshold = dtNow.Subtract(_config.IntervalCollectOverlap),
-					CollectingState = ECollectingState.All,
+					CollectingState = ECollectingState.Collected,
 					CollectorMode = ECollectorMode.Incremental,
 				};
 				result.ServerStates.AddRange(currentSettings.ServerStates);
@@ -181,7 +181,7 @@ internal sealed class CollectSettingsBuilder<TCollectorSettings> where TCollecto
 			var result2 = new TCollectorSettings
 			{
 				NextTimestampThreshold = currentSettings.NextTimestampThreshold,
-				CollectingState = ECollectingState.All,
+				CollectingState = ECollectingState.Collected,
 				CollectorMode = ECollectorMode.Incremental
 			};
 			result2.ServerStates.AddRange(currentSettings.ServerStates);

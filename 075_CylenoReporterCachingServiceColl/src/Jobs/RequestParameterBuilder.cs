@@ -122,13 +122,13 @@ internal class RequestParameterBuilder
     /// </summary>
     private static string MakeServerIDsXml(CollectorSettingsBase settings)
     {
-        // White list mode sends only the servers marked Enabled, black list mode only those marked
-        // Disabled; no matching servers gives an empty "<root></root>".
-        var collectingStates = settings.CollectorMode switch
+        // An initial collect (Collecting) sends only the servers marked Pending, an incremental one
+        // (Collected) those already collected; no matching servers gives an empty "<root></root>".
+        var collectingStates = settings.CollectingState switch
         {
-            ECollectorMode.WhiteList => settings.ServerStates.Where(x => x.State == EServerCollectingState.Enabled),
-            ECollectorMode.BlackList => settings.ServerStates.Where(x => x.State == EServerCollectingState.Disabled),
-            _ => throw new ArgumentOutOfRangeException(nameof(settings.CollectorMode), settings.CollectorMode, null)
+            ECollectingState.Collecting => settings.ServerStates.Where(x => x.State == EServerCollectingState.Pending),
+            ECollectingState.Collected => settings.ServerStates.Where(x => x.State == EServerCollectingState.Collected),
+            _ => throw new ArgumentOutOfRangeException(nameof(settings.CollectingState), settings.CollectingState, null)
         };
 
         var builder = new StringBuilder();

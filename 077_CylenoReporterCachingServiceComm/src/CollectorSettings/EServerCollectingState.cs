@@ -5,7 +5,7 @@ namespace Cyleno.Reporter.CachingService.Common.Models.CollectorSettings;
 /// </summary>
 public enum EServerCollectingState
 {
-    WaitingForCollect,
-    InitialCollect,
-    IncrementalCollect
+    NotCollected,
+    Pending,
+    Collected
 }

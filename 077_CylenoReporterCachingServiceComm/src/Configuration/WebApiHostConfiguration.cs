@@ -8,6 +8,11 @@ namespace Cyleno.Reporter.CachingService.Common.Models.Configuration;
 public class WebApiHostConfiguration
 {
     /// <summary>
+    /// The address the internal web API listens on (e.g. 127.0.0.1).
+    /// </summary>
+    public string ListenAddress { get; set; }
+
+    /// <summary>
     /// Порт HTTPS.
     /// </summary>
     public int HttpsPort { get; set; }

@@ -41,7 +41,7 @@ namespace Cyleno.Reporter.CachingService.Common.Models.Tasks
 			IJobLog jobLog,
 			ILogger logger,
 			CancellationToken cancellationToken,
-			bool throwOnException)
+			bool throwOnException = true)
 		{
 			// The job session is disposed when the method returns, whichever branch finishes it.
 			using var jobSessionLog = await jobLog.StartJobSessionAsync(cancellationToken);

@@ -84,16 +84,17 @@ internal sealed class CInternalApiWebHostCreator : IWebApiHostCreator
         // Leaves the Server header out of responses.
         options.AddServerHeader = false;
             
-        // HTTPS always listens on all interfaces using the provided certificate; its port comes
+        // HTTPS listens on the configured address using the provided certificate; its port comes
         // from configuration, while the optional HTTP port comes from the service settings.
-        options.Listen(IPAddress.Any, _options.Value.HttpsPort, listenOptions =>
+        var listenAddress = IPAddress.Parse(_options.Value.ListenAddress);
+        options.Listen(listenAddress, _options.Value.HttpsPort, listenOptions =>
         {
             listenOptions.UseHttps(_certificateProvider.GetHttpsCertificate());
         });
 
         if (optionsValue.UseHttp)
         {
-            options.Listen(IPAddress.Any, (int) optionsValue.HttpPort);
+            options.Listen(listenAddress, (int) optionsValue.HttpPort);
         }
     }
 

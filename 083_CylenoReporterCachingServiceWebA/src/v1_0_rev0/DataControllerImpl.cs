@@ -33,7 +33,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.v1_0_rev0
 		private readonly IWebApiUserIdentityProvider _identityProvider;
 		private readonly ReportDataProvider _reportDataProvider;
 		private readonly IMaintenanceManager _maintenanceManager;
-		private readonly ILazyContainer<Common.Models.AsyncTasks.IAsyncTaskManager> _asyncTaskManager;
+		private readonly ILazyContainer<CachingService.Common.Models.AsyncTasks.IAsyncTaskManager> _asyncTaskManager;
 		private readonly ILazyContainer<ITaskManager> _taskManager;
 		private readonly IRepositoryFactory _repositoryFactory;
 		private readonly IInstantCollector _instantCollector;
@@ -43,7 +43,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.v1_0_rev0
 		public DataControllerImpl(IWebApiUserIdentityProvider identityProvider,
 			ReportDataProvider reportDataProvider,
 			IMaintenanceManager maintenanceManager,
-			ILazyContainer<Common.Models.AsyncTasks.IAsyncTaskManager> asyncTaskManager,
+			ILazyContainer<CachingService.Common.Models.AsyncTasks.IAsyncTaskManager> asyncTaskManager,
 			ILazyContainer<ITaskManager> taskManager,
 			IRepositoryFactory repositoryFactory,
 			IInstantCollector instantCollector,
@@ -114,11 +114,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.v1_0_rev0
 				// and items are taken from that one page result.
 				var page = await queryable.ToPageWithSelectAsync(requestModel.Query.ToQuery(), CancellationToken.None);
 
-				var result = new
-				{
-					page.Items,
-					TotalCount = page.TotalCount
-				};
+				var result = new DataSetResponseModel(page.Items.ToList(), page.TotalCount);
 
 				return new CylenoObjectResult(StatusCodes.Status200OK, result);
 			}
@@ -165,11 +161,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.v1_0_rev0
 
 				// Forward reads do not know the full row count, so -1 marks the total as unknown,
 				// unlike QueryDataSet, which returns the real TotalCount.
-				var result = new
-				{
-					Items = rows,
-					TotalCount = -1
-				};
+				var result = new DataSetResponseModel(rows.ToList(), -1);
 
 				return new CylenoObjectResult(StatusCodes.Status200OK, result);
 			}
@@ -376,14 +368,14 @@ namespace Cyleno.Reporter.CachingService.WebApi.v1_0_rev0
 		{
 			using var repository = _repositoryFactory.CreateCollectorSettingsRepository(reporterUid);
 			var infrastructureCollectorInfo = await repository.Value.GetInfrastructureCollectorInfo(cancellationToken);
-			// Collecting info is returned only when the reporter has InstantRecoveries, Unknown
-			// and Production infrastructure entries all present; if any one is missing, the caller
+			// Collecting info is returned only when the reporter has BV tree, VI tree and repository
+			// multiplier infrastructure entries all present; if any one is missing, the caller
 			// gets an empty collection rather than an error.
-			if (infrastructureCollectorInfo.Any(x => x.InfrastructureType == EInfrastructureType.InstantRecoveries))
+			if (infrastructureCollectorInfo.Any(x => x.InfrastructureType == EInfrastructureType.BVTree))
 			{
-				if (infrastructureCollectorInfo.Any(x => x.InfrastructureType == EInfrastructureType.Unknown))
+				if (infrastructureCollectorInfo.Any(x => x.InfrastructureType == EInfrastructureType.VITree))
 				{
-					if (infrastructureCollectorInfo.Any(x => x.InfrastructureType == EInfrastructureType.Production))
+					if (infrastructureCollectorInfo.Any(x => x.InfrastructureType == EInfrastructureType.RepositoryMultipliers))
 					{
 						var collectorInfo = await repository.Value.GetCollectingInfo(cancellationToken);
 						return collectorInfo;

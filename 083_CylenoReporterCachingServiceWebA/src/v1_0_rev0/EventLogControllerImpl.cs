@@ -42,7 +42,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.v1_0_rev0
 				{
 					// Materialize the page before the using block ends; Select runs inside it, so
 					// the mapped list is built while the repository is still open.
-					var page = await repository.Value.GetTaskSessionsAsync(queryModel.ToQuery());
+					var page = await repository.Value.GetTaskSessionsAsync(queryModel.ToQuery(), default);
 
 					var response = new TaskSessionPageResponse
 					{
@@ -82,7 +82,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.v1_0_rev0
 				{
 					// Jobs are looked up under the given task session; both ids are passed through
 					// unchecked.
-					var page = await repository.Value.GetJobSessionAsync(taskSessionId, queryModel.ToQuery());
+					var page = await repository.Value.GetJobSessionAsync(taskSessionId, queryModel.ToQuery(), default);
 
 					var response = new JobSessionPageResponse
 					{
@@ -119,7 +119,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.v1_0_rev0
 				using (var repository = _repositoryFactory.CreateEventLogRepository())
 				{
 					// Events are scoped by both the task session and the job session ids.
-					var page = await repository.Value.GetJobSessionDetailsAsync(taskSessionId, jobSessionId, queryModel.ToQuery());
+					var page = await repository.Value.GetJobSessionDetailsAsync(taskSessionId, jobSessionId, queryModel.ToQuery(), default);
 
 					var response = new JobSessionDetailsPageResponse
 					{
@@ -148,13 +148,13 @@ namespace Cyleno.Reporter.CachingService.WebApi.v1_0_rev0
 		{
 			switch (taskType)
 			{
-				case TaskTypeDTO.Infrastructure:
+				case TaskTypeDTO.InfrastructureCollection:
 					return TaskSession.ETaskType.InfrastructureCollection;
 	
-				case TaskTypeDTO.Report:
+				case TaskTypeDTO.ReportDataCollection:
 					return TaskSession.ETaskType.ReportDataCollection;
 
-				case TaskTypeDTO.Dataset:
+				case TaskTypeDTO.DataSetPreparation:
 					return TaskSession.ETaskType.DataSetPreparation;
 
 				default:

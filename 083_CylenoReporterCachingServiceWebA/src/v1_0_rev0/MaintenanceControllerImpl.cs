@@ -47,7 +47,7 @@ public class MaintenanceControllerImpl : CCylenoControllerImplementationBase
             reporterUid = userIdentity.ReporterUid;
             // The incoming DefaultRetentionTime becomes ReporterRetentionTime and
             // BackupRetentionTime becomes TaskSessionRetentionTime, as configured in InitMapper.
-            var retentionPolicy = LazyMapper.Value.Map<Common.Models.Abstract.ReporterClient.Models.RetentionPolicy>(startCleanupRequest.RetentionPolicy);
+            var retentionPolicy = LazyMapper.Value.Map<CachingService.Common.Models.Abstract.ReporterClient.Models.RetentionPolicy>(startCleanupRequest.RetentionPolicy);
             // Fire and forget: the task is not awaited, so the request returns 200 before any
             // deletion runs. Failures inside it are only logged and never reach the caller.
             var startCleanUpTask = Task.Run(async () =>
@@ -188,11 +188,11 @@ public class MaintenanceControllerImpl : CCylenoControllerImplementationBase
     {
         var config = new MapperConfiguration(cfg =>
         {
-            cfg.CreateMap<v_latest.Models.DatasetRetention, Common.Models.Abstract.ReporterClient.Models.DatasetRetention>()
+            cfg.CreateMap<v_latest.Models.DatasetRetention, CachingService.Common.Models.Abstract.ReporterClient.Models.DatasetRetention>()
                 .ForMember(dst => dst.DatasetUid, opt => opt.MapFrom(src => src.DatasetUid))
                 .ForMember(dst => dst.RetentionTime, opt => opt.MapFrom(src => src.RetentionTime));
 
-            cfg.CreateMap<v_latest.Models.RetentionPolicy, Common.Models.Abstract.ReporterClient.Models.RetentionPolicy>()
+            cfg.CreateMap<v_latest.Models.RetentionPolicy, CachingService.Common.Models.Abstract.ReporterClient.Models.RetentionPolicy>()
                 .ForMember(dst => dst.ReporterRetentionTime,  opt => opt.MapFrom(src => src.DefaultRetentionTime))
                 .ForMember(dst => dst.TaskSessionRetentionTime,  opt => opt.MapFrom(src => src.BackupRetentionTime))
                 .ForMember(dst => dst.DatasetRetentions,  opt => opt.MapFrom(src => src.DatasetRetentions));

@@ -14,7 +14,7 @@ public class CreateReportResourceTaskDefinition(Guid asyncTaskId, CreateReportRe
 
     public string Description => $"This task creates temporary resources for the report {Request.ReportName}";
 
-    public TaskType TaskType => TaskType.ReportResource;
+    public TaskType TaskType => TaskType.DataSetPreparation;
 
     /// <summary>
     /// Kept alongside the request so the task can be matched to the async task that started it.

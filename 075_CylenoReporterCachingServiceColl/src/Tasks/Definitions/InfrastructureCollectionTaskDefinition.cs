@@ -7,7 +7,7 @@ namespace Cyleno.Reporter.CachingService.Collector.Tasks.Definitions;
 /// </summary>
 public class InfrastructureCollectionTaskDefinition : ITaskDefinition
 {
-    public TaskType TaskType => TaskType.InfrastructureData;
+    public TaskType TaskType => TaskType.InfrastructureCollection;
     /// <summary>
     /// Has no parameters, so every task built from it carries this same name.
     /// </summary>

@@ -10,7 +10,7 @@ namespace Cyleno.Reporter.CachingService.Collector.Tasks.Definitions;
 /// </summary>
 public class ReportDataCollectionTaskDefinition : ITaskDefinition
 {
-    public TaskType TaskType => TaskType.ReportData;
+    public TaskType TaskType => TaskType.ReportDataCollection;
     public string Name { get; }
     public string Description { get; }
     public Guid ReportTemplateUid { get; }

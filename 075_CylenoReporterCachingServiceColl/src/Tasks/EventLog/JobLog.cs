@@ -50,7 +50,7 @@ public class JobLog : BaseLog<JobState>, IJobLog
             CreationTime = DateTime.UtcNow,
             StartTime = null,
             EndTime = null,
-            Status = ExecutionStatus.NotStarted,
+            Status = ExecutionStatus.Pending,
             Result = ExecutionResult.None,
         };
         var jobLog = new JobLog(repositoryFactory, initialState, counter);
@@ -73,7 +73,7 @@ public class JobLog : BaseLog<JobState>, IJobLog
         // StartTime keeps the first session's start; later sessions only keep Status at
         // InProgress.
         State.StartTime ??= jobSession.StartTime;
-        State.Status = ExecutionStatus.InProgress;
+        State.Status = ExecutionStatus.Running;
 
         await InternalSaveCurrentStateAsync(cancellationToken);
 
@@ -93,7 +93,7 @@ public class JobLog : BaseLog<JobState>, IJobLog
             if (_jobSessions.Values.All(jobSession => jobSession.Result != ExecutionResult.None))
             {
                 State.EndTime = args.EndTime;
-                State.Status = ExecutionStatus.Completed;
+                State.Status = ExecutionStatus.Finished;
                 State.Result = CalculateResult();
 
                 await InternalSaveCurrentStateAsync(cancellationToken);
@@ -121,9 +121,9 @@ public class JobLog : BaseLog<JobState>, IJobLog
             return ExecutionResult.Failed;
         if (_jobSessions.Values.Any(session => session.Result == ExecutionResult.Warning))
             return ExecutionResult.Warning;
-        if (_jobSessions.Values.All(session => session.Result == ExecutionResult.Cancelled))
-            return ExecutionResult.Cancelled;
-        if (_jobSessions.Values.Any(session => session.Result == ExecutionResult.Cancelled))
+        if (_jobSessions.Values.All(session => session.Result == ExecutionResult.Canceled))
+            return ExecutionResult.Canceled;
+        if (_jobSessions.Values.Any(session => session.Result == ExecutionResult.Canceled))
             return ExecutionResult.Warning;
         return ExecutionResult.None;
     }

@@ -108,16 +108,16 @@ public class TaskLog : BaseLog<TaskState>, ITaskLog
         if (_taskSessions.Values.All(session => session.Result == ExecutionResult.Success))
             return ExecutionResult.Success;
         
-        if (_taskSessions.Values.Any(session => session.Result == ExecutionResult.Stopped))
-            return ExecutionResult.Stopped;
+        if (_taskSessions.Values.Any(session => session.Result == ExecutionResult.Canceled))
+            return ExecutionResult.Canceled;
         
         if (_taskSessions.Values.Any(session => session.Result == ExecutionResult.Failed))
             return ExecutionResult.Failed;
 
-        if (_taskSessions.Values.All(session => session.Result == ExecutionResult.Skipped))
-            return ExecutionResult.Skipped;
+        if (_taskSessions.Values.All(session => session.Result == ExecutionResult.Warning))
+            return ExecutionResult.Warning;
 
-        if (_taskSessions.Values.Any(session => session.Result == ExecutionResult.Skipped))
+        if (_taskSessions.Values.Any(session => session.Result == ExecutionResult.Warning))
             return ExecutionResult.Failed;
 
         return ExecutionResult.None;
@@ -145,7 +145,7 @@ public class TaskLog : BaseLog<TaskState>, ITaskLog
             CreationTime = DateTime.UtcNow,
             StartTime = null,
             EndTime = null,
-            Status = ExecutionStatus.None,
+            Status = ExecutionStatus.Pending,
             Result = ExecutionResult.None,
         };
     }

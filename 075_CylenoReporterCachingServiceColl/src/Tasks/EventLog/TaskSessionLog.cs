@@ -115,16 +115,16 @@ public sealed class TaskSessionLog : BaseLog<TaskSessionState>, ITaskSessionLog
             if (_jobs.Values.All(session => session.Result == ExecutionResult.Success))
                 return ExecutionResult.Success;
 
-            if (_jobs.Values.Any(job => job.Result == ExecutionResult.Stopped))
-                return ExecutionResult.Stopped;
+            if (_jobs.Values.Any(job => job.Result == ExecutionResult.Canceled))
+                return ExecutionResult.Canceled;
 
             if (_jobs.Values.Any(job => job.Result == ExecutionResult.Failed))
                 return ExecutionResult.Failed;
 
-            if (_jobs.Values.All(job => job.Result == ExecutionResult.Skipped))
-                return ExecutionResult.Skipped;
+            if (_jobs.Values.All(job => job.Result == ExecutionResult.Warning))
+                return ExecutionResult.Warning;
 
-            if (_jobs.Values.Any(session => session.Result == ExecutionResult.Skipped))
+            if (_jobs.Values.Any(session => session.Result == ExecutionResult.Warning))
                 return ExecutionResult.Failed;
         
             return ExecutionResult.None;

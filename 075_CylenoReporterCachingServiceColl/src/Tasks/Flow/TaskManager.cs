@@ -75,8 +75,8 @@ public class TaskManager : ITaskManager, IDisposable
     {
         ITaskQueue queue = taskType switch
         {
-            TaskType.InfrastructureCollecting => _collectorTaskQueue,
-            TaskType.ReportDataCollecting => _collectorTaskQueue,
+            TaskType.InfrastructureCollection => _collectorTaskQueue,
+            TaskType.ReportDataCollection => _collectorTaskQueue,
             TaskType.DataSetPreparation => _dataSetPreparationTaskQueue,
             _ => throw new ArgumentOutOfRangeException(nameof(taskType), taskType, null)
         };

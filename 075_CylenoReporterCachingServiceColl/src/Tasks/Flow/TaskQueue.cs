@@ -23,12 +23,12 @@ public class TaskQueue : ITaskQueue
         _queue = Channel.CreateUnbounded<(ITask, ITaskExecutionContext, ITaskExecutor, ITaskLog)>(options);
     }
 
-    public async Task EnqueueAsync((ITask Task, ITaskExecutionContext Context, ITaskExecutor Executor, ITaskLog TaskLog) taskExecutionContext, CancellationToken cancellationToken)
+    public async Task EnqueueAsync((ITask, ITaskExecutionContext, ITaskExecutor, ITaskLog) taskExecutionContext, CancellationToken cancellationToken)
     {
         await _queue.Writer.WriteAsync(taskExecutionContext, cancellationToken);
     }
 
-    public async Task<(ITask Task, ITaskExecutionContext Context, ITaskExecutor Executor, ITaskLog TaskLog)> DequeueAsync(CancellationToken cancellationToken)
+    public async Task<(ITask, ITaskExecutionContext, ITaskExecutor, ITaskLog)> DequeueAsync(CancellationToken cancellationToken)
     {
         // Waits until an item arrives or the token is cancelled, in which case it throws
         // OperationCanceledException.

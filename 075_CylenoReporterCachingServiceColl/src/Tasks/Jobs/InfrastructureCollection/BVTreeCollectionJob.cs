@@ -89,7 +89,7 @@ namespace Cyleno.Reporter.CachingService.Collector.Tasks.Jobs.InfrastructureColl
 				using(var settingsRepository = _repositoryFactory.CreateCollectorSettingsRepository(_reporterUid))
 				await settingsRepository.Value.SaveInfrastructureCollectorSettings(new InfrastructureCollectorSettings
 				{
-					InfrastructureType = EInfrastructureType.VCE
+					InfrastructureType = EInfrastructureType.BVTree
 				}, cancellationToken);
 			}
 		}

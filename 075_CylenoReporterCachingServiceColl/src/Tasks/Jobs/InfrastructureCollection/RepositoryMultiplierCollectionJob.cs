@@ -113,7 +113,7 @@ public sealed class RepositoryMultiplierCollectionJob : ITaskJob
             // Recorded only after the bulk save returns without throwing, so a failed or cancelled
             // read never marks repository data as collected.
             await settingsRepository.Value.SaveInfrastructureCollectorSettings(
-                new InfrastructureCollectorSettings { InfrastructureType = EInfrastructureType.repository },
+                new InfrastructureCollectorSettings { InfrastructureType = EInfrastructureType.RepositoryMultipliers },
                 cancellationToken);
         }
         finally

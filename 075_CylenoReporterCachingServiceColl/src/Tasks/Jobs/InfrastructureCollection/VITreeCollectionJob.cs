@@ -73,7 +73,7 @@ internal sealed class VITreeCollectionJob : ITaskJob
         await settingsRepository.Value.SaveInfrastructureCollectorSettings(
             new InfrastructureCollectorSettings
             {
-                InfrastructureType = EInfrastructureType.EvteTo
+                InfrastructureType = EInfrastructureType.VITree
             },
             cancellationToken);
     }

@@ -228,7 +228,7 @@ internal abstract class ReportDataCollectionJob<TCollectorSettings, TDatasetItem
         {
             ECollectorMode.Initial => "initial",
             ECollectorMode.Incremental => "incremental",
-            ECollectorMode.IncrementalReCollect => "incremental re-collect",
+            ECollectorMode.IncrementalRecollect => "incremental re-collect",
             _ => mode.ToString()
         };
     }

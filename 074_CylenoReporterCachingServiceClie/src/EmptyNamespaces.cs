@@ -1,0 +1,2 @@
+// A namespace that a file of this part imports and that declares nothing the file takes a type from.
+namespace Cyleno.Reporter.SortAndFind.Abstractions.Interfaces { }
