@@ -15,6 +15,7 @@ using Microsoft.Extensions.Caching.Memory;
 using Serilog;
 
 using MelneRio.Enums;
+using EmailServerKind = MelneRio.Enums.EmailServerKind;
 using MelneRio.NetSec;
 using Cyleno.Reporter.Email.Exceptions;
 using Cyleno.Reporter.Email.MailServiceUtilities;
@@ -552,7 +553,7 @@ public class EmailService : IEmailService, IEmailServiceSettings, IDisposable, I
             List<DbEmailSettingsServer> servers = await context.EmailSettingsServers.AsNoTracking().ToListAsync(cancel);
             EmailSettingsInfo res = config.ToGrpcModel(servers);
             // The full server list is logged only at Verbose level.
-            logOp.FinishOperationText = "EmailSettings: " + (Log.IsEnabled(Serilog.Events.LogEventLevel.Verbose) ? res.ToJsonSafe(Newtonsoft.Json.Formatting.Indented) : res.ToJsonSafe(excludeFields: new[] { "Servers" }));
+            logOp.FinishOperationText = "EmailSettings: " + (Log.IsEnabled(Serilog.Events.LogEventLevel.Verbose) ? res.ToJsonSafe(Newtonsoft.Json.Formatting.Indented) : res.ToJsonSafe(fieldsToDelete: new[] { "Servers" }));
             _auditService.ReportDataAccess(AuditSource.GetSource(), $"Internal API method \"GET mail server settings\" was executed", "ChangeMailServerSettings");
             return res;
         }

@@ -17,5 +17,8 @@ namespace MelneRio.Enums
         Restarting = 8,
         Updating = 9,
         UpdateFailed = 10,
+        // The agent's own name for its state while it has no connection to its host (043's status provider, 031's
+        // status changes): the host sees such an agent as inaccessible.
+        Disconnected = Inaccessible,
     }
 }

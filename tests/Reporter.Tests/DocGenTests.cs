@@ -14,6 +14,9 @@ using Xunit;
 
 namespace Reporter.Tests;
 
+// 014 (reached through 086 -> 119) declares a global namespace Utilities; this names DocGen's class.
+using Utilities = MelneRio.Reporter.DocGen.Renderers.Pdf.Utilities;
+
 public class DocGenTests : IDisposable
 {
 	private readonly string _dir = Directory.CreateTempSubdirectory("docgen-tests-").FullName;

@@ -62,4 +62,42 @@ public partial class CommonSettings
 	public static bool DatabaseMultipleActiveResultSets => NativeMethods.Get(get_common_handle(), DatabaseMultipleActiveResultSetsDefault);
 
 	public static bool DetailedLogging => NativeMethods.Get(get_common_handle(), DetailedLoggingDefault);
+
+	// Network security and mail settings read by the reporter's email service.
+
+	public static bool UseSystemWebProxy => NativeMethods.Get(get_common_handle(), UseSystemWebProxyDefault);
+
+	public static int SslProtocols => NativeMethods.Get(get_common_handle(), SslProtocolsDefault);
+
+	public static bool IgnoreSslErrors => NativeMethods.Get(get_common_handle(), IgnoreSslErrorsDefault);
+
+	public static bool IgnoreCylenoSslErrors => NativeMethods.Get(get_common_handle(), IgnoreCylenoSslErrorsDefault);
+
+	public static int SslRevocationMode => NativeMethods.Get(get_common_handle(), SslRevocationModeDefault);
+
+	public static int CylenoSslRevocationMode => NativeMethods.Get(get_common_handle(), CylenoSslRevocationModeDefault);
+
+	public static string EmailDefaultAzureApiUrl => NativeMethods.Get(get_common_handle(), EmailDefaultAzureApiUrlDefault);
+
+	public static string EmailDefaultAzureClientId => NativeMethods.Get(get_common_handle(), EmailDefaultAzureClientIdDefault);
+
+	public static string EmailDefaultAzureClientSecret => NativeMethods.Get(get_common_handle(), EmailDefaultAzureClientSecretDefault);
+
+	public static string EmailDefaultAzureTenantId => NativeMethods.Get(get_common_handle(), EmailDefaultAzureTenantIdDefault);
+
+	public static string EmailDefaultGoogleApiUrl => NativeMethods.Get(get_common_handle(), EmailDefaultGoogleApiUrlDefault);
+
+	public static string EmailDefaultGoogleClientId => NativeMethods.Get(get_common_handle(), EmailDefaultGoogleClientIdDefault);
+
+	public static string EmailDefaultGoogleClientSecret => NativeMethods.Get(get_common_handle(), EmailDefaultGoogleClientSecretDefault);
+
+	public static string EmailDefaultGoogleScope => NativeMethods.Get(get_common_handle(), EmailDefaultGoogleScopeDefault);
+
+	public static TimeSpanMilliseconds EmailSignInRequestExpirationTime => NativeMethods.Get(get_common_handle(), EmailSignInRequestExpirationTimeDefault);
+
+	public static TimeSpanMilliseconds EmailConnectionTimeout => NativeMethods.Get(get_common_handle(), EmailConnectionTimeoutDefault);
+
+	public static TimeSpanHours EmailServerRetentionPeriodHours => NativeMethods.Get(get_common_handle(), EmailServerRetentionPeriodHoursDefault);
+
+	public static bool EmailForceSmtp7BitEncoding => NativeMethods.Get(get_common_handle(), EmailForceSmtp7BitEncodingDefault);
 }

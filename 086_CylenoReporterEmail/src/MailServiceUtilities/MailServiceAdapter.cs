@@ -23,6 +23,7 @@ using Cyleno.Reporter.Shared.Infos.Email;
 using MelneRio.NetSec;
 using Cyleno.StructuredLogging;
 using ILogger = Serilog.ILogger;
+using One = MelneRio;
 
 namespace Cyleno.Reporter.Email.MailServiceUtilities;
 
@@ -111,7 +112,7 @@ internal class MailServiceAdapter : IDisposable, IAsyncDisposable
                 // the original as inner exception.
                 if (e is MailApiException mailEx)
                 {
-                    throw new EmailFailedToSendException(mailEx.Message, innerException: e);
+                    throw new EmailFailedToSendException(mailEx.Message, inner: e);
                 }
 
                 throw;

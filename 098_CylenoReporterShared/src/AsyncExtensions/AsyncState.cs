@@ -70,6 +70,23 @@ namespace Cyleno.Reporter.Shared.AsyncExtensions
                 return _waiting.Task.WaitAsync(cancel);
             }
         }
+
+        /// <summary>
+        /// Waits at most timeoutMs milliseconds (-1 without limit): true once the state is set,
+        /// false when the time ran out first.
+        /// </summary>
+        public async Task<bool> WaitAsync(CancellationToken cancel, int timeoutMs)
+        {
+            try
+            {
+                await WaitAsync(cancel).WaitAsync(TimeSpan.FromMilliseconds(timeoutMs), cancel);
+                return true;
+            }
+            catch (TimeoutException)
+            {
+                return false;
+            }
+        }
     }
 
     /// <summary>

@@ -11,6 +11,9 @@ namespace Cyleno.Reporter.Shared.Enums
         Medium = 0,
         High = 1,
         Highest = 2,
-        Normal = Medium
+        Normal = Medium,
+        // The jobs of 102 name the real-time priority (never waits) and the background task priority so.
+        Real = Highest,
+        TasksProcessing = Low
     }
 }

@@ -11,6 +11,12 @@ namespace Cyleno.Reporter.Shared.Enums
         IncompatibleLicense = 1,
         CommunityLimitReached = 2,
         IncompatibleInfrastructure = 3,
-        IncompatibleObjectType = 4
+        IncompatibleObjectType = 4,
+        // The licence restrictions that the gRPC report service maps for the renderer.
+        Allowed = None,
+        Unknown = 5,
+        ExceedsLicenseObjectsLimit = 6,
+        NotPresentedInLicense = 7,
+        NotIncludedInLicense = 8
     }
 }

@@ -15,6 +15,10 @@ namespace Cyleno.Reporter.Shared.Enums
         Stopping = 5,
         Rollback = 6,
         InQueue = 7,
-        FailedWithoutStart = 8
+        FailedWithoutStart = 8,
+        // The collecting jobs of 102 name these states in other spellings.
+        Fail = Failed,
+        Warn = Warning,
+        SuccessWithWarnings = Warning
     }
 }

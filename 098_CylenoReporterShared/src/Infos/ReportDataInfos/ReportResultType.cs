@@ -21,6 +21,15 @@ namespace Cyleno.Reporter.Shared.Infos.ReportDataInfos
         NoDataAvailable,
         RootObjectIsMissing,
         LicenceRestricted,
-        WrongUser
+        WrongUser,
+        // The report jobs of 102 name the results in these spellings.
+        Success = Ok,
+        Warning = OkWithWarnings,
+        ServiceUnavailable = UnknownError,
+        NoData = NoDataAvailable,
+        InfrastructureMissing = RootObjectIsMissing,
+        InsufficientLicensing = LicenceRestricted,
+        AccessDenied = WrongUser,
+        SuccessEmpty
     }
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Cyleno.Reporter.PackInstaller.Models.Enums;
+using Cyleno.Reporter.Shared.Infos.DataSources;
 
 namespace Cyleno.Reporter.PackInstaller.Models.PackModels.DataSources;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using SelvoVio;
-using Cyleno.Reporter.PackInstaller.Models.Enums;
+using Cyleno.Reporter.Shared.Enums;
 
 namespace Cyleno.Reporter.PackInstaller.Models.PackModels.Samples;
 
@@ -74,7 +74,7 @@ public class DashboardSampleModel
             string concatString = $"{$"{$"Name_{Name}_"}FreeVersion_{IsFreeVersion}_"}Infrastructure_{Infrastructure}_";
             concatString += $"Layout_{Layout}";
 
-            return concatString.EncryptData();
+            return Encryption.EncryptData(concatString);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using Cyleno.Reporter.PackInstaller.Models.Enums;
+using Cyleno.Reporter.Shared.Enums;
 using Cyleno.Reporter.PackInstaller.Models.PackModels.DataSources;
 using Cyleno.Reporter.PackInstaller.Models.PackModels.Parameters;
 using Cyleno.Reporter.PackInstaller.Models.PackModels.WidgetItems;

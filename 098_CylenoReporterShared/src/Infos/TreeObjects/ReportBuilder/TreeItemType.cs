@@ -8,6 +8,8 @@ namespace Cyleno.Reporter.Shared.Infos.TreeObjects.ReportBuilder
         Folder = 0,
         Report = 1,
         Section = 2,
-        WebViewReport = 3
+        WebViewReport = 3,
+        Views = 4,
+        Charts = 5
     }
 }
