@@ -19,6 +19,8 @@ public enum SatelliteStatus
     Started = Active,
     Running = Active,
     Connected = Active,
+    // A satellite whose manager has not reported a state yet (043's status provider starts every satellite so).
+    NotInitiated = Unknown,
     Starting = 8,
     Connecting = 9,
     InstallingDependencies = 10,

@@ -560,7 +560,7 @@ public class AnalyzeLogs : IJob, IDisposable
     {
         SignatureMatch signatureMatch = new()
         {
-            SignatureId = (Guid)alarm.AlarmId,
+            SignatureId = alarm.AlarmId.Value,
             Title = alarm.Name,
             AgentId = LogSourceAgentId,
             JobId = _jobId,

@@ -96,6 +96,7 @@ namespace MelneRio.Agent.LogAnalyzer.Jobs
             JobStatus? status;
             try
             {
+                _logsPack = CollectLocalLogs(_jobConfig, _config, CancellationTokenSource.Token);
                 _stateReadyToTransfer.Set();
                 // Waits on a pool thread for either event. Index 0 means the transfer finished;
                 // anything else is cancellation, which maps to the recorded stop cause.

@@ -12,4 +12,10 @@ public enum JobStageType
     FailMessage = 4,
     CancelByRequest = 5,
     FinishMessage = 6,
+    // The stages of an analysis job (Jobs/AnalyzeLogs).
+    PrepairingLocalJob = 7,
+    PrepairingRemoteJob = 8,
+    PreparingTask = 9,
+    LogDownloading = 10,
+    LogAnalyzing = 11,
 }

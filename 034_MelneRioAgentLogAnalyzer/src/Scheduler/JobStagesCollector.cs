@@ -22,7 +22,7 @@ public partial class JobStagesCollector
     {
         this._agentId = _agentId;
     }
-    public Guid AddStage(JobStageSeverity severity, JobStageType type, string info, string? ex = null)
+    public JobStage AddStage(JobStageSeverity severity, JobStageType type, string info, string? ex = null)
     {
         var msg = new JobStageMessageInternal
         {
@@ -43,7 +43,7 @@ public partial class JobStagesCollector
             _messages.Add(msg);
         }
 
-        return msg.MsgId;
+        return new JobStage(this, msg.MsgId);
     }
 
     public void AddFailedStage(JobStageSeverity severity, JobStageType type, string info, string? ex = null)

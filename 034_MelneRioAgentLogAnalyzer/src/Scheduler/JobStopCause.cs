@@ -9,4 +9,6 @@ public enum JobStopCause
     Canceled,
     ServiceStop,
     TimeWindowExceed,
+    // No stop was asked for (the jobs start with it; added last so that Finish stays zero).
+    None,
 }

@@ -7,6 +7,9 @@ namespace MelneRio.Agent.LogAnalyzer.Interface.Types
         /// </summary>
         Info,
         Warning,
-        Error
+        Error,
+
+        // The name the LogAnalyzer satellite's jobs (034) give the ordinary severity.
+        Normal = Info
     }
 }

@@ -9,5 +9,10 @@ public enum EAgentTaskStatus
     Running = 1,
     Success = 2,
     Failed = 3,
-    Canceled = 4
+    Canceled = 4,
+
+    // The same states under the names the deployment parts (024, 026, 031) use.
+    Queued = Created,
+    InProgress = Running,
+    Completed = Success
 }

@@ -34,9 +34,52 @@ public static class LoggerOperationExtensions
         logger.WriteText(LogLevel.Warning, null, "[" + caller + "]: " + message);
     }
 
+    public static void FunctionError(this ILogger logger, string message, [CallerMemberName] string? caller = null)
+    {
+        logger.WriteText(LogLevel.Error, null, "[" + caller + "]: " + message);
+    }
+
+    public static void FunctionInfo(this ILogger logger, string? message = null, [CallerMemberName] string? caller = null)
+    {
+        logger.WriteText(LogLevel.Information, null, "[" + caller + "]: " + message);
+    }
+
+    public static void FunctionError(this ILogger logger, string message, Exception ex, [CallerMemberName] string? caller = null)
+    {
+        logger.WriteText(LogLevel.Error, ex, "[" + caller + "]: " + message + ": " + ex.Message);
+    }
+
+    public static void FunctionDebug(this ILogger logger, string message, [CallerMemberName] string? caller = null)
+    {
+        logger.WriteText(LogLevel.Debug, null, "[" + caller + "]: " + message);
+    }
+
+    /// <summary>
+    /// Runs the action; an exception it throws is logged as the caller's error and goes no further.
+    /// </summary>
+    public static void Suppress(this ILogger logger, Action action, [CallerMemberName] string? caller = null)
+    {
+        try
+        {
+            action();
+        }
+        catch (Exception ex)
+        {
+            logger.FunctionError(ex, caller);
+        }
+    }
+
     public static void Information(this ILogger logger, string message)
     {
         logger.WriteText(LogLevel.Information, null, message);
+    }
+
+    /// <summary>
+    /// Logs a message template with its arguments.
+    /// </summary>
+    public static void Information(this ILogger logger, string message, params object?[] args)
+    {
+        logger.LogInformation(message, args);
     }
 
     /// <summary>
@@ -89,6 +132,7 @@ public sealed class LoggerOperation : IDisposable
     private Exception? _error;
     private bool _failed;
     private bool _warned;
+    private LogLevel? _resultLevel;
     private bool _disposed;
 
     public LoggerOperation(ILogger logger, string? name, string? message, LogLevel level = LogLevel.Information,
@@ -171,13 +215,26 @@ public sealed class LoggerOperation : IDisposable
         _resultText = text == null ? ex.Message : $"{text}. {ex.Message}";
     }
 
+    /// <summary>
+    /// The result in one call: with an exception it is an error result, else a success; level (when given) is
+    /// the end line's level in place of the operation's.
+    /// </summary>
+    public void SetResult(Exception? ex, string? text, LogLevel? level = null)
+    {
+        if (ex != null)
+            SetErrorResult(ex, text);
+        else
+            SetSuccessResult(text);
+        _resultLevel = level;
+    }
+
     public void Dispose()
     {
         if (_disposed)
             return;
         _disposed = true;
         _stopwatch.Stop();
-        _logger.WriteText(_failed ? LogLevel.Error : _warned ? LogLevel.Warning : _level, _error,
+        _logger.WriteText(_failed ? LogLevel.Error : _warned ? LogLevel.Warning : _resultLevel ?? _level, _error,
             $"<--{_name} (in {_stopwatch.Elapsed:g}) {_endMessage}{_resultText}");
     }
 }
