@@ -8,5 +8,8 @@ namespace MelneRio.TokenProvider
     public class BadRefreshTokenException : BadTokenException
     {
         private const string DefaultMessage = "Refresh token is not valid";
+
+        public BadRefreshTokenException(string? uiText = null, int? httpErrorCode = null, System.Exception? innerException = null)
+            : base(uiText ?? DefaultMessage, httpErrorCode, null, innerException) { }
     }
 }

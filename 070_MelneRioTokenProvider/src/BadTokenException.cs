@@ -57,6 +57,15 @@ public class BadTokenException : SecurityTokenException
         TypeName = GetType().Name;
     }
 
+    /// <summary>
+    /// The form the provider's own code calls: the HTTP code by name (httpErrorCode) and the inner exception
+    /// third, with the default HResult.
+    /// </summary>
+    public BadTokenException(string uiText, int? httpErrorCode, Exception? innerException = null)
+        : this(uiText, httpErrorCode, null, innerException)
+    {
+    }
+
     public override string ToString()
     {
         StringBuilder sb = new(base.ToString());

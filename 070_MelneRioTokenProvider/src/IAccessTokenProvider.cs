@@ -11,7 +11,7 @@ namespace MelneRio.TokenProvider
     {
         Task<JwtTokenPair> CreateTokenPair(TokenRequestData request, CancellationToken cancel = default);
         Task<JwtTokenPair> TryGetTokenPair(int? tokenId, CancellationToken cancel = default);
-        Task<(DbAccessToken, ClaimsPrincipal)> ReadAndValidateAccessToken(string token, CancellationToken cancel = default);
+        Task<(DbAccessToken rec, ClaimsPrincipal principal)> ReadAndValidateAccessToken(string token, CancellationToken cancel = default);
         Task<JwtSecurityToken> ValidateAccessToken(string token, CancellationToken cancel = default);
         /// <summary>
         /// Synchronous. Reports failure through the return value and the exception out parameter.

@@ -18,7 +18,7 @@ namespace MelneRio.TokenProvider;
 
 internal sealed class TokenProviderImpl(TokenSettings config, JwtTokenHandlerAdapter tokenHandler)
 {
-    private static ILogger Log { get; } = LogProvider.GetLogger(category: "TokenProvider");
+    private static ILogger Log { get; } = LogProvider.GetLogger(logId: "TokenProvider");
 
     private readonly TokenSettings _config          = config;
     private readonly JwtTokenHandlerAdapter _tokenHandler = tokenHandler;
@@ -196,7 +196,7 @@ internal sealed class TokenProviderImpl(TokenSettings config, JwtTokenHandlerAda
 
             if (dbToken.Flags.HasFlag(AccessTokenFlags.Disabled))
             {
-                throw new BadTokenException("Direct link access is disabled", 400);
+                throw new BadTokenException("Direct link access is disabled", httpErrorCode: 400);
             }
 
             // Persistent tokens keep their existing access token id and get no access expiry.

@@ -100,7 +100,7 @@ namespace Cyleno.Reporter.GrpcService
                         new KeyCertificatePair(grpcCertPem, _certProvider.GetCertKey(grpcCert))
                     },
                     null,
-                    SslClientCertificateRequestType.RequestClientCertificateButDontVerify
+                    SslClientCertificateRequestType.RequestButDontVerify
                 );
 
                 await WriteGrpcSettingsToDb(grpcCertPem, CancellationToken.None);

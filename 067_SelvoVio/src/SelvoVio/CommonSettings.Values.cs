@@ -63,6 +63,25 @@ public partial class CommonSettings
 
 	public static bool DetailedLogging => NativeMethods.Get(get_common_handle(), DetailedLoggingDefault);
 
+	// The token provider's settings (the reporter service passes them to its token provider at start).
+
+	public static TimeSpanMinutes TpAccessTokenLifetimeMinutes => NativeMethods.Get(get_common_handle(), TpAccessTokenLifetimeMinutesDefault);
+
+	public static TimeSpanMinutes TpRefreshTokenLifetimeMinutes => NativeMethods.Get(get_common_handle(), TpRefreshTokenLifetimeMinutesDefault);
+
+	public static TimeSpanSeconds TpAccessTokenTimeToleranceSec => NativeMethods.Get(get_common_handle(), TpAccessTokenTimeToleranceSecDefault);
+
+	public static TimeSpanSeconds TpRefreshTokenReuseIntervalSec => NativeMethods.Get(get_common_handle(), TpRefreshTokenReuseIntervalSecDefault);
+
+	/// <summary>
+	/// The key that signs the token provider's tokens (Base64); empty until the provider makes one and stores it.
+	/// </summary>
+	public static string TpSecurityKey
+	{
+		get => NativeMethods.Get(get_common_handle(), TpSecurityKeyDefault);
+		set => NativeMethods.Set(get_common_handle(), value);
+	}
+
 	// Network security and mail settings read by the reporter's email service.
 
 	public static bool UseSystemWebProxy => NativeMethods.Get(get_common_handle(), UseSystemWebProxyDefault);

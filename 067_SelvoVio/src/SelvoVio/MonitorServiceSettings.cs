@@ -401,6 +401,12 @@ namespace SelvoVio
 
         public static int CollectorMetricsParallelSignalsDefault => 20;
 
+        /// <summary>
+        /// No stored default exists; two minutes is the sampling interval the performance retriever (053) assumes
+        /// when it has no earlier sample of a host.
+        /// </summary>
+        public static TimeSpanSeconds CollectorMetricsUpdateIntervalSecDefault => new TimeSpanSeconds(120);
+
         #endregion
 
         #region caldeRex collector
@@ -471,6 +477,11 @@ namespace SelvoVio
         #region EvteTo Cloud Director collector
 
         public static int CollectorVcdHttpRequestRetriesCountDefault => 3;
+        /// <summary>
+        /// No stored default exists; 100 seconds is HttpClient's own request timeout, which the vCloud provider (061)
+        /// replaces with this value.
+        /// </summary>
+        public static TimeSpanSeconds VcdRetrieveDataTimeoutSecDefault => new TimeSpanSeconds(100);
         /// <summary>
         /// A zero-second span is the default.
         /// </summary>

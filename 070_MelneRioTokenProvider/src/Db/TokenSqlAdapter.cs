@@ -74,23 +74,23 @@ namespace MelneRio.TokenProvider.Db
         /// <summary>
         /// Wraps the callback to return a dummy 0, so both overloads share one retry loop.
         /// </summary>
-        public Task ExecuteAsync(Action<SqlCommand> initSqlCommand, Func<SqlCommand, Task> readFuncAsync,
+        public Task ExecuteAsync(Action<SqlCommand> setCommand, Func<SqlCommand, Task> readProc,
             CancellationToken cancel = default)
         {
-            return ExecuteAsync<int>(initSqlCommand, async (cmd) =>
+            return ExecuteAsync<int>(setCommand, async (cmd) =>
             {
-                await readFuncAsync(cmd);
+                await readProc(cmd);
                 return 0;
             }, cancel);
         }
 
         /// <summary>
-        /// Each attempt builds a new command and calls initSqlCommand and readFuncAsync again, so
+        /// Each attempt builds a new command and calls setCommand and readProc again, so
         /// both must be safe to repeat. There are at most MaxSqlRetryOnFailureCount retries: a
         /// limit of 3 gives 4 attempts, and 0 gives a single attempt.
         /// </summary>
-        public async Task<T> ExecuteAsync<T>(Action<SqlCommand> initSqlCommand,
-            Func<SqlCommand, Task<T>> readFuncAsync, CancellationToken cancel = default)
+        public async Task<T> ExecuteAsync<T>(Action<SqlCommand> setCommand,
+            Func<SqlCommand, Task<T>> readProc, CancellationToken cancel = default)
         {
             SqlCommand command = null;
             for (int retryCount = 0; ; retryCount++)
@@ -100,7 +100,7 @@ namespace MelneRio.TokenProvider.Db
                     if (Connection.State != ConnectionState.Open)
                         await Connection.OpenAsync(cancel);
                     // Detaches parameters from the previous attempt's command. A SqlParameter can
-                    // belong to only one collection, so without this initSqlCommand could not add
+                    // belong to only one collection, so without this setCommand could not add
                     // the same objects again.
                     command?.Parameters.Clear();
                     command = Connection.CreateCommand();
@@ -108,7 +108,7 @@ namespace MelneRio.TokenProvider.Db
                     {
                         command.Connection = Connection;
                         command.CommandTimeout = (int)AccessTokenProvider.Config.SqlCommandTimeout.TotalSeconds;
-                        initSqlCommand(command);
+                        setCommand(command);
                         // A parameter with a null Value is sent as not supplied, while
                         // DBNull.Value is sent as SQL NULL.
                         foreach (SqlParameter param in command.Parameters)
@@ -119,7 +119,7 @@ namespace MelneRio.TokenProvider.Db
 
                         // Cancellation is checked after setup, just before the command runs.
                         cancel.ThrowIfCancellationRequested();
-                        T result = await readFuncAsync(command);
+                        T result = await readProc(command);
                         return result;
                     }
                 }

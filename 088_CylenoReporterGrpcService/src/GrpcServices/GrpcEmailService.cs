@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
 using Serilog;
-using Cyleno.Reporter.GrpcService.GrpcEmailServiceProto;
+using GrpcEmailServiceProto;
 using Cyleno.Reporter.GrpcShared.Email;
 using Cyleno.Reporter.GrpcShared.Interfaces;
 using Cyleno.Reporter.Shared.Interfaces;

@@ -17,7 +17,7 @@ namespace Cyleno.Reporter.GrpcService.GrpcServices
     {
         private readonly IWebApiAccessManager _accessManager;
 
-        private static readonly ILogger Log = LogProvider.GetLogger(null, null, LogCategory.WebClient);
+        private static readonly ILogger Log = LogProvider.GetLogger(null, "WebClient");
 
         public GrpcTokenService(IWebApiAccessManager accessManager)
         {
@@ -52,7 +52,7 @@ namespace Cyleno.Reporter.GrpcService.GrpcServices
                 }
 
                 // Authorize with Local flag, but without caching (compatibility with Licensing API, eval version and grpc client)
-                var authResult = await _accessManager.Authorize(request.Username, request.Password, MelneRio.Enums.AccessTokenFlags.Local, resource: "Setup", cacheToken: false, null, null, context.CancellationToken);
+                var authResult = await _accessManager.Authorize(request.Username, request.Password, MelneRio.Enums.AccessTokenFlags.Local, ticketPurpose: "Setup", limitedDomainAccess: false, null, null, context.CancellationToken);
                 var identity = authResult.Identity;
 
                 // An unauthorized result that carries its own error rethrows that error, so

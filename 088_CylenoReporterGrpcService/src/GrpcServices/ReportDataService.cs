@@ -309,7 +309,7 @@ namespace Cyleno.Reporter.GrpcService.GrpcServices
       public override async Task<VmrReportResponse> GetVmrReport(ReportRequest request, ServerCallContext callContext)
       {
          _logger.Info($"Get Vmr report with ID '{request.ReportId}'");
-         List<VmrReportDto> reportModels = await _melneRioReportService.GetVmrReports(request.ReportId, cancellationToken: callContext.CancellationToken);
+         List<VmrReportDto> reportModels = await _melneRioReportService.GetVmrReports(request.ReportId, null, cancellationToken: callContext.CancellationToken);
          _logger.Info("Create Vmr report response");
          return reportModels.Select(CreateVmrReportResponse).FirstOrDefault();
       }

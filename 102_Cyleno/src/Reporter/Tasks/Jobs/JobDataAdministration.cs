@@ -115,7 +115,7 @@ public class JobDataAdministration : IScheduleTaskInstance
     {
         return context.InvokeStoredProcedureAsync("[reporting].[DeleteOutOfDateData]",
             c => c.ExecuteNonQueryAsync(cancelToken),
-            cancelToken: cancelToken,
+            cancel: cancelToken,
             parameters:
             [
                 new ProcedureParameter("DeletionBatch", DbType.Int32, ReporterSettings.JobDataAdmDeletionBatch),
@@ -130,7 +130,7 @@ public class JobDataAdministration : IScheduleTaskInstance
     {
         return context.InvokeStoredProcedureAsync("[audit].[DeleteOutOfDateAuditData]",
             c => c.ExecuteNonQueryAsync(cancelToken),
-            cancelToken: cancelToken);
+            cancel: cancelToken);
     }
 
     /// <summary>

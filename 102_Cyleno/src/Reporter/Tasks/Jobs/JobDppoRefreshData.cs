@@ -67,7 +67,7 @@ public class JobDppoRefreshData : IScheduleTaskInstance
 
                 return c.ExecuteNonQueryAsync(cancel);
             },
-            cancelToken: cancel);
+            cancel: cancel);
 
         await Session.AddSessionLogInfoAsync("The Threat Center data has been updated.");
     }
