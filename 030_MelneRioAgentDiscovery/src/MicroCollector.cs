@@ -41,7 +41,7 @@ public class MicroCollector : ICylenoProductsDetector
 
     public async Task<MonitoredProductsInfo> GetInstalledProductsAsync(bool collectRuntimeInfo, CancellationToken cancellationToken)
     {
-        using MsLogOperation logOp = _logger.Operation(message: null, level: LogLevel.Trace, writeFunctionLog: false);
+        using MsLogOperation logOp = _logger.Operation(message: null, logLevel: LogLevel.Trace, writeFunctionLog: false);
         try
         {
             VbrInstanceInfo vbrInfo = await CollectVbrInfo(collectRuntimeInfo, cancellationToken);
@@ -107,7 +107,7 @@ public class MicroCollector : ICylenoProductsDetector
             using ServiceController controller = new(serviceName);
             var status = controller.Status;
             _logger.FunctionDebug($"{serviceName}: {status}");
-            return status == ServiceControllerStatus.Running ? AgentMonitoredProductStatus.Installed : AgentMonitoredProductStatus.NotInstalled;
+            return status == ServiceControllerStatus.Running ? AgentMonitoredProductStatus.Running : AgentMonitoredProductStatus.NotInstalled;
         }
         catch (InvalidOperationException ex) when ((ex.InnerException as System.ComponentModel.Win32Exception)?.NativeErrorCode == Win32ErrorServiceDoesNotExists)
         {
@@ -151,7 +151,7 @@ public class MicroCollector : ICylenoProductsDetector
 
             if (stdout.Contains("LoadState=not-found"))
                 return AgentMonitoredProductStatus.Unknown;
-            return stdout.Contains("ActiveState=active") ? AgentMonitoredProductStatus.Installed : AgentMonitoredProductStatus.NotInstalled;
+            return stdout.Contains("ActiveState=active") ? AgentMonitoredProductStatus.Running : AgentMonitoredProductStatus.NotInstalled;
         }
         catch (Exception e)
         {
@@ -186,7 +186,7 @@ public class MicroCollector : ICylenoProductsDetector
                 Cyleno.DM.Requester.Issues.Target.UntrustedCertificate untrusted => untrusted.Accept(),
                 Cyleno.DM.Requester.Issues.Break.Break b => b.Accept(),
                 Cyleno.DM.Requester.Issues.Target.InvalidTransport => throw new UnrecoverableException($"Unable to access IdentityService due to broken transport"),
-                _ => ((Feedback)issue).Resolve(Solution.Abort())
+                _ => issue.Resolve(Solution.Abort())
             })
             .Disposable();
     }
@@ -205,8 +205,8 @@ public class MicroCollector : ICylenoProductsDetector
                 {
                     result.HighAvailabilityEnabled = unit["IsHighAvailabilityEnabled"].Get<bool>();
                     result.Role = unit["IsPrimaryNode"].Get<bool>()
-                        ? VbrHighAvailabilityRole.Active
-                        : VbrHighAvailabilityRole.Passive;
+                        ? VbrHighAvailabilityRole.Primary
+                        : VbrHighAvailabilityRole.Secondary;
                 }
             }
             catch (Exception ex)
@@ -232,11 +232,11 @@ public class MicroCollector : ICylenoProductsDetector
             HighAvailability = new VbrHighAvailabilityInfo
             {
                 HighAvailabilityEnabled = Config.ProductsMonitoring.VbrRoleTest != null,
-                Role = Config.ProductsMonitoring.VbrRoleTest ?? VbrHighAvailabilityRole.Active
+                Role = Config.ProductsMonitoring.VbrRoleTest ?? VbrHighAvailabilityRole.Primary
             }
         };
 
-        if (!collectRuntimeInfo || result.Status != AgentMonitoredProductStatus.Installed)
+        if (!collectRuntimeInfo || result.Status != AgentMonitoredProductStatus.Running)
         {
             return result;
         }
@@ -275,7 +275,7 @@ public class MicroCollector : ICylenoProductsDetector
             Status = await GetEmProductStatus(cancellationToken),
         };
 
-        if (!collectRuntimeInfo || result.Status != AgentMonitoredProductStatus.Installed)
+        if (!collectRuntimeInfo || result.Status != AgentMonitoredProductStatus.Running)
         {
             return result;
         }

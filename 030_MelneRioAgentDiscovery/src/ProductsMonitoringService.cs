@@ -45,7 +45,7 @@ public class ProductsMonitoringService : IProductsMonitoringService, IDisposable
             return;
         }
 
-        using MsLogOperation logOp = _logger.Operation(message: null, level: LogLevel.Trace, writeFunctionLog: false);
+        using MsLogOperation logOp = _logger.Operation(message: null, logLevel: LogLevel.Trace, writeFunctionLog: false);
         try
         {
             MonitoredProductsInfo productsInfo = await _productsDetector.GetInstalledProductsAsync(Config.CollectRuntimeInfo, cancellationToken);

@@ -62,5 +62,6 @@ namespace MelneRio.Enums
         ScvmmUnsupported = -2137260016,
         COMADD_E_VERSION = -2137260015,
         COMADD_E_PRODUCTVERSION = -2137260014,
+        DataProviderNotImplementedVcdServerVersion = -2137260013,
     }
 }

@@ -13,6 +13,7 @@ using Cyleno.Deployment.Implementation.Tasks;
 using Cyleno.Deployment.Implementation.TaskBuilders;
 using MelneRio.Agent.Interface.Models;
 using MelneRio.Agent.Interface.Models.Deployment;
+using MelneRio.Agent.Interface.Models.AgentTasks;
 
 namespace MelneRio.Agent.Deployment.Scenarios.Activities.Builders
 {
@@ -35,6 +36,15 @@ namespace MelneRio.Agent.Deployment.Scenarios.Activities.Builders
             _agentTaskId = agentTaskId;
             _scenario = scenario;
             _priority = priority;
+        }
+
+        /// <summary>
+        /// The activity, ready to be queued: its scenario is the task type, its priority level the queue's.
+        /// </summary>
+        public TordeToActivityParameters Build()
+        {
+            return new TordeToActivityParameters(_agentId.Value.ToString(), _activityId, GetActivityDto(), _agentTaskId,
+                (int)_scenario, string.Empty, 1, _priority.Priority);
         }
 
         /// <summary>

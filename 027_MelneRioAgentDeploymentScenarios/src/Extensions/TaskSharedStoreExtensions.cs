@@ -72,7 +72,7 @@ internal static class TaskSharedStoreExtensions
     /// <param name="key"> The key of the value to retrieve.</param>
     /// <param name="defaultValue"> The default value to return if the key is not found.</param>
     /// <returns> The value associated with the key, or the default value if the key is not found.</returns>
-    public static T GetAsOrDefault<T>(this ITaskSharedStore store, string key, T defaultValue)
+    public static T GetAsOrDefault<T>(this ITaskSharedStore store, string key, T defaultValue = default)
     {
         // The default is used only when the key is absent. A key that is present with a value of
         // another type still throws on the cast.

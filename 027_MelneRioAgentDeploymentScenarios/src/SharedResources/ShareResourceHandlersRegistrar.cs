@@ -20,7 +20,7 @@ namespace MelneRio.Agent.Deployment.Scenarios.Activities.SharedResources
         /// The server variant uses the remote factory, which signs in with user credentials and
         /// validates certificates by thumbprint.
         /// </summary>
-        public static void RegisterCylenoUpdaterHandlersForServer(SharedResourceHandlerProvider handlerProvider, RequestPoolManager requestPool,
+        public static void RegisterCylenoUpdaterHandlersForServer(this SharedResourceHandlerProvider handlerProvider, RequestPoolManager requestPool,
             IResourceHandlerRepository handlerRepository, IHttpClientProvider httpClientProvider, IIdentityServiceClientFactory idsClientFactory, ILogger logger)
         {
             var loggerAdapter = new DeploymentLoggerAdapter(logger);
@@ -32,7 +32,7 @@ namespace MelneRio.Agent.Deployment.Scenarios.Activities.SharedResources
         /// The agent variant uses the local factory, which obtains tokens from the local identity
         /// service and its fixed certificate validator.
         /// </summary>
-        public static void RegisterCylenoUpdaterHandlersForAgent(SharedResourceHandlerProvider handlerProvider, RequestPoolManager requestPool,
+        public static void RegisterCylenoUpdaterHandlersForAgent(this SharedResourceHandlerProvider handlerProvider, RequestPoolManager requestPool,
             IResourceHandlerRepository handlerRepository, IHttpClientProvider httpClientProvider, IIdentityServiceClientFactory idsClientFactory, ILogger logger)
         {
             var loggerAdapter = new DeploymentLoggerAdapter(logger);

@@ -3,7 +3,7 @@ using Cyleno.Deployment.Abstract;
 using Cyleno.Deployment.Implementation;
 using Cyleno.Deployment.Implementation.Core;
 using MelneRio.Agent.Deployment.Distribution.Implementations;
-using MelneRio.Agent.Security.HandshakeToken;
+using MelneRio.Agent.Security.Models;
 
 namespace MelneRio.Agent.Deployment.Scenarios.Activities.Tasks;
 
@@ -59,7 +59,7 @@ internal class GenerateHandshakeTokenTask : ITask
             host, port, tokenLifetimeHours, _loggerFactory);
         // Called with CancellationToken.None, so a cancelled deployment does not stop token
         // creation.
-        IHandshakeToken handshakeToken = await handshakeTokenFactory.CreateAsync(CancellationToken.None);
+        HandshakeToken handshakeToken = await handshakeTokenFactory.CreateAsync(CancellationToken.None);
 
         return handshakeToken.GetTokenBytes();
     }

@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Logging;
+using Cyleno.Deployment.Implementation;
 using Cyleno.Deployment.Implementation.DeploymentTransport;
 using MelneRio.Agent.Interface;
 using System;

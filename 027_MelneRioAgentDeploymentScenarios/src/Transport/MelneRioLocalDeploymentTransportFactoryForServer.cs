@@ -1,7 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
+using Cyleno.Deployment.Implementation;
 using Cyleno.Deployment.Implementation.DeploymentTransport;
-using MelneRio.Agent.Deployment.Interface;
 using MelneRio.Agent.Interface;
 using MelneRio.Agent.Interface.HostInterfaces;
 using MelneRio.Agent.Security.Certificates.Deployment;

@@ -56,7 +56,7 @@ internal class LocalAgentCertificateManager : AgentCertificateManager
         var config = _configProvider.GetAgentConfig();
 
         // Unlike the base generator, which receives only InstanceId, this also includes AgentId.
-        return new AgentInfo(config.AgentId, config.InstanceId, DnsNameResolver.ResolveHostName());
+        return new AgentInfo(config.AgentId, config.InstanceId, DnsNameResolver.ResolveHostName(), MelneRio.Agent.Core.OneAgentConstants.ExecutingAssemblyFileVersion);
     }
 
     private X509Certificate2 GetRootCertificate()

@@ -84,6 +84,27 @@ internal class AgentContractService : IAgentContract
         }
     }
 
+    /// <summary>
+    /// A satellite process that connected to the agent's satellite server registers here: its channel is tied to
+    /// its manager, and it gets the agent's status.
+    /// </summary>
+    public SatelliteRegistrationResult RegisterSatelliteConnection(SatelliteConnectionRegistrationInfo registrationInfo)
+    {
+        using var logOp = _logger.Operation($"{registrationInfo}");
+        try
+        {
+            _satellitesRunnerManager.OnSatelliteConnected(registrationInfo, InvocationContext.Current.EndPoint);
+            var result = SatelliteRegistrationResult.Success(GetAgentStatusInfo());
+            logOp.SetSuccessResult(result.Message);
+            return result;
+        }
+        catch (Exception ex)
+        {
+            logOp.SetErrorResult(ex);
+            throw;
+        }
+    }
+
     public void ChangeWorkMode(AgentWorkMode mode)
     {
         using var logOp = _logger.Operation($"new AgentWorkMode: {mode}", null, false, true);
@@ -174,9 +195,9 @@ internal class AgentContractService : IAgentContract
             var result = ex switch
             {
                 InvalidPackageException or FileValidationException => PackageInstallResponse.ResultEnum.InvalidPackage,
-                PackageVersionDowngradeException => PackageInstallResponse.ResultEnum.DowngradeDenied,
-                PackageVersionEqualsException => PackageInstallResponse.ResultEnum.WrongVersion,
-                _ => PackageInstallResponse.ResultEnum.InternalError,
+                PackageVersionDowngradeException => PackageInstallResponse.ResultEnum.VersionDowngrade,
+                PackageVersionEqualsException => PackageInstallResponse.ResultEnum.VersionEquals,
+                _ => PackageInstallResponse.ResultEnum.FailedToInstall,
             };
             logOp.SetWarningResult(ex, ex.GetFullMessage());
             return new PackageInstallResponse(result, ex);

@@ -1,4 +1,5 @@
 using System;
+using Cyleno.Deployment.Abstract;
 using Cyleno.Deployment.Implementation.Dto;
 
 namespace Cyleno.Deployment.Implementation;
@@ -8,7 +9,7 @@ namespace Cyleno.Deployment.Implementation;
 /// built for.
 /// </summary>
 [Serializable]
-public class ActivityParameters
+public class ActivityParameters : IActivityParameters
 {
     public ActivityParameters(string agentId, Guid activityGuid, ActivityDto? activityDto, int taskId, int taskType, string taskTypeExtensionId, int engineVersion)
     {

@@ -36,7 +36,7 @@ public class DeploymentActivityParametersStore : IDeploymentActivityParametersSt
 
     public void Add(DeploymentActivityParametersModel item)
     {
-        using var _ = _logger.Operation(level: LogLevel.Trace);
+        using var _ = _logger.Operation(logLevel: LogLevel.Trace);
 
         // Uses the result of the repository, because it may carry the assigned SequenceNumber.
         item = _repository.Add(item);
@@ -77,7 +77,7 @@ public class DeploymentActivityParametersStore : IDeploymentActivityParametersSt
 
     public void Remove(Guid activityId)
     {
-        using var _ = _logger.Operation(level: LogLevel.Trace);
+        using var operation = _logger.Operation(logLevel: LogLevel.Trace);
         _repository.Remove(activityId);
         Items.TryRemove(activityId, out _);
     }

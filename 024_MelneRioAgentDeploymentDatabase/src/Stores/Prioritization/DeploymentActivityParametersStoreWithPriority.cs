@@ -39,7 +39,7 @@ internal class DeploymentActivityParametersStoreWithPriority : IDeploymentActivi
 
     public void Add(DeploymentActivityParametersModel item)
     {
-        using var _ = _logger.Operation($"{item}", level: LogLevel.Trace);
+        using var _ = _logger.Operation($"{item}", logLevel: LogLevel.Trace);
 
         // One lock covers Add, GetNext and Remove, because the enumerators keep mutable position
         // state.

@@ -5,7 +5,7 @@ using MelneRio.Agent.Deployment.Scenarios.Activities.Extensions;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using IDeploymentTaskLogger = Cyleno.Deployment.Implementation.Log.IDeploymentTaskLogger;
+using IDeploymentTaskLogger = Cyleno.Deployment.Implementation.TaskLog.IDeployTaskLogger;
 using TaskStoreKeys = MelneRio.Agent.Deployment.Scenarios.Activities.Tasks.Keys.TaskStoreKeys;
 
 namespace MelneRio.Agent.Deployment.Scenarios.Activities.Tasks.Common

@@ -34,5 +34,7 @@ internal class AgentAttributeKeys : KeySet
 
     public string CurrentVersionInstalledKey => GetKey(nameof(CurrentVersionInstalledKey));
 
+    public string HandshakeTokenKey => GetKey(nameof(HandshakeTokenKey));
+
     public AgentHostKeys AgentHostKeys { get; }
 }
