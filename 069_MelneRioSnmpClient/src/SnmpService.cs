@@ -210,7 +210,8 @@ namespace MelneRio.SnmpClient
         {
             // the time is measured in hundredths of a second since boot.
             // sysUpTime is a 32-bit unsigned value. It will overflow after 497 days.
-            return (uint) (GetTickCount64() / 10);
+            // kernel32 exists only on Windows; elsewhere the runtime's tick count is the same time since boot.
+            return (uint) ((OperatingSystem.IsWindows() ? GetTickCount64() : (ulong) Environment.TickCount64) / 10);
         }
 
         #endregion

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
 using Microsoft.Data.SqlClient;
-using MelneRio.Settings;
+using SelvoVio;
 using Impl = cyleno.one.tokenprovider.AccessTokenProvider._Impl;
 using NativeAccessTokenProvider = cyleno.one.tokenprovider.AccessTokenProvider;
 

@@ -7,8 +7,8 @@ namespace Cyleno.ServiceNow.Client
     /// </summary>
     public class SNowInvalidOperationException : SNowException
     {
-        public SNowInvalidOperationException(string message = null, Exception innerException = null, int? httpCode = null)
-            : base(message ?? innerException?.Message, innerException, httpCode, SNowErrorTypes.InvalidOperationError)
+        public SNowInvalidOperationException(string message = null, Exception innerException = null, int? statusCode = null)
+            : base(message ?? innerException?.Message, innerException, statusCode, SNowErrorTypes.InvalidOperationError)
         {
         }
     }

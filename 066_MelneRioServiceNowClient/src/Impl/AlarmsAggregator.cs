@@ -182,7 +182,7 @@ namespace MelneRio.ServiceNow.Client.Impl
         /// </summary>
         public async Task ForgetAlarmIncidents(long alarmId, CancellationToken cancel = default)
         {
-            using var logOp = Log.Operation($"AlarmId: {alarmId}", method: "ForgetAlarmIncidents");
+            using var logOp = Log.Operation($"AlarmId: {alarmId}", operation: "ForgetAlarmIncidents");
             try
             {
                 // ReSharper disable once UsingStatementResourceInitialized

@@ -64,7 +64,7 @@ namespace MelneRio.ServiceNow.Client.Impl
             LogProvider.SetConfig(logId, c => c
                 .MinimumLevel.Is(logLevel)
                 .WriteTo.RollingFile(Path.Combine(directory, $"{logName}.log"),
-                    sizeLimit: sizeLimit, retainedFileCountLimit: 10));
+                    fileSizeLimitBytes: sizeLimit, fileslimit: 10));
         }
 
         public static StartInfo FillConfigValues(StartInfo info, object options)

@@ -1,0 +1,4 @@
+// LoggerConfigurator.cs names this namespace and takes no type from it; it declares nothing elsewhere.
+namespace NetSec
+{
+}
