@@ -56,6 +56,9 @@ namespace MelneRio.Collector
         Added = 0,
         Updated = 1,
         Removed = 2,
+        // The names the collector foundation (050) and the metric loops (053) use.
+        Insert = Added,
+        Update = Updated,
     }
     [ComVisible(true)]
     [Guid("07BF26AF-CDB8-4618-97E8-18179394F371")]
@@ -105,6 +108,9 @@ namespace MelneRio.Collector
         ClassPool = 4,
         DatabaseStorage = 5,
         ConcurrencyGroupPool = 6,
+        // The names the collector foundation's pools (050) use.
+        TargetTask = Task,
+        Class = ClassPool,
     }
     public enum EInstantiationStatus {
         Undefined = -1,
@@ -150,6 +156,9 @@ namespace MelneRio.Collector
         Byte = 5,
         UInt = 20,
         Double = 21,
+        // Used by the metric loops (053).
+        DateTime = 22,
+        Integer = Int,
         Reference = 100,
         Predicate = 200,
         Method = 300,
@@ -180,6 +189,8 @@ namespace MelneRio.Collector
         Enum = __Common + 0x3,
         SCSV = __Common + 0x4,
         Binary = __Common + 0x5,
+        // A DateTime in UTC (the metric loops, 053).
+        UTC = __Common + 0x6,
         #endregion 
         #region Backup 
         __Backup = 0x1000,
@@ -203,12 +214,21 @@ namespace MelneRio.Collector
         Failure = 2,
         Completion = 3,
         Cancellation = 4,
+        // The names the collector foundation's method items (050) use.
+        StateEvent = State,
+        BeginEvent = Begin,
+        FailureEvent = Failure,
+        CompletionEvent = Completion,
+        CancellationEvent = Cancellation,
     }
     [ComVisible(true)]
     [Guid("8A97B493-95DC-467E-93E8-42E34FE9BD25")]
     public enum EMethodCallFailureType {
         Unspecified = 0,
         Timeout = 1,
+        // A call that failed with an error, or that failed after it was cancelled (050's method items).
+        MethodCallFailureTypeRuntimeError = 2,
+        MethodCallFailureTypeCancel = 3,
     }
     [ComVisible(true)]
     [Guid("932CE8C8-A690-4308-B29D-8DE581114CDA")]
@@ -217,6 +237,11 @@ namespace MelneRio.Collector
         Active = 1,
         Completed = 2,
         Cancelled = 3,
+        // The names the collector foundation's method items (050) use; a call ended by cancellation is Failed.
+        MethodCallStateNone = Ready,
+        MethodCallStateExecuting = Active,
+        MethodCallStateCompleted = Completed,
+        MethodCallStateFailed = 4,
     }
     [ComVisible(true)]
     [Guid("1582C89C-5C63-4CF4-B5B8-1159153FBC21")]
@@ -228,6 +253,8 @@ namespace MelneRio.Collector
         String = 3,
         Guid = 4,
         DateTime = 5,
+        // A property of any other type (050's property items).
+        Other = 6,
     }
     public enum EResourcePurpose {
         Default = 0,
@@ -274,6 +301,9 @@ namespace MelneRio.Collector
         Stopping = 5,
         Stopped = 6,
         Error = 7,
+        // The collector foundation's tasks (050): deployed but not run yet, and the name it gives Error.
+        Assigned = 8,
+        Failed = Error,
     }
     [ComVisible(true)]
     [Guid("23F3ACBA-F6C0-4EC5-AEE4-153C05FD3AA5")]

@@ -10,5 +10,7 @@ public enum ConnectionTarget {
   CylenoEmDis,
   CylenoEmWmi,
   CylenoEmAny,
-  WindowsWmi
+  WindowsWmi,
+  // The name the metric loops (053) use for the Windows root\cimv2 target.
+  WmiSystemCimV2 = WindowsWmi
 }

@@ -24,6 +24,9 @@ using MelneRio.Agent.DataCollectionService.Interface;
 using MelneRio.Enums;
 using MelneRio.NetSec;
 using MelneRio.Net;
+// Both Interaction and Message declare a Message, and System.Net an Authorization: the requester's are meant.
+using Message = Cyleno.DM.Requester.Message.Message;
+using Authorization = Cyleno.DM.Requester.Authorization.Authorization;
 
 
 namespace MelneRio.Collector.Foundation.Connector;
@@ -172,6 +175,19 @@ public static class ConnectorFactory
         }
 
         public IHost Host { get; }
+
+        /// <summary>
+        /// Reads the host's Win32_OperatingSystem over its Windows management target.
+        /// </summary>
+        public async Task<OperatingSystem> GetOperatingSystem(CancellationToken cancellationToken)
+        {
+            await using var target = new WindowsWmiTarget(this);
+            var response = await target.Post(Message.Factory.Class("Win32_OperatingSystem").Select().Create(), cancellationToken);
+            await foreach (var unit in response.Enumerate(cancellationToken).WithCancellationTimeout(CancellationTimeout, cancellationToken))
+                return new OperatingSystem(PlatformID.Win32NT, Version.Parse(unit[(INode.Token)"Version"].Get<string>()));
+
+            throw new HResultException($"No operating system reported by '{Host.Name}'", ErrorCode.E_TargetUnavailable);
+        }
 
         public void ResetServiceController(object? serviceController)
         {
@@ -353,24 +369,36 @@ public static class ConnectorFactory
 
         private class VbrDisTarget(Connector connector) : BaseTarget(connector, ConnectionTarget.CylenoVbrDis)
         {
+            public override Cyleno.DM.Requester.Target.Target GetTarget() =>
+                Cyleno.DM.Requester.Target.Target.Factory.Address(Host.Name).Cyleno().DataIntegrationService().BackupServer().Authorization(GetDisAuthorization()).Create();
         }
 
         private class EmDisTarget(Connector connector) : BaseTarget(connector, ConnectionTarget.CylenoEmDis)
         {
+            public override Cyleno.DM.Requester.Target.Target GetTarget() =>
+                Cyleno.DM.Requester.Target.Target.Factory.Address(Host.Name).Cyleno().DataIntegrationService().EnterpriseManager().Authorization(GetDisAuthorization()).Create();
         }
 
         private class VbrWmiTarget(Connector connector) : BaseTarget(connector, ConnectionTarget.CylenoVbrWmi)
         {
+            public override Cyleno.DM.Requester.Target.Target GetTarget() =>
+                Cyleno.DM.Requester.Target.Target.Factory.Address(Host.Name).Management().Cyleno().BackupServer().Authorization(GetWmiAuthorization()).Create();
+
             protected override bool IsStrobingSupported => true;
         }
 
         private class EmWmiTarget(Connector connector) : BaseTarget(connector, ConnectionTarget.CylenoEmWmi)
         {
+            public override Cyleno.DM.Requester.Target.Target GetTarget() =>
+                Cyleno.DM.Requester.Target.Target.Factory.Address(Host.Name).Management().Cyleno().EnterpriseManager().Authorization(GetWmiAuthorization()).Create();
+
             protected override bool IsStrobingSupported => true;
         }
 
         private class WindowsWmiTarget(Connector connector) : BaseTarget(connector, ConnectionTarget.WindowsWmi)
         {
+            public override Cyleno.DM.Requester.Target.Target GetTarget() =>
+                Cyleno.DM.Requester.Target.Target.Factory.Address(Host.Name).Management().Windows().Default().Authorization(GetWmiAuthorization()).Create();
         }
 
         private abstract class BaseTargetSelector : ITarget, IDisposable, IAsyncDisposable

@@ -9,6 +9,8 @@ using Cyleno.DM.Requester.Message;
 using MelneRio.Collector.Foundation;
 using MelneRio.Collector.Foundation.Connector;
 using MelneRio.Metrics.Performance;
+// Interaction and Message both declare a Message: the requester message is meant.
+using Message = Cyleno.DM.Requester.Message.Message;
 
 namespace MelneRio.Collector.Metrics.Performance.Loader
 {

@@ -58,5 +58,8 @@ class Destination :
     /// Expects a node already shaped like a request and narrows it to its target section.
     /// </summary>
     public Destination(INode node) : base(node[Request.label.Request.Target._Name]) { }
-    public Destination(Request request, int target) : base(Convert(request, target)) { }
+    /// <summary>
+    /// Narrowed to the target section like the constructor above, which the management extensions read.
+    /// </summary>
+    public Destination(Request request, int target) : base(Convert(request, target)?[Request.label.Request.Target._Name]) { }
 }

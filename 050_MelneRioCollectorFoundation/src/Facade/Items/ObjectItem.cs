@@ -40,10 +40,10 @@ public class ObjectItem :
 
     #region ISerializable
 
-    public virtual object Serialize(Enums.ESerializationMethod method)
+    public virtual object Serialize(ESerializationMethod method)
         => throw new NotSupportedException();
 
-    public virtual Enums.ESerializationMethod Deserialize(object data)
+    public virtual ESerializationMethod Deserialize(object data)
         => throw new NotSupportedException();
 
     #endregion

@@ -1,8 +1,9 @@
 using System.Diagnostics.CodeAnalysis;
 
-using Fluent = MelneRio.Collector.Foundation.Apus.Dust.Cancellation.CancellationTokenExtenstion.fluent;
-
 namespace MelneRio.Collector.Foundation.Apus.Dust.Cancellation;
+
+// Inside the namespace, so that Fluent names this alias rather than the namespace Apus.Fluent.
+using Fluent = MelneRio.Collector.Foundation.Apus.Dust.Cancellation.CancellationTokenExtenstion.fluent;
 
 [SuppressMessage(category: "Roslynator",
                  checkId: "RCS1226: Add paragraph to the public comment documentation",

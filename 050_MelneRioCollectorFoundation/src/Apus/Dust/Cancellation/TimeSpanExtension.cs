@@ -1,8 +1,9 @@
 using System.Diagnostics.CodeAnalysis;
 
-using Fluent = MelneRio.Collector.Foundation.Apus.Dust.Cancellation.TimeSpanExtension.fluent;
-
 namespace MelneRio.Collector.Foundation.Apus.Dust.Cancellation;
+
+// Inside the namespace, so that Fluent names this alias rather than the namespace Apus.Fluent.
+using Fluent = MelneRio.Collector.Foundation.Apus.Dust.Cancellation.TimeSpanExtension.fluent;
 
 [SuppressMessage("Roslynator", "RCS1226:Add paragraph to the public comment documentation",
                  Justification = "We need fluent API")]

@@ -157,7 +157,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
                 _ManagementUserId = id;
             }
 
-            public override void SetManagementUser(Instance.Instance instance)
+            public override void SetManagementUser(Apus.Instance.Instance instance)
             {
                 // The 'as' cast yields null for an instance of another type, so passing a non-user
                 // silently clears the user instead of failing.
@@ -174,7 +174,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
                 _ManagementHostId = id;
             }
 
-            public override void SetManagementHost(Instance.Instance instance)
+            public override void SetManagementHost(Apus.Instance.Instance instance)
             {
                 // As with the user, an instance that is not a Host is passed on as null.
                 _ManagementCore.Value.SetHost(instance as Instance.Host);

@@ -6,10 +6,10 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management;
 /// Management transport; every operation returns an Outcome and takes its own options set.
 /// </summary>
 internal interface IChannel {
-  Task<Outcome> Query(string query, EnumerationOptionsSet options, CancellationToken cancellation);
+  Task<Apus.Outcome> Query(string query, EnumerationOptionsSet options, CancellationToken cancellation);
   /// <summary>
   /// Input maps parameter names to values for the method invoked on the object at path.
   /// </summary>
-  Task<Outcome> Call(string path, string method, Dictionary<string, object> input, InvocationOptionsSet options, CancellationToken cancellation);
-  Task<Outcome> Get(string path, GettingOptionsSet options, CancellationToken cancellation);
+  Task<Apus.Outcome> Call(string path, string method, Dictionary<string, object> input, InvocationOptionsSet options, CancellationToken cancellation);
+  Task<Apus.Outcome> Get(string path, GettingOptionsSet options, CancellationToken cancellation);
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Management;
 
-using MelneRio.Collector.Foundation.Apus.Connection.Manager;
+using static MelneRio.Collector.Foundation.Apus.Connection.Manager;
 
 namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
 {

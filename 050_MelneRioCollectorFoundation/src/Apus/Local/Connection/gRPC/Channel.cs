@@ -12,8 +12,6 @@ using MelneRio.Collector.Foundation.Apus.Local.Log;
 
 namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
 {
-    using Outcome = MelneRio.Collector.Foundation.Apus.Outcome;
-
     public partial class Channel : Apus.Connection.Channel, IChannelConnectionService, IChannel
     {
         #region public types
@@ -45,8 +43,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
 
         public interface sExecute
         {
-            Task<Outcome> Execute();
-            Task<Outcome> Execute(CancellationToken cancellation);
+            Task<Apus.Outcome> Execute();
+            Task<Apus.Outcome> Execute(CancellationToken cancellation);
         }
 
 
@@ -170,13 +168,13 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
 
             #region sExecute
 
-            Task<Outcome> sExecute.Execute()
+            Task<Apus.Outcome> sExecute.Execute()
             {
                 return Connection_.Query(Query_, Set_, CancellationToken.None);
             }
 
 
-            Task<Outcome> sExecute.Execute(CancellationToken cancellation)
+            Task<Apus.Outcome> sExecute.Execute(CancellationToken cancellation)
             {
                 return Connection_.Query(Query_, Set_, cancellation);
             }
@@ -261,13 +259,13 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
             
             #region sExecute
 
-            Task<Outcome> sExecute.Execute()
+            Task<Apus.Outcome> sExecute.Execute()
             {
                 return Connection_.Call(Path_, Method_, Input_, Set_, CancellationToken.None);
             }
 
 
-            Task<Outcome> sExecute.Execute(CancellationToken cancellation)
+            Task<Apus.Outcome> sExecute.Execute(CancellationToken cancellation)
             {
                 return Connection_.Call(Path_, Method_, Input_, Set_, cancellation);
             }
@@ -340,13 +338,13 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
 
             #region sExecute
 
-            Task<Outcome> sExecute.Execute()
+            Task<Apus.Outcome> sExecute.Execute()
             {
                 return Connection_.Get(Path_, Set_, CancellationToken.None);
             }
 
 
-            Task<Outcome> sExecute.Execute(CancellationToken cancellation)
+            Task<Apus.Outcome> sExecute.Execute(CancellationToken cancellation)
             {
                 return Connection_.Get(Path_, Set_, cancellation);
             }
@@ -415,19 +413,19 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
 
         #region IChannel
 
-        Task<Outcome> IChannel.Query(string query, EnumerationOptionsSet options, CancellationToken cancellation)
+        Task<Apus.Outcome> IChannel.Query(string query, EnumerationOptionsSet options, CancellationToken cancellation)
         {
             return Execute(() => _Connection.Query(query, options, cancellation), cancellation);
         }
 
 
-        Task<Outcome> IChannel.Call(string path, string method, Dictionary<string,object> input, InvocationOptionsSet options, CancellationToken cancellation)
+        Task<Apus.Outcome> IChannel.Call(string path, string method, Dictionary<string,object> input, InvocationOptionsSet options, CancellationToken cancellation)
         {
             return Execute(() => _Connection.Call(path, method, input, options, cancellation), cancellation);
         }
 
 
-        Task<Outcome> IChannel.Get(string path, GettingOptionsSet options, CancellationToken cancellation)
+        Task<Apus.Outcome> IChannel.Get(string path, GettingOptionsSet options, CancellationToken cancellation)
         {
             return Execute(() => _Connection.Get(path, options, cancellation), cancellation);
         }
@@ -471,18 +469,18 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
         /// Fail. A cancelled token before an attempt gives a Cancel outcome, and "continue" in a
         /// do-while goes straight to the exit test, so the loop ends.
         /// </summary>
-        private Task<Outcome> Execute(Func<Task<Outcome>> request, CancellationToken cancellation)
+        private Task<Apus.Outcome> Execute(Func<Task<Apus.Outcome>> request, CancellationToken cancellation)
         {
             // Channel events raised while the request runs are forwarded as events of this
             // channel.
             void _OnEvent(object sender, Apus.Connection.ChannelEvent @event) => RaiseChannelEvent(@event);
 
-            async Task<Outcome> _Execute(Apus.Connection.Channel connection, IChannelConnectionService service)
+            async Task<Apus.Outcome> _Execute(Apus.Connection.Channel connection, IChannelConnectionService service)
             {
                 int order = 0;
                 var delay = TimeSpan.Zero;
 
-                Outcome outcome = null;
+                Apus.Outcome outcome = null;
 
                 do
                 {

@@ -1,5 +1,5 @@
 using System;
-using MelneRio.Collector.Foundation.Apus.Connection.Manager;
+using static MelneRio.Collector.Foundation.Apus.Connection.Manager;
 
 namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
 {

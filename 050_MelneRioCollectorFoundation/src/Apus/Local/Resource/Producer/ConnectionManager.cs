@@ -29,14 +29,14 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
             {
             }
 
-            protected override Task<Instance.Instance> CreateInstance
+            protected override Task<Apus.Instance.Instance> CreateInstance
             (
                 ulong id, Dictionary<object, object> parameters, System.Threading.CancellationToken cancellation
             )
             {
                 // Creation runs on the collector's scheduler and honours cancellation only before
                 // the task starts.
-                return Task.Factory.StartNew<Instance.Instance>(
+                return Task.Factory.StartNew<Apus.Instance.Instance>(
                     () =>
                     { 
                         // An absent key or a value that is not ICore both yield a null core, so a
@@ -47,7 +47,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
 
                         // The manager shares this resource's Uid; only the instance id varies
                         // between deployments.
-                        return new Connection.Manager(_Collector, _Uid, id, core) as Instance.Instance;
+                        return new Connection.Manager(_Collector, _Uid, id, core) as Apus.Instance.Instance;
                     },
                     cancellation,
                     TaskCreationOptions.None,
@@ -106,19 +106,19 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
                 }
             }
 
-            public override Task<Instance.Instance> Deploy()
+            public override Task<Apus.Instance.Instance> Deploy()
             {
                 return Deploy(System.Threading.CancellationToken.None);
             }
 
-            public override Task<Instance.Instance> Deploy(System.Threading.CancellationToken cancellation)
+            public override Task<Apus.Instance.Instance> Deploy(System.Threading.CancellationToken cancellation)
             {
                 // A fresh empty parameter map means no Core entry, hence a manager with no
                 // registry base.
                 Dictionary<object, object> parameters =
                     new Dictionary<object, object>();
 
-                return DeployInstance<Instance.Instance>(parameters, cancellation);
+                return DeployInstance<Apus.Instance.Instance>(parameters, cancellation);
             }
 
             public override Task<T> Deploy<T>()
@@ -182,29 +182,29 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
                     _RegistryBase = @base;
                 }
 
-                public Task<Instance.Instance>
+                public Task<Apus.Instance.Instance>
                 Deploy()
                 {
-                    return _Resource.DeployInstance<Instance.Instance>(_Parameters,
+                    return _Resource.DeployInstance<Apus.Instance.Instance>(_Parameters,
                         System.Threading.CancellationToken.None);
                 }
 
-                public Task<Instance.Instance>
+                public Task<Apus.Instance.Instance>
                 Deploy(System.Threading.CancellationToken cancellation)
                 {
-                    return _Resource.DeployInstance<Instance.Instance>(_Parameters,
+                    return _Resource.DeployInstance<Apus.Instance.Instance>(_Parameters,
                         cancellation);
                 }
 
                 public Task<T>
-                Deploy<T>() where T : Instance.Instance
+                Deploy<T>() where T : Apus.Instance.Instance
                 {
                     return _Resource.DeployInstance<T>(_Parameters,
                         System.Threading.CancellationToken.None);
                 }
 
                 public Task<T>
-                Deploy<T>(System.Threading.CancellationToken cancellation) where T : Instance.Instance
+                Deploy<T>(System.Threading.CancellationToken cancellation) where T : Apus.Instance.Instance
                 {
                     return _Resource.DeployInstance<T>(_Parameters,
                         cancellation);
@@ -270,26 +270,26 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
                             return node;
                         }
 
-                        protected Task<Instance.Instance>
+                        protected Task<Apus.Instance.Instance>
                         DoDeploy()
                         {
                             return _Core.Deploy();
                         }
 
-                        protected Task<Instance.Instance>
+                        protected Task<Apus.Instance.Instance>
                         DoDeploy(System.Threading.CancellationToken cancellation)
                         {
                             return _Core.Deploy(cancellation);
                         }
 
                         protected Task<T>
-                        DoDeploy<T>() where T : Instance.Instance
+                        DoDeploy<T>() where T : Apus.Instance.Instance
                         {
                             return _Core.Deploy<T>();
                         }
 
                         protected Task<T>
-                        DoDeploy<T>(System.Threading.CancellationToken cancellation) where T : Instance.Instance
+                        DoDeploy<T>(System.Threading.CancellationToken cancellation) where T : Apus.Instance.Instance
                         {
                             return _Core.Deploy<T>(cancellation);
                         }
@@ -334,12 +334,12 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
                             throw new NotSupportedException();
                         }
 
-                        public override Task<Instance.Instance> Deploy()
+                        public override Task<Apus.Instance.Instance> Deploy()
                         {
                             throw new NotSupportedException();
                         }
 
-                        public override Task<Instance.Instance> Deploy(System.Threading.CancellationToken cancellation)
+                        public override Task<Apus.Instance.Instance> Deploy(System.Threading.CancellationToken cancellation)
                         {
                             throw new NotSupportedException();
                         }
@@ -405,12 +405,12 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
                         {
                         }
 
-                        public override Task<Instance.Instance> Deploy()
+                        public override Task<Apus.Instance.Instance> Deploy()
                         {
                             return DoDeploy();
                         }
 
-                        public override Task<Instance.Instance> Deploy(System.Threading.CancellationToken cancellation)
+                        public override Task<Apus.Instance.Instance> Deploy(System.Threading.CancellationToken cancellation)
                         {
                             return DoDeploy(cancellation);
                         }

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using MelneRio.Collector;
+using MelneRio.Collector.Foundation.Connector;
+using MelneRio.Collector.Foundation.Facade.Items;
+using MelneRio.Collector.Metrics.Performance;
+using Microsoft.Extensions.Logging.Abstractions;
+using Xunit;
+
+namespace Collector.Tests;
+
+/// <summary>
+/// 050/052/053: the Windows performance loop (WinPerf) reads formatted counters over WMI through 050's connector and
+/// 001's requester from the WMI stand-in (stubs/System.Management, repository data/wmi-perf-repository.json) and
+/// reports one record per entity, counter and instance.
+/// </summary>
+public class CollectorFoundationTests
+{
+    static CollectorFoundationTests()
+        => Environment.SetEnvironmentVariable("WMI_STANDIN_REPOSITORY", Path.Combine(AppContext.BaseDirectory, "data", "wmi-perf-repository.json"));
+
+    private sealed class DeploymentData(Dictionary<string, object> values) : IDeploymentData
+    {
+        public object this[string name] => values[name];
+        public string[] Keys() => values.Keys.ToArray();
+    }
+
+    [Fact]
+    public async Task WindowsPerformanceLoopCollectsTheCountersOfTheHost()
+    {
+        var data = new DeploymentData(new()
+        {
+            ["perf:moref"] = new[] { "HvHost;HOST01" },
+            ["perf:counters"] = new[] { "logicalDisk.readBytesPerSec.average", "process.processorTimePct.average" },
+        });
+        await using var connector = ConnectorFactory.CreateConnector(new HostItem { Name = "." }, new UserItem { IsCurrent = true }, null);
+        var loop = new WinPerf(data, connector, NullLogger.Instance, CancellationToken.None);
+        var records = new ConcurrentQueue<IRecord>();
+        var completed = new TaskCompletionSource();
+        loop.RecordUpdated += (_, record) => records.Enqueue(record);
+        loop.CollectingCompleted += _ => completed.TrySetResult();
+
+        loop.Run();
+        await completed.Task.WaitAsync(TimeSpan.FromSeconds(60));
+        await loop.Stop();
+
+        var samples = records.ToDictionary(r => ((string)r.Field("c"), (string)r.Field("ins")), r => ((long[])r.Field("v")).Single());
+        Assert.Equal(4, samples.Count);
+        Assert.Equal(1048576, samples[("logicalDisk.readBytesPerSec.average", "C:")]);
+        Assert.Equal(524288, samples[("logicalDisk.readBytesPerSec.average", "D:")]);
+        // The _Total instance is reported without an instance name.
+        Assert.Equal(1572864, samples[("logicalDisk.readBytesPerSec.average", "")]);
+        // A process's share is per core and is divided by the processor count the loader reads: the 5 rows of the
+        // processor class (4 processors and _Total), so 350 % gives 70.
+        Assert.Equal(70, samples[("process.processorTimePct.average", "sqlservr")]);
+        Assert.All(records, r => Assert.Equal(("HvHost", "HOST01"), ((string)r.Field("mt"), (string)r.Field("mv"))));
+        Assert.Equal(ECollectionState.Stopped, loop.State);
+    }
+
+    [Fact]
+    public void CounterNamesNameTheirCategoryBeforeTheFirstDot()
+    {
+        Assert.Equal(PerfCategoryInfo.PerfCategory.PhysicalMemory, PerfCategoryInfo.GetCategory("memory.availableBytes.average"));
+        // Host and guest virtual processors share one category.
+        Assert.Equal(PerfCategoryInfo.PerfCategory.HyperVHypervisorVirtualProcessor, PerfCategoryInfo.GetCategory("hypervisorHostVirtualProcessor.totalRunTime.average"));
+        Assert.Throws<ArgumentException>(() => PerfCategoryInfo.GetCategory("availableBytes"));
+        Assert.Throws<ArgumentException>(() => PerfCategoryInfo.GetCategory("Memory.availableBytes.average"));
+    }
+}
