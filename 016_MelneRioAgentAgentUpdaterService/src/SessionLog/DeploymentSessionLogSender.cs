@@ -156,8 +156,8 @@ internal class DeploymentSessionLogSender : IHostedService, IDisposable
 
    private void SendLogsBatch(DeploymentSessionLogDto[] logs)
    {
-      using var _ = _logger.Operation(level: LogLevel.Trace);
-      var logsProxy = _remoteContractProvider.GetRemoteContract<Interface.Contracts.IDeploymentServerContract>();
+      using var _ = _logger.Operation(logLevel: LogLevel.Trace);
+      var logsProxy = _remoteContractProvider.GetRemoteContract<MelneRio.Agent.Interface.Contracts.IDeploymentServerContract>();
       logsProxy.UploadDeploymentSessionLogs(logs.ToList());
       // Ids leave the durable queue only after the upload returned, so a failed upload keeps them
       // for the next restart.

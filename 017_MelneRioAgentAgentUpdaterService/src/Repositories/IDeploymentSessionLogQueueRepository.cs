@@ -11,9 +11,14 @@ public class DeploymentSessionLogQueueItemDto
 }
 
 /// <summary>
-/// Marker interface with no members; callers use the concrete class registered behind it.
+/// The queue operations that the session log sender calls on the class registered behind it.
 /// </summary>
-internal interface IDeploymentSessionLogQueueRepository;
+internal interface IDeploymentSessionLogQueueRepository
+{
+    IReadOnlyCollection<DeploymentSessionLogQueueItemDto> List();
+    void Add(Guid logSessionRecordId);
+    void Remove(Guid[] logSessionRecordIds);
+}
 
 // Specific class implementation for the AgentUpdaterService
 internal class DeploymentSessionLogQueueRepository(IServiceProvider serviceProvider)

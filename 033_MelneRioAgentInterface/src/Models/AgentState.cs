@@ -7,5 +7,6 @@ public enum AgentState
 {
     Unspecified = 0,
     OnHold,
-    Deleted
+    Deleted,
+    Normal
 }

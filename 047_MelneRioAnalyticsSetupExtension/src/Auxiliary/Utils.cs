@@ -12,7 +12,7 @@ namespace MelneRio.Analytics.SetupExtension.Auxiliary
         /// Because StringWriter reports UTF-16, the XML declaration says encoding="utf-16".
         /// DeserializeFromXml reads it back through a StringReader.
         /// </summary>
-        public static string SerializeToXml<T>(T obj)
+        public static string SerializeToXml<T>(this T obj)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(T));
 

@@ -64,7 +64,7 @@ public class DeploymentTasksChecker {
               var password = Crypto.DecryptPassword(server.EncryptedPassword);
 
               // Do not reveal windows credentials here, just verify them
-              using var wnetManager = WNetManager.ConnectIpc(server.Name, server.UserName, password, logFunc: _log);
+              using var wnetManager = WNetManager.WNetManager.ConnectIpc(server.Name, server.UserName, password, log: _log);
               // Check SCM access
               using var ignored = new ScManager.ScManager(server.Name);
             }
@@ -114,7 +114,7 @@ public class DeploymentTasksChecker {
           var password = string.IsNullOrEmpty(server.Password) ? Crypto.DecryptPassword(server.EncryptedPassword) : server.Password;
 
           // Do not reveal windows credentials here, just verify them
-          using (var wnetManager = WNetManager.ConnectIpc(server.Name, server.UserName, password, logFunc: _log))
+          using (var wnetManager = WNetManager.WNetManager.ConnectIpc(server.Name, server.UserName, password, log: _log))
           using (var ignored = new ScManager.ScManager(server.Name)) {
             // Check SCM access
             server.Password = password;
