@@ -35,6 +35,21 @@ namespace MelneRio.Collector
         CollectionInProgress = 10,
         CollectionFailed = 11,
         AwaitStop = 12,
+        /// <summary>
+        /// The states of the Vbm collector's collections (054): created, waiting, collecting, a sync with
+        /// records that failed to parse, and faults passed down from a parent collection. Loaded is what
+        /// its sub-tasks read for an update that ended well, the same value as Ready.
+        /// </summary>
+        Pending = 13,
+        Idle = 14,
+        Init = 15,
+        Collecting = 16,
+        PartialSync = 17,
+        Succeeded = 18,
+        Failed = 19,
+        Fault = 20,
+        Deactivated = 21,
+        Loaded = Ready,
     }
     /// <summary>
     /// The collector has no Starting, Limping or Stopping states, so collector and collection state
@@ -59,6 +74,9 @@ namespace MelneRio.Collector
         // The names the collector foundation (050) and the metric loops (053) use.
         Insert = Added,
         Update = Updated,
+        // The names the Vbm collector (054) uses: a removed record, and one sent again unchanged.
+        Deleted = Removed,
+        Unchanged = 3,
     }
     [ComVisible(true)]
     [Guid("07BF26AF-CDB8-4618-97E8-18179394F371")]
@@ -111,6 +129,9 @@ namespace MelneRio.Collector
         // The names the collector foundation's pools (050) use.
         TargetTask = Task,
         Class = ClassPool,
+        // The names the Vbm collector's task and task pool (054) use.
+        eTask = Task,
+        DeploymentTarget_Other = 7,
     }
     public enum EInstantiationStatus {
         Undefined = -1,
@@ -143,6 +164,10 @@ namespace MelneRio.Collector
         Error = 2,
         Debug = 3,
         Trace = 4,
+        // The names the collector engine's components (048) use.
+        INFO = Info,
+        WARN = Warning,
+        ERROR = Error,
     }
     [ComVisible(true)]
     [Guid("90420DAD-FC28-44DE-A806-EA5808B01988")]
@@ -159,6 +184,12 @@ namespace MelneRio.Collector
         // Used by the metric loops (053).
         DateTime = 22,
         Integer = Int,
+        // The names the Vbm collector's class members (054) use.
+        Var = String,
+        Bool = Boolean,
+        Int64 = Long,
+        Object = IUnknown,
+        Date = Byte,
         Reference = 100,
         Predicate = 200,
         Method = 300,
@@ -191,6 +222,8 @@ namespace MelneRio.Collector
         Binary = __Common + 0x5,
         // A DateTime in UTC (the metric loops, 053).
         UTC = __Common + 0x6,
+        // A date (the Vbm collector's class members, 054).
+        Date = DateTime,
         #endregion 
         #region Backup 
         __Backup = 0x1000,
@@ -274,6 +307,8 @@ namespace MelneRio.Collector
         Implementation = 2,
         Referer = 3,
         Associator = 4,
+        // A member without a source (the Vbm collector's class members, 054).
+        Undefined = -1,
     }
     /// <summary>
     /// ETaskFeature is a flags enum, so further features need distinct power-of-two values.
@@ -285,6 +320,8 @@ namespace MelneRio.Collector
     public enum ETaskFeature {
         None = 0,
         Temporary = 1,
+        // The Vbm collector's task pool (054): a task for one use, dropped at the next start.
+        SingleUse = Temporary,
     }
     [ComVisible(true)]
     [Guid("4960EF71-4F8C-42EB-A12E-01B83E83E173")]
@@ -304,6 +341,11 @@ namespace MelneRio.Collector
         // The collector foundation's tasks (050): deployed but not run yet, and the name it gives Error.
         Assigned = 8,
         Failed = Error,
+        // The names the Vbm collector's tasks (054) use.
+        eCreated = Initial,
+        eRunning = Running,
+        eStopping = Stopping,
+        eStopped = Stopped,
     }
     [ComVisible(true)]
     [Guid("23F3ACBA-F6C0-4EC5-AEE4-153C05FD3AA5")]

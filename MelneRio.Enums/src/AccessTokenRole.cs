@@ -192,5 +192,16 @@ namespace MelneRio.Enums
         VroApp = 182,
         backup = 183,
         tenantbackup = 184,
+        AuthenticationService = 185,
+        CanAccessOrPresetAdmin = 186,
+        CanConfigureProducts = 187,
+        EnterpriseManager = 188,
+        Everyone = 189,
+        ExpertRole = 190,
+        GlobalAdmin = 191,
+        OnlyInfrastructures = 192,
+        OnlyManagements = 193,
+        SelfServiceAdmin = 194,
+        TenantAdmin = 195,
     }
 }

@@ -87,7 +87,7 @@ namespace MelneRio.Collector.Common
          protected static IEnumerable<IResource> GetResources()
          {
             // Lazy: each enumeration of the result reads the pool again.
-            foreach (var resource in GetResourcePool)
+            foreach (IResource resource in GetResourcePool)
                yield return resource;
          }
 

@@ -15,7 +15,7 @@ namespace MelneRio.Collector.Flesh;
 /// </summary>
 public class ConcurrencyGroupPool
     : Component<ConcurrencyGroupPool>,
-        IConcurrencyGroupPool
+        IConcurrencyGroupPool, IComponentProvision
 {
     public event ConcurrencyGroupAddedDelegate? ConcurrencyGroupAdded;
 

@@ -1,5 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using MelneRio.Collector.EF;
+using MelneRio.Collector.EF.Full;
 using MelneRio.Collector.Extensions;
 
 namespace MelneRio.Collector.EF.Record

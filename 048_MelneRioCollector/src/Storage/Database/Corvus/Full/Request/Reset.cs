@@ -26,7 +26,7 @@ namespace MelneRio.Collector.Storage.Database.Corvus.Full.Request
         protected override void Action(Context context, CancellationToken stop)
         {
             // A missing sanitizer leaves table names as written.
-            var Sanitizer = ContextConfiguration.CollectorDbConfiguration.GetProviderConfiguration().GetTableSanitizer();
+            var Sanitizer = EF.ContextConfiguration.CollectorDbConfiguration.GetProviderConfiguration().GetTableSanitizer();
             using var transaction = context.Database.BeginTransaction();
             try
             {

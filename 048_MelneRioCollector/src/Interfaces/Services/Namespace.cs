@@ -1,0 +1,2 @@
+// Common/Right.cs imports this namespace and takes no type from it; no file declares it.
+namespace MelneRio.Collector.Interfaces.Services { }

@@ -1,0 +1,12 @@
+namespace MelneRio.Enums
+{
+    /// <summary>
+    /// JobBackupType of the Vbm backup server as the Vbm collector (MelneRio.Collector.Vbm) stores it, converted from the
+    /// server's REST enums by its EnumConverter. No file fixes the numbers.
+    /// </summary>
+    public enum VbmJobBackupType
+    {
+        EntireOrganization = 0,
+        SelectedItems = 1,
+    }
+}

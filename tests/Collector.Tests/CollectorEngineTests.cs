@@ -1,0 +1,181 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Management;
+using System.Xml.Serialization;
+using MelneRio.Collector;
+using MelneRio.Collector.Common.Management;
+using MelneRio.Collector.EF.Full;
+using MelneRio.Collector.Storage.Database.Corvus.Full.Request;
+using MelneRio.Collector.Storage.Database.Corvus.Full.Request.Collection;
+using Microsoft.Data.Sqlite;
+using Xunit;
+using Engine = MelneRio.Collector.Collector;
+
+namespace Collector.Tests;
+
+/// <summary>
+/// 048: the collector engine on its SQLite database (Collector.Connect migrates it with the engine's migrator), its
+/// storage requests, the concurrency group pool, and its WMI helpers against the WMI stand-in (repository
+/// data/wmi-perf-repository.json, shared with CollectorFoundationTests).
+/// </summary>
+public class CollectorEngineTests : IDisposable
+{
+    static CollectorEngineTests()
+        => Environment.SetEnvironmentVariable("WMI_STANDIN_REPOSITORY", Path.Combine(AppContext.BaseDirectory, "data", "wmi-perf-repository.json"));
+
+    /// <summary>A record key as the engine stores it: XML, with the row id in the public field _Id.</summary>
+    public class ServiceKey
+    {
+        [XmlIgnore] public int _Id;
+        public string Name;
+    }
+
+    private static readonly XmlSerializer Keys = new(typeof(ServiceKey));
+    private readonly string _File = Path.Combine(Path.GetTempPath(), $"collector-{Guid.NewGuid():N}.db");
+    private readonly Engine _Collector = new();
+
+    public CollectorEngineTests() => _Collector.Connect(_File);
+
+    public void Dispose()
+    {
+        _Collector.Dispose();
+        SqliteConnection.ClearAllPools();
+        File.Delete(_File);
+    }
+
+    private static string Xml(string name)
+    {
+        using var writer = new StringWriter();
+        Keys.Serialize(writer, new ServiceKey { Name = name });
+        return writer.ToString();
+    }
+
+    private int AddCollection(bool? remove = null, long? round = null)
+    {
+        using var context = new Context(_Collector.ConnectionString);
+        var task = new TaskEntity { Uid = Guid.NewGuid(), Host = new HostEntity { Uid = Guid.NewGuid(), Name = "." }, User = new UserEntity { Uid = Guid.NewGuid(), Name = "user" } };
+        var collection = new CollectionEntity { Uid = Guid.NewGuid(), Name = "Win32_Service", Task = task, Class = new ClassEntity { Uid = Guid.NewGuid(), Name = "Win32_Service", Version = "1" }, Remove = remove, Round = round };
+        context.Collection.Add(collection);
+        context.ChangeTracker.DetectChanges();
+        context.SaveChanges();
+        return collection.Id;
+    }
+
+    [Fact]
+    public void CollectedRecordsAreStoredReadBackAndCleanedUp()
+    {
+        var id = AddCollection();
+        // The WMI objects are read through the engine's helper and stored by the record context.
+        using (var records = new MelneRio.Collector.EF.Record.Context(_Collector.ConnectionString))
+        {
+            foreach (var name in new[] { "Winmgmt", "vmms" })
+            {
+                var service = new ManagementObject(new ManagementScope(@"root\cimv2"), new ManagementPath($"Win32_Service.Name='{name}'"), null);
+                service.SafeGet();
+                records.Record.Add(new RecordEntity { collection_id = id, Key = Xml((string)service["Name"]), Value = (string)service["State"] });
+            }
+            records.SaveChanges();
+        }
+
+        var request = new GetRecords(id, typeof(ServiceKey), xml => Keys.Deserialize(new StringReader(xml)));
+        request.Storage = _Collector.StorageManager["Main"];
+        var keys = request.Perform().Cast<ServiceKey>().OrderBy(key => key.Name, StringComparer.Ordinal).ToList();
+        Assert.Equal(new[] { "Winmgmt", "vmms" }, keys.Select(key => key.Name));
+        Assert.All(keys, key => Assert.True(key._Id > 0));
+
+        // Removing the collection removes its records with it.
+        using (var context = new Context(_Collector.ConnectionString))
+        {
+            context.Collection.Remove(context.Collection.Single(collection => collection.Id == id));
+            context.SaveChanges();
+        }
+        using (var records = new MelneRio.Collector.EF.Record.Context(_Collector.ConnectionString))
+            Assert.Empty(records.Record);
+    }
+
+    [Fact]
+    public void WmiHelpersReadObjectsAndRaiseTheManagementErrorItself()
+    {
+        var scope = new ManagementScope(@"root\cimv2");
+        var service = new ManagementObject(scope, new ManagementPath("Win32_Service.Name='Winmgmt'"), null);
+        service.SafeGet();
+        Assert.Equal("Running", service["State"]);
+        Assert.NotNull(service.SafeGetMethodParameters("StopService"));
+
+        // The reflection wrapper is taken off: callers see WMI's own error.
+        Assert.Equal(ManagementStatus.NotFound, Assert.Throws<ManagementException>(() => service.SafeGetMethodParameters("PauseService")).ErrorCode);
+        var missing = new ManagementObject(scope, new ManagementPath("Win32_Service.Name='Nothing'"), null);
+        Assert.Throws<ManagementException>(() => missing.SafeGet());
+    }
+
+    [Fact]
+    public void CollectionRequestsReadTheStoredFlagsAndRound()
+    {
+        var main = _Collector.StorageManager["Main"];
+        var unset = AddCollection();
+        var set = AddCollection(remove: false, round: 7);
+
+        // A collection with no stored flag counts as flagged for removal.
+        Assert.True(new GetRemoveNotificationFlag(unset) { Storage = main }.Perform());
+        Assert.False(new GetRemoveNotificationFlag(set) { Storage = main }.Perform());
+        Assert.Null(new GetRound(unset) { Storage = main }.Perform());
+        Assert.Equal(7, new GetRound(set) { Storage = main }.Perform());
+        Assert.Throws<InvalidOperationException>(() => new GetRound(-1) { Storage = main }.Perform());
+    }
+
+    [Fact]
+    public void ResetEmptiesTheResourceTables()
+    {
+        using (var context = new Context(_Collector.ConnectionString))
+        {
+            var resource = new ResourceEntity { Uid = Guid.NewGuid(), Name = "Services" };
+            context.BackupClassResource.Add(new MelneRio.Collector.Backup.EF.Full.BackupClassResourceEntity { Uid = Guid.NewGuid(), Name = "Win32_Service", Resource = resource });
+            context.ChangeTracker.DetectChanges();
+            context.SaveChanges();
+        }
+
+        new Reset { Storage = _Collector.StorageManager["Main"] }.Perform();
+
+        using (var context = new Context(_Collector.ConnectionString))
+        {
+            Assert.Empty(context.Resource);
+            Assert.Empty(context.BackupClassResource);
+        }
+    }
+
+    [Fact]
+    public void MainStorageSelectsTheHostPoolRequests()
+    {
+        var main = _Collector.StorageManager["Main"];
+        var uid = Guid.NewGuid();
+
+        var added = main["Pool", "Host"]["Uid", uid]["Name", "hv01"]["Add"].Create().Execute().Cast<Tuple<int, string>>().Result;
+        var hosts = main["Pool", "Host"]["Load"].Create().Execute().Cast<System.Collections.Generic.Dictionary<Guid, Tuple<int, string>>>().Result;
+
+        Assert.Equal(added, hosts[uid]);
+        Assert.Equal("hv01", added.Item2);
+        Assert.Throws<NotSupportedException>(() => main["Pool", "User"]["Load"].Create());
+    }
+
+    [Fact]
+    public void CollectorRunsOnlyOnAConnectedStorageAndKeepsItsConcurrencyGroups()
+    {
+        var states = new System.Collections.Generic.List<ECollectorState>();
+        ICollector collector = _Collector;
+        collector.CollectorStateChanged += states.Add;
+        collector.Start();
+        collector.Stop();
+        Assert.Equal(new[] { ECollectorState.Running, ECollectorState.Stopped }, states);
+
+        var group = collector.ConcurrencyGroupPool.CreateGroup("Backup", 3);
+        Assert.Throws<ArgumentException>(() => collector.ConcurrencyGroupPool.CreateGroup("Backup", 1));
+        // A new pool restores the stored group beside the built-in Utility group.
+        var restored = new MelneRio.Collector.Flesh.ConcurrencyGroupPool();
+        Assert.Equal(3, restored.At(group.Id).ConcurrencyGrade);
+        Assert.Equal(4, restored.Find("Utility").ConcurrencyGrade);
+
+        ((IDatabaseStorage)_Collector).Disconnect();
+        Assert.Throws<InvalidOperationException>(() => collector.Start());
+    }
+}
