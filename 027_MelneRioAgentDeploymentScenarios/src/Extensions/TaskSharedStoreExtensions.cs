@@ -582,11 +582,11 @@ internal static class TaskSharedStoreExtensions
                 $"{propertyHandler}('{keys.SessionResult}') != {propertyHandler}('{keys.SessionEmptyResult}')")
             .Add(keys.SessionEmptyResult, 0)
             .Add(keys.SessionResult, 0)
-            .Add(keys.SessionLastLogRecordId, Guid.Empty)
+            .Add(keys.SessionLastLogRecordId, Guid.Empty.ToString())
             .Add(keys.UninstallSessionResultEvaluationExpression,
                 $"{propertyHandler}('{keys.UninstallSessionResult}') != {propertyHandler}('{keys.SessionEmptyResult}')")
             .Add(keys.UninstallSessionResult, 0)
-            .Add(keys.UninstallSessionLastLogRecordId, Guid.Empty);
+            .Add(keys.UninstallSessionLastLogRecordId, Guid.Empty.ToString());
     }
 
     /// <summary>
