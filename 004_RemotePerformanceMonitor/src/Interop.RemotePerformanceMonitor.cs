@@ -260,6 +260,12 @@ namespace RemotePerformanceMonitor
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(27)] [return: MarshalAs(UnmanagedType.BStr)]
 		string ExecuteCommand([In, MarshalAs(UnmanagedType.BStr)] string i_Command);
 
+		// Connection options that the data loader (058) sets before Connect: the admin share connection, the
+		// suffix on instance names, and leaving out the _Total instances. The tree does not give their DispIds.
+		bool AddAdminConnection { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(30)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(30)] set; }
+		bool AddSuffixToInstanceIfAvail { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(31)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(31)] set; }
+		bool SkipTotalInstances { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(32)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(32)] set; }
+
 	}
 	
 	[Guid("E31DD539-AE93-44B8-80EE-4EDB704D6412"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), ComImport()]

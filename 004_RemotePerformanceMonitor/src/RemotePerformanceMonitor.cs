@@ -401,6 +401,15 @@ namespace RemotePerformanceMonitor {
         public virtual extern string ExecuteCommand(
                         [In()]
                         [MarshalAs(UnmanagedType.BStr)] string i_Command);
+
+        [DispId(30)]
+        public virtual extern bool AddAdminConnection { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
+
+        [DispId(31)]
+        public virtual extern bool AddSuffixToInstanceIfAvail { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
+
+        [DispId(32)]
+        public virtual extern bool SkipTotalInstances { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
     }
     
     #pragma warning restore 108
@@ -477,6 +486,15 @@ namespace RemotePerformanceMonitor {
         public virtual extern string ExecuteCommand(
                         [In()]
                         [MarshalAs(UnmanagedType.BStr)] string i_Command);
+
+        [DispId(30)]
+        public virtual extern bool AddAdminConnection { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
+
+        [DispId(31)]
+        public virtual extern bool AddSuffixToInstanceIfAvail { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
+
+        [DispId(32)]
+        public virtual extern bool SkipTotalInstances { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
     }
     
     #pragma warning restore 108
@@ -554,6 +572,15 @@ namespace RemotePerformanceMonitor {
         public virtual extern string ExecuteCommand(
                         [In()]
                         [MarshalAs(UnmanagedType.BStr)] string i_Command);
+
+        [DispId(30)]
+        public virtual extern bool AddAdminConnection { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
+
+        [DispId(31)]
+        public virtual extern bool AddSuffixToInstanceIfAvail { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
+
+        [DispId(32)]
+        public virtual extern bool SkipTotalInstances { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
     }
     
     #pragma warning restore 108

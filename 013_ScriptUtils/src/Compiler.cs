@@ -33,7 +33,7 @@ namespace ScriptUtils
 
         public static int stringCnt = 0;
 
-        public static object Run(Assembly asmbl, string typeName, object[] args)
+        public static object Run(Assembly asmbl, string typeName, params object[] args)
         {
             int nHash = asmbl.GetHashCode();
             int nIndex = typeName.Length - 3;
@@ -603,7 +603,7 @@ namespace ScriptUtils
                 PropInfo propInfo;
                 props.TryGetValue(kv.Key, out propInfo);
                 type = String.IsNullOrEmpty(propInfo.CsharpType) ? "dynamic" : propInfo.CsharpType;
-                sb.Append( $"{type} {kv.Value} = GetProperty(\"{kv.Key}\"); " );
+                sb.Append( $"{type} {kv.Value} = ({type})GetProperty(\"{kv.Key}\"); " );
             }
             return sb.ToString();
         }

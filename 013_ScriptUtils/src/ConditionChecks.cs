@@ -70,11 +70,11 @@ namespace ScriptUtils
 			// leading slashes trimmed, so a match on either form succeeds.
 			if (id == 884u && ConditionChecks.Properties.ContainsKey(422u))
 			{
-				result.Add(XConverter.ToXStr(new BulkString(ConditionChecks.Properties[422u].ToString(), false).TrimStart(new char[] { '\\' }).TrimStart(new char[] { '/' }).ToString()));
+				result.Add(XConverter.ToXStr(new BulkString(ConditionChecks.Properties[422u].ToString(), false).TrimStart('\\').TrimStart('/').ToString()));
 			}
 			if (id == 422u && ConditionChecks.Properties.ContainsKey(884u))
 			{
-				result.Add(XConverter.ToXStr(new BulkString(ConditionChecks.Properties[884u].ToString(), false).TrimStart(new char[] { '\\' }).TrimStart(new char[] { '/' })));
+				result.Add(XConverter.ToXStr(new BulkString(ConditionChecks.Properties[884u].ToString(), false).TrimStart('\\').TrimStart('/')));
 			}
 			result = PropertyManager.Manage(result, id);
 			// Lowercased here because every condition lowercases its operand; doubled backslashes
@@ -596,7 +596,7 @@ namespace ScriptUtils
 		public static bool IsXStrEqualToList(uint prid, string v)
 		{
 			// Splitting keeps empty entries, so "a;;b" compares as three items.
-			object[] items = v.Split(';', StringSplitOptions.None);
+			object[] items = v.Split(new[] { ';' }, StringSplitOptions.None);
 			FlexString list = new FlexString(items);
 			return ConditionChecks.GetXStr(prid) == list;
 		}

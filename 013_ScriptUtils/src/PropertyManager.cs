@@ -172,7 +172,7 @@ namespace ScriptUtils
 			FlexString result = new FlexString();
 			foreach (string s in i.value)
 			{
-				string text2 = new BulkString(s, false).Replace('>', '\\').Trim(new char[] { '\\' }).ToString();
+				string text2 = new BulkString(s, false).Replace('>', '\\').Trim('\\').ToString();
 				if (!text2.StartsWith(text, StringComparison.OrdinalIgnoreCase))
 				{
 					result.Add(text + "\\" + text2);

@@ -13,8 +13,8 @@ namespace MelneRio.DataProvider.Api
    public enum FileType
    {
        /// <summary>
-       /// Unknown is 0, so it is the default value.
+       /// Undefined is 0, so it is the default value.
        /// </summary>
-       Unknown, FloppyImage, Folder, IsoImage, VmConfig, VmDiskFile, VmLogFile, VmNvram, VmSnapshot, VmDiskExtent
+       Undefined, FloppyImage, Folder, IsoImage, VmConfig, VmDisk, VmLog, VmNvram, VmSnapshot, VmDiskDelta
    };
 }

@@ -16,12 +16,15 @@ namespace MelneRio.DataProvider.Api
       /// </summary>
       Unknown = 0,
       VirtualCenter = 1,
-      Esx = 2,
+      ESX = 2,
       HyperV_Host = 3,
       HyperV_Cluster = 4,
       HyperV_SCVMM = 5,
       BackupEnterpriseManager = 6,
       BackupServer = 7,
-      vCloudDirector = 8
+      vCloudDirector = 8,
+
+      // The vSphere provider names the management server in both ways.
+      vCenter = VirtualCenter
    }
 }

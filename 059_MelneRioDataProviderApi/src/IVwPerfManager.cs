@@ -29,6 +29,7 @@ namespace MelneRio.DataProvider.Api
     [Guid("D1BD6930-2062-4A71-B6D7-C6BCA1F581B3")]
     public enum UnavailableData
     {
+        None = 0,
         Performance = 1,
         Events = 2
     }

@@ -27,6 +27,17 @@ namespace MelneRio.DataProvider.vCloud
 
       public bool IsCookieSupported => false;
 
+      // Admin events are read for the whole cloud by time range only (CreateEnumForAllByTime): there are no
+      // cookies, no per-entity queries and no auto-updating enumeration here.
+      public IEventEnum CreateEnumByTime(IMoRef i_Entity, bool i_Recursive, DateTime i_StartTime, DateTime i_EndTime, string[] i_CategoryFilter, string[] i_TypeFilter, string[] i_ExcludedTypeFilter, int i_PageSize)
+         => throw new NotSupportedException();
+
+      public IEventEnum CreateAutoUpdateEnumForAllByTime(DateTime i_StartTime, string[] i_CategoryFilter, string[] i_TypeFilter, string[] i_ExcludedTypeFilter, IMoRef[] i_ExludedObjects, int i_PageSize)
+         => throw new NotSupportedException();
+
+      public IEventEnum CreateEnumForAllByCookie(string i_Cookie, string[] i_CategoryFilter, string[] i_TypeFilter, string[] i_ExcludedTypeFilter, int i_PageSize)
+         => throw new NotSupportedException();
+
       /// <summary>
       /// Only the time range and page size reach the server query. The category, type and object
       /// filters are not applied here, and only the exclusions set by SetExcludes take effect.
@@ -345,6 +356,8 @@ namespace MelneRio.DataProvider.vCloud
          }
 
          public IEvent Current => m_CurrentEvent;
+
+         public string FinalCookie => string.Empty;
 
          public IHostErrorInfo[] GetHostErrors()
          {

@@ -152,7 +152,7 @@ namespace MelneRio.DataProvider.vCloud
 
         private class VcdAboutInfo : IVcdAboutInfo
         {
-            public HostTypes HostType => HostTypes.vCloudServer;
+            public HostTypes HostType => HostTypes.vCloudDirector;
 
             public string FullName { get; }
 

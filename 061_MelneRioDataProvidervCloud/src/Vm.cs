@@ -3,7 +3,7 @@ namespace MelneRio.DataProvider.vCloud
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using EvteTo.vCloud.Api.Schema;
+    using global::EvteTo.vCloud.Api.Schema;
     using MelneRio.DataProvider.Api;
     using MelneRio.DataProvider.Api.EntityInterfaces.vCloud;
 

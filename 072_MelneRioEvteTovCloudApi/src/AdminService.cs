@@ -22,7 +22,7 @@ namespace MelneRio.EvteTo.vCloud.Api
         /// Requests the admin root; the call goes through the shared client, so it signs in again
         /// and retries like any other authenticated read.
         /// </summary>
-        public async Task<VCloudType> GetAsync(CancellationToken cancel)
+        public async Task<VCloudType> GetAsync(CancellationToken cancel = default)
         {
             return await _client.GetXsdAsync<VCloudType>($"{_client.BaseUrl}api/admin", HttpStatusCode.OK, cancel);
         }

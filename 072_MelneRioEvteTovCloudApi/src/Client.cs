@@ -76,7 +76,7 @@ namespace MelneRio.EvteTo.vCloud.Api
             GC.SuppressFinalize(this);
         }
 
-        public async Task<SupportedVersionsType> GetSupportedVersionAsync(CancellationToken cancel)
+        public async Task<SupportedVersionsType> GetSupportedVersionAsync(CancellationToken cancel = default)
         {
             if (_disposed)
                 throw new ObjectDisposedException(nameof(Client));
@@ -87,7 +87,7 @@ namespace MelneRio.EvteTo.vCloud.Api
         }
 
         public async Task LoginAsync(
-            VersionInfoType version, string username, string password, bool asProvider, CancellationToken cancel)
+            VersionInfoType version, string username, string password, bool asProvider, CancellationToken cancel = default)
         {
             if (_disposed)
                 throw new ObjectDisposedException(nameof(Client));
@@ -187,7 +187,7 @@ namespace MelneRio.EvteTo.vCloud.Api
             LogInfo?.Invoke($"Logged in to {BaseUrl.Host} as {username} (api:{version.Version})");
         }
 
-        public async Task LogoutAsync(CancellationToken cancel, bool ignoreUnauthorized = true)
+        public async Task LogoutAsync(CancellationToken cancel = default, bool ignoreUnauthorized = true)
         {
             if (_disposed)
                 throw new ObjectDisposedException(nameof(Client));
@@ -247,7 +247,7 @@ namespace MelneRio.EvteTo.vCloud.Api
             }
         }
 
-        public async Task<OrgListType> GetOrganizationsAsync(CancellationToken cancel)
+        public async Task<OrgListType> GetOrganizationsAsync(CancellationToken cancel = default)
         {
             if (_disposed)
                 throw new ObjectDisposedException(nameof(Client));
@@ -255,7 +255,7 @@ namespace MelneRio.EvteTo.vCloud.Api
             return await GetXsdAsync<OrgListType>($"{BaseUrl}api/org", HttpStatusCode.OK, cancel);
         }
 
-        public async Task<TEntity> GetEntityByIdAsync<TEntity>(string id, CancellationToken cancel)
+        public async Task<TEntity> GetEntityByIdAsync<TEntity>(string id, CancellationToken cancel = default)
         {
             if (_disposed)
                 throw new ObjectDisposedException(nameof(Client));
@@ -267,7 +267,7 @@ namespace MelneRio.EvteTo.vCloud.Api
         /// The href's host is replaced with BaseUrl's, so links the server returns under another
         /// host name still go to the configured endpoint.
         /// </summary>
-        public async Task<LeaseSettingsSectionType> GetLeaseSettingsSection(ReferenceType vAppRef, CancellationToken cancel)
+        public async Task<LeaseSettingsSectionType> GetLeaseSettingsSection(ReferenceType vAppRef, CancellationToken cancel = default)
         {
             if (_disposed)
                 throw new ObjectDisposedException(nameof(Client));
@@ -284,7 +284,7 @@ namespace MelneRio.EvteTo.vCloud.Api
             return await GetXsdAsync<LeaseSettingsSectionType>(url, HttpStatusCode.OK, cancel);
         }
 
-        public async Task<TResource> GetResourceByReferenceAsync<TResource>(ReferenceType reference, CancellationToken cancel)
+        public async Task<TResource> GetResourceByReferenceAsync<TResource>(ReferenceType reference, CancellationToken cancel = default)
             where TResource : ResourceType
         {
             if (_disposed)

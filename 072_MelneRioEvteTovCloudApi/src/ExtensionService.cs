@@ -19,12 +19,12 @@ namespace MelneRio.EvteTo.vCloud.Api
             QueryService = new ExtensionQueryService(_client);
         }
 
-        public async Task<VMWExtensionType> GetAsync(CancellationToken cancel)
+        public async Task<VMWExtensionType> GetAsync(CancellationToken cancel = default)
         {
             return await _client.GetXsdAsync<VMWExtensionType>($"{_client.BaseUrl}api/admin/extension", HttpStatusCode.OK, cancel);
         }
 
-        public async Task<SystemSettingsType> GetSystemSettingsAsync(CancellationToken cancel)
+        public async Task<SystemSettingsType> GetSystemSettingsAsync(CancellationToken cancel = default)
         {
             return await _client.GetXsdAsync<SystemSettingsType>($"{_client.BaseUrl}api/admin/extension/settings", HttpStatusCode.OK, cancel);
         }
@@ -33,7 +33,7 @@ namespace MelneRio.EvteTo.vCloud.Api
         /// Always requests the references format without any query options, so the whole list comes
         /// back in the server's default paging.
         /// </summary>
-        public async Task<VirtualCenterReferences> GetVirtualCenterReference(CancellationToken cancel)
+        public async Task<VirtualCenterReferences> GetVirtualCenterReference(CancellationToken cancel = default)
         {
             return await _client.GetXsdAsync<VirtualCenterReferences>($"{_client.BaseUrl}api/admin/extension/vimServerReferences/query?format=references", HttpStatusCode.OK, cancel);
         }
@@ -41,12 +41,12 @@ namespace MelneRio.EvteTo.vCloud.Api
         /// <summary>
         /// Same fixed-format query as above, this time for the organization VDCs.
         /// </summary>
-        public async Task<AdminVdcReferences> GetOrganizationVdcReferences(CancellationToken cancel)
+        public async Task<AdminVdcReferences> GetOrganizationVdcReferences(CancellationToken cancel = default)
         {
             return await _client.GetXsdAsync<AdminVdcReferences>($"{_client.BaseUrl}api/admin/extension/orgVdcs/query?format=references", HttpStatusCode.OK, cancel);
         }
 
-        public async Task<VMWNetworkPoolReferencesType> GetVmwNetworkPoolAsync(CancellationToken cancel)
+        public async Task<VMWNetworkPoolReferencesType> GetVmwNetworkPoolAsync(CancellationToken cancel = default)
         {
             return await _client.GetXsdAsync<VMWNetworkPoolReferencesType>($"{_client.BaseUrl}api/admin/extension/networkPoolReferences", HttpStatusCode.OK, cancel);
         }

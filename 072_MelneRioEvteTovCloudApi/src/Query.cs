@@ -98,7 +98,7 @@ namespace MelneRio.EvteTo.vCloud.Api
             {
                 // Only one sort key is kept; the direction chooses the parameter name, not its
                 // value.
-                string orderType = Order.Value.orderType == OrderType.Asc ? "sortAsc" : "sortDesc";
+                string orderType = Order.Value.orderType == OrderType.Ascending ? "sortAsc" : "sortDesc";
                 sb.AppendFormat("&{0}={1}", orderType, Order.Value.field);
             }
 
@@ -107,7 +107,7 @@ namespace MelneRio.EvteTo.vCloud.Api
 
         public enum OrderType
         {
-            Asc,
+            Ascending,
             Desc
         }
     }

@@ -11,7 +11,7 @@ namespace MelneRio.EvteTo.vCloud.Api
         {
         }
 
-        public async Task<QueryListType> GetXsdAsync(CancellationToken cancel)
+        public async Task<QueryListType> GetXsdAsync(CancellationToken cancel = default)
         {
             return await _client.GetXsdAsync<QueryListType>($"{_client.BaseUrl}api/query", HttpStatusCode.OK, cancel);
         }

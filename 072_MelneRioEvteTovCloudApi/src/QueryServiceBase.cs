@@ -21,13 +21,13 @@ namespace MelneRio.EvteTo.vCloud.Api
 
       /* References */
 
-      public async Task<T> QueryReferencesAsync<T>(string objectName, Query query, CancellationToken cancel)
+      public async Task<T> QueryReferencesAsync<T>(string objectName, Query query, CancellationToken cancel = default)
          where T : ReferencesType
       {
          return await QueryAsync<T>(objectName, "references", query, cancel);
       }
 
-      public async Task<List<TRecord>> QueryAllReferencesAsync<TContainer, TRecord>(string objectType, Query query, CancellationToken cancel)
+      public async Task<List<TRecord>> QueryAllReferencesAsync<TContainer, TRecord>(string objectType, Query query, CancellationToken cancel = default)
          where TContainer : ReferencesType
          where TRecord : ReferenceType
       {
@@ -58,12 +58,12 @@ namespace MelneRio.EvteTo.vCloud.Api
 
       /* Records */
 
-      public async Task<QueryResultRecordsType> QueryRecordsAsync(string objectType, bool idRecords, Query query, CancellationToken cancel)
+      public async Task<QueryResultRecordsType> QueryRecordsAsync(string objectType, bool idRecords = false, Query query = null, CancellationToken cancel = default)
       {
          return await QueryAsync<QueryResultRecordsType>(objectType, idRecords ? "idrecords" : "records", query, cancel);
       }
 
-      public async Task<List<TRecord>> QueryAllRecordsAsync<TRecord>(string objectType, bool idRecords, Query query, CancellationToken cancel)
+      public async Task<List<TRecord>> QueryAllRecordsAsync<TRecord>(string objectType, bool idRecords = false, Query query = null, CancellationToken cancel = default)
          where TRecord : QueryResultRecordType
       {
          List<TRecord> records = new List<TRecord>();
@@ -94,7 +94,7 @@ namespace MelneRio.EvteTo.vCloud.Api
          return false;
       }
 
-      public async Task<TContainer> GetNextPageAsync<TContainer>(TContainer container, CancellationToken cancel)
+      public async Task<TContainer> GetNextPageAsync<TContainer>(TContainer container, CancellationToken cancel = default)
          where TContainer : ContainerType
       {
          string urlNextPage = container.Link.FirstOrDefault(l => !String.IsNullOrEmpty(l.rel) && l.rel.Equals("nextPage", StringComparison.Ordinal))?.href;

@@ -23,6 +23,12 @@ namespace MelneRio.Net
         {
             HResult = hresult;
         }
+
+        public HResultException(string message, ErrorCode code, Exception innerException)
+            : base(message, innerException)
+        {
+            HResult = (int)code;
+        }
     }
 
     /// <summary>

@@ -56,6 +56,50 @@ namespace MelneRio.Net
             return token;
         }
 
+        /// <summary>
+        /// Splits "DOMAIN\user" or "user@domain" into user and domain; a name with neither gives a null domain.
+        /// </summary>
+        public static void ParseUserName(string fullName, out string userName, out string domain)
+        {
+            int slash = fullName.IndexOf('\\');
+            int at = fullName.LastIndexOf('@');
+            if (slash >= 0)
+            {
+                domain = fullName.Substring(0, slash);
+                userName = fullName.Substring(slash + 1);
+            }
+            else if (at >= 0)
+            {
+                userName = fullName.Substring(0, at);
+                domain = fullName.Substring(at + 1);
+            }
+            else
+            {
+                userName = fullName;
+                domain = null;
+            }
+        }
+
+        /// <summary>
+        /// True when the name, with its domain, is the account this process runs as.
+        /// </summary>
+        public static bool IsCurrentFullyQualifiedUser(string fullName)
+        {
+            if (string.IsNullOrEmpty(fullName))
+                return false;
+            ParseUserName(fullName, out string userName, out string domain);
+            return domain != null
+                && string.Equals(userName, Environment.UserName, StringComparison.OrdinalIgnoreCase)
+                && string.Equals(domain, Environment.UserDomainName, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// "host:port", with an IPv6 address in brackets ("[::1]:443").
+        /// </summary>
+        public static string FormatIpEndpoint(string host, int port) =>
+            (System.Net.IPAddress.TryParse(host, out var address) && address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6
+                ? "[" + host + "]" : host) + ":" + port;
+
         [DllImport("advapi32.dll", EntryPoint = "LogonUserW", SetLastError = true, CharSet = CharSet.Unicode)]
         private static extern bool NativeLogonUser(string userName, string domain, string password, int logonType,
             int logonProvider, out SafeAccessTokenHandle token);

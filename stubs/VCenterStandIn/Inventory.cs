@@ -101,6 +101,11 @@ namespace VCenterStandIn
             _objects[id] = new ManagedObject { Type = type, Id = id, Props = props };
         }
 
+        /// <summary>
+        /// The inventory's object of a type that has one instance (a manager), or null.
+        /// </summary>
+        public ManagedObject FindByType(string type) => _objects.Values.FirstOrDefault(o => o.Type == type);
+
         public ManagedObject Find(string id)
         {
             _objects.TryGetValue(id ?? string.Empty, out ManagedObject found);

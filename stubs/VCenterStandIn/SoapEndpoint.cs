@@ -147,13 +147,28 @@ namespace VCenterStandIn
                 r.WriteEndElement();
             }
 
+            // Managers that the inventory lists as objects of their type (in the service content's order).
+            void Manager(string name, string type)
+            {
+                ManagedObject manager = _inventory.FindByType(type);
+                if (manager != null)
+                {
+                    Ref(name, type, manager.Id);
+                }
+            }
+
             r.WriteStartElement("returnval", XmlValueWriter.Vim);
             Ref("rootFolder", "Folder", _inventory.RootFolder);
             Ref("propertyCollector", "PropertyCollector", Inventory.PropertyCollectorId);
             XmlValueWriter.Write(r, "about", new JsonObject(_inventory.About.Select(p => KeyValuePair.Create(p.Key, p.Value?.DeepClone()))), false);
             Ref("setting", "OptionManager", Inventory.SettingId);
             Ref("sessionManager", "SessionManager", Inventory.SessionManagerId);
+            Manager("authorizationManager", "AuthorizationManager");
             Ref("perfManager", "PerformanceManager", Inventory.PerfManagerId);
+            Manager("alarmManager", "AlarmManager");
+            Manager("eventManager", "EventManager");
+            Manager("taskManager", "TaskManager");
+            Manager("dvSwitchManager", "DistributedVirtualSwitchManager");
             r.WriteEndElement();
         }
 

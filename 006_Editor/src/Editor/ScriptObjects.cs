@@ -70,67 +70,67 @@ namespace Editor
         /// </summary>
         static ScriptObjects()
         {
-            AddProp(VIPropType.ProtectionGroup, "ProtectionGroup", "Protection group", "Protection group");
-            AddProp(VIPropType.BackupJob, "BackupJob", "Backup Job", "Job which backs up this VM");
-            AddProp(VIPropType.BackupRPO, "BackupRPO", "Backup RPO (Hours)", "Amount of hours since last backup");
-            AddProp(VIPropType.BackupServer, "BackupServer", "Backup server", "Backup server");
-            AddProp(VIPropType.AgentOperationMode, "AgentOperationMode", "Operation mode", "Agent operation mode");
-            AddProp(VIPropType.JobManagementMode, "JobManagementMode", "Job management mode", "Agent job type");
-            AddProp(VIPropType.AgentPolicyName, "AgentPolicyName", "Job/Policy name", "Job/Policy name");
+            AddProp(VIPropType._LINK_BpProtectedComputersGroup_, "ProtectionGroup", "Protection group", "Protection group");
+            AddProp(VIPropType._LINK_BackupJob_, "BackupJob", "Backup Job", "Job which backs up this VM");
+            AddProp(VIPropType.eviptBackupRPO, "BackupRPO", "Backup RPO (Hours)", "Amount of hours since last backup");
+            AddProp(VIPropType._LINK_BackupServer_, "BackupServer", "Backup server", "Backup server");
+            AddProp(VIPropType.eviptAgentOperationMode, "AgentOperationMode", "Operation mode", "Agent operation mode");
+            AddProp(VIPropType.eviptJobManagementMode, "JobManagementMode", "Job management mode", "Agent job type");
+            AddProp(VIPropType.eviptBpAgentPolicyName, "AgentPolicyName", "Job/Policy name", "Job/Policy name");
             AddProp(VIPropType.Capacity, "Capacity", "Capacity (GB)", "Capacity (GB)");
-            AddProp(VIPropType.CheckpointAge, "CheckpointAge", "Checkpoint age", "Indicates how many hours ago the latest checkpoint was taken");
-            AddProp(VIPropType.CheckpointCreateTime, "CheckpointCreateTime", "Checkpoint creation time", "Indicates time when the latest checkpoint was taken");
-            AddProp(VIPropType.ClusterName, "ClusterName", "Cluster name", "Cluster name");
-            AddProp(VIPropType.ComputerName, "ComputerName", "Computer name", "Computer name");
+            AddProp(VIPropType.eviptCheckpointAge, "CheckpointAge", "Checkpoint age", "Indicates how many hours ago the latest checkpoint was taken");
+            AddProp(VIPropType.eviptCheckpointCreateTime, "CheckpointCreateTime", "Checkpoint creation time", "Indicates time when the latest checkpoint was taken");
+            AddProp(VIPropType.eviptClusterName, "ClusterName", "Cluster name", "Cluster name");
+            AddProp(VIPropType.hostName, "ComputerName", "Computer name", "Computer name");
             AddProp(VIPropType.Connection_State, "Connection_State", "Connection state", "Connection state");
-            AddProp(VIPropType.vCPU, "vCPU", "VCPU count", "VCPU count");
-            AddProp(VIPropType.CPUSockets, "CPUSockets", "CPU sockets count", "CPU sockets count");
-            AddProp(VIPropType.CpuFrequency, "CpuFrequency", "CPU Clock rate (MHz)", "CPU frequency (MHz)");
-            AddProp(VIPropType.Datacenter, "Datacenter", "Datacenter name", "Datacenter name");
-            AddProp(VIPropType.DatastoreCluster, "DatastoreCluster", "Datastore cluster name", "Name of datastore cluster");
-            AddProp(VIPropType.Datastore, "Datastore", "Datastore name", "Datastore name");
-            AddProp(VIPropType.FreeSpace, "FreeSpace", "Free space (GB)", "Free space (GB)");
-            AddProp(VIPropType.FileSystemType, "FileSystemType", "File system", "Type of datastore file system");
-            AddProp(VIPropType.FQDN, "FQDN", "FQDN", "FQDN");
-            AddProp(VIPropType.GuestOS, "GuestOS", "Guest OS", "Guest OS");
-            AddProp(VIPropType.HasBackups, "HasBackups", "Has backups", "Indicates if VM has at least 1 backup");
-            AddProp(VIPropType.HasDataBackupSessions, "HasDataBackupSessions", "Has data backup sessions", "Indicates whether at least one database residing on the application server or cluster has been processed at least once by data backup task session that finished with success or warning");
-            AddProp(VIPropType.HasCheckpoints, "HasCheckpoints", "Has checkpoints", "Indicates if VM has at least 1 checkpoint");
-            AddProp(VIPropType.HasSnapshots, "HasSnapshots", "Has snapshots", "Indicates if VM has at least 1 snapshot");
-            AddProp(VIPropType.InfrastructureLocation, "InfrastructureLocation", "Infrastructure location", "Path to the object in virtual infrastructure");
-            AddProp(VIPropType.IpAddress, "IpAddress", "IP Address", "IP Address");
-            AddProp(VIPropType.IsDRSEnabled, "IsDRSEnabled", "Is DRS enabled", "Indicates if distributed resource scheduler enabled in cluster");
-            AddProp(VIPropType.IsReplica, "IsReplica", "Is replica", "Indicates if VM is replica of original VM");
-            AddProp(VIPropType.IsCdpReplica, "IsCdpReplica", "Is CDP replica", "Indicates if VM is CDP replica of original VM");
-            AddProp(VIPropType.IsShielded, "IsShielded", "Is shielded", "Indicates if VM is shielded or regular");
-            AddProp(VIPropType.LastBackupDate, "LastBackupDate", "Last backup date", "Date of last successful backup");
+            AddProp(VIPropType.CPU, "vCPU", "VCPU count", "VCPU count");
+            AddProp(VIPropType.CPU_Sockets, "CPUSockets", "CPU sockets count", "CPU sockets count");
+            AddProp(VIPropType.CpuFrequencyMHz, "CpuFrequency", "CPU Clock rate (MHz)", "CPU frequency (MHz)");
+            AddProp(VIPropType.DatacenterName, "Datacenter", "Datacenter name", "Datacenter name");
+            AddProp(VIPropType._LINK_DatastoreCluster_, "DatastoreCluster", "Datastore cluster name", "Name of datastore cluster");
+            AddProp(VIPropType.DatastoreName, "Datastore", "Datastore name", "Datastore name");
+            AddProp(VIPropType.Free_Space, "FreeSpace", "Free space (GB)", "Free space (GB)");
+            AddProp(VIPropType.FS_type, "FileSystemType", "File system", "Type of datastore file system");
+            AddProp(VIPropType.eviptFQDN, "FQDN", "FQDN", "FQDN");
+            AddProp(VIPropType.Guest_OS, "GuestOS", "Guest OS", "Guest OS");
+            AddProp(VIPropType.eviptHasBackups, "HasBackups", "Has backups", "Indicates if VM has at least 1 backup");
+            AddProp(VIPropType.eviptHasDataBackupSessions, "HasDataBackupSessions", "Has data backup sessions", "Indicates whether at least one database residing on the application server or cluster has been processed at least once by data backup task session that finished with success or warning");
+            AddProp(VIPropType.eviptHasCheckpoints, "HasCheckpoints", "Has checkpoints", "Indicates if VM has at least 1 checkpoint");
+            AddProp(VIPropType.Has_snapshots, "HasSnapshots", "Has snapshots", "Indicates if VM has at least 1 snapshot");
+            AddProp(VIPropType.Location_Path, "InfrastructureLocation", "Infrastructure location", "Path to the object in virtual infrastructure");
+            AddProp(VIPropType.ipAddress, "IpAddress", "IP Address", "IP Address");
+            AddProp(VIPropType.eviptIsDRSEnabled, "IsDRSEnabled", "Is DRS enabled", "Indicates if distributed resource scheduler enabled in cluster");
+            AddProp(VIPropType.eviptIsReplica, "IsReplica", "Is replica", "Indicates if VM is replica of original VM");
+            AddProp(VIPropType.eviptIsCdpReplica, "IsCdpReplica", "Is CDP replica", "Indicates if VM is CDP replica of original VM");
+            AddProp(VIPropType.eviptIsShielded, "IsShielded", "Is shielded", "Indicates if VM is shielded or regular");
+            AddProp(VIPropType.LastRunDate, "LastBackupDate", "Last backup date", "Date of last successful backup");
             AddProp(VIPropType.Location, "Location", "Location", "\"Location\" property set in Cyleno Backup Console");
-            AddProp(VIPropType.Memory, "Memory", "Memory amount (MB)", "Memory amount (MB)");
+            AddProp(VIPropType.Memory_MB, "Memory", "Memory amount (MB)", "Memory amount (MB)");
             // Shares the script name "Memory" with the entry above, so both insert the same text;
             // only the type and labels differ.
-            AddProp(VIPropType.MemorySize, "Memory", "Memory size (GB)", "Memory size (GB)");
-            AddProp(VIPropType.HostModel, "HostModel", "Host Model", "Model");
+            AddProp(VIPropType.MemorySizeGB, "Memory", "Memory size (GB)", "Memory size (GB)");
+            AddProp(VIPropType.Model, "HostModel", "Host Model", "Model");
             AddProp(VIPropType.Type, "Type", "Storage type", "Storage type (shared or local)");
             AddProp(VIPropType.Name, "Name", "Name", "Name");
-            AddProp(VIPropType.Network, "Network", "Network", "Network");
-            AddProp(VIPropType.HostCount, "HostCount", "Host count", "Number of hosts in cluster");
-            AddProp(VIPropType.PowerState, "PowerState", "Power state", "Power state");
-            AddProp(VIPropType.ProcessorCores, "ProcessorCores", "Processor cores count", "Processor cores count");
+            AddProp(VIPropType._LINK_Network_, "Network", "Network", "Network");
+            AddProp(VIPropType.NumberOfHosts, "HostCount", "Host count", "Number of hosts in cluster");
+            AddProp(VIPropType.Power_State, "PowerState", "Power state", "Power state");
+            AddProp(VIPropType.Processor_cores, "ProcessorCores", "Processor cores count", "Processor cores count");
             AddProp(VIPropType.ReplicationJob, "ReplicationJob", "Replication job", "Replication job");
-            AddProp(VIPropType.ReplicationRPO, "ReplicationRPO", "Replication RPO (Hours)", "Amount of hours since last replication");
-            AddProp(VIPropType.SnapshotAge, "SnapshotAge", "Snapshot age", "Indicates how many hours ago snapshot was taken");
+            AddProp(VIPropType.eviptReplicationRPO, "ReplicationRPO", "Replication RPO (Hours)", "Amount of hours since last replication");
+            AddProp(VIPropType.eviptSnapshotAge, "SnapshotAge", "Snapshot age", "Indicates how many hours ago snapshot was taken");
             AddProp(VIPropType.SnapshotCreateTime, "SnapshotCreateTime", "Snapshot creation time", "Time when snapshot was taken");
             AddProp(VIPropType.UsedSpace, "UsedSpace", "Used Space (GB)", "Used Space (GB)");
-            AddProp(VIPropType.VirtualDiskSize, "VirtualDiskSize", "Virtual Disk size (GB)", "Size of VM virtual disk in GB");
+            AddProp(VIPropType.VirtualDiskSummary, "VirtualDiskSize", "Virtual Disk size (GB)", "Size of VM virtual disk in GB");
             AddProp(VIPropType.VMCount, "VMCount", "VM Count", "VM count");
-            AddProp(VIPropType.VMFolder, "VMFolder", "Virtual machine folder", "Virtual machine folder name");
-            AddProp(VIPropType.VMFolderPath, "VMFolderPath", "VM Folder path", "Path to VM folder");
+            AddProp(VIPropType._LINK_VirtualMachineFolder_, "VMFolder", "Virtual machine folder", "Virtual machine folder name");
+            AddProp(VIPropType.LocationFolder, "VMFolderPath", "VM Folder path", "Path to VM folder");
             // The name includes the call syntax so inserting it gives a ready tag lookup with an
             // empty argument.
-            AddProp(VIPropType.Tag, "Tag(\"\")", "Tag", "Returns a value of a specified caldeRex Tag");
-            AddProp(VIPropType.Host, "Host", "Hostname", "Hostname");
-            AddProp(VIPropType.ApplicationPolicyName, "ApplicationPolicyName", "Application Policy name", "Application Policy name");
-            AddProp(VIPropType.EntityID, "EntityID", "Manual selection", "Select object from the infrastructure tree");
+            AddProp(VIPropType.VmwTagCategory, "Tag(\"\")", "Tag", "Returns a value of a specified caldeRex Tag");
+            AddProp(VIPropType.eviptVmHost, "Host", "Hostname", "Hostname");
+            AddProp(VIPropType.eviptBpEpPluginPolicyName, "ApplicationPolicyName", "Application Policy name", "Application Policy name");
+            AddProp(VIPropType.eviptEntityID, "EntityID", "Manual selection", "Select object from the infrastructure tree");
 
             AddFn("DateAdd", "DateAdd(Today, -2, \"d\")", "Returns a Date  to which a specified time interval (h, d, m, y) has been added.");
             AddFn("IndexOf", "IndexOf(\"The string to seek.\", \"value\")", "Returns the start position of the first occurrence of one string within another.");
@@ -372,93 +372,93 @@ namespace Editor
                 // Code 3 is the type Program uses when run standalone.
                 case 3:
                     {
-                        SelectProp(VIPropType.BackupJob);
-                        SelectProp(VIPropType.BackupRPO);
-                        SelectProp(VIPropType.ComputerName);
+                        SelectProp(VIPropType._LINK_BackupJob_);
+                        SelectProp(VIPropType.eviptBackupRPO);
+                        SelectProp(VIPropType.hostName);
                         SelectProp(VIPropType.Connection_State);
-                        SelectProp(VIPropType.vCPU);
+                        SelectProp(VIPropType.CPU);
                         SelectPropCustomAttr();
-                        SelectProp(VIPropType.Datacenter);
-                        SelectProp(VIPropType.Datastore);
-                        SelectProp(VIPropType.GuestOS);
-                        SelectProp(VIPropType.HasBackups);
-                        SelectProp(VIPropType.HasSnapshots);
-                        SelectProp(VIPropType.IpAddress);
-                        SelectProp(VIPropType.IsReplica);
-                        SelectProp(VIPropType.IsCdpReplica);
-                        SelectProp(VIPropType.LastBackupDate);
+                        SelectProp(VIPropType.DatacenterName);
+                        SelectProp(VIPropType.DatastoreName);
+                        SelectProp(VIPropType.Guest_OS);
+                        SelectProp(VIPropType.eviptHasBackups);
+                        SelectProp(VIPropType.Has_snapshots);
+                        SelectProp(VIPropType.ipAddress);
+                        SelectProp(VIPropType.eviptIsReplica);
+                        SelectProp(VIPropType.eviptIsCdpReplica);
+                        SelectProp(VIPropType.LastRunDate);
                         SelectProp(VIPropType.Location);
-                        SelectProp(VIPropType.Memory);
-                        SelectProp(VIPropType.Network);
-                        SelectProp(VIPropType.PowerState);
+                        SelectProp(VIPropType.Memory_MB);
+                        SelectProp(VIPropType._LINK_Network_);
+                        SelectProp(VIPropType.Power_State);
                         SelectProp(VIPropType.ReplicationJob);
-                        SelectProp(VIPropType.ReplicationRPO);
-                        SelectProp(VIPropType.SnapshotAge);
+                        SelectProp(VIPropType.eviptReplicationRPO);
+                        SelectProp(VIPropType.eviptSnapshotAge);
                         SelectProp(VIPropType.SnapshotCreateTime);
-                        SelectProp(VIPropType.VirtualDiskSize);
-                        SelectProp(VIPropType.VMFolder);
-                        SelectProp(VIPropType.VMFolderPath);
-                        SelectProp(VIPropType.Tag);
-                        SelectProp(VIPropType.InfrastructureLocation);
-                        SelectProp(VIPropType.Host);
+                        SelectProp(VIPropType.VirtualDiskSummary);
+                        SelectProp(VIPropType._LINK_VirtualMachineFolder_);
+                        SelectProp(VIPropType.LocationFolder);
+                        SelectProp(VIPropType.VmwTagCategory);
+                        SelectProp(VIPropType.Location_Path);
+                        SelectProp(VIPropType.eviptVmHost);
                         break;
                     }
                 case 90:
                     {
                         SelectPropCustomProp();
-                        SelectProp(VIPropType.BackupJob);
-                        SelectProp(VIPropType.BackupRPO);
-                        SelectProp(VIPropType.CheckpointAge);
-                        SelectProp(VIPropType.CheckpointCreateTime);
-                        SelectProp(VIPropType.ComputerName);
-                        SelectProp(VIPropType.vCPU);
-                        SelectProp(VIPropType.CpuFrequency);
-                        SelectProp(VIPropType.Datastore);
-                        SelectProp(VIPropType.GuestOS);
-                        SelectProp(VIPropType.HasBackups);
-                        SelectProp(VIPropType.HasCheckpoints);
-                        SelectProp(VIPropType.IpAddress);
-                        SelectProp(VIPropType.IsReplica);
-                        SelectProp(VIPropType.IsShielded);
-                        SelectProp(VIPropType.LastBackupDate);
+                        SelectProp(VIPropType._LINK_BackupJob_);
+                        SelectProp(VIPropType.eviptBackupRPO);
+                        SelectProp(VIPropType.eviptCheckpointAge);
+                        SelectProp(VIPropType.eviptCheckpointCreateTime);
+                        SelectProp(VIPropType.hostName);
+                        SelectProp(VIPropType.CPU);
+                        SelectProp(VIPropType.CpuFrequencyMHz);
+                        SelectProp(VIPropType.DatastoreName);
+                        SelectProp(VIPropType.Guest_OS);
+                        SelectProp(VIPropType.eviptHasBackups);
+                        SelectProp(VIPropType.eviptHasCheckpoints);
+                        SelectProp(VIPropType.ipAddress);
+                        SelectProp(VIPropType.eviptIsReplica);
+                        SelectProp(VIPropType.eviptIsShielded);
+                        SelectProp(VIPropType.LastRunDate);
                         SelectProp(VIPropType.Location);
-                        SelectProp(VIPropType.Memory);
-                        SelectProp(VIPropType.Network);
-                        SelectProp(VIPropType.PowerState);
+                        SelectProp(VIPropType.Memory_MB);
+                        SelectProp(VIPropType._LINK_Network_);
+                        SelectProp(VIPropType.Power_State);
                         SelectProp(VIPropType.ReplicationJob);
-                        SelectProp(VIPropType.ReplicationRPO);
-                        SelectProp(VIPropType.VirtualDiskSize);
-                        SelectProp(VIPropType.InfrastructureLocation);
+                        SelectProp(VIPropType.eviptReplicationRPO);
+                        SelectProp(VIPropType.VirtualDiskSummary);
+                        SelectProp(VIPropType.Location_Path);
                         break;
                     }
                 case 15: //CLUSTER
                     {
                         SelectPropCustomAttr();
-                        SelectProp(VIPropType.CpuFrequency);
+                        SelectProp(VIPropType.CpuFrequencyMHz);
                         // CpuUsage is not registered in the static constructor, so SelectProp
                         // silently adds nothing here.
-                        SelectProp(VIPropType.CpuUsage);
-                        SelectProp(VIPropType.IsDRSEnabled);
+                        SelectProp(VIPropType.CPUOverallUsage);
+                        SelectProp(VIPropType.eviptIsDRSEnabled);
                         SelectProp(VIPropType.Location);
-                        SelectProp(VIPropType.InfrastructureLocation);
-                        SelectProp(VIPropType.MemorySize);
-                        SelectProp(VIPropType.HostCount);
-                        SelectProp(VIPropType.ProcessorCores);
+                        SelectProp(VIPropType.Location_Path);
+                        SelectProp(VIPropType.MemorySizeGB);
+                        SelectProp(VIPropType.NumberOfHosts);
+                        SelectProp(VIPropType.Processor_cores);
                         SelectProp(VIPropType.VMCount);
-                        SelectProp(VIPropType.Tag);
-                        SelectProp(VIPropType.Datacenter);
+                        SelectProp(VIPropType.VmwTagCategory);
+                        SelectProp(VIPropType.DatacenterName);
                         break;
                     }
                 case 89:
                     {
                         SelectPropCustomProp();
                         SelectProp(VIPropType.Connection_State);
-                        SelectProp(VIPropType.InfrastructureLocation);
-                        SelectProp(VIPropType.CpuFrequency);
+                        SelectProp(VIPropType.Location_Path);
+                        SelectProp(VIPropType.CpuFrequencyMHz);
                         SelectProp(VIPropType.Location);
-                        SelectProp(VIPropType.MemorySize);
-                        SelectProp(VIPropType.HostCount);
-                        SelectProp(VIPropType.ProcessorCores);
+                        SelectProp(VIPropType.MemorySizeGB);
+                        SelectProp(VIPropType.NumberOfHosts);
+                        SelectProp(VIPropType.Processor_cores);
                         SelectProp(VIPropType.VMCount);
                         // Version is not registered either and is skipped the same way.
                         SelectProp(VIPropType.Version);
@@ -468,88 +468,88 @@ namespace Editor
                     {
                         SelectPropCustomAttr();
                         SelectProp(VIPropType.Connection_State);
-                        SelectProp(VIPropType.CPUSockets);
-                        SelectProp(VIPropType.CpuFrequency);
-                        SelectProp(VIPropType.CpuUsage);
+                        SelectProp(VIPropType.CPU_Sockets);
+                        SelectProp(VIPropType.CpuFrequencyMHz);
+                        SelectProp(VIPropType.CPUOverallUsage);
                         SelectProp(VIPropType.Location);
-                        SelectProp(VIPropType.MemorySize);
-                        SelectProp(VIPropType.HostModel);
-                        SelectProp(VIPropType.PowerState);
-                        SelectProp(VIPropType.ProcessorCores);
+                        SelectProp(VIPropType.MemorySizeGB);
+                        SelectProp(VIPropType.Model);
+                        SelectProp(VIPropType.Power_State);
+                        SelectProp(VIPropType.Processor_cores);
                         SelectProp(VIPropType.VMCount);
-                        SelectProp(VIPropType.Tag);
-                        SelectProp(VIPropType.InfrastructureLocation);
-                        SelectProp(VIPropType.Datacenter);
+                        SelectProp(VIPropType.VmwTagCategory);
+                        SelectProp(VIPropType.Location_Path);
+                        SelectProp(VIPropType.DatacenterName);
                         break;
                     }
                 case 88:
                     {
                         SelectPropCustomProp();
                         SelectProp(VIPropType.Connection_State);
-                        SelectProp(VIPropType.CPUSockets);
-                        SelectProp(VIPropType.CpuFrequency);
+                        SelectProp(VIPropType.CPU_Sockets);
+                        SelectProp(VIPropType.CpuFrequencyMHz);
                         SelectProp(VIPropType.Location);
-                        SelectProp(VIPropType.MemorySize);
-                        SelectProp(VIPropType.PowerState);
-                        SelectProp(VIPropType.ProcessorCores);
+                        SelectProp(VIPropType.MemorySizeGB);
+                        SelectProp(VIPropType.Power_State);
+                        SelectProp(VIPropType.Processor_cores);
                         SelectProp(VIPropType.VMCount);
                         SelectProp(VIPropType.Version);
-                        SelectProp(VIPropType.InfrastructureLocation);
+                        SelectProp(VIPropType.Location_Path);
                         break;
                     }
                 case 1: //Datastore
                     {
                         SelectPropCustomAttr();
                         SelectProp(VIPropType.Capacity);
-                        SelectProp(VIPropType.DatastoreCluster);
-                        SelectProp(VIPropType.FreeSpace);
-                        SelectProp(VIPropType.FileSystemType);
+                        SelectProp(VIPropType._LINK_DatastoreCluster_);
+                        SelectProp(VIPropType.Free_Space);
+                        SelectProp(VIPropType.FS_type);
                         SelectProp(VIPropType.VMCount);
                         SelectProp(VIPropType.Type);
-                        SelectProp(VIPropType.Tag);
+                        SelectProp(VIPropType.VmwTagCategory);
                         SelectProp(VIPropType.UsedSpace);
-                        SelectProp(VIPropType.InfrastructureLocation);
-                        SelectProp(VIPropType.Datacenter);
+                        SelectProp(VIPropType.Location_Path);
+                        SelectProp(VIPropType.DatacenterName);
                         break;
                     }
                 case 93://Datastore host
                     {
                         SelectPropCustomProp();
                         SelectProp(VIPropType.Capacity);
-                        SelectProp(VIPropType.FreeSpace);
+                        SelectProp(VIPropType.Free_Space);
                         SelectProp(VIPropType.VMCount);
                         SelectProp(VIPropType.Type);
                         SelectProp(VIPropType.UsedSpace);
-                        SelectProp(VIPropType.InfrastructureLocation);
+                        SelectProp(VIPropType.Location_Path);
                         break;
                     }
                 case 145://AGent Managed VM
                     {
-                        SelectProp(VIPropType.ProtectionGroup);
-                        SelectProp(VIPropType.BackupRPO);
-                        SelectProp(VIPropType.BackupServer);
-                        SelectProp(VIPropType.AgentOperationMode);
-                        SelectProp(VIPropType.JobManagementMode);
-                        SelectProp(VIPropType.AgentPolicyName);
-                        SelectProp(VIPropType.ClusterName);
-                        SelectProp(VIPropType.HasBackups);
-                        SelectProp(VIPropType.FQDN);
-                        SelectProp(VIPropType.IpAddress);
-                        SelectProp(VIPropType.LastBackupDate);
+                        SelectProp(VIPropType._LINK_BpProtectedComputersGroup_);
+                        SelectProp(VIPropType.eviptBackupRPO);
+                        SelectProp(VIPropType._LINK_BackupServer_);
+                        SelectProp(VIPropType.eviptAgentOperationMode);
+                        SelectProp(VIPropType.eviptJobManagementMode);
+                        SelectProp(VIPropType.eviptBpAgentPolicyName);
+                        SelectProp(VIPropType.eviptClusterName);
+                        SelectProp(VIPropType.eviptHasBackups);
+                        SelectProp(VIPropType.eviptFQDN);
+                        SelectProp(VIPropType.ipAddress);
+                        SelectProp(VIPropType.LastRunDate);
                         SelectProp(VIPropType.Location);
 
                         break;
                     }
                 case 167://Application Group
                     {
-                        SelectProp(VIPropType.ProtectionGroup);
-                        SelectProp(VIPropType.BackupRPO);
-                        SelectProp(VIPropType.BackupServer);
-                        SelectProp(VIPropType.ApplicationPolicyName);
-                        SelectProp(VIPropType.HasDataBackupSessions);
-                        SelectProp(VIPropType.FQDN);
-                        SelectProp(VIPropType.IpAddress);
-                        SelectProp(VIPropType.LastBackupDate);
+                        SelectProp(VIPropType._LINK_BpProtectedComputersGroup_);
+                        SelectProp(VIPropType.eviptBackupRPO);
+                        SelectProp(VIPropType._LINK_BackupServer_);
+                        SelectProp(VIPropType.eviptBpEpPluginPolicyName);
+                        SelectProp(VIPropType.eviptHasDataBackupSessions);
+                        SelectProp(VIPropType.eviptFQDN);
+                        SelectProp(VIPropType.ipAddress);
+                        SelectProp(VIPropType.LastRunDate);
                         SelectProp(VIPropType.Location);
                         break;
                     }

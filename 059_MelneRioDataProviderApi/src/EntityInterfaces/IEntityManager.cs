@@ -11,10 +11,10 @@ namespace MelneRio.DataProvider.Api.EntityInterfaces
     [Guid("7CB2FB44-E05D-4EAC-B203-A9938CB16656")]
     public enum UpdateType
     {
-        Removed = 0,
-        Added,
-        Changed,
-        NotChanged,
+        Remove = 0,
+        Create,
+        Modify,
+        Unchanged,
     }
 
     [ComVisible(true)]

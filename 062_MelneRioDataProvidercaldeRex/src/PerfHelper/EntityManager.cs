@@ -531,7 +531,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
 
         public static VimPropertySpec CreateNetworkPropertySpec(ServiceImpl i_Service)
         {
-            VimPropertySpec propertySpec = new VimPropertySpec() { type = Network.ObjType, all = false, allSpecified = true };
+            VimPropertySpec propertySpec = new VimPropertySpec() { type = Network.type_name, all = false, allSpecified = true };
             List<string> propSet = new List<string>(["name"]);
             propertySpec.pathSet = propSet.ToArray();
 
@@ -545,7 +545,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
             // With skip false, each Datacenter's host folder is itself reported. LoadEsxes keeps
             // only HostSystem objects anyway.
             TraversalSpec tsDataCenterHostFolderSkip = new TraversalSpec();
-            tsDataCenterHostFolderSkip.type = Datacenter.ObjType;
+            tsDataCenterHostFolderSkip.type = Datacenter.type_name;
             tsDataCenterHostFolderSkip.path = "hostFolder";
             tsDataCenterHostFolderSkip.skip = false;
 
@@ -566,7 +566,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
             tsHostResource.selectSet[0].name = "traverseChild";
 
             TraversalSpec tsFolderChildren = new TraversalSpec();
-            tsFolderChildren.type = VimFolder.ObjType;
+            tsFolderChildren.type = VimFolder.type_name;
             tsFolderChildren.name = "traverseChild";
             tsFolderChildren.path = "childEntity";
             tsFolderChildren.skip = true;
@@ -604,7 +604,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
             {
                 // Only hosts with properties are kept. Hosts that fail to build are dropped
                 // without logging.
-                if (oc.propSet == null || oc.obj == null || oc.obj.type != HostSystem.ObjType)
+                if (oc.propSet == null || oc.obj == null || oc.obj.type != HostSystem.type_name)
                 {
                     continue;
                 }
@@ -682,14 +682,14 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
             ObjectWithContent dc = null;
             while (true)
             {
-                if (i_Entity.Type == Datacenter.ObjType)
+                if (i_Entity.Type == Datacenter.type_name)
                 {
                     dc = i_Entity;
                     break;
                 }
 
                 VimManagedObjectReference parent = null;
-                if (!i_Entity.FindProperty("parent", ref parent) || parent == null)
+                if (!i_Entity.FindProperty("parent", ref parent, false) || parent == null)
                 {
                     return null;
                 }
@@ -1021,7 +1021,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
             var result = new List<IMoRef>();
             foreach (var entity in i_Source)
             {
-                if (entity.Type == DistributedVirtualPortgroup.ObjType)
+                if (entity.Type == DistributedVirtualPortgroup.type_name)
                 {
                     // The uplink flag comes from the portgroup monitor. Without a match, IsUplink
                     // keeps its previous value.
@@ -1047,11 +1047,11 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
             {
                 // When a ComputeResource is modified, every host whose original parent it is is
                 // also reported as modified. This nested scan is quadratic in the batch size.
-                if (entity.UpdateType == UpdateType.Modify && entity.Entity.Type == ComputeResource.ObjType)
+                if (entity.UpdateType == UpdateType.Modify && entity.Entity.Type == ComputeResource.type_name)
                 {
                     foreach (var hostUpd in i_Source)
                     {
-                        if (hostUpd.Entity.Type == HostSystem.ObjType)
+                        if (hostUpd.Entity.Type == HostSystem.type_name)
                         {
                             var hs = (HostSystem)hostUpd.Entity;
                             var cr = (ComputeResource)entity.Entity;
@@ -1065,7 +1065,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
                     }
                 }
 
-                if (entity.Entity.Type == DistributedVirtualPortgroup.ObjType)
+                if (entity.Entity.Type == DistributedVirtualPortgroup.type_name)
                 {
                     var dvpInfo = i_Service.DvpInfoMonitor.Find(entity.Entity.Value);
                     if (dvpInfo != null)
@@ -1131,7 +1131,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
             {
                 foreach (var _entity in m_InternalEntityCache)
                 {
-                    if (_entity.Type != HostSystem.ObjType)
+                    if (_entity.Type != HostSystem.type_name)
                         continue;
 
                     hostsToRefresh.Add((HostSystem)_entity);

@@ -181,7 +181,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
             // replaces the previous defaults.
             foreach (var exclude in i_Excludes)
             {
-                if (exclude.EventScheme == EventCategory.Custom)
+                if (exclude.EventScheme == (int)EventCategory.Custom)
                 {
                     excludes.Add(exclude.Type);
                 }

@@ -6,6 +6,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
 {
    using System.Text.RegularExpressions;
    using MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap;
+   using MoRef = MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap.MoRef;
    using Evteto.Calderex.Vim;
    using Api;
    using Api.EntityInterfaces.EvteTo;

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Threading;
 using System.Timers;
 
 namespace MelneRio.DataProvider.caldeRex.PerfHelper

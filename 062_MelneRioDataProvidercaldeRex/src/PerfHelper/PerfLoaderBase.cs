@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 using MelneRio.DataProvider.Api;
 using MelneRio.DataProvider.Api.EntityInterfaces.EvteTo;
 using MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap;
+using MoRef = MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap.MoRef;
 using Vim = Evteto.Calderex.Vim;
 
 namespace MelneRio.DataProvider.caldeRex.PerfHelper;

@@ -172,6 +172,15 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
             m_Service.ResetEventConnection();
         }
 
+        /// <summary>
+        /// Credentials for the WMI connections to the named server (the guests whose disks are read over WMI).
+        /// </summary>
+        public void SetCredentials(string i_Server, string i_User, string i_Pass)
+        {
+            ensureServiceCreated();
+            m_Service.WmiConnections.SetCredentials(i_Server, new System.Net.NetworkCredential(i_User, i_Pass));
+        }
+
         public void SetCancelWaithandle(IntPtr i_Handle)
         {
             // The handle is baked into ServiceImpl at Login, so changing it later would have no

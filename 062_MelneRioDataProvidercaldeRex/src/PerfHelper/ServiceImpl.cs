@@ -7,6 +7,7 @@ using System.Threading;
 using Evteto.Calderex.Vim;
 using MelneRio.DataProvider.caldeRex.Soap;
 using MelneRio.DataProvider.Api;
+using IPermission = MelneRio.DataProvider.Api.IPermission;
 using MelneRio.DataProvider.Api.EntityInterfaces;
 using MelneRio.DataProvider.caldeRex.TaskLauncher;
 using MelneRio.Enums;

@@ -5,6 +5,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
     using MelneRio.DataProvider.Api;
     using MelneRio.DataProvider.Api.EntityInterfaces.EvteTo;
     using MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap;
+    using MoRef = MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap.MoRef;
 
     using Evteto.Calderex.Vim;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using MelneRio.DataProvider.Api;
 using MelneRio.DataProvider.Api.EntityInterfaces.EvteTo;
 using MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap;
+using MoRef = MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap.MoRef;
 using System.Linq;
 using VMContext = Evteto.Calderex.Vim;
 

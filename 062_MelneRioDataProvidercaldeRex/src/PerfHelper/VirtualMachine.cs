@@ -1153,7 +1153,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper {
 				Path = string.IsNullOrEmpty(i_Source.diskPath) ? string.Empty : i_Source.diskPath;
 				// Sizes that were not sent become 0, so they cannot be told apart from a real
 				// zero.
-				m_FreeSpace = i_Source.freeSpaceSpecified ? i_Source.freeSpace : 0;
+				_FreeSpace = i_Source.freeSpaceSpecified ? i_Source.freeSpace : 0;
 				Capacity = i_Source.capacitySpecified ? i_Source.capacity : 0;
 			}
 		}

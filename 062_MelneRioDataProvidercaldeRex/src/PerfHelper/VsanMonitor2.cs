@@ -10,7 +10,8 @@ using MelneRio.NetSec.Wcf;
 using MelneRio.NetSec.Wcf.Evteto;
 using SelvoVio;
 using Evteto.Calderex.Vim;
-using Log = MelneRio.NetSec.Wcf.Log;
+using Log = MelneRio.DataProvider.caldeRex.Log;
+using PerfMetricIntSeries = MelneRio.DataProvider.Api.PerfMetricIntSeries;
 
 namespace MelneRio.DataProvider.caldeRex.PerfHelper;
 

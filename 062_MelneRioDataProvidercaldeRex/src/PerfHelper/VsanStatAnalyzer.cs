@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using Evteto.Calderex.Vim;
 using MelneRio.DataProvider.Api;
+using PerfMetricIntSeries = MelneRio.DataProvider.Api.PerfMetricIntSeries;
 
 namespace MelneRio.DataProvider.caldeRex.PerfHelper
 {
 	public partial class VsanStatAnalyzer
 	{
-		public Dictionary<IMoRef, List<PerfMetricIntSeries>> GetPerformance(caldeRex.ServiceImpl i_Service, DateTime i_StartTime, DateTime i_EndTime)
+		public Dictionary<IMoRef, List<PerfMetricIntSeries>> GetPerformance(ServiceImpl i_Service, DateTime i_StartTime, DateTime i_EndTime)
 		{
 			// MoRefEqualityComparer makes different IMoRef instances that point to the same entity
 			// share one entry.
@@ -205,7 +206,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
 				if (vm == null || vm.VirtualDisks == null)
 					continue;
 
-				foreach (var vd in vm.VirtualDisks)
+				foreach (VirtualMachine.VmVirtualDisk vd in vm.VirtualDisks)
 				{
 					var flatVer2BackingInfo = vd.Backing as VirtualDiskFlatVer2BackingInfo;
 					// Walk the parent chain of the disk backing, so an object that belongs to a

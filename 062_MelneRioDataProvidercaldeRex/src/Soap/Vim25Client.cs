@@ -13,7 +13,6 @@ using Evteto.Calderex.Vim;
 using AlarmFilterSpec = Evteto.Calderex.Vim.AlarmFilterSpec;
 using EventCategory = Evteto.Calderex.Vim.EventCategory;
 using EventEx = Evteto.Calderex.Vim.EventEx;
-using Lifecycle = Evteto.Calderex.Vim.Lifecycle;
 using LicenseDiagnostics = Evteto.Calderex.Vim.LicenseDiagnostics;
 using Permission = Evteto.Calderex.Vim.Permission;
 using TaskInfo = Evteto.Calderex.Vim.TaskInfo;
@@ -34,7 +33,7 @@ namespace MelneRio.DataProvider.caldeRex.Soap
          _cancel = cancel;
 
          CustomBinding vimBinding = WcfUtilities.CreateWcfBinding(url, keepAlive,
-            netSecPolicy.UseSystemWebProxy, CommonSettings.WcfTransferMode);
+            netSecPolicy.UseSystemWebProxy, (TransferMode)CommonSettings.WcfTransferMode);
 
          // The invoke timeout also caps each send, so a hung request is bounded by the same limit
          // as the call.

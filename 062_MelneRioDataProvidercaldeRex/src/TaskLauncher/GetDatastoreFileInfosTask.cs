@@ -2,6 +2,7 @@ using System;
 using MelneRio.DataProvider.Api;
 using MelneRio.DataProvider.caldeRex.PerfHelper;
 using MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap;
+using MoRef = MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap.MoRef;
 using VimApi = Evteto.Calderex.Vim;
 
 namespace MelneRio.DataProvider.caldeRex.TaskLauncher;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using MelneRio.DataProvider.Api;
 using MelneRio.DataProvider.caldeRex.PerfHelper;
 using MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap;
+using MoRef = MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap.MoRef;
 using Evteto.Calderex.Vim;
 
 namespace MelneRio.DataProvider.caldeRex.TaskLauncher

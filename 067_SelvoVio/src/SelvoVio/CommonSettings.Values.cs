@@ -119,4 +119,12 @@ public partial class CommonSettings
 	public static TimeSpanHours EmailServerRetentionPeriodHours => NativeMethods.Get(get_common_handle(), EmailServerRetentionPeriodHoursDefault);
 
 	public static bool EmailForceSmtp7BitEncoding => NativeMethods.Get(get_common_handle(), EmailForceSmtp7BitEncodingDefault);
+
+	public static string ChatbotApiUrl => NativeMethods.Get(get_common_handle(), ChatbotApiUrlDefault);
+
+	public static string WebServerHeaders => NativeMethods.Get(get_common_handle(), WebServerHeadersDefault);
+
+	public static string WebServerFrameAncestors => NativeMethods.Get(get_common_handle(), WebServerFrameAncestorsDefault);
+
+	public static bool WebServerEnableSwaggerUI => NativeMethods.Get(get_common_handle(), WebServerEnableSwaggerUIDefault);
 }

@@ -42,5 +42,49 @@ namespace SelvoVio
         // The vCloud provider's HTTP settings (read by 061).
         public static TimeSpanSeconds VcdRetrieveDataTimeoutSec => NativeMethods.Get(get_handle(), VcdRetrieveDataTimeoutSecDefault);
         public static int CollectorVcdHttpRequestRetriesCount => NativeMethods.Get(get_handle(), CollectorVcdHttpRequestRetriesCountDefault);
+
+        // The vSphere provider's settings (read by 062) and the data loader's host connections (058).
+        public static bool DisableCalderexVersionCheck => NativeMethods.Get(get_handle(), DisableCalderexVersionCheckDefault);
+        public static bool CollectorCalderexSoapKeepAlive => NativeMethods.Get(get_handle(), CollectorCalderexSoapKeepAliveDefault);
+        public static TimeSpanMilliseconds CollectorCalderexSoapTimeoutMsec => NativeMethods.Get(get_handle(), CollectorCalderexSoapTimeoutMsecDefault);
+        public static TimeSpanMilliseconds CollectorCalderexSsoSoapTimeoutMsec => NativeMethods.Get(get_handle(), CollectorCalderexSsoSoapTimeoutMsecDefault);
+        public static TimeSpanSeconds CollectorCalderexSsoTokenLifeTime => NativeMethods.Get(get_handle(), CollectorCalderexSsoTokenLifeTimeDefault);
+        public static bool VwVsanPerfDisable => NativeMethods.Get(get_handle(), VwVsanPerfDisableDefault);
+        public static bool VsanLowLevelApi => NativeMethods.Get(get_handle(), VsanLowLevelApiDefault);
+        public static int VsanMaxSpecsInQuery => NativeMethods.Get(get_handle(), VsanMaxSpecsInQueryDefault);
+        public static string VsanHostEntityRef => NativeMethods.Get(get_handle(), VsanHostEntityRefDefault);
+        public static TimeSpanMilliseconds VwDvpInfoUpdateIntervalMs => NativeMethods.Get(get_handle(), VwDvpInfoUpdateIntervalMsDefault);
+        public static bool UpdateHistPerf => NativeMethods.Get(get_handle(), UpdateHistPerfDefault);
+        public static bool VwVmWmiGuestDisk => NativeMethods.Get(get_handle(), VwVmWmiGuestDiskDefault);
+        public static TimeSpanSeconds VmGuestQueryTimeoutSec => NativeMethods.Get(get_handle(), VmGuestQueryTimeoutSecDefault);
+        public static TimeSpanSeconds VmGuestUpdateIntervalTypicalSec => NativeMethods.Get(get_handle(), VmGuestUpdateIntervalTypicalSecDefault);
+        public static bool ForceResolveDNS => NativeMethods.Get(get_handle(), ForceResolveDNSDefault);
+        public static int PsAuthMode => NativeMethods.Get(get_handle(), PsAuthModeDefault);
+        public static TimeSpanSeconds PsDirectTimeoutSec => NativeMethods.Get(get_handle(), PsDirectTimeoutSecDefault);
+        public static bool DeployAgentWhenServerAdded => NativeMethods.Get(get_handle(), DeployAgentWhenServerAddedDefault);
+        // The Vbm collector's settings (read by 054).
+        public static int CollectorVbmLogLevel => NativeMethods.Get(get_handle(), CollectorVbmLogLevelDefault);
+        public static int CollectorVbmHttpRequestRetriesCount => NativeMethods.Get(get_handle(), CollectorVbmHttpRequestRetriesCountDefault);
+        public static int CollectorVbmDbRetryCount => NativeMethods.Get(get_handle(), CollectorVbmDbRetryCountDefault);
+        public static int CollectorVbmDbRetentionPeriodDays => NativeMethods.Get(get_handle(), CollectorVbmDbRetentionPeriodDaysDefault);
+        public static int CollectorVbmDbUpdateBatchSize => NativeMethods.Get(get_handle(), CollectorVbmDbUpdateBatchSizeDefault);
+        public static int CollectorVbmRestRecordsPerPage => NativeMethods.Get(get_handle(), CollectorVbmRestRecordsPerPageDefault);
+        public static int CollectorVbmRestRecordsPerPageOrg => NativeMethods.Get(get_handle(), CollectorVbmRestRecordsPerPageOrgDefault);
+        public static int CollectorVbmRestRecordsPerPageProtectedData => NativeMethods.Get(get_handle(), CollectorVbmRestRecordsPerPageProtectedDataDefault);
+        public static int CollectorVbmRestRecordsPerPageJobSession => NativeMethods.Get(get_handle(), CollectorVbmRestRecordsPerPageJobSessionDefault);
+        public static TimeSpanSeconds CollectorVbmCollectIntervalSec => NativeMethods.Get(get_handle(), CollectorVbmCollectIntervalSecDefault);
+        public static TimeSpanSeconds CollectorVbmTaskMaintenanceIntervalSec => NativeMethods.Get(get_handle(), CollectorVbmTaskMaintenanceIntervalSecDefault);
+        public static int CollectorVbmEventProcessingBatchSize => NativeMethods.Get(get_handle(), CollectorVbmEventProcessingBatchSizeDefault);
+        public static int CollectorVbmEventsRecordsPerPage => NativeMethods.Get(get_handle(), CollectorVbmEventsRecordsPerPageDefault);
+        public static int CollectorVbmEventsMaxOffset => NativeMethods.Get(get_handle(), CollectorVbmEventsMaxOffsetDefault);
+        public static bool CollectorVbmLogQueries => NativeMethods.Get(get_handle(), CollectorVbmLogQueriesDefault);
+        public static bool CollectorVbmParallelProtectedDataCollect => NativeMethods.Get(get_handle(), CollectorVbmParallelProtectedDataCollectDefault);
+        public static TimeSpanDays CollectorVbmOfflineRestorePointRetentionDays => NativeMethods.Get(get_handle(), CollectorVbmOfflineRestorePointRetentionDaysDefault);
+        public static int CollectorVbmV7RestorePointOfflineProcessingThreads => NativeMethods.Get(get_handle(), CollectorVbmV7RestorePointOfflineProcessingThreadsDefault);
+        public static TimeSpanSeconds CollectorVbmV7HttpRequestTimeoutRestorePointObjectSec => NativeMethods.Get(get_handle(), CollectorVbmV7HttpRequestTimeoutRestorePointObjectSecDefault);
+        public static TimeSpanSeconds CollectorVbmV7HttpRequestTimeoutOfflineRestorePointObjectSec => NativeMethods.Get(get_handle(), CollectorVbmV7HttpRequestTimeoutOfflineRestorePointObjectSecDefault);
+        public static int CollectorVbmV7HttpRequestRestorePointObjectRetriesCount => NativeMethods.Get(get_handle(), CollectorVbmV7HttpRequestRestorePointObjectRetriesCountDefault);
+        public static bool CollectorVbmV7OfflineRestorePointsExtraLogging => NativeMethods.Get(get_handle(), CollectorVbmV7OfflineRestorePointsExtraLoggingDefault);
+        public static int BulkDeleteBatchSize => NativeMethods.Get(get_handle(), BulkDeleteBatchSizeDefault);
     }
 }

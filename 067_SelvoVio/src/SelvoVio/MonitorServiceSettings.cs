@@ -363,6 +363,11 @@ namespace SelvoVio
         public static bool CollectorVbmLogQueriesDefault => false;
         public static bool CollectorVbmParallelProtectedDataCollectDefault => true;
         public static int CollectorVbmEventProcessingBatchSizeDefault => 1000;
+        // The Vbm collector's task timer and task-pool maintenance periods, and the paging of its event feed (054).
+        public static TimeSpanSeconds CollectorVbmCollectIntervalSecDefault => new TimeSpanSeconds(300);
+        public static TimeSpanSeconds CollectorVbmTaskMaintenanceIntervalSecDefault => new TimeSpanSeconds(3600);
+        public static int CollectorVbmEventsRecordsPerPageDefault => CollectorVbmRestRecordsPerPageEventDefault;
+        public static int CollectorVbmEventsMaxOffsetDefault => 10000;
         public static string CollectorVbmFederatedCertThumbprintDefault => "";
         public static string CollectorVbmFederatedTokenIssuerDefault => "";
         /// <summary>
@@ -412,6 +417,13 @@ namespace SelvoVio
         #region caldeRex collector
 
         public static bool CollectorCalderexSoapKeepAliveDefault => true;
+        /// <summary>
+        /// No stored default exists for these four. A vim25 call may read a whole inventory page, so it gets five
+        /// minutes; a token service call one minute; a bearer token ten minutes, enough for the login it is issued for.
+        /// </summary>
+        public static TimeSpanMilliseconds CollectorCalderexSoapTimeoutMsecDefault => new TimeSpanMilliseconds(300000);
+        public static TimeSpanMilliseconds CollectorCalderexSsoSoapTimeoutMsecDefault => new TimeSpanMilliseconds(60000);
+        public static TimeSpanSeconds CollectorCalderexSsoTokenLifeTimeDefault => new TimeSpanSeconds(600);
 
         #endregion
 
@@ -424,6 +436,10 @@ namespace SelvoVio
         /// This string is passed through as an entity reference name.
         /// </summary>
         public static string VsanHostEntityRefDefault => "host-domclient";
+        /// <summary>
+        /// No stored default exists; a host's distributed port group list is read again after ten minutes.
+        /// </summary>
+        public static TimeSpanMilliseconds VwDvpInfoUpdateIntervalMsDefault => new TimeSpanMilliseconds(600000);
         public static bool VwDisableEventCollectionDefault => false;
         public static bool VwDisablePerfCollectionDefault => false;
         public static bool VwOutofprocCollectorDefault => false;
@@ -465,6 +481,12 @@ namespace SelvoVio
         #region Virtual machines
 
         public static bool VwVmWmiGuestDiskDefault => false;
+        /// <summary>
+        /// No stored default exists; a guest WMI query may take a minute, and guest disks are read again after an
+        /// hour.
+        /// </summary>
+        public static TimeSpanSeconds VmGuestQueryTimeoutSecDefault => new TimeSpanSeconds(60);
+        public static TimeSpanSeconds VmGuestUpdateIntervalTypicalSecDefault => new TimeSpanSeconds(3600);
 
         #endregion
 
@@ -524,6 +546,10 @@ namespace SelvoVio
         public static bool HyperVUseRawHostNamesFromClusterDefault => false;
         public static int HyperVEventsLoadTimeoutDefault => -1;
         public static bool TryPsDirectDefault => false;
+        /// <summary>
+        /// No stored default exists; one minute for a WMI query sent through PowerShell Direct.
+        /// </summary>
+        public static TimeSpanSeconds PsDirectTimeoutSecDefault => new TimeSpanSeconds(60);
 
         #endregion
 

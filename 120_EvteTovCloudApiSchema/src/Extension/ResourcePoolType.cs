@@ -12,7 +12,7 @@ namespace EvteTo.vCloud.Api.Schema.Extension
     [Serializable()]
     [DebuggerStepThrough()]
     [DesignerCategory("code")]
-    [XmlType(Namespace="http://schemas.example/vcloud/extension/v1.5")]
+    [XmlType(Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
     [GeneratedCode("XmlSchemaClassGenerator", "1.0.0.0")]
     [Description("0.9 caldeRex resource pool information.")]
     public class ResourcePoolType : EntityType {
@@ -36,7 +36,7 @@ namespace EvteTo.vCloud.Api.Schema.Extension
         }
         
         [XmlArray("DataStoreRefs")]
-        [XmlArrayItem("VimObjectRef", Namespace="http://schemas.example/vcloud/extension/v1.5")]
+        [XmlArrayItem("VimObjectRef", Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
         [Description("none caldeRex datastores accessible from this resource pool. false")]
         public Collection<VimObjectRefType> DataStoreRefs {
             get {

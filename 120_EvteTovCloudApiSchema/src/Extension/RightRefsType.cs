@@ -12,8 +12,8 @@ namespace EvteTo.vCloud.Api.Schema.Extension
     [Serializable()]
     [DebuggerStepThrough()]
     [DesignerCategory("code")]
-    [XmlRoot("RightRefs", Namespace="http://schemas.example/vcloud/extension/v1.5")]
-    [XmlType(Namespace="http://schemas.example/vcloud/extension/v1.5")]
+    [XmlRoot("RightRefs", Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
+    [XmlType(Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
     [GeneratedCode("XmlSchemaClassGenerator", "1.0.0.0")]
     [Description("5.1 Container for ReferenceType elements that reference the predefined RightType objects.")]
     public class RightRefsType : ResourceType {

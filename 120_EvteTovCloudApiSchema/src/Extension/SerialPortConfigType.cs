@@ -11,8 +11,8 @@ namespace EvteTo.vCloud.Api.Schema.Extension
     [Serializable()]
     [DebuggerStepThrough()]
     [DesignerCategory("code")]
-    [XmlRoot("SerialPortConfigType", Namespace="http://schemas.example/vcloud/extension/v1.5")]
-    [XmlType(Namespace="http://schemas.example/vcloud/extension/v1.5")]
+    [XmlRoot("SerialPortConfigType", Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
+    [XmlType(Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
     [GeneratedCode("XmlSchemaClassGenerator", "1.0.0.0")]
     [Description("1.5 Internal use only.")]
     public class SerialPortConfigType : VCloudExtensibleType {

@@ -14,7 +14,7 @@ namespace EvteTo.vCloud.Api.Schema.Extension
     [XmlInclude(typeof(NsxTManagerType))]
     [XmlInclude(typeof(ShieldManagerType))]
     [XmlInclude(typeof(VimServerType))]
-    [XmlType(Namespace="http://schemas.example/vcloud/extension/v1.5")]
+    [XmlType(Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
     [GeneratedCode("XmlSchemaClassGenerator", "1.0.0.0")]
     [Description("0.9 Information needed to connect to a caldeRex or a vShield manager server.")]
     public class ServerType : EntityType {

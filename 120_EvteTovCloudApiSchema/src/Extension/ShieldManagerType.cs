@@ -11,8 +11,8 @@ namespace EvteTo.vCloud.Api.Schema.Extension
     [Serializable()]
     [DebuggerStepThrough()]
     [DesignerCategory("code")]
-    [XmlRoot("ShieldManager", Namespace="http://schemas.example/vcloud/extension/v1.5")]
-    [XmlType(Namespace="http://schemas.example/vcloud/extension/v1.5")]
+    [XmlRoot("ShieldManager", Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
+    [XmlType(Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
     [GeneratedCode("XmlSchemaClassGenerator", "1.0.0.0")]
     [Description("0.9 Represents credentials to a vShield Manager server.")]
     public class ShieldManagerType : ServerType {

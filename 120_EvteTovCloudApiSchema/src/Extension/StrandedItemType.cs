@@ -12,8 +12,8 @@ namespace EvteTo.vCloud.Api.Schema.Extension
     [Serializable()]
     [DebuggerStepThrough()]
     [DesignerCategory("code")]
-    [XmlRoot("StrandedItem", Namespace="http://schemas.example/vcloud/extension/v1.5")]
-    [XmlType(Namespace="http://schemas.example/vcloud/extension/v1.5")]
+    [XmlRoot("StrandedItem", Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
+    [XmlType(Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
     [GeneratedCode("XmlSchemaClassGenerator", "1.0.0.0")]
     [Description("5.1 Represents the stranded item.")]
     public class StrandedItemType : EntityType {
@@ -55,7 +55,7 @@ namespace EvteTo.vCloud.Api.Schema.Extension
         }
         
         [XmlArray("StrandedItemVimObjects")]
-        [XmlArrayItem("StrandedItemVimObject", Namespace="http://schemas.example/vcloud/extension/v1.5")]
+        [XmlArrayItem("StrandedItemVimObject", Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
         [Description("none A collection of stranded item VimObjects. false")]
         public Collection<StrandedItemVimObjectType> StrandedItemVimObjects {
             get {

@@ -11,8 +11,8 @@ namespace EvteTo.vCloud.Api.Schema.Extension
     [Serializable()]
     [DebuggerStepThrough()]
     [DesignerCategory("code")]
-    [XmlRoot("SystemPasswordPolicySettings", Namespace="http://schemas.example/vcloud/extension/v1.5")]
-    [XmlType(Namespace="http://schemas.example/vcloud/extension/v1.5")]
+    [XmlRoot("SystemPasswordPolicySettings", Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
+    [XmlType(Namespace="http://www.evteto.com/vcloud/extension/v1.5")]
     [GeneratedCode("XmlSchemaClassGenerator", "1.0.0.0")]
     [Description("Represents the settings related to Password Policy. 1.5")]
     public class SystemPasswordPolicySettingsType : ResourceType {

@@ -11,12 +11,15 @@ namespace MelneRio.DataProvider.Api.EntityInterfaces.EvteTo
     public enum DsType
     {
         Unknown,
-        Vmfs,
-        Nfs,
-        Nas,
-        Cifs,
-        Vsan,
-        Vvol
+        VMFS,
+        NFS,
+        NAS,
+        CIFS,
+        VSAN,
+        VVol,
+        PMEM,
+
+        vsan = VSAN
     }
 
     [ComVisible(true)]
@@ -24,8 +27,8 @@ namespace MelneRio.DataProvider.Api.EntityInterfaces.EvteTo
     public enum DsAccessibleState
     {
         Unknown,
-        Accessible,
-        NotAccessible
+        Yes,
+        No
     }
 
     [ComVisible(true)]
@@ -33,7 +36,8 @@ namespace MelneRio.DataProvider.Api.EntityInterfaces.EvteTo
     public enum DsClusterAutomationLevel
     {
         Unknown,
-        Automated,
-        Manual
+        FullyAutomated,
+        Manual,
+        Disabled
     }
 }

@@ -16,7 +16,13 @@ namespace MelneRio.DataProvider.Api.EntityInterfaces.EvteTo
         /// May still be received, so handle it even though it is marked as not valid.
         /// </summary>
         NotResponding, //is not valid, but maybe used
-        Disconnected
+        Disconnected,
+
+        // The vSphere provider names these states in both ways.
+        HS_UNKNOWN = Unknown,
+        HS_CONNECTED = Connected,
+        HS_NOT_RESPONDING = NotResponding,
+        HS_DISCONNECTED = Disconnected
     }
 
     /// <summary>
@@ -26,9 +32,9 @@ namespace MelneRio.DataProvider.Api.EntityInterfaces.EvteTo
     [Guid("99E7E0DA-931D-4E02-AAE4-61619B25F4B9")]
     public enum HsPowerStates
     {
-        Unknown,
-        PoweredOn,
-        PoweredOff,
-        StandBy
+        HS_POWER_UNKNOWN,
+        HS_POWER_ON,
+        HS_POWER_OFF,
+        HS_POWER_SUSPENDED
     }
 }

@@ -13,10 +13,10 @@ namespace MelneRio.DataProvider.Api.EntityInterfaces.EvteTo
         /// Zero is what an unset field holds, so it must stay Unknown; COM callers see these
         /// numbers.
         /// </summary>
-        Unknown = 0,
-        Started = 1,
-        Stopped = 2,
-        Starting = 3,
-        Stopping = 4,
+        unknown = 0,
+        poweredOn = 1,
+        poweredOff = 2,
+        powerOnInProgress = 3,
+        powerOffInProgress = 4,
     }
 }

@@ -17,7 +17,7 @@ namespace MelneRio.DataProvider.Api.EntityInterfaces.EvteTo
         Connected = 1,
         Disconnected = 2,
         Orphaned = 3,
-        Inaccessible = 4,
+        NotAccessible = 4,
         Invalid = 5,
     }
 }

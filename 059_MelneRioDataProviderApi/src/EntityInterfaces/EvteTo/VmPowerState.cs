@@ -14,8 +14,11 @@ namespace MelneRio.DataProvider.Api.EntityInterfaces.EvteTo
         /// clients.
         /// </summary>
         Unknown = 0,
-        PoweredOff = 1,
-        PoweredOn = 2,
+        Off = 1,
+        On = 2,
         Suspended = 3,
+
+        // The vSphere provider also names the running state as vim25 does.
+        poweredOn = On,
     }
 }

@@ -15,7 +15,7 @@ namespace MelneRio.DataProvider.Api.EntityInterfaces.EvteTo
         Unknown = 0,
         NotInstalled = 1,
         NotRunning = 2,
-        Old = 3,
-        Ok = 4,
+        OutOfDate = 3,
+        OK = 4,
     }
 }

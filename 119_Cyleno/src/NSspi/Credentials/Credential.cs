@@ -5,7 +5,7 @@ namespace NSspi.Credentials
     /// serve): the security package and the use it is for. A security context made from it
     /// acquires the handle.
     /// </summary>
-    public abstract class Credential
+    public abstract class Credential : System.IDisposable
     {
         protected Credential(string package, CredentialUse use)
         {
@@ -16,6 +16,19 @@ namespace NSspi.Credentials
         public string SecurityPackage { get; }
 
         public CredentialUse Use { get; }
+
+        /// <summary>
+        /// The network credential that the context authenticates with: the current logon's unless a password
+        /// credential names one.
+        /// </summary>
+        internal virtual System.Net.NetworkCredential NetworkCredential => System.Net.CredentialCache.DefaultNetworkCredentials;
+
+        /// <summary>
+        /// Nothing to release: the credential handle is acquired and released by the context that uses it.
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 
     /// <summary>
@@ -47,5 +60,7 @@ namespace NSspi.Credentials
         public string Username { get; }
 
         public string Password { get; }
+
+        internal override System.Net.NetworkCredential NetworkCredential => new System.Net.NetworkCredential(Username, Password, Domain);
     }
 }

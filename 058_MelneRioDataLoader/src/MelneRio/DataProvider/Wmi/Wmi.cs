@@ -1,0 +1,2 @@
+// WMIInvoker.cs imports this namespace and takes no type from it.
+namespace MelneRio.DataProvider.Wmi { }

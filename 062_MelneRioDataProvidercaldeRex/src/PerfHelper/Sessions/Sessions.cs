@@ -1,0 +1,2 @@
+// EntityManager.cs imports this namespace and takes no type from it.
+namespace MelneRio.DataProvider.caldeRex.PerfHelper.Sessions { }
