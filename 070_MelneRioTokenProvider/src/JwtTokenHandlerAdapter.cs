@@ -21,6 +21,10 @@ internal sealed class JwtTokenHandlerAdapter
 
     public JwtTokenHandlerAdapter(TokenSettings config)
     {
+        // Claims keep their own types in the token (the reporter reads ClaimTypes.Role and
+        // ClaimTypes.Sid from the validated principal), so none is shortened on the way out.
+        _handler.OutboundClaimTypeMap.Clear();
+
         string key = config.GetWebApiSecurityKeyFunc?.Invoke();
         if (string.IsNullOrEmpty(key))
         {

@@ -144,11 +144,20 @@ namespace Cyleno.Reporter.WebApiService
                     logging.ClearProviders();
                     logging.AddProvider(new MsLoggingProvider(Log));
                     logging.SetMinimumLevel(CommonSettings.DetailedLogging ? LogLevel.Trace : LogLevel.Information);
-                })
+                });
+
+            // HTTP.sys exists only on Windows; elsewhere the same pipeline runs on Kestrel, on the
+            // loopback address and the same ports.
+            if (!OperatingSystem.IsWindows())
+            {
+                return builder.UseKestrel(UseKestrelEndpoints).UseStartup<ReporterWebApiServiceStartup>().Build();
+            }
+
+            builder = builder
                 .UseHttpSys(options =>
                 {
                     options.AllowSynchronousIO = false;
-                    options.Authentication.Schemes = AuthenticationSchemes.None;
+                    options.Authentication.Schemes = Microsoft.AspNetCore.Server.HttpSys.AuthenticationSchemes.None;
                     options.Authentication.AllowAnonymous = true;
                     // Null means no connection limit; it is replaced below only by a positive
                     // configured value.
@@ -190,6 +199,26 @@ namespace Cyleno.Reporter.WebApiService
                 .UseStartup<ReporterWebApiServiceStartup>();
             
             return builder.Build();
+        }
+
+        private void UseKestrelEndpoints(Microsoft.AspNetCore.Server.Kestrel.Core.KestrelServerOptions options)
+        {
+            options.AllowSynchronousIO = false;
+            options.Limits.MaxRequestBodySize = ReporterSettings.MaxUploadFileSizeBytes;
+            options.Limits.KeepAliveTimeout = ReporterSettings.WebApiTimeout;
+            options.Limits.RequestHeadersTimeout = ReporterSettings.WebApiTimeout;
+
+            if (ReporterSettings.MaxConnections > 0)
+            {
+                options.Limits.MaxConcurrentConnections = ReporterSettings.MaxConnections;
+            }
+
+            if (ReporterSettings.EnableHttp || DebugChecker.IsDebugging)
+            {
+                options.Listen(IPAddress.Loopback, ReporterSettings.HTTPPort);
+            }
+
+            options.Listen(IPAddress.Loopback, ReporterSettings.WebApiHttpsPort, listen => listen.UseHttps(ServerCert));
         }
     }
 }

@@ -38,7 +38,7 @@ using Cyleno.Reporter.WebApiService.Security;
 using Cyleno.Reporter.WebApiService.Security.ApiKeyHandling;
 using Cyleno.Reporter.WebApiService.Security.BasicHandling;
 using Cyleno.Reporter.WebApiService.Security.JwtHandling;
-using Cyleno.Reporter.WebApiService.Security.JwtWithCookieHandler;
+using static Cyleno.Reporter.WebApiService.Security.JwtWithCookieHandler;
 using Newtonsoft.Json.Serialization;
 using Cyleno.Reporter.WebApiService.OperationFilters;
 using Cyleno.Reporter.WebApiService.Notifications;
@@ -75,6 +75,59 @@ namespace Cyleno.Reporter.WebApiService
       public IConfiguration Configuration { get; }
 
       public IWebHostEnvironment HostingEnvironment { get; }
+
+      public static string AuthenticationScheme => "JwtWithCookie";
+
+      public void ConfigureServices(IServiceCollection services)
+      {
+         // The API hash check runs ahead of the whole pipeline.
+         services.AddSingleton<IStartupFilter, Validations.StartupFilter>();
+         services.AddSingleton<SignalRTicketStore>();
+         services.AddCors();
+         services.AddResponseCompression();
+
+         services.AddAuthentication(AuthenticationScheme)
+            .AddScheme<JwtWithCookieOptions, JwtWithCookieHandler>(AuthenticationScheme, _ => { });
+         services.AddAuthorization();
+         services.AddTransient<Microsoft.AspNetCore.Authorization.IAuthorizationService, AuthorizationService>();
+
+         services.AddControllers(options =>
+            {
+               // Routes are api/v{version}/..., version-neutral controllers api/...
+               options.UseRouteVersionPrefix();
+               options.Conventions.Add(new Conventions.RouteConvention(new RouteAttribute("api")));
+               options.Filters.Add(new LockAccessAttribute());
+               options.Filters.Add(new CheckSyncAttribute());
+               options.Filters.Add(new CheckSignatureAttribute());
+            })
+            .AddNewtonsoftJson(options =>
+            {
+               options.SerializerSettings.ContractResolver = new JsonFormattedObjectContractResolver();
+               options.SerializerSettings.Converters.Add(new JsonEnumConverter());
+            });
+
+         services.AddApiVersioning(options =>
+            {
+               options.DefaultApiVersion = new ApiVersion(2, 3);
+               options.AssumeDefaultVersionWhenUnspecified = true;
+               options.ReportApiVersions = true;
+               options.ApiVersionReader = new UrlSegmentApiVersionReader();
+            })
+            .AddMvc()
+            .AddApiExplorer(options =>
+            {
+               options.GroupNameFormat = "'v'VVV";
+               options.SubstituteApiVersionInUrl = true;
+            });
+
+         services.AddSignalR()
+            .AddJsonProtocol(options => options.PayloadSerializerOptions.Converters.Add(new EnumTextConverter()));
+         services.AddSingleton(typeof(HubLifetimeManager<>), typeof(HubCustomLifetimeManager<>));
+         services.AddSingleton(typeof(HubConnectionHandler<>), typeof(HubCustomConnectionHandler<>));
+         services.AddSingleton<IUserIdProvider, HubCustomUserIdProvider>();
+
+         AddSwaggerGenIfEnabled(services);
+      }
 
       public void Configure(IApplicationBuilder app, IWebHostEnvironment env, IApiVersionDescriptionProvider provider)
       {

@@ -7,6 +7,8 @@ using Cyleno.Reporter.Shared;
 using Cyleno.Reporter.Shared.Interfaces;
 using Cyleno.Reporter.WebApiService.Providers;
 using Cyleno.StructuredLogging;
+using System.Net;
+using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -85,7 +87,16 @@ public class ReporterWinAuthService : IWinAuthService, IDisposable
                 logging.ClearProviders();
                 logging.AddProvider(new MsLoggingProvider(Log));
                 logging.SetMinimumLevel(LogLevel.Information);
-            })
+            });
+
+        // HTTP.sys exists only on Windows; elsewhere the same pipeline runs on Kestrel, on the
+        // loopback address and the same ports, under the same /winauth prefix.
+        if (!OperatingSystem.IsWindows())
+        {
+            return UseKestrel(result).UseStartup<ReporterWinAuthServiceStartup>().Build();
+        }
+
+        return result
             .UseHttpSys(options =>
             {
                 options.AllowSynchronousIO = false;
@@ -110,7 +121,45 @@ public class ReporterWinAuthService : IWinAuthService, IDisposable
             })
             .UseStartup<ReporterWinAuthServiceStartup>()
             .Build();
+    }
 
-        return result;
+    /// <summary>
+    /// Kestrel in place of HTTP.sys: the HTTPS port takes the certificate bound to it (as HTTP.sys
+    /// does), Windows logins come from the Negotiate handler under HTTP.sys's scheme name, and the
+    /// /winauth prefix of the URL reservation becomes the path base.
+    /// </summary>
+    private IWebHostBuilder UseKestrel(IWebHostBuilder builder)
+    {
+        var httpsPort = SelvoVio.ReporterSettings.WebApiHttpsPort;
+        var certificate = _baseLifetimeScope.Resolve<ICertProviderService>().TryGetBindedCert(new IPEndPoint(IPAddress.Any, httpsPort));
+
+        return builder
+            .UseKestrel(options =>
+            {
+                options.AllowSynchronousIO = false;
+                options.Limits.MaxRequestBodySize = 30000000;
+                options.Limits.KeepAliveTimeout = (TimeSpan)SelvoVio.ReporterSettings.WebApiTimeout;
+                options.Limits.RequestHeadersTimeout = (TimeSpan)SelvoVio.ReporterSettings.WebApiTimeout;
+                if (SelvoVio.ReporterSettings.EnableHttp || Cyleno.Reporter.Settings.DebugChecker.IsDebugging)
+                    options.Listen(IPAddress.Loopback, SelvoVio.ReporterSettings.HTTPPort);
+                options.Listen(IPAddress.Loopback, httpsPort, listen => listen.UseHttps(certificate));
+            })
+            .ConfigureServices(services =>
+            {
+                services.AddAuthentication().AddNegotiate("Windows", _ => { });
+                services.AddSingleton<IStartupFilter>(new PathBaseStartupFilter("/winauth"));
+            });
+    }
+
+    private sealed class PathBaseStartupFilter(string pathBase) : IStartupFilter
+    {
+        public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next)
+        {
+            return app =>
+            {
+                app.UsePathBase(pathBase);
+                next(app);
+            };
+        }
     }
 }

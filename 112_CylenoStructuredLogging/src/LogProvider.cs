@@ -107,6 +107,13 @@ namespace Cyleno.StructuredLogging
 			return new LogWrapper(log, l => l);
 		}
 		
+		/// <summary>The logger of the calling class, as <see cref="GetLogger(string?, string?, int)"/> called from it gives</summary>
+		public static Serilog.ILogger Log
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get => GetLogger(null, null, 2);
+		}
+
 		/// <summary>Gets the logger as <see cref="GetLogger(string?, string?, int)"/> does, passing on only events at <paramref name="level"/> or above</summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static Serilog.ILogger GetLogger(string? sourceContext, string? logId, Serilog.Events.LogEventLevel level)
@@ -131,7 +138,7 @@ namespace Cyleno.StructuredLogging
 		}
 		
 		/// <summary>Writes start info event by default logger</summary>
-		public static void LogStartInfo(Serilog.ILogger log, StartInfo? startInfo = null)
+		public static void LogStartInfo(this Serilog.ILogger log, StartInfo? startInfo = null)
 		{
 			if (startInfo == null)
 			{

@@ -9,6 +9,16 @@ namespace Cyleno.Reporter.Shared.Audit
     /// </summary>
     public class AuditSource
     {
+        public AuditSource()
+        {
+        }
+
+        public AuditSource(string moduleName, string location)
+        {
+            ModuleName = moduleName;
+            Location = location;
+        }
+
         public string ModuleName { get; set; }
 
         public string Location { get; set; }

@@ -32,5 +32,6 @@ namespace Cyleno.Reporter.Shared.Enums
         csv = 20,
         bmp = 21,
         svg = 22,
+        ico = 23,
     }
 }

@@ -4,7 +4,7 @@ using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Shared;
 using Cyleno.Reporter.Shared.Infos;
 using Cyleno.Reporter.WebApiService.Extensions;
-using Cyleno.Reporter.WebApiService.Extensions.AuditEventsMiddleware;
+using static Cyleno.Reporter.WebApiService.Extensions.AuditEventsMiddleware;
 using Cyleno.Reporter.WebApiService.Filters;
 
 namespace Cyleno.Reporter.WebApiService.Controllers

@@ -18,7 +18,7 @@ using Cyleno.Reporter.SortAndFind.Abstractions.Extensions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Models;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.WebApiService.Extensions;
-using Cyleno.Reporter.WebApiService.Extensions.AuditEventsMiddleware;
+using static Cyleno.Reporter.WebApiService.Extensions.AuditEventsMiddleware;
 using Cyleno.Reporter.WebApiService.Filters;
 
 namespace Cyleno.Reporter.WebApiService.Controllers

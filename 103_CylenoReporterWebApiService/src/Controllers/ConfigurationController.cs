@@ -78,7 +78,7 @@ public class ConfigurationController(
         await using var context = new ReporterDbContext();
         var lastLogin = ReporterSettings.UserLastLogonTracking
             ? await context.AuditLogins.AsNoTracking()
-                .Where(e => e.Status == AuditLoginStatus.Success && e.UserId == userInfo.UserId)
+                .Where(e => e.Status == EventStatus.Success && e.UserId == userInfo.UserId)
                 .OrderByDescending(e => e.EventTime)
                 .Select(e => (DateTimeOffset?)e.EventTime)
                 .Skip(1)
@@ -88,7 +88,7 @@ public class ConfigurationController(
             : null;
         DateTimeOffset? lastFailLogin = lastLogin is not null
             ? await context.AuditLogins.AsNoTracking()
-                .Where(a => a.Status == AuditLoginStatus.Failure && a.UserId == userInfo.UserId &&
+                .Where(a => a.Status == EventStatus.Error && a.UserId == userInfo.UserId &&
                        a.EventTime > lastLogin)
                 .MaxAsync(a => (DateTimeOffset?)a.EventTime)
             : null;

@@ -227,7 +227,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers
         [AllowRoles(AccessTokenRole.Administrators, AccessTokenRole.ServiceProviderAdministrators)]
         public async Task<IActionResult> StartFolderExport(int folderId)
         {
-            AsyncTaskStatus result = await reportCatalogManager.StartExport(folderId, ExportItemType.ReportFolder, UserId);
+            AsyncTaskStatus result = await reportCatalogManager.StartExport(folderId, ExportItemType.Folder, UserId);
             return Ok(result);
         }
 

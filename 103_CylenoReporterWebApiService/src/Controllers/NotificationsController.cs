@@ -7,11 +7,14 @@ using One.Enums;
 
 using Services;
 
+using Filters;
+
 using Shared.Exceptions;
 using Shared.Infos.NotificationBell;
 using Shared.Interfaces.NotificationBell;
 
 using SortAndFind.Extensions;
+using SortAndFind.Abstractions.Extensions;
 
 using Swashbuckle.AspNetCore.Annotations;
 

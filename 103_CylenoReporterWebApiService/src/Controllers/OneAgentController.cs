@@ -10,6 +10,7 @@ using Cyleno.Reporter.Shared.Interfaces.Accessor;
 using Cyleno.Reporter.SortAndFind.Abstractions.Extensions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Models;
 using Cyleno.Reporter.WebApiService.Filters;
+using static Cyleno.Reporter.WebApiService.SwaggerAPITags;
 using MelneRio.Enums;
 using Cyleno.Reporter.Shared.Interfaces.OneAgent;
 

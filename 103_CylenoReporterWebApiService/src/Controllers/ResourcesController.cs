@@ -553,7 +553,7 @@ public class ResourcesController : BaseController
     {
         // The secret must be a refresh token the provider accepts; a failed refresh yields a null
         // access token and a 400.
-        var refreshTokenPair = await _accessTokenProvider.TryRefreshToken(secret);
+        var refreshTokenPair = await _accessTokenProvider.TryRefreshToken(secret, false);
         if (refreshTokenPair.JwtAccessToken == null)
         {
             throw new BadRequestException("Invalid refresh token");

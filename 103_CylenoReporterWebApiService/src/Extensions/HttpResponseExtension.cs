@@ -53,7 +53,7 @@ public static class HttpResponseExtension
                 Expires = cookie.Expires,
                 Secure = cookie.Secure,
                 HttpOnly = cookie.HttpOnly,
-                SameSite = cookie.SameSite
+                SameSite = (SameSiteMode)cookie.SameSite
             });
     }
 

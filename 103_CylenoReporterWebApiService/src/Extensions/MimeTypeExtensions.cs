@@ -15,7 +15,7 @@ public static class MimeTypeExtensions
     /// A blank or unknown name gives "application/unknown"; only the unknown case is logged, and
     /// only when a logger is passed.
     /// </summary>
-    public static string GetMimeType(string fileName, ILogger logger)
+    public static string GetMimeType(this string fileName, ILogger logger)
     {
         var contentType = "application/unknown";
         if (string.IsNullOrWhiteSpace(fileName))

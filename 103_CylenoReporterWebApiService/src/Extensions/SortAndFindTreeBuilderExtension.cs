@@ -10,10 +10,10 @@ using Cyleno.Reporter.SortAndFind.Abstractions.Expressions;
 
 namespace Cyleno.Reporter.WebApiService.Extensions;
 
-public class SortAndFindTreeBuilderExtension
+public static class SortAndFindTreeBuilderExtension
 {
     // helper function for treebuilders / build tree depends on sort and find promt
-    public static TTreeItem CutTree<TTreeItem>(TTreeItem root, SortAndFindQuery query) where TTreeItem : class, ITreeItem<TTreeItem>
+    public static TTreeItem CutTree<TTreeItem>(this TTreeItem root, SortAndFindQuery query) where TTreeItem : class, ITreeItem<TTreeItem>
     {
         if (query is null)
         {

@@ -21,10 +21,10 @@ public class AllowLicenseAttribute : TypeFilterAttribute
         Arguments = new object[] { string.Empty, licenseTypes };
     }
 
-    public AllowLicenseAttribute(string errorMessage, params LicenseType[] licenseTypes)
+    public AllowLicenseAttribute(string reason, params LicenseType[] licenseTypes)
         : base(typeof(AllowLicenseAttributeImpl))
     {
-        Arguments = new object[] { errorMessage, licenseTypes };
+        Arguments = new object[] { reason, licenseTypes };
     }
     
     /// <summary>

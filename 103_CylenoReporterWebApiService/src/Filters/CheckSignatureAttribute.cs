@@ -20,7 +20,7 @@ public class CheckSignatureAttribute() : TypeFilterAttribute(typeof(CheckSignatu
             // action or its controller.
             bool ignoreSignature = context.ActionDescriptor.FilterDescriptors.Any(f => f.Filter is IgnoreSignatureAttribute);
             // The licence info is fetched on every call, even when the signature is ignored.
-            Shared.Infos.OperationModeInformation license = await _licenseInformationService.GetLicenseInfo();
+            Shared.Infos.OperationModeInformation license = await _licenseInformationService.GetLicenseInfo(context.HttpContext.RequestAborted);
             // The signature result is enforced only when no IgnoreSignatureAttribute is present.
             if (!license.SignatureCheckSuccessed && !ignoreSignature)
                 throw new IncompatibleLicenseException(license.SignatureCheckFailMessage);

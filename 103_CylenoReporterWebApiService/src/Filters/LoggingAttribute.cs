@@ -30,7 +30,7 @@ public class LoggingAttribute : ActionFilterAttribute
         context.HttpContext.Items[LogOperationContextKey] =
             log.Operation(
                 context.ActionArguments?.ToJsonSafe() ?? "",
-                operationText: context.HttpContext.Request.Method + " " + context.HttpContext.Request.GetDisplayUrl());
+                operation: context.HttpContext.Request.Method + " " + context.HttpContext.Request.GetDisplayUrl());
     }
 
     public override void OnActionExecuted(ActionExecutedContext context)

@@ -37,7 +37,7 @@ public class HubCustomConnectionHandler<THub> : HubConnectionHandler<THub> where
         _currentRequestContext = currentRequestContext;
     }
 
-    private static readonly Serilog.ILogger Log = LogProvider.GetLogger(logContext: "Cyleno.Reporter.Notifications");
+    private static readonly Serilog.ILogger Log = LogProvider.GetLogger(sourceContext: "Cyleno.Reporter.Notifications");
 
     private readonly ICurrentRequestContext _currentRequestContext;
 

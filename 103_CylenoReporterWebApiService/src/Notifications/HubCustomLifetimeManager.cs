@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.SignalR;
 using Microsoft.AspNetCore.SignalR.Protocol;
 using System.Security.Authentication;
 using Cyleno.Reporter.Shared.Interfaces;
+using Microsoft.Extensions.Logging;
 
 namespace Cyleno.Reporter.WebApiService.Notifications;
 

@@ -2,8 +2,8 @@ using System.Collections.Concurrent;
 using Cyleno.Reporter.Shared.Notifications;
 using System.Threading;
 using System.Linq;
-using static StructuredLogging.LogProvider;
-using static StructuredLogging.LogExtensions;
+using static Cyleno.StructuredLogging.LogProvider;
+using static Cyleno.StructuredLogging.LogExtensions;
 
 namespace Cyleno.Reporter.WebApiService.Notifications;
 

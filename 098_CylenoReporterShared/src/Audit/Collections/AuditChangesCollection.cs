@@ -12,6 +12,11 @@ namespace Cyleno.Reporter.Shared.Audit.Collections
     {
         private readonly List<AuditValueChange> _items = new List<AuditValueChange>();
 
+        public AuditChangesCollection()
+            : this(null, null)
+        {
+        }
+
         public AuditChangesCollection(string objectName, string objectId)
         {
             ObjectName = objectName;

@@ -90,7 +90,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // equality and a page of one item starting at index 0. Page size 1 keeps the returned
             // page at no more than one item, so the later SingleOrDefault cannot see several items
             // on this page, whatever TotalCount reports.
-            var sortAndFindQuery = new SortAndFindQuery(startIndex: 0, pageSize: 1)
+            var sortAndFindQuery = new SortAndFindQuery(offset: 0, limit: 1)
             {
                 Filter = new PredicateExpression
                 {

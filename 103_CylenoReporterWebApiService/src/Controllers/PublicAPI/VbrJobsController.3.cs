@@ -42,7 +42,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // Fetching by UID reuses the list query with one equality filter and a one-row page,
             // so the lookup goes through the same provider path, filtering and visibility as the
             // list endpoint. The skip is 0 and the take is 1, so at most one row comes back.
-            var query = new SortAndFindQuery(skip: 0, take: 1)
+            var query = new SortAndFindQuery(offset: 0, limit: 1)
             {
                 Filter = new PredicateExpression
                 {
@@ -118,7 +118,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // Same one-row lookup as the VM copy job, filtered on VmSnapshotOnlyJobUid. The guid
             // route constraint means a UID that does not parse never reaches this action.
-            var query = new SortAndFindQuery(skip: 0, take: 1)
+            var query = new SortAndFindQuery(offset: 0, limit: 1)
             {
                 Filter = new PredicateExpression
                 {
@@ -189,7 +189,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // One-row lookup on CdpPolicyUid. The property name comes from nameof, so renaming the
             // info property keeps the filter in step, while the provider must still know that
             // name.
-            var query = new SortAndFindQuery(skip: 0, take: 1)
+            var query = new SortAndFindQuery(offset: 0, limit: 1)
             {
                 Filter = new PredicateExpression
                 {
@@ -259,7 +259,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // One-row lookup on FileToTapeJobUid with invariant collation and equality, the same
             // shape as the other by-UID actions.
-            var query = new SortAndFindQuery(skip: 0, take: 1)
+            var query = new SortAndFindQuery(offset: 0, limit: 1)
             {
                 Filter = new PredicateExpression
                 {
@@ -328,7 +328,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         public async Task<IActionResult> GetFileCopyJob(Guid fileCopyJobUid)
         {
             // One-row lookup on FileCopyJobUid, built the same way as the other by-UID queries.
-            var query = new SortAndFindQuery(skip: 0, take: 1)
+            var query = new SortAndFindQuery(offset: 0, limit: 1)
             {
                 Filter = new PredicateExpression
                 {

@@ -20,6 +20,25 @@ public class OperationExamples
 
     public OperationExampleType? ResponseExampleType { get; set; }
 
+    public bool TryGetRequestBodyExample(out string? example) => TryGetExample(RequestBodyExample, RequestBodyExampleType, out example);
+
+    public bool TryGetResponseBodyExample(out string? example) => TryGetExample(ResponseExample, ResponseExampleType, out example);
+
+    /// <summary>
+    /// Objects and arrays become their indented JSON text, values their JSON literal; an example
+    /// without a type gives none.
+    /// </summary>
+    private static bool TryGetExample(object? value, OperationExampleType? type, out string? example)
+    {
+        example = type switch
+        {
+            OperationExampleType.Object or OperationExampleType.Array => JsonConvert.SerializeObject(value, Formatting.Indented),
+            OperationExampleType.Value => (string?)TransformValueExample(value is Newtonsoft.Json.Linq.JValue token ? token.Value : value),
+            _ => null
+        };
+        return example is not null;
+    }
+
     /// <summary>
     /// Turns a scalar into JSON literal text: null gives "null", true gives "true", and a string is
     /// wrapped in quotes as it stands.

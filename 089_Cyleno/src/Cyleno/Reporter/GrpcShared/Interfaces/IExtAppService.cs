@@ -28,5 +28,8 @@ namespace Cyleno.Reporter.GrpcShared.Interfaces
         /// Removes stored data of external applications that is out of date; a null id means every application.
         /// </summary>
         Task DeleteOutOfDateData(Guid? extAppId, CancellationToken cancel);
+
+        /// <summary>Registers an external application (the reporting caching service) that calls this reporter.</summary>
+        Task<ExtAppRegisterResponse> RegisterExtReporterCacheService(ExtAppRegisterRequest request, CancellationToken cancel);
     }
 }

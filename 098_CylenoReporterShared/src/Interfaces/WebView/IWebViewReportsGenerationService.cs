@@ -1,0 +1,18 @@
+using System.Threading;
+using System.Threading.Tasks;
+using Cyleno.Reporter.Shared.Infos.WebView.Generation;
+using Cyleno.Reporter.SortAndFind.Abstractions;
+using Cyleno.Reporter.SortAndFind.Abstractions.Page;
+
+namespace Cyleno.Reporter.Shared.Interfaces.WebView
+{
+    /// <summary>
+    /// The reports a user's web view exports generated.
+    /// </summary>
+    public interface IWebViewReportsGenerationService
+    {
+        Task<IPage<ReportGenerationInfo, object>> GetReportGenerations(int userId, SortAndFindQuery query, CancellationToken cancellationToken);
+
+        Task CleanupGenerations(int userId);
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Security.Principal;
+using Serilog;
+using MelneRio.Enums;
+using Cyleno.Reporter.Shared.Interfaces;
+using Cyleno.StructuredLogging;
+
+namespace Cyleno.Reporter.GrpcShared.WinApiToken
+{
+    /// <summary>
+    /// Maps an already authenticated Windows account to a reporter login: a member of the
+    /// "Cyleno ONE Administrators" group gets the Administrator role, any other account Unknown
+    /// (not authorized). Group membership can only be read on Windows.
+    /// </summary>
+    public class WindowsLoginProvider
+    {
+        private const string AdministratorsGroup = "Cyleno ONE Administrators";
+        private readonly ILogger _log;
+
+        public WindowsLoginProvider(ILogger log)
+        {
+            _log = log;
+        }
+
+        public LoginIdentity Login(WindowsIdentity identity, bool limitedDomainAccess, bool needSync)
+        {
+            var login = new LoginIdentity
+            {
+                Login = new LoginParsed(identity.Name, false),
+                Sid = identity.User?.Value,
+                IsAuthenticated = identity.IsAuthenticated,
+                NeedSync = needSync,
+                Role = AccessTokenRole.Unknown
+            };
+
+            if (login.IsAuthenticated && OperatingSystem.IsWindows() && new WindowsPrincipal(identity).IsInRole(AdministratorsGroup))
+            {
+                login.Role = AccessTokenRole.Administrator;
+            }
+
+            login.IsAuthorized = login.Role != AccessTokenRole.Unknown;
+            _log.Info($"Windows login: {login}");
+            return login;
+        }
+    }
+}
