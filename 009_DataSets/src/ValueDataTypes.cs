@@ -1,0 +1,14 @@
+namespace DataSets
+{
+    /// <summary>
+    /// How a property's value is stored in the typed columns of DataTableProperties: Text in Value,
+    /// IntType and SizeType (as bytes) in IntValue, DateTimeType in DateTimeValue.
+    /// </summary>
+    public enum ValueDataTypes
+    {
+        Text,
+        IntType,
+        DateTimeType,
+        SizeType
+    }
+}
