@@ -23,7 +23,7 @@ namespace Collector.ExtPlatform
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("61317210-F7E9-4B56-B7AA-A354457503D4")]
     [ComSourceInterfaces(typeof(ICollectorEvents))]
-    public class CollectorExtPlatform : ICollector, IDatabaseStorage, IDeploymentTarget, IProperties
+    public partial class CollectorExtPlatform : ICollector, IDatabaseStorage, IDeploymentTarget, IProperties
     {
         private readonly Lazy<ILogger> _lazyLogger;
         private EDatabaseStorageState _databaseStorageState;
@@ -265,6 +265,11 @@ namespace Collector.ExtPlatform
                     throw;
                 }
             }
+        }
+
+        void IDatabaseStorage.Connect(string dataSource)
+        {
+            throw new NotSupportedException();
         }
 
         void IDatabaseStorage.Disconnect()

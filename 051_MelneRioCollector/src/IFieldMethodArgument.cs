@@ -20,5 +20,6 @@ namespace MelneRio.Collector
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IFieldMethodResult : IEnumerable
 	{
+		bool IsSucceeded { get; }
 	}
 }

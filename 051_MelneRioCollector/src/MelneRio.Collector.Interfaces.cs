@@ -50,6 +50,33 @@ namespace MelneRio.Collector
         Fault = 20,
         Deactivated = 21,
         Loaded = Ready,
+        // The states of the extended platform collector's collections and loaders (049); Faulted, Disabled and
+        // Success are its names for Fault, Deactivated and Succeeded.
+        Active = 22,
+        InActive = 23,
+        New = 24,
+        NotRun = 25,
+        Initialized = 26,
+        Empty = 27,
+        Connected = 28,
+        Discovered = 29,
+        DataError = 30,
+        Delayed = 31,
+        LastCheck = 32,
+        CheckCollected = 33,
+        Collaborate = 34,
+        CollectedAndIntact = 35,
+        Invalid = 36,
+        Ok = 37,
+        Removed = 38,
+        RetryUnavailable = 39,
+        RetryWhoops = 40,
+        Updated = 41,
+        Warning = 42,
+        Working = 43,
+        Faulted = Fault,
+        Disabled = Deactivated,
+        Success = Succeeded,
     }
     /// <summary>
     /// The collector has no Starting, Limping or Stopping states, so collector and collection state
@@ -64,6 +91,9 @@ namespace MelneRio.Collector
         Suspended = 3,
         Stopped = 4,
         Error = 5,
+        // The names the extended platform collector (049) uses.
+        ECollectorStateRunning = Running,
+        ECollectorStateStopped = Stopped,
     }
     [ComVisible(true)]
     [Guid("58C96317-6B2C-4375-9F41-38A53EB5591A")]
@@ -77,6 +107,16 @@ namespace MelneRio.Collector
         // The names the Vbm collector (054) uses: a removed record, and one sent again unchanged.
         Deleted = Removed,
         Unchanged = 3,
+        // The names the collector proxy (055) uses.
+        RecordAdded = Added,
+        RecordUpdated = Updated,
+        RecordRemoved = Removed,
+        // The names the extended platform collector (049) uses, and a removal that waits for its confirmation.
+        Add = Added,
+        Change = Updated,
+        Changed = Updated,
+        Delete = Removed,
+        DeletePending = 4,
     }
     [ComVisible(true)]
     [Guid("07BF26AF-CDB8-4618-97E8-18179394F371")]
@@ -111,6 +151,9 @@ namespace MelneRio.Collector
     public enum EDatabaseStorageState {
         Disconnected = 0,
         Connected = 1,
+        // The names the extended platform collector (049) uses.
+        StorageDisconnected = Disconnected,
+        StorageConnected = Connected,
     }
     public enum EDeploymentManner {
         Deferred = 0,
@@ -132,6 +175,14 @@ namespace MelneRio.Collector
         // The names the Vbm collector's task and task pool (054) use.
         eTask = Task,
         DeploymentTarget_Other = 7,
+        // The names the collector proxy's class pool and task pool (055) use.
+        VCD = ClassPool,
+        vdtTask = Task,
+        // The extended platform collector's targets (049).
+        Agent = 8,
+        DeploymentDataCache = 9,
+        InfrastructureTask = 10,
+        Service = 11,
     }
     public enum EInstantiationStatus {
         Undefined = -1,
@@ -190,6 +241,10 @@ namespace MelneRio.Collector
         Int64 = Long,
         Object = IUnknown,
         Date = Byte,
+        // The names the extended platform collector's class members (049) use: an unsigned int and a member that
+        // holds an object of another class.
+        Uint = UInt,
+        Class = 23,
         Reference = 100,
         Predicate = 200,
         Method = 300,
@@ -224,6 +279,8 @@ namespace MelneRio.Collector
         UTC = __Common + 0x6,
         // A date (the Vbm collector's class members, 054).
         Date = DateTime,
+        // A value without metadata (the extended platform collector's class members, 049).
+        Plain = None,
         #endregion 
         #region Backup 
         __Backup = 0x1000,
@@ -298,6 +355,8 @@ namespace MelneRio.Collector
     public enum ESerializationMethod {
         Default = 0,
         Properties = 1,
+        // Serialized as binary (the extended platform collector, 049).
+        Binary = 2,
     }
     [ComVisible(true)]
     [Guid("7072DF93-9855-43E0-889E-8BBFDC885460")]
@@ -322,6 +381,9 @@ namespace MelneRio.Collector
         Temporary = 1,
         // The Vbm collector's task pool (054): a task for one use, dropped at the next start.
         SingleUse = Temporary,
+        // A task whose collections push their notifications to the agent as they happen (the data collection
+        // service's push model, 021).
+        Subscription = 2,
     }
     [ComVisible(true)]
     [Guid("4960EF71-4F8C-42EB-A12E-01B83E83E173")]
@@ -346,6 +408,12 @@ namespace MelneRio.Collector
         eRunning = Running,
         eStopping = Stopping,
         eStopped = Stopped,
+        // The extended platform collector's tasks (049): Deployed is its name for Assigned.
+        Deployed = Assigned,
+        Active = 9,
+        NotReady = 10,
+        Processing = 11,
+        Update = 12,
     }
     [ComVisible(true)]
     [Guid("23F3ACBA-F6C0-4EC5-AEE4-153C05FD3AA5")]

@@ -25,6 +25,14 @@ namespace MelneRio.DataProvider.Api
       vCloudDirector = 8,
 
       // The vSphere provider names the management server in both ways.
-      vCenter = VirtualCenter
+      vCenter = VirtualCenter,
+
+      // The names the Hyper-V provider (060) uses.
+      Hyper_V = HyperV_Host,
+      Host = HyperV_Host,
+      Hyper_VCluster = HyperV_Cluster,
+      Cluster = HyperV_Cluster,
+      SCVMM = HyperV_SCVMM,
+      ScVmm = HyperV_SCVMM
    }
 }

@@ -12,7 +12,7 @@ namespace Collector.ExtPlatform.ComModels
     /// <summary>
     /// Field whose value is a sequence. A null value is enumerated as empty.
     /// </summary>
-    public class ArrayField : Field, IArrayField
+    public class ArrayField : Field, IArrayField, IEnumerable
     {
         public ArrayField(string fieldName, Func<IEnumerable> valueFunc, Type type) : base(fieldName, valueFunc, type)
         {
@@ -25,7 +25,7 @@ namespace Collector.ExtPlatform.ComModels
             return (val ?? Enumerable.Empty<object>()).GetEnumerator();
         }
 
-        IEnumerator IArrayField.GetEnumerator()
+        public IEnumerator GetEnumerator()
         {
             var val = (IEnumerable)Value;
             return (val ?? Enumerable.Empty<object>()).GetEnumerator();

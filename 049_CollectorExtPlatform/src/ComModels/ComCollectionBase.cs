@@ -13,6 +13,7 @@ using Newtonsoft.Json;
 using Serilog;
 using MelneRio.Collector;
 using Cyleno.StructuredLogging;
+using ICollection = MelneRio.Collector.ICollection;
 // ReSharper disable EventNeverSubscribedTo.Global
 // ReSharper disable EventNeverSubscribedTo.Local
 
@@ -289,7 +290,7 @@ namespace Collector.ExtPlatform.ComModels
     }
     IEnumerator IProperties.GetEnumerator() => Properties.GetEnumerator();
 
-    public void SetState(ECollectionState state, string description)
+    public void SetState(ECollectionState state, string description = null)
     {
       if (Config == null) return;
       if (_state == state && string.Equals(_stateDescription, description, StringComparison.InvariantCultureIgnoreCase))

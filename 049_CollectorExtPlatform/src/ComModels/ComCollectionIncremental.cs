@@ -43,7 +43,7 @@ namespace Collector.ExtPlatform.ComModels
             CollectorConfig config,
             ILogger log)
         {
-            using var logOp = log.Operation($"Init {name}", null);
+            using var logOp = log.Operation($"Init {name}", (string)null);
             using var context = new CollectorDbContext(config, log);
             try
             {

@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using MelneRio.Collector;
 using Cyleno.StructuredLogging;
+using ICollection = MelneRio.Collector.ICollection;
 
 namespace Collector.ExtPlatform.ComModels
 {

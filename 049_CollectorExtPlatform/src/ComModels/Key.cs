@@ -76,7 +76,7 @@ public class Key : IEquatableKey, IKey, ISerializableInternal
         foreach (var field in _fields)
         {
             // A duplicate field name makes JObject.Add throw.
-            jobj.Add(new JProperty(field.Name, field.Value));
+            jobj.Add(new JProperty(field.Name, field.Value is null ? null : JToken.FromObject(field.Value)));
         }
 
         // Lowercased and cut to 1024 characters, so two keys that agree in their first 1024

@@ -92,7 +92,7 @@ namespace Collector.ExtPlatform.ComModels {
             get => _vbrConnector ??
                    (_vbrConnector = ConnectorFactory.CreateConnector(Collector.HostPool[_iTaskHostId],
                        Collector.UserPool[_iTaskUserId],
-                       _properties["ChannelSource"], logger: Log));
+                       _properties["ChannelSource"], secPolicy: null, logger: Log));
             set => _vbrConnector = value;
         }
 
@@ -502,7 +502,7 @@ namespace Collector.ExtPlatform.ComModels {
             // point.
             this._workTimer.Change(-1, -1);
             foreach (var collection in Collections)
-                this.Log.SuppressException($"Failed to stop collection {collection.Name}", collection.Stop);
+                this.Log.SuppressException($"Failed to stop collection {collection.Name}", () => collection.Stop());
             // Waits for any update in progress to release WorkingState before the timer and event
             // are disposed; this call keeps the slot, so later ticks return at once.
             this.WorkingState.WaitOne();

@@ -232,7 +232,7 @@ namespace Collector.ExtPlatform.Loaders
                 }).Where(m => m != null);
 
                 // The lazy Select is enumerated inside this call, so parsing warnings appear here.
-                await vmCol.UpdateCollectionPart(serverRec.Id, items: vms);
+                await vmCol.UpdateCollectionPart(serverRec.Id, records: vms);
 
                 // The state ID is cached only after the part was written. A failure before this
                 // point causes a full reload next time.
@@ -324,7 +324,7 @@ namespace Collector.ExtPlatform.Loaders
                     return rec;
                 }).Where(db => db != null);
                 
-                await dbCol.UpdateCollectionPart(serverRec.Id, items: dbs);
+                await dbCol.UpdateCollectionPart(serverRec.Id, records: dbs);
 
                 if (!string.IsNullOrEmpty(dbStateIdNext))
                 {
@@ -408,7 +408,7 @@ namespace Collector.ExtPlatform.Loaders
                     return cloudSpannerExpInstanceRecord;
                 }).Where(db => db != null);
 
-                await cloudSpannerCol.UpdateCollectionPart(serverRec.Id, items: dbs);
+                await cloudSpannerCol.UpdateCollectionPart(serverRec.Id, records: dbs);
 
                 return (cloudSpannerCol.State == ECollectionState.Success, string.Empty);
             }

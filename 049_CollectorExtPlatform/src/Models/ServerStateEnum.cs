@@ -10,6 +10,10 @@ namespace Collector.ExtPlatform.Models
 		RequiredUpgrade = 2,
 		UpdateExists = 3,
 		UnsupportedVersion = 4,
-		Failed = 5
+		Failed = 5,
+		// The states the loaders set: not known yet, working, and nothing changed since the last pass.
+		Unknown = 6,
+		Normal = 7,
+		NoChanges = 8
 	}
 }

@@ -102,7 +102,7 @@ public class TaskAwsInfrastructure : TaskBase
         _awsLoader = new AwsLoader(Config, Log);
     }
 
-    protected override async Task<(ECollectionState state, string description)> UpdateCollections(CancellationToken cancel)
+    protected override async Task<(ECollectionState, string)> UpdateCollections(CancellationToken cancel)
     {
         using var logOp = Log.Operation("UpdateAwsInfrastructureCollections");
 

@@ -40,7 +40,7 @@ public class TaskAwsTopology : TaskBase
         _loaderInfrastructures = new LoaderInfrastructures(Log, Config);
     }
 
-    protected override async Task<(ECollectionState state, string description)> UpdateCollections(CancellationToken cancel)
+    protected override async Task<(ECollectionState, string)> UpdateCollections(CancellationToken cancel)
     {
         using var logOp = Log.Operation("UpdateAwsTopologyCollections");
 

@@ -35,7 +35,7 @@ namespace Collector.ExtPlatform.Tasks
             // construction fails early when it is blank or whitespace.
             if (string.IsNullOrWhiteSpace(InfrastructureId))
                 throw new InvalidOperationException("InfrastructureId is not set");
-            this["Infrastructure"] = InfrastructureId;
+            ((IProperties)this)["Infrastructure"] = InfrastructureId;
 
             // The key's Id field reads InfrastructureId lazily through the delegate each time it
             // is evaluated.
@@ -66,7 +66,7 @@ namespace Collector.ExtPlatform.Tasks
         /// set. Collections of other platforms are stored as empty ones that always answer for
         /// their class ids.
         /// </summary>
-        protected override ICollection<ComCollectionBase> Collections => new[] { _serversCol, _viewsCol, _viewNodesCol, _vmsCol, _dbsCol, _fsCol, _cosmosDbsCol, _policiesCol, _policySessionsCol, _vmPolicySessionsCol, _repositoriesCol, _dynamoDbCol, _fsxCol, _redshiftCol, _redshiftServerlessCol, _cloudSpannersCol };
+        protected override ICollection<ComCollectionBase> Collections => new ComCollectionBase[] { _serversCol, _viewsCol, _viewNodesCol, _vmsCol, _dbsCol, _fsCol, _cosmosDbsCol, _policiesCol, _policySessionsCol, _vmPolicySessionsCol, _repositoriesCol, _dynamoDbCol, _fsxCol, _redshiftCol, _redshiftServerlessCol, _cloudSpannersCol };
         #endregion
 		#region Fields
         private readonly IEquatableKey _infrastructureKey;
@@ -96,7 +96,7 @@ namespace Collector.ExtPlatform.Tasks
         #endregion
         #region Task abstract functions implementation
 
-        protected override async Task<(ECollectionState state, string stateDescription)> UpdateCollections(CancellationToken cancel)
+        protected override async Task<(ECollectionState, string)> UpdateCollections(CancellationToken cancel)
         {
             // The operation and the client are disposed when the method returns, on every exit
             // path.
@@ -233,7 +233,7 @@ namespace Collector.ExtPlatform.Tasks
         public override void Stop()
         {
             base.Stop();
-            Log.SuppressException($"Failed to stop collection {_infrastructuresCol.Name}", _infrastructuresCol.Stop);
+            Log.SuppressException($"Failed to stop collection {_infrastructuresCol.Name}", () => _infrastructuresCol.Stop());
         }
 
     }

@@ -82,7 +82,7 @@ namespace Collector.ExtPlatform.Tasks
 			_googleLoader = new GoogleLoader(Config, Log);
 		}
 
-		protected override async Task<(ECollectionState State, string StateDescription)> UpdateCollections(CancellationToken cancel)
+		protected override async Task<(ECollectionState, string)> UpdateCollections(CancellationToken cancel)
 		{
 			using (Log.Operation("UpdateGoogleInfrastructureCollections"))
 			{

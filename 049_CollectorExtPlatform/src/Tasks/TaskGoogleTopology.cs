@@ -35,7 +35,7 @@ namespace Collector.ExtPlatform.Tasks
 			_loaderInfrastructures = new LoaderInfrastructures(Log, Config);
 		}
 
-		protected override async Task<(ECollectionState State, string StateDescription)> UpdateCollections(CancellationToken cancel)
+		protected override async Task<(ECollectionState, string)> UpdateCollections(CancellationToken cancel)
 		{
 			using (Log.Operation("UpdateGoogleTopologyCollections"))
 			{

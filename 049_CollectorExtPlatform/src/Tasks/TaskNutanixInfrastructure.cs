@@ -124,7 +124,7 @@ namespace Collector.ExtPlatform.Tasks
 
 		}
 
-		protected override async Task<(ECollectionState colsResState, string colsResStateDescription)> UpdateCollections(CancellationToken cancel)
+		protected override async Task<(ECollectionState, string)> UpdateCollections(CancellationToken cancel)
 		{
 			using var __ = Log.Operation("UpdateNutanixInfrastructureCollections", LogEventLevel.Verbose);
 			using var restConnector = await MakeRestConnector();

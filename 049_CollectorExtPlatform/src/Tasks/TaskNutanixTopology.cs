@@ -34,7 +34,7 @@ public class TaskNutanixTopology : TaskBase
 
     protected override ICollection<ComCollectionBase> Collections => new [] {_infrastructuresCol};
 
-    protected override async Task<(ECollectionState State, string StateDescription)> UpdateCollections(CancellationToken cancel)
+    protected override async Task<(ECollectionState, string)> UpdateCollections(CancellationToken cancel)
     {
         using var logOp = Log.Operation("UpdateNutanixTopologyCollections");
         // The connector is disposed when the update finishes, so each update uses a fresh one.
@@ -65,7 +65,7 @@ public class TaskNutanixTopology : TaskBase
             {
                 // Blocks until each handler completes; a throwing handler is logged and does not
                 // stop the others from being notified.
-                Log.SuppressException(task.OnInfrastructureRemoved, context: nameof(BeforeInfrastructureChanged)).Wait();
+                Log.SuppressExceptionAsync(task.OnInfrastructureRemoved, caller: nameof(BeforeInfrastructureChanged)).Wait();
             }
         }
     }

@@ -14,6 +14,7 @@ using Cyleno.StructuredLogging;
 
 public static class CollectorDbMigration
 {
+	public const string CollectorDbDefaultSchema = ConstantsExtPlatform.DbSchema;
 	public static readonly ILogger Log = LogProvider.GetLogger(null, null, 1);
 
 	public static CollectorConfig? Config;

@@ -14,6 +14,7 @@ using Cyleno.DM.Requester;
 using Cyleno.DM.Requester.Interaction;
 using Cyleno.DM.Requester.Message;
 using Cyleno.StructuredLogging;
+using Message = Cyleno.DM.Requester.Message.Message;
 
 public class VbrClient {
    /// <summary>
@@ -103,9 +104,9 @@ public class VbrClient {
          var request = Message.Factory.Class("ExternalPlatform").Key("InstanceUid", pInfo.InstanceUid)
                               .Call("GetJwtToken").Create();
          var message = await this.Target.Post(request, cancel);
-         var inst = await message.Enumerate(cancel)
-                                 .WithCancellationTimeout(this.CancellationTimeout, cancel)
-                                 .FirstOrDefaultAsync(cancel);
+         var inst = await OtherExtensions.FirstOrDefaultAsync(message.Enumerate(cancel)
+                                 .WithCancellationTimeout(this.CancellationTimeout, cancel),
+                                 cancel);
          if (inst is null) throw new InvalidOperationException("Failed to get Jwt token for '" + pInfo.InstanceUid + "' instance");
          var token = inst["ReturnValue"].Get();
 
@@ -140,7 +141,7 @@ public class VbrClient {
    private async Task<PlatformServiceInfo> GetPlatformInfo(CancellationToken cancel) {
       // With a filter this takes the first match; with a null PlatformId it takes the first
       // platform found.
-      var pInfo = await GetManyPlatformsInfo(this.PlatformId, cancel).FirstOrDefaultAsync(cancel).ConfigureAwait(false);
+      var pInfo = await OtherExtensions.FirstOrDefaultAsync(GetManyPlatformsInfo(this.PlatformId, cancel), cancel).ConfigureAwait(false);
 
       if (pInfo is null)
          throw new InvalidOperationException("Failed to update ext platform token");

@@ -78,6 +78,9 @@ namespace SelvoVio
         public static int CollectorVbmEventsRecordsPerPage => NativeMethods.Get(get_handle(), CollectorVbmEventsRecordsPerPageDefault);
         public static int CollectorVbmEventsMaxOffset => NativeMethods.Get(get_handle(), CollectorVbmEventsMaxOffsetDefault);
         public static bool CollectorVbmLogQueries => NativeMethods.Get(get_handle(), CollectorVbmLogQueriesDefault);
+        public static bool CollectorRestLogQueries => NativeMethods.Get(get_handle(), CollectorRestLogQueriesDefault);
+        public static int CollectorRestParallelTasks => NativeMethods.Get(get_handle(), CollectorRestParallelTasksDefault);
+        public static bool DebugCollectorRestForceCollectV12AsV13 => NativeMethods.Get(get_handle(), DebugCollectorRestForceCollectV12AsV13Default);
         public static bool CollectorVbmParallelProtectedDataCollect => NativeMethods.Get(get_handle(), CollectorVbmParallelProtectedDataCollectDefault);
         public static TimeSpanDays CollectorVbmOfflineRestorePointRetentionDays => NativeMethods.Get(get_handle(), CollectorVbmOfflineRestorePointRetentionDaysDefault);
         public static int CollectorVbmV7RestorePointOfflineProcessingThreads => NativeMethods.Get(get_handle(), CollectorVbmV7RestorePointOfflineProcessingThreadsDefault);
@@ -86,5 +89,35 @@ namespace SelvoVio
         public static int CollectorVbmV7HttpRequestRestorePointObjectRetriesCount => NativeMethods.Get(get_handle(), CollectorVbmV7HttpRequestRestorePointObjectRetriesCountDefault);
         public static bool CollectorVbmV7OfflineRestorePointsExtraLogging => NativeMethods.Get(get_handle(), CollectorVbmV7OfflineRestorePointsExtraLoggingDefault);
         public static int BulkDeleteBatchSize => NativeMethods.Get(get_handle(), BulkDeleteBatchSizeDefault);
+        // The collector proxy's settings and the collector configuration it hands to the satellites (read by 055).
+        public static TimeSpanSeconds VcfProxyCompositionSetInvokeDelay => NativeMethods.Get(get_handle(), VcfProxyCompositionSetInvokeDelayDefault);
+        public static TimeSpanSeconds VcfProxyNewMessagesManualCheckInterval => NativeMethods.Get(get_handle(), VcfProxyNewMessagesManualCheckIntervalDefault);
+        public static int VcfProxyNotificationQueueCapacity => NativeMethods.Get(get_handle(), VcfProxyNotificationQueueCapacityDefault);
+        public static int VcfProxyRecordHandlerConcurrencyLimit => NativeMethods.Get(get_handle(), VcfProxyRecordHandlerConcurrencyLimitDefault);
+        public static TimeSpanSeconds VcfProxyRecordHandlerWaitInterval => NativeMethods.Get(get_handle(), VcfProxyRecordHandlerWaitIntervalDefault);
+        public static int VcfProxyRequestSize => NativeMethods.Get(get_handle(), VcfProxyRequestSizeDefault);
+        public static int VcfProxyResultNotificationQueueCapacity => NativeMethods.Get(get_handle(), VcfProxyResultNotificationQueueCapacityDefault);
+        public static int VcfProxyThreadWorkerPoolCapacity => NativeMethods.Get(get_handle(), VcfProxyThreadWorkerPoolCapacityDefault);
+        public static int VcfProxyCallRetriesCount => NativeMethods.Get(get_handle(), VcfProxyCallRetriesCountDefault);
+        public static TimeSpanSeconds VcfProxyCallRetriesDelay => NativeMethods.Get(get_handle(), VcfProxyCallRetriesDelayDefault);
+        public static TimeSpanMilliseconds CollectorSchedulerBeat => NativeMethods.Get(get_handle(), CollectorSchedulerBeatDefault);
+        public static int CollectorSchedulerVBRSecondLag => NativeMethods.Get(get_handle(), CollectorSchedulerVBRSecondLagDefault);
+        public static TimeSpanMilliseconds CollectorRuntimeServicesBeat => NativeMethods.Get(get_handle(), CollectorRuntimeServicesBeatDefault);
+        public static TimeSpanMilliseconds CollectorStorageTimeout => NativeMethods.Get(get_handle(), CollectorStorageTimeoutDefault);
+        public static TimeSpanMilliseconds CollectorStorageConnectionTimeout => NativeMethods.Get(get_handle(), CollectorStorageConnectionTimeoutDefault);
+        public static int CollectorStorageConnectionRetryCount => NativeMethods.Get(get_handle(), CollectorStorageConnectionRetryCountDefault);
+        public static bool CollectorStorageLiveTuning => NativeMethods.Get(get_handle(), CollectorStorageLiveTuningDefault);
+        public static int CollectorStorageConcurrency => NativeMethods.Get(get_handle(), CollectorStorageConcurrencyDefault);
+        public static bool CollectorStorageLoggingExecutionProfiling => NativeMethods.Get(get_handle(), CollectorStorageLoggingExecutionProfilingDefault);
+        public static TimeSpanMilliseconds CollectorStorageConnectionLoadBalanceTimeout => NativeMethods.Get(get_handle(), CollectorStorageConnectionLoadBalanceTimeoutDefault);
+        public static TimeSpanMilliseconds CollectorStorageConnectionRetryInterval => NativeMethods.Get(get_handle(), CollectorStorageConnectionRetryIntervalDefault);
+        public static int CollectorStorageConnectionMaxPoolSize => NativeMethods.Get(get_handle(), CollectorStorageConnectionMaxPoolSizeDefault);
+        public static int CollectorStorageConnectionMinPoolSize => NativeMethods.Get(get_handle(), CollectorStorageConnectionMinPoolSizeDefault);
+        public static bool CollectorSourceVBRSingleCollectionControl => NativeMethods.Get(get_handle(), CollectorSourceVBRSingleCollectionControlDefault);
+        public static int CollectorSchedulerVBRDelayLength => NativeMethods.Get(get_handle(), CollectorSchedulerVBRDelayLengthDefault);
+        public static TimeSpanMilliseconds CollectorWmiStrobeInterval => NativeMethods.Get(get_handle(), CollectorWmiStrobeIntervalDefault);
+        public static int CollectorConnectionQuotaRoot => NativeMethods.Get(get_handle(), CollectorConnectionQuotaRootDefault);
+        public static int CollectorConnectionQuotaHost => NativeMethods.Get(get_handle(), CollectorConnectionQuotaHostDefault);
+        public static int CollectorResponseLimit => NativeMethods.Get(get_handle(), CollectorResponseLimitDefault);
     }
 }

@@ -280,6 +280,14 @@ namespace SelvoVio
         public static bool CollectorStorageLoggingExecutionProfilingDefault => false;
         public static int CollectorStorageConnectionMaxPoolSizeDefault => -1;
         public static int CollectorStorageConnectionMinPoolSizeDefault => -1;
+        /// <summary>
+        /// No stored defaults exist for these four; zero is what the collector (048) takes when they are
+        /// not set ('0' disables the load balance).
+        /// </summary>
+        public static TimeSpanMilliseconds CollectorStorageTimeoutDefault => new TimeSpanMilliseconds(0);
+        public static TimeSpanMilliseconds CollectorStorageConnectionTimeoutDefault => new TimeSpanMilliseconds(0);
+        public static TimeSpanMilliseconds CollectorStorageConnectionLoadBalanceTimeoutDefault => new TimeSpanMilliseconds(0);
+        public static TimeSpanMilliseconds CollectorStorageConnectionRetryIntervalDefault => new TimeSpanMilliseconds(0);
 
         #endregion
 
@@ -287,6 +295,13 @@ namespace SelvoVio
 
         public static int CollectorSchedulerVBRSecondLagDefault => 2;
         public static int CollectorSchedulerVBRDelayLengthDefault => 9;
+        /// <summary>
+        /// No stored defaults exist for the beats and the WMI strobe; they are what the collector (048)
+        /// takes when they are not set (a strobe of -1 means objects are not re-read).
+        /// </summary>
+        public static TimeSpanMilliseconds CollectorSchedulerBeatDefault => new TimeSpanMilliseconds(0);
+        public static TimeSpanMilliseconds CollectorRuntimeServicesBeatDefault => new TimeSpanMilliseconds(0);
+        public static TimeSpanMilliseconds CollectorWmiStrobeIntervalDefault => new TimeSpanMilliseconds(-1);
 
         #endregion
 
@@ -577,6 +592,11 @@ namespace SelvoVio
         /// A one-second span.
         /// </summary>
         public static TimeSpanSeconds VcfProxyCompositionSetInvokeDelayDefault => new TimeSpanSeconds(1);
+        /// <summary>
+        /// No stored default exists; an idle record handler asks the agent itself for new messages once a
+        /// minute.
+        /// </summary>
+        public static TimeSpanSeconds VcfProxyNewMessagesManualCheckIntervalDefault => new TimeSpanSeconds(60);
 
         #endregion
 

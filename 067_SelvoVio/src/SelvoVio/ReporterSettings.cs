@@ -59,7 +59,11 @@ namespace SelvoVio
         public static bool EnableCertLogin => NativeMethods.Get(get_handle(), EnableCertLoginDefault);
         public static bool EnableNtlm => NativeMethods.Get(get_handle(), EnableNtlmDefault);
         public static bool EnableNegotiate => NativeMethods.Get(get_handle(), EnableNegotiateDefault);
-        public static string ReportViewerUri => NativeMethods.Get(get_handle(), ReportViewerUriDefault);
+        public static string ReportViewerUri
+        {
+            get => NativeMethods.Get(get_handle(), ReportViewerUriDefault);
+            set => NativeMethods.Set(get_handle(), value);
+        }
 
         public static string CommunicationCertificate
         {

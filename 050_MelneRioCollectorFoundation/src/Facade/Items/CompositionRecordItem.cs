@@ -14,16 +14,17 @@ public class CompositionRecordItem : ICompositionRecord
 
 /// <summary>
 /// The changes of one collecting pass of a class; disposing it returns the records' storage to the pool.
+/// The records are a pooled deque (the metric loops, 053) or a list (the collector proxy's relayed batches, 055).
 /// </summary>
 public class CompositionSetItem : ICompositionSet, IDisposable
 {
     public Guid Class { get; init; }
 
-    public PooledDeque<ICompositionRecord> Records { get; init; } = new();
+    public ICollection<ICompositionRecord> Records { get; init; } = new PooledDeque<ICompositionRecord>();
 
     public int Size => Records.Count;
 
     public IEnumerator GetEnumerator() => Records.GetEnumerator();
 
-    public void Dispose() => Records.Dispose();
+    public void Dispose() => (Records as IDisposable)?.Dispose();
 }

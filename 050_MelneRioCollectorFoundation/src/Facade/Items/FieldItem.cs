@@ -21,7 +21,7 @@ public class FieldItem : IField
 /// <summary>
 /// A field whose value is an array (a member declared IsArray).
 /// </summary>
-public class ArrayFieldItem : FieldItem
+public class ArrayFieldItem : FieldItem, IArrayField
 {
 }
 

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using MelneRio.DataProvider.Api;
 using MelneRio.DataLoader.WMI;
 
-using Version = MelneRio.DataProvider.Api.Version;
 
 namespace MelneRio.DataLoader.Performance.WMI
 {

@@ -6,7 +6,6 @@ using System.Text;
 
 using MelneRio.DataLoader.WMI;
 
-using Version = MelneRio.DataProvider.Api.Version;
 
 namespace MelneRio.DataLoader.Performance.WMI
 {
@@ -57,7 +56,7 @@ namespace MelneRio.DataLoader.Performance.WMI
          // We need to execute the query with the enumerator like this in case the query cannot return any values
          try
          {
-            foreach (var i_Value in i_Invoker.Invoke(l_QueryBuilder.ToString()))
+            foreach (dynamic i_Value in i_Invoker.Invoke(l_QueryBuilder.ToString()))
             {
                PropData l_PropData = new PropData((string)i_Value["Name"]);
 
