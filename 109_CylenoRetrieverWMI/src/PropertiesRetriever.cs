@@ -42,7 +42,7 @@ namespace Cyleno.Retriever.WMI
       
         // Climbs the parent chain until it meets a Hyper-V host object, returning null when none
         // is found.
-        return (Parent.Type == VIObjectType.OTHyperV) ? Parent : Parent.ParentHVHost;
+        return (Parent.Type == VIObjectType.HV_Host) ? Parent : Parent.ParentHVHost;
       }
     }
 
@@ -145,8 +145,8 @@ namespace Cyleno.Retriever.WMI
 
     protected virtual string getName()
     {
-      return Properties.ContainsKey(VIPropType.PName) && Properties[VIPropType.PName] != null
-        ? Properties[VIPropType.PName].ToString()
+      return Properties.ContainsKey(VIPropType.Name) && Properties[VIPropType.Name] != null
+        ? Properties[VIPropType.Name].ToString()
         : String.Empty;
     }
 

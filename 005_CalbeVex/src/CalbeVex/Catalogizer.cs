@@ -7,6 +7,7 @@ using System.Threading;
 using Microsoft.Win32;
 
 using Utilities;
+using Serilog;
 using CalbeVex.Actions;
 
 namespace CalbeVex
@@ -24,7 +25,8 @@ namespace CalbeVex
             {
                 // Any non-empty result from the validator counts as an invalid expression, and its
                 // text is not passed back to the caller.
-                if (ScriptUtils.Validator.ValidateScript(script).Length > 0)
+                // The validator is this part's own CalbeVex.Validator (013 has none).
+                if (Validator.ValidateScript(script).Length > 0)
                 {
                     return "Grouping expression is incorrect";
                 }
@@ -42,7 +44,9 @@ namespace CalbeVex
         public static void InitLog()
         {
             string commonAppFolder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Cyleno", "Cyleno ONE", "Logs");
-            BaseLog.Init("Monitor", commonAppFolder,false);
+            // 014's BaseLog (the built copy) has no Init: it logs through Cyleno.StructuredLogging, whose default log
+            // is pointed at the Monitor folder here.
+            Cyleno.StructuredLogging.LogProvider.SetDefaultConfig(c => c.WriteTo.File(System.IO.Path.Combine(commonAppFolder, "Monitor", "CalbeVex.log")));
         }
 
         /// <summary>
@@ -178,7 +182,7 @@ namespace CalbeVex
                 }
                 BaseLog.WriteError("Top level Error", e);
             }
-            ScriptUtils.FnC.DoCaclculation();
+            ScriptUtils.ConditionChecks.DoCaclculation(); // FnC is 013's ConditionChecks
             BaseLog.WriteInfo("GC - Start");
             // A forced full collection of generation 2 frees the large temporary structures of
             // this run.

@@ -286,6 +286,15 @@ namespace CalbeVex
         }
 
         private static Dictionary<string, xstr> TagsDummy = new Dictionary<string, xstr>(LowerComp.Instance);
+
+        /// <summary>
+        /// The group names of one object's result: the alternatives of a multi-valued result (xcase), else its text;
+        /// a failed object (null) gives one empty name, which the caller drops.
+        /// </summary>
+        private xstr PostProcessGroupName(object objRes)
+        {
+            return objRes as xstr ?? new xstr(objRes?.ToString() ?? string.Empty);
+        }
     }
 
 }

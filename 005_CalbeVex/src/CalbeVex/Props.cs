@@ -121,7 +121,7 @@ new Dictionary<VIPropType, PropInfo>()
                     /*
                      virtual_host_container
                      */
-.AddAnd(VIPropType.Name, new PropInfo("Name", "xstr"))
+.AddAnd(VIPropType.Name, new PropInfo("Name", "FlexString"))
 .AddAnd(VIPropType.Capacity, new PropInfo("Capacity"))
 .AddAnd(VIPropType.Free_Space, new PropInfo("FreeSpace"))
 .AddAnd(VIPropType.VMCount, new PropInfo("VMCount"))

@@ -9,6 +9,12 @@ namespace CalbeVex
 {
 	public class Validator
 	{
+		/// <summary>
+		/// The constants a script may write besides numbers (013's Compiler, which kept the keyword and function
+		/// lists, has none).
+		/// </summary>
+		private static readonly string[] con = { "true", "false", "null" };
+
 		private static readonly Regex wt = new Regex("WHEN.+?THEN", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline);
 		private static readonly Regex ee = new Regex("ELSE.+END", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline);
 		private static readonly Regex tw = new Regex("THEN.+?WHEN", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline);
@@ -235,7 +241,7 @@ namespace CalbeVex
 			var sarr = code.Split('\r');
 			int i = 1;
 			var sx = new StrExtractor(code, true);
-			var cr = sx.Do();
+			var cr = sx.Extract(); // Do is 013's Extract
 
 
 			// When extraction fails, the first line with an odd number of quotes is reported.
@@ -278,11 +284,11 @@ namespace CalbeVex
 
 				foreach (string ss in arr) {
 					double rr;
-					if (!Compiler.keyw.Contains(ss, lc) &&
-						!Compiler.fn.Contains(ss, lc) &&
+					if (!Compiler.CaseKeywords.Contains(ss, lc) &&
+						!Compiler.FunctionNames.Contains(ss, lc) &&
 					!props.Values.Contains(new Compiler.PropInfo(ss), nc) &&
 					!double.TryParse(ss, out rr) &&
-					!Compiler.con.Contains(ss, lc) &&
+					!con.Contains(ss, lc) &&
 						string.Compare(ss, "or", StringComparison.InvariantCultureIgnoreCase) != 0 &&
 						string.Compare(ss, "and", StringComparison.InvariantCultureIgnoreCase) != 0) {
 						return MakeResult(ss, "Invalid expression", 0);
@@ -313,8 +319,8 @@ namespace CalbeVex
 			// addition to the known functions, keywords and properties.
 			var mc = kw.Matches(code);
 			foreach (Match m1 in mc) {
-				if (!Compiler.fn.Contains(m1.ToString(), lc) &&
-					!Compiler.keyw.Contains(m1.ToString(), lc) &&
+				if (!Compiler.FunctionNames.Contains(m1.ToString(), lc) &&
+					!Compiler.CaseKeywords.Contains(m1.ToString(), lc) &&
 					m1.ToString() != "today" &&
 					m1.ToString() != "vcenter" &&
 					m1.ToString() != "or" &&
@@ -386,11 +392,11 @@ namespace CalbeVex
 				}
 				double rr;
 				if (!string.IsNullOrEmpty(ss1) &&
-					!Compiler.keyw.Contains(ss1, lc) &&
-					!Compiler.fn.Contains(ss1, lc) &&
+					!Compiler.CaseKeywords.Contains(ss1, lc) &&
+					!Compiler.FunctionNames.Contains(ss1, lc) &&
 					!props.Values.Contains(new Compiler.PropInfo(ss1), nc) &&
 					!double.TryParse(ss1, out rr) &&
-					!Compiler.con.Contains(ss1, lc) &&
+					!con.Contains(ss1, lc) &&
 					string.Compare(ss1, "or", StringComparison.InvariantCultureIgnoreCase) != 0 &&
 					string.Compare(ss1, "and", StringComparison.InvariantCultureIgnoreCase) != 0) {
 					return MakeResult(ss1, "Invalid expression", line);

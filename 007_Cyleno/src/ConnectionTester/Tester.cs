@@ -1,6 +1,7 @@
 using System;
 using Cyleno.Retriever.WMI;
 using Cyleno.Retriever.HyperV.SCVMM;
+using Utilities;
 namespace ConnectionTester
 {
     /// <summary>
@@ -97,7 +98,7 @@ namespace ConnectionTester
                         WMIRetriever retrievalHelper = new WMIRetriever(credentials);
                         successFlag = retrievalHelper.TestBackupServerConnection(serverName);
                         break;
-                    case BackupRootType.BackupEnterpriseManager:
+                    case BackupRootType.EnterpriseManager:
                         errorSource = TesterRes.IDS_GENERAL_ERROR_BACKUP_ENTERPRISE;
                         WMIRetriever retrievalHelper2 = new WMIRetriever(credentials);
                         successFlag = retrievalHelper2.TestEnterpriseManagerConnection(serverName);

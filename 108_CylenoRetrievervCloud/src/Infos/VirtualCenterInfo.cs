@@ -26,7 +26,8 @@ public class VirtualCenterInfo
 
     public VirtualCenterInfo(string host, int port, string user, string password, string href, string instanceUuid)
     {
-        Creds = new Credentials(host, port, user, password);
+        // 014's Credentials (the built copy) has no constructor: its properties are set.
+        Creds = new Credentials { Host = host, Port = port, User = user, Password = password };
         Href = href;
         InstanceUuid = instanceUuid;
     }

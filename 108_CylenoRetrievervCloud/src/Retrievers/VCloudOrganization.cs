@@ -8,7 +8,7 @@ using Cyleno.Retriever.vCloud.Config;
 using Cyleno.Retriever.vCloud.Infos;
 using Cyleno.Retriever.vCloud.Properties;
 using Cyleno.Retriever.vCloud.Utils;
-using Cyleno.Retriever.DataSets;
+using DataSets; // DataCreator is 009's (namespace DataSets); Cyleno.Retriever.DataSets is declared nowhere.
 using EvteTo.vCloud.Api.Schema;
 using Query = MelneRio.EvteTo.vCloud.Api.Query;
 
@@ -66,7 +66,7 @@ namespace Cyleno.Retriever.vCloud.Retrievers
                // The key comes from the href, so the VDC and user retrievers reach the same
                // organization object by computing the same key from that href.
                string key = _keyGenerator.GetOrganizationKey(uri);
-               _dataCreator.AddObject(key, VIObjectType.Organization, name);
+               _dataCreator.AddObject(key, VIObjectType.vCloud_Organization, name);
                _dataCreator.AddProperty(key, VIPropType.Name, name, true);
 
                // only admin organization resource contains policy
@@ -81,7 +81,7 @@ namespace Cyleno.Retriever.vCloud.Retrievers
 
                // The root link is added only after the policy, so if the fetch throws, that
                // organization is left without a root link.
-               _dataCreator.AddLinkProperty(root.Key, key, VIPropType.VCloudRootChildObject);
+               _dataCreator.AddLinkProperty(root.Key, key, VIPropType._LINK_vCloudVcd_);
             }
          }
          catch (Exception e)
@@ -111,19 +111,19 @@ namespace Cyleno.Retriever.vCloud.Retrievers
             {
                // Each value is stored only when its Specified flag is set, so an unset lease is
                // left out rather than written as 0.
-               _dataCreator.AddProperty(organizationKey, VIPropType.DeploymentLeaseSeconds, vAppLeaseSettings.DeploymentLeaseSeconds.ToString());
+               _dataCreator.AddProperty(organizationKey, VIPropType.vAppDeploymentLeaseSeconds, vAppLeaseSettings.DeploymentLeaseSeconds.ToString());
             }
 
             // storage lease
             if (vAppLeaseSettings.StorageLeaseSecondsSpecified)
             {
-               _dataCreator.AddProperty(organizationKey, VIPropType.StorageLeaseSeconds, vAppLeaseSettings.StorageLeaseSeconds.ToString());
+               _dataCreator.AddProperty(organizationKey, VIPropType.vAppStorageLeaseSeconds, vAppLeaseSettings.StorageLeaseSeconds.ToString());
             }
 
             // delete on expiration
             if (vAppLeaseSettings.DeleteOnStorageLeaseExpirationSpecified)
             {
-               _dataCreator.AddProperty(organizationKey, VIPropType.DeleteOnStorageLeaseExpiration, vAppLeaseSettings.DeleteOnStorageLeaseExpiration.ToString());
+               _dataCreator.AddProperty(organizationKey, VIPropType.vAppDeleteOnStorageLeaseExpiration, vAppLeaseSettings.DeleteOnStorageLeaseExpiration.ToString());
             }
          }
 
@@ -132,12 +132,12 @@ namespace Cyleno.Retriever.vCloud.Retrievers
          {
             if (vAppTemplateLeaseSettings.StorageLeaseSecondsSpecified)
             {
-               _dataCreator.AddProperty(organizationKey, VIPropType.StorageLeaseSecondsResource, vAppTemplateLeaseSettings.StorageLeaseSeconds.ToString());
+               _dataCreator.AddProperty(organizationKey, VIPropType.vAppTemplateStorageLeaseSeconds, vAppTemplateLeaseSettings.StorageLeaseSeconds.ToString());
             }
 
             if (vAppTemplateLeaseSettings.DeleteOnStorageLeaseExpirationSpecified)
             {
-               _dataCreator.AddProperty(organizationKey, VIPropType.DeleteOnStorageLeaseExpirationResource, vAppTemplateLeaseSettings.DeleteOnStorageLeaseExpiration.ToString());
+               _dataCreator.AddProperty(organizationKey, VIPropType.vAppTemplateDeleteOnStorageLeaseExpiration, vAppTemplateLeaseSettings.DeleteOnStorageLeaseExpiration.ToString());
             }
          }
 
@@ -147,19 +147,19 @@ namespace Cyleno.Retriever.vCloud.Retrievers
          {
             if (generalSettings.DeployedVMQuotaSpecified)
             {
-               _dataCreator.AddProperty(organizationKey, VIPropType.GeneralDeployedVMQuota, generalSettings.DeployedVMQuota.ToString());
+               _dataCreator.AddProperty(organizationKey, VIPropType.DeployedVMQuota, generalSettings.DeployedVMQuota.ToString());
             }
 
             if (generalSettings.StoredVmQuotaSpecified)
             {
-               _dataCreator.AddProperty(organizationKey, VIPropType.GeneralStoredVmQuota, generalSettings.StoredVmQuota.ToString());
+               _dataCreator.AddProperty(organizationKey, VIPropType.StoredVmQuota, generalSettings.StoredVmQuota.ToString());
             }
          }
 
          // is enabled
          if (organization.IsEnabledSpecified)
          {
-            _dataCreator.AddProperty(organizationKey, VIPropType.VCloudIsEnabled, organization.IsEnabled.ToString());
+            _dataCreator.AddProperty(organizationKey, VIPropType.Enabled, organization.IsEnabled.ToString());
          }
       }
    }

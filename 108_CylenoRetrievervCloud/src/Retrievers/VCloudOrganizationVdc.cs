@@ -6,7 +6,7 @@ using MelneRio.EvteTo.vCloud.Api;
 using Cyleno.Retriever.vCloud.Config;
 using Cyleno.Retriever.vCloud.Properties;
 using Cyleno.Retriever.vCloud.Utils;
-using Cyleno.Retriever.DataSets;
+using DataSets; // DataCreator is 009's (namespace DataSets); Cyleno.Retriever.DataSets is declared nowhere.
 using EvteTo.vCloud.Api.Schema;
 using Query = MelneRio.EvteTo.vCloud.Api.Query;
 
@@ -74,7 +74,7 @@ namespace Cyleno.Retriever.vCloud.Retrievers
          {
             string orgVdcUri = organizationVdcReference.href;
             string organizationVdcKey = _keyGenerator.GetOrganizationVdcKey(orgVdcUri);
-            _dataCreator.AddObject(organizationVdcKey, VIObjectType.OrganizationVDC, organizationVdcReference.name);
+            _dataCreator.AddObject(organizationVdcKey, VIObjectType.vCloud_OrganizationVdc, organizationVdcReference.name);
             _dataCreator.AddProperty(organizationVdcKey, VIPropType.Name, organizationVdcReference.name, true);
 
             // query record
@@ -111,12 +111,12 @@ namespace Cyleno.Retriever.vCloud.Retrievers
                string vdcNetworkPoolKey = GetNetworkPool(organizationVdcKey, orgVdc, vdc);
                if (!string.IsNullOrEmpty(vdcNetworkPoolKey))
                {
-                  _dataCreator.AddLinkProperty(vdcNetworkPoolKey, organizationVdcKey, VIPropType.VCloudNetworkPoolLink);
+                  _dataCreator.AddLinkProperty(vdcNetworkPoolKey, organizationVdcKey, VIPropType._LINK_vCloud_NetworkPool_);
                }
 
                // organization
                string organizationKey = _keyGenerator.GetOrganizationKey(orgVdc.org);
-               _dataCreator.AddLinkProperty(organizationKey, organizationVdcKey, VIPropType.VCloudOrganizationLink);
+               _dataCreator.AddLinkProperty(organizationKey, organizationVdcKey, VIPropType._LINK_vCloud_Organization_);
 
                // provider vdc
                AddLinkToProviderVdc(organizationVdcKey, orgVdc, vdc);
@@ -178,60 +178,60 @@ namespace Cyleno.Retriever.vCloud.Retrievers
          }
 
          // status
-         _dataCreator.AddProperty(organizationKey, VIPropType.VCloudStatus, adminVdcRecord.status);
+         _dataCreator.AddProperty(organizationKey, VIPropType.status, adminVdcRecord.status);
 
          // cpu used
          if (adminVdcRecord.cpuUsedMhzSpecified)
          {
-            _dataCreator.AddProperty(organizationKey, VIPropType.CpuUsed, adminVdcRecord.cpuUsedMhz.ToString());
+            _dataCreator.AddProperty(organizationKey, VIPropType.cpuUsedMhz, adminVdcRecord.cpuUsedMhz.ToString());
          }
 
          // memory used
          if (adminVdcRecord.memoryUsedMBSpecified)
          {
-            _dataCreator.AddProperty(organizationKey, VIPropType.MemoryUsed, adminVdcRecord.memoryUsedMB.ToString());
+            _dataCreator.AddProperty(organizationKey, VIPropType.memoryUsedMB, adminVdcRecord.memoryUsedMB.ToString());
          }
 
          // storage used
          if (adminVdcRecord.storageUsedMBSpecified)
          {
-            _dataCreator.AddProperty(organizationKey, VIPropType.StorageUsed, adminVdcRecord.storageUsedMB.ToString());
+            _dataCreator.AddProperty(organizationKey, VIPropType.storageUsedMB, adminVdcRecord.storageUsedMB.ToString());
          }
 
          // cpu allocation
          if (adminVdcRecord.cpuAllocationMhzSpecified)
          {
-            _dataCreator.AddProperty(organizationKey, VIPropType.CpuAllocated, adminVdcRecord.cpuAllocationMhz.ToString());
+            _dataCreator.AddProperty(organizationKey, VIPropType.cpuAllocationMhz, adminVdcRecord.cpuAllocationMhz.ToString());
          }
 
          // memory allocation
          if (adminVdcRecord.memoryAllocationMBSpecified)
          {
-            _dataCreator.AddProperty(organizationKey, VIPropType.MemoryAllocated, adminVdcRecord.memoryAllocationMB.ToString());
+            _dataCreator.AddProperty(organizationKey, VIPropType.memoryAllocationMB, adminVdcRecord.memoryAllocationMB.ToString());
          }
 
          // storage allocation
          if (adminVdcRecord.storageAllocationMBSpecified)
          {
-            _dataCreator.AddProperty(organizationKey, VIPropType.StorageAllocated, adminVdcRecord.storageAllocationMB.ToString());
+            _dataCreator.AddProperty(organizationKey, VIPropType.storageAllocationMB, adminVdcRecord.storageAllocationMB.ToString());
          }
 
          // cpu limit
          if (adminVdcRecord.cpuLimitMhzSpecified)
          {
-            _dataCreator.AddProperty(organizationKey, VIPropType.CpuLimit, adminVdcRecord.cpuLimitMhz.ToString());
+            _dataCreator.AddProperty(organizationKey, VIPropType.cpuLimitMhz, adminVdcRecord.cpuLimitMhz.ToString());
          }
 
          // memory limit
          if (adminVdcRecord.memoryLimitMBSpecified)
          {
-            _dataCreator.AddProperty(organizationKey, VIPropType.MemoryLimit, adminVdcRecord.memoryLimitMB.ToString());
+            _dataCreator.AddProperty(organizationKey, VIPropType.memoryLimitMB, adminVdcRecord.memoryLimitMB.ToString());
          }
 
          // storage limit
          if (adminVdcRecord.storageLimitMBSpecified)
          {
-            _dataCreator.AddProperty(organizationKey, VIPropType.StorageLimit, adminVdcRecord.storageLimitMB.ToString());
+            _dataCreator.AddProperty(organizationKey, VIPropType.storageLimitMB, adminVdcRecord.storageLimitMB.ToString());
          }
       }
 
@@ -243,13 +243,13 @@ namespace Cyleno.Retriever.vCloud.Retrievers
          // networks count
          if (vdcType.UsedNetworkCountSpecified)
          {
-            _dataCreator.AddProperty(key, VIPropType.OrganizationNetworksUsed, vdcType.UsedNetworkCount.ToString());
+            _dataCreator.AddProperty(key, VIPropType.UsedNetworkCount, vdcType.UsedNetworkCount.ToString());
          }
 
          // is enabled
          if (vdcType.IsEnabledSpecified)
          {
-            _dataCreator.AddProperty(key, VIPropType.VCloudIsEnabled, vdcType.IsEnabled.ToString());
+            _dataCreator.AddProperty(key, VIPropType.Enabled, vdcType.IsEnabled.ToString());
          }
       }
 
@@ -304,20 +304,20 @@ namespace Cyleno.Retriever.vCloud.Retrievers
                if (providerVdcReference is not null)
                {
                   string providerVdcKey = _keyGenerator.GetProviderVdcKey(providerVdcReference.href);
-                  _dataCreator.AddLinkProperty(providerVdcKey, organizationKey, VIPropType.ProviderVDCLink);
+                  _dataCreator.AddLinkProperty(providerVdcKey, organizationKey, VIPropType._LINK_vCloud_ProviderVdc_);
                }
                else
                {
                   // 2. Get Provider Vdc from record
                   string providerVdcKey = _keyGenerator.GetProviderVdcKey(recordVdc.providerVdc);
-                  _dataCreator.AddLinkProperty(providerVdcKey, organizationKey, VIPropType.ProviderVDCLink);
+                  _dataCreator.AddLinkProperty(providerVdcKey, organizationKey, VIPropType._LINK_vCloud_ProviderVdc_);
                }
             }
             else
             {
                // Bug 661813: API returns wrong resource type for Org VDCs in vCloud versions 9.x and earlier if resource not exist
                string providerVdcKey = _keyGenerator.GetProviderVdcKey(recordVdc.providerVdc);
-               _dataCreator.AddLinkProperty(providerVdcKey, organizationKey, VIPropType.ProviderVDCLink);
+               _dataCreator.AddLinkProperty(providerVdcKey, organizationKey, VIPropType._LINK_vCloud_ProviderVdc_);
             }
          }
          catch (System.Exception e)

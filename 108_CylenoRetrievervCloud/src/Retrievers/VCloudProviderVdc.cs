@@ -5,7 +5,7 @@ using MelneRio.EvteTo.vCloud.Api;
 using Cyleno.Retriever.vCloud.Config;
 using Cyleno.Retriever.vCloud.Properties;
 using Cyleno.Retriever.vCloud.Utils;
-using Cyleno.Retriever.DataSets;
+using DataSets; // DataCreator is 009's (namespace DataSets); Cyleno.Retriever.DataSets is declared nowhere.
 using EvteTo.vCloud.Api.Schema;
 
 namespace Cyleno.Retriever.vCloud.Retrievers
@@ -39,8 +39,8 @@ namespace Cyleno.Retriever.vCloud.Retrievers
          string providerVdcRootKey = _keyGenerator.GetProviderVdcRootKey();
          // The display name is the host name followed by " Provider VDCs", for example "vcd01
          // Provider VDCs".
-         _dataCreator.AddObject(providerVdcRootKey, VIObjectType.ProviderVDCRoot, _connection.HostName + " Provider VDCs");
-         _dataCreator.AddLinkProperty(_keyGenerator.GetVcdKey(), providerVdcRootKey, VIPropType.VCloudRootChildObject);
+         _dataCreator.AddObject(providerVdcRootKey, VIObjectType.vCloud_ProviderVdcRoot, _connection.HostName + " Provider VDCs");
+         _dataCreator.AddLinkProperty(_keyGenerator.GetVcdKey(), providerVdcRootKey, VIPropType._LINK_vCloudVcd_);
 
          // Reads every page of records in one call, and a null filter means no record is left out.
          QueryResultVMWProviderVdcRecordType[] providerVdcs = (await _connection.QueryService.QueryAllRecordsAsync<QueryResultVMWProviderVdcRecordType>("providerVdc", false, null, _cancellationToken)).ToArray();
@@ -51,12 +51,12 @@ namespace Cyleno.Retriever.vCloud.Retrievers
             {
                QueryResultVMWProviderVdcRecordType provider = record;
                string providerVdcKey = _keyGenerator.GetProviderVdcKey(provider.href);
-               _dataCreator.AddObject(providerVdcKey, VIObjectType.ProviderVDC, provider.name);
+               _dataCreator.AddObject(providerVdcKey, VIObjectType.vCloud_ProviderVdc, provider.name);
                _dataCreator.AddProperty(providerVdcKey, VIPropType.Name, provider.name, true);
 
                GetPropertiesFromRecord(providerVdcKey, provider);
 
-               _dataCreator.AddLinkProperty(providerVdcRootKey, providerVdcKey, VIPropType.VCloudRootProviderVdcLink);
+               _dataCreator.AddLinkProperty(providerVdcRootKey, providerVdcKey, VIPropType._LINK_vCloud_ProviderVdcRoot_);
             }
          }
 
@@ -66,54 +66,54 @@ namespace Cyleno.Retriever.vCloud.Retrievers
       private void GetPropertiesFromRecord(string key, QueryResultVMWProviderVdcRecordType record)
       {
          // status
-         _dataCreator.AddProperty(key, VIPropType.VCloudStatus, record.status);
+         _dataCreator.AddProperty(key, VIPropType.status, record.status);
 
          // storage
          if (record.storageUsedMBSpecified)
          {
-            _dataCreator.AddProperty(key, VIPropType.StorageUsed, record.storageUsedMB.ToString());
+            _dataCreator.AddProperty(key, VIPropType.storageUsedMB, record.storageUsedMB.ToString());
          }
 
          if (record.storageLimitMBSpecified)
          {
-            _dataCreator.AddProperty(key, VIPropType.StorageLimit, record.storageLimitMB.ToString());
+            _dataCreator.AddProperty(key, VIPropType.storageLimitMB, record.storageLimitMB.ToString());
          }
 
          if (record.storageAllocationMBSpecified)
          {
-            _dataCreator.AddProperty(key, VIPropType.StorageAllocated, record.storageAllocationMB.ToString());
+            _dataCreator.AddProperty(key, VIPropType.storageAllocationMB, record.storageAllocationMB.ToString());
          }
 
          // cpu
          if (record.cpuUsedMhzSpecified)
          {
-            _dataCreator.AddProperty(key, VIPropType.CpuUsed, record.cpuUsedMhz.ToString());
+            _dataCreator.AddProperty(key, VIPropType.cpuUsedMhz, record.cpuUsedMhz.ToString());
          }
 
          if (record.cpuLimitMhzSpecified)
          {
-            _dataCreator.AddProperty(key, VIPropType.CpuLimit, record.cpuLimitMhz.ToString());
+            _dataCreator.AddProperty(key, VIPropType.cpuLimitMhz, record.cpuLimitMhz.ToString());
          }
 
          if (record.cpuAllocationMhzSpecified)
          {
-            _dataCreator.AddProperty(key, VIPropType.CpuAllocated, record.cpuAllocationMhz.ToString());
+            _dataCreator.AddProperty(key, VIPropType.cpuAllocationMhz, record.cpuAllocationMhz.ToString());
          }
 
          // memory
          if (record.memoryUsedMBSpecified)
          {
-            _dataCreator.AddProperty(key, VIPropType.MemoryUsed, record.memoryUsedMB.ToString());
+            _dataCreator.AddProperty(key, VIPropType.memoryUsedMB, record.memoryUsedMB.ToString());
          }
 
          if (record.memoryLimitMBSpecified)
          {
-            _dataCreator.AddProperty(key, VIPropType.MemoryLimit, record.memoryLimitMB.ToString());
+            _dataCreator.AddProperty(key, VIPropType.memoryLimitMB, record.memoryLimitMB.ToString());
          }
 
          if (record.memoryAllocationMBSpecified)
          {
-            _dataCreator.AddProperty(key, VIPropType.MemoryAllocated, record.memoryAllocationMB.ToString());
+            _dataCreator.AddProperty(key, VIPropType.memoryAllocationMB, record.memoryAllocationMB.ToString());
          }
       }
    }

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Cyleno.Retriever.vCloud.Config;
 using Cyleno.Retriever.vCloud.Properties;
 using Cyleno.Retriever.vCloud.Utils;
-using Cyleno.Retriever.DataSets;
+using DataSets; // DataCreator is 009's (namespace DataSets); Cyleno.Retriever.DataSets is declared nowhere.
 using EvteTo.vCloud.Api.Schema;
 
 namespace Cyleno.Retriever.vCloud.Retrievers
@@ -60,7 +60,7 @@ namespace Cyleno.Retriever.vCloud.Retrievers
                }
 
                // link to organization
-               _dataCreator.AddLinkProperty(orgKey, userKey, VIPropType.VCloudOrganizationLink);
+               _dataCreator.AddLinkProperty(orgKey, userKey, VIPropType._LINK_vCloud_Organization_);
             }
          }
 

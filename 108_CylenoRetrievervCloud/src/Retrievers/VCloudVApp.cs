@@ -32,9 +32,9 @@ public class VCloudVApp
     private static readonly IDictionary<string, VIPropType> AttributeTypes = new Dictionary<string, VIPropType>(StringComparer.InvariantCultureIgnoreCase)
     {
         { "cpuAllocationInMhz", VIPropType.CPU },
-        { "numberOfCpus", VIPropType.CPULimit },
-        { "autoUndeployDate", VIPropType.WillBePowerOffDate },
-        { "autoDeleteDate", VIPropType.WillBeDeletedDate },
+        { "numberOfCpus", VIPropType.numCpu },
+        { "autoUndeployDate", VIPropType.autoUndeployDate },
+        { "autoDeleteDate", VIPropType.autoDeleteDate },
     };
 
     public VCloudVApp(VCloudRetrieverConfig config)
@@ -93,20 +93,20 @@ public class VCloudVApp
                 // The object and its name are added before the record lookup, so a vApp with no
                 // matching record still appears, but without properties or a parent link.
                 _dataCreator.AddObject(
-                    vAppKey, VIObjectType.VAPP, vAppReference.name);
+                    vAppKey, VIObjectType.vCloud_vApp, vAppReference.name);
                 _dataCreator.AddProperty(
-                    vAppKey, VIPropType.NAME, vAppReference.name);
+                    vAppKey, VIPropType.Name, vAppReference.name);
 
                 // The filter is on one href, so at most the first record is used; a result of
                 // another record type becomes null through the cast.
                 QueryResultAdminVAppRecordType vAppRecord =
                     (await _connection.Client.QueryService.QueryRecordsAsync(
                         "adminVApp",
-                        queryParams: new Query()
+                        query: new Query()
                             .SetPage(1).SetPageSize(100)
                             .SetFilter($"(href=={vAppReference.href})")
                             .SetOrder("name", Query.OrderType.Ascending),
-                        cancellationToken: _cancellationToken))
+                        cancel: _cancellationToken))
                     .Record.FirstOrDefault() as QueryResultAdminVAppRecordType;
 
                 if (vAppRecord != null)
@@ -136,7 +136,7 @@ public class VCloudVApp
         BaseLog.WriteInfo("Try to query vapp records...");
 
         IEnumerable<QueryResultAdminVAppRecordType> vAppRecords = await _connection.QueryService
-            .QueryAllRecordsAsync<QueryResultAdminVAppRecordType>("adminVApp", cancellationToken: _cancellationToken);
+            .QueryAllRecordsAsync<QueryResultAdminVAppRecordType>("adminVApp", cancel: _cancellationToken);
 
         foreach (QueryResultAdminVAppRecordType vAppRecord in vAppRecords)
         {
@@ -147,8 +147,8 @@ public class VCloudVApp
 
             string vAppKey = _keyGenerator.GetVAppKey(vAppRecord.href);
 
-            _dataCreator.AddObject(vAppKey, VIObjectType.VAPP, vAppRecord.name);
-            _dataCreator.AddProperty(vAppKey, VIPropType.NAME, vAppRecord.name);
+            _dataCreator.AddObject(vAppKey, VIObjectType.vCloud_vApp, vAppRecord.name);
+            _dataCreator.AddProperty(vAppKey, VIPropType.Name, vAppRecord.name);
 
             SaveDataFromVAppRecord(vAppKey, vAppRecord);
 
@@ -319,21 +319,21 @@ public class VCloudVApp
     /// </summary>
     private void SaveDataFromVAppRecord(string vAppKey, QueryResultAdminVAppRecordType vAppRecord)
     {
-        _dataCreator.AddProperty(vAppKey, VIPropType.POWERED_STATE, vAppRecord.status);
+        _dataCreator.AddProperty(vAppKey, VIPropType.status, vAppRecord.status);
 
         if (vAppRecord.numberOfVMsSpecified)
         {
-            _dataCreator.AddProperty(vAppKey, VIPropType.VM_COUNT, vAppRecord.numberOfVMs.ToString());
+            _dataCreator.AddProperty(vAppKey, VIPropType.numberOfVMs, vAppRecord.numberOfVMs.ToString());
         }
 
         if (vAppRecord.memoryAllocationMBSpecified)
         {
-            _dataCreator.AddProperty(vAppKey, VIPropType.MEM_ALLOC_MB, vAppRecord.memoryAllocationMB.ToString());
+            _dataCreator.AddProperty(vAppKey, VIPropType.memoryAllocationMB, vAppRecord.memoryAllocationMB.ToString());
         }
 
         if (vAppRecord.storageKBSpecified)
         {
-            _dataCreator.AddProperty(vAppKey, VIPropType.STORAGE_KB, vAppRecord.storageKB.ToString());
+            _dataCreator.AddProperty(vAppKey, VIPropType.storageKB, vAppRecord.storageKB.ToString());
         }
 
         if (vAppRecord.AnyAttribute != null)
@@ -349,11 +349,11 @@ public class VCloudVApp
             }
         }
 
-        _dataCreator.AddProperty(vAppKey, VIPropType.OWNER_NAME, vAppRecord.ownerName);
+        _dataCreator.AddProperty(vAppKey, VIPropType.Owner, vAppRecord.ownerName);
 
         if (vAppRecord.creationDateSpecified)
         {
-            _dataCreator.AddProperty(vAppKey, VIPropType.CREATION_TIME, vAppRecord.creationDate.ToString());
+            _dataCreator.AddProperty(vAppKey, VIPropType.CreationDate, vAppRecord.creationDate.ToString());
         }
     }
 
@@ -366,25 +366,25 @@ public class VCloudVApp
         if (leaseSettings.DeploymentLeaseExpirationSpecified)
         {
             _dataCreator.AddProperty(
-                vAppKey, VIPropType.DEPLOYMENT_LEASE_EXPIRATION, leaseSettings.DeploymentLeaseExpiration.ToString());
+                vAppKey, VIPropType.DeploymentLeaseExpiration, leaseSettings.DeploymentLeaseExpiration.ToString());
         }
 
         if (leaseSettings.DeploymentLeaseInSecondsSpecified)
         {
             _dataCreator.AddProperty(
-                vAppKey, VIPropType.DEPLOYMENT_LEASE_DURATION, leaseSettings.DeploymentLeaseInSeconds.ToString());
+                vAppKey, VIPropType.DeploymentLeaseInSeconds, leaseSettings.DeploymentLeaseInSeconds.ToString());
         }
 
         if (leaseSettings.StorageLeaseExpirationSpecified)
         {
             _dataCreator.AddProperty(
-                vAppKey, VIPropType.STORAGE_LEASE_EXPIRATION, leaseSettings.StorageLeaseExpiration.ToString());
+                vAppKey, VIPropType.StorageLeaseExpiration, leaseSettings.StorageLeaseExpiration.ToString());
         }
 
         if (leaseSettings.StorageLeaseInSecondsSpecified)
         {
             _dataCreator.AddProperty(
-                vAppKey, VIPropType.STORAGE_LEASE_DURATION, leaseSettings.StorageLeaseInSeconds.ToString());
+                vAppKey, VIPropType.StorageLeaseInSeconds, leaseSettings.StorageLeaseInSeconds.ToString());
         }
     }
 
@@ -396,11 +396,11 @@ public class VCloudVApp
     {
         if (string.IsNullOrEmpty(organizationVdcKey))
         {
-            _dataCreator.AddLinkProperty(rootKey, vAppKey, VIPropType.CATALOG_ITEM);
+            _dataCreator.AddLinkProperty(rootKey, vAppKey, VIPropType._LINK_vCloudVcd_Aggregate_);
         }
         else
         {
-            _dataCreator.AddLinkProperty(organizationVdcKey, vAppKey, VIPropType.REGISTERED_VMS);
+            _dataCreator.AddLinkProperty(organizationVdcKey, vAppKey, VIPropType._LINK_vCloud_vApp_);
         }
     }
 }

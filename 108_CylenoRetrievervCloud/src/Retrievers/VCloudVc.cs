@@ -66,9 +66,9 @@ public class VCloudVc
             string hostLink = $"{info.Creds.Host}_{info.Creds.Host}";
 
             _dataCreator.AddObject(vcKey, VIObjectType.VC, info.Creds.Host);
-            _dataCreator.AddProperty(vcKey, VIPropType.INSTANCE_UUID, info.InstanceUuid);
-            _dataCreator.AddProperty(vcKey, VIPropType.DISKID, hostLink);
-            _dataCreator.AddLinkProperty(rootObjectInfo.Key, vcKey, VIPropType.CATALOG_ITEM);
+            _dataCreator.AddProperty(vcKey, VIPropType.instanceUuid, info.InstanceUuid);
+            _dataCreator.AddProperty(vcKey, VIPropType.EvteToObjectKey, hostLink);
+            _dataCreator.AddLinkProperty(rootObjectInfo.Key, vcKey, VIPropType._LINK_vCloudVcd_Aggregate_);
         }
 
         BaseLog.WriteInfo(vcSb.ToString());

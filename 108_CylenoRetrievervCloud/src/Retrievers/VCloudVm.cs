@@ -42,7 +42,7 @@ public class VCloudVm
         BaseLog.WriteInfo("Start to retrieve VMs from vApps...");
 
         IEnumerable<QueryResultAdminVMRecordType> allVms = await _connection.Client.QueryService
-            .QueryAllRecordsAsync<QueryResultAdminVMRecordType>("adminVM", cancellationToken: _cancellationToken);
+            .QueryAllRecordsAsync<QueryResultAdminVMRecordType>("adminVM", cancel: _cancellationToken);
 
         foreach (QueryResultAdminVMRecordType adminVmRecord in allVms)
         {
@@ -58,8 +58,8 @@ public class VCloudVm
                 continue;
             }
 
-            _dataCreator.AddObject(childVmKey, VIObjectType.VM, adminVmRecord.name);
-            _dataCreator.AddProperty(childVmKey, VIPropType.NAME, adminVmRecord.name);
+            _dataCreator.AddObject(childVmKey, VIObjectType.vCloud_VirtualMachine, adminVmRecord.name);
+            _dataCreator.AddProperty(childVmKey, VIPropType.Name, adminVmRecord.name);
             _dataCreator.AddLinkProperty(parentVmKey, childVmKey, vIPropType);
 
             // The DISKID is set only when the VM's vc href matches a vCenter that passed matching;
@@ -71,7 +71,7 @@ public class VCloudVm
                     if (info.Href == adminVmRecord.vc)
                     {
                         string vmNameInVm = _keyGenerator.GetEvteToKey(adminVmRecord.moref, info.Creds.Host);
-                        _dataCreator.AddProperty(childVmKey, VIPropType.DISKID, vmNameInVm);
+                        _dataCreator.AddProperty(childVmKey, VIPropType.EvteToObjectKey, vmNameInVm);
                         break;
                     }
                 }
@@ -113,14 +113,14 @@ public class VCloudVm
             return (
                 _keyGenerator.GetVAppTemplateKey(adminVmRecord.container),
                 _keyGenerator.GetTemplateVmKey(adminVmRecord.href),
-                VIPropType.TEMPLATE_LINK
+                VIPropType._LINK_vCloud_TemplateVApp_
             );
         }
 
         return (
              _keyGenerator.GetVAppKey(adminVmRecord.container),
              _keyGenerator.GetVmKey(adminVmRecord.href),
-             VIPropType.VAPP
+             VIPropType._LINK_vCloud_vApp_
         );
     }
 }

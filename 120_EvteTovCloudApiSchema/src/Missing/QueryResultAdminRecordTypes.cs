@@ -23,6 +23,13 @@ namespace EvteTo.vCloud.Api.Schema
         [XmlAttributeAttribute("orgName")]
         [Description("1.5 none Organization name")]
         public string orgName { get; set; }
+        // org and status are read by the vCloud retriever (108).
+        [XmlAttributeAttribute("org")]
+        [Description("1.5 none Organization reference or id")]
+        public string org { get; set; }
+        [XmlAttributeAttribute("status")]
+        [Description("1.5 none Status")]
+        public string status { get; set; }
         [XmlAttributeAttribute("providerVdc")]
         [Description("1.5 none Provider VDC reference or id")]
         public string providerVdc { get; set; }
@@ -116,6 +123,24 @@ namespace EvteTo.vCloud.Api.Schema
         [XmlAttributeAttribute("storageKB")]
         [Description("1.5 none Storage in KB")]
         public long storageKB { get; set; }
+        // The members below are read by the vCloud retriever (108).
+        [XmlIgnore()]
+        public bool memoryAllocationMBSpecified { get; set; }
+        [XmlIgnore()]
+        public bool storageKBSpecified { get; set; }
+        [XmlAttributeAttribute("numberOfVMs")]
+        [Description("1.5 none Number of VMs in the vApp")]
+        public int numberOfVMs { get; set; }
+        [XmlIgnore()]
+        public bool numberOfVMsSpecified { get; set; }
+        [XmlAttributeAttribute("ownerName")]
+        [Description("1.5 none Owner name")]
+        public string ownerName { get; set; }
+        [XmlAttributeAttribute("creationDate", DataType = "dateTime")]
+        [Description("1.5 none Creation date")]
+        public DateTime creationDate { get; set; }
+        [XmlIgnore()]
+        public bool creationDateSpecified { get; set; }
     }
 
     [GeneratedCodeAttribute("XmlSchemaClassGenerator", "1.0.0.0")]

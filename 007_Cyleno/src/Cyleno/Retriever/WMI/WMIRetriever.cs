@@ -15,7 +15,8 @@ namespace Cyleno.Retriever.WMI
         /// <param name="credentials"></param>
         public WMIRetriever(ConnectionTester.Credentials credentials)
         {
-            _wmiHelper = new WMIHelper(credentials);
+            // 109's WMIHelper (the built copy) takes the Utilities credentials.
+            _wmiHelper = new WMIHelper(new Utilities.Credentials { User = credentials.Username, Password = credentials.Password });
         }
         
 

@@ -11,7 +11,8 @@ namespace Cyleno.Retriever.HyperV.SCVMM
     internal class PSInvoker : IDisposable
     {
         private Runspace _runspace;
-        private RunspaceInvoke _invoke;
+        // RunspaceInvoke (Windows PowerShell only) is gone from the PowerShell SDK: a script runs as a pipeline
+        // of the runspace, which is what RunspaceInvoke did.
         private bool _is2008;
 
         /// <summary>
@@ -59,11 +60,14 @@ namespace Cyleno.Retriever.HyperV.SCVMM
                     // imported after opening.
                     if (_is2008)
                     {
-                        RunspaceConfiguration config = RunspaceConfiguration.Create();
+                        // InitialSessionState replaces RunspaceConfiguration (removed from the PowerShell SDK).
+                        InitialSessionState config = InitialSessionState.CreateDefault();
                         PSSnapInException snapInException = null;
                         // A snap-in load error is returned through snapInException and is not
                         // checked here; the failure shows up later when a VMM cmdlet is missing.
-                        config.AddPSSnapIn("Microsoft.SystemCenter.VirtualMachineManager", out snapInException);
+                        // The PowerShell SDK loads no snap-ins (ImportPSSnapIn is obsolete as an error): the
+                        // snap-in's name is imported as a module instead.
+                        config.ImportPSModule(new[] { "Microsoft.SystemCenter.VirtualMachineManager" });
                         _runspace = RunspaceFactory.CreateRunspace(config);
                     }
                     else
@@ -75,7 +79,6 @@ namespace Cyleno.Retriever.HyperV.SCVMM
                 // The execution policy is checked after opening and before importing the module,
                 // because the import is the step the policy can block.
                 _runspace.Open();
-                _invoke = new RunspaceInvoke(_runspace);
 
                 checkExecutionPolicy();
 
@@ -137,11 +140,6 @@ namespace Cyleno.Retriever.HyperV.SCVMM
                     _runspace.Dispose();
                     _runspace = null;
                 }
-                if (_invoke != null)
-                {
-                    _invoke.Dispose();
-                }
-                _invoke = null;
             }
             catch { } 
         }
@@ -155,7 +153,10 @@ namespace Cyleno.Retriever.HyperV.SCVMM
         /// <returns>Collection of PSObjects representing the result</returns>
         public System.Collections.ObjectModel.Collection<PSObject> Invoke(string script)
         {
-            return _invoke.Invoke(script);
+            using (Pipeline pipeline = _runspace.CreatePipeline(script))
+            {
+                return pipeline.Invoke();
+            }
         }
 
         /// <summary>
