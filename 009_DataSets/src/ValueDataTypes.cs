@@ -9,6 +9,10 @@ namespace DataSets
         Text,
         IntType,
         DateTimeType,
-        SizeType
+        SizeType,
+        // The names the reporter (010) switches on.
+        Date = DateTimeType,
+        Int = IntType,
+        Long = SizeType
     }
 }

@@ -2,13 +2,14 @@ namespace MelneRio.Enums
 {
     /// <summary>
     /// Type of a reporter task, read from the TaskType/TypeID column of reporter.Task. The numbers
-    /// are those of the reporter's DBCommon.TaskType and Cyleno.Reporter.Shared.Enums.TaskType
-    /// (0 collection, 1 reporting, 2 partitioning, 3 data administration, 4 monitoring, 5 changes,
-    /// 6 aggregating, 7 Hyper-V, 8 backup, 9 vCloud, 10 capacity planning, 11 object properties,
-    /// 12 business view, 14 licence report, 15 categorization refresh); the reporter (010) and the
-    /// retriever (106) use several names for one number. The types the reporter skips as not
-    /// supported (Exchange, file dump, SharePoint, SQL, SPC), OneTouch, cost calculation and the
-    /// scheduled-reports marker have no number in this tree: they take numbers above the known ones.
+    /// are those of MelneRio.Proto.ReporterTaskType (068), DBCommon.TaskType and
+    /// Cyleno.Reporter.Shared.Enums.TaskType (-1 unknown, 0 collection, 1 reporting, 2 partitioning,
+    /// 3 data administration, 4 monitoring, 5 changes, 6 aggregating, 7 Hyper-V, 8 backup, 9 vCloud,
+    /// 10 capacity planning, 11 object properties, 12 business view, 14 licence report, 15 DPPO
+    /// refresh, 20 index upgrade, 100-102 scheduled dashboard/folder/report); the reporter (010)
+    /// and the retriever (106) use several names for one number. The types the reporter skips as
+    /// not supported (Exchange, file dump, SharePoint, SQL, SPC), OneTouch, cost calculation and
+    /// the categorization refresh have no number in this tree: they take free numbers.
     /// </summary>
     public enum ReporterTaskType
     {
@@ -44,14 +45,19 @@ namespace MelneRio.Enums
         BusinessView = BusinessViewDataTask,
         LicenseReportTask = 14,
         LicenseReporting = LicenseReportTask,
-        BusinessViewSCCatRefreshTask = 15,
-        ExChangeTask = 16,
-        FileDumpTask = 17,
-        SharePointTask = 18,
-        SqlTask = 19,
-        EnumeratingSpcTask = 21,
-        OneTouch = 22,
-        CostCalculation = 23,
-        ScheduledReports = 24,
+        DppoRefreshData = 15,
+        IndexesUpgrade = 20,
+        ScheduleDashboard = 100,
+        ScheduleFolder = 101,
+        ScheduleReporting = 102,
+        ScheduledReports = ScheduleReporting,
+        BusinessViewSCCatRefreshTask = 16,
+        ExChangeTask = 17,
+        FileDumpTask = 18,
+        SharePointTask = 19,
+        SqlTask = 21,
+        EnumeratingSpcTask = 22,
+        OneTouch = 23,
+        CostCalculation = 24,
     }
 }

@@ -8,7 +8,6 @@ using DBCommon;
 using DBReporter.DataObjects;
 using DBReporter.DataAdapters;
 using Microsoft.Data.SqlClient;
-using Utf = Utilities.Functions;
 
 namespace DBReporter.DBClasses
 {

@@ -12,6 +12,7 @@ using System.Threading;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using DBPrivate;
+using PropertyRow = DBReporter.DataObjects.PropertyRow;
 using DBReporter.DataAdapters;
 using DBReporter.DataObjects;
 using DBReporter.Extension_Module;

@@ -1,4 +1,4 @@
-namespace DBReporter.DBCommon
+namespace DBCommon
 {
     public class AggregatePropertiesTask : TaskWithEmailMessageSettings
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace DBReporter.DBCommon
+namespace DBCommon
 {
     public class BadID_Exception : Exception
     {

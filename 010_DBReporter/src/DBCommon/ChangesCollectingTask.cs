@@ -1,6 +1,6 @@
 using MelneRio.Enums;
 
-namespace DBReporter.DBCommon
+namespace DBCommon
 {
     public class ChangesCollectingTask : EnumeratingTask
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace DBReporter.DBCommon
+namespace DBCommon
 {
     /// <summary>
     /// Wrapping the current time behind an interface lets time-dependent code be given a fixed

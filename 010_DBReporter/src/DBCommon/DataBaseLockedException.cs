@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Data.SqlClient;
 
-namespace DBReporter.DBCommon
+namespace DBCommon
 {
     /// <summary>
     /// The owner and bind ids read as "empty" unless the two-string constructor supplied them. The

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MelneRio.Enums;
 
-namespace DBReporter.DBCommon
+namespace DBCommon
 {
     public class EnumeratingTask : TaskWithEmailMessageSettings
     {

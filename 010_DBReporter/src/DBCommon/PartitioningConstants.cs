@@ -1,4 +1,6 @@
-namespace DBReporter.DBCommon
+using DBReporter.DBCommon;
+
+namespace DBCommon
 {
     public static class PartitioningConstants
     {

@@ -1,7 +1,7 @@
 using System;
 using MelneRio.Enums;
 
-namespace DBReporter.DBCommon
+namespace DBCommon
 {
     public class PartitioningTask : EnumeratingTask
     {

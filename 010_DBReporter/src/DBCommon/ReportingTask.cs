@@ -2,7 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using MelneRio.Enums;
 
-namespace DBReporter.DBCommon
+namespace DBCommon
 {
     public class ReportingTask : TaskWithEmailMessageSettings
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace DBReporter.DBCommon
+namespace DBCommon
 {
     /// <summary>
     /// Delivery settings for a report job. Every id is nullable, so an unset value stays

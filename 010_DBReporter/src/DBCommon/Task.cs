@@ -1,7 +1,7 @@
 using System;
 using MelneRio.Enums;
 
-namespace DBReporter.DBCommon
+namespace DBCommon
 {
     /// <summary>
     /// Base of every job type. Subclasses set taskType in their constructors.

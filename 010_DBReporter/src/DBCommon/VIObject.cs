@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DataSets;
 
-namespace DBReporter.DBCommon
+namespace DBCommon
 {
     /// <summary>
     /// VI object info

@@ -33,7 +33,7 @@ namespace DBPrivate
         using (SqlDataReader sqlDataReader = withoutLogsByIDs.ExecuteReader())
         {
           // Rows are read through QueryRepeater rather than calling Read directly.
-          while (QueryRepeater.Read((DbDataReader) sqlDataReader))
+          while (QueryRepeater.Read(sqlDataReader))
           {
             TaskSession taskSession = new TaskSession();
             taskSession.SessionID = sqlDataReader.GetInt32(0);
@@ -93,7 +93,7 @@ namespace DBPrivate
           if (nullable2.HasValue)
             getLastSession.TaskType = nullable2.Value;
           SqlDataReader sqlDataReader = getLastSession.ExecuteReader();
-          while (QueryRepeater.Read((DbDataReader) sqlDataReader))
+          while (QueryRepeater.Read(sqlDataReader))
           {
             TaskSession taskSession = new TaskSession();
             taskSession.SessionID = sqlDataReader.GetInt32(0);

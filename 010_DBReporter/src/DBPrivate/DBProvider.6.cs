@@ -5,6 +5,7 @@ using System.Data;
 using Microsoft.Data.SqlClient;
 using DBCommon;
 using System.Text;
+using System.Linq;
 using DBReporter.DBCommon.Utils;
 using System.Xml;
 using System.IO;

@@ -358,7 +358,7 @@ namespace DBPrivate
         public Dictionary<string, int> GetObjectIDsByKeysForSessionSub(IEnumerable<string> objectKeys, int? sessionID, ProductType productType)
         {
             Dictionary<string, int> retValue = new Dictionary<string, int>();
-            var rootKeys = SqlConvertion.MakeRootIdsXml(Cyleno.Helpers.StringHelper.RemoveBadForXmlSymbols(objectKeys));
+            var rootKeys = SqlConvertion.MakeRootIdsXml(objectKeys.Select(DataSets.Utilities.RemoveBadForXmlSymbols).ToList());
             using (var conn = new SqlConnectionExt(ConnectionString))
             using (var command = new DataAdapters.GetObjectIDsByKeysForSession(conn.Connection))
             {
@@ -531,7 +531,7 @@ namespace DBPrivate
         /// </summary>
         public List<VIObject> GetObjectsFromRootBACKUPWithParentLink(int sessionID, int chainID)
         {
-            int rootObjectID = GetSingletonObjectIDReporter(VIObjectType.BackupServers);
+            int rootObjectID = GetSingletonObjectIDReporter(VIObjectType.Backup);
 
             return GetObjectsFromRootWithParentLink(sessionID, rootObjectID, chainID);
         }

@@ -17,15 +17,12 @@ using System.Data;
 using System.Data.SqlTypes;
 using AddLicensedHost = DBReporter.DataAdapters.AddLicensedHost;
 using AddLicensedHyperVHost = DBReporter.DataAdapters.AddLicensedHyperVHost;
-using AddSessionException = DBReporter.DataAdapters.AddSessionException;
 using AddSessionLog = DBReporter.DataAdapters.AddSessionLog;
-using AddSessionWarning = DBReporter.DataAdapters.AddSessionWarning;
 using DeleteLicensedhost = DBReporter.DataAdapters.DeleteLicensedhost;
 using DeleteLicensedHyperVHost = DBReporter.DataAdapters.DeleteLicensedHyperVHost;
 using GetHostKeysForServer = DBReporter.DataAdapters.GetHostKeysForServer;
 using Reporter.Common.ReportingDB.BackupConfigurationManagement;
 using Reporter.Common.SettingsManagement.LicenseServiceManagement;
-using CoveredHostKeysForServer = DBReporter.DataAdapters.BusinessView.CoveredHostKeysForServer;
 using DBReporter.DataAdapters.Dashboard;
 
 #endregion
@@ -932,7 +929,7 @@ namespace DBPrivate {
         /// <returns>Структура с информацией о типе корневого объекта дерева объектов EvteTo</returns>
         internal VIObjectType GetVIObjectType()
         {
-            return VIObjectType.Root;
+            return VIObjectType.VI;
         }
 
         #endregion
@@ -1059,11 +1056,11 @@ namespace DBPrivate {
         /// </summary>
         public List<ObjectTypeRow> GetObjectTypes() {
             List<ObjectTypeRow> objectTypes = GetObjectTypeRows();
-            List<PropertyRow> properties = GetPropertyList();
+            List<DBReporter.DataObjects.PropertyRow> properties = GetPropertyList();
             List<PropertyObjectTypeRow> ptProperties = GetPropertyObjectTypeRows();
             foreach (var ot in objectTypes) {
                 // Заполняем свойства конкретного объекта
-                ot.Properties = new List<PropertyRow>();
+                ot.Properties = new List<DBReporter.DataObjects.PropertyRow>();
                 // FindAll never returns null, so the null check only guards against nothing; a
                 // type with no links simply ends with an empty Properties list.
                 var list = ptProperties.FindAll(item => item.ObjectType == ot.ID);

@@ -7,14 +7,15 @@ using DBReporter.DataAdapters;
 using DBReporter.DataObjects;
 using MelneRio.Enums;
 using DBCommon;
+using DBReporter.DBCommon.Tasks;
 
 namespace DBPrivate
 {
     public partial class DBProvider
     {
-        public List<PropertyRow> GetPropertyList()
+        public List<DBReporter.DataObjects.PropertyRow> GetPropertyList()
         {
-            List<PropertyRow> result = null;
+            List<DBReporter.DataObjects.PropertyRow> result = null;
             using (var connection = new SqlConnectionExt(ConnectionString))
             {
                 using (var cmd = new dict_GetProperty(connection.Connection))
@@ -27,12 +28,12 @@ namespace DBPrivate
                     // well as an empty list.
                     if (dr.HasRows)
                     {
-                        result = new List<PropertyRow>();
+                        result = new List<DBReporter.DataObjects.PropertyRow>();
                     }
-                    var row = new PropertyRow();
+                    var row = new DBReporter.DataObjects.PropertyRow();
                     while (dr.Read())
                     {
-                        row = new PropertyRow();
+                        row = new DBReporter.DataObjects.PropertyRow();
                         if (!dr.IsDBNull(dr.GetOrdinal("Comments")))
                             row.Comments = dr.GetString(dr.GetOrdinal("Comments"));
                         else

@@ -6,7 +6,7 @@ namespace DBReporter.DataAdapters
 	/// Wraps the reporter.CheckUntrustedConstraints stored procedure, following the same
 	/// constructor pattern as GetMonitorRepositories.
 	/// </summary>
-	public sealed class CheckUntrustedConstraints : DBReporter.DataObjects.PRBase
+	public sealed class CheckUntrustedConstraints : DBReporter.DataAdapters.PRBase
 	{
 		public CheckUntrustedConstraints() : base("reporter.CheckUntrustedConstraints")
 		{

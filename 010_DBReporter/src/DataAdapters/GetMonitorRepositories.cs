@@ -6,7 +6,7 @@ namespace DBReporter.DataAdapters
 	/// Wraps the reporter.GetMonitorRepositories stored procedure. The base class takes the
 	/// procedure name.
 	/// </summary>
-	public sealed class GetMonitorRepositories : DBReporter.DataObjects.PRBase
+	public sealed class GetMonitorRepositories : DBReporter.DataAdapters.PRBase
 	{
 		public GetMonitorRepositories() : base("reporter.GetMonitorRepositories")
 		{

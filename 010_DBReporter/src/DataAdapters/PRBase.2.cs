@@ -427,7 +427,7 @@ namespace DBReporter.DataAdapters
 
                 if (id != DBPrivate.DBProvider.BindID)
                 {
-                    throw new DBCommon.DataBaseLockedException(id.ToString(), DBPrivate.DBProvider.BindID.ToString());
+                    throw new global::DBCommon.DataBaseLockedException(id.ToString(), DBPrivate.DBProvider.BindID.ToString());
                 }
             }
             catch (SqlException sqlEx)

@@ -37,8 +37,8 @@ namespace DBReporter.RS
         {
             if (_instance == null)
             {
-                _instance = new JavaScriptResourcePacker(DBReporter.DBPrivate.DBProvider.ConnectionString, DBReporter.DBPrivate.DBProvider.CommandTimeout);
-                _providerInstance = new DBReporter.DBClasses.DBProviderRS(DBReporter.DBPrivate.DBProvider.ConnectionString, DBReporter.DBPrivate.DBProvider.CommandTimeout);
+                _instance = new JavaScriptResourcePacker(DBPrivate.DBProvider.ConnectionString, DBPrivate.DBProvider.CommandTimeout);
+                _providerInstance = new DBReporter.DBClasses.DBProviderRS(DBPrivate.DBProvider.ConnectionString, DBPrivate.DBProvider.CommandTimeout);
             }
         }
 
@@ -53,12 +53,12 @@ namespace DBReporter.RS
 
             var sb = new StringBuilder();
 
-            var parameters = DBReporter.DBPrivate.DBProvider.SSRS.LoadParameterTypes();
+            var parameters = DBPrivate.DBProvider.SSRS.LoadParameterTypes();
             foreach (ExtensionParameterTypeRow row in parameters)
             {
                 if (row.IsCustom && row.SourceCode != -1)
                 {
-                    var item = DBReporter.DBPrivate.DBProvider.SSRS.GetResourceLibraryItem(row.SourceCode);
+                    var item = DBPrivate.DBProvider.SSRS.GetResourceLibraryItem(row.SourceCode);
                     if (item != null && item.Filename != JsResourceName)
                     {
                         var data = DBClasses.DBProviderRS.GetEncodedFileContent("js", item.Data);
@@ -69,12 +69,12 @@ namespace DBReporter.RS
 
             sb.Append("\r\n");
 
-            var widgets = DBReporter.DBPrivate.DBProvider.SSRS.GetReportDefinitionWidgets();
+            var widgets = DBPrivate.DBProvider.SSRS.GetReportDefinitionWidgets();
             foreach (ExtensionItemWidgetRow row in widgets)
             {
                 if (row.IsCustom && row.SourceCode != -1)
                 {
-                    var item = DBReporter.DBPrivate.DBProvider.SSRS.GetResourceLibraryItem(row.SourceCode);
+                    var item = DBPrivate.DBProvider.SSRS.GetResourceLibraryItem(row.SourceCode);
                     if (item != null && item.Filename != JsResourceName)
                     {
                         var data = DBClasses.DBProviderRS.GetEncodedFileContent("js", item.Data);
@@ -94,7 +94,7 @@ namespace DBReporter.RS
         {
             Init();
 
-            using (var conn = new SqlConnectionExt(DBReporter.DBPrivate.DBProvider.ConnectionString))
+            using (var conn = new SqlConnectionExt(DBPrivate.DBProvider.ConnectionString))
             {
                 _instance.SetResourceLibraryItem(
                     JsResourceName,
@@ -111,7 +111,7 @@ namespace DBReporter.RS
             {
                 Init();
 
-                using (var conn = new SqlConnectionExt(DBReporter.DBPrivate.DBProvider.ConnectionString))
+                using (var conn = new SqlConnectionExt(DBPrivate.DBProvider.ConnectionString))
                 {
                     // Looks the item up by filename only, with no transaction.
                     var item = _instance.GetResourceLibraryItem(null, JsResourceName, conn.Connection, null);

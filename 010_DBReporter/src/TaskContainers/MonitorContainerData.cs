@@ -16,7 +16,6 @@ using Reporter.Shared;
 using Reporter.Shared.Cyleno1;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using FileChecker = ReportingFramework.Data.FileChecker;
 using System.Text.Json;
 
 namespace DBReporter.TaskContainers

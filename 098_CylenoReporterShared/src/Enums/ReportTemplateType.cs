@@ -11,6 +11,8 @@ namespace Cyleno.Reporter.Shared.Enums
         Main = 0,
         Subreport = 1,
         Dashboard = 2,
+        // The reporter's (010) data-grid reports: the number free between Dashboard and Predefined.
+        Datagrid = 3,
         Predefined = 4,
         VmrReport = 5,
         WebView = 6,

@@ -1,5 +1,7 @@
 using MelneRio.Enums;
 
+using DBCommon;
+
 namespace DBReporter.DBCommon.Tasks
 {
     public class CapacityPlanningTask : Task

@@ -1,8 +1,6 @@
 using System.Data.Common;
 using Cyleno.Reporter.DataSetLib;
 using Microsoft.Data.SqlClient;
-using DBReporter.DataSet.BusinessView;
-using DBReporter.DataSet.Interfaces;
 
 namespace DBReporter.DataAdapters.BusinessView
 {

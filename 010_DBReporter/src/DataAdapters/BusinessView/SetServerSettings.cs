@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.Common;
 using Cyleno.Reporter.DataSetLib;
 using Microsoft.Data.SqlClient;
-using DBReporter.DataSet.BusinessView;
-using DBReporter.DataSet.Interfaces;
 
 namespace DBReporter.DataAdapters.BusinessView
 {
