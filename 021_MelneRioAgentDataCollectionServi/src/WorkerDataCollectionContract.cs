@@ -193,12 +193,12 @@ public sealed class WorkerDataCollectionContract : IWorkerDataCollectionContract
         {
             _stream = stream;
             // Setting State raises Events, so subscribers learn that a fresh stream is in place.
-            State = StreamState.NotDefined;
+            State = StreamState.Unknown;
         }
 
         public Task<System.IO.Stream> GetStreamAsync(CancellationToken cancellation)
         {
-            State = StreamState.Used;
+            State = StreamState.Provided;
             return Task.FromResult<System.IO.Stream>(_stream);
         }
 
@@ -217,7 +217,7 @@ public sealed class WorkerDataCollectionContract : IWorkerDataCollectionContract
         public void Dispose()
         {
             //DO NOT return connection to external provider
-            if (State != StreamState.Used)
+            if (State != StreamState.Provided)
                 _stream.Dispose();
         }
     }

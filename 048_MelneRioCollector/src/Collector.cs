@@ -143,11 +143,15 @@ public class Collector : ICollector, IDatabaseStorage, IProperties, ICollectorSe
     object IDeploymentTarget.Deploy(object resource, IDeploymentData data) => throw new NotSupportedException();
 
     /// <summary>
-    /// A SQLite database in the file dataSource (created if missing).
+    /// A SQLite database in the file dataSource (created if missing), or, given a whole connection string (as the data
+    /// collection service, 021, passes it), the database of the provider set in CollectorDbConfiguration.
     /// </summary>
     public void Connect(string dataSource)
     {
-        Connect(DbProviderType.SQLite, new SqliteConnectionStringBuilder { DataSource = dataSource }.ToString());
+        if (dataSource.Contains('='))
+            Connect(CollectorDbConfiguration.ProviderType, dataSource);
+        else
+            Connect(DbProviderType.SQLite, new SqliteConnectionStringBuilder { DataSource = dataSource }.ToString());
     }
 
     /// <summary>

@@ -100,6 +100,15 @@ namespace MelneRio.Net
             (System.Net.IPAddress.TryParse(host, out var address) && address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6
                 ? "[" + host + "]" : host) + ":" + port;
 
+        /// <summary>
+        /// Walks a COM-style (non-generic) enumerator as a sequence of T, casting each item.
+        /// </summary>
+        public static System.Collections.Generic.IEnumerable<T> ToEnumerable<T>(this System.Collections.IEnumerator enumerator)
+        {
+            while (enumerator.MoveNext())
+                yield return (T)enumerator.Current;
+        }
+
         [DllImport("advapi32.dll", EntryPoint = "LogonUserW", SetLastError = true, CharSet = CharSet.Unicode)]
         private static extern bool NativeLogonUser(string userName, string domain, string password, int logonType,
             int logonProvider, out SafeAccessTokenHandle token);

@@ -54,7 +54,7 @@ public class CacheDbInitialization : ICacheDbInitialization
     {
         // Migrations use their own context built from the connection string, separate from the
         // runtime CacheDbContext, and it is disposed once they finish.
-        await using var ctx = new Migrations.CacheDbMigrationContext(connectionString);
+        await using var ctx = new CacheDbMigrationContext(connectionString);
         // Applies only migrations not yet applied, so running this again on an up-to-date file
         // changes nothing.
         await ctx.Database.MigrateAsync(cancellationToken);

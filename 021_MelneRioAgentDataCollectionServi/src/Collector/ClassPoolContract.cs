@@ -1,3 +1,4 @@
+using SPP = Cyleno.SPP;
 using Microsoft.Extensions.Logging;
 using MelneRio.Agent.DataCollectionService.Interface.Collector;
 using MelneRio.Agent.DataCollectionService.Interface.Collector.Dto;
@@ -50,7 +51,7 @@ namespace MelneRio.Agent.DataCollectionService.Collector
             try
             {
                 var enumerable = _collectorAccessor.Get().ClassPool.GetEnumerator()
-                    .ToEnumerable()
+                    .ToEnumerable<IClass>()
                     .Skip(request.Offset)
                     .Take(request.Limit)
                     .Select(Convert)
@@ -72,7 +73,7 @@ namespace MelneRio.Agent.DataCollectionService.Collector
             try
             {
                 var enumerable = _collectorAccessor.Get().ClassPool[classId].GetEnumerator()
-                    .ToEnumerable()
+                    .ToEnumerable<IMember>()
                     .Skip(request.Offset)
                     .Take(request.Limit)
                     .Select(Convert)

@@ -1,3 +1,4 @@
+using SPP = Cyleno.SPP;
 using Microsoft.Extensions.Logging;
 using MelneRio.Agent.DataCollectionService.Interface.Collector;
 using MelneRio.Agent.DataCollectionService.Interface.Collector.Dto;
@@ -39,7 +40,7 @@ namespace MelneRio.Agent.DataCollectionService.Collector
                 .TaskPool
                 .At(taskId)
                 .GetEnumerator()
-                .ToEnumerable()
+                .ToEnumerable<ICollection>()
                 .SingleOrDefault(x => x.Id == collectionId);
 
             return collection ?? throw new InvalidOperationException($"Cannot find collection with id {collectionId} in task with id {taskId}");
@@ -152,7 +153,7 @@ namespace MelneRio.Agent.DataCollectionService.Collector
             try
             {
                 var enumerable = GetCollection(taskId, collectionId).GetEnumerator()
-                    .ToEnumerable()
+                    .ToEnumerable<IRecord>()
                     .Skip(request.Offset)
                     .Take(request.Limit)
                     .Select(record => record.ConvertToDto(_logger))

@@ -99,7 +99,7 @@ namespace MelneRio.Agent.DataCollectionService.Collector
                 {
                     case AgentWorkMode.Unknown:
                     case AgentWorkMode.Normal:
-                        if (collector.State() == ECollectorState.Active)
+                        if (collector.State() == ECollectorState.Running)
                             return;
 
                         _logger.LogInformation("Agent is normal - start the collector...");

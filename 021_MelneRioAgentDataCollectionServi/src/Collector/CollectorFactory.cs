@@ -37,7 +37,7 @@ namespace MelneRio.Agent.DataCollectionService.Collector
         {
             ConfigureGlobalLog(_options.Value.Logging);
 
-            var collector = new One.Collector.Collector(_logger);
+            var collector = new MelneRio.Collector.Collector(_logger);
             collector.Connect(connectionString);
 
             Configure(collector);
@@ -145,7 +145,7 @@ namespace MelneRio.Agent.DataCollectionService.Collector
                         /* RnD test collector. */
                         break;
                     default:
-                        resourcePool.Merge(GetResourcesXmlPath());
+                        resourcePool.Merge(GetResourcesXmlPath(), EMergeMode.ReplaceExisting);
                         _logger.Information("Resources XML was merged");
                         break;
                 }

@@ -180,7 +180,7 @@ public sealed class TaskContract : ITaskContract
             // never listed or deployed produce no notifications.
             return task
                 .GetEnumerator()
-                .ToEnumerable()
+                .ToEnumerable<ICollection>()
                 .Skip(request.Offset)
                 .Take(request.Limit)
                 .Select(x => ConvertAndSubscribe(x, task))

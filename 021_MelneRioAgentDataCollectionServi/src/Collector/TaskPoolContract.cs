@@ -146,7 +146,7 @@ public sealed class TaskPoolContract : ITaskPoolContract
                 .Get()
                 .TaskPool
                 .GetEnumerator()
-                .ToEnumerable()
+                .ToEnumerable<ITask>()
                 .Skip(request.Offset)
                 .Take(request.Limit)
                 .Select(x => ConvertAndSubscribe(x))

@@ -25,8 +25,8 @@ namespace MelneRio.Agent.DataCollectionService.EF
         {
             return ProviderType switch
             {
-                DbProviderType.Mssql => new MsSqlDbProviderConfiguration(),
-                DbProviderType.Sqlite => new SQLiteDbProviderConfiguration(),
+                DbProviderType.MSSQL => new MsSqlDbProviderConfiguration(),
+                DbProviderType.SQLite => new SQLiteDbProviderConfiguration(),
                 _ => throw new InvalidOperationException($"Invalid {nameof(DbProviderType)} {ProviderType}"),
             };
         }

@@ -5,7 +5,7 @@ namespace MelneRio.Agent.Interface.Dto
     /// </summary>
     public enum EFieldDtoType
     {
-        Field = 1,
+        Plain = 1,
         Array = 2
     }
 }

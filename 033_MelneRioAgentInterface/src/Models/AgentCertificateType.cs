@@ -9,4 +9,7 @@ public enum AgentCertificateType
     SelfSigned,
     SelfSignedWithToken,
     SignedByRootCertificate,
+    // Certificates of guest agents, which the host (031) approves at once.
+    InternalGuest,
+    ExternalGuest,
 }

@@ -73,14 +73,14 @@ namespace MelneRio.Collector.Vcf.Proxy.Services
         {
             return state switch
             {
-                EDtoTaskState.Undefined => ETaskState.Undefined,
-                EDtoTaskState.Created => ETaskState.Created,
-                EDtoTaskState.Starting => ETaskState.Starting,
-                EDtoTaskState.Started => ETaskState.Started,
+                EDtoTaskState.Initial => ETaskState.Initial,
+                EDtoTaskState.Ready => ETaskState.Ready,
+                EDtoTaskState.Running => ETaskState.Running,
+                EDtoTaskState.Limping => ETaskState.Limping,
+                EDtoTaskState.Suspended => ETaskState.Suspended,
                 EDtoTaskState.Stopping => ETaskState.Stopping,
                 EDtoTaskState.Stopped => ETaskState.Stopped,
-                EDtoTaskState.Completed => ETaskState.Completed,
-                EDtoTaskState.Failed => ETaskState.Failed,
+                EDtoTaskState.Error => ETaskState.Error,
                 _ => throw new ArgumentOutOfRangeException(nameof(state), state, "Unknown task state value"),
             };
         }
@@ -167,22 +167,22 @@ namespace MelneRio.Collector.Vcf.Proxy.Services
         }
 
         /// <summary>
-        /// Unlike the task mapping, collection states also include ConfigurationChanged; unknown
+        /// Unlike the task mapping, collection states also include Starting; unknown
         /// values throw the same way.
         /// </summary>
         private ECollectionState Convert(EDtoCollectionState state)
         {
             return state switch
             {
-                EDtoCollectionState.Undefined => ECollectionState.Undefined,
-                EDtoCollectionState.Created => ECollectionState.Created,
+                EDtoCollectionState.Initial => ECollectionState.Initial,
+                EDtoCollectionState.Ready => ECollectionState.Ready,
                 EDtoCollectionState.Starting => ECollectionState.Starting,
-                EDtoCollectionState.Started => ECollectionState.Started,
+                EDtoCollectionState.Running => ECollectionState.Running,
+                EDtoCollectionState.Limping => ECollectionState.Limping,
+                EDtoCollectionState.Suspended => ECollectionState.Suspended,
                 EDtoCollectionState.Stopping => ECollectionState.Stopping,
                 EDtoCollectionState.Stopped => ECollectionState.Stopped,
-                EDtoCollectionState.Completed => ECollectionState.Completed,
-                EDtoCollectionState.Failed => ECollectionState.Failed,
-                EDtoCollectionState.ConfigurationChanged => ECollectionState.ConfigurationChanged,
+                EDtoCollectionState.Error => ECollectionState.Error,
                 _ => throw new ArgumentOutOfRangeException(nameof(state), state, "Unknown collection state value"),
             };
         }

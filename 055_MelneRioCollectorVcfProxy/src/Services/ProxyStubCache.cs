@@ -11,7 +11,7 @@ namespace MelneRio.Collector.Vcf.Proxy.Services;
 /// Record equality compares every component, so two stubs with the same item id but a different
 /// name or parent are separate cache entries.
 /// </summary>
-public record ProxyStubKey(Guid AgentId, ItemType ItemType, Guid ItemId, string Description, Guid? ParentId, string ParentDescription)
+public record ProxyStubKey(Guid AgentId, ItemType ItemType, Guid ItemId, string Description, Guid? ParentId = null, string ParentDescription = null)
 {
     public static ProxyStubKey Create(IProxyStub proxyStub)
         => new(proxyStub.AgentId, proxyStub.ItemType, proxyStub.Id, proxyStub.Name, proxyStub.Parent?.ItemId, proxyStub.Parent?.Description);

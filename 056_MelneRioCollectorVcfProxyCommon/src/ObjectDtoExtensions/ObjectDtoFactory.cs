@@ -7,7 +7,7 @@ namespace MelneRio.Collector.Vcf.Proxy.Common.ObjectDtoExtensions;
 /// </summary>
 public static class ObjectDtoFactory
 {
-    public static ObjectDto Create(object value)
+    public static ObjectDto Create(this object value)
     {
         var dto = new ObjectDto();
         dto.SetValue(value);

@@ -56,8 +56,8 @@ namespace MelneRio.Agent.DataCollectionService.Initialization.Master
             // Both static provider settings must be set before migrating, because the migrator and
             // the context options read them; if they are left unset, the provider switch in
             // DataCollectionServiceDbConfiguration throws.
-            DataCollectionServiceDbConfiguration.SetProviderType(DbProviderType.Mssql);
-            MelneRio.Collector.EF.ContextConfiguration.CollectorDbConfiguration.SetProviderType(DbProviderType.Mssql);
+            DataCollectionServiceDbConfiguration.SetProviderType(DbProviderType.MSSQL);
+            MelneRio.Collector.EF.ContextConfiguration.CollectorDbConfiguration.SetProviderType(DbProviderType.MSSQL);
             var connectionString = _notificationsDbConnectionStringProvider.Resolve();
             // Migration runs against the notifications connection string, not the collector one
             // resolved in InitializeServicesAsync.

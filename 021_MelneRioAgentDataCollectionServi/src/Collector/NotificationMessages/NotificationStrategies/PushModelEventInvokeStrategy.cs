@@ -136,15 +136,15 @@ public class PushModelEventInvokeStrategy : IEventInvokeStrategy
     {
         return state switch
         {
-            ECollectionState.Pending => EDtoCollectionState.Pending,
-            ECollectionState.Idle => EDtoCollectionState.Idle,
-            ECollectionState.Running => EDtoCollectionState.Running,
-            ECollectionState.Waiting => EDtoCollectionState.Waiting,
-            ECollectionState.Succeeded => EDtoCollectionState.Succeeded,
-            ECollectionState.Failed => EDtoCollectionState.Failed,
-            ECollectionState.Cancelled => EDtoCollectionState.Cancelled,
-            ECollectionState.Disabled => EDtoCollectionState.Disabled,
+            ECollectionState.Initial => EDtoCollectionState.Initial,
             ECollectionState.Ready => EDtoCollectionState.Ready,
+            ECollectionState.Starting => EDtoCollectionState.Starting,
+            ECollectionState.Running => EDtoCollectionState.Running,
+            ECollectionState.Limping => EDtoCollectionState.Limping,
+            ECollectionState.Suspended => EDtoCollectionState.Suspended,
+            ECollectionState.Stopping => EDtoCollectionState.Stopping,
+            ECollectionState.Stopped => EDtoCollectionState.Stopped,
+            ECollectionState.Error => EDtoCollectionState.Error,
             _ => throw new ArgumentOutOfRangeException(nameof(state), state, "Unknown collection state value")
         };
     }
@@ -211,14 +211,14 @@ public class PushModelEventInvokeStrategy : IEventInvokeStrategy
     {
         return state switch
         {
-            ETaskState.Pending => EDtoTaskState.Pending,
-            ETaskState.Running => EDtoTaskState.Running,
-            ETaskState.Waiting => EDtoTaskState.Waiting,
-            ETaskState.Succeeded => EDtoTaskState.Succeeded,
-            ETaskState.Failed => EDtoTaskState.Failed,
-            ETaskState.Cancelled => EDtoTaskState.Cancelled,
-            ETaskState.Disabled => EDtoTaskState.Disabled,
+            ETaskState.Initial => EDtoTaskState.Initial,
             ETaskState.Ready => EDtoTaskState.Ready,
+            ETaskState.Running => EDtoTaskState.Running,
+            ETaskState.Limping => EDtoTaskState.Limping,
+            ETaskState.Suspended => EDtoTaskState.Suspended,
+            ETaskState.Stopping => EDtoTaskState.Stopping,
+            ETaskState.Stopped => EDtoTaskState.Stopped,
+            ETaskState.Error => EDtoTaskState.Error,
             _ => throw new ArgumentOutOfRangeException(nameof(state), state, "Unknown task state value")
         };
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Runtime.CompilerServices;
 
 // ReSharper disable once CheckNamespace
@@ -90,6 +91,14 @@ public static class LoggerOperationExtensions
         logger.WriteText(LogLevel.Warning, null, details == null ? message : message + " " + details);
     }
 
+    /// <summary>
+    /// Logs an error message without an exception (as 021's repositories call it).
+    /// </summary>
+    public static void Error(this ILogger logger, string message)
+    {
+        logger.WriteText(LogLevel.Error, null, message);
+    }
+
     public static void Error(this ILogger logger, Exception ex, string message)
     {
         logger.WriteText(LogLevel.Error, ex, message);
@@ -109,6 +118,46 @@ public static class LoggerOperationExtensions
     public static void LogError(this ILogger logger, Exception ex)
     {
         logger.WriteText(LogLevel.Error, ex, ex.Message);
+    }
+
+    /// <summary>
+    /// Same as Suppress (the agent host's name for it).
+    /// </summary>
+    public static void SuppressException(this ILogger logger, Action action, [CallerMemberName] string? caller = null)
+    {
+        logger.Suppress(action, caller);
+    }
+
+    /// <summary>
+    /// Logs a message template with its arguments (the agent host's name for Information).
+    /// </summary>
+    public static void Info(this ILogger logger, string message, params object?[] args)
+    {
+        if (args.Length == 0)
+            logger.WriteText(LogLevel.Information, null, message);
+        else
+            logger.LogInformation(message, args);
+    }
+
+    /// <summary>
+    /// Logs a warning message template with its arguments.
+    /// </summary>
+    public static void Warning(this ILogger logger, string message, object? arg0, object? arg1, params object?[] args)
+    {
+        logger.LogWarning(message, new[] { arg0, arg1 }.Concat(args).ToArray());
+    }
+
+    public static void Warning(this ILogger logger, Exception ex, string message)
+    {
+        logger.WriteText(LogLevel.Warning, ex, message);
+    }
+
+    /// <summary>
+    /// Logs an error message template with its arguments and the exception.
+    /// </summary>
+    public static void Error(this ILogger logger, Exception ex, string message, params object?[] args)
+    {
+        logger.LogError(ex, message, args);
     }
 
     internal static void WriteText(this ILogger logger, LogLevel level, Exception? ex, string text)

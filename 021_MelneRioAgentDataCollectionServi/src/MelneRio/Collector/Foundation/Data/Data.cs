@@ -1,0 +1,4 @@
+// NotificationMessageRepository imports this namespace and takes no type from it; declared empty so the using resolves.
+namespace MelneRio.Collector.Foundation.Data
+{
+}

@@ -1,0 +1,4 @@
+// LinuxPerformanceProvider and WorkerDataCollectionContract import this namespace and take no type from it; declared empty so the using resolves.
+namespace MelneRio.MsLoggerExtensions
+{
+}
