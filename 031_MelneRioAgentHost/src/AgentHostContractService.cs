@@ -88,7 +88,7 @@ public class AgentHostContractService :
             logOp.SetErrorResult(e);
             return new AgentHeartbeatInfo.AgentHeartbeatResponse()
             {
-                Status = AgentHeartbeatInfo.HeartbeatResponseStatus.UnknownError
+                Status = AgentHeartbeatInfo.HeartbeatResponseStatus.None
             };
         }
     }

@@ -55,7 +55,7 @@ public static class AgentHostIoc
         // Options are bound to the configuration manager itself, while CommonFoldersConfig binds
         // only the "Folders" section.
         services.Configure<OneAgentHostConfig>(cfgManager);
-        services.Configure<CommonFoldersConfig>(cfgManager.GetSection("Folders"));
+        services.Configure<CommonFoldersConfig>(((IConfiguration)cfgManager).GetSection("Folders"));
         // Registers the static factory before AddLogging, so the existing ILoggerFactory
         // registration is kept and loggers come from OneAgentLogProvider.
         services.AddSingleton<ILoggerFactory>(static _ => OneAgentLogProvider.LoggerFactory).AddLogging();

@@ -138,7 +138,7 @@ public class AgentHostMainService : IAgentHostMainService
     private void OnAgentBeforeRegisteredEvent(AgentConnectionRegistrationInfo reg)
     {
         List<AgentHeartbeatInfo.AbstractStatusInfo> propertyList = new() { reg.AgentInfo, reg.MonitoredProductsInfo };
-        _agentStatusRepository.UpdateAgentInfo(reg.AgentId, reg.InstanceId, propertyList);
+        _agentStatusRepository.UpdateAgentInfo(reg.AgentId, reg.InstanceId, propertyList, false);
     }
 
     private void OnAgentRegisteringEvent(AgentConnectionRegistrationInfo reg)
@@ -152,7 +152,7 @@ public class AgentHostMainService : IAgentHostMainService
         }
 
         // Each newly registered agent is checked for package upgrades, including the master agent.
-        _agentPackagesDistributor.StartUpgradePackageOnAgent(reg.AgentId);
+        _agentPackagesDistributor.StartUpgradePackageOnAgent(reg.AgentId, null);
     }
 
     private void OnAgentStatusChangedEvent(IRemoteAgent.RemoteAgentStatusChanged arg)
@@ -181,7 +181,7 @@ public class AgentHostMainService : IAgentHostMainService
         {
             _remoteAgentManager.SetAgentConnectedSafe(agentId, agentInstanceId);
         }
-        else if (status == IAgentHeartbeatReceivingService.AliveStatusEnum.Disconnected)
+        else if (status == IAgentHeartbeatReceivingService.AliveStatusEnum.Inaccessible)
         {
             _remoteAgentManager.SetAgentDisconnectedSafe(agentId, agentInstanceId);
         }

@@ -35,13 +35,13 @@ public class DatabaseUpdater
             var context = new AgentHostDbContext(dbOptionsBuilder.Options, encryptionKeyProvider);
             await using (context)
             {
-                // Long timeout so that slow migrations on large tables are not cut off at the
-                // default command timeout.
-                context.Database.SetCommandTimeout(TimeSpan.FromMinutes(30));
-
                 // Check that database exists
                 if (!context.Database.ProviderName.EqualsInv(typeof(InMemoryDatabaseRoot).Assembly.GetName().Name, true))
                 {
+                    // Long timeout so that slow migrations on large tables are not cut off at the
+                    // default command timeout.
+                    context.Database.SetCommandTimeout(TimeSpan.FromMinutes(30));
+
                     var dbConn = context.Database.GetDbConnection();
                     logger.Information($"Using database '{dbConn.Database}' on: '{dbConn.DataSource}'");
                     
@@ -49,9 +49,10 @@ public class DatabaseUpdater
                     {
                         throw new Exception($"Database '{dbConn.Database}' does not exist on '{dbConn.DataSource}'");
                     }
-                }
 
-                await context.Database.MigrateAsync(cancellationToken);
+                    // The command timeout and migrations are relational: the in-memory store has neither.
+                    await context.Database.MigrateAsync(cancellationToken);
+                }
             }
         }
         catch (Exception e)

@@ -32,7 +32,7 @@ namespace MelneRio.Agent.Shell
 
             // NEW_CREDENTIALS logon keeps the local identity and uses these credentials only for
             // outbound network access, which the remote service query needs.
-            using var identity = Util.LogonUser(domain, usernameWithoutDomain, password, Util.Logon32LogonType.LOGON32_LOGON_NEW_CREDENTIALS, Util.Logon32LogonProvider.LOGON32_PROVIDER_WINNT50);
+            using var identity = Util.LogonUser(usernameWithoutDomain, domain, password, Util.Logon32LogonType.LOGON32_LOGON_NEW_CREDENTIALS, Util.Logon32LogonProvider.LOGON32_PROVIDER_WINNT50);
 
             var isInstalled = false;
 

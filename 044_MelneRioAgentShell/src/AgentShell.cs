@@ -100,7 +100,8 @@ public partial class AgentShell: IAgentShell
             services.AddSingleton<IAgentPresenceDetector, AgentPresenceDetector>();
             services.AddSingleton<IVidController, VidController>();
             services.AddSingleton<IRemedyServiceController, RemedyServiceController>();
-            services.AddSingleton<IVbrRuntimeServiceController, VbrRuntimeServiceController>();
+            // VbrRuntimeServiceController is out of the build (another version of the runtime service contract, see the
+            // csproj), so GetVbrRuntimeServiceController has no controller to return.
             services.AddCollectorVcfProxy();
 
             _serviceProvider = services.BuildServiceProvider();
@@ -169,7 +170,8 @@ public partial class AgentShell: IAgentShell
                         _serviceProvider.GetRequiredService<IOneAgentHostServerConfigProvider>().GetConfig()
                             .DbConfig,
                         _serviceProvider.GetRequiredService<IEncryptionKeyProvider>(),
-                        _serviceProvider.GetRequiredService<ILoggerFactory>());
+                        _serviceProvider.GetRequiredService<ILoggerFactory>(),
+                        CancellationToken.None);
                 // Services start in a fixed order: host first, then deployment, task management
                 // and guest agent management; Stop shuts them down in the same order.
                 await _agentHostMainService.StartAsync();
@@ -324,7 +326,7 @@ public partial class AgentShell: IAgentShell
         using var op = _logger.Operation($"AgentId: '{agentId}'");
         try
         {
-            _remoteAgentManager.PutAgentOnHoldAsync(new AgentId(agentId)).GetAwaiter().GetResult();
+            _remoteAgentManager.PutAgentOnHoldAsync(new AgentId(agentId), CancellationToken.None).GetAwaiter().GetResult();
         }
         catch (Exception e)
         {
@@ -338,7 +340,7 @@ public partial class AgentShell: IAgentShell
         using var op = _logger.Operation($"AgentId: '{agentId}'");
         try
         {
-            _remoteAgentManager.ResumeAgentAsync(new AgentId(agentId)).GetAwaiter().GetResult();
+            _remoteAgentManager.ResumeAgentAsync(new AgentId(agentId), CancellationToken.None).GetAwaiter().GetResult();
         }
         catch (Exception e)
         {
@@ -355,7 +357,7 @@ public partial class AgentShell: IAgentShell
         using var op = _logger.Operation($"AgentId: '{agentInstanceId}'");
         try
         {
-            _guestAgentsManager.AcceptGuest(new AgentInstanceId(agentInstanceId))
+            _guestAgentsManager.AcceptGuest(new AgentInstanceId(agentInstanceId), CancellationToken.None)
                 .GetAwaiter().GetResult();
         }
         catch (Exception e)
@@ -413,7 +415,7 @@ public partial class AgentShell: IAgentShell
         using var op = _logger.Operation();
         try
         {
-            return _agentDeploymentManager.ListLatestTasks(EAgentTaskType.Install)
+            return _agentDeploymentManager.ListLatestTasks(EAgentTaskType.Deploy)
                 .Select(x => new AgentTask(x)).ToArray<IAgentTask>();
         }
         catch (Exception e)
@@ -428,7 +430,7 @@ public partial class AgentShell: IAgentShell
         using var op = _logger.Operation();
         try
         {
-            var task = _agentDeploymentManager.FindLatestTask(agentId, EAgentTaskType.Install);
+            var task = _agentDeploymentManager.FindLatestTask(agentId, EAgentTaskType.Deploy);
             return task is not null ? new AgentTask(task) : null;
         }
         catch (Exception e)
@@ -761,7 +763,7 @@ public partial class AgentShell: IAgentShell
             var isInstalled = (OsType)osType switch
             {
                 OsType.Windows => _agentPresenceDetector.IsWindowsAgentInstalled(hostname, username, password),
-                OsType.Linux => _agentPresenceDetector.IsLinuxAgentInstalledAsync(hostname, trustedCertificateThumbprint, username, password).GetAwaiter().GetResult(),
+                OsType.Linux => _agentPresenceDetector.IsLinuxAgentInstalledAsync(hostname, trustedCertificateThumbprint, username, password, CancellationToken.None).GetAwaiter().GetResult(),
                 _ => throw new ArgumentOutOfRangeException(nameof(osType), osType, "Operating system is not supported")
             };
 

@@ -101,12 +101,12 @@ namespace MelneRio.Agent.Shell
             // A satellite with no entry is reported as NotInstalled rather than failing.
             DataCollectionSatelliteStatus = satellitesInfo.TryGetValue(dataCollectionSatelliteId, out var agentStatus) 
                 ? agentStatus.Status 
-                : SatelliteStatus.NotInstalled;
+                : SatelliteStatus.Unknown;
 
             var vbrRsSatelliteId = new SatelliteId(agentInfo.AgentId, SatelliteType.VbrRuntimeService);
             VbrRsSatelliteStatus = satellitesInfo.TryGetValue(vbrRsSatelliteId, out var vbrRsStatus) 
                 ? vbrRsStatus.Status 
-                : SatelliteStatus.NotInstalled;
+                : SatelliteStatus.Unknown;
         }
     }
 }

@@ -20,11 +20,5 @@ namespace MelneRio.Enums
         // The agent's own name for its state while it has no connection to its host (043's status provider, 031's
         // status changes): the host sees such an agent as inaccessible.
         Disconnected = Inaccessible,
-        // The host's (031) names: an agent without a connection is unreachable; a connected (registered) agent is
-        // online and active.
-        Unreachable = Inaccessible,
-        Online = Connected,
-        Active = Connected,
-        Registered = Connected,
     }
 }

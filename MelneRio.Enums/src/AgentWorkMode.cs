@@ -9,9 +9,6 @@ namespace MelneRio.Enums
         Unknown = 0,
         Normal = 1,
         Plain = Normal,
-        // The host's (031) names for the normal mode.
-        On = Normal,
-        Working = Normal,
         OnHold = 2,
         // The agent runs as a component of another product's installation; the LogAnalyzer satellite (034) stops its
         // jobs in this mode. Not a value of the gRPC contract.

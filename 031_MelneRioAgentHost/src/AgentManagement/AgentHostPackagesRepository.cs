@@ -42,7 +42,7 @@ public class AgentHostPackagesRepository : IAgentHostPackagesRepository
 
     public PackageFileInfo? TryGetPackageInfo(SatelliteType satelliteType)
     {
-        using var op = _logger.Operation(eventLogLevel: LogLevel.Trace);
+        using var op = _logger.Operation(logLevel: LogLevel.Trace);
 
         try
         {
@@ -64,7 +64,7 @@ public class AgentHostPackagesRepository : IAgentHostPackagesRepository
 
     public Dictionary<SatelliteType, PackageFileInfo> GetPackagesInfo()
     {
-        using var op = _logger.Operation(eventLogLevel: LogLevel.Trace);
+        using var op = _logger.Operation(logLevel: LogLevel.Trace);
 
         try
         {

@@ -49,7 +49,7 @@ public partial class AgentPackagesDistributor : IAgentPackagesDistributor, IDisp
         agentStatusRepository.AgentStatusChangedEvent += (
                 AgentId agentId, AgentStatusChange c) =>
         {
-            if (c.NewStatus is Enums.AgentStatus.Online)
+            if (c.NewStatus is Enums.AgentStatus.Connected)
                 _processor.EnqueueOrUpdate(agentId, null, static (t) => null);
         };
 
@@ -100,11 +100,11 @@ public partial class AgentPackagesDistributor : IAgentPackagesDistributor, IDisp
     {
         using var _ = _logger.Operation();
 
-        var agentContract = await _oneAgentHostServer.GetContract<IAgentContract>(agentId);
+        var agentContract = await _oneAgentHostServer.GetRemoteContractAsync<IAgentContract>(new NetworkPierId(agentId), cancel);
         AgentPackageVersionsResponse agentResponse;
         try
         {
-            agentResponse = await agentContract.GetPackageVersions(cancel);
+            agentResponse = agentContract.GetPackageVersions();
         }
         catch (SocketException ex)
         {
@@ -116,17 +116,15 @@ public partial class AgentPackagesDistributor : IAgentPackagesDistributor, IDisp
             return;
         }
 
-        // Agents that report the PackagesManagement capability sync either the one requested type
-        // or every configured type; agents without it only get the Primary package.
-        var satelliteTypesToSync = (agentResponse.Capabilities & AgentCapabilities.PackagesManagement) != 0
-            ? (queueSatelliteType is null ? _configuredTypesToSync : [queueSatelliteType.Value])
-            : new([SatelliteType.Primary]);
+        // The agents of this version all manage their packages (their answer carries no capabilities): they sync
+        // either the one requested type or every configured type.
+        var satelliteTypesToSync = queueSatelliteType is null ? _configuredTypesToSync : [queueSatelliteType.Value];
         Dictionary<SatelliteType, PackageFileInfo>? localPackages = null;
         foreach (var satelliteType in satelliteTypesToSync)
         {
             // The local package list is read lazily, once per check, and only if there is at least
             // one type to sync.
-            localPackages ??= _hostPackagesRepository.GetLatestPackages();
+            localPackages ??= _hostPackagesRepository.GetPackagesInfo();
             var package = localPackages.GetValueOrDefault(satelliteType);
             // Types with no local package are skipped, so an empty repository results in no
             // upgrades.
@@ -159,7 +157,7 @@ $"Agent {agentId} upgrade {package.Type} {oldPackage} to {package.Version}({pack
             // The RPC is started before the file is written, so that the agent is already reading
             // the stream while it is filled.
             var upgradeTask = agentContract.UpgradePackageAsync(
-                rpcStream, DowngradeAllowed: _config.CurrentValue.PackagesRepository.DowngradeRemotePackages,
+                rpcStream, allowDowngrade: _config.CurrentValue.PackagesRepository.DowngradeRemotePackages,
                 cancel);
 
             await using var srcStream = File.OpenRead(package.PackageFileName);

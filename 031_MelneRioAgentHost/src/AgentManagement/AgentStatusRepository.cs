@@ -104,7 +104,7 @@ public class AgentStatusRepository : IAgentStatusRepository
                 {
                     AgentId = agentId,
                     InstanceId = instanceId,
-                    Status = AgentStatus.Unreachable
+                    Status = AgentStatus.Inaccessible
                 };
 
                 // Update agent's info
@@ -170,7 +170,7 @@ public class AgentStatusRepository : IAgentStatusRepository
                             // set to Unreachable, so subscribers see a single difference: the
                             // satellite coming up from Unreachable.
                             oldSatellite = CloneWithProtobuf(satelliteInfo);
-                            oldSatellite.Status = SatelliteStatus.Unreachable;
+                            oldSatellite.Status = SatelliteStatus.Inaccessible;
                         }
 
                         changedSatelliteInfos.Add((oldSatellite, satelliteInfo));
@@ -265,13 +265,13 @@ public class AgentStatusRepository : IAgentStatusRepository
                 // Clones are modified so the stored objects stay as they were until
                 // UpdateAgentInfo compares them.
                 agentStatusInfoClone = CloneWithProtobuf(agentStatus.AgentInfo);
-                agentStatusInfoClone.Status = AgentStatus.Unreachable;
+                agentStatusInfoClone.Status = AgentStatus.Inaccessible;
                 agentNewStatusInfo.Add(agentStatusInfoClone);
 
                 foreach (var satellite in agentStatus.Satellites ?? new Dictionary<SatelliteId, SatelliteStatusInfo>())
                 {
                     var clone = CloneWithProtobuf(satellite.Value);
-                    clone.Status = SatelliteStatus.Unreachable;
+                    clone.Status = SatelliteStatus.Inaccessible;
                     agentNewStatusInfo.Add(clone);
                 }
             }
@@ -364,6 +364,24 @@ public class AgentStatusRepository : IAgentStatusRepository
         }
     }
 
+    /// <summary>
+    /// The stored info of one instance, or of the agent's primary instance when no instance is given; null when
+    /// the host has no info for it.
+    /// </summary>
+    public AgentStatusInfo? GetAgentStatus(AgentId agentId, AgentInstanceId? agentInstanceId)
+    {
+        lock (_lock)
+        {
+            if (agentInstanceId is null)
+            {
+                return TryGetPrimaryAgentStatus(agentId, out var primaryAgentStatus) ? primaryAgentStatus.AgentInfo : null;
+            }
+
+            return _agentsStatuses.GetValueOrDefault(agentId)
+                ?.FirstOrDefault(s => s.AgentInfo.InstanceId == agentInstanceId.Value)?.AgentInfo;
+        }
+    }
+
     public SatelliteStatusInfo GetSatelliteStatus(AgentId agentId, SatelliteId satelliteId)
     {
         using var operation = _logger.Operation($"Agent[{agentId}], Satellite[{satelliteId}]", logLevel: LogLevel.Trace);
@@ -380,7 +398,7 @@ public class AgentStatusRepository : IAgentStatusRepository
                 }
 
                 // An unknown agent or satellite is reported as Unreachable instead of failing.
-                return new SatelliteStatusInfo { SatelliteId = satelliteId, Status = SatelliteStatus.Unreachable };
+                return new SatelliteStatusInfo { SatelliteId = satelliteId, Status = SatelliteStatus.Inaccessible };
             }
         }
         catch (Exception ex)

@@ -44,7 +44,7 @@ public class AgentTaskStatusManagerForServer : IAgentTaskStatusManager
         var agentTask = _tasksRepository.Get(agentTaskId);
         // Only Installation and Update tasks change the agent's state; other task types are
         // recorded by the inner manager and nothing more.
-        if (agentTask.Type == EAgentTaskType.Installation)
+        if (agentTask.Type == EAgentTaskType.Deploy)
         {
             var agent = _remoteAgentsManager.GetAgent(new AgentId(agentTask.AgentId), new AgentInstanceId(agentTask.AgentInstanceId));
             agent.InstallFailed();

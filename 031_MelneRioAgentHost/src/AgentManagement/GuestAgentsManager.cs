@@ -56,8 +56,8 @@ internal class GuestAgentsManager : IGuestAgentsManager
         // Guests presenting an internal or external guest certificate are approved at once; any
         // other certificate type waits as Pending for AcceptGuest.
         var acceptanceStatus = certificateType is AgentCertificateType.InternalGuest or AgentCertificateType.ExternalGuest
-            ? AgentAcceptanceStatus.Approved
-            : AgentAcceptanceStatus.Pending;
+            ? AgentAcceptanceStatus.Accepted
+            : AgentAcceptanceStatus.PendingAcceptance;
         
         if (guestAgentInfo == null)
         {
@@ -75,7 +75,7 @@ internal class GuestAgentsManager : IGuestAgentsManager
             // Rejected and Approved are final: a re-registration only refreshes the connection
             // time and never changes the status or host of such a guest.
             if (guestAgentInfo.AcceptanceStatus != AgentAcceptanceStatus.Rejected
-                && guestAgentInfo.AcceptanceStatus != AgentAcceptanceStatus.Approved)
+                && guestAgentInfo.AcceptanceStatus != AgentAcceptanceStatus.Accepted)
             {
                 guestAgentInfo.AcceptanceStatus = acceptanceStatus;
                 guestAgentInfo.Host = agentHost;
@@ -122,7 +122,7 @@ internal class GuestAgentsManager : IGuestAgentsManager
         var guestAgentInfo = await _guestAgents.FindAsync(instanceId, cancellationToken);
         if (guestAgentInfo != null)
         {
-            guestAgentInfo.AcceptanceStatus = AgentAcceptanceStatus.Approved;
+            guestAgentInfo.AcceptanceStatus = AgentAcceptanceStatus.Accepted;
             await _guestAgents.SaveAsync(guestAgentInfo, cancellationToken);
             _logger.LogInformation("Guest agent has been marked as \"Accepted\"");
         

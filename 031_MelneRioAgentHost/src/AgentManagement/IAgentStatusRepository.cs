@@ -19,7 +19,7 @@ public interface IAgentStatusRepository
     void UpdateAgentInfo(AgentId agentId, AgentInstanceId instanceId, List<AgentHeartbeatInfo.AbstractStatusInfo> statuses, bool resetOldStatuses);
     void UpdateHostAgentStatus(AgentId agentId, AgentInstanceId instanceId, AgentStatus status);
 
-    AgentStatusInfo? GetAgentStatus(AgentId agentId, AgentInstanceId? agentInstanceId);
+    AgentStatusInfo? GetAgentStatus(AgentId agentId, AgentInstanceId? agentInstanceId = null);
     ICollection<AgentFullStatus> GetAllPrimaryAgentsInfo();
     /// <summary>
     /// When this returns true, primaryAgentStatus is not null.

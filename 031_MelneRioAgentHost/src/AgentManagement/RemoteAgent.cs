@@ -256,9 +256,9 @@ internal class RemoteAgent : IRemoteAgent
                 // Only the two failure statuses look up a task; latestTask stays null otherwise
                 // and StatusInfo falls back to the cached value.
                 if (Status == AgentStatus.InstallationFailed)
-                    latestTask = _agentTaskManager.FindLatest(AgentId, EAgentTaskType.AgentInstall);
+                    latestTask = _agentTaskManager.FindLatest(AgentId, EAgentTaskType.Deploy);
                 else if (Status == AgentStatus.UpdateFailed)
-                    latestTask = _agentTaskManager.FindLatest(AgentId, EAgentTaskType.AgentUpdate);
+                    latestTask = _agentTaskManager.FindLatest(AgentId, EAgentTaskType.Update);
             }
         }
         catch (Exception ex)
@@ -275,7 +275,7 @@ internal class RemoteAgent : IRemoteAgent
             ComputerUid = AgentDefinition?.ComputerUid,
             Version = _updatedAgentInfo?.Version,
             Status = Status,
-            AgentWorkMode = _updatedAgentInfo?.AgentWorkMode ?? AgentWorkMode.On,
+            AgentWorkMode = _updatedAgentInfo?.AgentWorkMode ?? AgentWorkMode.Normal,
             StatusInfo = latestTask?.Error ?? _updatedAgentInfo?.StatusInfo,
             LogAnalyzerVersion = _updatedAgentInfo?.LogAnalyzerVersion
         };

@@ -22,7 +22,7 @@ using Cyleno.SPP.Communication;
 
 namespace MelneRio.Agent.Host.AgentManagement
 {
-    internal class RemoteAgentManager : IRemoteAgentManager
+    internal partial class RemoteAgentManager : IRemoteAgentManager
     {
         private readonly IGuestAgentsManager _guestAgentsManager;
         private readonly IAgentsStateRepository _agentsStateRepository;
@@ -234,7 +234,7 @@ namespace MelneRio.Agent.Host.AgentManagement
             // Only the state record for this instance is changed; the products registered for the
             // agent stay as they are.
             await _agentsStateRepository.UpdateAsync(
-                new AgentStateInfo(agentId, instanceId, AgentState.Unregistered, DateTime.UtcNow),
+                new AgentStateInfo(agentId, instanceId, AgentState.Deleted, DateTime.UtcNow),
                 cancellationToken);
         }
 
@@ -244,7 +244,7 @@ namespace MelneRio.Agent.Host.AgentManagement
 
             // The state is stored with a null instance, so it covers the agent as a whole.
             // Products are unregistered only after the state update completes.
-            await _agentsStateRepository.UpdateAsync(new AgentStateInfo(agentId, null, AgentState.Unregistered, DateTime.UtcNow), cancellationToken);
+            await _agentsStateRepository.UpdateAsync(new AgentStateInfo(agentId, null, AgentState.Deleted, DateTime.UtcNow), cancellationToken);
             await _agentProductsManager.UnregisterAgentProducts(agentId, cancellationToken);
         }
 
@@ -262,7 +262,7 @@ namespace MelneRio.Agent.Host.AgentManagement
             {
                 return;
             }
-            agent.ChangeAgentWorkMode(One.Enums.AgentWorkMode.Hold);
+            agent.ChangeAgentWorkMode(One.Enums.AgentWorkMode.OnHold);
         }
 
         public async Task ResumeAgentAsync(AgentId agentId, CancellationToken cancellationToken)
@@ -283,7 +283,7 @@ namespace MelneRio.Agent.Host.AgentManagement
             {
                 return;
             }
-            agent.ChangeAgentWorkMode(One.Enums.AgentWorkMode.Working);
+            agent.ChangeAgentWorkMode(One.Enums.AgentWorkMode.Normal);
         }
 
         public void SetAgentConnectedSafe(AgentId agentId, AgentInstanceId instanceId)

@@ -13,7 +13,7 @@ namespace MelneRio.Agent.Host.Network;
 /// Connection state for each pier is stored in a thread-safe dictionary, so it can be updated from
 /// concurrent network callbacks.
 /// </summary>
-public class AgentHostPiersManager : IAgentHostNotifications
+public partial class AgentHostPiersManager : IAgentHostNotifications
 {
     public event Action<AgentId, NetworkPierId, ProcessId?>? OnPierConnected;
     public event Action<AgentId, NetworkPierId>? OnPierDisconnected;

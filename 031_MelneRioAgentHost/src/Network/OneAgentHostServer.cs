@@ -22,6 +22,7 @@ using MelneRio.Agent.Interface.Models;
 using MelneRio.Agent.Interface.Models.Products;
 using MelneRio.Agent.Interface.Network;
 using MelneRio.Agent.Interface.Utils;
+using MelneRio.Agent.Security.Utils;
 
 using Cyleno.SPP.Communication;
 using Cyleno.SPP.Communication.TypeProvider;
@@ -219,7 +220,7 @@ public class OneAgentHostServer : IOneAgentHostServer
             else if (channel.TryGetAgentId(out var agentId) && channel.TryGetAgentInstanceId(out var instanceId))
             {
                 _logger.LogTrace($"The calling counterparty is identified as an agent with ID {agentId} and instance ID {instanceId}"); 
-                var role = channel.GetVbrHighAvailabilityRoleOrDefault();
+                var role = channel.GetVbrHighAvailabilityRoleOrDefault(VbrHighAvailabilityRole.Unknown);
                 channel.TryGetVbrDbInstanceId(out var dbInstanceId);
                 _logger.LogTrace($"The Agent is installed on {role} VBR with DbInstanceId: {dbInstanceId}");
                 
@@ -230,7 +231,7 @@ public class OneAgentHostServer : IOneAgentHostServer
                     var primaryAgentStatus = _agentStatusRepository.GetPrimaryAgentStatus(dbInstanceId.Value).FirstOrDefault();
 
                     if (primaryAgentStatus is not null &&
-                        primaryAgentStatus.Status == Enums.AgentStatus.Active)
+                        primaryAgentStatus.Status == Enums.AgentStatus.Connected)
                     {
                         throw new AnotherPrimaryAgentIsConnected(primaryAgentStatus.AgentId, dbInstanceId.Value);
                     }
@@ -398,7 +399,7 @@ public class OneAgentHostServer : IOneAgentHostServer
         if (cert == null)
         {
             cert = await _certificateManager.CreateCertificateAsync(
-                cancellationToken: cancellationToken);
+                PasswordGenerator.GeneratePassword(), cancellationToken: cancellationToken);
             await _certificateManager.InstallCertificateAsync(cert,
                 cancellationToken);
         }

@@ -8,7 +8,4 @@ public enum AgentAcceptanceStatus
     PendingAcceptance = 0,
     Accepted          = 1,
     Rejected          = 2,
-    // The host's (031) names for the same states.
-    Pending           = PendingAcceptance,
-    Approved          = Accepted,
 }

@@ -119,14 +119,7 @@ namespace MelneRio.Agent.Interface.Models
         {
             None = 0,
             Ok = 1,
-            ResendRequired = 2,
-            // The host's (031) names: a received heartbeat is Ok (with ResendRequired when a full status is
-            // needed); a failed one is None, which the agent treats as not ok.
-            Success = Ok,
-            ResendVmDbRequested = ResendRequired,
-            Default = None,
-            Unavailable = None,
-            UnknownError = None
+            ResendRequired = 2
         }
     }
 }

@@ -7,13 +7,8 @@ public enum AgentType
 {
     Worker,
     Master,
-    // The host's (031) names: MasterAgent for Master, Unknown for an agent whose info is not known, and Hyperv,
-    // the type the host shows for an agent that has not sent its info yet.
-    MasterAgent = Master,
+    // The agent host's (031) types for an agent whose info is not known, and for one that has not sent its info
+    // yet.
     Unknown,
-    Hyperv,
-    // The shell's (044) names for the agent a data collection service runs on: a worker agent, or the master's
-    // own collector satellite.
-    WorkerAgent = Worker,
-    CollectorSatellite = Master
+    Hyperv
 }

@@ -21,10 +21,6 @@ public enum SatelliteStatus
     Connected = Active,
     // A satellite whose manager has not reported a state yet (043's status provider starts every satellite so).
     NotInitiated = Unknown,
-    // The host's (031) name for a satellite it has no connection to.
-    Unreachable = Inaccessible,
-    // The shell's (044) state of a satellite the agent reports no entry for.
-    NotInstalled = Unknown,
     Starting = 8,
     Connecting = 9,
     InstallingDependencies = 10,

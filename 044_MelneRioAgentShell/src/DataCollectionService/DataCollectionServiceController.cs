@@ -57,8 +57,8 @@ public partial class DataCollectionServiceController
     }
 
     public AgentType AgentType => IsWorkerAgent
-        ? AgentType.WorkerAgent
-        : AgentType.CollectorSatellite;
+        ? AgentType.Worker
+        : AgentType.Master;
 
     /// <summary>
     /// Any failure, including cancellation, becomes null, so callers treat an unreachable agent the
@@ -94,8 +94,8 @@ public partial class DataCollectionServiceController
             // Each attempt refreshes State, so OnServiceStateChanged fires on every
             // Running/Stopped transition seen while polling.
             State = r is not null
-                ? IDataCollectionService.ServiceState.Running
-                : IDataCollectionService.ServiceState.Stopped;
+                ? IDataCollectionService.ServiceState.Connected
+                : IDataCollectionService.ServiceState.Disconnected;
             if (r is not null)
             {
                 return r;
@@ -204,8 +204,8 @@ public partial class DataCollectionServiceController
                                         async () =>
                                             await TryGetWorkerDataCollectionContractAsync(CancellationToken.None))
                                     .Result is not null
-                    ? IDataCollectionService.ServiceState.Running
-                    : IDataCollectionService.ServiceState.Stopped;
+                    ? IDataCollectionService.ServiceState.Connected
+                    : IDataCollectionService.ServiceState.Disconnected;
             }
 
             return _serviceState.Value;

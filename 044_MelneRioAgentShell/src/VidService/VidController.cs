@@ -67,7 +67,7 @@ namespace MelneRio.Agent.Shell.VidService
             {
                 var cfg = new LogAnalyzer.Interface.Types.AnalysisJobConfig
                 {
-                    Placement = config.Placement,
+                    Placement = (LogAnalyzer.Interface.Types.AnalysisPlacement)config.Placement,
                     LogsStartTime = new DateTimeOffset(config.LogsStartTimeTicks, TimeSpan.Zero)
                 };
 

@@ -153,6 +153,7 @@ public sealed class ChannelSession
         }
 
         Host.OnSessionClosed(this, error);
+        EndPoint.RaiseDisconnect();
     }
 
     internal static void WriteFrame(Stream stream, Frame frame)

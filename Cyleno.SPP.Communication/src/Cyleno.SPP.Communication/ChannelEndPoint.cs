@@ -37,6 +37,13 @@ public sealed class ChannelEndPoint
     /// </summary>
     public IIncomingCallInterceptor IncomingCallInterceptor { get; set; }
 
+    /// <summary>
+    /// Raised once when this connection closes (the agent host's guest connections listen to it).
+    /// </summary>
+    public event Action<ChannelEndPoint> OnDisconnect;
+
+    internal void RaiseDisconnect() => OnDisconnect?.Invoke(this);
+
     internal ChannelHostBase Host { get; }
 
     internal string RemoteHostName { get; }

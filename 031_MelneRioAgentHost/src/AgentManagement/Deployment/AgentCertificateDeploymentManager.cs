@@ -34,7 +34,7 @@ internal class AgentCertificateDeploymentManager : IAgentCertificateDeploymentMa
         {
             // The running check is per agent id and ignores the instance, so a running task for
             // another instance of the same agent is returned.
-            if (_agentTaskManager.AgentTaskRunning(agentId, EAgentTaskType.AgentCertificateDeployment, out Guid? taskId))
+            if (_agentTaskManager.AgentTaskRunning(agentId, EAgentTaskType.DeployCertificate, out Guid? taskId))
             {
                 return taskId!.Value;
             }
@@ -50,7 +50,7 @@ internal class AgentCertificateDeploymentManager : IAgentCertificateDeploymentMa
             agentId,
             instanceId,
             hostName,
-            EAgentTaskType.AgentCertificateDeployment,
+            EAgentTaskType.DeployCertificate,
             _agentTaskManager,
             _deploymentConfigProvider.GetAgentDeploymentConfig(),
             _activityParameterRepository);

@@ -78,7 +78,7 @@ namespace MelneRio.Agent.Host.AgentManagement.Deployment
                 hostName,
                 deploymentCredentials,
                 agentServiceCredentials,
-                EAgentTaskType.Install);
+                EAgentTaskType.Deploy);
         }
 
         public IAgentDeployer CreateForRemoteUpdateOnWindows(
@@ -278,7 +278,7 @@ namespace MelneRio.Agent.Host.AgentManagement.Deployment
                 idsPort,
                 idsCertificateThumbprint,
                 updaterCertificateThumbprint,
-                EAgentTaskType.Install,
+                EAgentTaskType.Deploy,
                 agentPackageVersion,
                 _agentTaskManager,
                 _activityParameterRepository,

@@ -26,7 +26,7 @@ namespace MelneRio.Agent.Host.AgentManagement.Deployment
             new()
             {
                 {
-                    EAgentTaskType.Install,
+                    EAgentTaskType.Deploy,
                     new AgentActionsMap(
                         OnStart: a => a.StartInstall(),
                         OnFailure: a => a.InstallFailed())
@@ -256,7 +256,7 @@ namespace MelneRio.Agent.Host.AgentManagement.Deployment
             {
                 // Only Registered agents are checked. Any other status is logged at Information
                 // level and skipped, not treated as an error.
-                if (agent.Status != Enums.AgentStatus.Registered)
+                if (agent.Status != Enums.AgentStatus.Connected)
                 {
                     _logger.LogInformation("Agent's status is {Status}. Update is not possible", agent.Status);
                     return;
@@ -354,7 +354,7 @@ namespace MelneRio.Agent.Host.AgentManagement.Deployment
 
             // Master agents are never offered an update by this manager. Both the scheduled sweep
             // and the per-agent request treat them as already current.
-            if (agentInfo.AgentType == AgentType.MasterAgent) 
+            if (agentInfo.AgentType == AgentType.Master) 
             {
                 _logger.LogTrace("Agent will not be updated because it's Master");
                 return null;
@@ -389,7 +389,7 @@ namespace MelneRio.Agent.Host.AgentManagement.Deployment
         private IAgentDeployer CreateWindowsDeployer(
             EAgentTaskType taskType,
             AgentId agentId,
-            AgentInstanceId? agentInstanceId,
+            AgentInstanceId agentInstanceId,
             AgentType agentType,
             string hostName,
             Version? agentVersion,
@@ -398,7 +398,7 @@ namespace MelneRio.Agent.Host.AgentManagement.Deployment
         {
             switch (taskType)
             {
-                case EAgentTaskType.Install:
+                case EAgentTaskType.Deploy:
                     return _agentDeployerFactory.CreateForRemoteInstallOnWindows(
                         agentId,
                         agentInstanceId,
@@ -443,7 +443,7 @@ namespace MelneRio.Agent.Host.AgentManagement.Deployment
         private IAgentDeployer CreateLinuxDeployer(
             EAgentTaskType taskType,
             AgentId agentId,
-            AgentInstanceId? instanceId,
+            AgentInstanceId instanceId,
             AgentType agentType,
             string hostName,
 
@@ -461,7 +461,7 @@ namespace MelneRio.Agent.Host.AgentManagement.Deployment
             // thumbprints, while Update and Uninstall need neither.
             return taskType switch
             {
-                EAgentTaskType.Install => _agentDeployerFactory.CreateForRemoteInstallOnLinux(
+                EAgentTaskType.Deploy => _agentDeployerFactory.CreateForRemoteInstallOnLinux(
                     agentId,
                     instanceId,
                     agentType,
@@ -501,7 +501,7 @@ namespace MelneRio.Agent.Host.AgentManagement.Deployment
         {
             var request = new AgentDistributionPackageRequest(
                 osFamily: GetDistributionPackageOsFamily(agentOs),
-                currentAgentVersion: currentAgentVersion);
+                currentVersion: currentAgentVersion);
 
             // The async package lookup is blocked on synchronously because the callers run inside
             // a lock, and a lock body cannot contain await. The result is sorted by ascending

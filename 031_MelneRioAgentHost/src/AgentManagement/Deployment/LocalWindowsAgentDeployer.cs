@@ -122,10 +122,10 @@ internal class LocalWindowsAgentDeployer : WindowsAgentDeployer
     protected override DeploymentServiceSpec PrepareDeploymentServiceSpec(AgentDeploymentConfig deploymentConfig)
     {
         return new(
-            serviceName: "MelneRioDeploymentSvc",
-            dependencies: [],
-            packageDirectory: deploymentConfig.DeploymentServiceDeploymentDirectory,
-            serviceFileName: "MelneRio.Agent.Deployment.Service.exe",
-            verificationInfo: GetSignatureVerificationSpec(CommonDeploymentConstants.DeploymentService));
+            "MelneRioDeploymentSvc",
+            [],
+            deploymentConfig.DeploymentServiceDeploymentDirectory,
+            "MelneRio.Agent.Deployment.Service.exe",
+            GetSignatureVerificationSpec(CommonDeploymentConstants.DeploymentService));
     }
 }

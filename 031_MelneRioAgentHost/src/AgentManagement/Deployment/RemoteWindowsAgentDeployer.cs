@@ -88,6 +88,12 @@ internal class RemoteWindowsAgentDeployer : WindowsAgentDeployer
         return taskId;
     }
 
+    protected override TordeToActivityParameters PrepareActivity(Guid activityId, Guid agentTaskId)
+    {
+        var spec = PrepareDeploySpec(_agentId, _instanceId, _agentType, _hostName, _deploymentCredentials, _agentServiceCredentials);
+        return new RemoteWindowsAgentDeploymentTaskBuilder(activityId, agentTaskId, spec, _logger).Build();
+    }
+
     private RemoteWindowsAgentDeploymentSpec PrepareDeploySpec(
         AgentId agentId,
         AgentInstanceId instanceId,

@@ -119,8 +119,8 @@ public class AgentHeartbeatReceivingService : IAgentHeartbeatReceivingService, I
 
             return new AgentHeartbeatResponse()
             {
-                Status = HeartbeatResponseStatus.Success
-                         | (requestResendFullStatuses ? HeartbeatResponseStatus.ResendVmDbRequested : HeartbeatResponseStatus.Default),
+                Status = HeartbeatResponseStatus.Ok
+                         | (requestResendFullStatuses ? HeartbeatResponseStatus.ResendRequired : HeartbeatResponseStatus.None),
             };
         }
         catch (Exception ex)
@@ -129,7 +129,7 @@ public class AgentHeartbeatReceivingService : IAgentHeartbeatReceivingService, I
             _logger.Error(ex, "Unable to receive agent status: {AgentHeartbeatInfo}", heartbeatInfo);
             return new AgentHeartbeatResponse()
             {
-                Status = HeartbeatResponseStatus.Unavailable,
+                Status = HeartbeatResponseStatus.None,
             };
         }
     }

@@ -36,7 +36,7 @@ internal abstract class ProductRegistrar
         {
             // The productInfo text is only used for this log line.
             _logger.LogInformation($"Register {productInfo} for Agent[{agentId}]");
-            await _agentProducts.AddProductAsync(agentId, productId, cancellationToken);
+            await _agentProducts.AddAsync(new AgentProductInfo(agentId, productId, productInfo), cancellationToken);
         }
     }
 }

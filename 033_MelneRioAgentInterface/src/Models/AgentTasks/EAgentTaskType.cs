@@ -10,11 +10,6 @@ public enum EAgentTaskType
     Patch,
     Uninstall,
     DeployCertificate,
-    // The host's (031) and shell's (044) names for the same task types; Cancel is a type of their own.
-    Install = Deploy,
-    Installation = Deploy,
-    AgentInstall = Deploy,
-    AgentUpdate = Update,
-    AgentCertificateDeployment = DeployCertificate,
-    Cancel = 5,
+    // The agent host's (031) cancellation task.
+    Cancel,
 }

@@ -6,6 +6,7 @@ public static class CylenoSentryIoc
 {
     public static IServiceCollection RegisterCylenoSentry(this IServiceCollection services)
     {
-        return services.AddSingleton<ICylenoSentrySatelliteChecker, CylenoSentrySatelliteChecker>();
+        return services.AddSingleton<ICylenoSentrySatelliteChecker, CylenoSentrySatelliteChecker>()
+            .AddSingleton<ICylenoSentryInitializer, SharedCylenoSentryInitializer>();
     }
 }

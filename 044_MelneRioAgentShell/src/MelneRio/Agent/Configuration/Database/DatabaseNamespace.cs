@@ -1,0 +1,4 @@
+// AgentShell imports this namespace and takes no type from it; declared empty so the using resolves.
+namespace MelneRio.Agent.Configuration.Database
+{
+}

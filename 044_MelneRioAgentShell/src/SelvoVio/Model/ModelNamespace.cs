@@ -1,0 +1,4 @@
+// AgentState imports this namespace and takes no type from it; declared empty so the using resolves.
+namespace SelvoVio.Model
+{
+}
