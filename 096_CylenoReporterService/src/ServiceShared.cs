@@ -10,15 +10,12 @@ namespace Cyleno.Reporter.Service
     {
         private static readonly ILogger EventLogLogger 
             = Cyleno.StructuredLogging.LogProvider.GetLogger("EventLog");
-        private static readonly EventLog EventLog = new();
+        // Made at the first write, so that where there is no event log (it is Windows-only) the failure is
+        // one of the writes, which are logged and never thrown, rather than of the type's initialization.
+        private static readonly Lazy<EventLog> EventLog = new(() => new EventLog { Source = EventSource });
         static ServiceShared()
         {
             Log.Logger = Cyleno.StructuredLogging.LogProvider.GetDefaultLogger();
-
-            // Field initializers run before this constructor body, so the EventLog instance
-            // already exists when its Source is set. Every entry is written under the product
-            // display name.
-            EventLog.Source = EventSource;
         }
 
         public static readonly int EventLogId_Started = 8193;
@@ -49,7 +46,7 @@ namespace Cyleno.Reporter.Service
             // in start and stop paths keep running.
             try
             {
-                EventLog.WriteEntry(msg, type, eventId);
+                EventLog.Value.WriteEntry(msg, type, eventId);
             }
             catch (Exception ex)
             {

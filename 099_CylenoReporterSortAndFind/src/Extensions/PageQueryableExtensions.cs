@@ -43,6 +43,14 @@ public static class PageQueryableExtensions
 		return result;
 	}
 
+	/// <summary>
+	/// The typed form that the reporter service's managers call: the page of the source type, then the
+	/// selected properties of its items.
+	/// </summary>
+	public static async Task<IPage<T, object>> ToPageWithSelectAsync<T>(this IQueryable<T> queryable, SortAndFindQuery? query = null, CancellationToken cancellationToken = default)
+		where T : class
+		=> await (await queryable.ToPageAsync(query, cancellationToken)).ToPageWithSelectAsync(query, cancellationToken);
+
 	public static async Task<IPage<TIn, TOut>> ToPageAsync<TIn, TOut>(this IQueryable<TIn> queryable, SortAndFindQuery? query, Func<TIn, TOut> transform, CancellationToken cancellationToken)
 	{
 		if (query is null)

@@ -1,7 +1,7 @@
 using Google.Protobuf.WellKnownTypes;
 using Cyleno.Framework.Linq;
 using MelneRio.Proto.Monitor;
-using MelneRio.Proto.Monitor.MonitorControllerService;
+using static MelneRio.Proto.Monitor.MonitorControllerService;
 using MelneRio.TokenProvider;
 using Cyleno.Reporter.Service.Managers.MonitorGrpcAccessor;
 using Cyleno.Reporter.Shared.Dtos.Accessor;

@@ -5,9 +5,10 @@ using System.Threading.Tasks;
 using Google.Protobuf.WellKnownTypes;
 
 using Serilog;
+using Cyleno.StructuredLogging;
 
 using MelneRio.Proto.Monitor;
-using MelneRio.Proto.Monitor.MonitorDataMiningService;
+using static MelneRio.Proto.Monitor.MonitorDataMiningService;
 using MelneRio.TokenProvider;
 using Cyleno.Reporter.Shared.Interfaces;
 using Cyleno.Reporter.Shared.Interfaces.Accessor;

@@ -12,11 +12,11 @@ public static class RestrictionTypeExtensions
     public static RestrictionType ConvertToRestrictionType(this TemplateRestrictionFlags restrictionFlags)
     {
         return restrictionFlags.HasFlag(TemplateRestrictionFlags.IncompatibleLicense)
-               ? RestrictionType.LicenseEdition
+               ? RestrictionType.IncompatibleLicense
                : restrictionFlags.HasFlag(TemplateRestrictionFlags.IncompatibleInfrastructure)
-                   ? RestrictionType.DataSource
+                   ? RestrictionType.IncompatibleInfrastructure
                    : restrictionFlags.HasFlag(TemplateRestrictionFlags.IncompatibleObjectType)
-                       ? RestrictionType.SubRoles
+                       ? RestrictionType.IncompatibleObjectType
                        : RestrictionType.Unknown;
     }
 
@@ -27,13 +27,13 @@ public static class RestrictionTypeExtensions
     public static RestrictionType ConvertToRestrictionType(this ReportRestrictionFlags restrictionFlags)
     {
         return restrictionFlags.HasFlag(ReportRestrictionFlags.IncompatibleLicense)
-               ? RestrictionType.LicenseEdition
+               ? RestrictionType.IncompatibleLicense
                : restrictionFlags.HasFlag(ReportRestrictionFlags.CommunityCreationLimitReached)
-                   ? RestrictionType.ItemsCountRestriction
+                   ? RestrictionType.CommunityLimitReached
                    : restrictionFlags.HasFlag(ReportRestrictionFlags.IncompatibleInfrastructure)
-                       ? RestrictionType.DataSource
+                       ? RestrictionType.IncompatibleInfrastructure
                        : restrictionFlags.HasFlag(ReportRestrictionFlags.IncompatibleObjectType)
-                           ? RestrictionType.SubRoles
+                           ? RestrictionType.IncompatibleObjectType
                            : RestrictionType.Unknown;
     }
 
@@ -43,9 +43,9 @@ public static class RestrictionTypeExtensions
     public static RestrictionType ConvertToRestrictionType(this DashboardRestrictionFlags restrictionFlags)
     {
         return restrictionFlags.HasFlag(DashboardRestrictionFlags.IncompatibleLicense)
-               ? RestrictionType.LicenseEdition
+               ? RestrictionType.IncompatibleLicense
                : restrictionFlags.HasFlag(DashboardRestrictionFlags.CommunityCreationLimitReached)
-                   ? RestrictionType.ItemsCountRestriction
+                   ? RestrictionType.CommunityLimitReached
                    : RestrictionType.Unknown;
     }
 }

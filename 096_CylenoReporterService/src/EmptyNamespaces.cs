@@ -1,0 +1,5 @@
+// Namespaces that files of this part import but take no type from; they are declared nowhere in
+// the build, so each is declared here empty (an empty namespace is not visible to other assemblies).
+namespace Cyleno.Reporter.Service.Utils { }
+namespace Cyleno.Reporter.Shared.C7n { }
+namespace Cyleno.Reporter.Shared.Filtering.Extensions { }

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Cyleno.Reporter.Shared.Audit;
+using Cyleno.Reporter.Shared.Audit.Interfaces;
+using Cyleno.Reporter.Shared.Infos.Email;
+using Cyleno.Reporter.Shared.Interfaces;
+using Cyleno.StructuredLogging;
+using Serilog;
+using Serilog.Events;
+
+namespace Cyleno.Reporter.Service.Services
+{
+    /// <summary>
+    /// The audit trail: each administrative action, settings change, data access, sign-in and sent message is
+    /// written as one record of the service log with the user of the current request (web API or gRPC),
+    /// the operation, the changed values (private values masked) and the error, if any. Forwarding to syslog
+    /// and the audit settings of the Monitor are not part of this build.
+    /// </summary>
+    public class AuditService : IAuditService
+    {
+        private const string Masked = "******";
+
+        private readonly ILogger _log = LogProvider.GetLogger("Audit");
+        private readonly ICurrentRequestContext _currentRequestContext;
+
+        public AuditService(ICurrentRequestContext currentRequestContext)
+        {
+            _currentRequestContext = currentRequestContext;
+        }
+
+        public AuditUser GetCurrentUser() => _currentRequestContext.TryGetAuditUser();
+
+        public void UpdateAuditSettings() => throw new NotSupportedException("not part of this build");
+
+        public void SetAsyncFailureHandler(Func<Task> action) => throw new NotSupportedException("not part of this build");
+
+        public void ReportLoginAction(AuditSource source, AuditUser user) => Write(source, user, "Login", "User signed in");
+
+        public void ReportLogoffAction(AuditSource source, AuditUser user) => Write(source, user, "Logoff", "User signed out");
+
+        public void ReportLogonFailure(AuditSource source, AuditUser user, string message) => Write(source, user, "Login", message, failed: true);
+
+        public void ReportSettingsChange(AuditSource source, string message, IValueChangeCollection changesCollection, Exception exception = null, string component = null) =>
+            ReportSettingsChange(source, message, changesCollection, null, exception, component);
+
+        public void ReportSettingsChange(AuditSource source, string message, IValueChangeCollection changesCollection, List<(string, string)> attributes,
+            Exception exception = null, string component = null)
+        {
+            var changes = changesCollection?.Items.Select(c => $"{c.Name}: \"{(c.IsPrivate ? Masked : c.OldValue)}\" -> \"{(c.IsPrivate ? Masked : c.NewValue)}\"");
+            var details = (changes ?? []).Concat((attributes ?? []).Select(a => $"{a.Item1}: {a.Item2}"));
+            Write(source, null, component, message, exception?.Message, exception?.HResult, string.Join("; ", details), exception != null);
+        }
+
+        public void ReportAdminAction(AuditSource source, string message, string operation) => Write(source, null, operation, message);
+
+        public void ReportAdminAction(AuditSource source, AuditUser auditUser, string message, string operation) => Write(source, auditUser, operation, message);
+
+        public void ReportAdminActionError(AuditSource source, string message, string operation, string errorMessage = null, int? hResult = null, AuditUser auditUser = null) =>
+            Write(source, auditUser, operation, message, errorMessage, hResult, failed: true);
+
+        public void ReportAdminActionError(AuditSource source, string message, string operation, Exception exception, AuditUser auditUser = null) =>
+            Write(source, auditUser, operation, message, exception?.Message, exception?.HResult, failed: true);
+
+        public void ReportDataAccess(AuditSource source, string message, string data = null) => Write(source, null, data, message);
+
+        public void ReportDataAccess(AuditSource source, AuditUser user, string message, string data = null) => Write(source, user, data, message);
+
+        public void ReportDataAccessError(AuditSource source, string message, string data, string errorMessage = null, int? hResult = null, AuditUser auditUser = null) =>
+            Write(source, auditUser, data, message, errorMessage, hResult, failed: true);
+
+        public void ReportRunScript(AuditSource source, string script, string parameters) => Write(source, null, "RunScript", $"Script \"{script}\" was run", details: parameters);
+
+        public void ReportSendEmailMessage(AuditSource source, EmailMessage emailMessage, Exception exception = null) =>
+            Write(source, null, "SendEmailMessage", $"Email message \"{emailMessage?.Subject}\" to \"{emailMessage?.To}\"", exception?.Message, exception?.HResult,
+                failed: exception != null);
+
+        public void ReportCopyToOutputFolder(AuditSource source, IEnumerable<AuditOutputObject> outputObjects, Exception exception = null) =>
+            Write(source, null, "CopyToOutputFolder", "Reports were copied to the output folder", exception?.Message, exception?.HResult,
+                string.Join("; ", (outputObjects ?? []).Select(o => $"{o.Name}: {o.Path}")), exception != null);
+
+        private void Write(AuditSource source, AuditUser user, string operation, string message, string errorMessage = null, int? hResult = null,
+            string details = null, bool failed = false)
+        {
+            user ??= GetCurrentUser();
+            _log.Write(failed ? LogEventLevel.Warning : LogEventLevel.Information,
+                "Audit {Result} {Operation}: {Message} | User: {User} ({Sid}) from {RemoteAddress} | Source: {Location} {Details} {Error} {HResult}",
+                failed ? "failed" : "succeeded", operation, message, user?.Name, user?.Sid, user?.RemoteAddress, source?.Location, details, errorMessage, hResult);
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}

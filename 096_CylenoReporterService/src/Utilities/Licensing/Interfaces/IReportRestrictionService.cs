@@ -1,0 +1,8 @@
+namespace Cyleno.Reporter.Service.Utilities.Licensing.Interfaces;
+
+/// <summary>
+/// The licence restrictions of reports, which LicenseInformationServiceFacade would ask for; no job of this build reaches them.
+/// </summary>
+public interface IReportRestrictionService
+{
+}
