@@ -23,7 +23,7 @@ namespace MelneRio.Collector.Vbm;
 [ComVisible(true)]
 [ComSourceInterfaces(typeof(ICollectorEvents), typeof(IDatabaseStorageEvents))]
 [Guid("E5877D21-B875-437E-A135-0EB8DC026373")]
-public class VbmCollector : ICollector, IProperties, IDatabaseStorage, IDeploymentTarget
+public partial class VbmCollector : ICollector, IProperties, IDatabaseStorage, IDeploymentTarget
 {
     /// <summary>
     /// Guards the process-wide one-time log setup in SetupLog, which is shared by every collector

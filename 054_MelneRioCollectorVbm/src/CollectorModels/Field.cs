@@ -5,7 +5,7 @@ namespace MelneRio.Collector.Vbm.CollectorModels
     /// <summary>
     /// A named value read through a delegate each time Value is accessed.
     /// </summary>
-    public class Field : IField, MelneRio.Collector.Interfaces.ISerializable
+    public class Field : IField, MelneRio.Collector.ISerializable
     {
         private readonly Func<object> _valueFunc;
         protected int? Hash;

@@ -7,7 +7,7 @@ namespace MelneRio.Collector.Vbm.CollectorModels
     /// <summary>
     /// A monitored host; whether it is the local machine is worked out once, on first use.
     /// </summary>
-    public class Host : IHost
+    public partial class Host : IHost
     {
         private readonly VbmCollector _collector;
 

@@ -18,6 +18,7 @@ public interface IVbmCollection
     CollectorConfig Config { get; }
     
     event RecordsDeletedDelegate RecordsDeleted;
+    event StateChangedDelegate StateChanged;
     void AddDependency(IVbmCollection collection);
     void SetState(ECollectionState state, string description);
 

@@ -15,7 +15,7 @@ using MelneRio.Enums;
 using MelneRio.Net;
 using SelvoVio;
 using Cyleno.StructuredLogging;
-using ICollection = MelneRio.Collector.Interfaces.ICollection;
+using ICollection = MelneRio.Collector.ICollection;
 
 namespace MelneRio.Collector.Vbm.CollectorModels
 {

@@ -59,6 +59,9 @@ namespace MelneRio.Collector.Vbm.CollectorModels
         public override Task EndUpdate(CancellationToken cancel)
         {
             ThrowIfDisposed(nameof(EndUpdate));
+            // Dependent collections wait for Ready (EnsureDependenciesBeforeBeginUpdate).
+            if (State == ECollectionState.Collecting)
+                SetState(ECollectionState.Ready, string.Empty);
             EmitCollectingCompleted();
             return Task.CompletedTask;
         }

@@ -15,7 +15,7 @@ using System.Threading.Tasks;
 
 namespace MelneRio.Collector.Vbm.CollectorModels;
 
-public class VbmCollectionStateful : VbmCollectionBase, IVbmCollectionStateful
+public partial class VbmCollectionStateful : VbmCollectionBase, IVbmCollectionStateful
 {
     
     private class UpdateContext
@@ -117,7 +117,7 @@ public class VbmCollectionStateful : VbmCollectionBase, IVbmCollectionStateful
             return false;
 
         if (State != ECollectionState.Running)
-            SetState(ECollectionState.Running);
+            SetState(ECollectionState.Running, string.Empty);
 
         await using var context = new CollectorDbContext(Config, Log);
         // Retention runs before a new update context is created and does not depend on it.

@@ -3,8 +3,6 @@ using System.Linq;
 using Newtonsoft.Json.Linq;
 using MelneRio.Collector.Vbm.CollectorModels;
 using MelneRio.Collector.Vbm.Rest;
-using OpenApiV7 = MelneRio.Collector.Vbm.Rest.OpenApiV7;
-using OpenApiV8 = MelneRio.Collector.Vbm.Rest.OpenApiV8;
 using MelneRio.Enums;
 
 namespace MelneRio.Collector.Vbm.Models;

@@ -2,8 +2,6 @@ using System;
 using Newtonsoft.Json.Linq;
 using MelneRio.Collector.Vbm.CollectorModels;
 using MelneRio.Collector.Vbm.Rest;
-using OpenApiV7 = MelneRio.Collector.Vbm.Rest.OpenApiV7;
-using OpenApiV8 = MelneRio.Collector.Vbm.Rest.OpenApiV8;
 using MelneRio.Collector.Vbm.Util;
 using MelneRio.Enums;
 

@@ -13,7 +13,7 @@ using MelneRio.Collector.Vbm.Models;
 using MelneRio.Collector.Vbm.Util;
 using Cyleno.StructuredLogging;
 using Cyleno.StructuredLogging.Context;
-using ECollectionState = MelneRio.Collector.Vbm.CollectorModels.ECollectionState;
+using ECollectionState = MelneRio.Collector.ECollectionState;
 
 #nullable enable
 

@@ -29,13 +29,13 @@ internal class VbmLoaderBase
         Log = log?.ForSourceContext(GetType().Name) ?? throw new ArgumentNullException(nameof(log));
     }
 
-    public Task<JToken> RawRequest(Endpoint endpoint, string urlPath, CancellationToken cancel, IReadOnlyDictionary<string, string> urlQuery = null,
+    public Task<JToken> RawRequest(Endpoint endpoint, string relativeUrl, CancellationToken cancel, IReadOnlyDictionary<string, string> urlQuery = null,
         int? apiVersion = null, TimeSpan? timeout = null, int? retryCount = null, bool anonymous = false)
     {
         var request = new RestRequest
         {
             ApiVersion = apiVersion ?? ApiVersion,
-            Path = urlPath,
+            Path = relativeUrl,
             Query = urlQuery,
             Anonymous = anonymous,
             Timeout = timeout,
@@ -45,23 +45,23 @@ internal class VbmLoaderBase
         return RestClient.SendAsync(endpoint, request, Log, cancel);
     }
 
-    public async Task<(SyncResult Result, ICollection<T> Data)> SyncGenericSingle<T>(Endpoint endpoint, string urlPath, IVbmCollection collection,
+    public async Task<(SyncResult Result, ICollection<T> Data)> SyncGenericSingle<T>(Endpoint endpoint, string relativeUrl, IVbmCollection collection,
         Func<JToken, Task<(bool, T)>> parser, CancellationToken cancel, IReadOnlyDictionary<string, string> urlQuery = null,
         Func<Exception, bool> errorHandler = null, int? apiVersion = null, TimeSpan? timeout = null, int? retryCount = null, bool anonymous = false,
         Action<Exception> requestExceptionLogger = null) where T : Record
     {
-        var result = await SyncGenericImpl(endpoint, urlPath, urlQuery, collection, parser, errorHandler, true, apiVersion, timeout, retryCount,
+        var result = await SyncGenericImpl(endpoint, relativeUrl, urlQuery, collection, parser, errorHandler, true, apiVersion, timeout, retryCount,
             anonymous, requestExceptionLogger, cancel);
 
         return result;
     }
 
-    public async Task<(SyncResult Result, ICollection<T> Data)> SyncGenericArray<T>(Endpoint endpoint, string urlPath, IVbmCollection collection,
+    public async Task<(SyncResult Result, ICollection<T> Data)> SyncGenericArray<T>(Endpoint endpoint, string relativeUrl, IVbmCollection collection,
         Func<JToken, Task<(bool, T)>> parser, CancellationToken cancel, IReadOnlyDictionary<string, string> urlQuery = null,
         Func<Exception, bool> errorHandler = null, int? apiVersion = null, TimeSpan? timeout = null, int? retryCount = null, bool anonymous = false,
         Action<Exception> requestExceptionLogger = null) where T : Record
     {
-        var result = await SyncGenericImpl(endpoint, urlPath, urlQuery, collection, parser, errorHandler, false, apiVersion, timeout, retryCount,
+        var result = await SyncGenericImpl(endpoint, relativeUrl, urlQuery, collection, parser, errorHandler, false, apiVersion, timeout, retryCount,
             anonymous, requestExceptionLogger, cancel);
 
         return result;
@@ -71,7 +71,7 @@ internal class VbmLoaderBase
     /// Shared body of SyncGenericSingle and SyncGenericArray. It performs one request, parses every
     /// record, and stores the accepted ones with a single UpdatePartial call.
     /// </summary>
-    private async Task<(SyncResult Result, ICollection<T> Data)> SyncGenericImpl<T>(Endpoint endpoint, string urlPath,
+    private async Task<(SyncResult Result, ICollection<T> Data)> SyncGenericImpl<T>(Endpoint endpoint, string relativeUrl,
         IReadOnlyDictionary<string, string> urlQuery, IVbmCollection collection, Func<JToken, Task<(bool, T)>> parser,
         Func<Exception, bool> errorHandler, bool singleResult, int? apiVersion, TimeSpan? timeout, int? retryCount, bool anonymous,
         Action<Exception> requestExceptionLogger, CancellationToken cancel) where T : Record
@@ -89,7 +89,7 @@ internal class VbmLoaderBase
             var request = new RestRequest
             {
                 ApiVersion = apiVersion ?? ApiVersion,
-                Path = urlPath,
+                Path = relativeUrl,
                 Query = urlQuery,
                 Anonymous = anonymous,
                 Timeout = timeout,
@@ -120,7 +120,7 @@ internal class VbmLoaderBase
                 throw new HResultException("Invalid server response");
             }
 
-            ICollection<T> data = new List<T>();
+            var data = new List<T>();
 
             totalFetched = dataArray.Count;
 
@@ -182,7 +182,7 @@ internal class VbmLoaderBase
         }
     }
 
-    protected async Task<SyncResult> SyncGenericArrayPaged<T>(Endpoint endpoint, string urlPath, int recordsPerPage, IVbmCollection collection,
+    protected async Task<SyncResult> SyncGenericArrayPaged<T>(Endpoint endpoint, string relativeUrl, int recordsPerPage, IVbmCollection collection,
         Func<JToken, Task<(bool, T)>> parser, CancellationToken cancel, IReadOnlyDictionary<string, string> urlQuery = null,
         Func<Exception, bool> errorHandler = null, bool useSetId = false, int? recordsThreshold = null, int? apiVersion = null,
         TimeSpan? timeout = null, int? retryCount = null) where T : Record
@@ -224,7 +224,7 @@ internal class VbmLoaderBase
                 var request = new RestRequest
                 {
                     ApiVersion = apiVersion ?? ApiVersion,
-                    Path = urlPath,
+                    Path = relativeUrl,
                     Query = effectiveQuery,
                     Timeout = timeout,
                     RetryCount = retryCount
@@ -326,7 +326,7 @@ internal class VbmLoaderBase
     /// Pages through a change-token feed, starting from the collection's LastUsn. Each page is
     /// stored before the next one is requested.
     /// </summary>
-    protected async Task<SyncResult> SyncGenericArrayUsnPaged<T>(Endpoint endpoint, string urlPath, int recordsPerPage,
+    protected async Task<SyncResult> SyncGenericArrayUsnPaged<T>(Endpoint endpoint, string relativeUrl, int recordsPerPage,
         IVbmCollectionStateful collection, Func<JToken, Task<(bool, T)>> parser, CancellationToken cancel,
         IReadOnlyDictionary<string, string> urlQuery = null, Func<Exception, bool> errorHandler = null, int? apiVersion = null,
         TimeSpan? timeout = null, int? retryCount = null) where T : Record
@@ -361,7 +361,7 @@ internal class VbmLoaderBase
                 var request = new RestRequest
                 {
                     ApiVersion = apiVersion ?? ApiVersion,
-                    Path = urlPath,
+                    Path = relativeUrl,
                     Query = effectiveQuery,
                     Timeout = timeout,
                     RetryCount = retryCount

@@ -28,39 +28,32 @@ public static class EfExecuteUpdateExtensions
 }
 
 /// <summary>
-/// Builds one SetPropertyCalls chain step by step, so the set of updated columns can be decided at
-/// run time instead of being written as a single lambda.
+/// Collects the SetProperty calls of one update step by step, so the set of updated columns can be
+/// decided at run time; EF Core 10 takes them as the setters of ExecuteUpdate (it no longer takes the
+/// SetPropertyCalls expression chain this builder first produced).
 /// </summary>
 public class SetPropertyBuilder<TSource>
 {
-    /// <summary>
-    /// Starts as the identity b =&gt; b; an update with no SetProperty calls passes this unchanged
-    /// lambda to EF.
-    /// </summary>
-    public Expression<Func<SetPropertyCalls<TSource>, SetPropertyCalls<TSource>>> Result { get; private set; }
-        = b => b;
+    private readonly List<Action<UpdateSettersBuilder<TSource>>> _setters = new();
 
     /// <summary>
-    /// The constant is captured in a closure lambda, which EF treats as a parameter of the query.
+    /// Applies the collected calls in order; an update with no SetProperty calls applies none.
     /// </summary>
+    public Action<UpdateSettersBuilder<TSource>> Result => b => _setters.ForEach(set => set(b));
+
     public SetPropertyBuilder<TSource> SetProperty<TProperty>(
         Expression<Func<TSource, TProperty>> propertyExpression,
         TProperty value)
-        => SetProperty(propertyExpression, _ => value);
+    {
+        _setters.Add(b => b.SetProperty(propertyExpression, value));
+        return this;
+    }
 
     public SetPropertyBuilder<TSource> SetProperty<TProperty>(
         Expression<Func<TSource, TProperty>> propertyExpression,
         Expression<Func<TSource, TProperty>> valueExpression)
     {
-        // Each call wraps the previous body in another SetProperty call and keeps the original
-        // parameter, so the calls stay in order as b.SetProperty(a).SetProperty(c).
-        Result = Result.Update(
-            body: Expression.Call(
-                Result.Body,
-                nameof(SetPropertyCalls<TSource>.SetProperty),
-                [typeof(TProperty)],
-                propertyExpression, valueExpression),
-            Result.Parameters);
+        _setters.Add(b => b.SetProperty(propertyExpression, valueExpression));
         return this;
     }
 }

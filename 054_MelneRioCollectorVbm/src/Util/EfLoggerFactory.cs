@@ -58,7 +58,7 @@ internal class EfLoggerFactory : ILoggerFactory
         /// </summary>
         private readonly AsyncLocal<ILogger> _threadLog = new();
         private readonly ILogger _defaultLogger = StructLog.GetLogger();
-        private readonly ILogger _sqlQueryLogger = StructLog.GetLogger(subPath: "SqlQuery");
+        private readonly ILogger _sqlQueryLogger = StructLog.GetLogger(logId: "SqlQuery");
 
         private ILogger Logger => _threadLog.Value ?? _defaultLogger;
 

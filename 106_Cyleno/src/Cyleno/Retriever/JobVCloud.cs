@@ -49,7 +49,9 @@ internal class JobVCloud
             // before connecting.
             var wmWareHostInfos = GetEvteToServers();
 
-            var retrieverInfo = new VCloudConnectionConfig(_cont.Host, _cont.Port, _cont.User, _cont.Password);
+            var retrieverInfo = new VCloudConnectionConfig(_cont.Host, _cont.Port, _cont.User, _cont.Password,
+                SelvoVio.MonitorServiceSettings.VcdRetrieveDataTimeoutSecDefault.ToTimeSpan(),
+                SelvoVio.MonitorServiceSettings.CollectorVcdHttpRequestRetriesCountDefault);
             var progressHandler = new ProgressEventHandler(_progress.IncrementTaskProgress);
             var warningHandler = new ProgressEventHandler(_progress.IncrementTaskProgressWarning);
             // No cancellation is wired in, so the retriever runs until it finishes or throws.

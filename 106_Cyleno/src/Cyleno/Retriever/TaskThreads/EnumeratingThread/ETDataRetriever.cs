@@ -17,7 +17,7 @@ using Cyleno.ErrorHandling.Exceptions;
 using MelneRio.NetSec;
 using SelvoVio.Model;
 using Cyleno.Retriever.HyperV;
-using Cyleno.Visoap.ServerCollecting.CollectingTree;
+using Cyleno.Visoap.ServerCollecting;
 using Utilities;
 
 using VISoap;

@@ -17,6 +17,7 @@ using VISoap.TagsRetriever;
 using Cyleno.Retriever.Utils;
 using Cyleno.Reporter.Shared;
 using BaseLog = Utilities.BaseLog;
+using ProductType = Cyleno.Reporter.Shared.Enums.ProductType;
 
 namespace Cyleno.Retriever.TaskThreads.EnumeratingThread
 {

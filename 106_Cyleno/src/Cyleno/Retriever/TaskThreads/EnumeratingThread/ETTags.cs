@@ -13,7 +13,7 @@ using Utilities;
 using Cyleno.Reporter.Shared;
 using Cyleno.Retriever.Partitioning;
 using Cyleno.Retriever.Utils;
-using Cyleno.Retriever.Utils.ServiceShared;
+using static SchedulingService.ServiceShared;
 using Cyleno.Visoap;
 
 namespace Cyleno.Retriever.TaskThreads.EnumeratingThread

@@ -1,0 +1,40 @@
+using MelneRio.Collector.Vbm.CollectorModels;
+using MelneRio.Collector.Vbm.Rest;
+using Cyleno.StructuredLogging;
+
+namespace MelneRio.Collector.Vbm;
+
+public partial class VbmCollector
+{
+    /// <summary>
+    /// The COM start: sets up the logs once per process, then the collector's settings, its pools
+    /// (kept in the collector's database) and the sign-in and event bookkeeping its tasks share.
+    /// </summary>
+    public VbmCollector()
+    {
+        SetupLog();
+        Log = LogProvider.GetLogger(nameof(VbmCollector), "Collector.Vbm");
+        Properties = new Properties();
+        Config = new CollectorConfig(Properties, Log);
+        TokenProvider = new TokenProvider();
+        OrganizationManager = new OrganizationManager();
+        EventManager = new EventManager();
+        HostPool = new HostPool(this, Log);
+        UserPool = new UserPool(this, Log);
+        TaskPool = new TaskPool(this, Log);
+    }
+
+    /// <summary>
+    /// Switches to the database of a full connection string after checking it, as the other Connect
+    /// does with its parts.
+    /// </summary>
+    void IDatabaseStorage.Connect(string dataSource)
+    {
+        using var operation = Log.Operation("IDatabaseStorage.Connect");
+        var newConfig = new CollectorConfig(new Properties(), Log) { DbConnectionString = dataSource };
+        CollectorDbMigration.CheckDatabase(newConfig);
+
+        Config.DbConnectionString = newConfig.DbConnectionString;
+        _databaseStorageState = EDatabaseStorageState.Connected;
+    }
+}
