@@ -70,6 +70,21 @@ namespace DataSets
         {
             AddPropertyEx(objectKey, propKey, propTyp, propIndex: null, propValue, showInCallout);
         }
+
+
+        /// <summary>
+        /// The two forms below keep the property out of the callout, as AddProperty(key, type, value) does.
+        /// </summary>
+        public void AddPropertyEx(string objectKey, string propKey, VIPropType propTyp, string propValue)
+        {
+            AddPropertyEx(objectKey, propKey, propTyp, propValue, false);
+        }
+
+
+        public void AddPropertyEx(string objectKey, string propKey, VIPropType propTyp, int propIndex, string propValue)
+        {
+            AddPropertyEx(objectKey, propKey, propTyp, propIndex, propValue, false);
+        }
         
 
         public void AddProperty(string key, VIPropType type, string value)

@@ -1008,7 +1008,9 @@ namespace DataSets
         /// Members that the retriever, the VI data set generator, the reporter's database access and the
         /// desktop tools name and no file of the first commit declares. Their stored numbers are unknown:
         /// they take the next free numbers above TYPE_MAX, and a name that differs from a member above
-        /// only in letter case is an alias of it.
+        /// only in letter case is an alias of it. The Hyper-V retriever (107) reads a virtual drive's
+        /// HV_VD_Path, HV_VM_GenerationCode and ShortId, which its drives write as VirtualDiskParent (the
+        /// image path), ConnectionType and HardDiskPath (the address on the controller): aliases.
         /// </summary>
         AccessMode = 10020,
         ActivePnicOrder = 10021,
@@ -1220,8 +1222,8 @@ namespace DataSets
         HostVswitchOperation = 10210,
         HV_MemberOfCluster = 10211,
         HV_PSVersion = 10212,
-        HV_VD_Path = 10213,
-        HV_VM_GenerationCode = 10214,
+        HV_VD_Path = VirtualDiskParent,
+        HV_VM_GenerationCode = ConnectionType,
         HVHostNetCreatingType = 10215,
         HVOperatingSystemVersion = 10216,
         HVSizeAllocated = 10217,
@@ -1367,7 +1369,7 @@ namespace DataSets
         SendTargetsDiscoverySettable = sendTargetsDiscoverySettable,
         SerialNumber = 10336,
         ServerName = 10337,
-        ShortId = 10338,
+        ShortId = HardDiskPath,
         Size = 10339,
         SizeInMb = 10340,
         SlpDiscoveryEnabled = slpDiscoveryEnabled,

@@ -14,6 +14,9 @@ namespace Utilities
     {
         SCVMMServer = 0,
         FailOverCluster = 1,
-        Host = 2
+        Host = 2,
+        // The Hyper-V retriever's (107) names for the roots above.
+        Scvmm = SCVMMServer,
+        Cluster = FailOverCluster
     }
 }

@@ -5,6 +5,16 @@ namespace Utilities
     /// </summary>
     public class Credentials
     {
+        public Credentials()
+        {
+        }
+
+        public Credentials(string user, string password)
+        {
+            User = user;
+            Password = password;
+        }
+
         public string Host { get; set; }
 
         public int Port { get; set; }

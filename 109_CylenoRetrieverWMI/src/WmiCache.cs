@@ -12,7 +12,16 @@ namespace Cyleno.Retriever.WMI
         {
             None,
             Rel,
-            RelRel
+            RelRel,
+            // The Hyper-V retriever's (107) names. Each comes with the relation classes to follow,
+            // so each is looked up as RelRel is.
+            Subordinate,
+            Antecedent,
+            Wmi,
+            Class,
+            M_class,
+            Lookup_Dependent,
+            Associators
         }
 
         public struct Statistics
@@ -277,6 +286,14 @@ namespace Cyleno.Retriever.WMI
             return l_Result;
         }
 
+        /// <summary>
+        /// CacheGetRelated through one relation class, as an array.
+        /// </summary>
+        public ManagementObject[] CacheGetRelated(WMIInvoker i_Invoker, ManagementObject i_Object, LookupType i_lookupType, string i_ClassName, string i_RelationName)
+        {
+            return CacheGetRelated(i_Invoker, i_Object, i_lookupType, i_ClassName, new[] { i_RelationName }).ToArray();
+        }
+
         public static IEnumerable<ManagementObject> MoCollectionToList(ManagementObjectCollection i_Source)
         {
             // A null source gives an empty read-only list rather than null.
@@ -514,6 +531,13 @@ namespace Cyleno.Retriever.WMI
         {
             switch (i_lookupType)
             {
+                case LookupType.Subordinate:
+                case LookupType.Antecedent:
+                case LookupType.Wmi:
+                case LookupType.Class:
+                case LookupType.M_class:
+                case LookupType.Lookup_Dependent:
+                case LookupType.Associators:
                 case LookupType.RelRel:
                     {
                         var l_ResultList = new List<ManagementObject>();

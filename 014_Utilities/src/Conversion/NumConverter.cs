@@ -11,7 +11,9 @@ namespace Utilities.Conversion
             KB,
             MB,
             GB,
-            TB
+            TB,
+            // The name the Hyper-V retriever (107) gives MB.
+            Megabytes = MB
         }
 
         public enum HZMeasure
@@ -90,6 +92,14 @@ namespace Utilities.Conversion
                 }
             }
             return result;
+        }
+
+        /// <summary>
+        /// The value in bytes, e.g. 2 MB gives 2097152.
+        /// </summary>
+        public static long ConvertValueToInt64(long convertedValue, Measure from)
+        {
+            return ConvertValueToInt64(convertedValue, from, Measure.B);
         }
 
         public static long ConvertValueToInt64(long convertedValue, Measure from, Measure to)
