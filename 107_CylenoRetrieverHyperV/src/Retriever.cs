@@ -29,6 +29,14 @@ namespace Cyleno.Retriever.HyperV
             return _keyGenerator.GenerateHVHostKey(hostName, parentKey);
         }
 
+        /// <summary>
+        /// The key of a host without a parent.
+        /// </summary>
+        public static string GenerateHVHostKey(string hostName)
+        {
+            return GenerateHVHostKey(hostName, null);
+        }
+
         public static string GenerateHVVirtualDriveKey(string vmKey, string driveType, string controller, string location)
         {
             return _keyGenerator.GenerateHVVirtualDriveKey(vmKey, driveType, controller, location);

@@ -13,6 +13,9 @@ namespace Cyleno.Retriever.HyperV
 	public enum VMNetworkType
 	{
 		Synthetic = 0,
-		Emulated = 1
+		Emulated = 1,
+		// The names VMNetwork gives the same adapters: the emulated one is the legacy adapter.
+		Regular = Synthetic,
+		Legacy = Emulated
 	}
 }

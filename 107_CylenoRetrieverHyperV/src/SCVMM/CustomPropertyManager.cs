@@ -340,7 +340,7 @@ namespace Cyleno.Retriever.HyperV.SCVMM
                             creator.AddPropertyEx( key, ( count++ ).ToString(), VIPropType.CustomProperty_Type, member.ToString() );
 
                         if ( !string.IsNullOrEmpty( scvmmServerKey ) )
-                            creator.AddLinkProperty( scvmmServerKey, key, VIObjectType.SCVMM, VIObjectType.SCVMM_CustomProperty );
+                            creator.AddLinkProperty( scvmmServerKey, key, VIObjectType.SCVMMServer, VIObjectType.SCVMM_CustomProperty );
                     }
                 }
             }

@@ -136,8 +136,8 @@ namespace Cyleno.Retriever.HyperV.SCVMM
             _percentCounter.Progress("Retrieving SCVMM server " + _serverName, 5, out _cancel);
             _vmmHelper.CheckCompatibility();
 
-            _wmiRetriever.Root = new PropertiesRetriever(VIObjectType.SC_VMMServer, ScVmmServerKey);
-            _creator.AddObject(ScVmmServerKey, VIObjectType.SC_VMMServer, _serverName);
+            _wmiRetriever.Root = new PropertiesRetriever(VIObjectType.SCVMMServer, ScVmmServerKey);
+            _creator.AddObject(ScVmmServerKey, VIObjectType.SCVMMServer, _serverName);
             _creator.AddProperty(ScVmmServerKey, VIPropType.VC_ObjectName, _serverName);
             _creator.AddProperty(ScVmmServerKey, VIPropType.HV_PSVersion, _vmmHelper.ServerVersion);
         }
@@ -189,7 +189,7 @@ namespace Cyleno.Retriever.HyperV.SCVMM
                     // name and ID.
                     if (group.Properties["ParentHostGroupID"].Value == null)
                     {
-                        _creator.AddLinkProperty(ScVmmServerKey, key, VIObjectType.SC_VMMServer, VIObjectType.HV_HostGroup);
+                        _creator.AddLinkProperty(ScVmmServerKey, key, VIObjectType.SCVMMServer, VIObjectType.HV_HostGroup);
                     }
                     else
                     {
@@ -255,14 +255,14 @@ namespace Cyleno.Retriever.HyperV.SCVMM
                             _percentCounter.Progress(string.Format("Cluster {0} excluded. Nothing to do.", cluName), 0, out ca);
                             continue;
                         }
-                        _creator.AddObject(objectKey, VIObjectType.HV_Cluster, cluName);
+                        _creator.AddObject(objectKey, VIObjectType.HV_FailoverCluster, cluName);
                         _creator.AddProperty(objectKey, VIPropType.VC_ObjectName, cluName);
                         if (psCluster.Properties["HostGroupID"].Value != null)
                         {
                             var parentKey = MelneRio.KeyGenerator.ObjectKeyGenerator.GenerateHVHostGroupKey(_serverName, psCluster.Properties["HostGroupID"].Value.ToString());
-                            _creator.AddLinkProperty(parentKey, objectKey, VIObjectType.HV_HostGroup, VIObjectType.HV_Cluster);
+                            _creator.AddLinkProperty(parentKey, objectKey, VIObjectType.HV_HostGroup, VIObjectType.HV_FailoverCluster);
                         }
-                        _creator.AddLinkProperty(ScVmmServerKey, objectKey, VIObjectType.SC_VMMServer, VIObjectType.HV_Cluster);
+                        _creator.AddLinkProperty(ScVmmServerKey, objectKey, VIObjectType.SCVMMServer, VIObjectType.HV_FailoverCluster);
                         var clu = _wmiRetriever.GetCluster(cluName, cluId);
                         if (clu != null)
                         {
@@ -437,7 +437,7 @@ namespace Cyleno.Retriever.HyperV.SCVMM
                                 // was excluded, failed or went unnamed. A minimal cluster object
                                 // is created here so the host still gets a parent link.
                                 BaseLog.WriteError($"[Host: {hostName}] Can not find cluster by key: {cluKey}. Adding phantom object.");
-                                _creator.AddObject(cluKey, VIObjectType.HV_Cluster, host.Properties["ClusterName"].Value.ToString());
+                                _creator.AddObject(cluKey, VIObjectType.HV_FailoverCluster, host.Properties["ClusterName"].Value.ToString());
                                 _creator.AddProperty(cluKey, VIPropType.VC_ObjectName, host.Properties["ClusterName"].Value.ToString());
                                 _creator.AddProperty(cluKey, VIPropType.VC_ExternalObjectReference, host.Properties["ClusterID"].Value.ToString());
 
@@ -445,7 +445,7 @@ namespace Cyleno.Retriever.HyperV.SCVMM
                                 // types, so the link here is cluster membership rather than
                                 // containment.
                                 _creator.AddLinkProperty(cluKey, h.Key, VIPropType.HV_MemberOfCluster);//HV_MemberOfCluster
-                                _creator.AddLinkProperty(ScVmmServerKey, cluKey, VIObjectType.SC_VMMServer, VIObjectType.HV_Cluster);
+                                _creator.AddLinkProperty(ScVmmServerKey, cluKey, VIObjectType.SCVMMServer, VIObjectType.HV_FailoverCluster);
                             }
                             else
                             {
@@ -465,7 +465,7 @@ namespace Cyleno.Retriever.HyperV.SCVMM
 
                         // The server link uses the host's own type from WMI rather than a fixed
                         // host type.
-                        _creator.AddLinkProperty(ScVmmServerKey, h.Key, VIObjectType.SC_VMMServer, h.Type);
+                        _creator.AddLinkProperty(ScVmmServerKey, h.Key, VIObjectType.SCVMMServer, h.Type);
 
                         if (!CustomPropertyManager.Is2008)
                         {

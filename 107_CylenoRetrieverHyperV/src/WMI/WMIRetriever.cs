@@ -208,6 +208,14 @@ namespace Cyleno.Retriever.HyperV.WMI
          return host;
       }
 
+      /// <summary>
+      /// A host whose state no cluster reports.
+      /// </summary>
+      public Host GetHost(string hostName, string domainName, string parentKey, string guid)
+      {
+         return GetHost(hostName, domainName, parentKey, guid, null);
+      }
+
       public void RetrieveClusterInventory(string clusterName)
       {
          Reset();
@@ -602,7 +610,7 @@ namespace Cyleno.Retriever.HyperV.WMI
          {
             foreach(var link in _vmToHostDict)
             {
-               _creator.AddLinkProperty(link.Value, link.Key, VIObjectType.vmHost, VIObjectType.virtualMachine);
+               _creator.AddLinkProperty(link.Value, link.Key, VIObjectType.HV_Host, VIObjectType.HV_VirtualMachine);
             }
          }
          catch(Exception ex)

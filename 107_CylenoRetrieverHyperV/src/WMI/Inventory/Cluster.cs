@@ -37,7 +37,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
         public Cluster(string clusterName, string guid, ManagementObject mo, WMIHelper helper, PercentCounter pc)
             : base(mo, helper)
         {
-            _objectType = VIObjectType.VITYPE_CLUSTER;
+            _objectType = VIObjectType.HV_FailoverCluster;
             _clusterName = clusterName;
             _guid = guid;
             _percentCounter = pc;
@@ -205,7 +205,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
             {
                 _properties.Add(VIPropType.VIPROP_GUID, Guid);
             }
-            _properties.Add(VIPropType.VIPROP_NAME, _clusterName);
+            _properties.Add(VIPropType.Name, _clusterName);
             try
             {
                 _properties.Add(VIPropType.VIPROP_CSV_ROOT, _mo.GetStringValue("SharedVolumesRoot"));
@@ -290,7 +290,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
                                 Guid vmId;
                                 // A VmID that is missing or not a GUID is logged with the
                                 // resource's details instead of throwing.
-                                if (Guid.TryParse(properties.GetStringValue("VmID"), out vmId))
+                                if (System.Guid.TryParse(properties.GetStringValue("VmID"), out vmId))
                                 {
                                     _clusterVmGuids.Add(vmId);
                                 }

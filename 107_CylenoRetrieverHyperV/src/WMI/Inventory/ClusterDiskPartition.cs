@@ -22,7 +22,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
         public ClusterDiskPartition(ManagementObject mo, PropertiesRetriever clusterStorage) 
             : base(mo,clusterStorage)
         {
-            _objectType = VIObjectType.VITYPE_HYPERV_LOGICAL_DISK;
+            _objectType = VIObjectType.HV_LogicalDisk;
         }
 
         protected override string getKey()
@@ -77,7 +77,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
                 }
                 // The CSV path is used as the name when there is one, otherwise the partition
                 // Path.
-                _properties.Add(VIPropType.VIPROP_NAME, String.IsNullOrEmpty(path) ? _mo.GetValue("Path") : path);
+                _properties.Add(VIPropType.Name, String.IsNullOrEmpty(path) ? _mo.GetValue("Path") : path);
                 if (_isCsv)
                 {
                     //Calculate cluster shared volume version property

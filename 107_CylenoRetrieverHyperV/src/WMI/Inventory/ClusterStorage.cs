@@ -39,7 +39,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
         public ClusterStorage(ManagementObject mo, PropertiesRetriever cluster) 
             :base(mo,cluster,false)
         {
-            _objectType = VIObjectType.VITYPE_HYPERV_CLUSTER_STORAGE;
+            _objectType = VIObjectType.HV_ClusterDisk;
         }
 
         public List<ClusterDiskPartition> LogicalDisks
@@ -90,7 +90,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
             {
                 throw new Exception("ManagementObject is null");
             }
-            _properties.Add(VIPropType.VIPROP_NAME, _mo.GetValue("Name"));
+            _properties.Add(VIPropType.Name, _mo.GetValue("Name"));
             _properties.Add(VIPropType.VIPROP_ISSHARED, _mo.GetValue("IsClusterSharedVolume"));
             // The partition scan is limited to five minutes. After that, retrieve returns and the
             // task keeps running, so the capacity and partition list may still be incomplete.

@@ -33,7 +33,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
         protected override void retrieve()
         {
             base.retrieve();
-            _properties.Add(VIPropType.VIPROP_NAME, _mo.GetStringValue("Caption"));
+            _properties.Add(VIPropType.Name, _mo.GetStringValue("Caption"));
             _properties.Add(VIPropType.VIPROP_POOL_HEALTH_STATUS, _mo.GetStringValue("HealthStatus"));
             UInt64 totalSize = Convert.ToUInt64(_mo.GetValue("TotalSize"));
             UInt64 usage = Convert.ToUInt64(_mo.GetValue("Usage"));

@@ -23,7 +23,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
         public DiskPartition(ManagementObject mo, PropertiesRetriever parent)
             : base(mo, parent)
         {
-            _objectType = VIObjectType.VITYPE_HYPERV_PARTITION;
+            _objectType = VIObjectType.HV_DiskPartition;
         }
 
         public override WMIInvoker Invoker
@@ -78,7 +78,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
         protected override void retrieve()
         {
             base.retrieve();
-            _properties.Add(VIPropType.VIPROP_NAME, _mo.GetStringValue("Name"));
+            _properties.Add(VIPropType.Name, _mo.GetStringValue("Name"));
             // Capacity is stored here as the raw Size string, not as a number.
             _properties.Add(VIPropType.VIPROP_CAPACITY, _mo.GetStringValue("Size"));
         }

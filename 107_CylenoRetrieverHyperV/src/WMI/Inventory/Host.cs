@@ -39,7 +39,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
             _parentKey = parentKey;
             _name = name;
             _domainName = domainName;
-            _objectType = VIObjectType.HvHost;
+            _objectType = VIObjectType.HV_Host;
             _hostStateFromCluster = hostStateFromCluster;
             _guid = guid;
             _percentCounter = pc;
@@ -538,7 +538,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
             {
                 BaseLog.WriteInfo("Retrieving empty storage controller list for host {0}", _name);
 
-                if (Utilities.ReporterRegistrySettings.SkipRetrievingEmptyStorageControllerList || isHyperVFree)
+                if (global::Utilities.ReporterRegistrySettings.SkipRetrievingEmptyStorageControllerList || isHyperVFree)
                 {
                     BaseLog.WriteWarn("Skipped.");
                 }

@@ -13,7 +13,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
         public LogicalDisk(ManagementObject mo, PropertiesRetriever parent)
             : base(mo, parent)
         {
-            _objectType = VIObjectType.WMIHyperVLogicalDisk;
+            _objectType = VIObjectType.HV_LogicalDisk;
         }
 
         protected override string getKey()
@@ -45,7 +45,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
             base.retrieve();
 
             if (_mo.GetValue("Name") != null)
-                _properties.Add(VIPropType.DevName, _mo.GetValue("Name"));
+                _properties.Add(VIPropType.Name, _mo.GetValue("Name"));
 
             if (_mo.GetValue("Size") != null)
                 _properties.Add(VIPropType.VirtualDiskSpacePropType, _mo.GetValue("Size"));

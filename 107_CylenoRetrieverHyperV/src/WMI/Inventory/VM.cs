@@ -216,7 +216,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
 
         public VM(ManagementObject mo, PropertiesRetriever parent) : base(mo, parent)
         {
-            _objectType = VIObjectType.HvVm;
+            _objectType = VIObjectType.HV_VirtualMachine;
         }
 
         protected override string getKey()

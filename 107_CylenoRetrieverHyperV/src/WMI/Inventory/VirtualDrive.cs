@@ -49,7 +49,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
         public VirtualDrive(ManagementObject mo, PropertiesRetriever virtualMachine)
             : base(mo, virtualMachine)
         {
-            _objectType = VIObjectType.VirtualDrive;
+            _objectType = VIObjectType.HV_VirtualDrive;
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
         /// <param name="virtInvoker">WMI invoker.</param>
         private void retrieveDriveProperties2(WMIInvoker virtInvoker)
         {
-            _properties.Add(VIPropType.VirtualDiskName, _mo.GetStringValue("ElementName"));
+            _properties.Add(VIPropType.Name, _mo.GetStringValue("ElementName"));
             // This path reads AddressOnParent and StorageAllocation objects; types 15, 16 and 17
             // are handled, but size is read only for 17.
             if (ResourceType == 15 ||
@@ -285,7 +285,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
         /// <param name="virtInvoker">WMI invoker.</param>
         private void retrieveDriveProperties(WMIInvoker virtInvoker)
         {
-            _properties.Add(VIPropType.VirtualDiskName, _mo.GetStringValue("ElementName"));
+            _properties.Add(VIPropType.Name, _mo.GetStringValue("ElementName"));
             // This path reads Address and VmStorageExtent objects; types 15, 16 and 22 are
             // handled, with size read only for 22.
             if (ResourceType == 15 || ResourceType == 16 || ResourceType == 22) //HardDisk or Controller

@@ -24,7 +24,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory.Network
 
         public HostNetwork(ManagementObject mo, PropertiesRetriever host) : base (mo, host)
         {
-            _objectType = VIObjectType.HostNetwork;
+            _objectType = VIObjectType.HV_HostNetwork;
         }
 
         /// <summary>
@@ -306,7 +306,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory.Network
             {
                 base.retrieve();
                 _identificationName = _mo.GetStringValue("Name");
-                _properties.Add(VIPropType.ElementName, _mo.GetValue("ElementName"));
+                _properties.Add(VIPropType.Name, _mo.GetValue("ElementName"));
                 if (!isV2)
                 {
                     // Property is not available for WS2012.

@@ -54,7 +54,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory.Network
         {
             // The cast throws when the parent is not a Host.
             _parentHost = (Host)host;
-            _objectType = VIObjectType.HostNetworkAdapter;
+            _objectType = VIObjectType.HV_HostNetworkAdapter;
         }
 
         protected override string getKey()
@@ -73,7 +73,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory.Network
         protected override void retrieve()
         {
             base.retrieve();
-            _properties.Add(VIPropType.ElementName, _mo.GetValue("ElementName"));
+            _properties.Add(VIPropType.Name, _mo.GetValue("ElementName"));
             // Any class other than the external port class is reported as Internal.
             string classValue = (string.Compare(_mo.GetStringValue("__CLASS"), "Msvm_ExternalEthernetPort") == 0) ? "External" : "Internal";
             _properties.Add(VIPropType.HVHostNetCreatingType, classValue);
@@ -180,7 +180,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory.Network
                     ObjectKeyGenerator.GenerateHVHostNetworkKey(
                         ParentHVHost != null ? ParentHVHost.Key : ObjectKeyGenerator.GenerateHVHostKey(this.ServerName),
                         hostNetName);
-                creator.AddLinkProperty(Key, hostNetKey, this.Type, VIObjectType.HostNetwork);
+                creator.AddLinkProperty(Key, hostNetKey, this.Type, VIObjectType.HV_HostNetwork);
             }
         }
     }

@@ -23,7 +23,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory.Network
         public VMNetwork( ManagementObject mo, PropertiesRetriever vm )
             : base( mo, vm )
         {
-            _objectType = VIObjectType.VMNetwork;
+            _objectType = VIObjectType.HV_VMNetwork;
         }
 
         protected override string getKey()
