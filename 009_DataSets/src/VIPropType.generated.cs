@@ -1009,6 +1009,9 @@ namespace DataSets
         /// desktop tools name and no file of the first commit declares. Their stored numbers are unknown:
         /// they take the next free numbers above TYPE_MAX. A name that differs from another only in letter
         /// case has a number of its own, since an alias would change the name that ToString gives the other.
+        /// The Hyper-V retriever (107) reads a virtual drive's HV_VD_Path, HV_VM_GenerationCode and ShortId,
+        /// which its drives write as VirtualDiskParent (the image path), ConnectionType and HardDiskPath (the
+        /// address on the controller): aliases.
         /// </summary>
         AccessMode = 10020,
         ActivePnicOrder = 10021,
@@ -1220,8 +1223,8 @@ namespace DataSets
         HostVswitchOperation = 10210,
         HV_MemberOfCluster = 10211,
         HV_PSVersion = 10212,
-        HV_VD_Path = 10213,
-        HV_VM_GenerationCode = 10214,
+        HV_VD_Path = VirtualDiskParent,
+        HV_VM_GenerationCode = ConnectionType,
         HVHostNetCreatingType = 10215,
         HVOperatingSystemVersion = 10216,
         HVSizeAllocated = 10217,
@@ -1367,7 +1370,7 @@ namespace DataSets
         SendTargetsDiscoverySettable = 10869,
         SerialNumber = 10336,
         ServerName = 10337,
-        ShortId = 10338,
+        ShortId = HardDiskPath,
         Size = 10339,
         SizeInMb = 10340,
         SlpDiscoveryEnabled = 10870,
