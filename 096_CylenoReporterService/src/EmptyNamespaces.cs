@@ -3,3 +3,7 @@
 namespace Cyleno.Reporter.Service.Utils { }
 namespace Cyleno.Reporter.Shared.C7n { }
 namespace Cyleno.Reporter.Shared.Filtering.Extensions { }
+namespace Cyleno.Reporter.Shared.Exceptions.PublicAPI.Localization { }
+namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Entities { }
+namespace Cyleno.Reporter.Shared.Extensions { }
+namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.AzureVms { }

@@ -127,4 +127,10 @@ public partial class CommonSettings
 	public static string WebServerFrameAncestors => NativeMethods.Get(get_common_handle(), WebServerFrameAncestorsDefault);
 
 	public static bool WebServerEnableSwaggerUI => NativeMethods.Get(get_common_handle(), WebServerEnableSwaggerUIDefault);
+
+	/// <summary>
+	/// The reporter's global search (096 GlobalSearchManager) builds its index anew for each request when
+	/// set; by default it keeps one index per user, rebuilt after the changes that clear it.
+	/// </summary>
+	public static bool SEUpdateIndexEachRequest => NativeMethods.Get(get_common_handle(), false);
 }

@@ -11,6 +11,12 @@ namespace Cyleno.Reporter.Entities.Audit
 
         Warning,
 
-        Error
+        Error,
+        /// <summary>
+        /// Other spellings of the members above that 096's report service uses (aliases).
+        /// </summary>
+        success = Success,
+        warning = Warning,
+        failed = Error,
     }
 }

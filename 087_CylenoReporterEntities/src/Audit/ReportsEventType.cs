@@ -17,6 +17,11 @@ namespace Cyleno.Reporter.Entities.Audit
 
         Schedule,
 
-        Export
+        Export,
+        /// <summary>
+        /// A member that 096's report service names and no file declares: its stored number is unknown, so it
+        /// takes the next free number.
+        /// </summary>
+        ReportsGenerationStatus = 7,
     }
 }

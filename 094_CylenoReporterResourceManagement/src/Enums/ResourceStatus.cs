@@ -22,5 +22,15 @@ public enum ResourceStatus
     New = None,
     Failed = Error,
     Pending = 6,
-    Crashed = 7
+    Crashed = 7,
+
+    // The names that 096's web-view generation and report service read: Created is the state before any
+    // collection has run, Awaited and InProcess a collection that is running (callers wait for it),
+    // Completed, Cancelled and Obsolete are Ready, Canceled and Deleted under their spelling.
+    Created = None,
+    Awaited = Collecting,
+    InProcess = Collecting,
+    Completed = Ready,
+    Cancelled = Canceled,
+    Obsolete = Deleted
 }

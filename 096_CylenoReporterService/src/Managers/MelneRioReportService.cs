@@ -711,7 +711,7 @@ namespace Cyleno.Reporter.Service.Managers
                 throw ex;
             }
 
-            throw new InternalErrorException("Failed to export the report \"" + context.Name + "\".", ex: e);
+            throw new InternalErrorException("Failed to export the report \"" + context.Name + "\".", innerException: e);
         }
     }
 }

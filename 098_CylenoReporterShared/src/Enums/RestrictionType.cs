@@ -17,6 +17,12 @@ namespace Cyleno.Reporter.Shared.Enums
         Unknown = 5,
         ExceedsLicenseObjectsLimit = 6,
         NotPresentedInLicense = 7,
-        NotIncludedInLicense = 8
+        NotIncludedInLicense = 8,
+        /// <summary>
+        /// Members that 096's report service names and no file declares: their stored numbers are unknown, so
+        /// they take the next free numbers.
+        /// </summary>
+        LicenseExpired = 9,
+        Export = 10,
     }
 }

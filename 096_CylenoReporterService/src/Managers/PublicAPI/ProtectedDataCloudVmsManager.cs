@@ -20,7 +20,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 
 public class ProtectedDataCloudVmsManager : IProtectedDataCloudVmsManager
 {
-    public async Task<IPage<ProtectedCloudVmInfo>> GetCloudVirtualMachinesAsync(SortAndFindQuery? query = null)
+    public async Task<IPage<ProtectedCloudVmInfo, object>> GetCloudVirtualMachinesAsync(SortAndFindQuery? query = null)
     {
         // A new context per call keeps the manager free of state; AsNoTracking fits because
         // results are only projected and never saved.
@@ -41,7 +41,7 @@ public class ProtectedDataCloudVmsManager : IProtectedDataCloudVmsManager
             .ToPageWithSelectAsync(query);
     }
 
-    public async Task<IPage<ProtectedCloudVmBackupInfo>> GetAllCloudVirtualMachineBackupsAsync(SortAndFindQuery? query = null)
+    public async Task<IPage<ProtectedCloudVmBackupInfo, object>> GetAllCloudVirtualMachineBackupsAsync(SortAndFindQuery? query = null)
     {
         await using var context = new ReporterDbContext();
 
@@ -64,7 +64,7 @@ public class ProtectedDataCloudVmsManager : IProtectedDataCloudVmsManager
             .ToPageWithSelectAsync(query);
     }
 
-    public async Task<IPage<ProtectedCloudVmBackupInfo>> GetCloudVirtualMachineBackupsAsync(
+    public async Task<IPage<ProtectedCloudVmBackupInfo, object>> GetCloudVirtualMachineBackupsAsync(
         Guid cloudVirtualMachineUid, SortAndFindQuery? query = null)
     {
         await using var context = new ReporterDbContext();
@@ -91,7 +91,7 @@ public class ProtectedDataCloudVmsManager : IProtectedDataCloudVmsManager
             .ToPageWithSelectAsync(query);
     }
 
-    public async Task<IPage<ProtectedCloudVmRestorePointInfo>> GetCloudVirtualMachineBackupRestorePointsAsync(
+    public async Task<IPage<ProtectedCloudVmRestorePointInfo, object>> GetCloudVirtualMachineBackupRestorePointsAsync(
         Guid cloudVirtualMachineUid, SortAndFindQuery? query = null)
     {
         await using var context = new ReporterDbContext();
@@ -135,7 +135,7 @@ public class ProtectedDataCloudVmsManager : IProtectedDataCloudVmsManager
         _ => CloudVmBackupType.Undefined
     };
 
-    public async Task<IPage<ProtectedCloudVmInfo2>> GetAllCloudVirtualMachinesAsync2(SortAndFindQuery? query = null)
+    public async Task<IPage<ProtectedCloudVmInfo2, object>> GetAllCloudVirtualMachinesAsync2(SortAndFindQuery? query = null)
     {
         // A fresh Guid per call keys the dynamic table to this request, so concurrent calls each
         // create, read and drop their own copy.
@@ -184,7 +184,7 @@ public class ProtectedDataCloudVmsManager : IProtectedDataCloudVmsManager
     /// Returns a page holding at most the one requested machine, or throws ObjectNotFoundException
     /// when none qualifies.
     /// </summary>
-    public async Task<IPage<ProtectedCloudVmInfo2>> GetCloudVirtualMachineAsync2(Guid cloudVmUid, SortAndFindQuery? query = null)
+    public async Task<IPage<ProtectedCloudVmInfo2, object>> GetCloudVirtualMachineAsync2(Guid cloudVmUid, SortAndFindQuery? query = null)
     {
         var contextUid = Guid.NewGuid();
         await using var context = new ReporterDbContext().SetDynamicContextUid(contextUid);
@@ -245,7 +245,7 @@ public class ProtectedDataCloudVmsManager : IProtectedDataCloudVmsManager
     /// Lists backups of all machines from a per-request dynamic table, limited to servers with a
     /// qualifying licence.
     /// </summary>
-    public async Task<IPage<ProtectedCloudVmBackupInfo2>> GetAllCloudVirtualMachineBackupsAsync2(SortAndFindQuery? query = null)
+    public async Task<IPage<ProtectedCloudVmBackupInfo2, object>> GetAllCloudVirtualMachineBackupsAsync2(SortAndFindQuery? query = null)
     {
         var contextUid = Guid.NewGuid();
         await using var context = new ReporterDbContext().SetDynamicContextUid(contextUid);
@@ -280,7 +280,7 @@ public class ProtectedDataCloudVmsManager : IProtectedDataCloudVmsManager
         }
     }
 
-    public async Task<IPage<ProtectedCloudVmBackupInfo2>> GetCloudVirtualMachineBackupsAsync2(
+    public async Task<IPage<ProtectedCloudVmBackupInfo2, object>> GetCloudVirtualMachineBackupsAsync2(
         Guid cloudVirtualMachineUid, SortAndFindQuery? query = null)
     {
         var contextUid = Guid.NewGuid();
@@ -332,7 +332,7 @@ public class ProtectedDataCloudVmsManager : IProtectedDataCloudVmsManager
     /// Lists restore points for one machine from a per-request dynamic table; an unknown machine
     /// throws not found through the check below.
     /// </summary>
-    public async Task<IPage<ProtectedCloudVmRestorePointInfo2>> GetCloudVirtualMachineBackupRestorePointsAsync2(
+    public async Task<IPage<ProtectedCloudVmRestorePointInfo2, object>> GetCloudVirtualMachineBackupRestorePointsAsync2(
         Guid cloudVirtualMachineUid, SortAndFindQuery? query = null)
     {
         var contextUid = Guid.NewGuid();

@@ -15,6 +15,6 @@ namespace Cyleno.Reporter.Service.Services.WebView
     public class WebViewReportDataContextService : IWebViewReportDataContextService
     {
         public Task<ICollectableResource<WebViewContextDto>> GetOrCreateReportCollectableResource(Guid sessionId, Guid reportTemplateUid, string dataSetName, UserDetailsDto userDetails, bool isSharedReport, IReadOnlyDictionary<string, string> parameters, CancellationToken cancellationToken) => throw new NotSupportedException("not part of this build");
-        public Task<ICollectableResource<WebViewContextDto>> GetReportCollectableResource(int reportTemplateId, Guid sessionId, Guid resourceId, UserDetailsDto userDetails, CancellationToken cancellationToken) => throw new NotSupportedException("not part of this build");
+        public Task<ICollectableResource<WebViewContextDto>> GetReportCollectableResource(Guid reportTemplateId, Guid sessionId, Guid resourceId, UserDetailsDto userDetails, CancellationToken cancellationToken) => throw new NotSupportedException("not part of this build");
     }
 }

@@ -17,7 +17,7 @@ namespace Cyleno.Reporter.Service.Utilities.Interfaces
             string dataSetName, UserDetailsDto userDetails, bool isSharedReport, IReadOnlyDictionary<string, string> parameters,
             CancellationToken cancellationToken);
 
-        Task<ICollectableResource<WebViewContextDto>> GetReportCollectableResource(int reportTemplateId, Guid sessionId, Guid resourceId,
+        Task<ICollectableResource<WebViewContextDto>> GetReportCollectableResource(Guid reportTemplateId, Guid sessionId, Guid resourceId,
             UserDetailsDto userDetails, CancellationToken cancellationToken);
     }
 }

@@ -11,6 +11,10 @@ namespace Cyleno.Reporter.Shared.Infos.GlobalSearch
         Report = 1,
         Dashboard = 2,
         Widget = 3,
-        Folder = 4
+        Folder = 4,
+        /// <summary>
+        /// The name 096's global search gives the report method: it searches report templates and reports.
+        /// </summary>
+        ReportTemplate = Report,
     }
 }

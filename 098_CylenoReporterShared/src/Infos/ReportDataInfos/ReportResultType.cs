@@ -30,6 +30,15 @@ namespace Cyleno.Reporter.Shared.Infos.ReportDataInfos
         InfrastructureMissing = RootObjectIsMissing,
         InsufficientLicensing = LicenceRestricted,
         AccessDenied = WrongUser,
-        SuccessEmpty
+        SuccessEmpty,
+        /// <summary>
+        /// Other spellings of the members above that 096's report service uses (aliases).
+        /// </summary>
+        OK = Ok,
+        OKWithErrors = OkWithWarnings,
+        WeeklyReportHasNoData = NoDataAvailable,
+        WeeklyReportHasNoRootObject = RootObjectIsMissing,
+        LicenseExpired = LicenceRestricted,
+        InsufficientPrivilege = WrongUser,
     }
 }

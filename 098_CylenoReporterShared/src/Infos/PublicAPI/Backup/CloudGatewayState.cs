@@ -11,5 +11,14 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Backup
         Disconnected = 3,
         OutOfDate = 4,
         Warning = 5,
+        /// <summary>
+        /// Members that 096's CloudConnectManager names and no file declares: their stored numbers are unknown, so
+        /// they take the next free numbers.
+        /// </summary>
+        NoConnectionToVbr = 6,
+        Faillback = 7,
+        Degraded = 8,
+        Available = 9,
+        Maintenance = 10,
     }
 }

@@ -9,5 +9,13 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.CloudConnect
         Standalone = 1,
         CloudDirector = 2,
         ActiveDirectory = 3,
+        /// <summary>
+        /// Members that 096's CloudConnectManager names and no file declares: their stored numbers are unknown, so
+        /// they take the next free numbers.
+        /// </summary>
+        Site = 4,
+        Unitrends = 5,
+        Tivoli = 6,
+        CylenoCloudConnect = 7,
     }
 }

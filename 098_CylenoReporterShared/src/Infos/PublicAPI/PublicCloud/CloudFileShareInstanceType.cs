@@ -9,5 +9,12 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.PublicCloud
         EFS = 1,
         Files = 2,
         FSx = 3,
+        /// <summary>
+        /// Other spellings of the members above that 096's managers use (aliases), and a member that no file
+        /// declares: its stored number is unknown, so it takes the next free number.
+        /// </summary>
+        AwsFsr = EFS,
+        AzureFsr = Files,
+        AzureBlob = 4,
     }
 }

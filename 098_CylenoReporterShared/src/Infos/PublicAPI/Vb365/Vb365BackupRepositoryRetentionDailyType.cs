@@ -16,6 +16,10 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Thursday,
         Friday,
         Saturday,
-        Sunday
+        Sunday,
+        /// <summary>
+        /// Other spellings of the members above that 096's managers use (aliases).
+        /// </summary>
+        Undefined = Unknown,
     }
 }

@@ -9,6 +9,10 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Unknown = -1,
         Monthly = 1,
         Daily,
-        Yearly
+        Yearly,
+        /// <summary>
+        /// Other spellings of the members above that 096's managers use (aliases).
+        /// </summary>
+        Undefined = Unknown,
     }
 }

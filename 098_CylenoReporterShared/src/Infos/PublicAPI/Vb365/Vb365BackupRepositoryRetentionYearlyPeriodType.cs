@@ -14,6 +14,10 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Years7,
         Years10,
         Years25,
-        KeepForever
+        KeepForever,
+        /// <summary>
+        /// Other spellings of the members above that 096's managers use (aliases).
+        /// </summary>
+        Undefined = Unknown,
     }
 }

@@ -7,6 +7,10 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         /// </summary>
         Unknown = -1,
         FromManagementServer = 1,
-        Custom = 2
+        Custom = 2,
+        /// <summary>
+        /// Other spellings of the members above that 096's managers use (aliases).
+        /// </summary>
+        Undefined = Unknown,
     }
 }

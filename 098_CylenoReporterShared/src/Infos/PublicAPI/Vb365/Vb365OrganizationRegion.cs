@@ -11,6 +11,10 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Germany,
         China,
         UsDefence,
-        UsGovernment
+        UsGovernment,
+        /// <summary>
+        /// Other spellings of the members above that 096's managers use (aliases).
+        /// </summary>
+        Undefined = Unknown,
     }
 }

@@ -8,6 +8,10 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Unknown = -1,
         Office365 = 1,
         OnPremises,
-        Hybrid
+        Hybrid,
+        /// <summary>
+        /// Other spellings of the members above that 096's managers use (aliases).
+        /// </summary>
+        Undefined = Unknown,
     }
 }

@@ -7,6 +7,10 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         /// </summary>
         Unknown = -1,
         Online = 1,
-        Offline
+        Offline,
+        /// <summary>
+        /// Other spellings of the members above that 096's managers use (aliases).
+        /// </summary>
+        Unavailable = Unknown,
     }
 }
