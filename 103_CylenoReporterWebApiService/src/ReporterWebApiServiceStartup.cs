@@ -95,6 +95,10 @@ namespace Cyleno.Reporter.WebApiService
             {
                // Routes are api/v{version}/..., version-neutral controllers api/...
                options.UseRouteVersionPrefix();
+               // The models' reference properties are optional (Filter, Sort, Select of the paging query, the
+               // search strings): the build annotates them for nullability, which alone must not make them
+               // required.
+               options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true;
                options.Conventions.Add(new Conventions.RouteConvention(new RouteAttribute("api")));
                options.Filters.Add(new LockAccessAttribute());
                options.Filters.Add(new CheckSyncAttribute());

@@ -344,8 +344,8 @@ namespace Cyleno.Reporter.Service.Managers
 			var infrastructures = await _infrastructureServiceCache.GetInfrastructureTypesAsync(cancellationToken);
 			// Only widgets of dashboards the user can read are returned
 
-			var dashboards = await context.Dashboards.AsNoTracking()
-				.Include(d => d.DashboardWidgets).ThenInclude(w => w.Dashboard)
+			var dashboards = await context.Dashboards.AsNoTrackingWithIdentityResolution()
+				.Include(d => d.DashboardWidgets)
 				.Where(d => d.Deleted == null && d.IsBuiltIn == false && (((int?)d.Infrastructure ?? -1) < 0 || d.Infrastructure == InfrastructureType.VBR || infrastructures.Contains(d.Infrastructure.Value)))
 				.ToListAsync(cancellationToken);
 

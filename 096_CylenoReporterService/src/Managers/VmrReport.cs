@@ -17,8 +17,9 @@ namespace Cyleno.Reporter.Service.Managers
     /// An offline report: the inventory under the report's root objects at the last collection session, as
     /// 009's VI data set (objects, properties, connectors, their history and dates, the chains, a summary of
     /// object types per root and the report's options), written as a .vmr file that the report viewer (115,
-    /// through 012's VmrReader) opens. The file is the data set's XML with its schema inline
-    /// (DataSet.WriteXml with XmlWriteMode.WriteSchema, UTF-8); DataSet.ReadXml reads it back.
+    /// through 012's VmrReader) opens. The file is the data set's data as XML, without a schema (DataSet.WriteXml
+    /// with XmlWriteMode.IgnoreSchema, UTF-8): DataSetVi's own tables give its shape, and
+    /// new DataSetVi().ReadXml(path) reads it back.
     /// </summary>
     public class VmrReport
     {
@@ -142,7 +143,7 @@ namespace Cyleno.Reporter.Service.Managers
 
             WriteOptions(ds, roots, sessionStartDate, businessViewEnabled, isFree);
             using var file = new MemoryStream();
-            ds.WriteXml(file, System.Data.XmlWriteMode.WriteSchema);
+            ds.WriteXml(file, System.Data.XmlWriteMode.IgnoreSchema);
             return Result(ReportResultType.OK, sessionId, file.ToArray());
         }
 

@@ -15,8 +15,8 @@ namespace Cyleno.Reporter.Service.Managers
     /// links the object to its parent), the chains of parent and child types that trees follow
     /// (reporter.Chain), the properties' report names and the collection sessions (the data writer's sessions
     /// and the task sessions they belong to). A session id is a data writer session: an object exists at a
-    /// session when it was created in it or before and not deleted by then; an object's name is its Name
-    /// property.
+    /// session when it was created in it or before and not deleted by then (a DeletionID of -1, the column's
+    /// default, or null: not deleted); an object's name is its Name property.
     /// </summary>
     public class VmrReportDataProvider : IVmrReportDataProvider
     {
@@ -76,10 +76,10 @@ namespace Cyleno.Reporter.Service.Managers
                 {
                     Id = o.Id,
                     CreationId = o.CreationId,
-                    DeletionId = o.DeletionId ?? 0,
+                    DeletionId = o.DeletionId ?? -1,
                     ObjectKey = o.ObjectKey,
                     ObjectType = o.TypeId,
-                    Deleted = o.DeletionId != null && o.DeletionId <= sessionId
+                    Deleted = o.DeletionId >= 0 && o.DeletionId <= sessionId
                 })
                 .ToListAsync();
             var properties = (await context.ObjectProperties.AsNoTracking()
@@ -153,7 +153,7 @@ namespace Cyleno.Reporter.Service.Managers
                     .Select(c => new { c.ParentTypeId, c.ChildTypeId }).ToListAsync())
                 .Select(c => (c.ParentTypeId, c.ChildTypeId)).ToHashSet();
             var level = await context.Objects.AsNoTracking()
-                .Where(o => objectKeys.Contains(o.ObjectKey) && o.CreationId <= sessionId && (o.DeletionId == null || o.DeletionId > sessionId))
+                .Where(o => objectKeys.Contains(o.ObjectKey) && o.CreationId <= sessionId && (o.DeletionId == null || o.DeletionId < 0 || o.DeletionId > sessionId))
                 .Select(o => o.Id).ToListAsync();
             var ids = level.ToHashSet();
             while (level.Count > 0)
@@ -175,6 +175,6 @@ namespace Cyleno.Reporter.Service.Managers
 
         private static IQueryable<Entities.Reporter.NotSorted.ObjectProperty> LiveLinks(ReporterDbContext context, int sessionId) =>
             context.ObjectProperties.AsNoTracking()
-                .Where(p => p.ParentId != null && !p.IsDeleted && p.CreationId <= sessionId && p.Object.CreationId <= sessionId && (p.Object.DeletionId == null || p.Object.DeletionId > sessionId));
+                .Where(p => p.ParentId != null && !p.IsDeleted && p.CreationId <= sessionId && p.Object.CreationId <= sessionId && (p.Object.DeletionId == null || p.Object.DeletionId < 0 || p.Object.DeletionId > sessionId));
     }
 }
