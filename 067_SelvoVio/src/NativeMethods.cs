@@ -50,6 +50,12 @@ internal static unsafe class NativeMethods
 
 	internal static bool IsBackupOnlyScalability() => ScalabilityMode == 2;
 
+#if NET48
+	internal static bool IsWindows => Environment.OSVersion.Platform == PlatformID.Win32NT;
+#else
+	internal static bool IsWindows => OperatingSystem.IsWindows();
+#endif
+
 	internal static void ClearCache(SettingsHandle handle)
 	{
 		lock (handle.Cache)
@@ -60,7 +66,12 @@ internal static unsafe class NativeMethods
 
 	internal static void DeleteBuffer(void* buffer)
 	{
+#if NET48
+		// net48 has no NativeMemory; buffers handed here there come from Marshal.AllocHGlobal.
+		Marshal.FreeHGlobal((IntPtr)buffer);
+#else
 		NativeMemory.Free(buffer);
+#endif
 	}
 
 	/// <summary>
@@ -131,7 +142,7 @@ internal static unsafe class NativeMethods
 		};
 		lock (handle.Cache)
 		{
-			if (OperatingSystem.IsWindows())
+			if (IsWindows)
 			{
 				using RegistryKey key = Registry.LocalMachine.CreateSubKey(handle.KeyPath);
 				if (raw == null)
@@ -162,7 +173,7 @@ internal static unsafe class NativeMethods
 
 	private static object ReadRegistry(string keyPath, string valueName)
 	{
-		if (!OperatingSystem.IsWindows())
+		if (!IsWindows)
 		{
 			return null;
 		}

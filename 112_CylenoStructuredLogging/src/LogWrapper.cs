@@ -11,7 +11,7 @@ namespace Cyleno.StructuredLogging
 	/// Logger handed out by <see cref="LogProvider"/>: it asks the provider for its current logger on every
 	/// call and applies the extender to it, so a rebuilt configuration reaches loggers already handed out.
 	/// </summary>
-	internal sealed class LogWrapper : ILogger
+	internal sealed partial class LogWrapper : ILogger
 	{
 		private readonly ILogProvider _provider;
 		private readonly Func<ILogger, ILogger> _logExtender;

@@ -25,7 +25,13 @@ namespace SelvoVio
 		{
 			using Aes aes = Aes.Create();
 			aes.Key = Key.Value;
+#if NET48
+			byte[] plainBytes = Encoding.UTF8.GetBytes(data);
+			using ICryptoTransform encryptor = aes.CreateEncryptor();
+			byte[] cipher = encryptor.TransformFinalBlock(plainBytes, 0, plainBytes.Length);
+#else
 			byte[] cipher = aes.EncryptCbc(Encoding.UTF8.GetBytes(data), aes.IV);
+#endif
 			byte[] result = new byte[aes.IV.Length + cipher.Length];
 			aes.IV.CopyTo(result, 0);
 			cipher.CopyTo(result, aes.IV.Length);
@@ -50,20 +56,42 @@ namespace SelvoVio
 			{
 				throw new CryptographicException("The encrypted value is too short.");
 			}
+#if NET48
+			byte[] iv = new byte[ivLength];
+			Array.Copy(raw, iv, ivLength);
+			aes.IV = iv;
+			using ICryptoTransform decryptor = aes.CreateDecryptor();
+			byte[] plain = decryptor.TransformFinalBlock(raw, ivLength, raw.Length - ivLength);
+#else
 			byte[] plain = aes.DecryptCbc(raw.AsSpan(ivLength), raw.AsSpan(0, ivLength));
+#endif
 			return Encoding.UTF8.GetString(plain);
+		}
+
+		private static byte[] NewKey()
+		{
+#if NET48
+			byte[] key = new byte[32];
+			using (RandomNumberGenerator random = RandomNumberGenerator.Create())
+			{
+				random.GetBytes(key);
+			}
+			return key;
+#else
+			return RandomNumberGenerator.GetBytes(32);
+#endif
 		}
 
 		private static byte[] LoadOrCreateKey()
 		{
-			if (OperatingSystem.IsWindows())
+			if (NativeMethods.IsWindows)
 			{
 				using RegistryKey key = Registry.LocalMachine.CreateSubKey(PrivateKeyPath);
 				if (key.GetValue(KeyValueName) is byte[] stored && stored.Length == 32)
 				{
 					return stored;
 				}
-				byte[] created = RandomNumberGenerator.GetBytes(32);
+				byte[] created = NewKey();
 				key.SetValue(KeyValueName, created, RegistryValueKind.Binary);
 				return created;
 			}
@@ -79,12 +107,17 @@ namespace SelvoVio
 				}
 			}
 			Directory.CreateDirectory(folder);
-			byte[] generated = RandomNumberGenerator.GetBytes(32);
+			byte[] generated = NewKey();
 			try
 			{
 				// CreateNew: when another process made the key first, its key is the one read and used.
+#if NET48
+				using FileStream stream = new FileStream(path, FileMode.CreateNew, FileAccess.Write);
+				stream.Write(generated, 0, generated.Length);
+#else
 				using FileStream stream = new FileStream(path, new FileStreamOptions { Mode = FileMode.CreateNew, Access = FileAccess.Write, UnixCreateMode = UnixFileMode.UserRead | UnixFileMode.UserWrite });
 				stream.Write(generated);
+#endif
 				return generated;
 			}
 			catch (IOException) when (File.Exists(path))

@@ -14,7 +14,7 @@ namespace SelvoVio
         /// <summary>
         /// The helper programs are started from the service's folder; on Windows they are .exe files.
         /// </summary>
-        private static readonly string ExeSuffix = OperatingSystem.IsWindows() ? ".exe" : "";
+        private static readonly string ExeSuffix = NativeMethods.IsWindows ? ".exe" : "";
 
         protected ReporterSettings()
         {

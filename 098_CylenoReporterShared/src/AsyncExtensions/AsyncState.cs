@@ -67,7 +67,13 @@ namespace Cyleno.Reporter.Shared.AsyncExtensions
         {
             lock (_lock)
             {
+#if NET48
+                // net48 has no Task.WaitAsync: a continuation bound to the token ends with the wait, or
+                // is cancelled with the token.
+                return _waiting.Task.ContinueWith(_ => { }, cancel, TaskContinuationOptions.ExecuteSynchronously, TaskScheduler.Default);
+#else
                 return _waiting.Task.WaitAsync(cancel);
+#endif
             }
         }
 
@@ -77,6 +83,16 @@ namespace Cyleno.Reporter.Shared.AsyncExtensions
         /// </summary>
         public async Task<bool> WaitAsync(CancellationToken cancel, int timeoutMs)
         {
+#if NET48
+            Task wait = WaitAsync(cancel);
+            if (await Task.WhenAny(wait, Task.Delay(timeoutMs, cancel)) != wait)
+            {
+                cancel.ThrowIfCancellationRequested();
+                return false;
+            }
+            await wait;
+            return true;
+#else
             try
             {
                 await WaitAsync(cancel).WaitAsync(TimeSpan.FromMilliseconds(timeoutMs), cancel);
@@ -86,6 +102,7 @@ namespace Cyleno.Reporter.Shared.AsyncExtensions
             {
                 return false;
             }
+#endif
         }
     }
 

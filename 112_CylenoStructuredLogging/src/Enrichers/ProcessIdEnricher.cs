@@ -14,7 +14,11 @@ namespace Cyleno.StructuredLogging.Enrichers
 
         public void Enrich(LogEvent logEvent, ILogEventPropertyFactory propertyFactory)
         {
+#if NET48
+            _cachedProperty = _cachedProperty ?? propertyFactory.CreateProperty(ProcessIdPropertyName, System.Diagnostics.Process.GetCurrentProcess().Id);
+#else
             _cachedProperty = _cachedProperty ?? propertyFactory.CreateProperty(ProcessIdPropertyName, Environment.ProcessId);
+#endif
             logEvent.AddPropertyIfAbsent(_cachedProperty);
         }
     }
