@@ -52,7 +52,7 @@ namespace Utilities
         /// logger.
         /// </summary>
         private static volatile object lockObject = new object();
-        private Logger _nLogLogger;
+        private NLog.Logger _nLogLogger;
 
         public static BaseLog DefaultLog
         {
@@ -204,7 +204,7 @@ namespace Utilities
             get { return LogDirAbsPath + Path.DirectorySeparatorChar + FileNamePrefix + ARCHIVE_FILES_NAMING_PATTERN_PART + EXTENSION; }
         }
 
-        public Logger Logger
+        public NLog.Logger Logger
         {
             get
             {
