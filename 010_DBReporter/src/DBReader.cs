@@ -4,7 +4,7 @@ using DBPrivate;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using ViSizeConverter = Utilities.ViSizeConverter;
+using ViSizeConverter = Utilities.VISizeConverter;
 
 namespace DBReporter
 {
@@ -258,7 +258,7 @@ namespace DBReporter
         public static string GetRootObjectKeyForPermissionReport(string nodeObjectKey)
         {
             string vcObjectKey = DBProvider.Common.GetVIObjectKey();
-            string rootKey = (nodeObjectKey != vcObjectKey) ? DBCommon.VIObject.GetVcObjectKeyByObjectKey(nodeObjectKey) : vcObjectKey;
+            string rootKey = (nodeObjectKey != vcObjectKey) ? global::DBCommon.VIObject.GetVcObjectKeyByObjectKey(nodeObjectKey) : vcObjectKey;
             return rootKey;
         }
 
@@ -318,7 +318,7 @@ namespace DBReporter
                     // Adds the business view root so its objects load with the requested roots.
                     lsRootObjectKeys.Add(DBWriter.BusinessViewKey);
 
-                    List<DBObject> objects = DBProvider.Common.GetObjectsFromRootXml((int)RootNameType.ObjectKey, lsRootObjectKeys.ToArray(), sessionId);
+                    List<DBObject> objects = DBProvider.Common.GetObjectsFromRootXml((int)RootNameType.ObjectKey, lsRootObjectKeys.ToArray(), sessionId, true);
 
                     if (objects != null && objects.Count > 0)
                     {
@@ -566,7 +566,7 @@ namespace DBReporter
                 rootObjectsWithBaseLineFolder.AddRange(rootObjectKeys);
                 rootObjectsWithBaseLineFolder.Add(DBWriter.BusinessViewKey);
 
-                List<DBObject> objects = DBProvider.Common.GetObjectsFromRootXml((int)RootNameType.ObjectKey, rootObjectsWithBaseLineFolder.ToArray(), sessionId);
+                List<DBObject> objects = DBProvider.Common.GetObjectsFromRootXml((int)RootNameType.ObjectKey, rootObjectsWithBaseLineFolder.ToArray(), sessionId, true);
                 if (objects != null && objects.Count > 0)
                 {
                     DataSetCreator dsCreator = new DataSetCreator();

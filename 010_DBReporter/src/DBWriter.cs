@@ -7,8 +7,14 @@ namespace DBReporter
     /// DBProvider.ClearFailedSessionData while a failed session is rolled back), so writes never
     /// interleave.
     /// </summary>
-    public class DBWriter
+    public partial class DBWriter
     {
         public static readonly Mutex WriteSyncMutex = new Mutex();
+
+        /// <summary>
+        /// The object key of the business view root (the key generator's business view key: no host
+        /// prefix, the same on every server).
+        /// </summary>
+        public const string BusinessViewKey = "BusinessView";
     }
 }
