@@ -52,8 +52,15 @@ internal static unsafe class NativeMethods
 
 #if NET48
 	internal static bool IsWindows => Environment.OSVersion.Platform == PlatformID.Win32NT;
+
+	/// <summary>
+	/// On net48 the registry is the framework's: Windows' own, or the one Mono keeps in files elsewhere.
+	/// </summary>
+	internal static bool HasRegistry => true;
 #else
 	internal static bool IsWindows => OperatingSystem.IsWindows();
+
+	internal static bool HasRegistry => IsWindows;
 #endif
 
 	internal static void ClearCache(SettingsHandle handle)
@@ -124,6 +131,20 @@ internal static unsafe class NativeMethods
 	}
 
 	/// <summary>
+	/// Stores a setting in the form GetEncrypted reads back; null removes the value.
+	/// </summary>
+	internal static void SetEncrypted(SettingsHandle handle, string value, [CallerMemberName] string name = null)
+	{
+		if (value == null)
+		{
+			Set<string>(handle, null, name);
+			return;
+		}
+		byte[] entropy = (byte[])ReadRegistry(@"SOFTWARE\Cyleno\Cyleno ONE\Private", "Entropy");
+		Set(handle, Convert.ToBase64String(ProtectedData.Protect(Encoding.Unicode.GetBytes(value), entropy, DataProtectionScope.LocalMachine)), name);
+	}
+
+	/// <summary>
 	/// Stores a setting in the form Get reads back (bool as 0/1, time spans as whole counts of their
 	/// unit) and keeps it in the handle's cache; where there is no registry (Linux) the cache alone
 	/// holds it for the process. Null removes the value.
@@ -142,7 +163,7 @@ internal static unsafe class NativeMethods
 		};
 		lock (handle.Cache)
 		{
-			if (IsWindows)
+			if (HasRegistry)
 			{
 				using RegistryKey key = Registry.LocalMachine.CreateSubKey(handle.KeyPath);
 				if (raw == null)
@@ -173,7 +194,7 @@ internal static unsafe class NativeMethods
 
 	private static object ReadRegistry(string keyPath, string valueName)
 	{
-		if (!IsWindows)
+		if (!HasRegistry)
 		{
 			return null;
 		}

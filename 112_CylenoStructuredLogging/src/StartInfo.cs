@@ -41,6 +41,14 @@ namespace Cyleno.StructuredLogging
 			if (!empty) FillInfo();
 		}
 
+		/// <summary>
+		/// The same, with the machine's processor count added when withHardware is set.
+		/// </summary>
+		public StartInfo(bool withHardware, bool empty = false) : this(empty)
+		{
+			if (withHardware) this["Processors"] = Environment.ProcessorCount.ToString(CultureInfo.InvariantCulture);
+		}
+
 		private void FillInfo()
 		{
 			// Any failure not caught by an inner try stops filling and leaves the fields set so

@@ -44,9 +44,9 @@ internal static class Audit
                 return _user;
                 
             var id = WindowsIdentity.GetCurrent();
-            byte[] sid = new byte[id.User!.BinaryLength];
+            byte[] sid = new byte[id.UserSid().BinaryLength];
 
-            id.User.GetBinaryForm(sid, 0);
+            id.UserSid().GetBinaryForm(sid, 0);
             _user = new Audiit.User
             {
                 name = id.Name,

@@ -13,7 +13,7 @@ using MelneRio.SettingsTool.Controls;
 
 namespace MelneRio.SettingsTool;
 
-public static class CommonSettings
+public static partial class CommonSettings
 {
     private static readonly TimeSpan ServiceStopTimeout = TimeSpan.FromMinutes(3);
 

@@ -11,7 +11,7 @@ using Microsoft.Data.SqlClient;
 using Utilities;
 using Cyleno.Backup.SyslogClient;
 using Cyleno.Framework.Basic.Disposal;
-using MelneRio.Audit.Audit;
+using static MelneRio.Audit.Audit;
 using MelneRio.Enums;
 using MelneRio.NetSec;
 using SelvoVio;

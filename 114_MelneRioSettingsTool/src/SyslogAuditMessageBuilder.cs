@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Security.Principal;
 using System.Text;
 using Utilities;
-using MelneRio.Audit.Audit;
+using static MelneRio.Audit.Audit;
 
 namespace MelneRio.SettingsTool
 {

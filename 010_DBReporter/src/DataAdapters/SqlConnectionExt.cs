@@ -21,9 +21,26 @@ namespace DBReporter.DataAdapters
 
         public SqlConnection Connection { get; }
 
+        /// <summary>
+        /// The retries of this connection's open; unset, DBProvider.MaxSqlRetryOnFailureCount.
+        /// </summary>
+        private readonly int? _maxRetryCount;
+
         public SqlConnectionExt(string connectionString)
         {
             Connection = new SqlConnection(connectionString);
+            Connection.InfoMessage += ConnectionInfoMessage;
+            OpenConnection();
+        }
+
+        /// <summary>
+        /// Opens with its own connect timeout (seconds) and number of retries, e.g. (1, 0) for a quick check
+        /// that the server answers.
+        /// </summary>
+        public SqlConnectionExt(string connectionString, int connectTimeout, int maxRetryCount)
+        {
+            _maxRetryCount = maxRetryCount;
+            Connection = new SqlConnection(new SqlConnectionStringBuilder(connectionString) { ConnectTimeout = connectTimeout }.ConnectionString);
             Connection.InfoMessage += ConnectionInfoMessage;
             OpenConnection();
         }
@@ -128,14 +145,15 @@ namespace DBReporter.DataAdapters
                     if (sqlEx.ErrorCode == unchecked((int)0x80131904) && Connection.ConnectionTimeout >= 300)
                         throw; // Connection Time
                                // out set more than 5min, that is big value to retry
-                    if (SharedConstants.SqlErrorCodesForRerun.Contains(sqlEx.Number) && iteration < DBPrivate.DBProvider.MaxSqlRetryOnFailureCount)
+                    int maxRetryCount = _maxRetryCount ?? DBPrivate.DBProvider.MaxSqlRetryOnFailureCount;
+                    if (SharedConstants.SqlErrorCodesForRerun.Contains(sqlEx.Number) && iteration < maxRetryCount)
                     {
-                        TimeSpan delay = GetRetryDelay(iteration, DBPrivate.DBProvider.MaxSqlRetryOnFailureCount);
+                        TimeSpan delay = GetRetryDelay(iteration, maxRetryCount);
 
                         Logger.Warning($"Sql Error: Sleep for {delay}");
                         System.Threading.Thread.Sleep(delay);
 
-                        Logger.Info("Sql attempt {0} of {1}", iteration + 1, DBPrivate.DBProvider.MaxSqlRetryOnFailureCount);
+                        Logger.Info("Sql attempt {0} of {1}", iteration + 1, maxRetryCount);
                     }
                     else
                     {

@@ -43,17 +43,17 @@ public partial class CommonSettings
 	// Current values, under the common key; each falls back to its default (for the database ones,
 	// the Legacy_ value). The password is stored encrypted like Legacy_DatabasePassword.
 
-	public static string DatabaseServer => NativeMethods.Get(get_common_handle(), DatabaseServerDefault);
+	public static string DatabaseServer { get => NativeMethods.Get(get_common_handle(), DatabaseServerDefault); set => NativeMethods.Set(get_common_handle(), value); }
 
-	public static string DatabaseName => NativeMethods.Get(get_common_handle(), DatabaseNameDefault);
+	public static string DatabaseName { get => NativeMethods.Get(get_common_handle(), DatabaseNameDefault); set => NativeMethods.Set(get_common_handle(), value); }
 
-	public static bool DatabaseSqlAuth => NativeMethods.Get(get_common_handle(), DatabaseSqlAuthDefault);
+	public static bool DatabaseSqlAuth { get => NativeMethods.Get(get_common_handle(), DatabaseSqlAuthDefault); set => NativeMethods.Set(get_common_handle(), value); }
 
-	public static string DatabaseLogin => NativeMethods.Get(get_common_handle(), DatabaseLoginDefault);
+	public static string DatabaseLogin { get => NativeMethods.Get(get_common_handle(), DatabaseLoginDefault); set => NativeMethods.Set(get_common_handle(), value); }
 
-	public static string DatabasePassword => NativeMethods.GetEncrypted(get_common_handle(), DatabasePasswordDefault);
+	public static string DatabasePassword { get => NativeMethods.GetEncrypted(get_common_handle(), DatabasePasswordDefault); set => NativeMethods.SetEncrypted(get_common_handle(), value); }
 
-	public static bool SqlServerMultiSubnetFailover => NativeMethods.Get(get_common_handle(), SqlServerMultiSubnetFailoverDefault);
+	public static bool SqlServerMultiSubnetFailover { get => NativeMethods.Get(get_common_handle(), SqlServerMultiSubnetFailoverDefault); set => NativeMethods.Set(get_common_handle(), value); }
 
 	public static int DatabaseConnectionEncryptionMode => NativeMethods.Get(get_common_handle(), DatabaseConnectionEncryptionModeDefault);
 

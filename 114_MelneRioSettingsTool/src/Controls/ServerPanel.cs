@@ -214,7 +214,7 @@ namespace MelneRio.SettingsTool.Controls
 
             try
             {
-                await using (var sqlConn = new SqlConnection(sqlConnectionString))
+                using (var sqlConn = new SqlConnection(sqlConnectionString))
                 {
                     await sqlConn.OpenAsync(cancel);
 
@@ -222,8 +222,8 @@ namespace MelneRio.SettingsTool.Controls
                     {
                         Utilities.BaseLog.WriteInfo($"Object cleanup target: {objectName} ({objectId})");
 
-                        await using (var transaction = sqlConn.BeginTransaction())
-                        await using (var sqlCmd = new SqlCommand("exec reporter.[DeleteObjectFromDB] @objectId", sqlConn, transaction))
+                        using (var transaction = sqlConn.BeginTransaction())
+                        using (var sqlCmd = new SqlCommand("exec reporter.[DeleteObjectFromDB] @objectId", sqlConn, transaction))
                         {
                             sqlCmd.Parameters.AddWithValue("@objectId", objectId);
                             // CommandTimeout is in seconds, so 60000 allows the procedure to run

@@ -101,7 +101,7 @@ namespace MelneRio.SettingsTool.SettingsTracker
         {
             if (_successChanges.Count > 0)
             {
-                Audit.TryReportSettingsChange("Settings have been changed", "SelvoVio Utility", _successChanges, null);
+                MelneRio.SettingsTool.Audit.TryReportSettingsChange("Settings have been changed", "SelvoVio Utility", _successChanges, null);
             }
 
             if (_failedChanges.Count == 0)
@@ -113,7 +113,7 @@ namespace MelneRio.SettingsTool.SettingsTracker
             {
                 var (changes, error) = failedChange;
 
-                Audit.TryReportSettingsChange("Failed to change settings", "SelvoVio Utility", changes, error);
+                MelneRio.SettingsTool.Audit.TryReportSettingsChange("Failed to change settings", "SelvoVio Utility", changes, error);
             }
         }
 

@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using MelneRio.SettingsTool;
+using MelneRio.SettingsTool.Controls;
+using MonitorGrpcStandIn;
+using SelvoVio;
+using Xunit;
+
+namespace Desktop.Tests
+{
+    /// <summary>
+    /// The settings tool (114) under Mono: its services come from the service manager stand-in's file, its
+    /// settings from Mono's registry (values set here are removed again), its log from a folder of its own.
+    /// </summary>
+    [Collection("SettingsTool")]
+    public class SettingsToolTests
+    {
+        private static readonly string Root = Path.Combine(Path.GetTempPath(), "settingstool-tests-" + Guid.NewGuid().ToString("N"));
+
+        static SettingsToolTests()
+        {
+            Directory.CreateDirectory(Root);
+            File.WriteAllText(Path.Combine(Root, "services.txt"), "CylenoDCS Running\nCylenoRSS Stopped\n");
+            Environment.SetEnvironmentVariable("SERVICES_STANDIN_REPOSITORY", Path.Combine(Root, "services.txt"));
+            Utilities.BaseLog.Init("SettingsTool", Path.Combine(Root, "Logs"), false);
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 600 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        private static T Find<T>(Control parent) where T : Control
+            => parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+
+        private static void Set<T>(NativeMethods.SettingsHandle handle, string name, T value) => NativeMethods.Set(handle, value, name);
+
+        [Fact]
+        public void OpensMainWindowWithItsPanels()
+        {
+            using (var form = new SettingsForm(true))
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(3, form.tabControl.TabPages.Count);
+                // The monitoring service is installed (the stand-in lists it); SQL Server cannot be reached.
+                Assert.True(form.serverPanel.Enabled);
+                Assert.False(form.scalabilityPanel.Enabled);
+                Assert.Equal(System.ServiceProcess.ServiceControllerStatus.Running, Find<ManageServiceControl>(form.serverPanel).Status);
+            }
+        }
+
+        [Fact]
+        public void SavesPerformanceCacheSettingAndAuditsIt()
+        {
+            try
+            {
+                using (var form = new SettingsForm(false))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var cache = Find<PerfCacheControl>(form.serverPanel);
+                    cache.cbUseDiskCache.Checked = !MonitorServiceSettings.UseDiskPerfCache;
+                    bool expected = cache.cbUseDiskCache.Checked;
+                    cache.tbCachePath.Text = Path.Combine(Root, "PerfCache");
+                    form.btnSave.PerformClick();
+
+                    NativeMethods.ClearCache(MonitorServiceSettings.get_handle());
+                    Assert.Equal(expected, MonitorServiceSettings.UseDiskPerfCache);
+                    Assert.Equal(Path.Combine(Root, "PerfCache"), MonitorServiceSettings.DiskPerfCachePath);
+                    Assert.Contains("Cyleno ONE Monitoring Service", form.lblStatus.Text);
+                    Assert.Contains(MelneRio.Audit.Audit.Events, e => e.changes != null && e.changes.Any(c => c.name == "Performance.DiskPerfCachePath"));
+                }
+            }
+            finally
+            {
+                Set<object>(MonitorServiceSettings.get_handle(), "UseDiskPerfCache", null);
+                Set<object>(MonitorServiceSettings.get_handle(), "DiskPerfCachePath", null);
+            }
+        }
+
+        [Fact]
+        public void ExportsLogsWithWhatTheMonitorPreparedToZip()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string zip = Path.Combine(Root, "logs.zip");
+            try
+            {
+                Set(MonitorServiceSettings.get_handle(), "GrpcServerHostname", "127.0.0.1");
+                Set(MonitorServiceSettings.get_handle(), "GrpcServerPort", port);
+                Set(MonitorServiceSettings.get_handle(), "GrpcInsecureConnection", true);
+                using (var monitor = new MonitorStandIn(port, Utilities.BaseLog.BaseDirAbsPath))
+                using (var form = new ExportLogsFrm(zip))
+                {
+                    form.Show();
+                    Pump(() => MelneRio.Audit.Audit.Events.Any(e => e.operation == "ExportLogs"));
+                    Assert.Equal(1, monitor.PrepareCount);
+                }
+                Assert.Contains(MelneRio.Audit.Audit.Events, e => e.message == $"Logs have been exported to {zip}");
+                using (var archive = ZipFile.OpenRead(zip))
+                {
+                    Assert.Contains(archive.Entries, e => e.FullName == "MonitorService/MonitorService.log");
+                    Assert.Contains(archive.Entries, e => e.FullName.StartsWith("SettingsTool/"));
+                }
+            }
+            finally
+            {
+                foreach (var name in new[] { "GrpcServerHostname", "GrpcServerPort", "GrpcInsecureConnection" })
+                    Set<object>(MonitorServiceSettings.get_handle(), name, null);
+            }
+        }
+
+        [Fact]
+        public void PicksObjectForCleanupFromTheTree()
+        {
+            using (var form = new SelectObjectForm { ConnectionString = "Data Source=127.0.0.1,1;Connect Timeout=2" })
+            {
+                // The tree is read from SQL Server, which is not here: the reader is set up and the call fails.
+                Assert.ThrowsAny<Exception>(() => form.LoadObjectTree());
+                Assert.Equal("Data Source=127.0.0.1,1;Connect Timeout=2", DBPrivate.DBProvider.ConnectionString);
+
+                var root = new DBCommon.VIObject { ID = 1, Name = "Virtual Infrastructure" };
+                var vcenter = new DBCommon.VIObject { ID = 2, Name = "vc01" };
+                vcenter.Children.Add(new DBCommon.VIObject { ID = 7, Name = "esx07" });
+                root.Children.Add(vcenter);
+                form.Show();
+                form.LoadData(new List<DBCommon.VIObject> { root });
+                form.treeViewObjects.SelectedNode = form.treeViewObjects.Nodes[0].Nodes[0].Nodes[0];
+                form.AcceptButton.PerformClick();
+
+                Assert.Equal(7, form.SelectedObject);
+                Assert.Equal(@"Virtual Infrastructure\vc01\esx07", form.SelectedObjectName);
+            }
+        }
+
+        [Fact]
+        public void SendsSyslogAuditMessageToUdpListener()
+        {
+            using (var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                var handle = SelvoVio.CommonSettings.get_common_handle();
+                try
+                {
+                    Set(handle, "SyslogEnabled", true);
+                    Set(handle, "SyslogServerAddress", "127.0.0.1");
+                    Set(handle, "SyslogServerPort", ((IPEndPoint)udp.Client.LocalEndPoint).Port);
+                    Set(handle, "SyslogActivitiesAudit", true);
+                    var sender = new SysLogSender();
+                    sender.AddAdmingActionMessage(new MelneRio.Audit.Audit.Source { moduleName = "tool", location = "Tests" },
+                        new MelneRio.Audit.Audit.User { name = "root", sid = new byte[] { 1, 1, 0, 0, 0, 0, 0, 5, 18, 0, 0, 0 }, address = "127.0.0.1" },
+                        "Logs have been exported", "ExportLogs");
+
+                    udp.Client.ReceiveTimeout = 10000;
+                    IPEndPoint from = null;
+                    string datagram = Encoding.UTF8.GetString(udp.Receive(ref from));
+                    // Facility 2 (mail), severity notice: priority 21.
+                    Assert.StartsWith("<21>1 ", datagram);
+                    Assert.Contains("SelvoVio_Utility", datagram);
+                    Assert.Contains("user_sid=\"S-1-5-18\" Logs have been exported operation=\"ExportLogs\"", datagram);
+                }
+                finally
+                {
+                    foreach (var name in new[] { "SyslogEnabled", "SyslogServerAddress", "SyslogServerPort", "SyslogActivitiesAudit" })
+                        Set<object>(handle, name, null);
+                }
+            }
+        }
+    }
+}
