@@ -13,6 +13,9 @@ using MonitorGrpcStandIn;
 using SelvoVio;
 using Xunit;
 
+// Mono's Windows Forms keeps one message loop per process well: the desktop tools' tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Desktop.Tests
 {
     /// <summary>
@@ -103,6 +106,8 @@ namespace Desktop.Tests
                 Set(MonitorServiceSettings.get_handle(), "GrpcServerHostname", "127.0.0.1");
                 Set(MonitorServiceSettings.get_handle(), "GrpcServerPort", port);
                 Set(MonitorServiceSettings.get_handle(), "GrpcInsecureConnection", true);
+                // The export reports back on the window's thread, as under Application.Run.
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 using (var monitor = new MonitorStandIn(port, Utilities.BaseLog.BaseDirAbsPath))
                 using (var form = new ExportLogsFrm(zip))
                 {
