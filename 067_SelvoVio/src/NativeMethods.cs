@@ -50,6 +50,19 @@ internal static unsafe class NativeMethods
 
 	internal static bool IsBackupOnlyScalability() => ScalabilityMode == 2;
 
+#if NET48
+	internal static bool IsWindows => Environment.OSVersion.Platform == PlatformID.Win32NT;
+
+	/// <summary>
+	/// On net48 the registry is the framework's: Windows' own, or the one Mono keeps in files elsewhere.
+	/// </summary>
+	internal static bool HasRegistry => true;
+#else
+	internal static bool IsWindows => OperatingSystem.IsWindows();
+
+	internal static bool HasRegistry => IsWindows;
+#endif
+
 	internal static void ClearCache(SettingsHandle handle)
 	{
 		lock (handle.Cache)
@@ -60,7 +73,12 @@ internal static unsafe class NativeMethods
 
 	internal static void DeleteBuffer(void* buffer)
 	{
+#if NET48
+		// net48 has no NativeMemory; buffers handed here there come from Marshal.AllocHGlobal.
+		Marshal.FreeHGlobal((IntPtr)buffer);
+#else
 		NativeMemory.Free(buffer);
+#endif
 	}
 
 	/// <summary>
@@ -113,6 +131,20 @@ internal static unsafe class NativeMethods
 	}
 
 	/// <summary>
+	/// Stores a setting in the form GetEncrypted reads back; null removes the value.
+	/// </summary>
+	internal static void SetEncrypted(SettingsHandle handle, string value, [CallerMemberName] string name = null)
+	{
+		if (value == null)
+		{
+			Set<string>(handle, null, name);
+			return;
+		}
+		byte[] entropy = (byte[])ReadRegistry(@"SOFTWARE\Cyleno\Cyleno ONE\Private", "Entropy");
+		Set(handle, Convert.ToBase64String(ProtectedData.Protect(Encoding.Unicode.GetBytes(value), entropy, DataProtectionScope.LocalMachine)), name);
+	}
+
+	/// <summary>
 	/// Stores a setting in the form Get reads back (bool as 0/1, time spans as whole counts of their
 	/// unit) and keeps it in the handle's cache; where there is no registry (Linux) the cache alone
 	/// holds it for the process. Null removes the value.
@@ -131,7 +163,7 @@ internal static unsafe class NativeMethods
 		};
 		lock (handle.Cache)
 		{
-			if (OperatingSystem.IsWindows())
+			if (HasRegistry)
 			{
 				using RegistryKey key = Registry.LocalMachine.CreateSubKey(handle.KeyPath);
 				if (raw == null)
@@ -162,7 +194,7 @@ internal static unsafe class NativeMethods
 
 	private static object ReadRegistry(string keyPath, string valueName)
 	{
-		if (!OperatingSystem.IsWindows())
+		if (!HasRegistry)
 		{
 			return null;
 		}
