@@ -67,10 +67,15 @@ namespace RemotePerformanceMonitor
 	}
 
 	/// <summary>
-	/// The native counter interface that FindCounter hands back. Its GUID and members are not in the
-	/// tree, so it is declared without them; the bindings only pass it through.
+	/// The native counter interface that FindCounter and an instance's counter collection hand back. Its
+	/// GUID is not in the tree, so it is declared without one, with the members the data loader (058) reads.
 	/// </summary>
 	public interface IPerfCounter
 	{
+		string Name { get; }
+
+		object Value { get; }
+
+		CounterStatuses Status { get; }
 	}
 }

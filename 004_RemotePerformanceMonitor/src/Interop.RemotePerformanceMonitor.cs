@@ -22,7 +22,10 @@ namespace RemotePerformanceMonitor
 		
 		cstat_NotSupported = 3,
 		
-		cstat_InvalidValue = 4
+		cstat_InvalidValue = 4,
+
+		// The name the data loader (058) reads for a counter with data: the same value as cstat_Ok.
+		Successful = cstat_Ok
 	}
 	
 	/// <summary>
@@ -36,7 +39,11 @@ namespace RemotePerformanceMonitor
 		
 		dinrt_ErrorDupNames = 2,
 		
-		dinrt_Continue = 3
+		dinrt_Continue = 3,
+
+		// Duplicate instance names get a count suffix (name#1, name#2...). The type library's number for it is not in
+		// the tree; it takes the next free one.
+		DupInstWithCount = 4
 	}
 	
 	/// <summary>
@@ -64,6 +71,11 @@ namespace RemotePerformanceMonitor
 
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(11)]
 		void Unlock();
+
+		// The collection's size and its items, indexed from 1 (the native type library's DispIds are not in the tree).
+		int Count { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(1)] get; }
+
+		object this[int i_Index] { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; }
 	}
 	
 	/// <summary>
@@ -88,6 +100,12 @@ namespace RemotePerformanceMonitor
 
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(11)]
 		public virtual extern void Unlock();
+
+		[DispId(1)]
+		public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+
+		[DispId(0)]
+		public virtual extern object this[int i_Index] { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Struct)] get; }
 	}
 	
 	/// <summary>
@@ -115,6 +133,8 @@ namespace RemotePerformanceMonitor
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(3)]
 		public virtual extern bool FindCounter([In, ComAliasName("RemotePerformanceMonitor.Rpm_CounterType")] int i_Id, [MarshalAs(UnmanagedType.Interface)] out IPerfCounter o_ppCounter);
+		[DispId(4)]
+		public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; }
 	}
 	
 	/// <summary>
@@ -156,6 +176,11 @@ namespace RemotePerformanceMonitor
 		
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(11)] [return: MarshalAs(UnmanagedType.Interface)]
 		public virtual extern ObjectCollection LockInstances();
+		[DispId(1)]
+		public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+		[DispId(7)]
+		public virtual extern DupInstancesNameResolveTypes DupInstNameResolveType { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
 	}
 	
 	[Guid("40EE711E-7B29-455A-B5F3-44C08551F3E0"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), ComImport()]
@@ -169,6 +194,8 @@ namespace RemotePerformanceMonitor
 
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(3)]
 		bool FindCounter([In, ComAliasName("RemotePerformanceMonitor.Rpm_CounterType")] int i_Id, [MarshalAs(UnmanagedType.Interface)] out IPerfCounter o_ppCounter);
+		// The instance's name (DispId not in the tree).
+		string Name { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(4)] [return: MarshalAs(UnmanagedType.BStr)] get; }
 	}
 	
 	/// <summary>
@@ -197,6 +224,9 @@ namespace RemotePerformanceMonitor
 		
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(11)] [return: MarshalAs(UnmanagedType.Interface)]
 		ObjectCollection LockInstances();
+		new string Name { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(1)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+		new DupInstancesNameResolveTypes DupInstNameResolveType { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(7)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(7)] set; }
 	}
 	
 	/// <summary>
@@ -214,6 +244,11 @@ namespace RemotePerformanceMonitor
 		void AddCounter([In, MarshalAs(UnmanagedType.BStr)] string i_Name);
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(6)]
 		void AddCounters([In, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_BSTR)] string[] i_Names);
+		// The monitored object's name (the category, e.g. "Memory") and how instances of the same name are told apart;
+		// the type library's DispIds for them are not in the tree.
+		string Name { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(1)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+		DupInstancesNameResolveTypes DupInstNameResolveType { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(7)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(7)] set; }
 	}
 	
 	[Guid("5A62617D-88A9-402A-A6EA-7CDCF7C1273F"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), ComImport()]

@@ -163,6 +163,9 @@ namespace RemotePerformanceMonitor {
         [DispId(3)]
         public virtual extern bool FindCounter([In()] [ComAliasName("RemotePerformanceMonitor.Rpm_CounterType")] int i_Id, 
                         [MarshalAs(UnmanagedType.Interface)] out IPerfCounter o_ppCounter);
+
+        [DispId(4)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
     }
     
     #pragma warning restore 108
@@ -220,6 +223,12 @@ namespace RemotePerformanceMonitor {
         [DispId(11)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern ObjectCollection LockInstances();
+
+        [DispId(1)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        [DispId(7)]
+        public virtual extern DupInstancesNameResolveTypes DupInstNameResolveType { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
     
     #pragma warning restore 108
@@ -276,6 +285,12 @@ namespace RemotePerformanceMonitor {
         [DispId(11)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern ObjectCollection LockInstances();
+
+        [DispId(1)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        [DispId(7)]
+        public virtual extern DupInstancesNameResolveTypes DupInstNameResolveType { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
     
     #pragma warning restore 108
@@ -309,6 +324,9 @@ namespace RemotePerformanceMonitor {
         [DispId(3)]
         public virtual extern bool FindCounter([In()] [ComAliasName("RemotePerformanceMonitor.Rpm_CounterType")] int i_Id, 
                         [MarshalAs(UnmanagedType.Interface)] out IPerfCounter o_ppCounter);
+
+        [DispId(4)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
     }
     
     #pragma warning restore 108
