@@ -15,6 +15,9 @@ namespace MelneRio.DataLoader
             NoError = 0,
             Warning = 1,
             Error = 2,
+            // Named by the Hyper-V provider (060) for a host it could not connect to; its stored number is unknown (the
+            // next free one).
+            ConnectionError = 3,
         }
 
         private object m_HostErrorInfoGuard = new object();

@@ -18,7 +18,11 @@ namespace MelneRio.DataProvider.Api
         Running,
         Error,
         Success,
-        Cancelled
+        Cancelled,
+        // The Hyper-V provider's (060) names for a task not yet started, starting and finished.
+        NotStarted = Undefined,
+        Starting = Queued,
+        Finished = Success
     }
 
     /// <summary>

@@ -9,5 +9,7 @@ namespace MelneRio.Enums
         Typical = 0,
         Advanced = 1,
         Backup = 2,
+        // Named by the Hyper-V provider (060); its stored number is unknown (the next free one).
+        OnlyInfrastructureWithoutVmGuestInfo = 3,
     }
 }

@@ -10,13 +10,12 @@ using Xunit;
 
 namespace DataProviders.Tests
 {
+    [Collection("Hyper-V stand-ins")]
     public class PerformanceLoaderTests
     {
-        static PerformanceLoaderTests() =>
-            Environment.SetEnvironmentVariable("RPM_STANDIN_DATA", Path.Combine(AppContext.BaseDirectory, "data", "hyperv-rpm.json"));
-
         private static PerfRetriever.PerfHostInfo HostQuery(string i_Host, params string[] i_Counters)
         {
+            Environment.SetEnvironmentVariable("RPM_STANDIN_DATA", Path.Combine(AppContext.BaseDirectory, "data", "hyperv-rpm.json"));
             var info = new PerfRetriever.PerfHostInfo { HostName = i_Host, MoRef = new MoRef("HvHost", i_Host), Query = new PerfQuery() };
             PerfRetriever.AddQueryCounters(i_Counters.ToDictionary(c => c, c => false), info.Query);
             return info;

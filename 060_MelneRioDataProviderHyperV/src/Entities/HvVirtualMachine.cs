@@ -9,7 +9,7 @@ using MelneRio.DataProvider.Api;
 using MelneRio.DataProvider.Api.EntityInterfaces.HyperV;
 using MelneRio.DataProvider.Api.EntityInterfaces.EvteTo;
 using MelneRio.DataProvider.HyperV.Inventory;
-using Log = MelneRio.DataProvider.Api.Log;
+using Log = MelneRio.DataProvider.HyperV.Log;
 using System.Management;
 using MelneRio.Enums;
 using SelvoVio;

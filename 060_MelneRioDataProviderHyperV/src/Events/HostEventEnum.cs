@@ -346,7 +346,7 @@ namespace MelneRio.DataProvider.HyperV.Events
 
                 int loopTo = messages.Length;
                 for (int i = 0; i < loopTo; i++)
-                    addEvent(xmlItems[i], messages[i], info.First);
+                    addEvent(messages[i], xmlItems[i], info.First);
             }
             catch (COMException ex)
             {
@@ -391,9 +391,6 @@ namespace MelneRio.DataProvider.HyperV.Events
             return (em.EventExcludes.TryGetValue(i_EventSource, out end) && end.Contains(i_EventId));
         }
 
-        /// <summary>
-        /// Callers pass the XML as i_Message and the text as i_Xml; the body parses i_Xml as XML.
-        /// </summary>
         private void addEvent(string i_Message, string i_Xml, Api.IMoRef i_Host)
         {
             try

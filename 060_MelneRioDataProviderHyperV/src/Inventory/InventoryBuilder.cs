@@ -175,7 +175,7 @@ namespace MelneRio.DataProvider.HyperV.Inventory
 
             try
             {
-                Utility.SetThreadName("infr_" + m_Service.Host);
+                DataLoader.Utility.SetThreadName("infr_" + m_Service.Host);
 
                 // Timing should be started before checking "inventory" related caches.
                 using (var timer = new TimerLog($"Building inventory for '{m_Service.Host}'", Log.Instance))
@@ -322,7 +322,7 @@ namespace MelneRio.DataProvider.HyperV.Inventory
         private List<IMoRef> buildClusterInventory(WmiCache i_WmiCache)
         {
             var ssnInvoker = m_Service.Connections.GetInvoker(m_Service.Host, WmiNamespace.CIMV2);
-            var domainName = Utility.GetDomainName(ssnInvoker, m_Service.Host);
+            var domainName = DataLoader.Utility.GetDomainName(ssnInvoker, m_Service.Host);
 
             var osObj = ssnInvoker.InvokeFirst($"{HvConstants.Queries.SELECT_OS}");
             var osCaption = osObj[HvConstants.Properties.CAPTION].ToString();
@@ -384,13 +384,13 @@ namespace MelneRio.DataProvider.HyperV.Inventory
                 var worker = new Thread(() =>
                 {
                     var hostName = node[HvConstants.Properties.NAME].ToString();
-                    Utility.SetThreadName("infr_" + hostName);
+                    DataLoader.Utility.SetThreadName("infr_" + hostName);
 
                     HvHost hvHost = null;
                     string fullDnsName = string.Empty;
                     try
                     {
-                        fullDnsName = m_Service.GetEntityManager().UseRawHostNamesFromCluster ? hostName : Utility.GetHostFullDnsName(domainName, hostName);
+                        fullDnsName = m_Service.GetEntityManager().UseRawHostNamesFromCluster ? hostName : DataLoader.Utility.GetHostFullDnsName(domainName, hostName);
                         hvHost = new HvHost(m_Service, i_WmiCache, fullDnsName, cluster, m_Service.GetEntityManager().PropRetriever);
                         hvHost.ClusterNodeName = hostName;
                         hvHost.Cluster = cluster;

@@ -22,7 +22,7 @@ namespace MelneRio.DataProvider.HyperV.SCVMM
          Invoker = new PSInvoker(i_Init);
          // GetHostName can fill m_Port from the given name. The value stays 0 when no port is
          // found, and callers treat 0 as no port.
-         ServerName = fixIpv6(Utility.GetHostName(i_Servername, ref m_Port));
+         ServerName = fixIpv6(DataLoader.Utility.GetHostName(i_Servername, ref m_Port));
          Creds = i_Creds;
       }
       internal NetworkCredential Creds { get; }

@@ -119,5 +119,14 @@ namespace SelvoVio
         public static int CollectorConnectionQuotaRoot => NativeMethods.Get(get_handle(), CollectorConnectionQuotaRootDefault);
         public static int CollectorConnectionQuotaHost => NativeMethods.Get(get_handle(), CollectorConnectionQuotaHostDefault);
         public static int CollectorResponseLimit => NativeMethods.Get(get_handle(), CollectorResponseLimitDefault);
+
+        // The Hyper-V provider's settings (read by 060).
+        public static bool TryPsDirect => NativeMethods.Get(get_handle(), TryPsDirectDefault);
+        public static bool HvWmiRewindable => NativeMethods.Get(get_handle(), HvWmiRewindableDefault);
+        public static int HvWmiEnumBlockSize => NativeMethods.Get(get_handle(), HvWmiEnumBlockSizeDefault);
+        public static bool CheckHypervRole => NativeMethods.Get(get_handle(), CheckHypervRoleDefault);
+        public static int HypervScvmmGeneralTimeoutMs => NativeMethods.Get(get_handle(), HypervScvmmGeneralTimeoutMsDefault);
+        public static TimeSpanMilliseconds HypervScvmmGetVMMServerTimeoutMs => NativeMethods.Get(get_handle(), HypervScvmmGetVMMServerTimeoutMsDefault);
+        public static TimeSpanSeconds VmGuestUpdateIntervalAdvancedSec => NativeMethods.Get(get_handle(), VmGuestUpdateIntervalAdvancedSecDefault);
     }
 }

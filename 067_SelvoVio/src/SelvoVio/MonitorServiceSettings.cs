@@ -833,5 +833,12 @@ namespace SelvoVio
         #endregion
 
         #endregion
+
+        /// <summary>
+        /// No stored default exists; the Hyper-V provider (060) waits a minute for SCVMM's Get-SCVMMServer, and the
+        /// advanced scalability mode reads guest disks again after four hours (the typical mode after one).
+        /// </summary>
+        public static TimeSpanMilliseconds HypervScvmmGetVMMServerTimeoutMsDefault => new TimeSpanMilliseconds(60000);
+        public static TimeSpanSeconds VmGuestUpdateIntervalAdvancedSecDefault => new TimeSpanSeconds(14400);
     }
 }

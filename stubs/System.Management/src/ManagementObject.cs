@@ -119,6 +119,10 @@ public class ManagementObject : ManagementBaseObject
         return @namespace.Host.FindNamespace(wanted) ??
                throw new ManagementException(ManagementStatus.InvalidNamespace, "GetObject", wanted);
     }
+
+    /// <summary>ASSOCIATORS OF this object through one association class (the form 060's inventory calls).</summary>
+    public ManagementObjectCollection GetRelated(string relatedClass, string relationshipClass) =>
+        GetRelated(relatedClass, relationshipClass, null, null, null, null, false, null);
 }
 
 /// <summary>A class of the repository: its instances, new instances, and static methods through InvokeMethod.</summary>

@@ -1,0 +1,2 @@
+// Service.cs imports this namespace and takes no type from it.
+namespace CylenoNet { }
