@@ -77,6 +77,12 @@ namespace MelneRio.Collector
         Faulted = Fault,
         Disabled = Deactivated,
         Success = Succeeded,
+        // The EvteTo collector's collections (057): not started yet, reading an update, and failed (its names for
+        // Initial and Error); the stored number of GettingUpdate is unknown (the next free one).
+        Not_Started = Initial,
+        GettingUpdate = 44,
+        Fail = Error,
+        Broken = Error,
     }
     /// <summary>
     /// The collector has no Starting, Limping or Stopping states, so collector and collection state
@@ -94,6 +100,8 @@ namespace MelneRio.Collector
         // The names the extended platform collector (049) uses.
         ECollectorStateRunning = Running,
         ECollectorStateStopped = Stopped,
+        // The EvteTo collector's (057) name for a collector not started yet.
+        Not_Started = Initial,
     }
     [ComVisible(true)]
     [Guid("58C96317-6B2C-4375-9F41-38A53EB5591A")]
@@ -183,6 +191,8 @@ namespace MelneRio.Collector
         DeploymentDataCache = 9,
         InfrastructureTask = 10,
         Service = 11,
+        // The EvteTo collector's task pool (057).
+        EDeploymentTarget_TaskPool = TaskPool,
     }
     public enum EInstantiationStatus {
         Undefined = -1,
@@ -414,6 +424,9 @@ namespace MelneRio.Collector
         NotReady = 10,
         Processing = 11,
         Update = 12,
+        // A task whose run was cancelled, named by the EvteTo collector's task pool (057); its stored number is unknown
+        // (the next free one).
+        ETaskState_Canceled = 13,
     }
     [ComVisible(true)]
     [Guid("23F3ACBA-F6C0-4EC5-AEE4-153C05FD3AA5")]

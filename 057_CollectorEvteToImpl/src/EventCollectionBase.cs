@@ -6,7 +6,7 @@ using Collector.EvteTo.Impl.Entities.Inventory.Impl;
 namespace Collector.EvteTo.Impl
 {
     using Log = NLog.Logger;
-    using Collector = MelneRio.Collector;
+    using MelneRio.Collector;
     using Api = MelneRio.DataProvider.Api;
     using Enums = MelneRio.Enums;
 
@@ -117,7 +117,7 @@ namespace Collector.EvteTo.Impl
             return excludedEntities;
         }
 
-        protected Collector.ICompositionRecord createEventRecord(Api.IEvent i_Event)
+        protected ICompositionRecord createEventRecord(Api.IEvent i_Event)
         {
             // Capacity 14 matches the number of fields added below; the field order is the record
             // layout.
@@ -183,7 +183,7 @@ namespace Collector.EvteTo.Impl
                 if (taskInfo != null)
                 {
                     taskType = taskInfo.TaskType;
-                    taskStatus = taskInfo.TaskStatus;
+                    taskStatus = (Enums.EventWithTaskStatus)taskInfo.TaskStatus;
                 }
 
                 fields.Add(m_RecordsFactory.CreateField("TaskType", taskType));
@@ -192,11 +192,11 @@ namespace Collector.EvteTo.Impl
 
             // The record and each field are released once the composition record holds them; only
             // the result goes back to the caller.
-            Collector.IRecord record = (Collector.IRecord)m_RecordsFactory.CreateRecord(Guid.Empty, null, fields.ToArray());
+            IRecord record = (IRecord)m_RecordsFactory.CreateRecord(Guid.Empty, null, fields.ToArray());
 
-            Collector.ICompositionRecord result = (Collector.ICompositionRecord)m_RecordsFactory.CreateCompositionRecord(0, record);
+            ICompositionRecord result = (ICompositionRecord)m_RecordsFactory.CreateCompositionRecord(0, record);
 
-            fields.ForEach(x => ImmutableComObjectDisposer.DisposeComObject(x as Collector.IField));
+            fields.ForEach(x => ImmutableComObjectDisposer.DisposeComObject(x as IField));
             ImmutableComObjectDisposer.DisposeComObject(record);
             return result;
         }

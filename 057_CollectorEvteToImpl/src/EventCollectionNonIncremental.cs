@@ -5,7 +5,7 @@ using CollectorEvteToImmutable;
 namespace Collector.EvteTo.Impl
 {
     using Log = NLog.Logger;
-    using Collector = MelneRio.Collector;
+    using MelneRio.Collector;
     using Api = MelneRio.DataProvider.Api;
 
     /// <summary>
@@ -34,13 +34,13 @@ namespace Collector.EvteTo.Impl
 
         #region Overrides
 
-        protected override Collector.ICompositionSet updateImpl(ConnectionManager.Session i_Session)
+        protected override ICompositionSet updateImpl(ConnectionManager.Session i_Session)
         {
             try
             {
                 // A broken state means the last pass failed, so the event connection is restored
                 // before querying again.
-                if (State == Collector.ECollectionState.Broken)
+                if (State == ECollectionState.Broken)
                 {
                     m_Log.Info("Restoring event connection...");
                     i_Session.Exec(x => { ((Api.IEvtetoService)x).CheckAndRestoreEventConnection(); });
@@ -69,7 +69,7 @@ namespace Collector.EvteTo.Impl
                 CollectorEvteToImmutable.ICompositionSetCreator creator = (CollectorEvteToImmutable.ICompositionSetCreator)m_RecordsFactory.CreateCompositionSet(null, 0);
                 while (enumr.MoveNext())
                 {
-                    Collector.ICompositionRecord record = createEventRecord(enumr.Current);
+                    ICompositionRecord record = createEventRecord(enumr.Current);
                     creator.Add(record);
                     ImmutableComObjectDisposer.DisposeComObject(record);
                 }
@@ -91,7 +91,7 @@ namespace Collector.EvteTo.Impl
         /// <summary>
         /// Properties are loaded only here, then the first regular update runs at once.
         /// </summary>
-        protected override Collector.ICompositionSet initialUpdateImpl(ConnectionManager.Session i_Session)
+        protected override ICompositionSet initialUpdateImpl(ConnectionManager.Session i_Session)
         {
             loadProperties();
 

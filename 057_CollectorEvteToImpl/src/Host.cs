@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace Collector.EvteTo.Impl
 {
-    using Collector = MelneRio.Collector;
+    using MelneRio.Collector;
 
     /// <summary>
     /// Implementation of the ICOM-interface IHost
@@ -12,7 +12,7 @@ namespace Collector.EvteTo.Impl
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     public class Host
-        : Collector.IHost
+        : IHost
     {
         #region Constructors
 
@@ -44,7 +44,7 @@ namespace Collector.EvteTo.Impl
         /// <summary>
         /// The name can be read through the interface but never set; the setter always throws.
         /// </summary>
-        string Collector.IHost.Name
+        string IHost.Name
         {
             get
             {

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace Collector.EvteTo.Impl
 {
-    using Collector = MelneRio.Collector;
+    using MelneRio.Collector;
 
     /// <summary>
     /// Intermediate pool maintains entities.
@@ -15,7 +15,7 @@ namespace Collector.EvteTo.Impl
     [ClassInterface(ClassInterfaceType.None)]
     internal class HostPool
         : PoolBase<Guid, Host>
-        , Collector.IHostPool
+        , IHostPool
     {
         #region Constructor
 
@@ -34,7 +34,7 @@ namespace Collector.EvteTo.Impl
         /// <summary>
         /// Returns the host stored under the id in the base pool.
         /// </summary>
-        Collector.IHost Collector.IHostPool.this[Guid i_Id]
+        IHost IHostPool.this[Guid i_Id]
         {
             get { return this[i_Id]; }
         }
@@ -43,7 +43,7 @@ namespace Collector.EvteTo.Impl
         /// Every default host gets Guid.Empty as its id, so all default hosts share one key in the
         /// pool.
         /// </summary>
-        Collector.IHost Collector.IHostPool.CreateDefault(string i_Name)
+        IHost IHostPool.CreateDefault(string i_Name)
         {
             Host newItem = new Host(Guid.Empty, i_Name);
             return createImpl(newItem.Id, newItem);
@@ -52,7 +52,7 @@ namespace Collector.EvteTo.Impl
         /// <summary>
         /// Each created host gets a fresh Guid as its key, so equal names never share an entry.
         /// </summary>
-        Collector.IHost Collector.IHostPool.Create(string name)
+        IHost IHostPool.Create(string name)
         {
             Host newItem = new Host(System.Guid.NewGuid(), name);
             return createImpl(newItem.Id, newItem);

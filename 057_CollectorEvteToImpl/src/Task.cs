@@ -292,7 +292,7 @@ namespace Collector.EvteTo.Impl
             return name;
         }
 
-        public ITask AddTenant(Host i_Host, User i_User)
+        public MelneRio.Collector.ITask AddTenant(Host i_Host, User i_User)
         {
             // The tenant shares this task's current session. It starts Stopped and signs in only
             // when Run is called.
@@ -300,7 +300,7 @@ namespace Collector.EvteTo.Impl
         }
 
         [ComSourceInterfaces(typeof(ITaskEvents))]
-        public class TenantTask : IProperties, ITask, IDeploymentTarget, IEnumerable
+        public class TenantTask : IProperties, MelneRio.Collector.ITask, IDeploymentTarget, IEnumerable
         {
             /// <summary>
             /// Events are raised in the constructor, before any handler can subscribe, so the first

@@ -27,8 +27,8 @@ namespace MelneRio.DataProvider.Api
                                           String[] i_CategoryFilter, 
                                           String[] i_TypeFilter, 
                                           String[] i_ExcludedTypeFilter, 
-                                          IMoRef[] i_ExludedObjects, int i_PageSize, object i_CancelEventHandle,
-                                          string i_IncludeEventsQuery);
+                                          IMoRef[] i_ExludedObjects, int i_PageSize, object i_CancelEventHandle = null,
+                                          string i_IncludeEventsQuery = null);
 
       /// <summary>
       /// Takes a start time but no end time.

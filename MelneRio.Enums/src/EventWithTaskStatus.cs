@@ -8,5 +8,7 @@ namespace MelneRio.Enums
     {
         Started = 1,
         Completed = 2,
+        // An event with no task (the EvteTo collector, 057); the gRPC contract's Unknown.
+        Unknown = 0,
     }
 }

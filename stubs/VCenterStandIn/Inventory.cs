@@ -54,6 +54,13 @@ namespace VCenterStandIn
 
         public bool IsVCenter => (string)About["apiType"] == "VirtualCenter";
 
+        /// <summary>
+        /// The event manager's events (vim25 Event data objects) and the task manager's tasks (TaskInfo data objects).
+        /// </summary>
+        public JsonArray Events { get; private set; }
+
+        public JsonArray Tasks { get; private set; }
+
         public static Inventory Load(string path)
         {
             var root = JsonNode.Parse(File.ReadAllText(path)).AsObject();
@@ -70,6 +77,8 @@ namespace VCenterStandIn
                 Samples = perf["samples"]?.AsArray() ?? new JsonArray(),
                 Categories = tagging["categories"]?.AsArray() ?? new JsonArray(),
                 Tags = tagging["tags"]?.AsArray() ?? new JsonArray(),
+                Events = root["events"]?.AsArray() ?? new JsonArray(),
+                Tasks = root["tasks"]?.AsArray() ?? new JsonArray(),
             };
             foreach (JsonObject item in root["objects"].AsArray().Cast<JsonObject>())
             {

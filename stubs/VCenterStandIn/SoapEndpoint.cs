@@ -1,4 +1,4 @@
-// Stand-in for vCenter: the vim25 SOAP endpoint (/sdk): service content, login and sessions, current time, the property collector and the performance manager.
+// Stand-in for vCenter: the vim25 SOAP endpoint (/sdk): service content, login and sessions, current time, the property collector, the performance manager and the event and task history collectors.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -18,7 +18,7 @@ namespace VCenterStandIn
         private const string SessionCookie = "vmware_soap_session";
         private const string Soap = "http://schemas.xmlsoap.org/soap/envelope/";
 
-        private sealed class SoapFault : Exception
+        internal sealed class SoapFault : Exception
         {
             public string FaultType { get; }
 
@@ -31,6 +31,7 @@ namespace VCenterStandIn
         private readonly Inventory _inventory;
         private readonly PropertyCollector _collector;
         private readonly Performance _performance;
+        private readonly HistoryCollectors _history;
         private readonly ConcurrentDictionary<string, JsonObject> _sessions = new ConcurrentDictionary<string, JsonObject>();
         private readonly ConcurrentDictionary<string, Queue<FoundObject>> _pendingResults = new ConcurrentDictionary<string, Queue<FoundObject>>();
 
@@ -39,6 +40,7 @@ namespace VCenterStandIn
             _inventory = inventory;
             _collector = new PropertyCollector(inventory);
             _performance = new Performance(inventory);
+            _history = new HistoryCollectors(inventory);
         }
 
         public async Task HandleAsync(HttpContext context)
@@ -132,6 +134,25 @@ namespace VCenterStandIn
                     return;
                 case "QueryPerf":
                     _performance.WriteMetrics(r, call.Elements(V("querySpec")));
+                    return;
+                case "CreateCollectorForEvents":
+                    _history.CreateForEvents(r, call.Element(V("filter")));
+                    return;
+                case "CreateCollectorForTasks":
+                    _history.CreateForTasks(r, call.Element(V("filter")));
+                    return;
+                case "ReadNextEvents":
+                case "ReadNextTasks":
+                    _history.ReadNext(r, call);
+                    return;
+                case "RewindCollector":
+                    _history.Rewind(call);
+                    return;
+                case "SetCollectorPageSize":
+                    _history.SetPageSize(call);
+                    return;
+                case "DestroyCollector":
+                    _history.Destroy(call);
                     return;
             }
             throw new SoapFault("MethodNotFound", $"The method {operation} is not implemented by the vCenter stand-in.");

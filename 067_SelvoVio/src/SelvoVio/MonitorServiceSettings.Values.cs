@@ -128,5 +128,9 @@ namespace SelvoVio
         public static int HypervScvmmGeneralTimeoutMs => NativeMethods.Get(get_handle(), HypervScvmmGeneralTimeoutMsDefault);
         public static TimeSpanMilliseconds HypervScvmmGetVMMServerTimeoutMs => NativeMethods.Get(get_handle(), HypervScvmmGetVMMServerTimeoutMsDefault);
         public static TimeSpanSeconds VmGuestUpdateIntervalAdvancedSec => NativeMethods.Get(get_handle(), VmGuestUpdateIntervalAdvancedSecDefault);
+
+        // The EvteTo collector's settings (read by 057).
+        public static bool VwOutofprocCollector => NativeMethods.Get(get_handle(), VwOutofprocCollectorDefault);
+        public static TimeSpanSeconds MaxTimeDiff => NativeMethods.Get(get_handle(), MaxTimeDiffDefault);
     }
 }

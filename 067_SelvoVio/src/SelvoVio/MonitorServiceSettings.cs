@@ -840,5 +840,10 @@ namespace SelvoVio
         /// </summary>
         public static TimeSpanMilliseconds HypervScvmmGetVMMServerTimeoutMsDefault => new TimeSpanMilliseconds(60000);
         public static TimeSpanSeconds VmGuestUpdateIntervalAdvancedSecDefault => new TimeSpanSeconds(14400);
+        /// <summary>
+        /// No stored default exists; the clock of a vCenter may differ by ten minutes, the vSphere provider's (062) own
+        /// default.
+        /// </summary>
+        public static TimeSpanSeconds MaxTimeDiffDefault => new TimeSpanSeconds(600);
     }
 }
