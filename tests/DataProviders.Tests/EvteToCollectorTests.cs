@@ -31,12 +31,23 @@ namespace DataProviders.Tests
             var sets = new BlockingCollection<ICompositionSet>();
             var collection = i_Task.Deploy(i_Resource);
             foreach (var (name, value) in i_Properties)
-                ((IProperties)collection)[name] = value;
+            {
+                // The performance collection's targets are reported by the target collection it holds.
+                if (name == "__subscribe")
+                    ((IComposition)((IProperties)collection)["__perfTargetCollection"]).Updated += (id, set) => ((BlockingCollection<ICompositionSet>)value).Add(set);
+                else
+                    ((IProperties)collection)[name] = value;
+            }
             ((IComposition)collection).Updated += (id, set) => { if (set != null) sets.Add(set); };
             collection.Run();
             Assert.True(sets.TryTake(out var first, TimeSpan.FromSeconds(30)), i_Resource + " sent nothing");
+            return Records(first);
+        }
+
+        private static System.Collections.Generic.List<ICompositionRecord> Records(ICompositionSet i_Set)
+        {
             var records = new System.Collections.Generic.List<ICompositionRecord>();
-            foreach (ICompositionRecord record in first)
+            foreach (ICompositionRecord record in i_Set)
                 records.Add(record);
             return records;
         }
@@ -68,6 +79,35 @@ namespace DataProviders.Tests
                 Assert.Equal(("warning", "HostSystem", "host-11"), ((string)lostVolume.Field("Category"), (string)lostVolume.Field("EntityMorefType"), (string)lostVolume.Field("EntityMorefValue")));
                 // The task's start and end are events of the task's entity.
                 Assert.All(events.Where(e => (string)e.Field("Type") == "GeneratedFromTaskEvent"), e => Assert.Equal("vm-22", e.Field("EntityMorefValue")));
+            }
+            finally
+            {
+                collector.Stop();
+            }
+        }
+
+        [Fact]
+        public void ReadsCountersAsValuesOfTargetsReportedOnce()
+        {
+            using var server = StandInServer.Start(DataFile);
+            var collector = StartCollector(server);
+            try
+            {
+                var host = collector.HostPool.Create($"127.0.0.1:{server.Port}");
+                var user = collector.UserPool.Create("administrator@vsphere.local", "Stand-in-1");
+                var task = collector.TaskPool.Deploy("vcenter", host.Id, user.Id, ETaskFeature.None);
+                RunAndWait(task, "topology_nonincremental", ("update_interval_ms", 60000));
+
+                var targets = new BlockingCollection<ICompositionSet>();
+                var esx01 = new MelneRio.DataProvider.Api.MoRef("HostSystem", "host-10");
+                var counter = new MelneRio.DataProvider.Api.PerfCounterQuerySpec { CounterId = "cpu.usage.average", MorefType = "HostSystem", TotalOnly = true };
+                var values = RunAndWait(task, "performance", ("currentQuery:Entities", new object[] { esx01 }), ("currentQuery:Counters", new object[] { counter }),
+                    ("update_interval_ms", 60000), ("__subscribe", targets));
+                Assert.True(targets.TryTake(out var targetSet, TimeSpan.FromSeconds(5)));
+                var target = (IRecord)Assert.Single(Records(targetSet)).Value;
+                Assert.Equal(("host-10", "cpu.usage.average"), ((string)target.Field("moref_value"), (string)target.Field("counter")));
+                Assert.NotEmpty(values);
+                Assert.All(values, v => Assert.Equal(target.Field("id"), ((IRecord)v.Value).Field("id")));
             }
             finally
             {
