@@ -833,5 +833,17 @@ namespace SelvoVio
         #endregion
 
         #endregion
+
+        /// <summary>
+        /// No stored default exists; the Hyper-V provider (060) waits a minute for SCVMM's Get-SCVMMServer, and the
+        /// advanced scalability mode reads guest disks again after four hours (the typical mode after one).
+        /// </summary>
+        public static TimeSpanMilliseconds HypervScvmmGetVMMServerTimeoutMsDefault => new TimeSpanMilliseconds(60000);
+        public static TimeSpanSeconds VmGuestUpdateIntervalAdvancedSecDefault => new TimeSpanSeconds(14400);
+        /// <summary>
+        /// No stored default exists; the clock of a vCenter may differ by ten minutes, the vSphere provider's (062) own
+        /// default.
+        /// </summary>
+        public static TimeSpanSeconds MaxTimeDiffDefault => new TimeSpanSeconds(600);
     }
 }
