@@ -100,8 +100,7 @@ public partial class AgentShell: IAgentShell
             services.AddSingleton<IAgentPresenceDetector, AgentPresenceDetector>();
             services.AddSingleton<IVidController, VidController>();
             services.AddSingleton<IRemedyServiceController, RemedyServiceController>();
-            // VbrRuntimeServiceController is out of the build (another version of the runtime service contract, see the
-            // csproj), so GetVbrRuntimeServiceController has no controller to return.
+            services.AddSingleton<IVbrRuntimeServiceController, VbrRuntimeServiceController>();
             services.AddCollectorVcfProxy();
 
             _serviceProvider = services.BuildServiceProvider();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Management;
 using System.Net;
 using System.Threading;
@@ -238,7 +239,8 @@ public sealed class RuntimeServiceManager : IDisposable, IRuntimeServiceManager
 
 		var scope = GetWmiScope(path, credential);
 
-		var actualServicesByType = new Dictionary<RuntimeServiceType, SortedSet<Guid>>();
+		// Types that the backup server's namespace has no class for (jobs, VMs) keep an empty set.
+		var actualServicesByType = _servicesByType.Keys.ToDictionary(type => type, _ => new SortedSet<Guid>());
 		
 		cancellationToken.ThrowIfCancellationRequested();
 		var repositories = actualServicesByType[RuntimeServiceType.Repository] = new();
@@ -340,8 +342,7 @@ public sealed class RuntimeServiceManager : IDisposable, IRuntimeServiceManager
 			//Remove unregistered services
 			foreach (var pair1 in _servicesByType)
 			{
-				// Every enum value must have an entry filled above, or this lookup throws. A new
-				// RuntimeServiceType therefore needs its own discovery block.
+				// Every enum value has an entry above; one with no discovery block keeps no components.
 				var serviceUids   = actualServicesByType[pair1.Key];
 				var servicesByUid = pair1.Value;
 

@@ -17,7 +17,14 @@ public enum RuntimeServiceType
     Proxy = 1,
     TapeProxy = 2,
     CloudGateway = 3,
-    WanAccelerator = 4
+    WanAccelerator = 4,
+    // The names the agent shell's runtime service controller (044) uses: aliases, and the job and VM entities,
+    // which take the next free numbers (the numbers the backup server exchanges for them are not known).
+    BackupRepository = Repository,
+    BackupProxy = Proxy,
+    Tape = TapeProxy,
+    Job = 5,
+    Vm = 6
 }
 
 /// <summary>

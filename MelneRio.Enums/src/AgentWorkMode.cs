@@ -13,5 +13,8 @@ namespace MelneRio.Enums
         // The agent runs as a component of another product's installation; the LogAnalyzer satellite (034) stops its
         // jobs in this mode. Not a value of the gRPC contract.
         Mydomain_OneComponent = 3,
+        // The agent runs dedicated to another product; the shell's runtime service controller (044) leaves the
+        // runtime service satellite alone in this mode. Its stored number is not known: the next free one.
+        Dedicated = 4,
     }
 }

@@ -7,8 +7,10 @@ using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography.X509Certificates;
+using System.Threading;
 using System.Threading.Tasks;
 using MelneRio.Agent.Interface;
 using MelneRio.Agent.Interface.Models;
@@ -16,6 +18,7 @@ using MelneRio.Agent.Security.Certificates.Generators;
 using MelneRio.Agent.Security.Certificates.Storage;
 using MelneRio.Agent.Security.Models;
 using MelneRio.Agent.Shell;
+using MelneRio.Agent.VbrRuntimeService.Interface;
 using MelneRio.Enums;
 using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
@@ -47,7 +50,7 @@ public class AgentHostTests : IDisposable
     [Fact]
     public async Task TheShellStartsTheHost_AnAgentRegistersSendsHeartbeatsAndReceivesItsSatellitePackage()
     {
-        PackTestSatellite(Path.Combine(_root, "HostPackages"));
+        PackSatellite(Path.Combine(_root, "HostPackages"), "TestSatellite", "tests/AgentTestSatellite");
         var shell = StartShell();
         var connected = new TaskCompletionSource<IAgentConnectedArgs>();
         shell.OnAgentConnected += args => connected.TrySetResult(args);
@@ -101,10 +104,47 @@ public class AgentHostTests : IDisposable
         }
     }
 
+    [Fact]
+    public async Task TheRuntimeServiceControllerAnswersTheStatesThatTheAgentsRuntimeServiceSatelliteReads()
+    {
+        PackSatellite(Path.Combine(_root, "HostPackages"), "VbrRuntimeService", "045_MelneRioAgentVbrRuntimeService",
+            Path.Combine(AppContext.BaseDirectory, "wmi-repository.json"));
+        var shell = StartShell("VbrRuntimeService");
+        var satellites = new ConcurrentQueue<(SatelliteId, SatelliteStatusInfo)>();
+        shell.SatelliteStatusChangedEvent += (_, satellite, info) => satellites.Enqueue((satellite, info));
+        var repository = Guid.Parse("aaaaaaaa-0000-0000-0000-000000000001");
+        try
+        {
+            var agentId = Guid.NewGuid();
+            await StartAgentAsync(agentId);
+            var satellite = new SatelliteId(new AgentId(agentId), SatelliteType.VbrRuntimeService);
+            await WaitForAsync(() => satellites.Any(s => s.Item1.Equals(satellite) && s.Item2.Status == SatelliteStatus.Active));
+            var controller = shell.GetVbrRuntimeServiceController();
+            // This agent reports no backup server of version 12, so the controller has left the satellite idle.
+            Assert.Equal(0, controller.GetRuntimeServiceState(agentId, (int)EntityType.Repository, repository));
+
+            // Started as the controller starts it for such a server (through the host's channel to the satellite).
+            var contract = (IVbrRuntimeServiceContract)typeof(AgentShell).GetMethod("GetRemoteContract", BindingFlags.NonPublic | BindingFlags.Instance)!
+                .MakeGenericMethod(typeof(IVbrRuntimeServiceContract)).Invoke(shell, new object[] { new AgentId(agentId), SatelliteType.VbrRuntimeService })!;
+            await contract.EnsureRunningAsync(TimeSpan.FromMilliseconds(200), TimeSpan.FromSeconds(10), CancellationToken.None);
+            await WaitForAsync(() => controller.GetRuntimeServiceState(agentId, (int)EntityType.Tape, Guid.Parse("cccccccc-0000-0000-0000-000000000001")) == 3);
+            Assert.Equal(1, controller.GetRuntimeServiceState(agentId, (int)EntityType.Repository, repository));
+            Assert.Equal(2, controller.GetRuntimeServiceState(agentId, (int)EntityType.Proxy, Guid.Parse("bbbbbbbb-0000-0000-0000-000000000001")));
+            // The backup server's namespace has no class of jobs, and a backup server host is not an entity type of it.
+            Assert.Equal(0, controller.GetRuntimeServiceState(agentId, (int)EntityType.Job, repository));
+            Assert.Throws<ArgumentException>(() => controller.GetRuntimeServiceState(agentId, (int)EntityType.BackupServer, repository));
+        }
+        finally
+        {
+            StopAgents();
+            shell.Stop();
+        }
+    }
+
     /// <summary>
     /// The host's settings as the caller's installation writes them, then the shell as the caller creates it.
     /// </summary>
-    private AgentShell StartShell()
+    private AgentShell StartShell(string packageTypes = "TestSatellite")
     {
         Directory.CreateDirectory(Path.Combine(_root, "HostStorage"));
         File.WriteAllText(SettingsFile, _settings
@@ -112,7 +152,7 @@ public class AgentHostTests : IDisposable
             .Replace("Windows: HostPackages\n    Linux: HostPackages", $"Windows: {_root}/HostPackages\n    Linux: {_root}/HostPackages")
             .Replace("Folders:\n", $"Folders:\n  StorageFolder:\n    Windows: {_root}/HostStorage\n    Linux: {_root}/HostStorage\n")
             .Replace("Windows: Logs\n    Linux: Logs", $"Windows: {_root}/HostLogs\n    Linux: {_root}/HostLogs")
-            .Replace("SyncPackageTypes: [LogAnalyzer, RemedyService, VbrRuntimeService, DataCollectionService]", "SyncPackageTypes: [TestSatellite]")
+            .Replace("SyncPackageTypes: [LogAnalyzer, RemedyService, VbrRuntimeService, DataCollectionService]", $"SyncPackageTypes: [{packageTypes}]")
             .Replace("Port: 2805", $"Port: {_port}")
             .Replace("TaskCheckInterval: 00:00:10", "TaskCheckInterval: 00:00:01"));
         var shell = new AgentShell();
@@ -187,20 +227,23 @@ public class AgentHostTests : IDisposable
     private static extern int kill(int pid, int signal);
 
     /// <summary>
-    /// tests/AgentTestSatellite's program folder with its manifest.xml, zipped as the host keeps satellite packages.
+    /// A satellite's program folder (the project's build, with the given files beside the program) and its
+    /// manifest.xml, zipped as the host keeps satellite packages.
     /// </summary>
-    private static void PackTestSatellite(string folder)
+    private static void PackSatellite(string folder, string type, string project, params string[] files)
     {
-        var build = Build("tests/AgentTestSatellite");
+        var build = Build(project);
         Directory.CreateDirectory(folder);
-        using var zip = ZipFile.Open(Path.Combine(folder, "TestSatellite_1.0.zip"), ZipArchiveMode.Create);
-        zip.CreateEntry("TestSatellite/");
+        using var zip = ZipFile.Open(Path.Combine(folder, $"{type}_1.0.zip"), ZipArchiveMode.Create);
+        zip.CreateEntry($"{type}/");
         foreach (var directory in Directory.GetDirectories(build, "*", SearchOption.AllDirectories))
-            zip.CreateEntry($"TestSatellite/{Path.GetRelativePath(build, directory)}/");
+            zip.CreateEntry($"{type}/{Path.GetRelativePath(build, directory)}/");
         foreach (var file in Directory.GetFiles(build, "*", SearchOption.AllDirectories))
-            zip.CreateEntryFromFile(file, $"TestSatellite/{Path.GetRelativePath(build, file)}");
-        using var manifest = new StreamWriter(zip.CreateEntry("TestSatellite/manifest.xml").Open());
-        manifest.Write($"<Manifest><Type>TestSatellite</Type><Version>1.0</Version><Date>{DateTime.UtcNow:O}</Date></Manifest>");
+            zip.CreateEntryFromFile(file, $"{type}/{Path.GetRelativePath(build, file)}");
+        foreach (var file in files)
+            zip.CreateEntryFromFile(file, $"{type}/{Path.GetFileName(file)}");
+        using var manifest = new StreamWriter(zip.CreateEntry($"{type}/manifest.xml").Open());
+        manifest.Write($"<Manifest><Type>{type}</Type><Version>1.0</Version><Date>{DateTime.UtcNow:O}</Date></Manifest>");
     }
 
     /// <summary>

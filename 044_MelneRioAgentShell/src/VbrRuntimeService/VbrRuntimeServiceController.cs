@@ -26,6 +26,11 @@ namespace MelneRio.Agent.Shell.VbrRuntimeService
 
             agentStatusRepository.SatelliteStatusChangedEvent += (agentId, satelliteId, status) =>
             {
+                // The satellite polls the backup server's components once it is told to: each time the agent's
+                // runtime service satellite becomes active, it gets the settings (EnsureRunningAsync logs its errors).
+                if (satelliteId == new SatelliteId(agentId, VbrRuntimeServicePackage.SatelliteType) &&
+                    status.NewStatus.Status == SatelliteStatus.Active)
+                    _ = EnsureRunningAsync(agentId, CancellationToken.None);
             };
         }
 

@@ -119,5 +119,11 @@ namespace SelvoVio
         public static int CollectorConnectionQuotaRoot => NativeMethods.Get(get_handle(), CollectorConnectionQuotaRootDefault);
         public static int CollectorConnectionQuotaHost => NativeMethods.Get(get_handle(), CollectorConnectionQuotaHostDefault);
         public static int CollectorResponseLimit => NativeMethods.Get(get_handle(), CollectorResponseLimitDefault);
+        // The agent's runtime service satellite: how often it asks the backup server's components for their states,
+        // and how long one request may take (read by 044; the defaults are those the satellite, 045, starts with).
+        public static TimeSpanSeconds OneAgentVbrRsUpdateInterval => NativeMethods.Get(get_handle(), OneAgentVbrRsUpdateIntervalDefault);
+        public static TimeSpanSeconds OneAgentVbrRsStateRequestTimeout => NativeMethods.Get(get_handle(), OneAgentVbrRsStateRequestTimeoutDefault);
+        public static TimeSpanSeconds OneAgentVbrRsUpdateIntervalDefault => new TimeSpanSeconds(60);
+        public static TimeSpanSeconds OneAgentVbrRsStateRequestTimeoutDefault => new TimeSpanSeconds(3600);
     }
 }
