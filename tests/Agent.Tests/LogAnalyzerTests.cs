@@ -59,6 +59,18 @@ public class LogAnalyzerTests : IClassFixture<LogAnalyzerTests.Analysis>
     }
 
     [Fact]
+    public async Task TheMasterAnalysesTheLogsOfItsOwnAgent()
+    {
+        // The master calls the worker contract of its own pier, Agent[master]-LogAnalyzer, which the channel layer
+        // delivers to itself.
+        var (_, result) = await _analysis.AnalyseAsync(_analysis.MasterAgent);
+
+        Assert.Equal(LogsAnalysisFinishStatus.Finished, result.FinishStatus);
+        Assert.Equal(_analysis.MasterAgent, result.LogsAgentId);
+        Assert.Equal((2, 2), (result.LogFilesCount, result.MatchesTotalCount));
+    }
+
+    [Fact]
     public void RepeatsCountOnlyWithinTheMaxDispersionWindow()
     {
         // Three retries within four lines in app.log fire the alarm once, at the third; service.log has three
@@ -76,6 +88,7 @@ public class LogAnalyzerTests : IClassFixture<LogAnalyzerTests.Analysis>
         private readonly StringBuilder _output = new();
         private ChannelHost _host;
         private Process _master;
+        private string _masterSettings;
 
         public AgentId MasterAgent { get; } = new(Guid.NewGuid());
         public AgentId WorkerAgent { get; } = new(Guid.NewGuid());
@@ -110,32 +123,43 @@ public class LogAnalyzerTests : IClassFixture<LogAnalyzerTests.Analysis>
             await _host.StartAsync(CancellationToken.None);
 
             Start(WorkerAgent, $"--LogAnalyzer:LogsFolder={logs}");
-            _master = Start(MasterAgent, $"--LogAnalyzer:SignaturesFolder={Path.Combine(_root, "signatures")}");
+            // The master's own satellites write their logs to the same folder.
+            _masterSettings = $"--LogAnalyzer:SignaturesFolder={Path.Combine(_root, "signatures")} --LogAnalyzer:LogsFolder={logs}";
+            _master = Start(MasterAgent, _masterSettings);
             await RegistrationOfAsync(WorkerAgent);
             MasterContract = (await RegistrationOfAsync(MasterAgent)).GetProxyFor<ILogAnalyzerMasterContract>();
 
-            JobId = MasterContract.StartLogAnalysis(WorkerAgent, new AnalysisJobConfig
+            (JobId, Result) = await AnalyseAsync(WorkerAgent);
+            Matches = MasterContract.GetLogAnalysisMatches2().ValueOrThrow.List;
+        }
+
+        /// <summary>
+        /// Asks the master to analyse the logs of the agent on the master and waits for the result.
+        /// </summary>
+        public async Task<(Guid JobId, LogsAnalysisResult Result)> AnalyseAsync(AgentId agentId)
+        {
+            var jobId = MasterContract.StartLogAnalysis(agentId, new AnalysisJobConfig
             {
                 LogsStartTime = DateTimeOffset.Now.AddDays(-1), Placement = AnalysisPlacement.OnMaster
             }).ValueOrThrow;
             var until = DateTime.UtcNow + Wait;
             JobState state;
-            while ((state = MasterContract.GetJobState(WorkerAgent, JobId).ValueOrThrow).JobStatus is not (JobStatus.Finished or JobStatus.Faulted or JobStatus.Canceled))
+            while ((state = MasterContract.GetJobState(agentId, jobId).ValueOrThrow).JobStatus is not (JobStatus.Finished or JobStatus.Faulted or JobStatus.Canceled))
             {
                 Assert.True(DateTime.UtcNow < until, $"Analysis not finished: {state}\n{Output()}");
                 await Task.Delay(500);
             }
 
-            Result = MasterContract.GetLogAnalysisResult(WorkerAgent, JobId).ValueOrThrow;
-            Matches = MasterContract.GetLogAnalysisMatches2().ValueOrThrow.List;
-            Assert.True(Result != null, $"No result: {state}\n{Output()}");
+            var result = MasterContract.GetLogAnalysisResult(agentId, jobId).ValueOrThrow;
+            Assert.True(result != null, $"No result: {state}\n{Output()}");
+            return (jobId, result);
         }
 
         public async Task RestartMasterAsync()
         {
             _master.Kill(true);
             await _master.WaitForExitAsync();
-            _master = Start(MasterAgent, $"--LogAnalyzer:SignaturesFolder={Path.Combine(_root, "signatures")}");
+            _master = Start(MasterAgent, _masterSettings);
             MasterContract = (await RegistrationOfAsync(MasterAgent, _agent.Registrations[MasterAgent])).GetProxyFor<ILogAnalyzerMasterContract>();
         }
 

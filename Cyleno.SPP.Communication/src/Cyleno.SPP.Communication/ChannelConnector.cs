@@ -94,13 +94,14 @@ public class ChannelConnector : ChannelHostBase
         }
 
         LeaveNode();
+        CloseLoopback();
         session?.Close(null);
     }
 
     internal override ChannelSession ResolveOutgoing(string targetPier)
     {
         if (!string.IsNullOrEmpty(targetPier))
-            return FindRoute(targetPier, null);
+            return base.ResolveOutgoing(targetPier);
         var session = _session;
         return session is { IsClosed: false }
             ? session

@@ -97,6 +97,7 @@ public class ChannelHost : ChannelHostBase
         }
 
         LeaveNode();
+        CloseLoopback();
         foreach (var session in _sessions.Values)
             session.Close(null);
     }
