@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Common;
 using Cyleno.Reporter.Entities.Converters;
@@ -10,6 +11,8 @@ using Cyleno.Reporter.Entities.Reporter.Tasks;
 using Cyleno.Reporter.Entities.Utilities;
 using Cyleno.Reporter.Shared.Enums;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
 using Xunit;
 
 namespace Reporter.Tests;
@@ -43,6 +46,31 @@ public class ReporterEntitiesTests
 		Assert.Equal("EMailSettingsServers", mailServer.GetTableName());
 
 		Assert.Null(model.FindEntityType(typeof(EventLogView))!.FindPrimaryKey());
+	}
+
+	[Fact]
+	public void Migration_chain_generates_its_script_and_creates_the_public_access_tables_before_they_are_altered()
+	{
+		using var context = NewContext();
+		var migrator = context.GetService<IMigrator>();
+		var script = new StringBuilder();
+		string previous = null;
+		// One migration after another, as ReporterMigration.CheckDatabase migrates an empty database.
+		// DefinitionDataSetsMigration reads the stored definitions from the live database while it builds its steps.
+		foreach (var migration in context.Database.GetMigrations())
+		{
+			if (!migration.EndsWith("_DefinitionDataSetsMigration"))
+				script.Append(migrator.GenerateScript(previous, migration));
+			previous = migration;
+		}
+
+		var sql = script.ToString();
+		foreach (var table in new[] { "DashboardPublicAccess", "ReportPublicAccess" })
+		{
+			var created = sql.IndexOf($"CREATE TABLE [reporter].[{table}]", StringComparison.Ordinal);
+			Assert.InRange(created, 0, sql.IndexOf($"ALTER TABLE [reporter].[{table}]", StringComparison.Ordinal));
+		}
+		Assert.Contains("DROP TABLE [reporter].[DashboardPublicAccess]", migrator.GenerateScript("20190603000000_PublicAccess", "20190527153342_DashboardColors"));
 	}
 
 	[Fact]
