@@ -63,8 +63,9 @@ namespace Cyleno.Capture
                 using (var capturer = new Capturer(config))
                 {
                     // Runs Capture on the thread pool so its awaits do not need this STA thread's
-                    // context. Blocking on Result here then cannot deadlock.
-                    var retCode = System.Threading.Tasks.Task.Run(()=> capturer.Capture()).Result;
+                    // context. Blocking on it here then cannot deadlock; GetResult rethrows Capture's own exception
+                    // (not wrapped in an AggregateException), so a BrowserException keeps its return code.
+                    var retCode = System.Threading.Tasks.Task.Run(()=> capturer.Capture()).GetAwaiter().GetResult();
                     Console.WriteLine("Captured: {0}", new Uri(config.Url).AbsolutePath);
                     return (int)retCode;
                 }

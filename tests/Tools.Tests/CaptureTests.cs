@@ -66,6 +66,19 @@ namespace Tools.Tests
             Assert.Equal((int)CaptureRetCodes.ArgumentsError, capture.ExitCode);
         }
 
+        [Fact]
+        public void Main_AgainstAnUnreachableServer_ExitsWithWebserverNotFound()
+        {
+            string output = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            using var capture = Process.Start(new ProcessStartInfo(Program,
+                $"-Url:http://127.0.0.1:{FreePort()}/dashboards/1/headless -Output:{output} -Width:300 -TimeoutSec:60 -NoProxy")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            capture.StandardOutput.ReadToEnd();
+            Assert.True(capture.WaitForExit(90000));
+            Assert.Equal((int)CaptureRetCodes.WebserverNotFound, capture.ExitCode);
+            Assert.False(File.Exists(output));
+        }
+
         private static int BigEndian(byte[] data, int offset) =>
             data[offset] << 24 | data[offset + 1] << 16 | data[offset + 2] << 8 | data[offset + 3];
 
