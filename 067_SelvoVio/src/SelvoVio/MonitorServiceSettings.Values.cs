@@ -132,5 +132,11 @@ namespace SelvoVio
         // The EvteTo collector's settings (read by 057).
         public static bool VwOutofprocCollector => NativeMethods.Get(get_handle(), VwOutofprocCollectorDefault);
         public static TimeSpanSeconds MaxTimeDiff => NativeMethods.Get(get_handle(), MaxTimeDiffDefault);
+        // The agent's runtime service satellite: how often it asks the backup server's components for their states,
+        // and how long one request may take (read by 044; the defaults are those the satellite, 045, starts with).
+        public static TimeSpanSeconds OneAgentVbrRsUpdateInterval => NativeMethods.Get(get_handle(), OneAgentVbrRsUpdateIntervalDefault);
+        public static TimeSpanSeconds OneAgentVbrRsStateRequestTimeout => NativeMethods.Get(get_handle(), OneAgentVbrRsStateRequestTimeoutDefault);
+        public static TimeSpanSeconds OneAgentVbrRsUpdateIntervalDefault => new TimeSpanSeconds(60);
+        public static TimeSpanSeconds OneAgentVbrRsStateRequestTimeoutDefault => new TimeSpanSeconds(3600);
     }
 }
