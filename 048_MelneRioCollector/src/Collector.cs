@@ -59,6 +59,19 @@ public class Collector : ICollector, IDatabaseStorage, IProperties, ICollectorSe
 
     internal Storage.Manager StorageManager { get; private set; }
 
+    /// <summary>
+    /// The Apus runtime of this collector, made and started on first use: its catalog deploys the host pool's
+    /// hosts. It writes its logs where LogSettingsManager says, which the host sets first (021 does).
+    /// </summary>
+    internal Foundation.Apus.Local.Collector ApusCollector => _Apus.Value;
+
+    private readonly Lazy<Foundation.Apus.Local.Collector> _Apus = new(() =>
+    {
+        var apus = new Foundation.Apus.Local.Collector(TaskScheduler.Default);
+        apus.Start().GetAwaiter().GetResult();
+        return apus;
+    });
+
     #region ICollector
 
     public IHostPool HostPool => throw new NotSupportedException();

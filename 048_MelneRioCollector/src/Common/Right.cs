@@ -76,6 +76,20 @@ namespace MelneRio.Collector.Common
             return Collector.Instance.StorageManager;
          }
 
+         /// <summary>
+         /// The collector's Apus runtime (its catalog deploys the hosts) and its storage manager, by the names the
+         /// pools use.
+         /// </summary>
+         protected static Foundation.Apus.Local.Collector ApusCollector
+         {
+            get { return GetCollectorInstance.ApusCollector; }
+         }
+
+         internal static Storage.Manager StorageManager
+         {
+            get { return GetStorageManager(); }
+         }
+
          //=====================================================================================
          protected static TaskScheduler GetScheduler(String name)
          {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using TSmValue = System.Tuple<int, string>;
-using static MelneRio.Collector.Common.Right.GetCollectorInstance;
+using static MelneRio.Collector.Common.Right;
 
 namespace MelneRio.Collector.Flesh
 {

@@ -33,6 +33,17 @@ namespace MelneRio.Collector.Foundation.Apus.Dust
         public abstract CancellationNode CreateBranch();
 
         public abstract bool IsCancellationRequested { get; }
+
+        /// <summary>
+        /// Runs the job on the thread pool under a unit of this node, so cancelling the node cancels the job's token;
+        /// the task ends when the job does.
+        /// </summary>
+        public Task Action(Func<CancellationToken, Task> action) =>
+            Task.Run(async () =>
+            {
+                using var unit = await IssueUnit();
+                await action(unit.Token);
+            });
         
         private interface INode
         {

@@ -607,6 +607,16 @@ namespace MelneRio.Collector.Foundation.Apus.Local
 
         public override Task<IEnumerable<ulong>> Find(Descriptor descriptor) => Find(descriptor, CancellationToken.None);
 
+        /// <summary>
+        /// The id of the instance whose descriptor equals the given one (adding a reference to it), or none.
+        /// </summary>
+        public override async Task<IEnumerable<ulong>> Find(Descriptor descriptor, CancellationToken cancellation)
+        {
+            var instance = await GetInventory().Find(descriptor, cancellation);
+
+            return instance is null ? Array.Empty<ulong>() : new[] { instance.Id };
+        }
+
         #endregion
 
 

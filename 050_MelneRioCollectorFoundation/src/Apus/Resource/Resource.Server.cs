@@ -1007,7 +1007,7 @@ public abstract partial class Server : Resource
         ///     Contains the resource node types below and
         ///     represents the server level.
         /// </summary>
-        public abstract class Type(Server server) : node.Node(server), section.Deploy, section.management.Type<node.Management>
+        public abstract class Type(Server server) : node.Node(server), Source.section.Deploy, section.management.Type<node.Management>
         {
             /// <summary>
             /// Every node from which the chain may stop exposes the same Deploy and
@@ -1033,7 +1033,7 @@ public abstract partial class Server : Resource
         /// Three ways to pick the namespace: a name, a callback that picks a well-known one, or a
         /// selector node that returns the Namespace node.
         /// </summary>
-        public abstract class Management : node.Node, section.Deploy, section.management.Namespace<node.management.Namespace>, section.management.NamesapceStub<node.management.Namespace>, section.management.NamespaceBranch<node.management.NamespaceSelector>
+        public abstract class Management : node.Node, Source.section.Deploy, section.management.Namespace<node.management.Namespace>, section.management.NamesapceStub<node.management.Namespace>, section.management.NamespaceBranch<node.management.NamespaceSelector>
         {
             public abstract Task<Instance.Instance> Deploy();
             public abstract Task<Instance.Instance> Deploy(CancellationToken cancellation);
@@ -1053,7 +1053,7 @@ public abstract partial class Server : Resource
         /// This is reached only through Defaults.Apply(). After it, only deploy and descriptor
         /// calls are available.
         /// </summary>
-        public abstract class Final : node.Node, section.Deploy
+        public abstract class Final : node.Node, Source.section.Deploy
         {
             public abstract Task<Instance.Instance> Deploy();
             public abstract Task<Instance.Instance> Deploy(CancellationToken cancellation);
@@ -1106,7 +1106,7 @@ public abstract partial class Server : Resource
             /// User, Defaults.
             /// </summary>
             public abstract class Namespace(Node node) :
-                Node(node), section.Deploy, section.Host<node.management.Host>
+                Node(node), Source.section.Deploy, section.Host<node.management.Host>
             {
                 public abstract Task<Instance.Instance> Deploy();
                 public abstract Task<Instance.Instance> Deploy(CancellationToken cancellation);
@@ -1131,7 +1131,7 @@ public abstract partial class Server : Resource
             /// remain.
             /// </summary>
             public abstract class Host(Node node) :
-                Node(node), section.Deploy, section.User<Requirements>
+                Node(node), Source.section.Deploy, section.User<Requirements>
             {
                 public abstract Task<Instance.Instance> Deploy();
                 public abstract Task<Instance.Instance> Deploy(CancellationToken cancellation);
@@ -1155,7 +1155,7 @@ public abstract partial class Server : Resource
             /// This is the point where deployment or defaults configuration begins.
             /// </summary>
             public abstract class Requirements(Node node) :
-                Node(node), section.Deploy, section.management.DefaultsBranch<Defaults>
+                Node(node), Source.section.Deploy, section.management.DefaultsBranch<Defaults>
             {
                 public abstract Task<Instance.Instance> Deploy();
                 public abstract Task<Instance.Instance> Deploy(CancellationToken cancellation);

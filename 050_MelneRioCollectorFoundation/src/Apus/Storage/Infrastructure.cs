@@ -322,7 +322,7 @@ namespace MelneRio.Collector.Foundation.Apus.Storage.File.XML
                 });
         }
 
-        protected abstract (String, Type)[] Elements { get; }
+        protected abstract (String Element, Type Type)[] Elements { get; }
 
         public override sealed Boolean IsStarted => _Started;
 
@@ -514,6 +514,48 @@ namespace MelneRio.Collector.Foundation.Apus.Storage.File.XML
         public override sealed Task Stop() =>
             Stop(CancellationToken.None);
 
+        /// <summary>
+        /// Cancels a start under way and forgets the units; Start reads the home folder again.
+        /// </summary>
+        public override sealed Task Stop(CancellationToken cancellation) =>
+            Task.Factory.StartNew(() =>
+            {
+                _Stop.Cancel();
+                _Stop = new CancellationTokenSource();
+
+                lock (_Sync)
+                {
+                    _Units.Clear();
+                }
+
+                _Started = false;
+            }, cancellation, TaskCreationOptions.None, _Scheduler);
+
+        public override Task<ulong> Count =>
+            Task.Factory.StartNew(() => { lock (_Sync) return (ulong)_Units.Count; },
+                                  CancellationToken.None, TaskCreationOptions.None, _Scheduler);
+
+        /// <summary>
+        /// An id that no unit has throws KeyNotFoundException.
+        /// </summary>
+        public override Task<MelneRio.Collector.Foundation.Apus.Storage.Unit> this[ulong id] =>
+            Task.Factory.StartNew(() => { lock (_Sync) return _Units[id]; },
+                                  CancellationToken.None, TaskCreationOptions.None, _Scheduler);
+
+        /// <summary>
+        /// Forgets the unit and deletes its file.
+        /// </summary>
+        public override Task Free(ulong id) =>
+            Task.Factory.StartNew(() =>
+            {
+                lock (_Sync)
+                {
+                    _Units.Remove(id);
+                }
+
+                System.IO.File.Delete(Path.Combine(_Home, $"{id}.xml"));
+            }, CancellationToken.None, TaskCreationOptions.None, _Scheduler);
+
         public override sealed Task<MelneRio.Collector.Foundation.Apus.Storage.Unit> Allocate()
         {
             return Task
@@ -609,6 +651,11 @@ namespace MelneRio.Collector.Foundation.Apus.Storage.File.XML
             }
 
             public Object UnitBody { get; set; }
+
+            // A unit holds no link to its storage, so it cannot write itself; nothing in the build synchronizes one.
+            public override Task<UnitState> Synchronize() => throw new NotSupportedException();
+
+            public override Task<UnitState> Synchronize(CancellationToken cancellation) => throw new NotSupportedException();
         }
 
         protected abstract class Root : Field

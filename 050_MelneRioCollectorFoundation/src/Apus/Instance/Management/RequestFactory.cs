@@ -10,6 +10,49 @@ namespace MelneRio.Collector.Foundation.Apus.Instance.Management;
 /// </summary>
 public class RequestFactory : global::MelneRio.Collector.Foundation.Apus.Instance.RequestFactory
 {
+    private readonly Dictionary<object, object> Parameters_ = new();
+    private readonly HashSet<object> Switches_ = new();
+
+    /// <summary>
+    /// The parameters and switches set so far, by the object that names them.
+    /// </summary>
+    public IReadOnlyDictionary<object, object> Parameters => Parameters_;
+
+    public IReadOnlyCollection<object> Switches => Switches_;
+
+    public override T As<T>() => this as T ?? throw new InvalidCastException();
+
+    /// <summary>
+    /// The indexers record a parameter (a value, a tree or a sequence builder) or a switch and return this factory.
+    /// </summary>
+    public override Apus.Instance.RequestFactory this[object parameter, Func<Tree, Tree> tree] => Set(parameter, tree);
+
+    public override Apus.Instance.RequestFactory this[object parameter, object value] => Set(parameter, value);
+
+    public override Apus.Instance.RequestFactory this[object parameter, Func<Fluent.Sequence, Fluent.Sequence> sequence] => Set(parameter, sequence);
+
+    public override Apus.Instance.RequestFactory this[object @switch]
+    {
+        get
+        {
+            Switches_.Add(@switch);
+            return this;
+        }
+    }
+
+    private RequestFactory Set(object parameter, object value)
+    {
+        Parameters_[parameter] = value;
+        return this;
+    }
+
+    public override Task<Apus.Request> Create() => Create(CancellationToken.None);
+
+    public override Task<Apus.Request> Create(CancellationToken cancellation) => Create(TaskScheduler.Default, cancellation);
+
+    public override Task<Apus.Request> Create(TaskScheduler scheduler, CancellationToken cancellation) =>
+        Task.Factory.StartNew<Apus.Request>(() => new Request(), cancellation, TaskCreationOptions.None, scheduler);
+
     /// <summary>
     /// Entry stage: field definitions by numeric id, then Select starts the field list.
     /// </summary>

@@ -15,7 +15,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
     /// non-canceled claims and by every quota it shares. Planning, granting and revoking run only
     /// inside ProcessClaims, which _processClaimsFlag keeps to one caller at a time.
     /// </summary>
-    internal class Distributor : Apus.Connection.Distributor, IDistributorService
+    internal partial class Distributor : Apus.Connection.Distributor, IDistributorService
     {
         private const int ProcessClaimsDelayMs = 1000 * 60;
         private const int ProcessClaimsForceLagMs = 500;

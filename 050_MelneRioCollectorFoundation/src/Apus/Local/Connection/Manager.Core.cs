@@ -59,7 +59,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
                 _ManagementCore.Value.SetUser(instance as User);
             }
 
-            public override void SetManagementUser(Func<Catalog, IDeployable> deployable)
+            public override void SetManagementUser(Func<Apus.Catalog, IDeployable> deployable)
             {
                 _ManagementUserFunc = deployable;
             }
@@ -74,7 +74,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
                 _ManagementCore.Value.SetHost(instance as Host);
             }
 
-            public override void SetManagementHost(Func<Catalog, IDeployable> deployable)
+            public override void SetManagementHost(Func<Apus.Catalog, IDeployable> deployable)
             {
                 _ManagementHostFunc = deployable;
             }
@@ -240,14 +240,29 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
             }
             #endregion
 
+            /// <summary>
+            /// The namespace (CIMv2 when none was set) and the ids of the host and the user: the instance given,
+            /// else the id given, else the catalog resource given, deployed now.
+            /// </summary>
+            internal async System.Threading.Tasks.Task<(string Namespace, ulong Host, ulong User)> Resolve(Apus.Catalog catalog, System.Threading.CancellationToken cancellation)
+            {
+                async System.Threading.Tasks.Task<ulong> Id(Apus.Instance.Instance instance, ulong? id, Func<Apus.Catalog, IDeployable> deployable) =>
+                    instance?.Id ?? id ?? (await deployable(catalog).Deploy(cancellation)).Id;
+
+                var core = _ManagementCore.Value;
+                return (core.Namespace ?? _CIMv2,
+                        await Id(core.Host, _ManagementHostId, _ManagementHostFunc),
+                        await Id(core.User, _ManagementUserId, _ManagementUserFunc));
+            }
+
             #region Private
             private const string _CIMv2 = @"root\cimv2";
             private const string _CylenoBS = @"root\CylenoBS";
             private const string _CylenoEM = @"root\CylenoEM";
             private ulong? _ManagementHostId;
-            private Func<Catalog, IDeployable> _ManagementHostFunc;
+            private Func<Apus.Catalog, IDeployable> _ManagementHostFunc;
             private ulong? _ManagementUserId;
-            private Func<Catalog, IDeployable> _ManagementUserFunc;
+            private Func<Apus.Catalog, IDeployable> _ManagementUserFunc;
             /// <summary>
             /// Lazy&lt;T&gt; with no factory uses the type's parameterless constructor. Creation is
             /// thread-safe by default.

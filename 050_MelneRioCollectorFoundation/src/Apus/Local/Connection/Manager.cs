@@ -246,6 +246,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
                         }
                     }
 
+                    lock (_Dispensers) _Dispensers[DispenserId] = dispenser;
+
                     return dispenser;
                 }, CancellationToken.None,
                    TaskCreationOptions.None, _Collector.Scheduler)
@@ -324,6 +326,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
                         }
                     }
 
+                    lock (_Dispensers) _Dispensers[DispenserId] = dispenser;
+
                     return dispenser;
                 }, cancellation, TaskCreationOptions.None, _Collector.Scheduler)
                 .Unwrap();
@@ -383,12 +387,14 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
         public override Guid Origin => _Origin;
         private readonly Guid _Origin;
 
-        public override Apus.Resource.Resource.Descriptor Descriptor { get; }
+        public override Apus.Descriptor Descriptor { get; }
 
-        public override Task<Apus.Resource.Resource.Descriptor> CreateDescriptor()
+        public override Task<Apus.Descriptor> CreateDescriptor()
         {
             return CreateDescriptor(CancellationToken.None);
         }
+
+        public override Task<Apus.Descriptor> CreateDescriptor(CancellationToken cancellation) => Task.FromResult(Descriptor);
 
         public override nType Priority(Apus.Connection.Priority priority)
         {
@@ -430,6 +436,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
             try
             {
                 (await _Distributor.Task).ReleaseDispenser(id);
+                lock (_Dispensers) _Dispensers.Remove(id);
 
                 await Task.Factory
                     .StartNew(() => Free_.Push(id), CancellationToken.None, TaskCreationOptions.None, _Collector.Scheduler);

@@ -77,7 +77,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
                 return this;
             }
 
-            nUser sHost<nUser>.Host(Func<Catalog, Apus.Resource.Resource> resource)
+            nUser sHost<nUser>.Host(Func<Apus.Catalog, Apus.Resource.Resource> resource)
             {
                 Host_ = resource.Invoke(Manager_._Catalog);
                 return this;
@@ -95,7 +95,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
                 return this;
             }
 
-            sCreate sUser<sCreate>.User(Func<Catalog, Apus.Resource.Resource> resource)
+            sCreate sUser<sCreate>.User(Func<Apus.Catalog, Apus.Resource.Resource> resource)
             {
                 User_ = resource.Invoke(Manager_._Catalog);
                 return this;

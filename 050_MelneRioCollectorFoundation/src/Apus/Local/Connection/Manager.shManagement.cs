@@ -92,7 +92,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
             /// Only this overload sets Host_. Create dereferences Host_ (and likewise User_), so
             /// the resource overloads are the ones that reach Create with both set.
             /// </summary>
-            nRemote sHost<nRemote>.Host(Func<Catalog, Apus.Resource.Resource> resource)
+            nRemote sHost<nRemote>.Host(Func<Apus.Catalog, Apus.Resource.Resource> resource)
             {
                 Host_ = resource.Invoke(Manager_._Catalog);
                 return this;
@@ -110,7 +110,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
                 return this;
             }
 
-            nNamespace sUser<nNamespace>.User(Func<Catalog, Apus.Resource.Resource> resource)
+            nNamespace sUser<nNamespace>.User(Func<Apus.Catalog, Apus.Resource.Resource> resource)
             {
                 User_ = resource.Invoke(Manager_._Catalog);
                 return this;

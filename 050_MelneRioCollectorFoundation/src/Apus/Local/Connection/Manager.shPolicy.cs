@@ -131,6 +131,30 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
             }
             #endregion
 
+            #region Host and User by instance or resource
+            // A host or user scope is named after the host or user; a catalog resource is deployed (blocking) to
+            // learn it.
+            private string NameOf(System.Func<Apus.Catalog, Apus.Resource.Resource> resource) =>
+                NameOf(resource(_manager._Catalog).Deploy().Result);
+
+            private static string NameOf(Apus.Instance.Instance instance) =>
+                instance is Apus.Instance.User user ? user.Name : ((Apus.Instance.Host)instance).Name;
+
+            nCommonQuotaApply sPolicy<nCommonQuotaApply, nManagementPolicyApply>.Quota() => SetQuotaNode("@root");
+
+            nHostPolicy sManagementPolicy<nManagementQuota, nHostPolicy>.Host(Apus.Instance.Instance instance) => SetScopeNode(NameOf(instance));
+            nHostPolicy sManagementPolicy<nManagementQuota, nHostPolicy>.Host(System.Func<Apus.Catalog, Apus.Resource.Resource> resource) => SetScopeNode(NameOf(resource));
+            nHostPolicyApply sManagementPolicy<nManagementQuotaApply, nHostPolicyApply>.Host(Apus.Instance.Instance instance) => SetScopeNode(NameOf(instance));
+            nHostPolicyApply sManagementPolicy<nManagementQuotaApply, nHostPolicyApply>.Host(System.Func<Apus.Catalog, Apus.Resource.Resource> resource) => SetScopeNode(NameOf(resource));
+
+            nUserPolicy sHostPolicy<nHostQuota, nUserPolicy>.User(ulong id) => SetScopeNode((_manager as IManagerService).GetUser(id).Name);
+            nUserPolicy sHostPolicy<nHostQuota, nUserPolicy>.User(Apus.Instance.Instance instance) => SetScopeNode(NameOf(instance));
+            nUserPolicy sHostPolicy<nHostQuota, nUserPolicy>.User(System.Func<Apus.Catalog, Apus.Resource.Resource> resource) => SetScopeNode(NameOf(resource));
+            nUserPolicyApply sHostPolicy<nHostQuotaApply, nUserPolicyApply>.User(ulong id) => SetScopeNode((_manager as IManagerService).GetUser(id).Name);
+            nUserPolicyApply sHostPolicy<nHostQuotaApply, nUserPolicyApply>.User(Apus.Instance.Instance instance) => SetScopeNode(NameOf(instance));
+            nUserPolicyApply sHostPolicy<nHostQuotaApply, nUserPolicyApply>.User(System.Func<Apus.Catalog, Apus.Resource.Resource> resource) => SetScopeNode(NameOf(resource));
+            #endregion
+
             #region Apply
             Task sApply.Apply()
             {

@@ -74,6 +74,48 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
                 return Policy;
             }
 
+
+            // The value recorded under the current key, or null where none is.
+            private Manager.shPolicy GetValue(out uint? value)
+            {
+                value = _quotas.TryGetValue(_node.QuotaName, out var quota) ? quota : null;
+                return Policy;
+            }
+
+            #endregion
+
+            #region Get, Reset, Default
+            nCommonPolicy sQuotaAccess<nCommonPolicyApply, nCommonPolicy>.Get(out uint? value) => GetValue(out value);
+            nCommonPolicyApply sQuotaAccess<nCommonPolicyApply, nCommonPolicyApply>.Get(out uint? value) => GetValue(out value);
+            nCommonPolicyApply sQuotaDefault<nCommonPolicyApply, nCommonQuotaDefault>.Reset() => SetValue(null);
+            nCommonPolicyApply sQuotaDefault<nCommonPolicyApply, nCommonQuotaDefaultApply>.Reset() => SetValue(null);
+            // The default quota of the scope is set and read under the scope's key, as the quota itself.
+            nCommonQuotaDefault sQuotaDefault<nCommonPolicyApply, nCommonQuotaDefault>.Default() => this;
+            nCommonQuotaDefaultApply sQuotaDefault<nCommonPolicyApply, nCommonQuotaDefaultApply>.Default() => this;
+
+            nManagementPolicy sQuotaAccess<nManagementPolicyApply, nManagementPolicy>.Get(out uint? value) => GetValue(out value);
+            nManagementPolicyApply sQuotaAccess<nManagementPolicyApply, nManagementPolicyApply>.Get(out uint? value) => GetValue(out value);
+            nManagementPolicyApply sQuotaDefault<nManagementPolicyApply, nManagementQuotaDefault>.Reset() => SetValue(null);
+            nManagementPolicyApply sQuotaDefault<nManagementPolicyApply, nManagementQuotaDefaultApply>.Reset() => SetValue(null);
+            // The default quota of the scope is set and read under the scope's key, as the quota itself.
+            nManagementQuotaDefault sQuotaDefault<nManagementPolicyApply, nManagementQuotaDefault>.Default() => this;
+            nManagementQuotaDefaultApply sQuotaDefault<nManagementPolicyApply, nManagementQuotaDefaultApply>.Default() => this;
+
+            nHostPolicy sQuotaAccess<nHostPolicyApply, nHostPolicy>.Get(out uint? value) => GetValue(out value);
+            nHostPolicyApply sQuotaAccess<nHostPolicyApply, nHostPolicyApply>.Get(out uint? value) => GetValue(out value);
+            nHostPolicyApply sQuotaDefault<nHostPolicyApply, nHostQuotaDefault>.Reset() => SetValue(null);
+            nHostPolicyApply sQuotaDefault<nHostPolicyApply, nHostQuotaDefaultApply>.Reset() => SetValue(null);
+            // The default quota of the scope is set and read under the scope's key, as the quota itself.
+            nHostQuotaDefault sQuotaDefault<nHostPolicyApply, nHostQuotaDefault>.Default() => this;
+            nHostQuotaDefaultApply sQuotaDefault<nHostPolicyApply, nHostQuotaDefaultApply>.Default() => this;
+
+            nUserPolicy sQuotaAccess<nUserPolicyApply, nUserPolicy>.Get(out uint? value) => GetValue(out value);
+            nUserPolicyApply sQuotaAccess<nUserPolicyApply, nUserPolicyApply>.Get(out uint? value) => GetValue(out value);
+            nUserPolicyApply sQuotaDefault<nUserPolicyApply, nUserQuotaDefault>.Reset() => SetValue(null);
+            nUserPolicyApply sQuotaDefault<nUserPolicyApply, nUserQuotaDefaultApply>.Reset() => SetValue(null);
+            // The default quota of the scope is set and read under the scope's key, as the quota itself.
+            nUserQuotaDefault sQuotaDefault<nUserPolicyApply, nUserQuotaDefault>.Default() => this;
+            nUserQuotaDefaultApply sQuotaDefault<nUserPolicyApply, nUserQuotaDefaultApply>.Default() => this;
             #endregion
 
             #region nCommonQuota

@@ -29,9 +29,11 @@ public class Host
     public override ulong Id => Id_;
     public override Guid Origin => Origin_;
 
-    public override Resource.Descriptor Descriptor { get; }
+    public override Apus.Descriptor Descriptor { get; }
 
-    public override Task<Resource.Descriptor> CreateDescriptor() => CreateDescriptor(CancellationToken.None);
+    public override Task<Apus.Descriptor> CreateDescriptor() => CreateDescriptor(CancellationToken.None);
+
+    public override Task<Apus.Descriptor> CreateDescriptor(CancellationToken cancellation) => Task.FromResult(Descriptor);
 
     public override string Name => Name_;
 

@@ -36,9 +36,11 @@ public class LocalHost
     /// <summary>
     /// Instance descriptor.
     /// </summary>
-    public override Resource.Descriptor Descriptor { get; }
+    public override Apus.Descriptor Descriptor { get; }
 
-    public override Task<Resource.Descriptor> CreateDescriptor() => CreateDescriptor(CancellationToken.None);
+    public override Task<Apus.Descriptor> CreateDescriptor() => CreateDescriptor(CancellationToken.None);
+
+    public override Task<Apus.Descriptor> CreateDescriptor(CancellationToken cancellation) => Task.FromResult(Descriptor);
 
     /// <summary>
     /// Read from DNS on each access, so it reflects the current machine name rather than a stored

@@ -63,9 +63,11 @@ public class User
     /// <summary>
     /// User descriptor.
     /// </summary>
-    public override Resource.Descriptor Descriptor { get; }
+    public override Apus.Descriptor Descriptor { get; }
 
-    public override Task<Resource.Descriptor> CreateDescriptor() => CreateDescriptor(CancellationToken.None);
+    public override Task<Apus.Descriptor> CreateDescriptor() => CreateDescriptor(CancellationToken.None);
+
+    public override Task<Apus.Descriptor> CreateDescriptor(CancellationToken cancellation) => Task.FromResult(Descriptor);
 
     /// <summary>
     /// User name.

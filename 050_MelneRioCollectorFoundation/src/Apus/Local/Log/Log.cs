@@ -1,5 +1,6 @@
 namespace MelneRio.Collector.Foundation.Apus.Local.Log;
 
+using System.IO;
 using System.Text;
 using Microsoft.Extensions.Logging;
 using Serilog.Events;

@@ -41,4 +41,20 @@ internal class LogManager : Instance
     public override ulong Id { get; }
 
     public override Guid Origin { get; }
+
+    /// <summary>
+    /// There is one log manager for a collector, so every log manager's descriptor is equal to another's.
+    /// </summary>
+    public override Descriptor Descriptor { get; } = new LogDescriptor();
+
+    public override Task<Descriptor> CreateDescriptor() => CreateDescriptor(CancellationToken.None);
+
+    public override Task<Descriptor> CreateDescriptor(CancellationToken cancellation) => Task.FromResult(Descriptor);
+
+    private sealed class LogDescriptor : Descriptor
+    {
+        public override bool Equals(object @object) => @object is LogDescriptor;
+
+        public override int GetHashCode() => typeof(LogDescriptor).GetHashCode();
+    }
 }

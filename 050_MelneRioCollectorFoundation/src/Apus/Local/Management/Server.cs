@@ -7,6 +7,7 @@ using MelneRio.Collector.Foundation.Apus.Connection;
 using MelneRio.Collector.Foundation.Apus.Instance;
 using MelneRio.Collector.Foundation.Apus.Local.Management.Core;
 using Manager = MelneRio.Collector.Foundation.Apus.Connection.Manager;
+using Dispenser = MelneRio.Collector.Foundation.Apus.Connection.Dispenser;
 
 namespace MelneRio.Collector.Foundation.Apus.Local.Management
 {

@@ -70,6 +70,10 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
 
         public abstract Task<Descriptor> GetDescriptor(CancellationToken cancellation);
 
+        public override Task<Descriptor> CreateDescriptor() => GetDescriptor(CancellationToken.None);
+
+        public override Task<Descriptor> CreateDescriptor(CancellationToken cancellation) => GetDescriptor(cancellation);
+
         #endregion
         #region Fields
 

@@ -32,7 +32,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
             // Deploy.
             Type().Management().Namespace().CylenoBS()
             .Host((Catalog catalog) => { return catalog["Host"]; })
-            .User(null)
+            .User((Apus.Instance.Instance)null)
             .Defaults()
             .Connection()
                 .Timeout(null)
@@ -44,7 +44,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
                 })
                 .Impersonation()
                 .Anonymous()
-                .Context(null)
+                .Context((Dictionary<string, object>)null)
                 .Authentication()
                     .Connect()
                     .Authority("...")
@@ -57,16 +57,16 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
                 .Locale(() => { return "abc"; })
             .Apply()
             .Enumeration()
-                .Context(null)
+                .Context((Dictionary<string, object>)null)
                 .Timeout(TimeSpan.Zero)
                 .Rewindable(false)
             .Apply()
             .Invocation()
-                .Context(null)
+                .Context((Dictionary<string, object>)null)
                 .Timeout(TimeSpan.Zero)
             .Apply()
             .Getting()
-                .Context(null)
+                .Context((Dictionary<string, object>)null)
                 .Timeout(null)
             .Apply()
             .Apply()
@@ -177,7 +177,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
             public override void SetManagementHost(Apus.Instance.Instance instance)
             {
                 // As with the user, an instance that is not a Host is passed on as null.
-                _ManagementCore.Value.SetHost(instance as Instance.Host);
+                _ManagementCore.Value.SetHost(instance as Apus.Instance.Host);
             }
 
             public override void SetManagementHost(Func<Catalog, IDeployable> deployable)
@@ -386,7 +386,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
                     // the factory is ignored.
                     if (_ManagementHostId.HasValue == true)
                     {
-                        Instance.Host host = await collector.Inventory.Get<Instance.Host>
+                        Apus.Instance.Host host = await collector.Inventory.Get<Apus.Instance.Host>
                         (
                             _ManagementHostId.Value
                         );
@@ -398,8 +398,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
                         // The factory is invoked here, at initialization, with the collector's
                         // catalog, so the deployed host reflects catalog contents at this moment
                         // rather than when the factory was stored.
-                        Instance.Host host = await _ManagementHostFunc(collector.Catalog)
-                            .Deploy<Instance.Host>();
+                        Apus.Instance.Host host = await _ManagementHostFunc(collector.Catalog)
+                            .Deploy<Apus.Instance.Host>();
                         _ManagementCore.Value.SetHost(host);
                     }
 
@@ -408,7 +408,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
                     // holds.
                     if (_ManagementUserId.HasValue == true)
                     {
-                        Instance.User user = await collector.Inventory.Get<Instance.User>
+                        Apus.Instance.User user = await collector.Inventory.Get<Apus.Instance.User>
                         (
                             _ManagementUserId.Value
                         );
@@ -417,8 +417,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
 
                     else if (_ManagementUserFunc != null)
                     {
-                        Instance.User user = await _ManagementUserFunc(collector.Catalog)
-                            .Deploy<Instance.User>();
+                        Apus.Instance.User user = await _ManagementUserFunc(collector.Catalog)
+                            .Deploy<Apus.Instance.User>();
                         _ManagementCore.Value.SetUser(user);
                     }
                 }

@@ -49,7 +49,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
             _Scope
             ;
 
-        private readonly ConnectionOptions
+        private readonly System.Management.ConnectionOptions
             _scopeOptions
             ;
 
@@ -97,7 +97,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
             =   scope
 
             ;   _scopeOptions
-            =   (ConnectionOptions)
+            =   (System.Management.ConnectionOptions)
                 _Scope.Options.Clone
                 ()
 
@@ -200,7 +200,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
                     // The scope object itself is not disposed, and State is set to Disconnected
                     // after the options are cleared.
                     _Scope.Options
-                    =   new ConnectionOptions
+                    =   new System.Management.ConnectionOptions
                         ()
                     ;
 

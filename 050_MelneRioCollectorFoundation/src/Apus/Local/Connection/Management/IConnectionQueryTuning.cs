@@ -6,7 +6,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management;
 /// Fluent query step; each setter returns the same interface so calls chain before Execute.
 /// </summary>
 public interface IConnectionQueryTuning 
-  : IConnectionContext<IConnectionQueryTuning>, IConnectionTimeout<IConnectionQueryTuning>, IExecute<Outcome> {
+  : IConnectionContext<IConnectionQueryTuning>, IConnectionTimeout<IConnectionQueryTuning>, IExecute<Apus.Outcome> {
   /// <summary>
   /// These mirror System.Management enumeration options and override the connection defaults for
   /// this query alone.

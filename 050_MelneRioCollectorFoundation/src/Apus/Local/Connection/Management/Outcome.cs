@@ -1,3 +1,4 @@
+using System;
 using System.Management;
 
 namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
@@ -8,6 +9,14 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
 	public class Outcome : Local.Outcome
 	{
 		public Outcome(OutcomeKind status, ManagementException exception)
+			: base(status, exception)
+		{
+		}
+
+		/// <summary>
+		/// An outcome without an exception, or with one that did not come from WMI (a cancellation, a broken enumeration).
+		/// </summary>
+		public Outcome(OutcomeKind status, Exception exception = null)
 			: base(status, exception)
 		{
 		}

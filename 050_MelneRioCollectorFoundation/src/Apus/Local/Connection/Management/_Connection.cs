@@ -49,7 +49,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
             }
         }
 
-        public _Connection(string path, ConnectionOptions options)
+        public _Connection(string path, System.Management.ConnectionOptions options)
         {
             // The scope is shared by every query and call made through this connection.
             Scope_ = new ManagementScope(path, options);

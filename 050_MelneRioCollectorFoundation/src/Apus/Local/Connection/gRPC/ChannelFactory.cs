@@ -41,7 +41,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
 
             // Waits with no time limit, so construction blocks until the host is found in the
             // inventory.
-            _Host = Function(Timeout.InfiniteTimeSpan, async token =>
+            _Host = Timeout.InfiniteTimeSpan.Function(async token =>
                 (await _Collector.Inventory.Get(_Options.Connection.Host.Value) as Apus.Local.Instance.Host).Name);
 
             clock.Stop();

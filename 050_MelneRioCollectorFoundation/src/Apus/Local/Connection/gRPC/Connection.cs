@@ -281,7 +281,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
                                                       // faulty subscriber cannot replace the original
                                                       // failure or stop it from being logged.
                                                       E Raise<E>(
-                                                         E @event) where E : ChannelEvent
+                                                         E @event) where E : Apus.Connection.ChannelEvent
                                                       {
                                                          try
                                                          {
@@ -566,7 +566,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
                                                       }
 
                                                       E Raise<E>(
-                                                         E @event) where E : ChannelEvent
+                                                         E @event) where E : Apus.Connection.ChannelEvent
                                                       {
                                                          try
                                                          {
@@ -743,7 +743,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
                                                       }
 
                                                       E Raise<E>(
-                                                         E @event) where E : ChannelEvent
+                                                         E @event) where E : Apus.Connection.ChannelEvent
                                                       {
                                                          try
                                                          {

@@ -52,7 +52,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Management
             }
         }
 
-        public override Apus.Resource.Resource this[object parameter, Func<Catalog, Apus.Resource.IDeployable> resource]
+        public override Apus.Resource.Resource this[object parameter, Func<Apus.Catalog, Apus.Resource.IDeployable> resource]
         {
             get
             {

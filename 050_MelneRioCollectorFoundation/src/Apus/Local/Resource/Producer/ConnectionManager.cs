@@ -12,7 +12,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
         private static readonly Guid    _Uid    = new Guid( "D8B6A54C-029F-45B3-A944-E4A263FB8B6D" );
         private static readonly string  _Name   = "Connection.Manager";
 
-        public ConnectionManager(Collector collector)
+        public ConnectionManager(Local.Collector collector)
         : base(collector, _Uid, _Name)
         {
         }
@@ -24,7 +24,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
 
         internal class Resource : Local.Resource.Resource
         {
-            public Resource(Collector collector)
+            public Resource(Local.Collector collector)
             :base(collector)
             {
             }

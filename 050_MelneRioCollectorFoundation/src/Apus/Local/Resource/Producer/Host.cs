@@ -180,7 +180,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
             /// <summary>
             /// Host resources cannot take links to other resources.
             /// </summary>
-            public override Apus.Resource.Resource this[object parameter, Func<Catalog, Apus.Resource.IDeployable> resource]
+            public override Apus.Resource.Resource this[object parameter, Func<Apus.Catalog, Apus.Resource.IDeployable> resource]
             {
                 get
                 {
