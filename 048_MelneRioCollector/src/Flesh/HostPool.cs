@@ -74,9 +74,18 @@ namespace MelneRio.Collector.Flesh
 			#endregion
 		}		  
 
+		/// <summary>
+		/// The default host is stored under Guid.Empty, and deployed; one of another name replaces it.
+		/// </summary>
 		public IHost CreateDefault(string name)
 		{
-			throw new NotImplementedException("todo");
+			var hosts = _Hosts.Value;
+			if (hosts.TryGetValue(Guid.Empty, out var host) && string.Equals(host.Name, name, StringComparison.OrdinalIgnoreCase))
+				return host;
+
+			var stored = StorageManager["Main"]["Pool", "Host"]["Uid", Guid.Empty]["Name", name]["Add"].Create().Execute().Cast<TSmValue>().Result;
+			ApusCollector.Catalog["Host"]["Name", name].Deploy().Wait();
+			return hosts[Guid.Empty] = stored.ToObject(Guid.Empty);
 		}
 
 		#endregion

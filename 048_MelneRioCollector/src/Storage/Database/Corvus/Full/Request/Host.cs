@@ -19,7 +19,8 @@ namespace MelneRio.Collector.Storage.Database.Corvus.Full.Request
 	}
 
 	/// <summary>
-	/// HostPool.Add: stores a host under the given uid and returns it as (row id, name).
+	/// HostPool.Add: stores a host under the given uid (renaming the one stored under it, as the default host under
+	/// Guid.Empty is) and returns it as (row id, name).
 	/// </summary>
 	internal class AddHost : RequestFunction<Context, Tuple<int, string>>
 	{
@@ -34,7 +35,8 @@ namespace MelneRio.Collector.Storage.Database.Corvus.Full.Request
 
 		protected override Tuple<int, string> Function(Context context, CancellationToken stop)
 		{
-			var host = context.Host.Add(new HostEntity { Uid = _Uid, Name = _Name }).Entity;
+			var host = context.Host.SingleOrDefault(stored => stored.Uid == _Uid) ?? context.Host.Add(new HostEntity { Uid = _Uid }).Entity;
+			host.Name = _Name;
 			context.SaveChanges();
 			return Tuple.Create(host.Id, host.Name);
 		}
