@@ -22,8 +22,10 @@ namespace MelneRio.Collector;
 /// The collector engine's root, made for a native host (COM): one per process (Instance), which the engine's classes
 /// reach for the database connection, the storage manager, the pools and the settings. The host connects the
 /// database storage (a SQLite file with Connect(dataSource) on a worker agent, SQL Server with the other Connect;
-/// both bring the database to the latest migration), sets properties and starts it. The host, user, resource, task
-/// and class pools of this engine are not in the build (see the README), so reading them throws NotSupportedException.
+/// both bring the database to the latest migration), sets properties and starts it. Its pools: the hosts and users
+/// (stored in the database), the resources (a resource file's classes, collections and tasks; its classes are the
+/// class pool), the tasks (task resources deployed for a host and a user, whose WMI collections keep their records in
+/// the database) and the concurrency groups.
 /// </summary>
 [ComVisible(true)]
 [ClassInterface(ClassInterfaceType.None)]
@@ -33,6 +35,12 @@ public class Collector : ICollector, IDatabaseStorage, IProperties, ICollectorSe
 {
     private readonly Dictionary<string, object> _Properties = new(StringComparer.InvariantCultureIgnoreCase);
     private readonly Lazy<Flesh.ConcurrencyGroupPool> _ConcurrencyGroupPool = new(() => new Flesh.ConcurrencyGroupPool());
+    private readonly Lazy<Flesh.HostPool> _HostPool = new(() => new Flesh.HostPool());
+    private readonly Lazy<Flesh.UserPool> _UserPool = new(() => new Flesh.UserPool());
+    private readonly Foundation.Facade.ClassPool _ClassPool = new();
+    private readonly Lazy<Flesh.ResourcePool> _ResourcePool;
+    private readonly Lazy<Foundation.Facade.TaskPool> _TaskPool;
+    private readonly List<ITask> _Suspended = new();
     private readonly object _Guard = new();
     private CancellationTokenSource _Stop;
     private ECollectorState _State = ECollectorState.Initial;
@@ -52,6 +60,14 @@ public class Collector : ICollector, IDatabaseStorage, IProperties, ICollectorSe
     {
         if (logger != null)
             CollectorLog.Instance.Logger = logger;
+        _ResourcePool = new(() => new Flesh.ResourcePool(_ClassPool));
+        _TaskPool = new(() =>
+        {
+            var pool = new Foundation.Facade.TaskPool { Policy = new Flesh.TaskPoolPolicy(_ResourcePool.Value) };
+            // A task taken out of the pool stops and leaves the database.
+            pool.ItemRemoved += task => ((Flesh.CollectionTask)task).Dismiss().GetAwaiter().GetResult();
+            return pool;
+        });
         Instance = this;
     }
 
@@ -74,11 +90,11 @@ public class Collector : ICollector, IDatabaseStorage, IProperties, ICollectorSe
 
     #region ICollector
 
-    public IHostPool HostPool => throw new NotSupportedException();
-    public IUserPool UserPool => throw new NotSupportedException();
-    public IResourcePool ResourcePool => throw new NotSupportedException();
-    public ITaskPool TaskPool => throw new NotSupportedException();
-    public IClassPool ClassPool => throw new NotSupportedException();
+    public IHostPool HostPool => _HostPool.Value;
+    public IUserPool UserPool => _UserPool.Value;
+    public IResourcePool ResourcePool => _ResourcePool.Value;
+    public ITaskPool TaskPool => _TaskPool.Value;
+    public IClassPool ClassPool => _ClassPool;
     public IConcurrencyGroupPool ConcurrencyGroupPool => _ConcurrencyGroupPool.Value;
 
     public event CollectorStateDelegate CollectorStateChanged;
@@ -100,13 +116,31 @@ public class Collector : ICollector, IDatabaseStorage, IProperties, ICollectorSe
             StorageManager.Start(_Stop.Token);
         }
         SetState(ECollectorState.Running);
+        // The tasks that Stop stopped run again.
+        lock (_Suspended)
+        {
+            foreach (var task in _Suspended)
+                task.Run(null);
+            _Suspended.Clear();
+        }
     }
 
     /// <summary>
-    /// Cancels the storage's queries under way; Start runs it again.
+    /// Stops the running tasks and cancels the storage's queries under way; Start runs both again.
     /// </summary>
     public void Stop()
     {
+        if (_TaskPool.IsValueCreated)
+        {
+            lock (_Suspended)
+            {
+                foreach (var task in _TaskPool.Value.Where(task => task.State == ETaskState.Running))
+                {
+                    task.Stop();
+                    _Suspended.Add(task);
+                }
+            }
+        }
         lock (_Guard)
         {
             _Stop?.Cancel();
@@ -131,6 +165,8 @@ public class Collector : ICollector, IDatabaseStorage, IProperties, ICollectorSe
     {
         Stop();
         Disconnect();
+        if (_Apus.IsValueCreated && _Apus.Value.State == Foundation.Apus.CollectorState.Started)
+            _Apus.Value.Stop().GetAwaiter().GetResult();
     }
 
     public void Dispose() => Terminate();

@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using MelneRio.Net;
 using System.Management;
 using System.Xml.Serialization;
 using MelneRio.Collector;
@@ -155,7 +158,79 @@ public class CollectorEngineTests : IDisposable
 
         Assert.Equal(added, hosts[uid]);
         Assert.Equal("hv01", added.Item2);
-        Assert.Throws<NotSupportedException>(() => main["Pool", "User"]["Load"].Create());
+        Assert.Throws<NotSupportedException>(() => main["Pool", "Task"]["Load"].Create());
+    }
+
+    private const string Resources = """
+        <resources xmlns="urn:cyleno.one:collector" configuration="services">
+          <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b01" name="Class.Service">
+            <class name="Win32_Service" version="1">
+              <member name="Name" type="String" key="true" />
+              <member name="State" type="String" />
+              <member name="ProcessId" type="Long" />
+            </class>
+          </resource>
+          <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b02" name="Collection.Services">
+            <collection class="Class.Service" query="SELECT Name, State, ProcessId FROM Win32_Service" />
+          </resource>
+          <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b03" name="Task.Services">
+            <task><collection resource="Collection.Services" /></task>
+          </resource>
+        </resources>
+        """;
+
+    /// <summary>
+    /// The job: the resource file's task deployed for a host and a user of the pools, run; its WMI collection reports
+    /// each service as an added record (one batch), then, after a service changes, that record as updated.
+    /// </summary>
+    [Fact]
+    public async Task WmiTaskOfTheResourceFileReportsItsRecordsAndThenTheirChanges()
+    {
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.BasePath = Path.GetTempPath();
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.Level = Microsoft.Extensions.Logging.LogLevel.Warning;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FileSizeLimitBytes = 1 << 20;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FilesCountLimit = 1;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.ArchivesCountLimit = 1;
+        ICollector collector = _Collector;
+        Assert.Equal("empty", ((IProperties)collector.ResourcePool)["Configuration"]);
+        var file = Path.Combine(Path.GetTempPath(), $"resources-{Guid.NewGuid():N}.xml");
+        File.WriteAllText(file, Resources);
+        collector.ResourcePool.Load(file);
+        File.Delete(file);
+        Assert.Equal("services", ((IProperties)collector.ResourcePool)["Configuration"]);
+        Assert.Equal(new[] { "Name", "ProcessId", "State" },
+            collector.ClassPool[Guid.Parse("5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b01")].GetEnumerator().ToEnumerable<IMember>().Select(member => member.Name).Order());
+
+        var host = collector.HostPool.CreateDefault("localhost");
+        var user = collector.UserPool.GetOrCreateCurrent();
+        collector.Start();
+        var task = collector.TaskPool.Deploy("Task.Services", host.Id, user.Id, ETaskFeature.None);
+        var collection = task.GetEnumerator().ToEnumerable<ICollection>().Single();
+        var changes = new System.Collections.Concurrent.BlockingCollection<(string Kind, IRecord Record)>();
+        collection.RecordAdded += (_, record) => changes.Add(("added", record));
+        collection.RecordUpdated += (_, record) => changes.Add(("updated", record));
+        var completed = new SemaphoreSlim(0);
+        collection.CollectingCompleted += _ => completed.Release();
+
+        task.Run(null);
+        Assert.True(await completed.WaitAsync(TimeSpan.FromSeconds(30)));
+        Assert.Equal(ETaskState.Running, task.State);
+        var added = changes.GetConsumingEnumerable().Take(2).ToList();
+        Assert.All(added, change => Assert.Equal("added", change.Kind));
+        Assert.Equal(new[] { "Winmgmt", "vmms" }, added.Select(change => change.Record.Field("Name")));
+        Assert.Equal(0L, added[1].Record.Field("ProcessId"));
+        Assert.Equal(new[] { false, true }, added.Select(change => ((IBatchRecord)change.Record).Last));
+
+        // The service is started through a data source of the host; the next pass reports only its record.
+        var source = new MelneRio.Collector.Flesh.WMI.DataSource(host.Id, host.Name, user.Id, null, @"root\cimv2");
+        source.Connect();
+        Assert.Equal(0, ((System.Collections.Generic.IDictionary<string, object>)source.ExecProcedure(
+            ("Win32_Service.Name='vmms'", "StartService", (System.Collections.Generic.Dictionary<string, object>)null)))["ReturnValue"]);
+        collection.Run();
+        Assert.True(await completed.WaitAsync(TimeSpan.FromSeconds(30)));
+        var updated = Assert.Single(changes.GetConsumingEnumerable().Take(1));
+        Assert.Equal(("updated", "Running"), (updated.Kind, updated.Record.Field("State")));
+        Assert.Equal(0, changes.Count);
     }
 
     [Fact]
