@@ -31,10 +31,9 @@ namespace Agent.Tests;
 /// <summary>
 /// The data collection service satellite (021) started in-process in worker mode as its Main does, joined to an
 /// agent-side ChannelHost that stands for the agent host: it registers the satellite and serves the collector proxy's
-/// (055) collector configuration and new-message contracts. The collector engine (048) has no resource, task or class
-/// pool in the build, so the service's start ends there (exit code -1) after its databases, message queue and
-/// contracts are up; collection tasks cannot be deployed yet (see the README). The service keeps process-wide state
-/// (the collector's encryption provider), so one start serves both tests.
+/// (055) collector configuration and new-message contracts. The service's collector (048) loads CollectorResources.xml
+/// and reads WMI through the stand-in (this project's wmi-repository.json). The service keeps process-wide state (the
+/// collector's encryption provider), so one start serves all tests.
 /// </summary>
 public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTests.Satellite>
 {
@@ -45,8 +44,8 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
     [Fact]
     public async Task WorkerStartsOnMigratedSqliteDatabasesAndPublishesItsContractsToTheAgent()
     {
-        // The start ends at the collector engine's missing resource pool, after everything else is initialized.
-        Assert.Equal(-1, _satellite.ExitCode);
+        // The service runs on, its collector started.
+        Assert.False(_satellite.Run.IsCompleted);
         Assert.Contains("20250319170135_Init", Query(_satellite.Database("collector.cache.sqlite3"), "SELECT MigrationId FROM __EFMigrationsHistory"));
         Assert.Contains("NotificationMessages", Query(_satellite.Database("collector.notifications.sqlite3"), "SELECT name FROM sqlite_master WHERE type = 'table'"));
         Assert.NotEmpty(Query(_satellite.Database("collector.sqlite3"), "SELECT MigrationId FROM __EFMigrationsHistory"));
@@ -70,19 +69,63 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
         _satellite.Services.GetRequiredService<INotificationEventInvoker>()
             .InvokeByTask(task.Id, strategy => strategy.OnCollectionRecordAdded(task, collection, record));
 
-        Assert.Equal(new[] { ((int)NotificationMessageType.RecordCreated).ToString() },
+        Assert.Contains(((int)NotificationMessageType.RecordCreated).ToString(),
             Query(_satellite.Database("collector.cache.sqlite3"), "SELECT MessageType FROM NotificationMessagesCache"));
 
         // Once saved, the agent host is told that this agent has new messages; it pulls and accepts them.
         await WaitUntil(() => _satellite.Notifications.HasNotification(_satellite.AgentId));
         var contract = _satellite.EndPoint.GetProxyFor<INotificationMessageContract>();
-        var message = Assert.Single((await contract.GetAsync(1 << 20, null)).Messages);
-        var data = Assert.IsType<RecordEventDto>(message.Data);
+        var data = Assert.Single(await Pull(contract, messages => messages.Select(m => m.Data).OfType<RecordEventDto>().Where(d => d.TaskId == task.Id), 1));
         Assert.Equal(("Volumes", "Inventory"), (data.CollectionName, data.TaskName));
         Assert.Equal(1024L, data.Record.Fields.Single(f => f.Name == "size").Value.GetValue());
 
-        await contract.AcceptAsync(new[] { new IdentifiersIntervalDto { From = message.MessageOrdinalId, To = message.MessageOrdinalId } });
-        Assert.False((await contract.GetAsync(1 << 20, null)).AnyMessageExists);
+        // Accepted messages are not given again.
+        Assert.DoesNotContain((await contract.GetAsync(1 << 20, null)).Messages ?? new(), m => m.Data is RecordEventDto d && d.TaskId == task.Id);
+    }
+
+    /// <summary>
+    /// The job: the agent deploys the resource file's WMI task for the default host and the current user, lists its
+    /// collections (which subscribes to them) and runs it; the collections' records are cached as notification
+    /// messages and the agent pulls them.
+    /// </summary>
+    [Fact]
+    public async Task WmiTaskDeployedByTheAgentRunsAndTheAgentPullsItsRecords()
+    {
+        var endPoint = _satellite.EndPoint;
+        var host = endPoint.GetProxyFor<IHostPoolContract>().CreateDefault("localhost");
+        var user = endPoint.GetProxyFor<IUserPoolContract>().GetOrCreateCurrent();
+        var task = endPoint.GetProxyFor<ITaskPoolContract>().Deploy("Task.WMI.Inventory", host.Id, user.Id, null, ETaskFeature.None, null);
+        var tasks = endPoint.GetProxyFor<ITaskContract>();
+        Assert.Equal(new[] { "Collection.WMI.LogicalDisk", "Collection.WMI.OperatingSystem" },
+            tasks.List(new PageRequest { Limit = 10 }, task.Id).Select(collection => collection.Name).Order());
+        tasks.Run(task.Id);
+
+        var records = await Pull(endPoint.GetProxyFor<INotificationMessageContract>(),
+            messages => messages.Select(message => message.Data).OfType<RecordEventDto>().Where(data => data.TaskId == task.Id), 3);
+        var disks = records.Where(record => record.CollectionName == "Collection.WMI.LogicalDisk").ToList();
+        Assert.Equal(new[] { "C:", "D:" }, disks.Select(record => record.Record.Key.Fields.Single().Value.GetValue()).Order());
+        Assert.Equal(107374182400L, disks.Single(record => (string)record.Record.Key.Fields.Single().Value.GetValue() == "C:")
+            .Record.Fields.Single(field => field.Name == "Size").Value.GetValue());
+        Assert.Equal("Task.WMI.Inventory", records.Select(record => record.TaskName).Distinct().Single());
+        Assert.Equal(ETaskState.Running, tasks.GetState(task.Id));
+    }
+
+    /// <summary>
+    /// Pulls and accepts the agent's messages (other tests' too) until the selection has gathered the count.
+    /// </summary>
+    private static async Task<System.Collections.Generic.List<T>> Pull<T>(INotificationMessageContract contract,
+        Func<System.Collections.Generic.List<NotificationMessageDto>, System.Collections.Generic.IEnumerable<T>> select, int count)
+    {
+        var selected = new System.Collections.Generic.List<T>();
+        await WaitUntil(async () =>
+        {
+            var messages = (await contract.GetAsync(1 << 20, null)).Messages ?? new();
+            if (messages.Count > 0)
+                await contract.AcceptAsync(new[] { new IdentifiersIntervalDto { From = messages.Min(m => m.MessageOrdinalId), To = messages.Max(m => m.MessageOrdinalId) } });
+            selected.AddRange(select(messages));
+            return selected.Count >= count;
+        });
+        return selected;
     }
 
     private static string[] Query(string database, string sql)
@@ -98,10 +141,12 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
         return rows.ToArray();
     }
 
-    private static async Task WaitUntil(Func<bool> condition)
+    private static Task WaitUntil(Func<bool> condition) => WaitUntil(() => Task.FromResult(condition()));
+
+    private static async Task WaitUntil(Func<Task<bool>> condition)
     {
         var until = DateTime.UtcNow + Satellite.Wait;
-        while (!condition())
+        while (!await condition())
         {
             Assert.True(DateTime.UtcNow < until, "timed out");
             await Task.Delay(100);
@@ -132,7 +177,7 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
         public RecordMessageNotificationRepository Notifications { get; } = new(NullLogger<RecordMessageNotificationRepository>.Instance);
         public ChannelEndPoint EndPoint { get; private set; }
         public IServiceProvider Services => _host.Services;
-        public int ExitCode { get; private set; }
+        public Task<int> Run { get; private set; }
 
         public string Database(string name) => Path.Combine(_folder, "storage", AgentId.ToString(), name);
 
@@ -157,7 +202,9 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
                 "--Config=" + Path.Combine(_folder, "satellite.yaml"), "--AgentId:Value=" + AgentId, "--AgentType=Worker",
                 "--Connection:Enable=true", "--Connection:AgentPort=" + _port, "--Connection:ReconnectDelay=00:00:00.2",
                 "--Folders:StorageFolder:Linux=" + storage, "--Folders:StorageFolder:Windows=" + storage,
-                "--Logging:LogsFolder:Linux=" + logs, "--Logging:LogsFolder:Windows=" + logs
+                "--Logging:LogsFolder:Linux=" + logs, "--Logging:LogsFolder:Windows=" + logs,
+                // The limits of 021's appsettings.yaml, which the agent's appsettings.yaml beside this program replaces.
+                "--Logging:LogFileSizeLimitBytes=1048576", "--Logging:LogFilesCountLimit=1", "--Logging:LogArchivesCountLimit=1"
             };
             // The program's own service registrations, as its Main hands them to the satellite host.
             var registerServices = typeof(MelneRio.Agent.DataCollectionService.Program)
@@ -165,21 +212,23 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
                 .CreateDelegate<Action<HostBuilderContext, IServiceCollection>>();
             _host = new HostBuilder().ConfigureSatellite<DataCollectionServiceConfig>(DataCollectionPackage.SatelliteType, args,
                 registerServices, (_, _) => { }).BuildSatelliteSafe();
-            var run = Task.Run(_host.RunSatelliteSafe);
+            Run = Task.Run(_host.RunSatelliteSafe);
             var registration = await agent.Registrations.Reader.ReadAsync().AsTask().WaitAsync(Wait);
             if (registration.Info.SatelliteType != DataCollectionPackage.SatelliteType)
                 throw new InvalidOperationException("Another satellite registered");
             EndPoint = registration.EndPoint;
-            ExitCode = await run.WaitAsync(Wait);
+            // The contracts answer once the collector is made (CollectorAccessor.Get waits for it).
+            await Task.Run(() => EndPoint.GetProxyFor<IClassPoolContract>().List(new PageRequest { Limit = 1 })).WaitAsync(Wait);
         }
 
-        public Task DisposeAsync()
+        public async Task DisposeAsync()
         {
+            if (_host is not null)
+                await _host.StopAsync();
             _host?.Dispose();
             _agentHost?.Stop();
             SqliteConnection.ClearAllPools();
             Directory.Delete(_folder, true);
-            return Task.CompletedTask;
         }
 
         private static int FreePort()

@@ -173,15 +173,19 @@ public class CollectorEngineTests : IDisposable
           <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b02" name="Collection.Services">
             <collection class="Class.Service" query="SELECT Name, State, ProcessId FROM Win32_Service" />
           </resource>
+          <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b04" name="Collection.StoppedServices">
+            <collection class="Class.Service" query="SELECT Name, State, ProcessId FROM Win32_Service WHERE State = 'Stopped'" />
+          </resource>
           <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b03" name="Task.Services">
-            <task><collection resource="Collection.Services" /></task>
+            <task><collection resource="Collection.Services" /><collection resource="Collection.StoppedServices" /></task>
           </resource>
         </resources>
         """;
 
     /// <summary>
-    /// The job: the resource file's task deployed for a host and a user of the pools, run; its WMI collection reports
-    /// each service as an added record (one batch), then, after a service changes, that record as updated.
+    /// The job: the resource file's task deployed for a host and a user of the pools, run; its WMI collections report
+    /// each service as an added record (one batch per pass), then, after a service is started, only what changed: its
+    /// record updated in one collection, and gone from the other, whose query no longer finds it.
     /// </summary>
     [Fact]
     public async Task WmiTaskOfTheResourceFileReportsItsRecordsAndThenTheirChanges()
@@ -205,32 +209,42 @@ public class CollectorEngineTests : IDisposable
         var user = collector.UserPool.GetOrCreateCurrent();
         collector.Start();
         var task = collector.TaskPool.Deploy("Task.Services", host.Id, user.Id, ETaskFeature.None);
-        var collection = task.GetEnumerator().ToEnumerable<ICollection>().Single();
-        var changes = new System.Collections.Concurrent.BlockingCollection<(string Kind, IRecord Record)>();
-        collection.RecordAdded += (_, record) => changes.Add(("added", record));
-        collection.RecordUpdated += (_, record) => changes.Add(("updated", record));
+        var collections = task.GetEnumerator().ToEnumerable<ICollection>().ToList();
+        var changes = new System.Collections.Concurrent.BlockingCollection<(string Collection, string Kind, object Value, IRecord Record)>();
         var completed = new SemaphoreSlim(0);
-        collection.CollectingCompleted += _ => completed.Release();
+        foreach (var collection in collections)
+        {
+            var name = collection.Name;
+            collection.RecordAdded += (_, record) => changes.Add((name, "added", record.Field("Name"), record));
+            collection.RecordUpdated += (_, record) => changes.Add((name, "updated", record.Field("State"), record));
+            collection.RecordRemoved += (_, key) => changes.Add((name, "removed", key.GetEnumerator().ToEnumerable<IField>().Single().Value, null));
+            collection.CollectingCompleted += _ => completed.Release();
+        }
+        async Task<System.Collections.Generic.List<(string Collection, string Kind, object Value, IRecord Record)>> Pass(int count)
+        {
+            for (var i = 0; i < collections.Count; ++i)
+                Assert.True(await completed.WaitAsync(TimeSpan.FromSeconds(30)));
+            var passed = changes.GetConsumingEnumerable().Take(count).OrderBy(change => change.Collection).ToList();
+            Assert.Equal(0, changes.Count);
+            return passed;
+        }
 
         task.Run(null);
-        Assert.True(await completed.WaitAsync(TimeSpan.FromSeconds(30)));
+        var first = await Pass(3);
         Assert.Equal(ETaskState.Running, task.State);
-        var added = changes.GetConsumingEnumerable().Take(2).ToList();
-        Assert.All(added, change => Assert.Equal("added", change.Kind));
-        Assert.Equal(new[] { "Winmgmt", "vmms" }, added.Select(change => change.Record.Field("Name")));
-        Assert.Equal(0L, added[1].Record.Field("ProcessId"));
-        Assert.Equal(new[] { false, true }, added.Select(change => ((IBatchRecord)change.Record).Last));
+        Assert.Equal(new[] { ("Collection.Services", "added", "Winmgmt"), ("Collection.Services", "added", "vmms"), ("Collection.StoppedServices", "added", "vmms") },
+            first.Select(change => (change.Collection, change.Kind, (string)change.Value)));
+        Assert.Equal(0L, first[1].Record.Field("ProcessId"));
+        Assert.Equal(new[] { false, true, true }, first.Select(change => ((IBatchRecord)change.Record).Last));
 
-        // The service is started through a data source of the host; the next pass reports only its record.
+        // The service is started through a data source of the host.
         var source = new MelneRio.Collector.Flesh.WMI.DataSource(host.Id, host.Name, user.Id, null, @"root\cimv2");
         source.Connect();
         Assert.Equal(0, ((System.Collections.Generic.IDictionary<string, object>)source.ExecProcedure(
             ("Win32_Service.Name='vmms'", "StartService", (System.Collections.Generic.Dictionary<string, object>)null)))["ReturnValue"]);
-        collection.Run();
-        Assert.True(await completed.WaitAsync(TimeSpan.FromSeconds(30)));
-        var updated = Assert.Single(changes.GetConsumingEnumerable().Take(1));
-        Assert.Equal(("updated", "Running"), (updated.Kind, updated.Record.Field("State")));
-        Assert.Equal(0, changes.Count);
+        collections.ForEach(collection => collection.Run());
+        Assert.Equal(new[] { ("Collection.Services", "updated", "Running"), ("Collection.StoppedServices", "removed", "vmms") },
+            (await Pass(2)).Select(change => (change.Collection, change.Kind, (string)change.Value)));
     }
 
     [Fact]
