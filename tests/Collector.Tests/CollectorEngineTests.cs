@@ -247,6 +247,59 @@ public class CollectorEngineTests : IDisposable
             (await Pass(2)).Select(change => (change.Collection, change.Kind, (string)change.Value)));
     }
 
+    /// <summary>
+    /// The rules of the pools the job rests on: merging keeps or replaces resources (and their classes) by the mode;
+    /// the default host is kept by name and replaced by another, in the database too; there is one current user and
+    /// its password is hidden; a task for an unknown user is refused; the collector's stop stops the running tasks
+    /// and its start runs them again; a removed task leaves the database.
+    /// </summary>
+    [Fact]
+    public void PoolsKeepTheirRules()
+    {
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.BasePath = Path.GetTempPath();
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.Level = Microsoft.Extensions.Logging.LogLevel.Warning;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FileSizeLimitBytes = 1 << 20;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FilesCountLimit = 1;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.ArchivesCountLimit = 1;
+        ICollector collector = _Collector;
+        var file = Path.Combine(Path.GetTempPath(), $"resources-{Guid.NewGuid():N}.xml");
+        var classId = Guid.Parse("5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b01");
+        File.WriteAllText(file, Resources);
+        collector.ResourcePool.Load(file);
+        File.WriteAllText(file, Resources.Replace("version=\"1\"", "version=\"2\""));
+        collector.ResourcePool.Merge(file, EMergeMode.SkipDuplicate);
+        Assert.Equal("1", collector.ClassPool[classId].Version);
+        collector.ResourcePool.Merge(file, EMergeMode.ReplaceExisting);
+        Assert.Equal("2", collector.ClassPool[classId].Version);
+        File.Delete(file);
+
+        var host = collector.HostPool.CreateDefault("localhost");
+        Assert.Same(host, collector.HostPool.CreateDefault("LOCALHOST"));
+        var other = collector.HostPool.CreateDefault("127.0.0.1");
+        Assert.Equal((Guid.Empty, "127.0.0.1"), (other.Id, other.Name));
+        Assert.Equal("127.0.0.1", new MelneRio.Collector.Flesh.HostPool().GetEnumerator().ToEnumerable<IHost>().Single().Name);
+
+        var user = collector.UserPool.GetOrCreateCurrent();
+        Assert.Same(user, collector.UserPool.GetOrCreateCurrent());
+        Assert.True(user.IsCurrent);
+        Assert.False(user.IsPasswordAvailable);
+
+        Assert.Throws<MelneRio.Net.HResultException>(() => collector.TaskPool.Deploy("Task.Services", other.Id, Guid.NewGuid(), ETaskFeature.None));
+        var task = collector.TaskPool.Deploy("Task.Services", other.Id, user.Id, ETaskFeature.None);
+        collector.Start();
+        task.Run(null);
+        collector.Stop();
+        Assert.Equal(ETaskState.Stopped, task.State);
+        collector.Start();
+        Assert.Equal(ETaskState.Running, task.State);
+
+        collector.TaskPool.Remove(task.Id);
+        Assert.False(collector.TaskPool.Contains(task.Id));
+        using var context = new Context(_Collector.ConnectionString);
+        Assert.Empty(context.Task);
+        Assert.Empty(context.Collection);
+    }
+
     [Fact]
     public void CollectorRunsOnlyOnAConnectedStorageAndKeepsItsConcurrencyGroups()
     {
