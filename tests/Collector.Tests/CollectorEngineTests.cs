@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using MelneRio.Net;
 using System.Management;
 using System.Xml.Serialization;
 using MelneRio.Collector;
@@ -155,7 +158,146 @@ public class CollectorEngineTests : IDisposable
 
         Assert.Equal(added, hosts[uid]);
         Assert.Equal("hv01", added.Item2);
-        Assert.Throws<NotSupportedException>(() => main["Pool", "User"]["Load"].Create());
+        Assert.Throws<NotSupportedException>(() => main["Pool", "Task"]["Load"].Create());
+    }
+
+    private const string Resources = """
+        <resources xmlns="urn:cyleno.one:collector" configuration="services">
+          <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b01" name="Class.Service">
+            <class name="Win32_Service" version="1">
+              <member name="Name" type="String" key="true" />
+              <member name="State" type="String" />
+              <member name="ProcessId" type="Long" />
+            </class>
+          </resource>
+          <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b02" name="Collection.Services">
+            <collection class="Class.Service" query="SELECT Name, State, ProcessId FROM Win32_Service" />
+          </resource>
+          <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b04" name="Collection.StoppedServices">
+            <collection class="Class.Service" query="SELECT Name, State, ProcessId FROM Win32_Service WHERE State = 'Stopped'" />
+          </resource>
+          <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b03" name="Task.Services">
+            <task><collection resource="Collection.Services" /><collection resource="Collection.StoppedServices" /></task>
+          </resource>
+        </resources>
+        """;
+
+    /// <summary>
+    /// The job: the resource file's task deployed for a host and a user of the pools, run; its WMI collections report
+    /// each service as an added record (one batch per pass), then, after a service is started, only what changed: its
+    /// record updated in one collection, and gone from the other, whose query no longer finds it.
+    /// </summary>
+    [Fact]
+    public async Task WmiTaskOfTheResourceFileReportsItsRecordsAndThenTheirChanges()
+    {
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.BasePath = Path.GetTempPath();
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.Level = Microsoft.Extensions.Logging.LogLevel.Warning;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FileSizeLimitBytes = 1 << 20;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FilesCountLimit = 1;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.ArchivesCountLimit = 1;
+        ICollector collector = _Collector;
+        Assert.Equal("empty", ((IProperties)collector.ResourcePool)["Configuration"]);
+        var file = Path.Combine(Path.GetTempPath(), $"resources-{Guid.NewGuid():N}.xml");
+        File.WriteAllText(file, Resources);
+        collector.ResourcePool.Load(file);
+        File.Delete(file);
+        Assert.Equal("services", ((IProperties)collector.ResourcePool)["Configuration"]);
+        Assert.Equal(new[] { "Name", "ProcessId", "State" },
+            collector.ClassPool[Guid.Parse("5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b01")].GetEnumerator().ToEnumerable<IMember>().Select(member => member.Name).Order());
+
+        var host = collector.HostPool.CreateDefault("localhost");
+        var user = collector.UserPool.GetOrCreateCurrent();
+        collector.Start();
+        var task = collector.TaskPool.Deploy("Task.Services", host.Id, user.Id, ETaskFeature.None);
+        var collections = task.GetEnumerator().ToEnumerable<ICollection>().ToList();
+        var changes = new System.Collections.Concurrent.BlockingCollection<(string Collection, string Kind, object Value, IRecord Record)>();
+        var completed = new SemaphoreSlim(0);
+        foreach (var collection in collections)
+        {
+            var name = collection.Name;
+            collection.RecordAdded += (_, record) => changes.Add((name, "added", record.Field("Name"), record));
+            collection.RecordUpdated += (_, record) => changes.Add((name, "updated", record.Field("State"), record));
+            collection.RecordRemoved += (_, key) => changes.Add((name, "removed", key.GetEnumerator().ToEnumerable<IField>().Single().Value, null));
+            collection.CollectingCompleted += _ => completed.Release();
+        }
+        async Task<System.Collections.Generic.List<(string Collection, string Kind, object Value, IRecord Record)>> Pass(int count)
+        {
+            for (var i = 0; i < collections.Count; ++i)
+                Assert.True(await completed.WaitAsync(TimeSpan.FromSeconds(30)));
+            var passed = changes.GetConsumingEnumerable().Take(count).OrderBy(change => change.Collection).ToList();
+            Assert.Equal(0, changes.Count);
+            return passed;
+        }
+
+        task.Run(null);
+        var first = await Pass(3);
+        Assert.Equal(ETaskState.Running, task.State);
+        Assert.Equal(new[] { ("Collection.Services", "added", "Winmgmt"), ("Collection.Services", "added", "vmms"), ("Collection.StoppedServices", "added", "vmms") },
+            first.Select(change => (change.Collection, change.Kind, (string)change.Value)));
+        Assert.Equal(0L, first[1].Record.Field("ProcessId"));
+        Assert.Equal(new[] { false, true, true }, first.Select(change => ((IBatchRecord)change.Record).Last));
+
+        // The service is started through a data source of the host.
+        var source = new MelneRio.Collector.Flesh.WMI.DataSource(host.Id, host.Name, user.Id, null, @"root\cimv2");
+        source.Connect();
+        Assert.Equal(0, ((System.Collections.Generic.IDictionary<string, object>)source.ExecProcedure(
+            ("Win32_Service.Name='vmms'", "StartService", (System.Collections.Generic.Dictionary<string, object>)null)))["ReturnValue"]);
+        collections.ForEach(collection => collection.Run());
+        Assert.Equal(new[] { ("Collection.Services", "updated", "Running"), ("Collection.StoppedServices", "removed", "vmms") },
+            (await Pass(2)).Select(change => (change.Collection, change.Kind, (string)change.Value)));
+    }
+
+    /// <summary>
+    /// The rules of the pools the job rests on: merging keeps or replaces resources (and their classes) by the mode;
+    /// the default host is kept by name and replaced by another, in the database too; there is one current user and
+    /// its password is hidden; a task for an unknown user is refused; the collector's stop stops the running tasks
+    /// and its start runs them again; a removed task leaves the database.
+    /// </summary>
+    [Fact]
+    public void PoolsKeepTheirRules()
+    {
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.BasePath = Path.GetTempPath();
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.Level = Microsoft.Extensions.Logging.LogLevel.Warning;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FileSizeLimitBytes = 1 << 20;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FilesCountLimit = 1;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.ArchivesCountLimit = 1;
+        ICollector collector = _Collector;
+        var file = Path.Combine(Path.GetTempPath(), $"resources-{Guid.NewGuid():N}.xml");
+        var classId = Guid.Parse("5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b01");
+        File.WriteAllText(file, Resources);
+        collector.ResourcePool.Load(file);
+        File.WriteAllText(file, Resources.Replace("version=\"1\"", "version=\"2\""));
+        collector.ResourcePool.Merge(file, EMergeMode.SkipDuplicate);
+        Assert.Equal("1", collector.ClassPool[classId].Version);
+        collector.ResourcePool.Merge(file, EMergeMode.ReplaceExisting);
+        Assert.Equal("2", collector.ClassPool[classId].Version);
+        File.Delete(file);
+
+        var host = collector.HostPool.CreateDefault("localhost");
+        Assert.Same(host, collector.HostPool.CreateDefault("LOCALHOST"));
+        var other = collector.HostPool.CreateDefault("127.0.0.1");
+        Assert.Equal((Guid.Empty, "127.0.0.1"), (other.Id, other.Name));
+        Assert.Equal("127.0.0.1", new MelneRio.Collector.Flesh.HostPool().GetEnumerator().ToEnumerable<IHost>().Single().Name);
+
+        var user = collector.UserPool.GetOrCreateCurrent();
+        Assert.Same(user, collector.UserPool.GetOrCreateCurrent());
+        Assert.True(user.IsCurrent);
+        Assert.False(user.IsPasswordAvailable);
+
+        Assert.Throws<MelneRio.Net.HResultException>(() => collector.TaskPool.Deploy("Task.Services", other.Id, Guid.NewGuid(), ETaskFeature.None));
+        var task = collector.TaskPool.Deploy("Task.Services", other.Id, user.Id, ETaskFeature.None);
+        collector.Start();
+        task.Run(null);
+        collector.Stop();
+        Assert.Equal(ETaskState.Stopped, task.State);
+        collector.Start();
+        Assert.Equal(ETaskState.Running, task.State);
+
+        collector.TaskPool.Remove(task.Id);
+        Assert.False(collector.TaskPool.Contains(task.Id));
+        using var context = new Context(_Collector.ConnectionString);
+        Assert.Empty(context.Task);
+        Assert.Empty(context.Collection);
     }
 
     [Fact]
