@@ -1,6 +1,13 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 using Serilog;
+using MelneRio.Collector.EF;
+using MelneRio.Collector.EF.ContextConfiguration;
+using MelneRio.Collector.EF.Interceptors;
+using MelneRio.Collector.Extensions;
+using MelneRio.Collector.Logging;
 using MelneRio.Collector.Vbm.Models;
 using MelneRio.Collector.Vbm.Util;
 using SelvoVio;
@@ -9,13 +16,17 @@ using Cyleno.StructuredLogging;
 namespace MelneRio.Collector.Vbm;
 
 /// <summary>
-/// The collector's store: hosts, users, tasks, their collections and records, organizations,
-/// queued events and restore points. It uses SQL Server with the configured connection string and,
-/// without one, an in-memory store (as the collector template does).
+/// The collector's store on 048's collector storage: hosts, users, tasks, their collections and records,
+/// organizations, queued events and restore points. The database product is the one 048's CollectorDbConfiguration
+/// names (SQL Server, or SQLite for a database file, where the schema is folded into the table names and one
+/// context writes at a time); without a connection string, an in-memory store (as the collector template does).
 /// </summary>
-public sealed class CollectorDbContext : DbContext
+public sealed class CollectorDbContext : BaseCollectorContext
 {
-    internal const string Schema = "monitor";
+    /// <summary>
+    /// The tables' schema, as the offline restore point retention names it ([collector.vbm].[RestorePoints]).
+    /// </summary>
+    internal const string Schema = "collector.vbm";
     private const string InMemoryName = "Collector.Vbm";
 
     /// <summary>
@@ -44,12 +55,20 @@ public sealed class CollectorDbContext : DbContext
 
     internal bool IsInMemory => string.IsNullOrWhiteSpace(Config.DbConnectionString);
 
+    private bool IsSqlite => !IsInMemory && CollectorDbConfiguration.ProviderType == DbProviderType.SQLite;
+
+    /// <summary>
+    /// Forgets what the context has loaded or tracks, so the next query reads the rows as the database holds them
+    /// (after raw SQL has changed them).
+    /// </summary>
+    internal void ResetStateMemoized() => ChangeTracker.Clear();
+
     protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
     {
         if (optionsBuilder.IsConfigured)
             return;
 
-        optionsBuilder.UseLoggerFactory(MsLogger);
+        optionsBuilder.UseLoggerFactory(MsLogger).ReplaceService<IModelCacheKeyFactory, ModelCacheKeyFactory>();
         if (CommonSettings.DetailedLogging)
         {
             optionsBuilder.EnableSensitiveDataLogging();
@@ -63,6 +82,15 @@ public sealed class CollectorDbContext : DbContext
             return;
         }
 
+        if (IsSqlite)
+        {
+            // As 048's SQLite configuration: a single writer at a time, the busy timeout on every connection.
+            SingleWriterSemaphore.Enable();
+            optionsBuilder.UseSqlite(Config.DbConnectionString)
+                .AddInterceptors(new PragmaEfInterceptor(CollectorLog.Instance.Logger), new TransactionEfInterceptor());
+            return;
+        }
+
         optionsBuilder.UseSqlServer(Config.DbConnectionString, s =>
         {
             s.MigrationsHistoryTable("CollectorVbmMigrations", Schema);
@@ -72,9 +100,32 @@ public sealed class CollectorDbContext : DbContext
         });
     }
 
+    /// <summary>
+    /// The model depends on the database product (table names, date conversions): one cached model per product.
+    /// </summary>
+    private sealed class ModelCacheKeyFactory : IModelCacheKeyFactory
+    {
+        public object Create(DbContext context, bool designTime)
+        {
+            var db = (CollectorDbContext)context;
+            return (db.IsInMemory ? (DbProviderType?)null : CollectorDbConfiguration.ProviderType, designTime);
+        }
+    }
+
+    protected override void ConfigureConventions(ModelConfigurationBuilder configurationBuilder)
+    {
+        // SQLite compares and orders dates only as numbers: the stored form keeps the instant's order.
+        if (IsSqlite)
+        {
+            configurationBuilder.Properties<DateTimeOffset>().HaveConversion<DateTimeOffsetToBinaryConverter>();
+            configurationBuilder.Properties<DateTimeOffset?>().HaveConversion<DateTimeOffsetToBinaryConverter>();
+        }
+    }
+
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
-        modelBuilder.HasDefaultSchema(Schema);
+        modelBuilder.HasDefaultSanitizedSchema(Schema);
+        this.SanitizeTables(modelBuilder);
 
         modelBuilder.Entity<DbUser>(e => e.HasIndex(m => m.Name));
 

@@ -12,7 +12,7 @@ namespace MelneRio.Collector.Vbm {
     /// Serializes access to hosts and queued events per instance, so token, epoch and event changes
     /// never interleave within one collector process.
     /// </summary>
-    internal class EventManager {
+    internal partial class EventManager {
         private readonly SemaphoreSlim _lock = new(1, 1);
 
         public async Task SetLastTokenAsync(Guid hostId, string token, CollectorDbContext dbContext,

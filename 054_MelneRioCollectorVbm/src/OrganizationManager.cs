@@ -14,7 +14,7 @@ namespace MelneRio.Collector.Vbm {
     /// One lock per instance guards all organization reads and writes, so a sync never overlaps the
     /// per-organization updates.
     /// </summary>
-    internal class OrganizationManager {
+    internal partial class OrganizationManager {
         private readonly SemaphoreSlim _lock = new(1, 1);
 
         /**
@@ -111,14 +111,14 @@ namespace MelneRio.Collector.Vbm {
         /// host has several organizations which one is chosen is left to the database.
         /// </summary>
         public async Task UpdateByHostId(Guid hostId, Action<DbOrganization> modifier, 
-            CollectorDbContext dbContext, CancellationToken cancel) {
-            await _lock.WaitAsync(cancel);
+            CollectorDbContext dbContext, CancellationToken cancellationToken) {
+            await _lock.WaitAsync(cancellationToken);
             try {
-                var dbOrganization = await dbContext.Organizations.Where(o => o.HostId == hostId).FirstOrDefaultAsync(cancel);
+                var dbOrganization = await dbContext.Organizations.Where(o => o.HostId == hostId).FirstOrDefaultAsync(cancellationToken);
                 if (dbOrganization != null) {
                     modifier(dbOrganization);
                     dbContext.Update(dbOrganization);
-                    await dbContext.SaveChangesAsync(cancel);
+                    await dbContext.SaveChangesAsync(cancellationToken);
                 }
             } finally {
                 _lock.Release();

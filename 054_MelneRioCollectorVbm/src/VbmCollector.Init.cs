@@ -1,3 +1,6 @@
+using Microsoft.Data.Sqlite;
+using MelneRio.Collector.EF;
+using MelneRio.Collector.EF.ContextConfiguration;
 using MelneRio.Collector.Vbm.CollectorModels;
 using MelneRio.Collector.Vbm.Rest;
 using Cyleno.StructuredLogging;
@@ -17,20 +20,26 @@ public partial class VbmCollector
         Properties = new Properties();
         Config = new CollectorConfig(Properties, Log);
         TokenProvider = new TokenProvider();
-        OrganizationManager = new OrganizationManager();
-        EventManager = new EventManager();
+        OrganizationManager = new OrganizationManager(Config, Log);
+        EventManager = new EventManager(Config, Log);
         HostPool = new HostPool(this, Log);
         UserPool = new UserPool(this, Log);
         TaskPool = new TaskPool(this, Log);
     }
 
     /// <summary>
-    /// Switches to the database of a full connection string after checking it, as the other Connect
-    /// does with its parts.
+    /// Switches to a SQLite database file (created if missing), or, given a whole connection string, to the database
+    /// of the product 048's CollectorDbConfiguration names; the database is checked first, as the other Connect does.
     /// </summary>
     void IDatabaseStorage.Connect(string dataSource)
     {
         using var operation = Log.Operation("IDatabaseStorage.Connect");
+        if (!dataSource.Contains('='))
+        {
+            CollectorDbConfiguration.SetProviderType(DbProviderType.SQLite);
+            dataSource = new SqliteConnectionStringBuilder { DataSource = dataSource }.ToString();
+        }
+
         var newConfig = new CollectorConfig(new Properties(), Log) { DbConnectionString = dataSource };
         CollectorDbMigration.CheckDatabase(newConfig);
 

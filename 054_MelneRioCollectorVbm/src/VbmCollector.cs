@@ -275,6 +275,7 @@ public partial class VbmCollector : ICollector, IProperties, IDatabaseStorage, I
                 $"'{host}\\{instance}' db:{db} sqlauth:{sqlAuth} user:'{user}' msf:{multiSubnetFailover}");
         // The check runs against a separate config, so a failing check leaves the current
         // connection string and state unchanged.
+        MelneRio.Collector.EF.ContextConfiguration.CollectorDbConfiguration.SetProviderType(MelneRio.Collector.EF.DbProviderType.MSSQL);
         var newConfig = new CollectorConfig(new Properties(), Log);
         newConfig.SetDbConnection(host, instance, db, sqlAuth, user, password, multiSubnetFailover, encryptionMode,
                 trustServerCertificate);

@@ -21,12 +21,26 @@ namespace MelneRio.Collector.Vbm.Models
             RestorePoint = 6,
         }
 
+        /// <summary>
+        /// What happened to the object: it was created or changed (Update), or it is gone (Delete).
+        /// </summary>
+        public enum Event
+        {
+            Update = 0,
+            Delete = 1,
+        }
+
         [Key]
         [DatabaseGenerated(DatabaseGeneratedOption.Identity)]
         public long Id { get; set; }
         public Guid HostId { get; set; }
         public Object ObjectType { get; set; }
         public Guid ObjectKeyUid { get; set; }
+        public Event EventType { get; set; }
+        /// <summary>
+        /// The object's version the event tells of; a record built from the event carries it.
+        /// </summary>
+        public long ETag { get; set; }
         /// <summary>
         /// The event's JSON as the server sent it.
         /// </summary>

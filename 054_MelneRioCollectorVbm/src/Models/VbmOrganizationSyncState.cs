@@ -122,4 +122,13 @@ public class VbmOrganizationSyncState : Record
 			LastSyncType == VbmOrganizationLastSyncStateType.Incremental ||
 			(LastSyncType == VbmOrganizationLastSyncStateType.Full && LastSyncResult == VbmOrganizationLastSyncStateResult.Success);
 	}
+
+	/// <summary>
+	/// The organization's sites that changed, and whether the event history reaches back to the creation of its
+	/// oldest site: what the events would tell of the organization, which the event sync attaches to none
+	/// (SyncEvents passes no organizations), so they stay empty and false.
+	/// </summary>
+	internal HashSet<string> ChangedSite { get; } = new();
+
+	internal bool OldestSiteCreationEventTimeFound { get; set; }
 }

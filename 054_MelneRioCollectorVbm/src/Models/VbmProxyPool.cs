@@ -59,7 +59,19 @@ public class VbmProxyPool : Record
 		return new VbmProxyPool
 		{
 			Id = proxyPool.Id,
-			Name = proxyPool.Name
+			Name = proxyPool.Name,
+			ProxyIds = proxyPool.ProxyIds ?? []
 		};
+	}
+
+	/// <summary>
+	/// The proxies of the pool: version 8 names them in the pool, not in the proxies.
+	/// </summary>
+	internal IReadOnlyList<Guid> ProxyIds { get; private init; } = [];
+
+	internal void Deconstruct(out VbmProxyPool pool, out IReadOnlyList<Guid> proxyIds)
+	{
+		pool = this;
+		proxyIds = ProxyIds;
 	}
 }

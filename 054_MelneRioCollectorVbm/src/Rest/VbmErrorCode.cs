@@ -15,5 +15,7 @@ public enum VbmErrorCode
     ResourceNotFound = 3,
     ParameterValidationFailure = 4,
     OrganizationTransfer = 5,
-    RepositoryOwnerChangeTooManyLinks = 6
+    RepositoryOwnerChangeTooManyLinks = 6,
+    // Added for the restore point loader (v7), which names it; the server's number for it is unknown.
+    RepositoryIsNotAvailable = 7
 }

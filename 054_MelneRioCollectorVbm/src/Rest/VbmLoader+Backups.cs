@@ -13,7 +13,11 @@ namespace MelneRio.Collector.Vbm.Rest
     internal partial class VbmLoader : VbmLoaderBase
     {
         private async Task<bool> SyncOrganizationUsers(
-            Guid orgId
+            Endpoint endpoint,
+            IReadOnlyDictionary<Guid, VbmOrganizationSyncState> organizationSyncStates,
+            IVbmCollectionStateful collection,
+            Guid orgId,
+            CancellationToken cancel
         )
         {
             // Users are synced only when the organization already has a full cached sync state.
@@ -98,7 +102,7 @@ namespace MelneRio.Collector.Vbm.Rest
                         endpoint, "JobSessions/Changes",
                         recordsPerPage,
                         sessionsCollection,
-                        (src) => Task.FromResult((true, VbmJobSession.Parse(ApiVersion, src))),
+                        (src) => Task.FromResult((true, VbmJobSession.Parse(ApiVersion, src, repositories))),
                         cancel);
 
                     if (opResult.Ok)
@@ -132,7 +136,7 @@ namespace MelneRio.Collector.Vbm.Rest
                     var historyResult = (await SyncGenericArray<VbmJobSession>(
                         endpoint, $"JobSessions",
                         sessionsCollection,
-                        (src) => Task.FromResult((true, VbmJobSession.Parse(ApiVersion, src))),
+                        (src) => Task.FromResult((true, VbmJobSession.Parse(ApiVersion, src, repositories))),
                         cancel, queryParams)).Item1;
 
                     if (historyResult.Ok)

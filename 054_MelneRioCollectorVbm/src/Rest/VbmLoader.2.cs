@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
+using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json.Linq;
 using Serilog.Events;
 using SelvoVio;
@@ -366,7 +367,7 @@ namespace MelneRio.Collector.Vbm.Rest
                             relativeUrl: "RestoreSessions",
                             recordsPerPage: recordsPerPage,
                             collection: sessionsCollection,
-                            parser: src => Task.FromResult((true, VbmRestoreSession.ParseV8(src))),
+                            parser: src => Task.FromResult((true, VbmRestoreSession.ParseV8((JObject)src))),
                             cancel: cancel,
                             urlQuery: qry);
                     }
@@ -393,7 +394,7 @@ namespace MelneRio.Collector.Vbm.Rest
                                 relativeUrl: "RestoreSessions",
                                 collection: sessionsCollection,
                                 parser: src => {
-                                    var s = VbmRestoreSession.ParseV8(src);
+                                    var s = VbmRestoreSession.ParseV8((JObject)src);
                                     // Tracks the smallest EndTime on this page. It becomes the
                                     // next LastHistoryDate, so the next backfill page asks for
                                     // records strictly older than this one.
@@ -586,6 +587,11 @@ namespace MelneRio.Collector.Vbm.Rest
             finally
             {
             }
+
+            // The collection's objects date back to the last site event found (its MinObjectDate).
+            async Task SetVbmObjectCollectionStartDate(CollectorDbContext dbContext, DateTimeOffset startDate) =>
+                await dbContext.Collections.Where(c => c.CollectionId == collection.Id)
+                    .ExecuteUpdateAsync(s => s.SetProperty(c => c.MinObjectDate, startDate), cancel);
 
             // Initial sync will go through event log to locate site creation events from the past,
             // then sync sites using found earliest event time + one more sync initial to update site names (just in case)

@@ -103,6 +103,20 @@ namespace MelneRio.Collector.Vbm.Rest
                 return;
             }
 
+            // A full sync of one organization's teams, when its cache is complete.
+            Task<bool> SyncDataIfApplicable(Guid orgId) =>
+                SyncOrganizationData(endpoint, organizationSyncStates, collection, orgId, "Teams",
+                    src => VbmTeam.Parse(ApiVersion, src, orgId), cancel);
+
+            // The purges and syncs the organizations ask for, then the queued team events.
+            Task LoadEventsAndSyncGroups() =>
+                SyncRequestedAndEvents(organizationManager, eventManager, hostId, collection, DbEvent.Object.Team,
+                    o => o.TeamSyncState, o => o.TeamSyncState = DbOrganization.SyncState.None, SyncDataIfApplicable,
+                    e => ParseOrganizationObjectEvent(endpoint, organizations, e, "Teams",
+                        (id, orgId, eTag) => VbmTeam.MakeDeleted(Guid.Parse(id), orgId, eTag),
+                        (json, orgId) => VbmTeam.Parse(ApiVersion, json, orgId), cancel),
+                    cancel);
+
             async Task RestoreStateFromDbForCollectionsWithoutHistory()
             {
                 bool allOk = true;
@@ -239,6 +253,16 @@ namespace MelneRio.Collector.Vbm.Rest
             {
                 return;
             }
+
+            Task<bool> SyncDataIfApplicable(Guid orgId) =>
+                SyncOrganizationUsers(endpoint, organizationSyncStates, collection, orgId, cancel);
+
+            Task LoadEventsAndSyncGroups() =>
+                SyncRequestedAndEvents(organizationManager, eventManager, hostId, collection, DbEvent.Object.User,
+                    o => o.UserSyncState, o => o.UserSyncState = DbOrganization.SyncState.None, SyncDataIfApplicable,
+                    e => ParseOrganizationObjectEvent(endpoint, organizations, e, "Users", VbmUser.MakeDeleted,
+                        (json, orgId) => VbmUser.Parse(ApiVersion, json, orgId), cancel),
+                    cancel);
 
             async Task RestoreStateFromDbForCollectionsWithoutHistory()
             {

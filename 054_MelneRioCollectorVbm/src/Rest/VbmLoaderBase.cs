@@ -12,7 +12,7 @@ using Cyleno.StructuredLogging;
 
 namespace MelneRio.Collector.Vbm.Rest;
 
-internal class VbmLoaderBase
+internal partial class VbmLoaderBase
 {
     protected const string LatestTokenValue = "latest";
 
@@ -56,7 +56,7 @@ internal class VbmLoaderBase
         return result;
     }
 
-    public async Task<(SyncResult Result, ICollection<T> Data)> SyncGenericArray<T>(Endpoint endpoint, string relativeUrl, IVbmCollection collection,
+    public async Task<(SyncResult syncResult, ICollection<T> Data)> SyncGenericArray<T>(Endpoint endpoint, string relativeUrl, IVbmCollection collection,
         Func<JToken, Task<(bool, T)>> parser, CancellationToken cancel, IReadOnlyDictionary<string, string> urlQuery = null,
         Func<Exception, bool> errorHandler = null, int? apiVersion = null, TimeSpan? timeout = null, int? retryCount = null, bool anonymous = false,
         Action<Exception> requestExceptionLogger = null) where T : Record
@@ -185,7 +185,7 @@ internal class VbmLoaderBase
     protected async Task<SyncResult> SyncGenericArrayPaged<T>(Endpoint endpoint, string relativeUrl, int recordsPerPage, IVbmCollection collection,
         Func<JToken, Task<(bool, T)>> parser, CancellationToken cancel, IReadOnlyDictionary<string, string> urlQuery = null,
         Func<Exception, bool> errorHandler = null, bool useSetId = false, int? recordsThreshold = null, int? apiVersion = null,
-        TimeSpan? timeout = null, int? retryCount = null) where T : Record
+        TimeSpan? timeout = null, int? retryCount = null, bool exceptionOnErrorResult = false, bool completeFetchRequired = false) where T : Record
     {
         using var op = Log.Operation($"Sync {collection.Name} (id: {collection.Id})");
 
@@ -193,6 +193,8 @@ internal class VbmLoaderBase
         var totalAccepted = 0;
 
         var result = true;
+        // With completeFetchRequired, a record that fails to parse or a handled error leaves the fetch incomplete.
+        var complete = true;
         // The query is copied so the per-page keys never change the caller's dictionary.
         var effectiveQuery = urlQuery != null
             ? new Dictionary<string, string>(urlQuery)
@@ -270,6 +272,7 @@ internal class VbmLoaderBase
                     {
                         Log.Warn(ex, "Failed to parse " + typeof(T).Name + "\r\n" + jsonRecord.ToString(Formatting.Indented));
                         collection.SetState(ECollectionState.PartialSync, ex.Message);
+                        complete = false;
                     }
                 }
 
@@ -304,11 +307,15 @@ internal class VbmLoaderBase
             // When errorHandler returns true, the error is treated as handled: state is left
             // untouched and Ok stays true. This differs from the other sync methods, which always
             // report false.
+            complete = false;
             if (errorHandler?.Invoke(ex) != true)
             {
                 Log.FunctionError(ex);
                 collection.SetState(ECollectionState.Error, ex.Message);
                 result = false;
+                // The caller takes the failed page as an exception rather than as a failed result.
+                if (exceptionOnErrorResult)
+                    throw;
             }
         }
         finally
@@ -318,9 +325,18 @@ internal class VbmLoaderBase
 
         return new()
         {
-            Ok = result, TotalFetched = totalFetched, TotalAccepted = totalAccepted,
+            Ok = result && (complete || !completeFetchRequired), TotalFetched = totalFetched, TotalAccepted = totalAccepted,
         };
     }
+
+    /// <summary>
+    /// The form with an error handler (onError) and a timeout for each request.
+    /// </summary>
+    protected Task<SyncResult> SyncGenericArrayPaged<T>(Endpoint endpoint, string relativeUrl, int recordsPerPage, IVbmCollection collection,
+        Func<JToken, Task<(bool, T)>> parser, CancellationToken cancel, Func<Exception, bool> onError, TimeSpan? requestTimeout = null,
+        int? retryCount = null) where T : Record =>
+        SyncGenericArrayPaged(endpoint, relativeUrl, recordsPerPage, collection, parser, cancel, errorHandler: onError, timeout: requestTimeout,
+            retryCount: retryCount);
 
     /// <summary>
     /// Pages through a change-token feed, starting from the collection's LastUsn. Each page is
