@@ -104,6 +104,9 @@ public abstract class CollectorConfigBase
         {
             // A null value, or a value that Convert.ChangeType cannot convert, falls through to
             // the default; conversion failures are logged, not thrown.
+            // A value of the type asked for (an object such as the certificate policy) is returned as it is.
+            if (value is TValue typed)
+                return typed;
             if (value != null)
                 return (TValue)Convert.ChangeType(value, typeof(TValue));
         }

@@ -13,7 +13,8 @@ using Cyleno.StructuredLogging;
 namespace MelneRio.Collector.Vbm.Rest;
 
 /// <summary>
-/// The Vbm server's REST API over HTTPS, with the certificate policy of the collector's NetSecPolicy:
+/// The Vbm server's REST API over HTTPS, with the certificate policy of the collector's NetSecPolicy (a customer's
+/// server: its certificate is trusted by the chain or by a thumbprint the caller added):
 /// GETs of /v{version}/{path} with the bearer token of TokenProvider, retried on transport errors and
 /// server errors; one HttpClient serves all tasks.
 /// </summary>
@@ -33,7 +34,7 @@ internal class RestClient
     public RestClient(INetSecPolicy netSecPolicy, TokenProvider tokenProvider)
     {
         var handler = new HttpClientHandler();
-        netSecPolicy.Configure(handler, true);
+        netSecPolicy.Configure(handler, false);
         _http = new HttpClient(handler) { Timeout = System.Threading.Timeout.InfiniteTimeSpan };
         _tokenProvider = tokenProvider;
     }

@@ -297,8 +297,8 @@ namespace MelneRio.Collector.Vbm.Rest {
 
         /// <returns>True if it needs more sync rounds.</returns>
         private async Task<bool> SyncOffline(CancellationToken cancel) {
-            // This stays true unless the offline table is empty for this collection. An exception
-            // leaves it true as well.
+            // This stays true unless the offline table is empty for this collection or the pass
+            // failed (a failure that repeats would otherwise keep the rounds going without end).
             var hasMore = true;
             try {
                 using var logOp = Log.Operation(null, LogEventLevel.Debug);
@@ -418,6 +418,7 @@ namespace MelneRio.Collector.Vbm.Rest {
             } catch (Exception ex) when (ex is not OperationCanceledException) {
                 Log.FunctionError(ex);
                 _rpCollection.SetState(ECollectionState.Failed, ex.Message);
+                hasMore = false;
             }
 
             return hasMore;

@@ -33,15 +33,12 @@ internal class SubTaskRestorePoint : SubTaskBase
         _organizations = new VbmCollectionEphemeral(VbmOrganization.CollectionName, VbmOrganization.ClassId, config, Log);
         _restorePoints = VbmCollectionStateful.LoadOrCreateByType(VbmRestorePoint.CollectionName, task.Id, VbmRestorePoint.ClassId, config, Log);
         _restorePoints.AddDependency(_organizations);
-        // The items of a restore point are its children: they go when it goes.
+        // The items of a restore point are not made its children: the loader begins all five updates together, and a
+        // child waits for its parent to be Ready; the loader deletes a point's outdated items itself.
         _restorePointSites = VbmCollectionStateful.LoadOrCreateByType(VbmRestorePointSite.CollectionName, task.Id, VbmRestorePointSite.ClassId, config, Log);
-        _restorePointSites.SetParentCollection(_restorePoints);
         _restorePointTeams = VbmCollectionStateful.LoadOrCreateByType(VbmRestorePointTeam.CollectionName, task.Id, VbmRestorePointTeam.ClassId, config, Log);
-        _restorePointTeams.SetParentCollection(_restorePoints);
         _restorePointUsers = VbmCollectionStateful.LoadOrCreateByType(VbmRestorePointUser.CollectionName, task.Id, VbmRestorePointUser.ClassId, config, Log);
-        _restorePointUsers.SetParentCollection(_restorePoints);
         _restorePointGroups = VbmCollectionStateful.LoadOrCreateByType(VbmRestorePointGroup.CollectionName, task.Id, VbmRestorePointGroup.ClassId, config, Log);
-        _restorePointGroups.SetParentCollection(_restorePoints);
     }
 
     protected override async Task UpdateImpl(RestClient client, Endpoint endpoint, CancellationToken cancel)

@@ -20,7 +20,6 @@ internal class SubTaskRestoreSession : SubTaskBase
         var config = task.Collector.Config;
         _restoreSessions = VbmCollectionStateful.LoadOrCreateByType(VbmRestoreSession.CollectionName, task.Id, VbmRestoreSession.ClassId, config, Log);
         _restoreSessionEvents = VbmCollectionStateful.LoadOrCreateByType(VbmRestoreSessionEvent.CollectionName, task.Id, VbmRestoreSessionEvent.ClassId, config, Log);
-        _restoreSessionEvents.SetParentCollection(_restoreSessions);
     }
 
     protected override async Task UpdateImpl(RestClient client, Endpoint endpoint, CancellationToken cancel)
