@@ -44,9 +44,7 @@ var task = collector.TaskPool.Deploy(resource, host.Id, user.Id, ETaskFeature.Si
 
 // Records reach the host through the compositions of the task's collections; a collection stores what it sends.
 var received = new Dictionary<string, List<IRecord>>();
-// The pass is over for this example once the task's last collection has sent its records.
-var last = resource == "General" ? "CollectionRestorePoints" : "CollectionServiceInstances";
-var done = new ManualResetEventSlim();
+var lastUpdate = DateTime.UtcNow;
 foreach (ICollection collection in task)
 {
     var composition = collection.CreateComposition(0);
@@ -57,15 +55,22 @@ foreach (ICollection collection in task)
             var records = received.TryGetValue(collection.Name, out var list) ? list : received[collection.Name] = new List<IRecord>();
             foreach (ICompositionRecord change in set)
                 records.Add((IRecord)change.Value);
+            lastUpdate = DateTime.UtcNow;
         }
-        if (collection.Name == last)
-            done.Set();
     };
 }
 
+// The task's first pass is taken as over once its collections have sent nothing for five seconds; Stop then ends the
+// task (and cancels what is still running).
 task.Run(null);
-done.Wait(TimeSpan.FromSeconds(60));
-// Stop waits for the task's other sub-tasks to end their pass.
+var started = DateTime.UtcNow;
+while (DateTime.UtcNow - started < TimeSpan.FromSeconds(120))
+{
+    Thread.Sleep(500);
+    lock (received)
+        if (received.Count > 0 && DateTime.UtcNow - lastUpdate > TimeSpan.FromSeconds(5))
+            break;
+}
 collector.Stop();
 
 lock (received)

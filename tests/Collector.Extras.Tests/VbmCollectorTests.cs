@@ -75,17 +75,18 @@ public sealed class VbmCollectorTests : IDisposable
         var (host, user) = Account();
         var task = collector.TaskPool.Deploy("General", host.Id, user.Id, ETaskFeature.None);
 
+        // A collection stores what it sends to its compositions; the three asked for end three sub-tasks' work.
+        string[] awaited = ["CollectionOrganizations", "CollectionJobs", VbmRestorePoint.CollectionName];
         var sent = new ConcurrentDictionary<string, int>();
-        var restorePoints = new ManualResetEventSlim();
+        var done = new CountdownEvent(awaited.Length);
         foreach (ICollection collection in task)
             collection.CreateComposition(0).Updated += (_, set) =>
             {
-                sent.AddOrUpdate(collection.Name, set.Size, (_, n) => n + set.Size);
-                if (collection.Name == VbmRestorePoint.CollectionName)
-                    restorePoints.Set();
+                if (sent.AddOrUpdate(collection.Name, set.Size, (_, n) => n + set.Size) == set.Size && awaited.Contains(collection.Name))
+                    done.Signal();
             };
         task.Run(null);
-        Assert.True(restorePoints.Wait(TimeSpan.FromSeconds(60)));
+        Assert.True(done.Wait(TimeSpan.FromSeconds(60)));
         collector.Stop();
 
         var stored = StoredRecords();
