@@ -70,6 +70,16 @@ namespace DataSets
         {
             AddPropertyEx(objectKey, propKey, propTyp, propIndex: null, propValue, showInCallout);
         }
+
+        public void AddPropertyEx(string objectKey, string propKey, VIPropType propTyp, int propIndex, string propValue)
+        {
+            AddPropertyEx(objectKey, propKey, propTyp, propIndex, propValue, false);
+        }
+
+        public void AddPropertyEx(string objectKey, string propKey, VIPropType propTyp, string propValue)
+        {
+            AddPropertyEx(objectKey, propKey, propTyp, propValue, false);
+        }
         
 
         public void AddProperty(string key, VIPropType type, string value)

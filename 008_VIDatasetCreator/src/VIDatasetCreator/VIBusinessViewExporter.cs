@@ -390,7 +390,7 @@ namespace VIDatasetCreator
 					joinableObjectKey2 = viContext.ObjectKeyGenerator.GenerateBusinessViewDashboardInfoKey(dashboardInfo2.ObjectTypeNameField);
 					viContext.mDSProxy.AddObject(joinableObjectKey2, DataSets.VIObjectType.VI_BusinessViewDashboardInfo, dashboardInfo2.ObjectTypeNameField);
 					viContext.mDSProxy.AddProperty(joinableObjectKey2, DataSets.VIPropType.DashboardVisible, StringHelper.GetYesNoNotSetStringByBool(true, dashboardInfo2.Visible));
-					DashboardInfoData[] dataField = dashboardInfo2.DataField;
+					List<DashboardInfoData> dataField = dashboardInfo2.DataField;
 					// A null DataField throws here after the object and its visibility are already
 					// written, and the link to the business view below is then skipped.
 					foreach (DashboardInfoData dashboardInfoData in dataField)

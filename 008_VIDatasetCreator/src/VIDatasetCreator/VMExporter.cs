@@ -7,6 +7,7 @@ using Cyleno.Helpers;
 using Utilities;
 using DataSets;
 using DBReporter;
+using DBClasses = DBReporter.DBClasses;
 using Cyleno.ErrorHandling.Exceptions;
 using System.Linq;
 

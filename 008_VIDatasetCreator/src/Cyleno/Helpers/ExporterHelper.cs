@@ -282,5 +282,35 @@ namespace Cyleno.Helpers
             datasetProxy.AddProperty(key, VIPropType.VIPropVAppProductInfoVendorUrl, StringHelper.GetNotSetString(vapInfo.vendorUrl));
             datasetProxy.AddProperty(key, VIPropType.VIPropVAppProductInfoVersion, StringHelper.GetNotSetString(vapInfo.version));
         }
+
+        /// <summary>
+        /// The totals of a compute resource (a standalone host's or a cluster's) onto objectKey; for
+        /// a cluster also its failover level, vMotion count and DRS balance. A null summary writes
+        /// nothing.
+        /// </summary>
+        public static void ExportComputeResourceSummary(VIContext context, string objectKey, ComputeResourceSummary summary)
+        {
+            if (summary == null)
+            {
+                Utilities.BaseLog.WriteError("ExporterHelper.ExportComputeResourceSummary: summary is null for " + objectKey);
+                return;
+            }
+            DataCreator proxy = context.mDSProxy;
+            proxy.AddProperty(objectKey, VIPropType.TotalCpu, summary.totalCpu.ToString());
+            proxy.AddProperty(objectKey, VIPropType.TotalMemory, summary.totalMemory.ToString());
+            proxy.AddProperty(objectKey, VIPropType.NumberOfCpuCores, summary.numCpuCores.ToString());
+            proxy.AddProperty(objectKey, VIPropType.NumberOfCpuThreads, summary.numCpuThreads.ToString());
+            proxy.AddProperty(objectKey, VIPropType.EffectiveCpu, summary.effectiveCpu.ToString());
+            proxy.AddProperty(objectKey, VIPropType.EffectiveMemory, summary.effectiveMemory.ToString());
+            proxy.AddProperty(objectKey, VIPropType.NumberOfHosts, summary.numHosts.ToString());
+            proxy.AddProperty(objectKey, VIPropType.NumberOfEffectiveHosts, summary.numEffectiveHosts.ToString());
+            if (summary is ClusterComputeResourceSummary cluster)
+            {
+                proxy.AddProperty(objectKey, VIPropType.CurrentFailoverLevel, cluster.currentFailoverLevel.ToString());
+                proxy.AddProperty(objectKey, VIPropType.NumVmotions, cluster.numVmotions.ToString());
+                proxy.AddProperty(objectKey, VIPropType.TargetDRSBalance, cluster.targetBalanceSpecified ? cluster.targetBalance.ToString() : StringHelper.NOT_SET);
+                proxy.AddProperty(objectKey, VIPropType.CurrentBalance, cluster.currentBalanceSpecified ? cluster.currentBalance.ToString() : StringHelper.NOT_SET);
+            }
+        }
     }
 }

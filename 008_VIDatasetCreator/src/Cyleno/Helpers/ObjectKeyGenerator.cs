@@ -1,6 +1,6 @@
 using Utilities;
 using Evteto.Calderex.Vim;
-using DataSets = DataSetLib.Data.DataSets;
+using DataSets;
 using KeyGen = MelneRio.KeyGenerator.KeyGenerator;
 
 namespace Cyleno.Helpers;

@@ -37,5 +37,54 @@ namespace Cyleno.Helpers
             }
             return value ? "Yes" : "No";
         }
+
+        /// <summary>
+        /// The number for a value that was set, NOT_SET for one that was not.
+        /// </summary>
+        public static string GetYesNoNotSetStringByBool(bool specified, int value)
+        {
+            return specified ? value.ToString() : NOT_SET;
+        }
+
+        /// <summary>
+        /// The text of a value, NOT_SET for null, an empty string or an empty array; array items
+        /// are joined with ";".
+        /// </summary>
+        public static string GetNotSetString(object value)
+        {
+            switch (value)
+            {
+                case null:
+                    return NOT_SET;
+                case string text:
+                    return text.Length == 0 ? NOT_SET : text;
+                case System.Collections.IEnumerable items:
+                    var parts = new List<string>();
+                    foreach (object item in items)
+                    {
+                        parts.Add(item?.ToString());
+                    }
+                    return parts.Count == 0 ? NOT_SET : string.Join(";", parts);
+                default:
+                    return value.ToString();
+            }
+        }
+
+        /// <summary>
+        /// The number for zero and above; NOT_SET for a negative one (-1: unlimited or not set).
+        /// </summary>
+        public static string GetGreaterSetString(long value)
+        {
+            return value >= 0 ? value.ToString() : NOT_SET;
+        }
+
+        /// <summary>
+        /// An inventory name as the server escapes it ("%25" for '%', "%2f" for '/', "%5c" for '\')
+        /// back to its plain text.
+        /// </summary>
+        public static string DecodeEscapeCharacters(string name)
+        {
+            return name == null ? null : Uri.UnescapeDataString(name);
+        }
     }
 }

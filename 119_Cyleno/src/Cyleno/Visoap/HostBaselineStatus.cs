@@ -1,7 +1,7 @@
 using Evteto.Calderex.Vim;
-using VISoap.PSHelper;
+using Cyleno.Visoap;
 
-namespace Cyleno.Visoap
+namespace VISoap.PSHelper
 {
 	/// <summary>
 	/// The compliance of one host with one baseline, as the update manager reports it.

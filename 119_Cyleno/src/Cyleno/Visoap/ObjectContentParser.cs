@@ -131,7 +131,7 @@ namespace Cyleno.Visoap
          return null;
       }
 
-      public static ManagedObjectReference[] GetMORArraybyDynamicProperty(DynamicProperty[] props)
+      public static ManagedObjectReference[] GetMORArraybyDynamicProperty(this DynamicProperty[] props)
       {
          Object o = null;
          if ((o = GetObjectByDynamicProperty(props)) != null)
@@ -216,7 +216,7 @@ namespace Cyleno.Visoap
          throw new InvalidOperationException(string.Format("No moref {0}:{1} in supplied content", iMor.type, iMor.Value));
       }
 
-      public static string GetStringbyDynamicProperty(DynamicProperty[] props)
+      public static string GetStringbyDynamicProperty(this DynamicProperty[] props)
       {
          Object o = null;
          if ((o = GetObjectByDynamicProperty(props)) != null)

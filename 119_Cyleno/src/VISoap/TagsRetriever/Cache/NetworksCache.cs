@@ -9,6 +9,53 @@ namespace VISoap.TagsRetriever.Cache
     public class NetworksCache
     {
         private readonly Dictionary<string, List<string>> _keysByMoRef = new Dictionary<string, List<string>>();
+        private readonly Dictionary<string, NetworkPermission> _permissionsByMoRef = new Dictionary<string, NetworkPermission>();
+
+        /// <summary>
+        /// The permission objects of one network reference, linked to each of its object keys once
+        /// all networks are exported.
+        /// </summary>
+        public class NetworkPermission
+        {
+            public NetworkPermission(string networkMoRefValue)
+            {
+                NetworkMoRefValue = networkMoRefValue;
+            }
+
+            public string NetworkMoRefValue { get; }
+
+            public List<string> PermissionObjectKeys { get; } = new List<string>();
+        }
+
+        /// <summary>
+        /// The permissions recorded so far, one entry per network reference.
+        /// </summary>
+        public List<NetworkPermission> NetworkPermissions
+        {
+            get
+            {
+                lock (_permissionsByMoRef)
+                {
+                    return new List<NetworkPermission>(_permissionsByMoRef.Values);
+                }
+            }
+        }
+
+        public void AddNetworkPermissionLnk(string networkMoRef, string permissionObjectKey)
+        {
+            lock (_permissionsByMoRef)
+            {
+                if (!_permissionsByMoRef.TryGetValue(networkMoRef, out NetworkPermission permission))
+                {
+                    permission = new NetworkPermission(networkMoRef);
+                    _permissionsByMoRef.Add(networkMoRef, permission);
+                }
+                if (!permission.PermissionObjectKeys.Contains(permissionObjectKey))
+                {
+                    permission.PermissionObjectKeys.Add(permissionObjectKey);
+                }
+            }
+        }
 
         public void AddNetwork(string networkMoRef, string objectKey)
         {
