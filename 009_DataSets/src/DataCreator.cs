@@ -153,7 +153,7 @@ namespace DataSets
         {
             // Builds the link property name from the parent type, e.g. a parent type named Host
             // gives "_LINK_Host_", which must exist as a VIPropType member or Enum.Parse throws.
-            var purposeType = (VIPropType)Enum.Parse(typeof(VIPropType), LinkName(parentType.ToString()));
+            var purposeType = LinkType(parentType);
             AddLinkProperty(parentKey, childKey, purposeType);
         }
 
@@ -270,9 +270,26 @@ namespace DataSets
         }
 
 
-        private string LinkName(string keyName)
+        private static string LinkName(string keyName)
         {
             return "_LINK_" + keyName + "_";
+        }
+
+        /// <summary>
+        /// The link property of a parent type: "_LINK_" + name + "_" for the first of the type's
+        /// names (a kind can have several, e.g. HostSystem and Host) that VIPropType declares.
+        /// Throws ArgumentException, as Enum.Parse does, when none is declared.
+        /// </summary>
+        private static VIPropType LinkType(VIObjectType parentType)
+        {
+            foreach (string name in Enum.GetNames(typeof(VIObjectType)))
+            {
+                if (Enum.Parse<VIObjectType>(name) == parentType && Enum.TryParse(LinkName(name), out VIPropType linkType))
+                {
+                    return linkType;
+                }
+            }
+            return (VIPropType)Enum.Parse(typeof(VIPropType), LinkName(parentType.ToString()));
         }
 
 
@@ -432,7 +449,7 @@ namespace DataSets
             {
                 // A parent type with no matching link property makes Enum.Parse throw
                 // ArgumentException, which gives an empty list.
-                VIPropType linkType = (VIPropType)Enum.Parse(typeof(VIPropType), LinkName(parentType.ToString()));
+                VIPropType linkType = LinkType(parentType);
                 // The child key is not cleaned here, so it must already be in the form
                 // AddLinkProperty stored; case does not matter.
                 if (_links.TryGetValue(childKey, out var links))

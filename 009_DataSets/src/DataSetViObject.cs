@@ -205,11 +205,19 @@ namespace DataSets
         }
 
         /// <summary>
-        /// Inverse of Mob2ViType for named members: returns the member name. A value with no named
-        /// member comes back as its number in text form.
+        /// Inverse of Mob2ViType for named members: returns the member name, the first declared one
+        /// where a kind has several (HostSystem, not its later names Host or VI_HOST). A value with
+        /// no named member comes back as its number in text form.
         /// </summary>
         public static string Vi2MobType(VIObjectType viTyp)
         {
+            foreach (System.Reflection.FieldInfo field in typeof(VIObjectType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                if ((VIObjectType)field.GetValue(null) == viTyp)
+                {
+                    return field.Name;
+                }
+            }
             return viTyp.ToString();
         }
 

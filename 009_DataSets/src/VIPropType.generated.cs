@@ -1075,7 +1075,7 @@ namespace DataSets
         CoresPerSocket = 10074,
         CP_footprint = 10075,
         CP_footprint_nohist = 10076,
-        Cpu = CPU,
+        Cpu = 10831,
         CPUCores = 10077,
         CPUModel = 10078,
         CPUSpeedMhz = 10079,

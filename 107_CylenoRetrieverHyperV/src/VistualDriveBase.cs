@@ -13,6 +13,9 @@ namespace Cyleno.Retriever.HyperV
 	public enum VMNetworkType
 	{
 		Synthetic = 0,
-		Emulated = 1
+		Emulated = 1,
+		// The names the network reader gives: a legacy adapter is emulated, a regular one synthetic.
+		Legacy = Emulated,
+		Regular = Synthetic
 	}
 }

@@ -96,20 +96,37 @@ namespace VCenterStandIn
             return inventory;
         }
 
-        private void Add(string type, string id, JsonObject props)
+        /// <summary>
+        /// Adds or replaces an object (the stand-in's own, such as a task it starts).
+        /// </summary>
+        public void Add(string type, string id, JsonObject props)
         {
-            _objects[id] = new ManagedObject { Type = type, Id = id, Props = props };
+            lock (_objects)
+            {
+                _objects[id] = new ManagedObject { Type = type, Id = id, Props = props };
+            }
+        }
+
+        public List<ManagedObject> OfType(string type)
+        {
+            lock (_objects)
+            {
+                return _objects.Values.Where(o => o.Type == type).ToList();
+            }
         }
 
         /// <summary>
         /// The inventory's object of a type that has one instance (a manager), or null.
         /// </summary>
-        public ManagedObject FindByType(string type) => _objects.Values.FirstOrDefault(o => o.Type == type);
+        public ManagedObject FindByType(string type) => OfType(type).FirstOrDefault();
 
         public ManagedObject Find(string id)
         {
-            _objects.TryGetValue(id ?? string.Empty, out ManagedObject found);
-            return found;
+            lock (_objects)
+            {
+                _objects.TryGetValue(id ?? string.Empty, out ManagedObject found);
+                return found;
+            }
         }
 
         /// <summary>

@@ -31,6 +31,7 @@ namespace VCenterStandIn
         private readonly Inventory _inventory;
         private readonly PropertyCollector _collector;
         private readonly Performance _performance;
+        private readonly HostServices _hostServices;
         private readonly ConcurrentDictionary<string, JsonObject> _sessions = new ConcurrentDictionary<string, JsonObject>();
         private readonly ConcurrentDictionary<string, Queue<FoundObject>> _pendingResults = new ConcurrentDictionary<string, Queue<FoundObject>>();
 
@@ -39,6 +40,7 @@ namespace VCenterStandIn
             _inventory = inventory;
             _collector = new PropertyCollector(inventory);
             _performance = new Performance(inventory);
+            _hostServices = new HostServices(inventory);
         }
 
         public async Task HandleAsync(HttpContext context)
@@ -132,6 +134,12 @@ namespace VCenterStandIn
                     return;
                 case "QueryPerf":
                     _performance.WriteMetrics(r, call.Elements(V("querySpec")));
+                    return;
+                case "QueryNetworkHint":
+                    HostServices.WriteNetworkHints(r, call.Elements(V("device")).Select(d => d.Value));
+                    return;
+                case "SearchDatastoreSubFolders_Task":
+                    _hostServices.SearchDatastoreSubFolders(r, call);
                     return;
             }
             throw new SoapFault("MethodNotFound", $"The method {operation} is not implemented by the vCenter stand-in.");

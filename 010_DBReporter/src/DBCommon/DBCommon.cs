@@ -213,6 +213,14 @@ namespace DBReporter.DBCommon {
 		/// <summary>
 		/// Statistics Excluded by Storage Filter on Collection Task step
 		/// </summary>
-		ExcludedFromCategorization
+		ExcludedFromCategorization,
+		/// <summary>
+		/// States of an object's approval request that the retriever (106) names; their stored
+		/// numbers are unknown, so they take the next free ones.
+		/// </summary>
+		APPROVING,
+		APPROVED_FOR_WRITE,
+		WaitOnSet,
+		NoAdditionalAttributes
 	}
 }

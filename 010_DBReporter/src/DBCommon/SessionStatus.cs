@@ -28,6 +28,10 @@ namespace DBCommon
         Warning,
         Error,
         Info = Information,
+        INFO = Information,
+        Normal = Information,
+        WARNING = Warning,
+        ERROR = Error,
     }
 
     /// <summary>

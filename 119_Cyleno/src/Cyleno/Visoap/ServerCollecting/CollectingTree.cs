@@ -28,17 +28,19 @@ namespace Cyleno.Visoap.ServerCollecting
             _excludedKeys = new HashSet<string>(excludedObjects ?? new List<string>());
         }
 
+        /// <summary>
+        /// The content of every tree node that is not excluded, each read with its node traversal
+        /// (a folder alone; a datacenter with its VM, datastore and network folders; a cluster or
+        /// compute resource with its resource pools and networks; a host with its VMs and
+        /// datastores). An object reached from two nodes is kept once.
+        /// </summary>
         public ObjectContent[] Retrieve(CSoapConnection soapConn)
         {
-            ObjectContent[] contents = soapConn.RetrieveCollectionTreeContent();
-            if (_excludedKeys.Count == 0)
-            {
-                return contents;
-            }
+            ObjectContent[] tree = soapConn.RetrieveCollectionTreeContent();
 
             var keyGenerator = new KeyGenerator { HostName = soapConn.Host };
             var parents = new Dictionary<string, string>();
-            foreach (ObjectContent content in contents)
+            foreach (ObjectContent content in tree)
             {
                 ManagedObjectReference parent = FindParent(content);
                 if (parent != null)
@@ -48,18 +50,45 @@ namespace Cyleno.Visoap.ServerCollecting
             }
 
             var result = new List<ObjectContent>();
-            foreach (ObjectContent content in contents)
+            var collected = new HashSet<string>();
+            foreach (ObjectContent node in tree)
             {
-                if (!IsExcluded(content.obj.Value, parents, keyGenerator))
+                if (IsExcluded(node.obj.Value, parents, keyGenerator))
                 {
-                    result.Add(content);
+                    if (soapConn.IsESX && node.obj.type == "HostSystem")
+                    {
+                        throw new HostExcludedException(soapConn.Host + " is excluded from collection.");
+                    }
+                    continue;
                 }
-                else if (soapConn.IsESX && content.obj.type == "HostSystem")
+                foreach (ObjectContent content in RetrieveNode(soapConn, node.obj))
                 {
-                    throw new HostExcludedException(soapConn.Host + " is excluded from collection.");
+                    if (collected.Add(content.obj.type + ":" + content.obj.Value))
+                    {
+                        result.Add(content);
+                    }
                 }
             }
             return result.ToArray();
+        }
+
+        private static ObjectContent[] RetrieveNode(CSoapConnection soapConn, ManagedObjectReference node)
+        {
+            switch (node.type)
+            {
+                case "Folder":
+                    return soapConn.RetrieveFolderNodeTraversal(node);
+                case "Datacenter":
+                    return soapConn.RetrieveDatacenterNodeTraversal(node);
+                case "ClusterComputeResource":
+                    return soapConn.RetrieveClusterComputeResourceNodeTraversal(node);
+                case "ComputeResource":
+                    return soapConn.RetrieveComputeResourceNodeTraversal(node);
+                case "HostSystem":
+                    return soapConn.RetrieveHostSystemTraversal(node);
+                default:
+                    return new ObjectContent[0];
+            }
         }
 
         private bool IsExcluded(string moRefValue, Dictionary<string, string> parents, KeyGenerator keyGenerator)
