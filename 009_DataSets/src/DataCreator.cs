@@ -282,15 +282,21 @@ namespace DataSets
         /// </summary>
         private static VIPropType LinkType(VIObjectType parentType)
         {
+            if (LinkTypes.TryGetValue(parentType, out VIPropType known))
+            {
+                return known;
+            }
             foreach (string name in Enum.GetNames(typeof(VIObjectType)))
             {
                 if (Enum.Parse<VIObjectType>(name) == parentType && Enum.TryParse(LinkName(name), out VIPropType linkType))
                 {
-                    return linkType;
+                    return LinkTypes[parentType] = linkType;
                 }
             }
             return (VIPropType)Enum.Parse(typeof(VIPropType), LinkName(parentType.ToString()));
         }
+
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<VIObjectType, VIPropType> LinkTypes = new System.Collections.Concurrent.ConcurrentDictionary<VIObjectType, VIPropType>();
 
 
 

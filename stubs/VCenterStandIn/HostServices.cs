@@ -66,8 +66,14 @@ namespace VCenterStandIn
             var folders = new Dictionary<string, JsonArray>();
             foreach (ManagedObject vm in _inventory.OfType("VirtualMachine"))
             {
-                var disks = (PropertyCollector.Property(vm, "config.hardware.device") as JsonArray ?? new JsonArray()).OfType<JsonObject>()
-                    .Where(d => d["backing"]?["fileName"] != null).ToDictionary(d => (string)d["backing"]["fileName"]);
+                var disks = new Dictionary<string, JsonObject>();
+                foreach (JsonObject device in (PropertyCollector.Property(vm, "config.hardware.device") as JsonArray ?? new JsonArray()).OfType<JsonObject>())
+                {
+                    if (device["backing"]?["fileName"] is JsonValue fileName)
+                    {
+                        disks.TryAdd((string)fileName, device);
+                    }
+                }
                 foreach (JsonObject file in (PropertyCollector.Property(vm, "layoutEx.file") as JsonArray ?? new JsonArray()).OfType<JsonObject>())
                 {
                     string name = (string)file["name"];
