@@ -32,6 +32,7 @@ namespace VCenterStandIn
         private readonly PropertyCollector _collector;
         private readonly Performance _performance;
         private readonly HistoryCollectors _history;
+        private readonly HostServices _hostServices;
         private readonly ConcurrentDictionary<string, JsonObject> _sessions = new ConcurrentDictionary<string, JsonObject>();
         private readonly ConcurrentDictionary<string, Queue<FoundObject>> _pendingResults = new ConcurrentDictionary<string, Queue<FoundObject>>();
 
@@ -41,6 +42,7 @@ namespace VCenterStandIn
             _collector = new PropertyCollector(inventory);
             _performance = new Performance(inventory);
             _history = new HistoryCollectors(inventory);
+            _hostServices = new HostServices(inventory);
         }
 
         public async Task HandleAsync(HttpContext context)
@@ -153,6 +155,12 @@ namespace VCenterStandIn
                     return;
                 case "DestroyCollector":
                     _history.Destroy(call);
+                    return;
+                case "QueryNetworkHint":
+                    HostServices.WriteNetworkHints(r, call.Elements(V("device")).Select(d => d.Value));
+                    return;
+                case "SearchDatastoreSubFolders_Task":
+                    _hostServices.SearchDatastoreSubFolders(r, call);
                     return;
             }
             throw new SoapFault("MethodNotFound", $"The method {operation} is not implemented by the vCenter stand-in.");
