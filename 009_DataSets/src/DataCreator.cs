@@ -293,7 +293,7 @@ namespace DataSets
             }
             foreach (string name in Enum.GetNames(typeof(VIObjectType)))
             {
-                if (Enum.Parse<VIObjectType>(name) == parentType && Enum.TryParse(LinkName(name), out VIPropType linkType))
+                if ((VIObjectType)Enum.Parse(typeof(VIObjectType), name) == parentType && Enum.TryParse(LinkName(name), out VIPropType linkType))
                 {
                     return LinkTypes[parentType] = linkType;
                 }
