@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -44,9 +45,13 @@ namespace DataProviders.Tests
             try
             {
                 // The VM disks (and so the shares) are read in the background during the first cycle.
-                service.EntityManager.LoadEntities(IntPtr.Zero);
-                Thread.Sleep(1000);
                 var entities = service.EntityManager.LoadEntities(IntPtr.Zero);
+                for (var waited = Stopwatch.StartNew(); waited.Elapsed < TimeSpan.FromSeconds(30)
+                     && entities.OfType<IHvShare>().All(s => s.Capacity == 0);)
+                {
+                    Thread.Sleep(500);
+                    entities = service.EntityManager.LoadEntities(IntPtr.Zero);
+                }
 
                 var vms = entities.OfType<IHvVirtualMachine>().ToDictionary(v => v.Name);
                 Assert.Equal(new[] { "app01", "db01", "web01" }, vms.Keys.OrderBy(n => n));
