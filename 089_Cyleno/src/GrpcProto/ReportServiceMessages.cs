@@ -16,6 +16,9 @@ namespace GrpcProto {
     [pbr::OriginalName("VIEW_DATA_TYPE_SUB_REPORT")] SubReport = 4,
     [pbr::OriginalName("VIEW_DATA_TYPE_SUB_LICENSE_REPORT")] SubLicenseReport = 5,
     [pbr::OriginalName("VIEW_DATA_TYPE_LICENSE_REPORT")] LicenseReport = 6,
+    // The spellings the report web site (104) uses for Template and DeploymentProject.
+    [pbr::OriginalName("VIEW_DATA_TYPE_TEMPLATE", PreferredAlias = false)] Reporttemplate = 2,
+    [pbr::OriginalName("VIEW_DATA_TYPE_DEPLOYMENT_PROJECT", PreferredAlias = false)] Deploymentproject = 3,
   }
 
   public enum License {

@@ -24,5 +24,9 @@ namespace Cyleno.Reporter.Shared.Enums
         /// </summary>
         LicenseExpired = 9,
         Export = 10,
+        // The names the report web site (104) checks; the community limit is CommunityLimitReached.
+        ExceedsCommunityLimit = CommunityLimitReached,
+        InfrastructureObjectDeleted = 11,
+        InfrastructureObjectNotPresent = 12,
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using GrpcProto;
 using GrpcReporterProto;
@@ -52,6 +53,23 @@ namespace Cyleno.Reporter.GrpcShared
 			return response;
 		}
 
+		/// <summary>
+		/// The reverse of ToGrpcResponse, for a client of the login call.
+		/// </summary>
+		public static WebApiTicketInfo ToTicketInfo( this GrpcWebApiTicketResponse response )
+		{
+			return new WebApiTicketInfo
+			{
+				Identity = response.Identity?.ToIdentity(),
+				JwtAccessToken = response.AccessToken,
+				JwtRefreshToken = response.RefreshToken,
+				TokenType = response.TokenType,
+				AccessTokenExpiresIn = response.ExpiresIn,
+				Options = (AccessTokenFlags)response.Options,
+				Cookies = response.Cookies.Select( ToCookieDto ).ToList()
+			};
+		}
+
 		public static GrpcLoginIdentity ToGrpcIdentity( this LoginIdentity identity )
 		{
 			return new GrpcLoginIdentity
@@ -97,6 +115,22 @@ namespace Cyleno.Reporter.GrpcShared
 			{
 				ClientIpAddress = fingerprint.ClientIpAddress,
 				ClientUserAgent = fingerprint.ClientUserAgent
+			};
+		}
+
+		private static HttpCookieDto ToCookieDto( GrpcWebApiTicketResponse.Types.GrpcHttpCookie cookie )
+		{
+			return new HttpCookieDto
+			{
+				Key = cookie.Key,
+				Value = cookie.Value,
+				Path = cookie.Path,
+				Expires = cookie.Expires is { } expires
+					? new DateTimeOffset( expires.Ticks, new TimeSpan( expires.Offset ) )
+					: (DateTimeOffset?)null,
+				Secure = cookie.Secure,
+				HttpOnly = cookie.HttpOnly,
+				SameSite = (ReporterWebApiCookieSameSite)cookie.SameSite
 			};
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Grpc.Core;
+using Newtonsoft.Json;
 
 namespace Cyleno.Reporter.GrpcShared
 {
@@ -17,6 +18,38 @@ namespace Cyleno.Reporter.GrpcShared
 		{
 			public static implicit operator Metadata.Entry( HideOperationInLog marker )
 				=> new Metadata.Entry( KeyOf<HideOperationInLog>(), "1" );
+		}
+
+		/// <summary>
+		/// The address of the user a call is made for; the reporter's services read it as "RemoteAddress".
+		/// </summary>
+		public class RemoteAddressHeader
+		{
+			private readonly string _address;
+
+			public RemoteAddressHeader( string address )
+			{
+				_address = address;
+			}
+
+			public static implicit operator Metadata.Entry( RemoteAddressHeader header )
+				=> new Metadata.Entry( "RemoteAddress", header._address );
+		}
+
+		/// <summary>
+		/// The caller's audit source (T) as JSON, keyed by T's name.
+		/// </summary>
+		public class AuditSource<T>
+		{
+			private readonly T _source;
+
+			public AuditSource( T source )
+			{
+				_source = source;
+			}
+
+			public static implicit operator Metadata.Entry( AuditSource<T> header )
+				=> new Metadata.Entry( KeyOf<T>(), JsonConvert.SerializeObject( header._source ) );
 		}
 
 		/// <summary>

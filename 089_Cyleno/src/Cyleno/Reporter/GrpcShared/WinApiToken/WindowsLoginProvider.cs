@@ -27,13 +27,13 @@ namespace Cyleno.Reporter.GrpcShared.WinApiToken
             var login = new LoginIdentity
             {
                 Login = new LoginParsed(identity.Name, false),
-                Sid = identity.User?.Value,
+                Sid = SidOf(identity),
                 IsAuthenticated = identity.IsAuthenticated,
                 NeedSync = needSync,
                 Role = AccessTokenRole.Unknown
             };
 
-            if (login.IsAuthenticated && OperatingSystem.IsWindows() && new WindowsPrincipal(identity).IsInRole(AdministratorsGroup))
+            if (login.IsAuthenticated && IsWindows && new WindowsPrincipal(identity).IsInRole(AdministratorsGroup))
             {
                 login.Role = AccessTokenRole.Administrator;
             }
@@ -42,5 +42,19 @@ namespace Cyleno.Reporter.GrpcShared.WinApiToken
             _log.Info($"Windows login: {login}");
             return login;
         }
+
+#if NET48
+        private static bool IsWindows => Environment.OSVersion.Platform == PlatformID.Win32NT;
+
+        /// <summary>
+        /// Windows' own SID; under Mono elsewhere (no SIDs, its token is the Unix uid) the one that Unix
+        /// users are given in Windows networks, S-1-22-1-uid.
+        /// </summary>
+        private static string SidOf(WindowsIdentity identity) => IsWindows ? identity.User?.Value : $"S-1-22-1-{identity.Token}";
+#else
+        private static bool IsWindows => OperatingSystem.IsWindows();
+
+        private static string SidOf(WindowsIdentity identity) => identity.User?.Value;
+#endif
     }
 }
