@@ -1,5 +1,6 @@
 using System.Text.Json.Serialization;
 using MelneRio.Enums;
+using Cyleno.Reporter.Shared.Interfaces;
 
 namespace Cyleno.Reporter.WebApiService.Models;
 
@@ -11,6 +12,23 @@ using Newtonsoft.Json;
 /// </summary>
 public class TokenResponse
 {
+    public TokenResponse()
+    {
+    }
+
+    /// <summary>
+    /// The answer to a sign-in, from the ticket the access manager issued.
+    /// </summary>
+    public TokenResponse(WebApiTicketInfo ticket)
+    {
+        AccessToken = ticket.JwtAccessToken;
+        RefreshToken = ticket.JwtRefreshToken;
+        TokenType = "Bearer";
+        ExpiresIn = ticket.AccessTokenExpiresIn ?? 0;
+        User = ticket.Identity?.Login;
+        UserRole = ticket.Identity?.Role ?? AccessTokenRole.Unknown;
+    }
+
     [JsonProperty("access_token"), JsonPropertyName("access_token")]
     public string AccessToken { get; set; }
 
