@@ -9,7 +9,7 @@ using System.Web.Configuration;
 namespace IisStandIn
 {
     /// <summary>
-    /// On AuthenticateRequest: the client certificate is read from the server variable SSL_CLIENT_CERT
+    /// On AuthenticateRequest: the client certificate is read from the header X-SSL-Client-Cert that the front end sets
     /// (URL-escaped PEM); appSettings "ClientCertificateMapping:THUMBPRINT" names the account it maps to.
     /// A mapped certificate makes the request's user that account's authenticated WindowsIdentity
     /// (authentication type SSL/PCT, as IIS gives it); any other request stays anonymous.
@@ -23,7 +23,7 @@ namespace IisStandIn
 
         private static void Authenticate(HttpContext context)
         {
-            var pem = context.Request.ServerVariables["SSL_CLIENT_CERT"];
+            var pem = context.Request.ServerVariables["HTTP_X_SSL_CLIENT_CERT"];
             if (string.IsNullOrEmpty(pem))
                 return;
             var body = Regex.Replace(Uri.UnescapeDataString(pem), "-----[^-]+-----|\\s", "");

@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Stands in for IIS as the host of an ASP.NET site: Mono's ASP.NET (mono-fastcgi-server4, of the XSP
 # family; Debian's xsp4 itself cannot load under its Mono) behind nginx, which serves HTTPS on 127.0.0.1
-# and passes a TLS client certificate on as SSL_CLIENT_CERT (for ClientCertificateMappingModule); its
+# and passes a TLS client certificate on as X-SSL-Client-Cert (nginx drops that header from the client; Mono's
+# FastCGI server passes no other variable) for ClientCertificateMappingModule; its
 # workers run as the calling user, who owns the FastCGI socket.
 # Usage: serve.sh SITE_DIR PORT CERT_PEM KEY_PEM   (runs until stopped; Ctrl+C or SIGTERM)
 set -euo pipefail
@@ -29,7 +30,7 @@ http {
       fastcgi_param PATH_INFO "";
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
       fastcgi_param HTTPS on;
-      fastcgi_param SSL_CLIENT_CERT \$ssl_client_escaped_cert;
+      fastcgi_param HTTP_X_SSL_CLIENT_CERT \$ssl_client_escaped_cert;
       fastcgi_pass unix:$work/fastcgi.sock;
     }
   }

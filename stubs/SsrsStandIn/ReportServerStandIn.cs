@@ -90,7 +90,9 @@ public sealed class ReportServerStandIn : IAsyncDisposable
 
     public Task WaitForShutdownAsync() => _app.WaitForShutdownAsync();
 
-    private async Task<IResult> Handle(HttpContext context)
+    private async Task Handle(HttpContext context) => await (await Answer(context)).ExecuteAsync(context);
+
+    private async Task<IResult> Answer(HttpContext context)
     {
         try
         {
