@@ -284,7 +284,7 @@ public class WebSiteTests(WebSiteFixture site) : IClassFixture<WebSiteFixture>
 
 		Assert.Contains("<td>Period</td><td>Last 7 days</td>", page);
 		Assert.Contains("<td>esx-01</td><td>42</td>", page);
-		Assert.Contains("<title>\r\n\tHosts overview", page.Replace("\n", "\r\n").Replace("\r\r", "\r"));
+		Assert.Matches(@"<title>\s*Hosts overview\s*</title>", page);
 		var report = Assert.Single(site.Ssrs.Items("Report"));
 		Assert.Matches("^/Cyleno ONE Reporter/[^/]+/Reports/Hosts_overview_CORP_admin$", report);
 		Assert.Single(site.Ssrs.Items("DataSource"), p => p.EndsWith("/Data Sources/dsoCylenoReporter"));

@@ -11,14 +11,13 @@ namespace Cyleno.Reporter.GrpcShared
 	public class GrpcJwtWrapper
 	{
 		private readonly GrpcTokenProviderProto.GrpcTokenProviderProtoClient _tokenClient;
+		private readonly GrpcTokensHolder _tokens;
 
 		public GrpcJwtWrapper( ChannelBase channel, GrpcTokensHolder tokens )
 		{
 			_tokenClient = new GrpcTokenProviderProto.GrpcTokenProviderProtoClient( channel );
-			Tokens = tokens;
+			_tokens = tokens;
 		}
-
-		public GrpcTokensHolder Tokens { get; }
 
 		/// <summary>
 		/// Exchanges a link's secret (a refresh token) for a token pair and keeps it. The secret of a
@@ -34,11 +33,11 @@ namespace Cyleno.Reporter.GrpcShared
 		/// </summary>
 		public void RefreshAccessToken()
 		{
-			if( string.IsNullOrEmpty( Tokens.RefreshToken ) )
+			if( string.IsNullOrEmpty( _tokens.RefreshToken ) )
 				throw new BadRefreshTokenException();
 			try
 			{
-				Update( Tokens.RefreshToken, false );
+				Update( _tokens.RefreshToken, false );
 			}
 			catch( RpcException ex )
 			{
@@ -51,21 +50,21 @@ namespace Cyleno.Reporter.GrpcShared
 		/// </summary>
 		public CallOptions AddAccessToken( CallOptions options )
 		{
-			if( string.IsNullOrEmpty( Tokens.AccessToken ) )
+			if( string.IsNullOrEmpty( _tokens.AccessToken ) )
 				return options;
 			var headers = new Metadata();
 			if( options.Headers != null )
 				foreach( Metadata.Entry entry in options.Headers )
 					headers.Add( entry );
-			headers.Add( "Authorization", "Bearer " + Tokens.AccessToken );
+			headers.Add( "Authorization", "Bearer " + _tokens.AccessToken );
 			return options.WithHeaders( headers );
 		}
 
 		private GrpcRefreshedTokenResponse Update( string refreshToken, bool isShared )
 		{
 			var response = _tokenClient.RefreshToken( new GrpcRefreshTokenRequest { RefreshToken = refreshToken, IsSharedToken = isShared } );
-			Tokens.AccessToken = response.AccessToken;
-			Tokens.RefreshToken = response.RefreshToken;
+			_tokens.AccessToken = response.AccessToken;
+			_tokens.RefreshToken = response.RefreshToken;
 			return response;
 		}
 	}
