@@ -230,6 +230,11 @@ namespace ReportWriters
       FireMsgEvent( m_MainMessage );
     }
 
+    public void FireRunning(string sMsg, string sDetailedMsg)
+    {
+      FireRunning(sMsg, sDetailedMsg, m_MainMessage.Progress);
+    }
+
     void UpdateLastRunningMessage(string sMsg, string sDetailedMsg, int progress)
     {
       m_MainMessage.Type = MessageType.RUNNING;

@@ -5,7 +5,7 @@ using System.Data;
 using System.Diagnostics;
 
 using DataSets;
-using ReportHistory;
+using static ReportWriters.ReportHistory;
 
 namespace ReportWriters
 {

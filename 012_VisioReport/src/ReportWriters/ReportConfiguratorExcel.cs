@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using DataSetLib.Vmr.VmrReader;
+using static DataSetLib.Vmr.VmrReader;
 using ReportWriters.ReportFormatters.Reporter.Visio;
 using System.Collections.Generic;
 using _Excel = Microsoft.Office.Interop.Excel;

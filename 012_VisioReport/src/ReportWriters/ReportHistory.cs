@@ -4,13 +4,13 @@ using System.Data;
 using System.Linq;
 using CarlosAg.ExcelXmlWriter;
 using System.Text;
-using BusinessViewHelper;
+using static ReportWriters.BusinessViewHelper;
 
 using DataSets;
 
 namespace ReportWriters
 {
-	internal static class ReportHistory
+	internal static partial class ReportHistory
 	{
         private static System.Text.StringBuilder sbLogForLocationGetter = new System.Text.StringBuilder();
         private static List<int> objsWithoutLocation = new List<int>();
@@ -38,7 +38,7 @@ namespace ReportWriters
                             throw new Exception(msg.ToString());
                         }
 
-                        if (prop.Typ == DataSets.PropId.Location)
+                        if (prop.Typ == DataSets.VIPropType.Location)
                         {
                             location = historyProp.Value;
                             break;

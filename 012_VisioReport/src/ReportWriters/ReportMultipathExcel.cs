@@ -9,7 +9,7 @@ namespace ReportWriters
     /// <summary>
     /// Multiplath Excel report formatter
     /// </summary>
-    [Obsolete("class is obsolete", true)]
+    [Obsolete("class is obsolete")]
     internal class ReportMultipathExcel : ReportFormatterBase
     {
         /// <summary>

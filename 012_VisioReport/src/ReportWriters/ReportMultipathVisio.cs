@@ -9,7 +9,7 @@ namespace ReportWriters
     /// <summary>
     /// Multipath Visio report formatter
     /// </summary>
-    [Obsolete("class is obsolete", true)]
+    [Obsolete("class is obsolete")]
     internal class ReportMultipathVisio : ReportFormatterBase
     {
         /// <summary>

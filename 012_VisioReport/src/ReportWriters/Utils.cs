@@ -4,7 +4,7 @@ using System.Reflection;
 
 namespace ReportWriters
 {
-	public static class Utils
+	public static partial class Utils
 	{
 		/// <summary>
 		/// Returns the new progress value scaled to max, raised only when it grows by at least one

@@ -1,6 +1,6 @@
 using ReportWriters;
 using System.Xml.Serialization;
-using UserNotificator;
+using static VisioReport.UserNotificator;
 
 namespace VisioReport
 {

@@ -1,6 +1,6 @@
 using Microsoft.Office.Interop.Visio;
 using System.Collections.Generic;
-using VisioReport.Stencils;
+using static VisioReport.Stencils;
 using System;
 using Cyleno.Common;
 
@@ -95,7 +95,7 @@ namespace VisioReport
 
 				m_GroupedCallouts.Add(groupedCallout);
 				// соединение каллаута с  объектом
-				var calloutConnector = page.Drop(CylenoStencil.GetConnector(), 0, 0);
+				var calloutConnector = page.Drop(Stencils.CylenoStencil.GetConnector(), 0, 0);
 				// The connector joins the group centres, so the layout keeps the callout close to
 				// its object.
 				VisioUtils.ConnectConnectorFrom(calloutConnector, VisioUtils.CenterCell(groupedCallout.Shape));

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Microsoft.Office.Interop.Visio;
 using Cyleno.Common;
-using VisioReport.DataSets;
+using DataSets;
 using static VisioReport.ShapeIdUtils;
 
 namespace VisioReport

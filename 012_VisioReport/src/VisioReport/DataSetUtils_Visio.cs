@@ -246,7 +246,7 @@ namespace VisioReport
 
         VisObjProperty visObjProp = new VisObjProperty();
 
-        visObjProp.Name = aProp.Key;
+        visObjProp.Name = aProp.PropKey;
         visObjProp.Label = aProp.Label;
         visObjProp.PropertyValue = aProp.Value;
         visObjProp.ShowInCallout = aProp.ShowInCallout;
@@ -495,6 +495,9 @@ namespace VisioReport
 			}
 			return false;
 		}
+
+		public static List<string> ReadVisioObjects(DataRow[] ReportObjects, ReportPage page) =>
+			ReadVisioObjects(System.Linq.Enumerable.Cast<DataSetVi.DataTableObjectsRow>(ReportObjects), page);
 
 		public static List<string> ReadVisioObjects(IEnumerable<DataSetVi.DataTableObjectsRow> ReportObjects, ReportPage page)
 		{

@@ -71,5 +71,20 @@ namespace VisioReport
     /// Empty here; derived exceptions override it to add extra details.
     /// </summary>
     public virtual string SpecialInfo { get { return string.Empty; } }
+
+    /// <summary>
+    /// Writes the confirmation code into the document's description, after the special info as comment
+    /// lines, so the saved copy of the document carries what repeats the failure.
+    /// </summary>
+    public void WriteCodeToDocument(Microsoft.Office.Interop.Visio.Document doc)
+    {
+      var sbCode = new StringBuilder();
+      if (!string.IsNullOrEmpty(SpecialInfo))
+      {
+        writeCommentToLog(sbCode, SpecialInfo);
+      }
+      sbCode.Append(ConfirmationCode);
+      doc.Description = sbCode.ToString();
+    }
   }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Office.Interop.Visio;
 using Cyleno.Common;
-using VisioReport.DataSets;
+using DataSets;
 
 namespace VisioReport
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using VisioReport.ReportWriters;
+using ReportWriters;
 
 namespace VisioReport
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using VisioReport;
 using VisioReport.VISplitting;
-using static DataSetUtils_Visio;
+using static VisioReport.DataSetUtils_Visio;
 
 namespace VisioReport
 {

@@ -1,7 +1,7 @@
 namespace VisioReport.VISplitting
 {
     using System.Collections.Generic;
-    using DataSets.DataSetVi;
+    using static DataSets.DataSetVi;
 
     /// <summary>
     /// Defines node of the tree-like structure that stores the disconnected

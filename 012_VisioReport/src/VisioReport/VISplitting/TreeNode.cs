@@ -4,6 +4,7 @@ using DataSets;
 namespace VisioReport.VISplitting
 {
     #region Tree Node Interface
+#if TREE_NODE_INTERFACE_REPEAT // a shorter repeat of ITreeNode.cs's interface (no ChildNodes, HasChilds); that one is built
     /// <summary>
     /// A node in the splitting tree. Members are the inventory rows the node groups together, such
     /// as the hosts of a cluster.
@@ -22,6 +23,7 @@ namespace VisioReport.VISplitting
         uint VMsCount { get; set; }
         uint VirtualDisksCount { get; set; }
     }
+#endif
     #endregion
 
     /// <summary>
