@@ -55,6 +55,27 @@ namespace DataSets
             Chain = (ChainDataTable)Tables["Chain"];
             ObjectPerformance = (ObjectPerformanceDataTable)Tables["ObjectPerformance"];
             ObjectPerformanceData = (ObjectPerformanceDataDataTable)Tables["ObjectPerformanceData"];
+            foreach (DataTable table in Tables)
+            {
+                InitColumns(table);
+            }
+        }
+
+        // Binds a typed table's column properties (NameColumn for "Name") to its columns: a cloned table holds
+        // copies of the columns, not the ones its InitClass made.
+        private static void InitColumns(DataTable table)
+        {
+            foreach (var property in table.GetType().GetProperties())
+            {
+                if (property.PropertyType == typeof(DataColumn) && property.Name.EndsWith("Column", StringComparison.Ordinal))
+                {
+                    var column = table.Columns[property.Name.Substring(0, property.Name.Length - "Column".Length)];
+                    if (column != null)
+                    {
+                        property.SetValue(table, column);
+                    }
+                }
+            }
         }
 
         private void InitClass()

@@ -15,7 +15,15 @@ namespace ReportWriters
       SUCCESS,
       WARNING,
       ERROR,
-      FEEDBACK
+      FEEDBACK,
+      // The names the report viewer (115) uses: aliases of the members above, and the message that
+      // hands a setting back to it (its stored number is unknown, so it takes the next free one).
+      Pending = PENDING,
+      InProgress = RUNNING,
+      Success = SUCCESS,
+      Warning = WARNING,
+      Error = ERROR,
+      CustomAttributes = 6
     }
 
 

@@ -85,9 +85,9 @@ namespace GUIUtils
 
 			public static string GetDefaultReportFolder()
 			{
-				// Trailing separators are trimmed first so exactly one backslash joins the folder
-				// name; the result always ends with a backslash.
-				return Environment.GetFolderPath(Environment.SpecialFolder.Personal).TrimEnd(Path.DirectorySeparatorChar) + "\\My Cyleno Reports\\";
+				// Trailing separators are trimmed first so exactly one separator joins the folder
+				// name; the result always ends with a separator.
+				return Environment.GetFolderPath(Environment.SpecialFolder.Personal).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar + "My Cyleno Reports" + Path.DirectorySeparatorChar;
 			}
 
 		}

@@ -53,15 +53,20 @@ namespace Microsoft.Office.Interop.Visio
             }
         }
 
-        /// <summary>Drops each master at its (x, y) pair and gives back the new shapes' IDs.</summary>
+        /// <summary>
+        /// Drops each object at its (x, y) pair and gives back the new shapes' IDs; an empty entry drops the
+        /// last object given before it again.
+        /// </summary>
         public short DropManyU(ref Array ObjectsToInstance, ref Array xyArray, out Array IDArray)
         {
             var ids = new short[ObjectsToInstance.Length];
+            object last = null;
             for (var i = 0; i < ids.Length; i++)
             {
                 var x = Convert.ToDouble(xyArray.GetValue(2 * i));
                 var y = Convert.ToDouble(xyArray.GetValue(2 * i + 1));
-                ids[i] = Drop(ObjectsToInstance.GetValue(i), x, y).ID16;
+                last = ObjectsToInstance.GetValue(i) ?? last;
+                ids[i] = Drop(last, x, y).ID16;
             }
             IDArray = ids;
             return (short)ids.Length;

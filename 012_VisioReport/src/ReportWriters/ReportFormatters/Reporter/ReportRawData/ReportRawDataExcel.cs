@@ -212,7 +212,22 @@ namespace ReportWriters.ReportFormatters.Reporter.ReportRawData
         /// <summary>
         /// Проверяет установлен ли Excel.
         /// </summary>
-        private static bool ExcelInstalled => Type.GetTypeFromProgID("Excel.Application") != null;
+        private static bool ExcelInstalled
+        {
+            get
+            {
+                try
+                {
+                    return Type.GetTypeFromProgID("Excel.Application") != null;
+                }
+                catch (NotImplementedException)
+                {
+                    // Mono has no activation by ProgID: Excel is then the one CreateExcel2007 starts, and its
+                    // failure to start is reported there.
+                    return true;
+                }
+            }
+        }
 
         /// <summary>
         /// Seeds per-root counters from the type summary before the history is analyzed. The first

@@ -390,8 +390,9 @@ namespace ReportWriters.ReportFormatters.Reporter.Visio
 
         public static string GetTemplateFolderPath()
         {
-            // Templates are looked for beside the running executable, not the working directory.
-            return Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName) + Path.DirectorySeparatorChar + "Templates";
+            // Templates are looked for beside the running executable, not the working directory: the application's
+            // folder (under Mono the process's main module is the runtime, not the program).
+            return AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar + "Templates";
         }
         #endregion
 
