@@ -246,6 +246,32 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void ReportOfSplitInfrastructureGetsIndexLinkingItsParts()
+        {
+            var ds = new VmrReader(WriteVmr("split.vmr", VisioConfiguration)).DataSet;
+            var shapes = ReportWriters.ReportFormatters.Reporter.Visio.Utils.MaximumShapesOnPage;
+            try
+            {
+                // One VM a page: the cluster (two VMs) and the single host (one) become parts of their own.
+                ReportWriters.ReportFormatters.Reporter.Visio.Utils.MaximumShapesOnPage = 1;
+                VisioReport.Shared.Initialize(new VisioReport.VisioReportsConfig { ReportsCaption = "Lab" }, new VisioReport.UserNotificator(new Notificator("split")));
+                var split = new VisioReport.SplitEngine(ds);
+                split.SplitInfrastructure();
+                var initializer = new VisioReport.ReportsInitializer(ds, split, Path.Combine(Root, "Split"));
+                initializer.InitializeReports(DataSetOptions.VisioReportGuid.ToString());
+                var documents = initializer.CreateDocuments();
+
+                Assert.Equal(new[] { "Index", "EvteTo Configuration 1", "EvteTo Configuration 2" }, documents.Documents.Select(d => d.Name));
+                Assert.Equal(new[] { documents.Index.FileName }, documents.FileNamesToOpen);
+                Assert.All(documents.Documents.Skip(1).SelectMany(d => d.Pages), p => Assert.Equal(Path.GetFileName(documents.Index.FileName), p.LinkToHome));
+            }
+            finally
+            {
+                ReportWriters.ReportFormatters.Reporter.Visio.Utils.MaximumShapesOnPage = shapes;
+            }
+        }
+
+        [Fact]
         public void HiddenStartGeneratesQueueWithoutWindowAndEnds()
         {
             var home = Path.Combine(Root, "home-hidden");
