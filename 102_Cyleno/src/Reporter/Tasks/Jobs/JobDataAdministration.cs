@@ -238,7 +238,7 @@ public class JobDataAdministration : IScheduleTaskInstance
         }
     }
 
-    internal static DateTime GetRetentionTime(DateTime currentTime, int? retentionPeriod, int minPeriod)
+    public static DateTime GetRetentionTime(DateTime currentTime, int? retentionPeriod, int minPeriod)
     {
         // Uses the larger of the period and minPeriod, and null falls back to minPeriod. For
         // example, with now 2024-05-15, period 3 and min 6, the cutoff is six months back,
