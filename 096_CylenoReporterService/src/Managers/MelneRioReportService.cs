@@ -656,7 +656,7 @@ namespace Cyleno.Reporter.Service.Managers
             }
         }
 
-        private static async Task<string> LoadDefinitionResource(ReporterDbContext context, int definitionId)
+        internal static async Task<string> LoadDefinitionResource(ReporterDbContext context, int definitionId)
         {
             // SingleOrDefault throws if a report definition has more than one resource row.
             var definitionResource = await context.DefinitionResources

@@ -58,7 +58,13 @@ namespace Cyleno.Reporter.Service.Managers
             var result = new SsrsCheckingResultInfo { Result = ToCheckingResult(check.Result), Message = check.Message };
             if (result.Result == SsrsCheckingResult.Success)
             {
-                result.UpdateKey = configurationStore.AddConfiguration(JsonConvert.SerializeObject(request));
+                result.UpdateKey = configurationStore.AddConfiguration(JsonConvert.SerializeObject(new SetSsrsSettingsDto
+                {
+                    Uri = request.Uri,
+                    UserName = request.UserName,
+                    Password = request.Password,
+                    Enable = request.Enable
+                }));
             }
 
             return result;
@@ -66,10 +72,10 @@ namespace Cyleno.Reporter.Service.Managers
 
         public async Task UpdateSsrsSettings(string updateKey)
         {
-            SetSsrsSettingsInfo checkedSettings;
+            SetSsrsSettingsDto checkedSettings;
             try
             {
-                checkedSettings = JsonConvert.DeserializeObject<SetSsrsSettingsInfo>(configurationStore.GetConfiguration(updateKey));
+                checkedSettings = JsonConvert.DeserializeObject<SetSsrsSettingsDto>(configurationStore.GetConfiguration(updateKey));
             }
             catch (InvalidOperationException ex)
             {
