@@ -50,7 +50,7 @@ namespace Reporter.Tests;
 /// licence and file-signature check, behind which the tests begin (its licence type is the test's). The
 /// database's visible-infrastructure procedure answers that the data holds the VI infrastructure.
 /// </summary>
-public sealed class ReporterWebFixture : IDisposable
+public class ReporterWebFixture : IDisposable
 {
 	private readonly SqliteConnection _keeper;
 	private readonly ILifetimeScope _scope;
@@ -60,7 +60,12 @@ public sealed class ReporterWebFixture : IDisposable
 	public readonly HttpClient Client;
 	public LicenseType License = LicenseType.Full;
 
-	public ReporterWebFixture()
+	public ReporterWebFixture() : this(null)
+	{
+	}
+
+	/// <summary>With more answers of what these machines lack, registered in the same child scope.</summary>
+	protected ReporterWebFixture(Action<ContainerBuilder> register)
 	{
 		var cs = $"Data Source=w{Guid.NewGuid():N};Mode=Memory;Cache=Shared;Foreign Keys=False";
 		_keeper = new SqliteConnection(cs);
@@ -70,9 +75,9 @@ public sealed class ReporterWebFixture : IDisposable
 			foreach (var ddl in db.Database.GenerateCreateScript().Split(";").Where(s => s.Trim().StartsWith("CREATE TABLE")))
 			{
 				// SQLite has no schemas: of two tables of one name the one the tests read is made (common.User,
-				// reporter.ServerSettings), else the later one.
+				// reporter.ServerSettings, common.Setting), else the later one.
 				var name = ddl.Trim().Split(' ')[2];
-				if (name is "\"User\"" && !ddl.Contains("\"Deleted\"") || name is "\"ServerSettings\"" && !ddl.Contains("\"SSRSUri\""))
+				if (name is "\"User\"" && !ddl.Contains("\"Deleted\"") || name is "\"ServerSettings\"" && !ddl.Contains("\"SSRSUri\"") || name is "\"Setting\"" && !ddl.Contains("\"key\""))
 					continue;
 				db.Database.ExecuteSqlRaw($"DROP TABLE IF EXISTS {name}");
 				db.Database.ExecuteSqlRaw(ddl.Replace("(max)", "").Replace("TEXT NOT NULL", "TEXT NOT NULL ON CONFLICT REPLACE DEFAULT ''"));
@@ -102,6 +107,7 @@ public sealed class ReporterWebFixture : IDisposable
 			b.RegisterInstance(StandIn<ILicenseInformationService>.Create((m, _) => m.Name == nameof(ILicenseInformationService.GetLicenseInfo)
 				? Task.FromResult(new OperationModeInformation { LicenseType = License, SignatureCheckSuccessed = true })
 				: null).Service);
+			register?.Invoke(b);
 		});
 		_web = new ReporterWebApiService(_scope, certificates);
 		_web.Start();
