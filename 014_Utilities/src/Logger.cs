@@ -29,6 +29,7 @@ namespace Utilities
         {
         }
 
+#if NET48
         private static string enumSoftware()
         {
             System.Collections.Generic.List<String> ProdKeys = new System.Collections.Generic.List<String>();
@@ -77,6 +78,7 @@ namespace Utilities
             WriteSeparator();
         }
 
+#endif
         /// <summary>
         /// Does nothing until both product and name are set, so the log file stays unset and every
         /// write returns false. An existing log is deleted, so each session starts a new file.

@@ -7,6 +7,8 @@ namespace Utilities
         /// </summary>
         NoProxy,
         Auto,
-        Manual
+        Manual,
+        // The retriever's (106) name of the manually configured proxy with its own credentials.
+        ptRemoteCredentials = Manual
     }
 }

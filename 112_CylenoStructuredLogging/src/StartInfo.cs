@@ -34,17 +34,22 @@ namespace Cyleno.StructuredLogging
 		public string this[string name] { get => Get(name); set => Set(value, name); }
 
 		/// <summary>
-		/// Pass true to get an empty instance filled only through the indexer or setters.
+		/// Pass true to get an empty instance filled only through the indexer or setters. With
+		/// addCanonicalAppName false the application is named by its domain alone, without the
+		/// entry assembly's file name that IIS worker domains get.
 		/// </summary>
-		public StartInfo(bool empty = false)
+		public StartInfo(bool empty = false, bool addCanonicalAppName = true)
 		{
+			_addCanonicalAppName = addCanonicalAppName;
 			if (!empty) FillInfo();
 		}
+
+		private readonly bool _addCanonicalAppName = true;
 
 		/// <summary>
 		/// The same, with the machine's processor count added when withHardware is set.
 		/// </summary>
-		public StartInfo(bool withHardware, bool empty = false) : this(empty)
+		public StartInfo(bool withHardware, bool empty, bool addCanonicalAppName = true) : this(empty, addCanonicalAppName)
 		{
 			if (withHardware) this["Processors"] = Environment.ProcessorCount.ToString(CultureInfo.InvariantCulture);
 		}
@@ -62,7 +67,7 @@ namespace Cyleno.StructuredLogging
 
 					// IIS worker domains have generic names, so the entry assembly's file name is
 					// appended to tell sites apart.
-					if (domainName.Contains("/W3SVC/")) domainName += " " + Path.GetFileNameWithoutExtension(version?.FileName ?? "");
+					if (_addCanonicalAppName && domainName.Contains("/W3SVC/")) domainName += " " + Path.GetFileNameWithoutExtension(version?.FileName ?? "");
 
 					var arch = RuntimeInformation.ProcessArchitecture;
 					// The pid is hex, padded to at least four digits, e.g. 1234 becomes 0x04d2.

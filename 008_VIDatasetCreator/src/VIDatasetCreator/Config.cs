@@ -69,9 +69,9 @@ namespace VIDatasetCreator
 		}
         
         /// <summary>
-        /// Only the registry path is stored; isReporterEnterprise is not read here.
+        /// Only the registry path is stored; write is not read here.
         /// </summary>
-        public void SetParametersFromRegistry(string regPath, bool isReporterEnterprise)
+        public void SetParametersFromRegistry(string regPath, bool write)
         {
             ReporterRegistrySettings.ServiceRegPath = regPath;            
         }

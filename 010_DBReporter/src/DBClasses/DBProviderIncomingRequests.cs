@@ -49,7 +49,7 @@ namespace DBReporter.DBClasses {
     /// </summary>
     /// <param name="container"></param>
     /// <returns></returns>
-    public List<ObjectToApprove> GetObjectsToSetAttributes(DBCommon.ITaskContainer container, bool isHyperV)
+    public List<ObjectToApprove> GetObjectsToSetAttributes(global::DBCommon.ITaskContainer container, bool isHyperV)
         {
 
       // The mode is read again on each call, so a registry change takes effect without a restart.

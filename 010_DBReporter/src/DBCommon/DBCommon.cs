@@ -221,6 +221,36 @@ namespace DBReporter.DBCommon {
 		APPROVING,
 		APPROVED_FOR_WRITE,
 		WaitOnSet,
-		NoAdditionalAttributes
+		NoAdditionalAttributes,
+		// The incoming-request states that the partitioned VI objects (PartitionVIObject) write.
+		Set,
+		Confirm,
+		Confirmed,
+		Overlap
+	}
+
+	/// <summary>
+	/// Approval type of a business-view policy (the ApprovalType table; the stored IDs are unknown,
+	/// so the members take consecutive numbers from 1). DBProviderPartitioningCommon passes the
+	/// number as the row ID.
+	/// </summary>
+	public enum ApprovalTypeEnum
+	{
+		/// <summary>
+		/// The policy's categories are applied without asking.
+		/// </summary>
+		Automatic = 1,
+		/// <summary>
+		/// The policy's categories wait for an administrator's confirmation.
+		/// </summary>
+		Confirmation,
+		/// <summary>
+		/// A category set by hand for one object.
+		/// </summary>
+		Manual,
+		/// <summary>
+		/// The default category of a partition.
+		/// </summary>
+		Default
 	}
 }

@@ -16,6 +16,9 @@ namespace DBCommon
         Backupped = 5,
         BackuppedWithErrors = 6,
         SuccessWithWarning = 7,
+        // The retriever's (106) tag collection names two states so.
+        seFailed = Failed,
+        seSuccess = Success,
     }
 
     /// <summary>

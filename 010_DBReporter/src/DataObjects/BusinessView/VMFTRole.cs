@@ -7,5 +7,7 @@ public enum VMFTRole : byte
 {
     None,
     Primary,
-    Secondary
+    Secondary,
+    // The partitioning provider's (106) name of None.
+    NoFaultTolerance = None
 }

@@ -57,7 +57,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
         /// "srv01" with domain "corp.local" gives "srv01.corp.local". A null or empty domain gives
         /// just the name.
         /// </summary>
-        public static string CreateFullName(string name, string domainName)
+        public static string CreateFullName(string name, string domainName = null)
         {
             if (!string.IsNullOrEmpty(domainName))
                 return string.Format("{0}.{1}", name, domainName);

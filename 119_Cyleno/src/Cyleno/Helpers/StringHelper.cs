@@ -8,6 +8,13 @@ namespace Cyleno.Helpers
     /// </summary>
     public static class StringHelper
     {
+        /// <summary>
+        /// Running totals of the time spent in XML work and of its calls, which the retriever (106)
+        /// logs beside the time of a save.
+        /// </summary>
+        public static readonly System.Diagnostics.Stopwatch m_XmlTimer = new System.Diagnostics.Stopwatch();
+        public static int m_XmlCallCount;
+
         public const string NOT_SET = "Not set";
 
         /// <summary>

@@ -6,7 +6,9 @@ namespace Cyleno.Visoap {
 public enum EInventoryServiceCategoryCardinality : int {
 	EUnknown,
 	ESingle,
-	EMultiple
+	EMultiple,
+	// The tags manager's (106) spelling.
+	SINGLE = ESingle
 }
 
 }

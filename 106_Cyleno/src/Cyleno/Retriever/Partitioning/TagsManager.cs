@@ -9,7 +9,9 @@ using System.Text;
 using System.Text.Json.Serialization;
 using Utilities;
 using Cyleno.Reporter.Shared;
-using Cyleno.Retriever.TaskThreads.EnumeratingThread.ETDatabase;
+using static Cyleno.Retriever.TaskThreads.EnumeratingThread.ETDatabase;
+// The tag identifiers of 119's tags retriever (Full_ID); 106's own TagsRetriever is named in full.
+using TagsRetriever = VISoap.TagsRetriever;
 using Cyleno.Visoap;
 using Evteto.Calderex.Vim;
 using VISoap;

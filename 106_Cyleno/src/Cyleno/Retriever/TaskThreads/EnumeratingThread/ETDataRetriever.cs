@@ -18,6 +18,7 @@ using MelneRio.NetSec;
 using SelvoVio.Model;
 using Cyleno.Retriever.HyperV;
 using Cyleno.Visoap.ServerCollecting;
+using static Cyleno.Visoap.ServerCollecting.CollectingTree;
 using Utilities;
 
 using VISoap;
@@ -268,7 +269,7 @@ namespace Cyleno.Retriever.TaskThreads.EnumeratingThread
 					throw;
 
 				// Business View
-				if (Cyleno.Retriever.Utils.ServiceShared.DBService.GetBVTagsSyncEnabled() || _license == Reporter.Shared.Enums.LicenseType.BusinessView)
+				if (SchedulingService.ServiceShared.DBService.GetBVTagsSyncEnabled() || _license == Reporter.Shared.Enums.LicenseType.BusinessView)
 				{
 					if (ReporterRegistrySettings.TagsJobFail)
 					{

@@ -1,6 +1,7 @@
 using System;
 using DBCommon;
 using DBReporter;
+using DBPrivate;
 using DataSets;
 using Serilog;
 using Cyleno.Retriever.Utils;
@@ -45,6 +46,19 @@ namespace Cyleno.Retriever.TaskThreads.EnumeratingThread
 		public void IncrementTaskProgress(string message, Int32 progressIncrement)
 		{
 			IncrementTaskProgress(message, progressIncrement, Severity.Info, out var _);
+		}
+
+		/// <summary>
+		/// A message with no progress step.
+		/// </summary>
+		public void IncrementTaskProgress(string message)
+		{
+			IncrementTaskProgress(message, 0);
+		}
+
+		public void IncrementTaskProgressWarning(string message)
+		{
+			IncrementTaskProgressWarning(message, 0);
 		}
 
 		public void IncrementTaskProgressSeverity(string message, Int32 progressIncrement, Severity severity)
@@ -114,7 +128,7 @@ namespace Cyleno.Retriever.TaskThreads.EnumeratingThread
 
 			if (_updateTaskProgress)
 			{
-				Cyleno.Retriever.Utils.ServiceShared.DBService.SetSessionProgress(_task.TaskType, _session.ID, currentProgress);
+				SchedulingService.ServiceShared.DBService.SetSessionProgress(_task.TaskType, _session.ID, currentProgress);
 			}
 
 			// The stop callback is polled on every progress report, so callers learn of
@@ -125,7 +139,7 @@ namespace Cyleno.Retriever.TaskThreads.EnumeratingThread
 			if (message != null && _lastLogMsg != message)
 			{
 				ReporterLog.LogTaskMessage(_task, message);
-				Cyleno.Retriever.Utils.ServiceShared.DBService.AddLog(_task.TaskType, _session.ID, severity, message);
+				SchedulingService.ServiceShared.DBService.AddLog(_task.TaskType, _session.ID, severity, message);
 				_lastLogMsg = message;
 			}
 		}

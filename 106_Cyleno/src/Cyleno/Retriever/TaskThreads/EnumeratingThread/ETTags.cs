@@ -125,7 +125,7 @@ namespace Cyleno.Retriever.TaskThreads.EnumeratingThread
                         errors.AppendLine(JobExecutor.GetInnerMessages(e));
                     }
                     string failReason = $"Failed to collect EvteTo caldeRex tags ({errors})";                    
-                    var bvSyncEnabled = DBService.GetBVTagsSyncEnabled();
+                    var bvSyncEnabled = ServiceShared.DBService.GetBVTagsSyncEnabled();
                     BaseLog.WriteInfo($"bvSyncEnabled: {bvSyncEnabled};");
                     //fail task while some error in Reteiving Tags if Regedit setting exists and the value = 1
                     if (bvSyncEnabled && ReporterRegistrySettings.TagsJobFail)
