@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Cyleno.Reporter.Shared.Enums;
@@ -9,14 +10,14 @@ using Xunit;
 
 namespace Reporter.Tests;
 
-// 102's collecting jobs start the retriever (106) beside their own assembly with the command line that
-// RetrieverConfiguration builds, and take its exit code as the result. The retriever is not built here:
-// a small script in its place records the arguments it was given and answers with an exit code.
+// 102's collecting jobs start the retriever (106), built beside their own assembly, with the command line that
+// RetrieverConfiguration builds, and take its exit code as the result. Here the retriever finds no database
+// settings beside it (the reporter service's configuration stays out of this folder), so it fails after its start.
 public class JobProcessTests
 {
-	private static string WriteRetriever(string body)
+	private static string WriteScript(string body)
 	{
-		var path = new RetrieverConfiguration().GetProgramPath();
+		var path = Path.Combine(Path.GetTempPath(), $"retriever-script-{Guid.NewGuid():N}");
 		File.WriteAllText(path, "#!/bin/sh\n" + body + "\n");
 		File.SetUnixFileMode(path, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
 		return path;
@@ -25,42 +26,39 @@ public class JobProcessTests
 	[Fact]
 	public async Task Retriever_StartsWithTheBuiltArguments_AndItsExitCodeIsTheResult()
 	{
-		var argsFile = Path.Combine(Path.GetTempPath(), $"retriever-args-{Guid.NewGuid():N}.txt");
-		WriteRetriever($"for a in \"$@\"; do echo \"$a\" >> '{argsFile}'; done\nexit 0");
+		var logs = Directory.CreateTempSubdirectory("retriever-logs-").FullName;
 		var config = new RetrieverConfiguration
 		{
 			Mode = RetrieverConfiguration.ModeEnum.HyperV,
 			License = LicenseType.Enterprise,
 			TaskId = 7,
 			SessionId = 42,
-			LogName = "tasks/HyperV collect_tid7"
+			LogName = Path.Combine(logs, "HyperV collect_tid7")
 		};
 
 		using var job = JobProcess.RunJob(config.GetProgramPath(), config.GetArgumentStr(), Serilog.Core.Logger.None, true);
 		var result = (RetrieverReturnCode)await job.WaitForExit(CancellationToken.None);
 
-		Assert.Equal(RetrieverReturnCode.Ok, result);
-		var received = RetrieverConfiguration.Parse(File.ReadAllLines(argsFile));
-		Assert.Equal((RetrieverConfiguration.ModeEnum.HyperV, LicenseType.Enterprise, 7, 42, "tasks/HyperV collect_tid7"),
-			(received.Mode, received.License, received.TaskId, received.SessionId, received.LogName));
-		File.Delete(argsFile);
+		Assert.Equal(RetrieverReturnCode.Failed, result);
+		var log = File.ReadAllText(Directory.GetFiles(logs, "*.log").Single());
+		Assert.Contains("-Mode:HyperV -License:Enterprise -TaskId:7 -SessionId:42", log, StringComparison.OrdinalIgnoreCase);
+		Assert.Contains("Failed to load 'Cyleno.Reporter.Service.dll.config'", log);
+		Directory.Delete(logs, true);
 	}
 
 	[Fact]
-	public async Task CancelledWait_KillsTheRetriever_AndAFailureCodeIsReadAsFailed()
+	public async Task CancelledWait_KillsTheProcess_AndAFailureCodeIsReadAsFailed()
 	{
 		var marker = Path.Combine(Path.GetTempPath(), $"retriever-ran-{Guid.NewGuid():N}");
-		WriteRetriever($"sleep 30\ntouch '{marker}'\nexit 1");
 		using (var cts = new CancellationTokenSource(TimeSpan.FromMilliseconds(500)))
-		using (var job = JobProcess.RunJob(new RetrieverConfiguration().GetProgramPath(), "", Serilog.Core.Logger.None))
+		using (var job = JobProcess.RunJob(WriteScript($"sleep 30\ntouch '{marker}'\nexit 1"), "", Serilog.Core.Logger.None))
 		{
 			await Assert.ThrowsAnyAsync<OperationCanceledException>(() => job.WaitForExit(cts.Token));
 		}
 		await Task.Delay(1000);
 		Assert.False(File.Exists(marker));
 
-		WriteRetriever("exit 1");
-		using var failing = JobProcess.RunJob(new RetrieverConfiguration().GetProgramPath(), "", Serilog.Core.Logger.None);
+		using var failing = JobProcess.RunJob(WriteScript("exit 1"), "", Serilog.Core.Logger.None);
 		Assert.Equal(RetrieverReturnCode.Failed, (RetrieverReturnCode)await failing.WaitForExit());
 	}
 }
