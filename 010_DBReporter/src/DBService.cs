@@ -9,7 +9,8 @@ namespace DBReporter
 {
     /// <summary>
     /// Stateless facade that forwards every call to DBPrivate.DBProvider; it holds no resources, so
-    /// Dispose has nothing to release.
+    /// Dispose has nothing to release. The task list and the session log and progress are virtual:
+    /// the retriever's shared instance (106 ServiceShared.DBService, settable) may be another.
     /// </summary>
     public class DBService : IDisposable
     {
@@ -66,7 +67,7 @@ namespace DBReporter
         /// Get all tasks independent on VC
         /// </summary>
         /// <returns>Task list</returns>
-        public List<Task> GetAllTasks()
+        public virtual List<Task> GetAllTasks()
         {
             return DBPrivate.DBProvider.Common.GetTasks();
         }
@@ -107,7 +108,7 @@ namespace DBReporter
         /// <summary>
         /// Adds log entry
         /// </summary> 
-        public int AddLog(ReporterTaskType taskType, int sessionID, Severity severity, string details)
+        public virtual int AddLog(ReporterTaskType taskType, int sessionID, Severity severity, string details)
         {
             return DBPrivate.DBProvider.Common.AddLog(sessionID, severity, details);
         }
@@ -115,7 +116,7 @@ namespace DBReporter
         /// <summary>
         /// Updates session progress 
         /// </summary> 
-        public int SetSessionProgress(ReporterTaskType taskType, int sessionID, int progress)
+        public virtual int SetSessionProgress(ReporterTaskType taskType, int sessionID, int progress)
         {
             return DBPrivate.DBProvider.Common.SetSessionProgress(sessionID, progress);
         }

@@ -67,7 +67,7 @@ namespace DBReporter
                 throw new InvalidOperationException("DBWriter is not initialized");
             }
 
-            _rootObjectKey = rootObjectKey ?? throw new ArgumentNullException(nameof(rootObjectKey));
+            _rootObjectKey = rootObjectKey;
             _withBusinessView = withBusinessView;
             _datastoresToIgnoreAbsentFiles = datastoresToIgnoreAbsentFiles ?? new List<string>();
             _vcObjectKey = vcObjectKey;

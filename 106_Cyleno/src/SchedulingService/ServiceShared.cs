@@ -15,7 +15,7 @@ namespace SchedulingService
     static class ServiceShared
     {
         private static DBService m_DBService = new DBService();
-        static readonly EventLog m_EventLog = new EventLog();
+        static readonly EventLog m_EventLog = CreateEventLog();
 
         public static DBService DBService
         {
@@ -39,7 +39,24 @@ namespace SchedulingService
         {
             // The Source must be set before any WriteEntry call; the static constructor guarantees
             // this on first use.
-            m_EventLog.Source = SchedulingSettings.EventSource;
+            if (m_EventLog != null)
+                m_EventLog.Source = SchedulingSettings.EventSource;
+        }
+
+        /// <summary>
+        /// The event log is Windows-only: elsewhere there is none, and each write fails and goes to
+        /// the file log (WriteToEventLog).
+        /// </summary>
+        private static EventLog CreateEventLog()
+        {
+            try
+            {
+                return new EventLog();
+            }
+            catch (PlatformNotSupportedException)
+            {
+                return null;
+            }
         }
 
         /// <summary>
