@@ -34,25 +34,32 @@ namespace Cyleno.StructuredLogging
 		public string this[string name] { get => Get(name); set => Set(value, name); }
 
 		/// <summary>
-		/// Pass true to get an empty instance filled only through the indexer or setters. With
-		/// addCanonicalAppName false the application is named by its domain alone, without the
-		/// entry assembly's file name that IIS worker domains get.
+		/// Pass true to get an empty instance filled only through the indexer or setters.
 		/// </summary>
-		public StartInfo(bool empty = false, bool addCanonicalAppName = true)
+		public StartInfo(bool empty = false)
 		{
-			_addCanonicalAppName = addCanonicalAppName;
 			if (!empty) FillInfo();
 		}
-
-		private readonly bool _addCanonicalAppName = true;
 
 		/// <summary>
 		/// The same, with the machine's processor count added when withHardware is set.
 		/// </summary>
-		public StartInfo(bool withHardware, bool empty, bool addCanonicalAppName = true) : this(empty, addCanonicalAppName)
+		public StartInfo(bool withHardware, bool empty = false) : this(empty)
 		{
 			if (withHardware) this["Processors"] = Environment.ProcessorCount.ToString(CultureInfo.InvariantCulture);
 		}
+
+		/// <summary>
+		/// With addCanonicalAppName false the application is named by its domain alone, without the
+		/// entry assembly's file name that IIS worker domains get (null keeps it).
+		/// </summary>
+		public StartInfo(bool? addCanonicalAppName, bool empty = false) : this(true)
+		{
+			_addCanonicalAppName = addCanonicalAppName ?? true;
+			if (!empty) FillInfo();
+		}
+
+		private readonly bool _addCanonicalAppName = true;
 
 		private void FillInfo()
 		{
