@@ -49,6 +49,18 @@ namespace Cyleno.StructuredLogging
 			if (withHardware) this["Processors"] = Environment.ProcessorCount.ToString(CultureInfo.InvariantCulture);
 		}
 
+		/// <summary>
+		/// With addCanonicalAppName false the application is named by its domain alone, without the
+		/// entry assembly's file name that IIS worker domains get (null keeps it).
+		/// </summary>
+		public StartInfo(bool? addCanonicalAppName, bool empty = false) : this(true)
+		{
+			_addCanonicalAppName = addCanonicalAppName ?? true;
+			if (!empty) FillInfo();
+		}
+
+		private readonly bool _addCanonicalAppName = true;
+
 		private void FillInfo()
 		{
 			// Any failure not caught by an inner try stops filling and leaves the fields set so
@@ -62,7 +74,7 @@ namespace Cyleno.StructuredLogging
 
 					// IIS worker domains have generic names, so the entry assembly's file name is
 					// appended to tell sites apart.
-					if (domainName.Contains("/W3SVC/")) domainName += " " + Path.GetFileNameWithoutExtension(version?.FileName ?? "");
+					if (_addCanonicalAppName && domainName.Contains("/W3SVC/")) domainName += " " + Path.GetFileNameWithoutExtension(version?.FileName ?? "");
 
 					var arch = RuntimeInformation.ProcessArchitecture;
 					// The pid is hex, padded to at least four digits, e.g. 1234 becomes 0x04d2.
