@@ -18,7 +18,7 @@ namespace Cyleno.Reporter.GrpcShared
 		{
 			if( string.IsNullOrWhiteSpace( thumbprint ) )
 				return null;
-			using var store = new X509Store( StoreName.My, OperatingSystem.IsWindows() ? StoreLocation.LocalMachine : StoreLocation.CurrentUser );
+			using var store = new X509Store( StoreName.My, Environment.OSVersion.Platform == PlatformID.Win32NT ? StoreLocation.LocalMachine : StoreLocation.CurrentUser );
 			store.Open( OpenFlags.ReadOnly );
 			return store.Certificates.Find( X509FindType.FindByThumbprint, thumbprint.Trim(), false )
 				.Cast<X509Certificate2>()
