@@ -35,6 +35,8 @@ namespace ReporterWeb.Tests;
 /// </summary>
 public sealed class WebApiHost : IDisposable
 {
+    static WebApiHost() => ReporterPorts.UseFreePort();
+
     public static readonly byte[] Key = RandomNumberGenerator.GetBytes(32);
 
     public X509Certificate2 Certificate { get; } = TestCertificate.Create();

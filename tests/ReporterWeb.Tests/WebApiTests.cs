@@ -146,4 +146,19 @@ public class ReporterPorts
 {
     // The web API and the Windows-login endpoint listen on the same settings' ports.
     public const string Name = "Reporter web ports";
+
+    private static readonly Lazy<int> FreePort = new(() =>
+    {
+        // Other test projects run the reporter at the same time: the settings' HTTPS port becomes a free one.
+        using var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        var settings = typeof(SelvoVio.ReporterSettings).Assembly.GetType("NativeMethods")!;
+        settings.GetMethod("Set", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)!.MakeGenericMethod(typeof(int))
+            .Invoke(null, [settings.GetField("Legacy", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)!.GetValue(null), port, nameof(SelvoVio.ReporterSettings.WebApiHttpsPort)]);
+        return port;
+    });
+
+    public static int UseFreePort() => FreePort.Value;
 }

@@ -19,6 +19,8 @@ namespace ReporterWeb.Tests;
 /// </summary>
 public sealed class WinAuthHost : IDisposable
 {
+    static WinAuthHost() => ReporterPorts.UseFreePort();
+
     public System.Security.Cryptography.X509Certificates.X509Certificate2 Certificate { get; } = TestCertificate.Create();
     public IContainer Container { get; }
     public IWinAuthService Service { get; }
