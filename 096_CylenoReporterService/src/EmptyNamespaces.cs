@@ -7,3 +7,7 @@ namespace Cyleno.Reporter.Shared.Exceptions.PublicAPI.Localization { }
 namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Entities { }
 namespace Cyleno.Reporter.Shared.Extensions { }
 namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.AzureVms { }
+namespace Cyleno.Reporter.Entities.Reporter.Tasks.Enums { }
+namespace Cyleno.Reporter.Shared.Utilities { }
+namespace Cyleno.Reporter.Shared.Settings { }
+namespace Cyleno.Reporter.DataFormatting.Utilities { }

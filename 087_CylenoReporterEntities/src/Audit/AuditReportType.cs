@@ -13,6 +13,13 @@ namespace Cyleno.Reporter.Entities.Audit
 
         ReportBuilder,
 
-        WebView
+        WebView,
+
+        /// <summary>
+        /// Members that 096's report catalog names and no file declares: their stored numbers are unknown, so
+        /// they take the next free numbers.
+        /// </summary>
+        Inventory = 5,
+        Workload = 6,
     }
 }

@@ -18,5 +18,6 @@ namespace Cyleno.Reporter.Entities.Audit
         success = Success,
         warning = Warning,
         failed = Error,
+        Succeded = Success,
     }
 }

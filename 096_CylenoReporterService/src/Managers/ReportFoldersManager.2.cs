@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Shared.Interfaces;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Permissions;
-using Cyleno.Reporter.Service.Managers.Utilities;
+using Cyleno.Reporter.Service.Utilities;
 using Cyleno.Reporter.Entities.Reporter.Reports;
 using Cyleno.Reporter.Entities.Reporter.Extensions;
 using Cyleno.Reporter.Shared.Exceptions;

@@ -18,7 +18,7 @@ public partial class ReportFoldersManager : IReportFoldersManager
 {
     [LogDescription(Template =
         "Internal REST API method \"{WCF_InterfaceMethod}\" was executed for report \"{report.DisplayName}\"")]
-    public async Task<bool> GetPublicAccessStateReport(int reportId, int userId,
+    public async Task<bool> GetPublicAccess(int reportId, int userId,
         CancellationToken cancellationToken)
     {
         await using var context = new ReporterDbContext();
@@ -73,7 +73,7 @@ public partial class ReportFoldersManager : IReportFoldersManager
 
     [LogDescription(Template =
         "Internal REST API method \"{WCF_InterfaceMethod}\" was executed for report with id \"{reportId}\"")]
-    public async Task<RestrictionsInfo> GetReportPrerequisitesState(int reportId, CancellationToken cancellationToken)
+    public async Task<RestrictionsInfo> GetReportRestrictions(int reportId, CancellationToken cancellationToken)
     {
         await using var context = new ReporterDbContext();
         var report = await context.RsReports

@@ -20,5 +20,11 @@ namespace Cyleno.Reporter.Shared.Enums
         /// Other spellings of the members above that 096's report service uses (aliases).
         /// </summary>
         OfflineWebView = VmrReport,
+
+        /// <summary>
+        /// A member that 096's report catalog names and no file declares: its stored number is unknown, so it
+        /// takes the next free number.
+        /// </summary>
+        Inventory = 7,
     }
 }
