@@ -20,7 +20,7 @@ public partial class ExtAppService : IExtAppService
     public async Task<(Guid crossAppUid, string? jwkPriv, string? jwkPub)> GetOrAddCrossAppRegistration(CrossAppTypeEnum appType,
         long? vbrEntityId, string? vbrHostName, string? externalJwkPub, CancellationToken cancel) {
         using var operation = logger.Operation(new { appType, vbrEntityId, }.ToJsonSafe(),
-            operationName: nameof(GetOrAddCrossAppRegistration));
+            operation: nameof(GetOrAddCrossAppRegistration));
         try {
             switch (appType) {
                 // Backup servers must supply both host name and entity id; the other app types may
