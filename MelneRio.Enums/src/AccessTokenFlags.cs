@@ -39,5 +39,8 @@ namespace MelneRio.Enums
         NotificationsOpenSession = 1 << 24,
         SkipScheduleProcessAccessCheck = 1 << 25,
         SkipJobProcessAccessCheck = 1 << 26,
+
+        /// <summary>Another spelling of DirectLink (096's dashboard links).</summary>
+        IsPublicLink = DirectLink,
     }
 }

@@ -13,7 +13,7 @@ namespace Cyleno.Reporter.Service.Managers ;
 public partial class DashboardManager : IDashboardManager
 {
 	/// <inheritdoc />
-	public async Task<LinkShareInfo> EnableLinkShare(int dashboardId, int userId, CancellationToken cancellationToken)
+	public async Task<LinkShareInfo> GetDashboardLinkShare(int dashboardId, int userId, CancellationToken cancellationToken)
 	{
 		await using var dbContext = new ReporterDbContext();
 

@@ -46,9 +46,13 @@ namespace Cyleno.Reporter.Service.Utilities.Licensing
             }
 
             var license = await _licenseService.GetLicenseInfo(cancellationToken);
+            var licenseType = license.MelneRioLicenseEdition.ConvertToLicenseType();
+            // Dashboards and reports are made under any installed licence.
             return new OperationModeInformation
             {
-                LicenseType = license.MelneRioLicenseEdition.ConvertToLicenseType(),
+                LicenseType = licenseType,
+                DashboardCreationAvailable = licenseType != LicenseType.NotDefined,
+                ReportCreationAvailable = licenseType != LicenseType.NotDefined,
                 SignatureCheckSuccessed = true
             };
         }
