@@ -50,7 +50,7 @@ namespace Reporter.Tests;
 /// licence and file-signature check, behind which the tests begin (its licence type is the test's). The
 /// database's visible-infrastructure procedure answers that the data holds the VI infrastructure.
 /// </summary>
-public sealed class ReporterWebFixture : IDisposable
+public class ReporterWebFixture : IDisposable
 {
 	private readonly SqliteConnection _keeper;
 	private readonly ILifetimeScope _scope;
@@ -102,6 +102,7 @@ public sealed class ReporterWebFixture : IDisposable
 			b.RegisterInstance(StandIn<ILicenseInformationService>.Create((m, _) => m.Name == nameof(ILicenseInformationService.GetLicenseInfo)
 				? Task.FromResult(new OperationModeInformation { LicenseType = License, SignatureCheckSuccessed = true })
 				: null).Service);
+			RegisterStandIns(b);
 		});
 		_web = new ReporterWebApiService(_scope, certificates);
 		_web.Start();
@@ -110,6 +111,11 @@ public sealed class ReporterWebFixture : IDisposable
 			BaseAddress = new Uri($"https://127.0.0.1:{ReporterSettings.WebApiHttpsPort}/"),
 			DefaultRequestHeaders = { Authorization = new AuthenticationHeaderValue("Bearer", new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(issuer: "reporter"))) }
 		};
+	}
+
+	/// <summary>More of what these machines lack, answered in the same scope (the last registration wins).</summary>
+	protected virtual void RegisterStandIns(ContainerBuilder builder)
+	{
 	}
 
 	public ReporterDbContext Db() => new(DbPriority.Normal, Options);

@@ -529,7 +529,7 @@ namespace Cyleno.Reporter.Service.Managers
             var user = await GetUserWithRoles(context, userId);
             var dashboard = await WritableDashboard(context, dashboardId, user, cancellationToken);
             var widget = await FindWidget(context, dashboardId, widgetId, cancellationToken);
-            var template = widget.ExtensionItemWidget.ExtensionItemId == request.WidgetTemplateId
+            var template = widget.ExtensionItemWidgetId == request.WidgetTemplateId
                 ? widget.ExtensionItemWidget
                 : await FindWidgetTemplate(context, request.WidgetTemplateId, cancellationToken);
 
@@ -640,7 +640,7 @@ namespace Cyleno.Reporter.Service.Managers
             _auditService.ReportDataAccess(AuditSource.GetSource(),
                 $"Internal REST API method \"GET dashboard widget data source\" was executed for the dashboard widget with ID \"{widget.Id}\" located at the dashboard with ID \"{dashboard.Id}\".");
             return await context.ExtensionItemWidgetDataSources.AsNoTracking()
-                .Where(s => s.ExtensionItemId == widget.ExtensionItemWidget.ExtensionItemId)
+                .Where(s => s.ExtensionItemId == widget.ExtensionItemWidgetId)
                 .OrderBy(s => s.Id)
                 .Select(s => new DataSourceInfo { DatasourceId = s.Id, SourceAlias = s.SourceAlias, SourceType = s.SourceType, RequireParameters = s.RequireParameters })
                 .ToListAsync();
@@ -770,13 +770,13 @@ namespace Cyleno.Reporter.Service.Managers
             await WidgetsQuery(context).SingleOrDefaultAsync(w => w.Id == widgetId && w.DashboardId == dashboardId, cancel)
             ?? throw new ObjectNotFoundException($"Widget with ID \"{widgetId}\" does not exist in dashboard with ID \"{dashboardId}\"");
 
-        /// <summary>A widget template by the id the widget packs list it with (its extension item's).</summary>
+        /// <summary>A widget template by the id the widget packs list it with (its extension item's, which it shares).</summary>
         private static async Task<ExtensionItemWidget> FindWidgetTemplate(ReporterDbContext context, int templateId, CancellationToken cancel)
         {
             var template = await context.ExtensionItemWidgets.AsNoTracking()
                                .Include(t => t.ExtensionItem).ThenInclude(i => i.ExtensionModule)
                                .Include(t => t.ExtensionItem).ThenInclude(i => i.ExtensionItemParameters).ThenInclude(p => p.ExtensionParameterType)
-                               .SingleOrDefaultAsync(t => t.ExtensionItemId == templateId && t.ExtensionItem.Deleted == null && t.ExtensionItem.ExtensionModule.Deleted == null, cancel)
+                               .SingleOrDefaultAsync(t => t.Id == templateId && t.ExtensionItem.Deleted == null && t.ExtensionItem.ExtensionModule.Deleted == null, cancel)
                            ?? throw new ObjectNotFoundException($"Widget template with ID \"{templateId}\" not found");
             if (template.ExtensionItem.ExtensionModule.IsBuiltIn)
             {
@@ -840,7 +840,7 @@ namespace Cyleno.Reporter.Service.Managers
             info.Caption = widget.Caption;
             info.SourceCode = template?.SourceCodeId ?? 0;
             info.ParameterFormId = template?.ExtensionItem?.ParametersFormSourceId ?? 0;
-            info.WidgetTemplateId = template?.ExtensionItemId ?? 0;
+            info.WidgetTemplateId = template?.Id ?? 0;
             info.WidgetTemplateUid = template?.Name;
             info.RestrictionType = licenseType == LicenseType.Community && template?.ExtensionItem?.ExtensionModule?.FreeVersion != true
                 ? RestrictionType.IncompatibleLicense

@@ -231,6 +231,7 @@ namespace Cyleno.Reporter.Service.Managers
             {
                 // The content goes up to the parent folder; only the folder itself is deleted.
                 await MoveContent(context, folderId, folder.ParentId);
+                await context.SaveChangesAsync();
                 await DeleteFolders(context, [folderId]);
             }
             else
