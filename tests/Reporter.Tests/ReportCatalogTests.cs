@@ -198,6 +198,40 @@ public class ReportCatalogTests(CatalogWebFixture web) : IClassFixture<CatalogWe
 		await web.Send(HttpMethod.Get, "api/v2.3/folders/562/reports", expected: HttpStatusCode.NotFound);
 	}
 
+	/// <summary>A folder's export read back into another folder: the folder again, with its report.</summary>
+	[Fact]
+	public async Task An_exported_folder_is_imported_into_another_folder()
+	{
+		await Seed(Packs(680));
+		await Seed(new RsFolder { Id = 681, Name = "Source", UserId = 1 }, new RsFolder { Id = 682, Name = "Target", UserId = 1 },
+			new RsReport { Id = 683, RsReportDefinitionId = 691, RsFolderId = 681, DisplayName = "Copied", Author = "tester", UserId = 1 });
+		web.License = LicenseType.Fess;
+
+		var export = await web.Send(HttpMethod.Post, "api/v2.3/folders/export/start?folderId=681");
+		var exported = await Finished("folders/export/status", export.GetProperty("id").GetString());
+		using var file = new MultipartFormDataContent { { new StringContent(exported.GetProperty("result").GetString()), "file", "export.json" } };
+		using var response = await web.Client.PostAsync("api/v2.3/folders/import/start?folderId=682&resolveConflict=2", file);
+		var import = JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement;
+		Assert.Equal(1, (await Finished("folders/import/status", import.GetProperty("id").GetString())).GetProperty("result").GetInt32());
+
+		await using var db = web.Db();
+		var copy = await db.RsFolders.SingleAsync(f => f.ParentId == 682 && f.Deleted == null);
+		Assert.Equal("Source", copy.Name);
+		Assert.Equal("Copied", (await db.RsReports.SingleAsync(r => r.RsFolderId == copy.Id)).DisplayName);
+		await web.Send(HttpMethod.Get, $"api/v2.3/folders/export/status?taskId={Guid.NewGuid()}", expected: HttpStatusCode.NotFound);
+	}
+
+	private async Task<JsonElement> Finished(string route, string taskId)
+	{
+		for (var i = 0; ; i++)
+		{
+			var status = await web.Send(HttpMethod.Get, $"api/v2.3/{route}?taskId={taskId}");
+			if (status.GetProperty("state").GetString() != "Running" || i == 50)
+				return status;
+			await Task.Delay(100);
+		}
+	}
+
 	[Fact]
 	public async Task Extension_modules_are_listed_with_their_widget_templates()
 	{

@@ -721,16 +721,24 @@ namespace Cyleno.Reporter.Service.Managers
                 }
 
                 ThrowIfNoWriteAccess(dashboard, user);
-                // The link's user exists only for the link: it sees this dashboard and nothing else.
-                var name = $"{SharedConstants.DashboardUserName}:{Guid.NewGuid()}";
-                dashboard.PublicAccess ??= new DashboardPublicAccess
+                // The link's user exists only for the link: it sees this dashboard and nothing else. The token is
+                // the one that GetDashboardLinkShare hands out (and renews when the store has lost it).
+                if (dashboard.PublicAccess == null)
                 {
-                    User = new CommonUser { Name = name, DisplayName = name, Domain = string.Empty, RoleType = AccessTokenRole.DashboardViewer }
-                };
-                if (updateRequest.ResetLink && dashboard.PublicAccess.AccessTokenId is { } tokenId)
+                    var name = $"{SharedConstants.DashboardUserName}:{Guid.NewGuid()}";
+                    var linkUser = new CommonUser { Name = name, DisplayName = name, Domain = string.Empty, RoleType = AccessTokenRole.DashboardViewer };
+                    context.CommonUsers.Add(linkUser);
+                    await context.SaveChangesAsync(cancellationToken);
+                    dashboard.PublicAccess = new DashboardPublicAccess { User = linkUser, AccessTokenId = (await CreateLinkToken(linkUser, dashboardId, cancellationToken)).TokenInfo.Id };
+                }
+                else if (updateRequest.ResetLink)
                 {
-                    await _accessTokenProvider.DeleteToken(tokenId, cancellationToken);
-                    dashboard.PublicAccess.AccessTokenId = null;
+                    if (dashboard.PublicAccess.AccessTokenId is { } tokenId)
+                    {
+                        await _accessTokenProvider.DeleteToken(tokenId, cancellationToken);
+                    }
+
+                    dashboard.PublicAccess.AccessTokenId = (await CreateLinkToken(dashboard.PublicAccess.User, dashboardId, cancellationToken)).TokenInfo.Id;
                 }
 
                 dashboard.PublicAccess.Enabled = updateRequest.EnableShare;
@@ -749,8 +757,20 @@ namespace Cyleno.Reporter.Service.Managers
 
         #region Helpers
 
+        private Task<JwtTokenPair> CreateLinkToken(CommonUser linkUser, int dashboardId, CancellationToken cancellationToken) =>
+            _accessTokenProvider.CreateTokenPair(new TokenRequestData
+            {
+                Login = linkUser.DisplayName,
+                Sid = linkUser.Sid,
+                ReporterUserId = linkUser.Id,
+                Role = AccessTokenRole.User,
+                Flags = AccessTokenFlags.IsPublicLink,
+                TokenPurpose = "DashboardLinkShare",
+                AdditionalClaims = new Dictionary<string, string> { ["SharedDashboardId"] = dashboardId.ToString() }
+            }, cancellationToken);
+
         private static IQueryable<Dashboard> DashboardsQuery(ReporterDbContext context) => context.Dashboards
-            .Include(d => d.PublicAccess)
+            .Include(d => d.PublicAccess).ThenInclude(a => a.User)
             .Include(d => d.ReportingTasks).ThenInclude(t => t.Task)
             .Where(d => d.Deleted == null);
 

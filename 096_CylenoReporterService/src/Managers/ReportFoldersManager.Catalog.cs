@@ -562,7 +562,8 @@ namespace Cyleno.Reporter.Service.Managers
             var task = _asyncTaskManager.StartTask(log => new AsyncTask(log, userId, ImportTaskKind, async cancel =>
             {
                 await using var importContext = new ReporterDbContext();
-                var count = await Import(importContext, imported, folderId, user, resolveConflict, cancel);
+                // A folder's export goes in as a subfolder of the target; a report's, into the target itself.
+                var count = await Import(importContext, imported.Name == null ? imported : new ExportedFolder { Folders = [imported] }, folderId, user, resolveConflict, cancel);
                 _tasksRunner.ClearIndexAsync().Forget();
                 return (object)count;
             }));

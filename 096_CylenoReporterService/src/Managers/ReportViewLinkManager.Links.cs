@@ -190,16 +190,7 @@ namespace Cyleno.Reporter.Service.Managers
             var pair = await _accessTokenProvider.TryGetTokenPair(access.AccessTokenId, cancellationToken);
             if (pair == null)
             {
-                pair = await _accessTokenProvider.CreateTokenPair(new TokenRequestData
-                {
-                    Login = access.User.DisplayName,
-                    Sid = access.User.Sid,
-                    ReporterUserId = access.User.Id,
-                    Role = AccessTokenRole.ReportViewerUser,
-                    Flags = AccessTokenFlags.ReportView | AccessTokenFlags.Persistent,
-                    TokenPurpose = "ReportLinkShare",
-                    AdditionalClaims = new Dictionary<string, string> { ["SharedReportId"] = reportId.ToString() }
-                }, cancellationToken);
+                pair = await CreateLinkToken(access.User, reportId, cancellationToken);
                 access.AccessTokenId = pair.TokenInfo.Id;
                 await context.SaveChangesAsync(cancellationToken);
             }
@@ -219,15 +210,22 @@ namespace Cyleno.Reporter.Service.Managers
                 }
 
                 // The link's user exists only for the link; it reads this report and nothing else.
-                var name = $"{SharedConstants.ReportUserName}:{Guid.NewGuid()}";
-                report.PublicAccess ??= new ReportPublicAccess
+                if (report.PublicAccess == null)
                 {
-                    User = new CommonUser { Name = name, DisplayName = name, Domain = string.Empty, RoleType = AccessTokenRole.ReportViewerUser }
-                };
-                if (updateRequest.ResetLink && report.PublicAccess.AccessTokenId is { } tokenId)
+                    var name = $"{SharedConstants.ReportUserName}:{Guid.NewGuid()}";
+                    var linkUser = new CommonUser { Name = name, DisplayName = name, Domain = string.Empty, RoleType = AccessTokenRole.ReportViewerUser };
+                    context.CommonUsers.Add(linkUser);
+                    await context.SaveChangesAsync(cancellationToken);
+                    report.PublicAccess = new ReportPublicAccess { User = linkUser, AccessTokenId = (await CreateLinkToken(linkUser, reportId, cancellationToken)).TokenInfo.Id };
+                }
+                else if (updateRequest.ResetLink)
                 {
-                    await _accessTokenProvider.DeleteToken(tokenId, cancellationToken);
-                    report.PublicAccess.AccessTokenId = null;
+                    if (report.PublicAccess.AccessTokenId is { } tokenId)
+                    {
+                        await _accessTokenProvider.DeleteToken(tokenId, cancellationToken);
+                    }
+
+                    report.PublicAccess.AccessTokenId = (await CreateLinkToken(report.PublicAccess.User, reportId, cancellationToken)).TokenInfo.Id;
                 }
 
                 report.PublicAccess.Enabled = updateRequest.EnableShare;
@@ -290,6 +288,18 @@ namespace Cyleno.Reporter.Service.Managers
             };
             return (uri, cookie);
         }
+
+        private Task<JwtTokenPair> CreateLinkToken(CommonUser linkUser, int reportId, CancellationToken cancellationToken) =>
+            _accessTokenProvider.CreateTokenPair(new TokenRequestData
+            {
+                Login = linkUser.DisplayName,
+                Sid = linkUser.Sid,
+                ReporterUserId = linkUser.Id,
+                Role = AccessTokenRole.ReportViewerUser,
+                Flags = AccessTokenFlags.ReportView | AccessTokenFlags.DirectLink,
+                TokenPurpose = "ReportLinkShare",
+                AdditionalClaims = new Dictionary<string, string> { ["SharedReportId"] = reportId.ToString() }
+            }, cancellationToken);
 
         private Task<JwtTokenPair> CreateUserTokenPair(CommonUser user, string purpose, CancellationToken cancellationToken) =>
             _accessTokenProvider.CreateTokenPair(new TokenRequestData
