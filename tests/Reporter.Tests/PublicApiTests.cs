@@ -108,6 +108,7 @@ public class ReporterWebFixture : IDisposable
 				? Task.FromResult(new OperationModeInformation { LicenseType = License, SignatureCheckSuccessed = true })
 				: null).Service);
 			register?.Invoke(b);
+			RegisterStandIns(b);
 		});
 		_web = new ReporterWebApiService(_scope, certificates);
 		_web.Start();
@@ -116,6 +117,11 @@ public class ReporterWebFixture : IDisposable
 			BaseAddress = new Uri($"https://127.0.0.1:{ReporterSettings.WebApiHttpsPort}/"),
 			DefaultRequestHeaders = { Authorization = new AuthenticationHeaderValue("Bearer", new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(issuer: "reporter"))) }
 		};
+	}
+
+	/// <summary>More of what these machines lack, answered in the same scope (the last registration wins).</summary>
+	protected virtual void RegisterStandIns(ContainerBuilder builder)
+	{
 	}
 
 	public ReporterDbContext Db() => new(DbPriority.Normal, Options);
