@@ -7,3 +7,9 @@ namespace Cyleno.Reporter.Shared.Exceptions.PublicAPI.Localization { }
 namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Entities { }
 namespace Cyleno.Reporter.Shared.Extensions { }
 namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.AzureVms { }
+namespace Cyleno.Reporter.SortAndFind.Abstractions.Filter { }
+namespace Cyleno.Reporter.SortAndFind.Abstractions.Sort { }
+namespace Cyleno.Reporter.SortAndFind.Abstractions.Options { }
+namespace Cyleno.Reporter.Service.DataSources.DataQueue.Context.Public { }
+namespace Cyleno.Reporter.Shared.Infos.PublicAPI.CaldeRex.ObjectModel { }
+namespace Cyleno.Reporter.Shared.Queries.PublicAPI.CaldeRex.ObjectModel { }

@@ -3,6 +3,8 @@ using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor.CaldeRex;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.CaldeRex;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
+using Cyleno.Reporter.SortAndFind.Abstractions;
+using static Cyleno.Reporter.Service.Managers.PublicAPI.Helpers.MonitorXmlColumns;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Abstractions.Sort;
 using Cyleno.Reporter.SortAndFind.Extensions;
@@ -17,7 +19,7 @@ public partial class CaldeRexManager
     /// as a query, and only the page chosen by the request is materialized.
     /// </summary>
     public async Task<IPage<CaldeRexVmInfo, object>> GetVmsAsync(
-        PageRequest<object> query)
+        SortAndFindQuery? query = null)
     {
         // A context is created per call and disposed when the method returns, so the page must be
         // fully loaded before returning.

@@ -3,6 +3,7 @@ using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.CaldeRex;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Filter;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Extensions;
@@ -13,13 +14,13 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 /// Public API manager for the caldeRex host list; every call opens and disposes its own context, so
 /// nothing is cached between requests.
 /// </summary>
-public class CaldeRexManager : ICaldeRexManager
+public partial class CaldeRexManager : ICaldeRexManager
 {
     /// <summary>
     /// A null query is passed straight to ToPageWithSelectAsync, which decides paging and sorting;
     /// only hosts whose entity has no DeleteTime are returned.
     /// </summary>
-    public async Task<IPage<CaldeRexHostInfo, object>> Get(PageSort? query)
+    public async Task<IPage<CaldeRexHostInfo, object>> GetHostsAsync(SortAndFindQuery? query = null)
     {
         await using var db = new ReporterDbContext();
         // Parent fields take the first TechInfrastructureById row. The double cast keeps
@@ -43,8 +44,8 @@ public class CaldeRexManager : ICaldeRexManager
                         .Select(p => p.Parent.Type)
                         .FirstOrDefault(),
                 Port = e.Port,
-                ConnectionState = (CaldeRexHostConnectionState)e.ConnectionState,
-                PowerState = (CaldeRexHostPowerState)e.PowerState,
+                ConnectionState = (CaldeRexHostConnectionState)(e.ConnectionState ?? 0),
+                PowerState = (CaldeRexHostPowerState)(e.PowerState ?? 0),
                 Vendor = e.Vendor,
                 Model = e.Model,
                 SocketCount = e.SocketCount,

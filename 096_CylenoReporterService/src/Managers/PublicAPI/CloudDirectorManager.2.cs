@@ -11,6 +11,8 @@ using Cyleno.Reporter.Shared.Infos.PublicAPI.Common;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.CaldeRex;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.CaldeRex.ObjectModel;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
+using Cyleno.Reporter.SortAndFind.Abstractions;
+using static Cyleno.Reporter.Service.Managers.PublicAPI.Helpers.MonitorXmlColumns;
 using Cyleno.Reporter.Shared.Queries.PublicAPI.CaldeRex.ObjectModel;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Extensions;
@@ -23,8 +25,8 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
         /// Returns one page of the live VMs under the given vApp. The vApp is checked before the
         /// query, so an unknown id fails instead of giving an empty page.
         /// </summary>
-        public async Task<IPage<CloudDirectorVmInfo, object>> GetCloudDirectorVms(
-            long vAppId, VmApiQuery query)
+        public async Task<IPage<CloudDirectorVmInfo, object>> GetVcdVAppVmsAsync(
+            long vAppId, SortAndFindQuery? query = null)
         {
             // The context lives for the whole call and is disposed only after the page has been
             // materialised by the awaited query below.
@@ -46,7 +48,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     VmId = v.Id,
                     MoRef = v.Entity.MorefValue,
                     Name = v.Entity.Name,
-                    PowerState = (CaldeRexVmPowerState)v.PowerState,
+                    PowerState = (CaldeRexVmPowerState)(v.PowerState ?? 0),
                     CpuCount = v.CpuCount,
                     GuestDnsName = v.GuestHostname,
                     MemorySizeMb = v.MemorySize,
@@ -56,7 +58,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     IsReplica = v.IsReplica,
                     VirtualDiskCount = v.VirtualDiskCount,
                     VirtualDisks = ParseVirtualDisks(v.VirtualDisks),
-                    ConnectionState = (CaldeRexVmConnectionState)v.ConnectionState,
+                    ConnectionState = (CaldeRexVmConnectionState)(v.ConnectionState ?? 0),
                     Notes = v.Description,
                     TotalDiskCapacityBytes = v.TotalDiskCapacity,
                     DatastoreUsage = ParseDatastoreUsages(v.DatastoreUsages),

@@ -10,6 +10,8 @@ using Cyleno.Reporter.Shared.Infos.PublicAPI.CloudDirector;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.Common;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.CaldeRex;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
+using Cyleno.Reporter.SortAndFind.Abstractions;
+using static Cyleno.Reporter.Service.Managers.PublicAPI.Helpers.MonitorXmlColumns;
 using Cyleno.Reporter.SortAndFind.Abstractions.Options;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Extensions;
@@ -22,7 +24,7 @@ public partial class CloudDirectorManager: ICloudDirectorManager
     /// Returns only Cloud Director VMs whose entity has no delete time, paged and filtered by the
     /// given query options.
     /// </summary>
-    public async Task<IPage<CloudDirectorVmInfo, object>> GetCloudDirectorVmsAsync(QueryOptions query)
+    public async Task<IPage<CloudDirectorVmInfo, object>> GetAllVcdVAppsVmsAsync(SortAndFindQuery? query = null)
     {
         // A fresh context per call is disposed when the method ends, so the query must be awaited
         // here rather than returned unawaited.
@@ -43,7 +45,7 @@ public partial class CloudDirectorManager: ICloudDirectorManager
                 VmId = v.Id,
                 MoRef = v.Entity.MorefValue,
                 Name = v.Entity.Name,
-                PowerState = (CaldeRexVmPowerState)v.PowerState,
+                PowerState = (CaldeRexVmPowerState)(v.PowerState ?? 0),
                 CpuCount = v.CpuCount,
                 GuestDnsName = v.GuestHostname,
                 MemorySizeMb = v.MemorySize,
@@ -53,7 +55,7 @@ public partial class CloudDirectorManager: ICloudDirectorManager
                 IsReplica = v.IsReplica,
                 VirtualDiskCount = v.VirtualDiskCount,
                 VirtualDisks = ParseVirtualDisks(v.VirtualDisks),
-                ConnectionState = (CaldeRexVmConnectionState)v.ConnectionState,
+                ConnectionState = (CaldeRexVmConnectionState)(v.ConnectionState ?? 0),
                 Notes = v.Description,
                 TotalDiskCapacityBytes = v.TotalDiskCapacity,
                 DatastoreUsage = ParseDatastoreUsages(v.DatastoreUsages),

@@ -1,0 +1,83 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
+using Cyleno.Reporter.Entities;
+using Cyleno.Reporter.Entities.Monitor;
+using Cyleno.Reporter.Entities.Monitor.CaldeRex;
+using Cyleno.Reporter.Entities.Monitor.Vcd;
+using Cyleno.Reporter.Shared.Enums;
+using Xunit;
+
+namespace Reporter.Tests;
+
+/// <summary>
+/// The public API's inventory routes (vSphere, Cloud Director, Hyper-V) through 103 on the reporter service's
+/// container, on the monitor tables the test writes.
+/// </summary>
+[Collection("ReporterDbContext default options")]
+public class PublicApiInventoryTests(ReporterWebFixture web) : IClassFixture<ReporterWebFixture>
+{
+	private static Entity Object(long id, short type, string name, long? host = null, DateTime? deleted = null) =>
+		new() { Id = id, Type = type, Name = name, MorefType = "t", MorefValue = $"m-{id}", HostId = host, DeleteTime = deleted };
+
+	[Fact]
+	public async Task CaldeRex_hosts_vms_and_relations_are_listed_under_their_parents()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		web.License = LicenseType.Enterprise;
+		await using (var db = web.Db())
+		{
+			db.AddRange(Object(1, 3, "vc01"), Object(2, 1, "esx01"), Object(3, 4, "vm01"), Object(4, 1, "esx-gone", deleted: DateTime.UtcNow));
+			db.Add(new VwVirtualCenter { Id = 1, ConnectionState = 1, FullName = "vCenter Server" });
+			db.AddRange(new VwEsx { Id = 2, CpuCoreCount = 16, ConnectionState = 1 }, new VwEsx { Id = 4 });
+			db.Add(new VwVirtualMachine { Id = 3, PowerState = 2, GuestIp = "10.0.0.5, 10.0.0.6", VirtualDisks = "<disks><disk name=\"Hard disk 1\" capacityBytes=\"1024\"/></disks>" });
+			db.AddRange(new TechInfrastructure { Id = 2, ParentId = 1 }, new TechInfrastructure { Id = 3, ParentId = 2 });
+			db.Add(new VwEsxSensor { Id = 1, EntityId = 2, Name = "Fan 1", Type = "fan", State = 1, Reading = 4200 });
+			await db.SaveChangesAsync();
+		}
+
+		var hosts = await web.Get("api/v2.3/caldeRex/hosts");
+		var host = hosts.GetProperty("items").EnumerateArray().Single();
+		Assert.Equal(("esx01", 1, "VCenter"), (host.GetProperty("name").GetString(), host.GetProperty("parentId").GetInt64(), host.GetProperty("parentType").GetString()));
+		var vm = (await web.Get("api/v2.3/caldeRex/vms/3"));
+		Assert.Equal(["10.0.0.5", "10.0.0.6"], vm.GetProperty("guestIpAddresses").EnumerateArray().Select(a => a.GetString()));
+		Assert.Equal(1024, vm.GetProperty("virtualDisks").EnumerateArray().Single().GetProperty("capacityBytes").GetInt64());
+		var relations = await web.Get("api/v2.3/caldeRex/objectRelations");
+		Assert.Equal(["esx01", "vc01", "vm01"], relations.GetProperty("items").EnumerateArray().Select(r => r.GetProperty("objectName").GetString()).Order());
+		Assert.Equal("Fan 1", (await web.Get("api/v2.3/caldeRex/hosts/2/sensors")).GetProperty("items").EnumerateArray().Single().GetProperty("name").GetString());
+
+		await web.Get("api/v2.3/caldeRex/hosts/4", HttpStatusCode.NotFound);
+	}
+
+	[Fact]
+	public async Task Cloud_director_objects_are_listed_along_its_tree()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		web.License = LicenseType.Full;
+		await using (var db = web.Db())
+		{
+			db.AddRange(Object(100, 100, "vcd01"), Object(101, 101, "Tenant", 100), Object(102, 102, "Tenant VDC", 100), Object(103, 103, "web-app", 100),
+				Object(104, 4, "web-vm", 100), Object(105, 105, "Gold", 100));
+			db.Add(new VcdVcloudDirector { Id = 100, ConnectionState = 1, Version = "10.5" });
+			db.Add(new VcdOrganization { Id = 101, IsEnabled = true });
+			db.Add(new VcdOrganizationVdc { Id = 102, AllocationModel = 1, ProviderVdcMorefValue = "m-105", NetworkPool = "<networkPool><name>pool</name><usedIpCount>3</usedIpCount></networkPool>" });
+			db.Add(new VcdProviderVdc { Id = 105 });
+			db.Add(new VcdVirtualApp { Id = 103, PowerState = 1 });
+			db.Add(new VwVirtualMachine { Id = 104, IsVcd = true, PowerState = 2, ConnectionState = 1 });
+			db.AddRange(new VcdTree { Id = 101, ParentId = 100 }, new VcdTree { Id = 102, ParentId = 101 }, new VcdTree { Id = 103, ParentId = 102 }, new VcdTree { Id = 104, ParentId = 103 });
+			await db.SaveChangesAsync();
+		}
+
+		var organization = (await web.Get("api/v2.3/cloudDirector/organizations")).GetProperty("items").EnumerateArray().Single();
+		Assert.Equal([102], organization.GetProperty("organizationVdcIds").EnumerateArray().Select(i => i.GetInt64()));
+		var vdc = (await web.Get("api/v2.3/cloudDirector/organizationVdcs")).GetProperty("items").EnumerateArray().Single();
+		Assert.Equal((105, 3), (vdc.GetProperty("providerVdcId").GetInt64(), vdc.GetProperty("networkPool").GetProperty("usedIpCount").GetInt32()));
+		var app = (await web.Get("api/v2.3/cloudDirector/vApps")).GetProperty("items").EnumerateArray().Single();
+		Assert.Equal((100, 101, 102), (app.GetProperty("cloudDirectorId").GetInt64(), app.GetProperty("organizationId").GetInt64(), app.GetProperty("organizationVdcId").GetInt64()));
+		var vm = (await web.Get("api/v2.3/cloudDirector/vApps/103/vms")).GetProperty("items").EnumerateArray().Single();
+		Assert.Equal(("web-vm", 101), (vm.GetProperty("name").GetString(), vm.GetProperty("organizationId").GetInt64()));
+
+		await web.Get("api/v2.3/cloudDirector/vApps/999/vms", HttpStatusCode.NotFound);
+	}
+}
