@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor;
 using Cyleno.Reporter.Entities.Monitor.CaldeRex;
+using Cyleno.Reporter.Entities.Monitor.HyperV;
 using Cyleno.Reporter.Entities.Monitor.Vcd;
 using Cyleno.Reporter.Shared.Enums;
 using Xunit;
@@ -79,5 +80,29 @@ public class PublicApiInventoryTests(ReporterWebFixture web) : IClassFixture<Rep
 		Assert.Equal(("web-vm", 101), (vm.GetProperty("name").GetString(), vm.GetProperty("organizationId").GetInt64()));
 
 		await web.Get("api/v2.3/cloudDirector/vApps/999/vms", HttpStatusCode.NotFound);
+	}
+
+	[Fact]
+	public async Task Hyper_v_hosts_and_their_vms_are_listed()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		web.License = LicenseType.Enterprise;
+		await using (var db = web.Db())
+		{
+			db.AddRange(Object(200, 21, "hv-cluster"), Object(201, 19, "hv01", 200), Object(202, 20, "hv-vm", 201));
+			db.Add(new HvCluster { Id = 200, ConnectionState = 1 });
+			db.Add(new HvHost { Id = 201, PowerState = 1, CpuName = "Xeon", OsVersion = "10.0" });
+			db.Add(new HvVirtualMachine { Id = 202, ServerId = 201, PowerState = 1, IntegrationServices = "<services><service name=\"Heartbeat\" isLaunched=\"true\"/></services>" });
+			db.AddRange(new TechInfrastructure { Id = 201, ParentId = 200 }, new TechInfrastructure { Id = 202, ParentId = 201 });
+			await db.SaveChangesAsync();
+		}
+
+		var host = (await web.Get("api/v2.3/hyperV/hosts")).GetProperty("items").EnumerateArray().Single();
+		Assert.Equal(("hv01", "Cluster", "PoweredOn"), (host.GetProperty("name").GetString(), host.GetProperty("parentType").GetString(), host.GetProperty("powerState").GetString()));
+		var vm = await web.Get("api/v2.3/hyperV/vms/202");
+		Assert.Equal(201, vm.GetProperty("hostId").GetInt64());
+		Assert.True(vm.GetProperty("integrationServices").EnumerateArray().Single().GetProperty("isLaunched").GetBoolean());
+
+		await web.Get("api/v2.3/hyperV/vms/999", HttpStatusCode.NotFound);
 	}
 }

@@ -16,8 +16,10 @@ public partial class CaldeRexManager
     public async Task<IPage<CaldeRexObjectRelationsInfo, object>> GetObjectRelationsAsync(SortAndFindQuery? query = null)
     {
         await using var db = new ReporterDbContext();
+        // Hyper-V objects share the TechInfrastructure tree; the object types tell the two apart.
+        var caldeRexTypes = Enum.GetValues<CaldeRexObjectType>().Select(t => (short)t).ToArray();
         return await db.Entity.AsNoTracking()
-            .Where(e => e.DeleteTime == null && (e.TechInfrastructureById.Any() || e.TechInfrastructureByParentId.Any()))
+            .Where(e => e.DeleteTime == null && caldeRexTypes.Contains(e.Type) && (e.TechInfrastructureById.Any() || e.TechInfrastructureByParentId.Any()))
             .Select(e => new CaldeRexObjectRelationsInfo
             {
                 ObjectId = e.Id,

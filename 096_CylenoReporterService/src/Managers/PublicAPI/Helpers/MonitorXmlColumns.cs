@@ -7,8 +7,8 @@ using Cyleno.Reporter.Shared.Infos.PublicAPI.Common;
 namespace Cyleno.Reporter.Service.Managers.PublicAPI.Helpers;
 
 /// <summary>
-/// Reads the columns that the monitor stores as XML (a VM's guest disks, virtual disks and datastore usages, an
-/// organization VDC's network pool) and as a list of addresses (guest IPs). Each child element of the root is one
+/// Reads the columns that the monitor stores as XML (a VM's guest disks, virtual disks and datastore usages, a
+/// Hyper-V VM's integration services, an organization VDC's network pool) and as a list of addresses (guest IPs). Each child element of the root is one
 /// item (the root itself for a single value); its values are the attributes or child elements named as the item's
 /// properties (case ignored). Empty or unreadable columns give no items.
 /// </summary>
@@ -19,6 +19,8 @@ public static class MonitorXmlColumns
     public static IEnumerable<VmVirtualDisk> ParseVirtualDisks(string xml) => ParseItems<VmVirtualDisk>(xml);
 
     public static IEnumerable<VmDatastoreUsage> ParseDatastoreUsages(string xml) => ParseItems<VmDatastoreUsage>(xml);
+
+    public static IEnumerable<HyperVIntegrationService> ParseIntegrationServices(string xml) => ParseItems<HyperVIntegrationService>(xml);
 
     public static OrganizationVdcNetworkPool ParseNetworkPool(string xml) =>
         ParseItems<OrganizationVdcNetworkPool>(string.IsNullOrWhiteSpace(xml) ? xml : $"<pool>{xml}</pool>").FirstOrDefault();
