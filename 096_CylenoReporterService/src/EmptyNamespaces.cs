@@ -13,3 +13,11 @@ namespace Cyleno.Reporter.SortAndFind.Abstractions.Options { }
 namespace Cyleno.Reporter.Service.DataSources.DataQueue.Context.Public { }
 namespace Cyleno.Reporter.Shared.Infos.PublicAPI.CaldeRex.ObjectModel { }
 namespace Cyleno.Reporter.Shared.Queries.PublicAPI.CaldeRex.ObjectModel { }
+namespace Cyleno.Reporter.SortAndFind.Abstractions.Utilities.Order { }
+namespace Cyleno.Reporter.SortAndFind.Abstractions.Utilities.Query { }
+namespace Cyleno.Reporter.Entities.SortAndFind { }
+namespace Cyleno.Reporter.Service.PublicAPI.Models.Vb365Jobs { }
+namespace Cyleno.Reporter.SortAndFind.SelectQueries { }
+namespace Cyleno.Reporter.SortAndFind.Extensions.DataModels { }
+namespace Cyleno.Reporter.SortAndFind.Infos { }
+namespace Cyleno.Reporter.Service.Utils.LicenseFeatures { }

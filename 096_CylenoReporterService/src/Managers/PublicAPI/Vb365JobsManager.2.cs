@@ -4,6 +4,7 @@ using Cyleno.Reporter.Entities.Utilities;
 using Cyleno.Reporter.Permissions;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365Jobs;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Extensions;
 using Vb365JobEntity = Cyleno.Reporter.Entities.Monitor.Vbm365.VbmJob;
@@ -12,8 +13,8 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 
 public partial class Vb365JobsManager : IVb365JobsManager
 {
-    public async Task<IPage<Vb365BackupJob2, object>> GetBackupJobsAsync(
-        Func<IQueryable<Vb365JobEntity>, IQueryable<Vb365JobEntity>> query)
+    public async Task<IPage<Vb365BackupJob2, object>> GetVb365BackupJobsAsync2(
+        SortAndFindQuery query = null)
     {
         // The context lives until the page has been read, because the projection runs inside
         // ToPageWithSelectAsync.
@@ -61,16 +62,9 @@ public partial class Vb365JobsManager : IVb365JobsManager
                 .CreationTime,
             LastRunDurationSec = backupJob.LastStatus == null || backupJob.LastStatus == 2
                 ? null
-                : (int?)backupJob.VbmJobSessions
-                    .Select(session => new
-                    {
-                        session.EndTime,
-                        Duration = session.EndTime - session.CreationTime
-                    })
-                    .OrderByDescending(select => select.EndTime)
-                    .FirstOrDefault()
-                    .Duration.GetValueOrDefault()
-                    .TotalSeconds,
+                : SessionDurationSeconds(
+                    backupJob.VbmJobSessions.OrderByDescending(session => session.EndTime).Select(session => session.CreationTime).FirstOrDefault(),
+                    backupJob.VbmJobSessions.OrderByDescending(session => session.EndTime).Select(session => session.EndTime).FirstOrDefault()),
             LastTransferredDataBytes = backupJob.VbmJobSessions
                 .OrderByDescending(session => session.EndTime).FirstOrDefault()
                 .TransferredDataBytes,

@@ -17,12 +17,12 @@ using Cyleno.Reporter.SortAndFind.Extensions;
 
 namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 
-public class Vb365JobsManager : IVb365JobsManager
+public partial class Vb365JobsManager : IVb365JobsManager
 {
     /// <summary>
     /// Returns one page of active backup jobs, with sorting and paging taken from the query.
     /// </summary>
-    public async Task<IPage<Vb365BackupJob, object>> GetBackupJobsAsync(IPaginatedQuery query)
+    public async Task<IPage<Vb365BackupJob, object>> GetVb365BackupJobsAsync(SortAndFindQuery query = null)
     {
         // A fresh context per call, so concurrent requests share no state.
         await using var context = new ReporterDbContext();
@@ -70,12 +70,9 @@ public class Vb365JobsManager : IVb365JobsManager
                       LastRunDurationSec = job.LastStatus == null ||
                                            job.LastStatus == 2
                           ? default(int?)
-                          : (int?)job.VbmJobSessions
-                                      .Select(session => new
-                                          { session.EndTime, Duration = session.EndTime - session.CreationTime })
-                                      .OrderByDescending(@select => @select.EndTime)
-                                      .FirstOrDefault().Duration
-                                      .GetValueOrDefault().TotalSeconds,
+                          : SessionDurationSeconds(
+                    job.VbmJobSessions.OrderByDescending(session => session.EndTime).Select(session => session.CreationTime).FirstOrDefault(),
+                    job.VbmJobSessions.OrderByDescending(session => session.EndTime).Select(session => session.EndTime).FirstOrDefault()),
                       LastTransferredDataBytes = job.VbmJobSessions.OrderByDescending(session => session.EndTime)
                                                     .FirstOrDefault().TransferredDataBytes,
                       ProcessedItems = job.VbmJobSessions.OrderByDescending(session => session.EndTime)

@@ -12,8 +12,8 @@ using Cyleno.Reporter.Service.PublicAPI.Models.Vb365Jobs;
 using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.SelectQueries;
 using Cyleno.Reporter.SortAndFind.Extensions.DataModels;
-using static Cyleno.Reporter.Service.PublicAPI.Models.Vb365Jobs.Vb365CopyJobsPaginatedQuery;
-using SortDirection = Cyleno.Reporter.SortAndFind.Abstractions.SortDirection;
+using Vb365JobDetailType = MelneRio.Enums.VbmJobSessionLogItemType;
+using SortDirection = Cyleno.Reporter.SortAndFind.Abstractions.Enums.Direction;
 
 namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 
@@ -27,7 +27,7 @@ public partial class Vb365JobsManager : IVb365JobsManager
     /// VbmLicenseBehaviourHelper.LicenseSet, with status, schedule, owner, storage and last-run
     /// figures.
     /// </summary>
-    public async Task<IPage<Vb365CopyJob2, object>> GetCopyJobs(Vb365CopyJobsPaginatedQuery query)
+    public async Task<IPage<Vb365CopyJob2, object>> GetVb365CopyJobsAsync2(SortAndFindQuery query = null)
     {
         // The context lives only for this call, and both queries and the paging run on it before
         // it is disposed.
@@ -89,13 +89,9 @@ public partial class Vb365JobsManager : IVb365JobsManager
                     .CreationTime,
                 LastRunDurationSec = copyJob.LastStatus == null || copyJob.LastStatus == (int)Vb365JobStatus.Running
                         ? null
-                        : (int?)copyJob.VbmJobSessions
-                            .Select(session => new { session.EndTime, Duration = session.EndTime - session.CreationTime })
-                            .OrderByDescending(select => select.EndTime)
-                            .FirstOrDefault()
-                            .Duration
-                            .GetValueOrDefault()
-                            .TotalSeconds,
+                        : SessionDurationSeconds(
+                    copyJob.VbmJobSessions.OrderByDescending(session => session.EndTime).Select(session => session.CreationTime).FirstOrDefault(),
+                    copyJob.VbmJobSessions.OrderByDescending(session => session.EndTime).Select(session => session.EndTime).FirstOrDefault()),
                 LastTransferredDataBytes = copyJob.VbmJobSessions.OrderByDescending(session => session.EndTime)
                     .FirstOrDefault()
                     .TransferredDataBytes,
@@ -109,29 +105,28 @@ public partial class Vb365JobsManager : IVb365JobsManager
 
     #region Vb365 Job Details
     /// <summary>
-    /// Maps each copy job Uid to the messages of its Error and Warning detail rows. Other detail
-    /// types are dropped, and a job with no matching rows has no key.
+    /// Maps each job Uid to the titles of the Error and Warning log items of its latest session (the monitor
+    /// keeps a job's details as its sessions' log items). Other item types are dropped, and a job with no
+    /// matching items has no key.
     /// </summary>
     private static async Task<Dictionary<Guid, IEnumerable<string>>> GetVbmJobDetailsAsync(
         ReporterDbContext _reporterDbContext, 
         Guid[] copyJobIds)
     {
-        // Rows are grouped by ObjectId, so each Uid is a key at most once and ToDictionaryAsync
-        // meets no duplicate key.
-        return await _reporterDbContext.VbmJobDetail
+        var details = await _reporterDbContext.VbmJobSessionLogItem
             .AsNoTracking()
-            .Where(detail => copyJobIds.Contains(detail.ObjectId))
+            .Where(detail => detail.VbmJobSession.JobId != null && copyJobIds.Contains(detail.VbmJobSession.JobId.Value))
+            .Where(detail => detail.SessionId == _reporterDbContext.VbmJobSession
+                .Where(session => session.JobId == detail.VbmJobSession.JobId)
+                .OrderByDescending(session => session.CreationTime)
+                .Select(session => (Guid?)session.Uid)
+                .FirstOrDefault())
             .Where(detail => detail.Type == (int)Vb365JobDetailType.Error || detail.Type == (int)Vb365JobDetailType.Warning)
-            .GroupBy(detail => detail.ObjectId)
-            .Select(g => new
-            {
-                CopyJobUid = g.Key,
-                Details = g.Select(detail => detail.Message)
-            })
-            .ToDictionaryAsync(
-                g => g.CopyJobUid,
-                g => g.Details
-            );
+            .Select(detail => new { JobUid = detail.VbmJobSession.JobId.Value, detail.Title })
+            .ToListAsync();
+        return details
+            .GroupBy(detail => detail.JobUid)
+            .ToDictionary(g => g.Key, g => g.Select(detail => detail.Title).ToArray().AsEnumerable());
     }
     #endregion
 }

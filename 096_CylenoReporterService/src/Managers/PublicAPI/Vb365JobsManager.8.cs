@@ -9,6 +9,7 @@ using Cyleno.Reporter.Entities.Utilities;
 using Cyleno.Reporter.Service.Utils.LicenseFeatures;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
 using Cyleno.Reporter.Shared.Loggers.Attributes;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Extensions;
 
@@ -22,7 +23,7 @@ public partial class Vb365JobsManager : IVb365JobsManager
     /// in VbmLicenseBehaviourHelper.LicenseSet. Filtering, sorting and paging come from query
     /// through ToPageWithSelectAsync, so they run over the projected Vb365CopyJob shape.
     /// </summary>
-    public async Task<IPage<Shared.Infos.PublicAPI.Vb365Jobs.Vb365CopyJob, object>> GetVb365CopyJobsAsync(IPageQueryParams query)
+    public async Task<IPage<Shared.Infos.PublicAPI.Vb365Jobs.Vb365CopyJob, object>> GetVb365CopyJobsAsync(SortAndFindQuery query = null)
     {
         // A new context per call, disposed when the method returns, so no tracked state is shared
         // between requests.
@@ -60,17 +61,9 @@ public partial class Vb365JobsManager : IVb365JobsManager
                 LastRun = copyJob.VbmJobSessions.OrderByDescending(session => session.CreationTime).FirstOrDefault().CreationTime,
                 LastRunDurationSec = (copyJob.LastStatus == null || copyJob.LastStatus == 2)
                     ? null
-                    : (int?)copyJob.VbmJobSessions
-                        .Select(session => new
-                        {
-                            session.EndTime,
-                            Duration = session.EndTime - session.CreationTime,
-                        })
-                        .OrderByDescending(select => select.EndTime)
-                        .FirstOrDefault()
-                        .Duration
-                        .GetValueOrDefault()
-                        .TotalSeconds,
+                    : SessionDurationSeconds(
+                    copyJob.VbmJobSessions.OrderByDescending(session => session.EndTime).Select(session => session.CreationTime).FirstOrDefault(),
+                    copyJob.VbmJobSessions.OrderByDescending(session => session.EndTime).Select(session => session.EndTime).FirstOrDefault()),
                 LastTransferredDataBytes = copyJob.VbmJobSessions
                     .OrderByDescending(session => session.EndTime)
                     .FirstOrDefault()
