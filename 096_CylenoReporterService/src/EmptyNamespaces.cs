@@ -21,3 +21,15 @@ namespace Cyleno.Reporter.SortAndFind.SelectQueries { }
 namespace Cyleno.Reporter.SortAndFind.Extensions.DataModels { }
 namespace Cyleno.Reporter.SortAndFind.Infos { }
 namespace Cyleno.Reporter.Service.Utils.LicenseFeatures { }
+namespace Cyleno.Reporter.Shared.Enums.PublicAPI.Alarms { }
+namespace Cyleno.Reporter.Service.ResourceManagement { }
+namespace Cyleno.Reporter.Shared.Dtos.Monitor.Alarms { }
+namespace Cyleno.Reporter.SortAndFind.Abstractions.QueryModels { }
+namespace Cyleno.Reporter.Shared.Infos.Requests.PublicAPI { }
+namespace Cyleno.Reporter.Shared.PublicAPI.RequestModels.Alarms { }
+namespace Cyleno.Reporter.GrpcShared.Utils { }
+namespace Cyleno.Reporter.Service.Models { }
+namespace Cyleno.Reporter.Service.Core.SortAndFind { }
+namespace Cyleno.Reporter.Service.Hubs { }
+namespace Cyleno.Reporter.Shared.Infos.Monitor.Alarms { }
+namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Inventory { }

@@ -4,7 +4,9 @@ using System.Net;
 using System.Threading.Tasks;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor;
+using Cyleno.Reporter.Entities.Monitor.Alarms;
 using Cyleno.Reporter.Entities.Monitor.Vbm365;
+using Cyleno.Reporter.Shared.Dtos.Accessor;
 using Cyleno.Reporter.Shared.Enums;
 using MelneRio.Enums;
 using Xunit;
@@ -12,7 +14,7 @@ using Xunit;
 namespace Reporter.Tests;
 
 /// <summary>
-/// The public API's job routes (Vb365 and backup server jobs) through 103 on the reporter service's container, on
+/// The public API's job and alarm routes (Vb365 and backup server jobs, triggered alarms) through 103 on the reporter service's container, on
 /// the monitor tables the test writes.
 /// </summary>
 [Collection("ReporterDbContext default options")]
@@ -51,5 +53,39 @@ public class PublicApiJobsTests(ReporterWebFixture web) : IClassFixture<Reporter
 		Assert.Equal(("Mailboxes copy", "Contoso"), (copyJob.GetProperty("name").GetString(), copyJob.GetProperty("organizationName").GetString()));
 
 		await web.Get($"api/v2.3/vb365Jobs/copyJobs/{Guid.NewGuid()}", HttpStatusCode.NotFound);
+	}
+
+	[Fact]
+	public async Task Triggered_alarms_are_listed_with_their_child_alarms_and_resolved_through_the_monitor()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		web.License = LicenseType.Cyleno;
+		await using (var db = web.Db())
+		{
+			db.Add(new Entity { Id = 90, Type = 1, Name = "esx01", MorefType = "h", MorefValue = "h" });
+			db.Add(new Alarm { AlarmId = 91, Name = "Datastore usage", Enabled = 1, AlarmType = 3, Uid = Guid.NewGuid(), TriggersConfig = "", Actions = "", Remedies = "", SuppressData = "" });
+			db.Add(new AssignAlarm { AssignAlarmId = 92, AlarmId = 91, EntityId = 90 });
+			db.Add(new TriggeredAlarm { TriggeredAlarmId = 93, AssignAlarmId = 92, TriggeredAtEntityId = 90, Status = 3, RepeatCount = 2, TriggeredTime = new DateTime(2024, 5, 1) });
+			db.AddRange(new HistoryAdvTriggAlarm { TriggeredAlarmId = 93, Time = new DateTime(2024, 5, 1), Status = 3, Triggers = "<b>ds1</b> at 85%", MultipleDetectionParamId = "ds1" },
+				new HistoryAdvTriggAlarm { TriggeredAlarmId = 93, Time = new DateTime(2024, 5, 2), Status = 4, Triggers = "<b>ds1</b> at 95% &amp; rising", Remarks = "seen", MultipleDetectionParamId = "ds1" });
+			db.Add(new TriggeredSubAlarm { Id = 94, TriggeredAlarmId = 93, ParamId = "ds1", CreationTime = new DateTime(2024, 5, 1) });
+			await db.SaveChangesAsync();
+		}
+		web.Remedies = new() { [93] = [new AvailableRemedyDto { Description = "Free space" }] };
+
+		var alarm = (await web.Get("api/v2.3/alarms/triggeredAlarms")).GetProperty("items").EnumerateArray().Single();
+		Assert.Equal(("Datastore usage", "ds1 at 95% & rising", "seen", 1), (alarm.GetProperty("name").GetString(), alarm.GetProperty("description").GetString(),
+			alarm.GetProperty("comment").GetString(), alarm.GetProperty("childAlarmsCount").GetInt32()));
+		Assert.Equal("esx01", alarm.GetProperty("alarmSource").GetProperty("objectName").GetString());
+		Assert.Equal("Free space", alarm.GetProperty("remediation")[0].GetProperty("description").GetString());
+		var child = (await web.Get("api/v2.3/alarms/triggeredAlarms/93/triggeredChildAlarms")).GetProperty("items").EnumerateArray().Single();
+		Assert.Equal(("Error", 2), (child.GetProperty("status").GetString(), child.GetProperty("repeatCount").GetInt64()));
+		Assert.Equal("esx01", (await web.Get("api/v2.3/alarms/templates/91")).GetProperty("assignments")[0].GetProperty("objectName").GetString());
+
+		await web.Get("api/v2.3/alarms/triggeredAlarms/resolve", body: new { comment = "done", resolveType = "Acknowledge", triggeredAlarmIds = new[] { 93 } });
+		var resolve = web.Monitor.Calls.Last(c => c.Method == "ResolveTriggeredAlarmAsync").Args;
+		Assert.Equal(("done", AlarmStatus.Acknowledged, 93L), ((string)resolve[0], (AlarmStatus)resolve[2], ((long[])resolve[3]).Single()));
+
+		await web.Get("api/v2.3/alarms/triggeredAlarms/999", HttpStatusCode.NotFound);
 	}
 }

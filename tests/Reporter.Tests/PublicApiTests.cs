@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using System.IdentityModel.Tokens.Jwt;
 using System.IO;
@@ -29,7 +30,9 @@ using Cyleno.Reporter.Service;
 using Cyleno.Reporter.Shared.Enums;
 using Cyleno.Reporter.Shared.Infos;
 using Cyleno.Reporter.Shared.Infos.ReportDataInfos;
+using Cyleno.Reporter.Shared.Dtos.Accessor;
 using Cyleno.Reporter.Shared.Interfaces;
+using Cyleno.Reporter.Shared.Interfaces.Accessor;
 using Cyleno.Reporter.WebApiService;
 using DataSets;
 using MelneRio.Enums;
@@ -59,6 +62,9 @@ public sealed class ReporterWebFixture : IDisposable
 	public readonly IContainer Container;
 	public readonly HttpClient Client;
 	public LicenseType License = LicenseType.Full;
+	/// <summary>The monitor service (a host these machines lack): the remedies it offers per triggered alarm, and the calls it got.</summary>
+	public Dictionary<long, IEnumerable<AvailableRemedyDto>> Remedies = [];
+	public readonly StandIn<IMonitorAccessor> Monitor;
 
 	public ReporterWebFixture()
 	{
@@ -93,9 +99,12 @@ public sealed class ReporterWebFixture : IDisposable
 		Container = IocConfig.BuildContainer();
 		var certificate = TestCertificate.Create();
 		var certificates = StandIn<ICertProviderService>.Create((m, _) => m.Name == nameof(ICertProviderService.TryGetBindedCert) ? certificate : null).Service;
+		var monitor = StandIn<IMonitorAccessor>.Create((m, _) => m.Name == nameof(IMonitorAccessor.GetAvailableAlarmRemedies) ? Task.FromResult(Remedies) : null);
+		Monitor = monitor.Record;
 		_scope = Container.BeginLifetimeScope(b =>
 		{
 			b.RegisterInstance(certificates);
+			b.RegisterInstance(monitor.Service);
 			b.RegisterInstance(StandIn<IWebApiAccessManager>.Create((m, _) => m.Name == nameof(IWebApiAccessManager.ValidateAccessToken)
 				? Task.FromResult(new ClaimsPrincipal(new ClaimsIdentity([new Claim(ClaimTypes.Name, "tester"), new Claim(ClaimTypes.Role, nameof(AccessTokenRole.Admin)), new Claim("UserId", "1")], "JWT")))
 				: null).Service);
@@ -121,7 +130,7 @@ public sealed class ReporterWebFixture : IDisposable
 			: await Client.PostAsync(path, new StringContent(JsonSerializer.Serialize(body), Encoding.UTF8, "application/json"));
 		var text = await response.Content.ReadAsStringAsync();
 		Assert.True(expected == response.StatusCode, $"{response.StatusCode}: {text}");
-		return JsonDocument.Parse(text).RootElement;
+		return text.Length == 0 ? default : JsonDocument.Parse(text).RootElement;
 	}
 
 	/// <summary>The SQL Server procedure that lists the infrastructures the data holds.</summary>

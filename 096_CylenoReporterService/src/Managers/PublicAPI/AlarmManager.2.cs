@@ -7,15 +7,14 @@ using Cyleno.Reporter.Entities.Utilities;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.GrpcShared.Utils;
 using Cyleno.Reporter.Service.Models;
-using TriggerType = Cyleno.Reporter.Shared.Enums.PublicAPI.Alarms.TriggerType;
 using System;
-using AlarmId = Cyleno.Reporter.Shared.Enums.AlarmIds;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Cyleno.Reporter.Shared;
 using Cyleno.Reporter.Service.ResourceManagement;
 using Cyleno.Reporter.Shared.Dtos.Monitor.Alarms;
 using Cyleno.Reporter.SortAndFind.Abstractions.QueryModels;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Extensions;
 using Cyleno.Reporter.Shared.Exceptions;
@@ -24,7 +23,6 @@ using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
 using Cyleno.Reporter.Shared.Dtos.Accessor;
 using Cyleno.Reporter.Shared.Infos.Requests.PublicAPI;
 using Cyleno.Reporter.Shared.PublicAPI.RequestModels.Alarms;
-using AlarmOperator = Cyleno.Reporter.Shared.Interfaces.Service.AlarmOperator;
 using Cyleno.Reporter.Shared.Enums.PublicAPI.Alarms;
 
 namespace Cyleno.Reporter.Service.Managers.PublicAPI;
@@ -38,7 +36,7 @@ public partial class AlarmManager : IAlarmManager
     /// a license behaviour in AnyLicenseSet. Alarms on objects with no backup server are always
     /// kept.
     /// </summary>
-    public async Task<IPage<TriggeredAlarmInfo, object>> ListTriggeredAlarms(Query query)
+    public async Task<IPage<TriggeredAlarmInfo, object>> GetTriggeredAlarmsAsync(SortAndFindQuery query = null)
     {
         await using var context = new ReporterDbContext();
             

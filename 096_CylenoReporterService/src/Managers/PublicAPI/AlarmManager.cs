@@ -26,7 +26,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 public partial class AlarmManager : IAlarmManager
 {
     /// <inheritdoc />
-    public async Task<IPage<TriggeredAlarmInfo2, object>> GetTriggeredAlarms(ISelectQueryOptions query)
+    public async Task<IPage<TriggeredAlarmInfo2, object>> GetTriggeredAlarms2Async(SortAndFindQuery query = null)
     {
         // The context has to outlive the paged query below, so the result is awaited before the
         // method returns and the context is disposed.
