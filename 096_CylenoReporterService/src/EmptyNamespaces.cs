@@ -33,3 +33,8 @@ namespace Cyleno.Reporter.Service.Core.SortAndFind { }
 namespace Cyleno.Reporter.Service.Hubs { }
 namespace Cyleno.Reporter.Shared.Infos.Monitor.Alarms { }
 namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Inventory { }
+namespace Cyleno.Reporter.Shared.Helpers.ObjectMapping.PublicAPI { }
+namespace Cyleno.Reporter.Entities.DynamicRest.Extensions { }
+namespace Cyleno.Reporter.Entities.Details { }
+namespace Cyleno.Reporter.Entities.TmpTables.TableModels { }
+namespace Cyleno.Reporter.Entities.DynamicRest.Models.ValueModels { }

@@ -5,7 +5,11 @@ using System.Threading.Tasks;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor;
 using Cyleno.Reporter.Entities.Monitor.CaldeRex;
+using Cyleno.Reporter.Entities.Monitor.Backup;
 using Cyleno.Reporter.Entities.Monitor.HyperV;
+using Cyleno.Reporter.Entities.Monitor.PublicCloud;
+using Cyleno.Reporter.Shared;
+using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Entities.Monitor.Vcd;
 using Cyleno.Reporter.Shared.Enums;
 using Xunit;
@@ -13,7 +17,7 @@ using Xunit;
 namespace Reporter.Tests;
 
 /// <summary>
-/// The public API's inventory routes (vSphere, Cloud Director, Hyper-V) through 103 on the reporter service's
+/// The public API's inventory routes (vSphere, Cloud Director, Hyper-V, public cloud) through 103 on the reporter service's
 /// container, on the monitor tables the test writes.
 /// </summary>
 [Collection("ReporterDbContext default options")]
@@ -104,5 +108,32 @@ public class PublicApiInventoryTests(ReporterWebFixture web) : IClassFixture<Rep
 		Assert.True(vm.GetProperty("integrationServices").EnumerateArray().Single().GetProperty("isLaunched").GetBoolean());
 
 		await web.Get("api/v2.3/hyperV/vms/999", HttpStatusCode.NotFound);
+	}
+
+	[Fact]
+	public async Task Public_cloud_backup_policies_and_vms_are_listed_for_licensed_servers()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		web.License = LicenseType.Full;
+		var policy = Guid.NewGuid();
+		await using (var db = web.Db())
+		{
+			foreach (var (vmUid, server, licence) in new[] { (Guid.NewGuid(), 400, 3), (Guid.NewGuid(), 400, 3), (Guid.NewGuid(), 401, 2) })
+				await db.Database.ExecuteSqlAsync($"INSERT INTO RestCloudBackupPoliciesView (PolicyUid, JobName, VmUid, State, BackupServerId, Platform, LastSnapshotStatus, LastBackupStatus, LastReplicationStatus, LastArchiveStatus, LastBackupDate, LicenseBehaviour, HasVm) VALUES ({(server == 400 ? policy : Guid.NewGuid())}, 'Nightly EC2', {vmUid}, 0, {server}, 'AWS', 0, 4, 0, 0, {new DateTime(2024, 5, 1)}, {licence}, 1)");
+			db.Add(new BpBackupServer { Id = 400, DbInstanceUid = Guid.NewGuid(), LicenseBehaviour = 3 });
+			db.Add(new BpExternalPlatform { Uid = Guid.NewGuid(), BpServerId = 400, Id = 1, PlatformId = PlatformId.Aws, DisplayName = "AWS" });
+			db.Add(new BpExpObject { Id = 410, BpServerId = 400, PlatformId = 1 });
+			db.Add(new BpExpVm { Id = 410, BpServerId = 400, Uid = "i-0abc", DisplayName = "web-ec2", Region = "eu-west-1", IpAddresses = "10.1.0.4" });
+			await db.SaveChangesAsync();
+		}
+
+		var policies = (await web.Get("api/v2.1/publicCloud/cloudBackupPolicies")).GetProperty("items").EnumerateArray().ToList();
+		var nightly = Assert.Single(policies);
+		Assert.Equal((2, "Failed"), (nightly.GetProperty("vmCount").GetInt32(), nightly.GetProperty("lastBackup").GetProperty("status").GetString()));
+		Assert.Equal("Nightly EC2", (await web.Get($"api/v2.1/publicCloud/cloudBackupPolicies/{policy}")).GetProperty("name").GetString());
+		var vm = (await web.Get("api/v2.3/publicCloud/cloudVms")).GetProperty("items").EnumerateArray().Single();
+		Assert.Equal(("web-ec2", "AWS", "10.1.0.4"), (vm.GetProperty("name").GetString(), vm.GetProperty("platform").GetString(), vm.GetProperty("ipAddresses")[0].GetString()));
+
+		await web.Get($"api/v2.1/publicCloud/cloudBackupPolicies/{Guid.NewGuid()}", HttpStatusCode.NotFound);
 	}
 }

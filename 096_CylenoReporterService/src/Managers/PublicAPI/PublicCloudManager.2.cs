@@ -13,6 +13,7 @@ using Cyleno.Reporter.Service.Managers.PublicAPI.Helpers;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.PublicCloud;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.VbrJobs;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Extensions;
 
@@ -24,8 +25,8 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
         /// Returns one page of file-share policies, each with its cloud instances; policyUid
         /// narrows the fill to a single policy.
         /// </summary>
-        public async Task<IPage<CloudFileSharePolicyInfo, object>> GetCloudFilesharePolicies(
-            CloudFileSharePolicyQuery query, Guid? policyUid = null)
+        public async Task<IPage<CloudFileSharePolicyInfo, object>> GetCloudFileSharePoliciesAsync(
+            Guid? policyUid, SortAndFindQuery query = null)
         {
             // A fresh uid per call ties the dynamic tables to this request, so concurrent calls
             // build and fill their own tables.
@@ -164,7 +165,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                 });
 
                 // !!! policyKey.State property was sparked NRE here, so used explicit cast to PolicyState
-                var result = await query2.ToPageWithSelectWorkaroundAsync(query);
+                var result = await query2.ToPageWithSelectWorkaroundAsync(query, CancellationToken.None);
 
                 return result;
             }

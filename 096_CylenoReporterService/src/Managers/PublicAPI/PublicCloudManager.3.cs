@@ -25,7 +25,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 public partial class PublicCloudManager : IPublicCloudManager
 {
 	/// <inheritdoc />
-	public async Task<IPage<CloudVmPolicyInfo>> GetCloudVmPolicies(IPagingParams query, Guid? policyUid)
+	public async Task<IPage<CloudVmPolicyInfo, object>> GetCloudVmPoliciesAsync(Guid? policyUid, SortAndFindQuery query = null)
 	{
 		// The fresh id scopes this call's dynamic tables, so concurrent calls don't share or drop
 		// each other's tables.

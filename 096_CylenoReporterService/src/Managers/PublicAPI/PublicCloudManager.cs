@@ -6,6 +6,7 @@ using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.PublicCloud;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.VbrJobs;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.Shared.Helpers.ObjectMapping.PublicAPI;
 using Cyleno.Reporter.Entities.DynamicRest.Extensions;
@@ -25,7 +26,7 @@ using Cyleno.Reporter.Service.Managers.PublicAPI.Helpers;
 namespace Cyleno.Reporter.Service.Managers.PublicAPI
 {
     public partial class PublicCloudManager : IPublicCloudManager {
-        public async Task<IPage<CloudDatabasePolicyInfo, object>> GetCloudDatabasePolicies(Guid? policyUid, string? query)
+        public async Task<IPage<CloudDatabasePolicyInfo, object>> GetCloudDatabasePoliciesAsync(Guid? policyUid, SortAndFindQuery query = null)
         {
             // A fresh context uid is set on each call, so the temporary tables created below
             // belong to this call only.

@@ -17,18 +17,6 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI.Helpers;
 
 public static partial class TypeMappingHelper
 {
-    public static CloudNetworkInstanceType CalculateCloudNetworkInstanceType(Guid cloudPlatformUid)
-    {
-        if (cloudPlatformUid == PlatformId.Aws)
-        {
-            return CloudNetworkInstanceType.Ec2SecurityGroup;
-        }
-        if (cloudPlatformUid == PlatformId.Azure)
-        {
-            return CloudNetworkInstanceType.AzureNsg;
-        }
-        return CloudNetworkInstanceType.Unknown;
-    }
 
     /// <summary>
     /// A null job type gives Other, not an unknown value. The null check has to come before the

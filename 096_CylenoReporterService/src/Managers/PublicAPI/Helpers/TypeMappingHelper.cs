@@ -283,4 +283,17 @@ public static partial class TypeMappingHelper
                 return CloudFileShareBackupType.CloudUnknown;
         }
     }
+
+    public static CloudNetworkInstanceType CalculateCloudNetworkInstanceType(Guid cloudPlatformUid)
+    {
+        if (cloudPlatformUid == PlatformId.Aws)
+        {
+            return CloudNetworkInstanceType.Ec2SecurityGroup;
+        }
+        if (cloudPlatformUid == PlatformId.Azure)
+        {
+            return CloudNetworkInstanceType.AzureNsg;
+        }
+        return CloudNetworkInstanceType.Unknown;
+    }
 }

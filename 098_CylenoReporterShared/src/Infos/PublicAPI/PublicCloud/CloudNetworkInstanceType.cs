@@ -8,5 +8,11 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.PublicCloud
         Unknown = 0,
         VPC = 1,
         VNET = 2,
+        /// <summary>
+        /// Members that 096's type mapping names and no file declares: their stored numbers are unknown, so they
+        /// take the next free numbers.
+        /// </summary>
+        Ec2SecurityGroup = 3,
+        AzureNsg = 4,
     }
 }
