@@ -17,7 +17,7 @@ using Xunit;
 namespace Reporter.Tests;
 
 /// <summary>
-/// The public API's inventory routes (vSphere, Cloud Director, Hyper-V, public cloud) through 103 on the reporter service's
+/// The public API's inventory routes (vSphere, Cloud Director, Hyper-V, public cloud, backup infrastructure) through 103 on the reporter service's
 /// container, on the monitor tables the test writes.
 /// </summary>
 [Collection("ReporterDbContext default options")]
@@ -135,5 +135,33 @@ public class PublicApiInventoryTests(ReporterWebFixture web) : IClassFixture<Rep
 		Assert.Equal(("web-ec2", "AWS", "10.1.0.4"), (vm.GetProperty("name").GetString(), vm.GetProperty("platform").GetString(), vm.GetProperty("ipAddresses")[0].GetString()));
 
 		await web.Get($"api/v2.1/publicCloud/cloudBackupPolicies/{Guid.NewGuid()}", HttpStatusCode.NotFound);
+	}
+
+	[Fact]
+	public async Task Backup_servers_proxies_and_repositories_are_listed()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		web.License = LicenseType.Monitor;
+		var proxy = Guid.NewGuid();
+		await using (var db = web.Db())
+		{
+			db.AddRange(Object(500, 71, "vbr01"), Object(501, 74, "proxy01"), Object(502, 72, "repo01"), Object(503, 72, "sobr01"));
+			db.Add(new BpBackupServer { Id = 500, DbInstanceUid = Guid.NewGuid(), LicenseBehaviour = 1, ConnectionState = 1, OsType = 0, Version = "12.1" });
+			db.Add(new BpProxy { Id = 501, Uid = proxy, BpServerId = 500, Type = 1, State = 1, Disabled = false });
+			db.Add(new BpSessionTask { Uid = Guid.NewGuid(), BpServerId = 500, JobSessionUid = Guid.NewGuid(), SrcProxyUid = proxy, SrcTransportMode = 3, StartTime = DateTime.Now });
+			db.AddRange(new BpRepository { Id = 502, Uid = Guid.NewGuid(), BpServerId = 500, Type = 2, State = 1, Capacity = 1000, FreeSpace = 400 },
+				new BpRepository { Id = 503, Uid = Guid.NewGuid(), BpServerId = 500, Type = 10, State = 1 });
+			await db.SaveChangesAsync();
+		}
+
+		var server = (await web.Get("api/v2.3/vbr/backupServers")).GetProperty("items").EnumerateArray().Single();
+		Assert.Equal(("vbr01", "Windows", "NotApplicable"), (server.GetProperty("name").GetString(), server.GetProperty("platform").GetString(), server.GetProperty("bestPracticeCheckStatus").GetString()));
+		var proxyInfo = (await web.Get("api/v2.3/vbr/backupProxies")).GetProperty("items").EnumerateArray().Single();
+		Assert.Equal(("proxy01", "HotAddProxy"), (proxyInfo.GetProperty("name").GetString(), proxyInfo.GetProperty("transportMode").GetString()));
+		var repository = (await web.Get("api/v2.3/vbr/repositories")).GetProperty("items").EnumerateArray().Single();
+		Assert.Equal(("repo01", "Linux", 400), (repository.GetProperty("name").GetString(), repository.GetProperty("type").GetString(), repository.GetProperty("freeSpaceBytes").GetInt64()));
+		Assert.Equal("sobr01", (await web.Get("api/v2.3/vbr/scaleoutRepositories")).GetProperty("items")[0].GetProperty("name").GetString());
+
+		await web.Get("api/v2.3/vbr/backupServers/999", HttpStatusCode.NotFound);
 	}
 }

@@ -60,7 +60,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
         /// <returns>Page of backup proxies.</returns>
         /// <exception cref="ValidationException">The <paramref name="query"/> is invalid.</exception>
         /// <exception cref="ConverterException">The number of properties  in the <paramref name="query"/> exceeds the maximum value, or any properties type is invalid.</exception>
-        public async Task<IPage<BackupProxyInfo2, object?>> GetBackupProxiesAsync(SortAndFindQuery query)
+        public async Task<IPage<BackupProxyInfo2, object>> GetBackupProxies2Async(SortAndFindQuery query = null)
         {
             //only valid records should be exposed via API
             await using var context = new ReporterDbContext();

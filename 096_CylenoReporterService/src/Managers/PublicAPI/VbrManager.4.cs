@@ -47,7 +47,7 @@ public partial class VbrManager : IVbrManager
     /// Returns one page of backup proxies shaped for the public API. The query parameter supplies
     /// the sorting, search and page settings.
     /// </summary>
-    public async Task<IPage<BackupProxyInfo, object?>> GetBackupProxiesAsync(SortAndFindQuery query)
+    public async Task<IPage<BackupProxyInfo, object>> GetBackupProxiesAsync(SortAndFindQuery query = null)
     {
         // The context is created here and disposed when the method returns. Both queries must
         // therefore complete before that point, which is why each one is awaited.

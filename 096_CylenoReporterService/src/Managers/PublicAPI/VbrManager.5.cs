@@ -26,12 +26,13 @@ using Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.Common;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.Workload.VM;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
 using Cyleno.Reporter.SortAndFind;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Abstractions.Query;
 using Cyleno.Reporter.SortAndFind.Extensions;
 using Cyleno.Reporter.Tasks.EntityFrameworkCore.Extensions;
 using MelneRio.Reporter.DocGen;
-using Cyleno.Reporter.Entities.Monitor.OneAgent;
+using static Cyleno.Reporter.Entities.Monitor.OneAgent;
 using Cyleno.Reporter.Entities.Utilities;
 using Cyleno.Reporter.Shared.API.Utilities.PublicAPI;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.Monitor.Backup;
@@ -47,7 +48,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
         /// Returns one page of active, licensed backup servers with connection, platform, agent and
         /// best-practice details; paging, sorting and filtering come from query.
         /// </summary>
-        public async Task<IPage<BackupServerInfo, object>> GetBackupServers(IQueryParameters query)
+        public async Task<IPage<BackupServerInfo, object>> GetBackupServersAsync(SortAndFindQuery query = null)
         {
             // A fresh context per call, disposed when the method ends; both queries use it, so the
             // paged query must finish before return.

@@ -6,6 +6,7 @@ using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor.Backup;
 using Cyleno.Reporter.Entities.Monitor.ProtectedData;
 using Cyleno.Reporter.Entities.Utilities;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Abstractions.QueryOptions;
 using Cyleno.Reporter.SortAndFind.Extensions;
@@ -25,7 +26,7 @@ public partial class VbrManager : IVbrManager
     /// running as plug-ins, and agents on servers whose licence behaviour is outside the
     /// non-VM-only set are left out.
     /// </summary>
-    public async Task<IPage<BackupAgentInfo, object>> GetProtectedAgentsAsync(IVbrQuery query, BackupAgentPageQueryOptions pageQueryOptions)
+    public async Task<IPage<BackupAgentInfo, object>> GetBackupAgentsAsync(SortAndFindQuery query = null)
     {
         // A new context per call, disposed when the page has been read. No tracking is needed
         // because the result is only projected, never saved.
