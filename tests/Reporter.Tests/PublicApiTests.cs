@@ -39,6 +39,7 @@ using MelneRio.Enums;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
+using Microsoft.EntityFrameworkCore.Metadata;
 using ReporterWeb.Tests;
 using SelvoVio;
 using Xunit;
@@ -82,6 +83,14 @@ public sealed class ReporterWebFixture : IDisposable
 					continue;
 				db.Database.ExecuteSqlRaw($"DROP TABLE IF EXISTS {name}");
 				db.Database.ExecuteSqlRaw(ddl.Replace("(max)", "").Replace("TEXT NOT NULL", "TEXT NOT NULL ON CONFLICT REPLACE DEFAULT ''"));
+			}
+		// The monitor's views that the model reads (SQL Server views, which the script leaves out) become tables
+		// of their columns, which the tests fill.
+		using (var db = new ReporterDbContext(DbPriority.Normal, Options))
+			foreach (var view in db.Model.GetEntityTypes().Where(t => t.GetViewName() != null && t.GetTableName() == null))
+			{
+				var store = StoreObjectIdentifier.View(view.GetViewName()!, view.GetViewSchema());
+				db.Database.ExecuteSqlRaw($"CREATE TABLE IF NOT EXISTS \"{store.Name}\" ({string.Join(", ", view.GetProperties().Select(p => $"\"{p.GetColumnName(store)}\""))})");
 			}
 		ReporterDbContext.OverrideDefaultOptions(Options);
 

@@ -20,7 +20,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
 		/// Retrieves paginated list of protected applications
 		/// </summary>
 		/// <param name="query">Query containing various parameters/filters for results</param>
-		public async Task<IPage<ProtectedApplicationInfo2, object>> GetAllProtectedApplicationInfo(SortAndFindQuery query)
+		public async Task<IPage<ProtectedApplicationInfo2, object>> GetAllApplicationsAsync2(SortAndFindQuery query = null)
 		{
 			// Read-uncommitted isolation lets these reporting reads run without waiting on
 			// writers, at the cost of possibly seeing rows that are later rolled back.

@@ -8,6 +8,7 @@ using Cyleno.Reporter.Shared.Infos.Common;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.Applications;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.Common;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Extensions;
 
@@ -18,7 +19,7 @@ public partial class ProtectedDataApplicationsManager : IProtectedDataApplicatio
   /// <summary>
   /// Returns one page of database backups shaped by the query, read without change tracking.
   /// </summary>
-  public async Task<IPage<ProtectedDatabaseBackupInfo2, object>> GetDbCloudBackups(PageQuery query)
+  public async Task<IPage<ProtectedDatabaseBackupInfo2, object>> GetAllDatabaseBackupsAsync2(SortAndFindQuery query = null)
   {
     await using ReporterDbContext dbContext = new ReporterDbContext();
     // Read-uncommitted transaction so the report does not wait on locks held by writers, at the

@@ -9,6 +9,7 @@ using Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.Common;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
 using MelneRio.Audit.Net;
 using MelneRio.Enums.Notifications;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Extensions;
 using Cyleno.Reporter.Service.Managers.PublicAPI.Filters;
@@ -24,13 +25,13 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 /// Reads through its own short-lived context and transaction per call, with no tracking, since
 /// results are only returned.
 /// </summary>
-public class ProtectedDataApplicationsManager : IProtectedDataApplicationsManager
+public partial class ProtectedDataApplicationsManager : IProtectedDataApplicationsManager
 {
     /// <summary>
     /// Builds the query without materialising it; filtering, sorting and paging are applied by
     /// ToPageWithSelectAsync from query.query.
     /// </summary>
-    public async Task<IPage<ProtectedDatabaseBackupInfo2, object>> GetProtectedDatabasesAsync(GetProtectedDatabasesQuery query)
+    public async Task<IPage<ProtectedDatabaseBackupInfo2, object>> GetDatabaseBackupsByApplicationAsync2(Guid applicationUidInVbr, SortAndFindQuery query = null)
     {
         await using var context = new ReporterDbContext();
         // Read-uncommitted lets this report read while backup data is being written, so counts and
@@ -39,7 +40,7 @@ public class ProtectedDataApplicationsManager : IProtectedDataApplicationsManage
 
         // Checked before querying backups so an unknown application fails here instead of
         // returning an empty page.
-        await CheckOrThrowHelper.CheckApplicationOrTrow(context, query.applicationUidInVbr);
+        await CheckOrThrowHelper.CheckApplicationOrTrow(context, applicationUidInVbr);
 
         //One to many table
         var servers = context.Entity
@@ -53,6 +54,7 @@ public class ProtectedDataApplicationsManager : IProtectedDataApplicationsManage
         // BackupServerId.
         var pagedResult = await context.RestProtectedDataDatabaseBackups
             .AsNoTracking()
+            .Where(backup => backup.AppUid == applicationUidInVbr)
             .GroupJoin(servers, outerKeySelector => outerKeySelector.BackupServerId, innerKeySelector => (long?)innerKeySelector.serverId, (entity, backupServer) => new {entity, backupServer})
             .SelectMany(
                 x => x.backupServer.DefaultIfEmpty(),
@@ -82,7 +84,7 @@ public class ProtectedDataApplicationsManager : IProtectedDataApplicationsManage
                         Name = left.entity.RepositoryName
                     }
                 })
-            .ToPageWithSelectAsync(query.query);
+            .ToPageWithSelectAsync(query);
 
         // SessionTasks is the sum of the three counts, e.g. 5 success, 1 warning and 2 failed give
         // 8.

@@ -14,8 +14,8 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 
 public partial class ProtectedDataApplicationsManager : IProtectedDataApplicationsManager
 {
-    public async Task<IPage<ProtectedApplicationInfo, object>> GetProtectedDataApplicationsAsync(
-        SortAndFindQuery query)
+    public async Task<IPage<ProtectedApplicationInfo, object>> GetAllApplicationsAsync(
+        SortAndFindQuery query = null)
     {
         // This anonymous object keeps the intermediate sets. Each step replaces it with a copy
         // made by "with", so later queries capture the newest values.

@@ -18,6 +18,7 @@ using Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.UnstructuredData.File
 using Cyleno.Reporter.Shared.Infos.PublicAPI.TaskStatistics;
 using Cyleno.Reporter.SortAndFind.Abstractions.Conditions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Filters;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Extensions;
 using Cyleno.Reporter.Entities;
@@ -29,7 +30,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
 		/// <summary>
 		///     Get protected Unstructured data file shares from database
 		/// </summary>
-		public async Task<IPage<ProtectedFileShareInfo2, object>> GetProtectedDataUnstructuredDataFileShares2Async(PageRequest query)
+		public async Task<IPage<ProtectedFileShareInfo2, object>> GetProtectedFileSharesAsync2(SortAndFindQuery query = null)
 		{
 			// A fresh uid ties the temporary table to this context, so concurrent requests do not
 			// share or drop each other's table.

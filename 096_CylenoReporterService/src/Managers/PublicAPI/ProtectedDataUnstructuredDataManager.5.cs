@@ -16,13 +16,13 @@ using Cyleno.Reporter.SortAndFind.Extensions;
 
 namespace Cyleno.Reporter.Service.Managers.PublicAPI
 {
-	public class ProtectedDataUnstructuredDataManager : IProtectedDataUnstructuredDataManager
+	public partial class ProtectedDataUnstructuredDataManager : IProtectedDataUnstructuredDataManager
 	{
 		/// <summary>
 		/// Returns one page of protected file shares. Sorting, searching and paging come from the
 		/// query and are applied by ToPageWithSelectAsync after projection.
 		/// </summary>
-		public async Task<IPage<ProtectedFileShareInfo, object>> GetAllFileSharesAsync(SortAndFindQuery query)
+		public async Task<IPage<ProtectedFileShareInfo, object>> GetProtectedFileSharesAsync(SortAndFindQuery query = null)
 		{
 			// The context is disposed when the method returns, so the page has to be fully
 			// materialized before that.

@@ -17,6 +17,7 @@ using Cyleno.Reporter.Shared.Helper;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.UnstructuredData.FileShare;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.UnstructuredData.ObjectStorage;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Extensions;
 
@@ -27,9 +28,9 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
     {
 
         /// <inheritdoc/>
-        public async Task<IPage<ProtectedObjectStorageBackupRestorePointInfo, object>> GetObjectStorageBackupRestorePointsAsync(
+        public async Task<IPage<ProtectedObjectStorageBackupRestorePointInfo, object>> GetProtectedObjectStorageBackupRestorePointsAsync(
             Guid objectStorageUidInVbr,
-            ApiCollectionQuery query)
+            SortAndFindQuery query = null)
         {
             // The context is created and disposed within this call, and the query is read-only
             // with no tracking, so returned infos carry no live entities.

@@ -17,6 +17,7 @@ using Cyleno.Reporter.Service.Handlers;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.UnstructuredData.FileShare;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
 using Cyleno.Reporter.Shared.Interfaces.PublicAPI.Parameters;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.SortAndFind.Extensions;
 
@@ -29,7 +30,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
         /// filter and paging settings in query.
         /// </summary>
         public async Task<IPage<ProtectedFileShareBackupRestorePointInfo, object>>
-            GetProtectedFileShareRestorePointsAsync(IRequsetResponseInfo<GetProtectedFileShareRestorePointsFilter?, object> query, Guid fileShareUid)
+            GetProtectedFileShareBackupRestorePointsAsync(Guid fileShareUid, SortAndFindQuery query = null)
         {
             // The context is disposed when the method returns, so the page must be fully loaded
             // before then, which the awaited call below ensures.
@@ -37,7 +38,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
             
             // Runs before the query so an unknown file share is rejected here instead of yielding
             // an empty page.
-            await CheckFileSystemItemOrThrow(dbContext, fileShareUid);
+            await CheckFileShareOrThrow(dbContext, fileShareUid);
 
             // Only points whose file share matches fileShareUid and whose backup server has a
             // license behaviour in NonVmsOnlyLicenseSet are returned; points on other servers are

@@ -1,3 +1,12 @@
+using Microsoft.EntityFrameworkCore;
+using Cyleno.Reporter.Entities;
+using Cyleno.Reporter.Entities.Utilities;
+using Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.UnstructuredData.FileShare;
+using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
+using Cyleno.Reporter.SortAndFind.Abstractions;
+using Cyleno.Reporter.SortAndFind.Abstractions.Page;
+using Cyleno.Reporter.SortAndFind.Extensions;
+
 namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 
 public partial class ProtectedDataUnstructuredDataManager : IProtectedDataUnstructuredDataManager
@@ -10,9 +19,9 @@ public partial class ProtectedDataUnstructuredDataManager : IProtectedDataUnstru
         /// pass the checks in CheckFileShareOrThrow before any point is read.
         /// </summary>
         public async Task<
-            IPage<ProtectedFileShareBackupRestorePointInfo2, object>> GetProtectedFileShareRestorePoints(
+            IPage<ProtectedFileShareBackupRestorePointInfo2, object>> GetProtectedFileShareBackupRestorePointsAsync2(
             Guid fileShareUid
-            ,IQueryableBasedPageQuery<ProtectedFileShareBackupRestorePointInfo2> query)
+            ,SortAndFindQuery query = null)
         {
             // The context is created per call and disposed when the method returns, so the page
             // must be materialised before returning.
@@ -45,7 +54,7 @@ public partial class ProtectedDataUnstructuredDataManager : IProtectedDataUnstru
                 .Include(point => point.BpNasBackupPointSourceItems)
                 .Where(point => _fileShareTypes.Contains(point.BpNasBackup.BpFileSystemItem.BpFileShare.Type))
                 .Where(point => point.BpNasBackup.BpFileSystemItem.Uid == fileShareUid)
-                .Where(point => !VbrLicenseBehaviourHelper.NonVmsOnlyLicenseSet.Contains(point.BpNasBackup.BpFileSystemItem.BpBackupServer.LicenseBehaviour))
+                .Where(point => VbrLicenseBehaviourHelper.NonVmsOnlyLicenseSet.Contains(point.BpNasBackup.BpFileSystemItem.BpBackupServer.LicenseBehaviour))
                 .Select(point => new ProtectedFileShareBackupRestorePointInfo2
                 {
                     RestorePointUid = point.Uid,
@@ -77,7 +86,7 @@ public partial class ProtectedDataUnstructuredDataManager : IProtectedDataUnstru
             var queryInfo = await internalQuery
                 .ToPageWithSelectAsync(query);
             
-            // Points from servers whose licence behaviour is in NonVmsOnlyLicenseSet, or from
+            // Points from servers whose licence behaviour is not in NonVmsOnlyLicenseSet, or from
             // shares of other types, are already filtered out of this page.
             return queryInfo;
         }

@@ -198,6 +198,33 @@ public partial class VbrManager
             .ToPageWithSelectAsync(query);
     }
 
+    /// <summary>The repository kind that the protected-data lists show, by the backup server's numbering.</summary>
+    internal static BackupRepositoryType CalculateBackupRepositoryType(short? repositoryType) => (InternalRepositoryType?)repositoryType switch
+    {
+        InternalRepositoryType.Windows => BackupRepositoryType.MicrosoftWindows,
+        InternalRepositoryType.Linux => BackupRepositoryType.Linux,
+        InternalRepositoryType.Share => BackupRepositoryType.SMB,
+        InternalRepositoryType.EmcDataDomain => BackupRepositoryType.DellEMCDataDomain,
+        InternalRepositoryType.HpStoreOnce or InternalRepositoryType.HpStoreOnceIntegration => BackupRepositoryType.HPEStoreOnce,
+        InternalRepositoryType.ExaGrid => BackupRepositoryType.ExaGrid,
+        InternalRepositoryType.Cloud => BackupRepositoryType.Cloud,
+        InternalRepositoryType.Foreign => BackupRepositoryType.Foreign,
+        InternalRepositoryType.ExtendableRepository => BackupRepositoryType.ScaleOut,
+        InternalRepositoryType.AmazonS3 => BackupRepositoryType.AmazonS3,
+        InternalRepositoryType.AzureStorage => BackupRepositoryType.MicrosoftAzureBlobStorage,
+        InternalRepositoryType.AmazonS3Compatible => BackupRepositoryType.S3Compatible,
+        InternalRepositoryType.IbmCloudStorage => BackupRepositoryType.IBMCloudObjectStorage,
+        InternalRepositoryType.QuantumDXi => BackupRepositoryType.QuantumDXi,
+        InternalRepositoryType.GoogleCloud => BackupRepositoryType.GoogleCloudStorage,
+        InternalRepositoryType.AmazonS3Glacier => BackupRepositoryType.AmazonS3Glacier,
+        InternalRepositoryType.AzureArchiveBlob => BackupRepositoryType.MicrosoftAzureArchiveStorage,
+        _ => BackupRepositoryType.Unknown
+    };
+
+    /// <summary>The second version's kinds: those of the first (same numbers) and NFS.</summary>
+    internal static BackupRepositoryType2 CalculateBackupRepositoryType2(short? repositoryType) =>
+        (InternalRepositoryType?)repositoryType == InternalRepositoryType.Nfs ? BackupRepositoryType2.NFS : (BackupRepositoryType2)CalculateBackupRepositoryType(repositoryType);
+
     private static RegularRepositoryType ToRegularRepositoryType(int? type) => (InternalRepositoryType?)type switch
     {
         InternalRepositoryType.Windows => RegularRepositoryType.MicrosoftWindows,

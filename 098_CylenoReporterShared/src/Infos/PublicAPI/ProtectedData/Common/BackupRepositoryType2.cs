@@ -34,5 +34,26 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.Common
         InfinidatInfiniGuard = 24,
         FujitsuCS800 = 25,
         CylenoDataCloudVault = 26,
+        /// <summary>
+        /// Members that 096's repository type mapping names and no file declares: their stored numbers are unknown,
+        /// so they take the next free numbers.
+        /// </summary>
+        LinuxLocal = 27,
+        LinuxShareFolder = 28,
+        WindowsLocal = 29,
+        WindowsShareFolder = 30,
+        DataDomainShare = 31,
+        Azure = 32,
+        Aws = 33,
+        NasBackup = 34,
+        OracleRmanShare = 35,
+        Exagrid = 36,
+        Hpe3Par = 37,
+        HpeStoreOnceIntegration = 38,
+        CifsLegacyProxy = 39,
+        DeviceHardLink = 40,
+        NetAppNasAgent = 41,
+        NetAppFpolicySecureServer = 42,
+        NetAppFpolicyNonSecureServer = 43,
     }
 }

@@ -21,5 +21,13 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.Vm
         NutanixAhvBackup = 22,
         BackupCopyImmediateParentWorker = 24,
         CDPPolicy = 28,
+        /// <summary>
+        /// Members that 096's type mapping names and no file declares: their stored numbers are unknown, so they
+        /// take the next free numbers.
+        /// </summary>
+        Other = 29,
+        SnapshotHierarchy = 30,
+        AzureSnapshotHierarchy = 31,
+        AzureHierarchy = 32,
     }
 }

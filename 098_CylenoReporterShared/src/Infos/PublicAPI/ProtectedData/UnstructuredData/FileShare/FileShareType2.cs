@@ -17,5 +17,18 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.UnstructuredData.
         SanCifsServer = 7,
         SanNfsServer = 8,
         HardwareFileServer = 9,
+        /// <summary>
+        /// Members that 096's type mapping names and no file declares: their stored numbers are unknown, so they
+        /// take the next free numbers.
+        /// </summary>
+        None = 10,
+        NetApp = 11,
+        EmcIsilon = 12,
+        EmcVnx = 13,
+        Nas = 14,
+        FileSystem = 15,
+        QnapQes = 16,
+        Synology = 17,
+        FreeNas = 18,
     }
 }
