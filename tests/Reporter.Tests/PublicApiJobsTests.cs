@@ -1,10 +1,12 @@
 using System;
 using System.Linq;
 using System.Net;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor;
 using Cyleno.Reporter.Entities.Monitor.Alarms;
+using Cyleno.Reporter.Entities.Monitor.Backup;
 using Cyleno.Reporter.Entities.Monitor.Vbm365;
 using Cyleno.Reporter.Shared.Dtos.Accessor;
 using Cyleno.Reporter.Shared.Enums;
@@ -87,5 +89,39 @@ public class PublicApiJobsTests(ReporterWebFixture web) : IClassFixture<Reporter
 		Assert.Equal(("done", AlarmStatus.Acknowledged, 93L), ((string)resolve[0], (AlarmStatus)resolve[2], ((long[])resolve[3]).Single()));
 
 		await web.Get("api/v2.3/alarms/triggeredAlarms/999", HttpStatusCode.NotFound);
+	}
+
+	[Fact]
+	public async Task Backup_server_jobs_are_listed_with_the_state_of_their_sessions()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		web.License = LicenseType.Full;
+		Guid copy = Guid.NewGuid(), sureBackup = Guid.NewGuid(), failedSession = Guid.NewGuid();
+		await using (var db = web.Db())
+		{
+			db.Add(new Entity { Id = 700, Type = 71, Name = "vbr700", MorefType = "s", MorefValue = "s700" });
+			db.Add(new BpBackupServer { Id = 700, DbInstanceUid = Guid.NewGuid(), LicenseBehaviour = 1 });
+			db.Add(new BpJob { Uid = copy, BpServerId = 700, Name = "Docs copy", Type = (int)MelneRio.Proto.BpJobType.BpCopyFile });
+			db.AddRange(new BpJobSession { Uid = Guid.NewGuid(), BpServerId = 700, JobId = copy, StartTime = new DateTime(2024, 7, 1), Duration = 60, Result = 2, State = 1 },
+				new BpJobSession { Uid = Guid.NewGuid(), BpServerId = 700, JobId = copy, StartTime = new DateTime(2024, 7, 2), Duration = 30, State = 4 });
+			db.Add(new BpSbJob { Uid = sureBackup, BpServerId = 700, Name = "Verify DCs", CreatedBy = "admin" });
+			db.Add(new BpSbJobSession { Uid = failedSession, BpServerId = 700, SbJobUid = sureBackup, StartTime = new DateTime(2024, 7, 3), Duration = 90, Result = 4, State = 1 });
+			db.Add(new BpJobSessionFailsInfo { Uid = failedSession, BpServerId = 700, Failures = "dc01 did not boot\r\nping failed" });
+			await db.SaveChangesAsync();
+		}
+
+		web.License = LicenseType.Paid;
+		var copyJob = await web.Get($"api/v2.3/vbrJobs/fileCopyJobs/{copy}");
+		Assert.Equal(("Docs copy", "Running", new DateTime(2024, 7, 2)), (copyJob.GetProperty("name").GetString(), copyJob.GetProperty("status").GetString(), copyJob.GetProperty("lastRun").GetDateTime()));
+		Assert.Equal(JsonValueKind.Null, copyJob.GetProperty("lastRunDurationSec").ValueKind);
+		web.License = LicenseType.FreeStandard;
+		var verify = (await web.Get("api/v2.3/vbrJobs/sureBackupJobs")).GetProperty("items").EnumerateArray().Single();
+		Assert.Equal(("Failed", 90), (verify.GetProperty("status").GetString(), verify.GetProperty("lastRunDurationSec").GetInt32()));
+		Assert.Equal(["dc01 did not boot", "ping failed"], verify.GetProperty("details").EnumerateArray().Select(d => d.GetString()));
+		web.License = LicenseType.MelneRio;
+		Assert.Equal("Verify DCs", (await web.Get("api/v2.1/vbrJobs/sureBackupJobs")).GetProperty("items")[0].GetProperty("name").GetString());
+
+		web.License = LicenseType.FreeStandard;
+		await web.Get($"api/v2.3/vbrJobs/backupCopyJobs/{Guid.NewGuid()}/childJobs", HttpStatusCode.NotFound);
 	}
 }

@@ -28,9 +28,6 @@ public partial class ProtectedDataUnstructuredDataManager
     /// <summary>The share kinds that are file shares: SMB, NFS and file servers.</summary>
     private static readonly int?[] _fileShareTypes = [0, 1, 2, 3, 4, 5, 6, 7];
 
-    /// <summary>A backup's key: the protected item and its backup server.</summary>
-    private readonly record struct BackupCompositeKey(Guid ItemUid, long BackupServerId);
-
     private static Task CheckFileShareOrThrow(ReporterDbContext context, Guid fileShareUid) =>
         CheckItemOrThrow<ProtectedFileShareInfo>(context, fileShareUid, _fileShareTypes);
 

@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor.Backup;
@@ -16,7 +17,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
         /// Returns one page of scheduled transaction-log backup jobs; the job set is fixed first,
         /// then shaped and paged by the query's filter and sort.
         /// </summary>
-        public async Task<IPage<ApplicationTransactionLogBackupJobInfo2, object>> GetApplicationTransactionLogBackupJobInfosAsync(FilterBase query)
+        public async Task<IPage<ApplicationTransactionLogBackupJobInfo2, object>> GetApplicationTransactionLogBackupJobsAsync2(SortAndFindQuery query = null)
         {
             Guid[] jobUids;
 

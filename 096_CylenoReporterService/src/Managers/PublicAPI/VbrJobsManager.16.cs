@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
@@ -24,9 +25,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
     {
         #region Public Methods
 
-        public async Task<IPage<BackupCopyChildJobInfo2, object>> GetVbrBackupCopyChildJobsInfo2Async3(
-            Guid backupCopyJobUid,
-            ListModel query)
+        public async Task<IPage<BackupCopyChildJobInfo2, object>> GetBackupCopyChildJobsAsync2(Guid backupCopyJobUid, SortAndFindQuery query = null)
         {
             await using var context = new ReporterDbContext();
 
@@ -138,7 +137,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                         .OrderByDescending(job => job.StartTime)
                         .FirstOrDefault().StartTime,
                     LastRunDurationSec =
-                        jobStatuses.ContainsKey(j.Uid) && jobStatuses[j.Uid] == BackupJobStatus.FullDuration
+                        jobStatuses.ContainsKey(j.Uid) && jobStatuses[j.Uid] == BackupJobStatus.Running
                         ? (int?)null
                         : j.BpJobSessions
                             .OrderByDescending(s => s.StartTime)

@@ -1,5 +1,6 @@
 namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Entities;
 using Entities.Extensions;
 using Entities.Monitor.Backup;
@@ -19,9 +20,7 @@ public partial class VbrJobsManager : IVbrJobsManager
     /// <param name="backupCopyJobUid">The unique identifier of the Backup Copy job.</param>
     /// <param name="query">Page arguments.</param>
     /// <returns>A paginated list of child job information.</returns>
-    public async Task<IPage<BackupCopyChildJobInfo, object>> GetBackupCopyChildJobsPageAsync(
-        Guid backupCopyJobUid,
-        PageArgs query)
+    public async Task<IPage<BackupCopyChildJobInfo, object>> GetBackupCopyChildJobsAsync(Guid backupCopyJobUid, SortAndFindQuery query = null)
     {
         await using var db = new ReporterDbContext();
         // Throws before any child lookup when the Backup Copy job does not exist.
@@ -91,7 +90,7 @@ public partial class VbrJobsManager : IVbrJobsManager
 
             // A status already known as anything other than Normal is overwritten by the
             // procedure's value; a Normal one is kept. Jobs missing from jobStatuses are added.
-            foreach (var (guid, status) in lsi.Where(kv => !jobStatuses.TryGetValue(kv.Key, out var old) || old is not BackupJobStatus.Normal))
+            foreach (var (guid, status) in lsi.Where(kv => !jobStatuses.TryGetValue(kv.Key, out var old) || old is not BackupJobStatus.None))
             {
                 jobStatuses[guid] = status;
             }
@@ -110,7 +109,7 @@ public partial class VbrJobsManager : IVbrJobsManager
                 Name = j.Name,
                 ParentJobUid = backupCopyJobUid,
                 BackupServerId = j.BpServerId,
-                Status = jobStatuses.ContainsKey(j.Uid) ? jobStatuses[j.Uid] : BackupJobStatus.Normal,
+                Status = jobStatuses.ContainsKey(j.Uid) ? jobStatuses[j.Uid] : BackupJobStatus.None,
                 LastRun = j.BpJobSessions.OrderByDescending(job => job.StartTime).FirstOrDefault().StartTime,
                 LastRunDurationSec = jobStatuses.ContainsKey(j.Uid) && jobStatuses[j.Uid] == BackupJobStatus.Running ? null : j.BpJobSessions.OrderByDescending(s => s.StartTime).FirstOrDefault().Duration,
                 AvgDurationSec = (int?)j.BpJobSessions.Average(session => session.Duration),

@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
@@ -16,10 +17,9 @@ using Cyleno.Reporter.Service.Managers.PublicAPI.Helpers;
 
 namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 
-public class VbrJobsManager : IVbrJobsManager
+public partial class VbrJobsManager : IVbrJobsManager
 {
-    public async Task<IPage<BackupCopyJobInfo2, object>>
-        GetBackupCopyJobsAsync(IPage<DynamicBackupCopyJobEntity, object?> query, Guid? jobUid)
+    public async Task<IPage<BackupCopyJobInfo2, object>> GetBackupCopyJobsAsync2(SortAndFindQuery query = null)
     {
         // A fresh uid per call gives this request its own dynamic table, so concurrent calls don't
         // share or drop each other's rows.

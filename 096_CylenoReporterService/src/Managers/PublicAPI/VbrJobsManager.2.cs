@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +16,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
 {
     public partial class VbrJobsManager : IVbrJobsManager
     {
-        public async Task<IPage<AgentBackupJobInfo2, object>> GetAgentBackupJobsV2Async(PageQuery query)
+        public async Task<IPage<AgentBackupJobInfo2, object>> GetAgentBackupJobsAsync2(SortAndFindQuery query = null)
         {
             // Each call gets a fresh context id, so the dynamic table created below belongs to
             // this request alone and concurrent calls cannot share or drop each other's rows.

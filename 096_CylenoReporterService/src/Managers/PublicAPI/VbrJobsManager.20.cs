@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Entities;
@@ -15,9 +16,9 @@ using Cyleno.Reporter.SortAndFind.Extensions;
 
 namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 
-public class VbrJobsManager : IVbrJobsManager
+public partial class VbrJobsManager : IVbrJobsManager
 {
-    public async Task<IPage<BackupToTapeJobInfo2, object>> GetAllVbrJobsAsync(GetAllVbrJobs2 query)
+    public async Task<IPage<BackupToTapeJobInfo2, object>> GetBackupToTapeJobsAsync2(SortAndFindQuery query = null)
     {
 
         // A fresh Guid per call gives this request its own dynamic table, so concurrent calls do

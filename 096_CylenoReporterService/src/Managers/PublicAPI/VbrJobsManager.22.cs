@@ -1,3 +1,5 @@
+using Cyleno.Reporter.Entities.Utilities;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
@@ -17,7 +19,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 public partial class VbrJobsManager : IVbrJobsManager
 {
     /// <inheritdoc/>
-    public async Task<IPage<BackupToTapeJobInfo, object>> GetBackupToTapeJobsPageAsync(IPageQuery query)
+    public async Task<IPage<BackupToTapeJobInfo, object>> GetBackupToTapeJobsAsync(SortAndFindQuery query = null)
     {
         // The context is created here and disposed when the method returns, so the paged query
         // must finish before then; ToPageWithSelectAsync is awaited for that reason.
@@ -25,8 +27,8 @@ public partial class VbrJobsManager : IVbrJobsManager
 
         // Filter by jobs whose backup server have the license behaviour necessary to get this data.
         var jobUids = await context.BpJob.AsNoTracking().Include(job => job.BpBackupServer)
-            .Where(job => job.BpBackupServer.LicenseBehaviour != LicenseBehaviour.Unknown)
-            .Where(job => job.DeleteTime == null && job.Type == (int) BackupObjectTypes.BackupToTape) // Only get non-deleted configured jobs.
+            .Where(job => VbrLicenseBehaviourHelper.AnyLicenseSet.Contains(job.BpBackupServer.LicenseBehaviour))
+            .Where(job => job.DeleteTime == null && job.Type == (int) MelneRio.Proto.BpJobType.VmTapeBackup) // Only get non-deleted configured jobs.
             .Select(job => job.Uid).ToArrayAsync();
 
         // Get the last session status of each job by their identifiers.

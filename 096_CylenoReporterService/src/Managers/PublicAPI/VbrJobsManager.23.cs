@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
 using Cyleno.Reporter.Entities;
@@ -22,7 +23,7 @@ public partial class VbrJobsManager : IVbrJobsManager
     /// statistics. Only live backup jobs on servers whose licence behaviour is in the VMs-only set
     /// are included.
     /// </summary>
-    public async Task<IPage<CloudDirectorBackupJobInfo2, object>> GetVbrJobsAsync2(PageQuery query)
+    public async Task<IPage<CloudDirectorBackupJobInfo2, object>> GetCloudDirectorBackupJobsAsync2(SortAndFindQuery query = null)
     {
         await using var dbContext = new ReporterDbContext();
 
@@ -32,7 +33,7 @@ public partial class VbrJobsManager : IVbrJobsManager
             .AsNoTracking()
             .Include(job => job.BpBackupServer)
             .Where(job => VbrLicenseBehaviourHelper.VmsOnlyLicenseSet.Contains(job.BpBackupServer.LicenseBehaviour))
-            .Where(job => job.DeleteTime == null && job.Type == (int)BackupJobType.Backup && job.Platform == (int)BackupObjectPlatform.CloudDirector)
+            .Where(job => job.DeleteTime == null && job.Type == (int)MelneRio.Proto.BpJobType.Backup && job.Platform == (int)MelneRio.Proto.BpPlatformType.Vcd)
             .Select(job => job.Uid)
             .ToArrayAsync();
 
@@ -57,7 +58,7 @@ public partial class VbrJobsManager : IVbrJobsManager
         {
             CloudDirectorBackupJobUid = job.Uid,
             BackupServerId = job.BpServerId,
-            Status = jobStatuses.ContainsKey(job.Uid) ? jobStatuses[job.Uid] : BackupJobStatus.Disabled,
+            Status = jobStatuses.ContainsKey(job.Uid) ? jobStatuses[job.Uid] : BackupJobStatus.None,
             Details = jobDetails.ContainsKey(job.Uid)
                 ? jobDetails[job.Uid]
                 : Array.Empty<string>(),

@@ -1,3 +1,7 @@
+using Cyleno.Reporter.Shared.Exceptions;
+using Cyleno.Reporter.SortAndFind.Abstractions.Exceptions;
+using Cyleno.Reporter.SortAndFind.Abstractions.Page;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
@@ -24,8 +28,7 @@ public partial class VbrJobsManager : IVbrJobsManager
     /// Lists Cloud Director backup jobs on servers whose license behaviour is in the VM-only set,
     /// skipping deleted jobs, as a filtered and sorted page of CloudDirectorBackupJobInfo.
     /// </summary>
-    public async Task<SortAndFind.Abstractions.Page.IPage<CloudDirectorBackupJobInfo, object>> ListCloudDirectorBackupJobs(
-        SortAndFind.Abstractions.Page.IPageRequest<CloudDirectorBackupJobInfo> query)
+    public async Task<IPage<CloudDirectorBackupJobInfo, object>> GetCloudDirectorBackupJobsAsync(SortAndFindQuery query = null)
     {
         // The context is disposed when the method returns, so the page must be fully materialized
         // before then, which ToPageWithSelectAsync awaits.
@@ -36,7 +39,7 @@ public partial class VbrJobsManager : IVbrJobsManager
             .AsNoTracking()
             .Include(job => job.BpBackupServer)
             .Where(job => VbrLicenseBehaviourHelper.VmsOnlyLicenseSet.Contains(job.BpBackupServer.LicenseBehaviour) 
-                && job.DeleteTime == null && job.Type == (int)VbrJobType.Backup && job.Platform == (int)VbrJobPlatform.CloudDirector)
+                && job.DeleteTime == null && job.Type == (int)MelneRio.Proto.BpJobType.Backup && job.Platform == (int)MelneRio.Proto.BpPlatformType.Vcd)
             .Select(job => job.Uid)
             .ToArrayAsync();
 
@@ -77,11 +80,11 @@ public partial class VbrJobsManager : IVbrJobsManager
             // page is built.
             pageResult = await queryable.ToPageWithSelectAsync(query);
         }
-        catch (FilterValidationException v)
+        catch (SortAndFindException v)
         {
             // Filter errors are rethrown as the service's own filter exception, so callers see one
             // exception type for bad filters.
-            throw ServiceException.FilterException(v);
+            throw new BadRequestException(v.TextForUi, v);
         }
 
         return pageResult;

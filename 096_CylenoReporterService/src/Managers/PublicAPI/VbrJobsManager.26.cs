@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using System;
 using System.Linq;
 using System.Linq.Expressions;
@@ -24,7 +25,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
         /// While a job is still running its last duration is left at default, because the newest
         /// session has not finished yet.
         /// </summary>
-        public async Task<IPage<CloudDirectorReplicationJobInfo2, object>> GetCloudDirectorReplicationJobs(PageQuery query)
+        public async Task<IPage<CloudDirectorReplicationJobInfo2, object>> GetCloudDirectorReplicationJobsAsync2(SortAndFindQuery query = null)
         {
             await using var db = new ReporterDbContext();
 

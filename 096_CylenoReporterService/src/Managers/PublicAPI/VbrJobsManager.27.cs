@@ -1,3 +1,6 @@
+using MelneRio.Proto;
+using Cyleno.Reporter.SortAndFind.Abstractions.Page;
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Linq;
@@ -23,8 +26,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 public partial class VbrJobsManager : IVbrJobsManager
 {
     /// <inheritdoc />
-    public async Task<SortAndFind.Abstractions.Page.IPage<CloudDirectorReplicationJobInfo, object?>> GetCloudDirectorReplicationJobsPageAsync(
-        GetCloudDirectorReplicationJobsPageQuery query)
+    public async Task<IPage<CloudDirectorReplicationJobInfo, object>> GetCloudDirectorReplicationJobsAsync(SortAndFindQuery query = null)
     {
         await using var db = new ReporterDbContext();
 
@@ -35,7 +37,7 @@ public partial class VbrJobsManager : IVbrJobsManager
             .AsNoTracking()
             .Include(job => job.BpBackupServer)
             .Where(job => VbrLicenseBehaviourHelper.VmsOnlyLicenseSet.Contains(job.BpBackupServer!.LicenseBehaviour))
-            .Where(job => job.DeleteTime == null && job.Type == (int)BpJobType.Replica && job.Platform == (int)BpPlatform.CloudDirector)
+            .Where(job => job.DeleteTime == null && job.Type == (int)BpJobType.Replica && job.Platform == (int)BpPlatformType.Vcd)
             .Select(job => job.Uid)
             .ToArrayAsync();
 
@@ -62,7 +64,7 @@ public partial class VbrJobsManager : IVbrJobsManager
                 BackupServerId = job.BpServerId,
                 Status = jobStatuses.ContainsKey(job.Uid)
                     ? jobStatuses[job.Uid]
-                    : BackupJobStatus.Idle,
+                    : BackupJobStatus.None,
                 Name = job.Name,
                 Description = job.Description,
                 LastRun = job.BpJobSessions.OrderBy(s => s.StartTime).LastOrDefault()!.StartTime,

@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.DynamicRest.Models;
@@ -15,7 +16,7 @@ public partial class VbrJobsManager : IVbrJobsManager
     /// Reads one page of file backup jobs from a per-call dynamic table, attaching each job's
     /// distinct failure and warning texts as Details.
     /// </summary>
-    public async Task<IPage<FileBackupJobInfo2, object>> GetFileBackupJobs(IPageQuery query)
+    public async Task<IPage<FileBackupJobInfo2, object>> GetFileBackupJobsAsync2(SortAndFindQuery query = null)
     {
         // A fresh Guid per call gives this request its own dynamic table, so concurrent calls do
         // not share rows.

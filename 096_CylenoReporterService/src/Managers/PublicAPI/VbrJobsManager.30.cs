@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor.Backup;
@@ -17,14 +18,14 @@ public partial class VbrJobsManager : IVbrJobsManager
 	/// Returns one page of file backup jobs: active WinSrvSmb jobs on servers whose licence
 	/// behaviour is in NonVmsOnlyLicenseSet, sorted and filtered by the request.
 	/// </summary>
-	public async Task<IPage<FileBackupJobInfo, object>> GetFileBackupJobsAsync(FileBackupJobRequest query)
+	public async Task<IPage<FileBackupJobInfo, object>> GetFileBackupJobsAsync(SortAndFindQuery query = null)
 	{
 		await using ReporterDbContext db = new();
 		Guid[] jobUids = await db.BpJob
 									 .AsNoTracking()
 									 .Include(job => job.BpBackupServer)
 									 .Where(job => VbrLicenseBehaviourHelper.NonVmsOnlyLicenseSet.Contains(job.BpBackupServer.LicenseBehaviour))
-									 .Where(job => job.DeleteTime == null && job.Type.HasValue && job.Type == (int)BpJobTypes.WinSrvSmb)
+									 .Where(job => job.DeleteTime == null && job.Type.HasValue && job.Type == (int)MelneRio.Proto.BpJobType.Nas)
 									 .Select(job => job.Uid)
 									 .ToArrayAsync();
 		// Statuses are fetched once for the filtered uids; a job missing from the dictionary gets

@@ -1,3 +1,4 @@
+using Cyleno.Reporter.Entities.Utilities;
 using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.VbrJobs;
 using System;
@@ -21,7 +22,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 public partial class VbrJobsManager : IVbrJobsManager
 {
     /// <inheritdoc cref="IVbrJobsManager.GetFileCopyJobs" />
-    public async Task<IPage<FileCopyJobInfo2, object>> GetFileCopyJobs(PageQuery query)
+    public async Task<IPage<FileCopyJobInfo2, object>> GetFileCopyJobsAsync2(SortAndFindQuery query = null)
     {
         // A fresh context per call is disposed asynchronously when the method returns; the page
         // query below must finish before that, which the awaited ToPageWithSelectAsync ensures.
@@ -32,7 +33,7 @@ public partial class VbrJobsManager : IVbrJobsManager
         var jobUids = await context.BpJob
             .AsNoTracking()
             .Include(job => job.BpBackupServer)
-            .Where(job => job.BpBackupServer.LicenseBehaviour != BpBackupServer.LicenseMode.Nolic)
+            .Where(job => VbrLicenseBehaviourHelper.AnyLicenseSet.Contains(job.BpBackupServer.LicenseBehaviour))
             .Where(job => job.DeleteTime == null && job.Type.HasValue && job.Type == CopyFileJobType)
             .Select(job => job.Uid)
             .ToArrayAsync();
@@ -54,12 +55,12 @@ public partial class VbrJobsManager : IVbrJobsManager
             {
                 FileCopyJobUid = job.Uid,
                 BackupServerId = job.BpServerId,
-                Status = jobStatuses.ContainsKey(job.Uid) ? jobStatuses[job.Uid] : BackupJobStatus.DISABLED,
+                Status = jobStatuses.ContainsKey(job.Uid) ? jobStatuses[job.Uid] : BackupJobStatus.None,
                 Details = jobDetails.ContainsKey(job.Uid) ? jobDetails[job.Uid] : Array.Empty<string>(),
                 Name = job.Name,
                 Description = job.Description,
                 LastRun = job.BpJobSessions.OrderBy(s => s.StartTime).LastOrDefault().StartTime,
-                LastRunDurationSec = jobStatuses.ContainsKey(job.Uid) && jobStatuses[job.Uid] == BackupJobStatus.IN_PROGRESS
+                LastRunDurationSec = jobStatuses.ContainsKey(job.Uid) && jobStatuses[job.Uid] == BackupJobStatus.Running
                     ? null
                     : job.BpJobSessions.OrderByDescending(s => s.StartTime).FirstOrDefault().Duration,
                 AvgDurationSec = (int?)job.BpJobSessions.Average(d => d.Duration),

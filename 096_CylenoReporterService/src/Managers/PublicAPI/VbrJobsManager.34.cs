@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor.Backup;
@@ -14,7 +15,7 @@ public partial class VbrJobsManager : IVbrJobsManager
     /// Returns one page of active file-copy jobs on licensed backup servers, each with its status,
     /// last run, durations and the bytes transferred in its latest session.
     /// </summary>
-    public async Task<IPage<FileCopyJobInfo, object>> GetFileCopyJobInfoListAsync(ListPageQueryOptions query)
+    public async Task<IPage<FileCopyJobInfo, object>> GetFileCopyJobsAsync(SortAndFindQuery query = null)
     {
         await using var db = new ReporterDbContext();
         // Uids are resolved first so the statuses can be looked up once for exactly the jobs that

@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.VbrJobs;
 using Cyleno.Reporter.Shared.Infos;
 using Cyleno.Reporter.Entities;
@@ -16,8 +17,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
     public partial class VbrJobsManager : IVbrJobsManager
     {
         
-        public async Task<IPage<FileToTapeJobInfo2, object>> GetFileToTapeJobsInfo2Async(IQuery query,
-            CancellationToken cancellationToken = default)
+        public async Task<IPage<FileToTapeJobInfo2, object>> GetFileToTapeJobsAsync2(SortAndFindQuery query = null)
         {
             // One context serves both the uid lookup and the paged query, so it stays open until
             // the page is materialised.
@@ -52,7 +52,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     Name = job.Name,
                     Description = job.Description,
                     LastRun = job.BpJobSessions.OrderBy(s => s.StartTime).LastOrDefault()!.StartTime,
-                    LastRunDurationSec = jobStatuses.ContainsKey(job.Uid) && jobStatuses[job.Uid] == BackupJobStatus.Idle ? null : job.BpJobSessions.OrderByDescending(s => s.StartTime).FirstOrDefault()!.Duration,
+                    LastRunDurationSec = jobStatuses.ContainsKey(job.Uid) && jobStatuses[job.Uid] == BackupJobStatus.Running ? null : job.BpJobSessions.OrderByDescending(s => s.StartTime).FirstOrDefault()!.Duration,
                     AvgDurationSec = (int?)job.BpJobSessions.Average(d => d.Duration),
                     LastTransferredDataBytes = job.BpJobSessions
                         .Select(s => new { s.StartTime, TransferedData = s.BpSessionTasks.Sum(t => t.Transferred) })

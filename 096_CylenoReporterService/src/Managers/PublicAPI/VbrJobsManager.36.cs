@@ -64,7 +64,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
         /// NonVmsOnlyLicenseSet, excluding deleted jobs; paging, sorting and filtering come from
         /// the query.
         /// </summary>
-        public async Task<IPage<FileToTapeJobInfo, object>> GetFileToTapeJobsPageAsync(IQuery query)
+        public async Task<IPage<FileToTapeJobInfo, object>> GetFileToTapeJobsAsync(SortAndFindQuery query = null)
         {
             // The context is disposed when the method returns, so the page must be fully
             // materialized before then.
@@ -77,7 +77,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                 .AsNoTracking()
                 .Include(job => job.BpBackupServer)
                 .Where(job => VbrLicenseBehaviourHelper.NonVmsOnlyLicenseSet.Contains(job.BpBackupServer.LicenseBehaviour))
-                .Where(job => job.DeleteTime == null && job.Type.HasValue && job.Type == (int)BpJobType.FileToTape)
+                .Where(job => job.DeleteTime == null && job.Type.HasValue && job.Type == (int)MelneRio.Proto.BpJobType.FileTapeBackup)
                 .Select(job => job.Uid)
                 .ToArrayAsync();
 

@@ -20,7 +20,7 @@ public partial class VbrJobsManager : IVbrJobsManager
     /// Gets agent policies.
     /// The database query is split into several steps, because a single combined query fails when sorted.
     /// </summary>
-    public async Task<IPage<AgentPolicyInfo, object>> GetAgentPoliciesAsync(IPageQuery query)
+    public async Task<IPage<AgentPolicyInfo, object>> GetAgentPoliciesAsync(SortAndFindQuery query = null)
     {
         await using var context = new ReporterDbContext();
 
@@ -234,9 +234,9 @@ public partial class VbrJobsManager : IVbrJobsManager
                     }
                     if (succeeded || warning)
                     {
-                        return BackupJobStatus.Successful;
+                        return BackupJobStatus.Success;
                     }
-                    return BackupJobStatus.Stopped;
+                    return BackupJobStatus.None;
                 })
             })
             .ToDictionary(kv => kv.policyUid, kv => kv.getStatus());
@@ -251,7 +251,7 @@ public partial class VbrJobsManager : IVbrJobsManager
             {
                 AgentPolicyUid = job.Uid,
                 BackupServerId = job.BpServerId,
-                Status = statusOfPolicy.ContainsKey(job.Uid) ? statusOfPolicy[job.Uid] : BackupJobStatus.Undefined,
+                Status = statusOfPolicy.ContainsKey(job.Uid) ? statusOfPolicy[job.Uid] : BackupJobStatus.Unknown,
                 Name = job.Name,
                 Description = job.Description,
                 Platform = CalculateAgentPlatform(job.Platform, job.PlatformId ?? default),

@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor.Backup;
@@ -19,7 +20,7 @@ public partial class VbrJobsManager : IVbrJobsManager
     /// </summary>
     private const int ObjectToTapeJobTypeId = 49;
 
-    public async Task<IPage<ObjectToTapeJobInfo, object>> GetBackupCopyJobsAsync(IFilter query)
+    public async Task<IPage<ObjectToTapeJobInfo, object>> GetObjectToTapeJobsAsync(SortAndFindQuery query = null)
     {
         await using var context = new ReporterDbContext();
 
@@ -48,7 +49,7 @@ public partial class VbrJobsManager : IVbrJobsManager
                 ObjectToTapeJobUid = job.Uid,
                 BackupServerId = job.BpServerId,
                 Status = jobStatuses.ContainsKey(job.Uid) ? jobStatuses[job.Uid] : BackupJobStatus.Success,
-                Details = jobDetails.ContainsKey(job.Uid) ? jobDetails[job.Uid] : [],
+                Details = jobDetails.ContainsKey(job.Uid) ? jobDetails[job.Uid] : Array.Empty<string>(),
                 Name = job.Name,
                 Description = job.Description,
                 LastRun = job.BpJobSessions.OrderBy(s => s.StartTime).LastOrDefault()!.StartTime,

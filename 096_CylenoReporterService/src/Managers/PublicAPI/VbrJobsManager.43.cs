@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor.Backup;
@@ -18,7 +19,7 @@ public partial class VbrJobsManager : IVbrJobsManager
 	/// details, server, last run, last transferred data and parent job; paging, sorting and
 	/// filtering come from query.
 	/// </summary>
-	public async Task<IPage<TransactionLogBackupJobInfo2, object>> GetCompatibleTransactionLogBackupJobsAsync(IPagingSortingFilteringQuery query)
+	public async Task<IPage<TransactionLogBackupJobInfo2, object>> GetTransactionLogBackupJobsAsync2(SortAndFindQuery query = null)
 	{
 		await using var ctx = new ReporterDbContext();
 		// The enabled check runs in memory after ToArrayAsync because Version.TryParse cannot be

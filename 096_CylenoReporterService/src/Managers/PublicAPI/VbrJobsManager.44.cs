@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Entities;
@@ -18,7 +19,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 public partial class VbrJobsManager : IVbrJobsManager
 {
     /// <inheritdoc cref="IVbrJobsManager.GetJobsAsync"/>
-    public async Task<IPage<VmBackupJobInfo2, object>> GetJobsAsync(VmBackupJobFilter query)
+    public async Task<IPage<VmBackupJobInfo2, object>> GetVmBackupJobsAsync2(SortAndFindQuery query = null)
     {
         // A fresh identifier per call gives this request its own dynamic table, so concurrent
         // calls do not share or drop each other's data.

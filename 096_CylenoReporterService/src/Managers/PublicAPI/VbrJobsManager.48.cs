@@ -13,13 +13,13 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 /// <summary>
 /// Manages qurying data for jobs
 /// </summary>
-public class VbrJobsManager : IVbrJobsManager
+public partial class VbrJobsManager : IVbrJobsManager
 {
     /// <summary>
     /// Returns a list of VM Copy jobs
     /// </summary>
     /// <param name="query">Query parameters</param>
-    public async Task<IPage<VmCopyJobInfo2, object>> GetVmCopyJobs(PageQuery<INameFilterOnly> query)
+    public async Task<IPage<VmCopyJobInfo2, object>> GetVmCopyJobsAsync2(SortAndFindQuery query = null)
     {
         // A fresh uid per call gives this request its own dynamic table, so concurrent calls do
         // not share or drop each other's data.

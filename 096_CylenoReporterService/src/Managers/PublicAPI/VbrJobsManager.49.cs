@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,7 +24,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
 	public partial class VbrJobsManager : IVbrJobsManager
 	{
 		/// <see cref="IVbrJobsManager.GetVmCopyJobsAsync"/>
-		public async Task<IPage<VmCopyJobInfo?, object>> GetVmCopyJobsAsync(IPageQuery query)
+		public async Task<IPage<VmCopyJobInfo, object>> GetVmCopyJobsAsync(SortAndFindQuery query = null)
 		{
 			// The context must stay alive until paging materializes, so it is disposed only when
 			// the method returns.

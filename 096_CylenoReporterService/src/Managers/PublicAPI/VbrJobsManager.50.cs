@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +20,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
 {
     public partial class VbrJobsManager : IVbrJobsManager
     {
-        public async Task<IPage<VmReplicationJobInfo2, object>> GetVmReplicationJobsBase(PageQuery query)
+        public async Task<IPage<VmReplicationJobInfo2, object>> GetVmReplicationJobsAsync2(SortAndFindQuery query = null)
         {
             var dynamicContextUid = Guid.NewGuid();
             // The new uid ties this context to its own temporary table, so concurrent calls do not

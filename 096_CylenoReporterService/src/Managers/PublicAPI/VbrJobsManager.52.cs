@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
@@ -18,7 +19,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 public partial class VbrJobsManager : Shared.Interfaces.PublicAPI.IVbrJobsManager
 {
     /// <inheritdoc />
-    public async Task<IPage<VmReplicationJobInfo, object>> GetVmReplicationJobsAsync(IPageQuery query)
+    public async Task<IPage<VmReplicationJobInfo, object>> GetVmReplicationJobsAsync(SortAndFindQuery query = null)
     {
         // The context is disposed when the method returns, so the page must be fully read before
         // then.
@@ -68,7 +69,7 @@ public partial class VbrJobsManager : Shared.Interfaces.PublicAPI.IVbrJobsManage
                 Description = job.Description,
                 Platform = CalculateVmReplicationJobPlatform(job.Platform, job.PlatformId ?? null),
                 LastRun = job.BpJobSessions!.OrderBy(s => s.StartTime).LastOrDefault().StartTime,
-                LastRunDurationSec = jobStatuses.ContainsKey(job.Uid) && jobStatuses[job.Uid] == BackupJobStatus.Working
+                LastRunDurationSec = jobStatuses.ContainsKey(job.Uid) && jobStatuses[job.Uid] == BackupJobStatus.Running
                     ? null
                     : job.BpJobSessions!.OrderByDescending(s => s.StartTime).FirstOrDefault().Duration,
                 AvgDurationSec = (int?)job.BpJobSessions!.Average(d => d.Duration),

@@ -1,6 +1,7 @@
 #nullable enable
 namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using System;
 using System.Linq;
 using System.Linq.Expressions;
@@ -23,7 +24,7 @@ public partial class VbrJobsManager : IVbrJobsManager
     /// licence behaviour is in NonVmsOnlyLicenseSet. The cancellation token is never passed to the
     /// queries, so a page request runs to completion once started.
     /// </summary>
-    public async Task<IPage<ObjectStorageBackupJobInfo, object>> GetVbrObjectStorageBackupJobsPageAsync(PagingQuery<object> query, CancellationToken ct)
+    public async Task<IPage<ObjectStorageBackupJobInfo, object>> GetAllObjectStorageBackupJobsAsync(SortAndFindQuery query = null)
     {
         await using var context = new Entities.ReporterDbContext();
         

@@ -1,3 +1,4 @@
+using Cyleno.Reporter.SortAndFind.Abstractions;
 using Microsoft.EntityFrameworkCore;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor.Backup;
@@ -19,8 +20,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 /// </summary>
 public partial class VbrJobsManager : IVbrJobsManager
 {
-    public async Task<IPage<ApplicationBackupJobInfo2, object?>> GetVbrApplicationBackupJobsPageAsync(
-        RequestOptions query)
+    public async Task<IPage<ApplicationBackupJobInfo2, object>> GetApplicationBackupJobsAsync2(SortAndFindQuery query)
     {
         await using var context = new ReporterDbContext();
 
@@ -101,7 +101,7 @@ public partial class VbrJobsManager : IVbrJobsManager
                         var sessionResult = g.First().sessionResult;
 
                         return new HashSet<int?> { 2, 3, 4, 5, 7, 8 }.Contains(sessionState)
-                            ? ApplicationBackupJobStatus.InProgress
+                            ? ApplicationBackupJobStatus.Running
                             : (ApplicationBackupJobStatus)sessionResult.GetValueOrDefault();
                     }
 
@@ -125,9 +125,9 @@ public partial class VbrJobsManager : IVbrJobsManager
                     // still running. Any other mix is reported as Unknown.
                     return taskStatuses.Overlaps([4, 5])
                         ? taskStatuses.TryGetValue(5, out _)
-                            ? ApplicationBackupJobStatus.InProgress
+                            ? ApplicationBackupJobStatus.Running
                             : taskStatuses.TryGetValue(4, out _)
-                                ? ApplicationBackupJobStatus.InProgress
+                                ? ApplicationBackupJobStatus.Running
                                 : default
                         : ApplicationBackupJobStatus.Unknown;
                 })
