@@ -147,10 +147,5 @@ namespace Cyleno.Reporter.Shared.Enums
         VbrInfrastructure = 32765, // ntBpRootNode
         BusinessView = 32766, // ntBVRootNode
         VirtualInfrastructure = 32767, // ntRootNode
-
-        /// <summary>
-        /// Another spelling of a member above that 096's protected application manager uses (an alias).
-        /// </summary>
-        BackupServer = VbrBackupServer,
     }
 }

@@ -12,15 +12,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Backup
         NetworkProxy = 4,
         OnHostProxy = 5,
         OffHostProxy = 6,
-        /// <summary>
-        /// Other spellings of the members above that 096's VBR manager uses (aliases).
-        /// </summary>
-        Auto = AutomaticProcessingMode,
-        Automatic = AutomaticProcessingMode,
-        San = DirectSANAccessProxy,
-        HotAdd = HotAddProxy,
-        Network = NetworkProxy,
-        OnHost = OnHostProxy,
-        OffHost = OffHostProxy,
     }
 }

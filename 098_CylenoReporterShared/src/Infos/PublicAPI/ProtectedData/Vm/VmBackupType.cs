@@ -14,11 +14,9 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.Vm
         NutanixAhvBackup = 5,
         CDPPolicy = 6,
         /// <summary>
-        /// Other spellings of the members above that 096's protected VM manager uses (aliases), and members that
-        /// no file declares: their stored numbers are unknown, so they take the next free numbers.
+        /// Members that 096's protected VM manager names and no file declares: their stored numbers are unknown,
+        /// so they take the next free numbers.
         /// </summary>
-        Undefined = Unknown,
-        VmBackup = VMBackup,
         Agent = 7,
         VmBackupCopy = 8,
         VmBackupTape = 9,
