@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using System.IdentityModel.Tokens.Jwt;
 using System.IO;
@@ -29,13 +30,16 @@ using Cyleno.Reporter.Service;
 using Cyleno.Reporter.Shared.Enums;
 using Cyleno.Reporter.Shared.Infos;
 using Cyleno.Reporter.Shared.Infos.ReportDataInfos;
+using Cyleno.Reporter.Shared.Dtos.Accessor;
 using Cyleno.Reporter.Shared.Interfaces;
+using Cyleno.Reporter.Shared.Interfaces.Accessor;
 using Cyleno.Reporter.WebApiService;
 using DataSets;
 using MelneRio.Enums;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
+using Microsoft.EntityFrameworkCore.Metadata;
 using ReporterWeb.Tests;
 using SelvoVio;
 using Xunit;
@@ -59,6 +63,9 @@ public class ReporterWebFixture : IDisposable
 	public readonly IContainer Container;
 	public readonly HttpClient Client;
 	public LicenseType License = LicenseType.Full;
+	/// <summary>The monitor service (a host these machines lack): the remedies it offers per triggered alarm, and the calls it got.</summary>
+	public Dictionary<long, IEnumerable<AvailableRemedyDto>> Remedies = [];
+	public readonly StandIn<IMonitorAccessor> Monitor;
 
 	public ReporterWebFixture() : this(null)
 	{
@@ -82,6 +89,14 @@ public class ReporterWebFixture : IDisposable
 				db.Database.ExecuteSqlRaw($"DROP TABLE IF EXISTS {name}");
 				db.Database.ExecuteSqlRaw(ddl.Replace("(max)", "").Replace("TEXT NOT NULL", "TEXT NOT NULL ON CONFLICT REPLACE DEFAULT ''"));
 			}
+		// The monitor's views that the model reads (SQL Server views, which the script leaves out) become tables
+		// of their columns, which the tests fill.
+		using (var db = new ReporterDbContext(DbPriority.Normal, Options))
+			foreach (var view in db.Model.GetEntityTypes().Where(t => t.GetViewName() != null && t.GetTableName() == null))
+			{
+				var store = StoreObjectIdentifier.View(view.GetViewName()!, view.GetViewSchema());
+				db.Database.ExecuteSqlRaw($"CREATE TABLE IF NOT EXISTS \"{store.Name}\" ({string.Join(", ", view.GetProperties().Select(p => $"\"{p.GetColumnName(store)}\""))})");
+			}
 		ReporterDbContext.OverrideDefaultOptions(Options);
 
 		using (var probe = new TcpListener(IPAddress.Loopback, 0))
@@ -98,9 +113,12 @@ public class ReporterWebFixture : IDisposable
 		Container = IocConfig.BuildContainer();
 		var certificate = TestCertificate.Create();
 		var certificates = StandIn<ICertProviderService>.Create((m, _) => m.Name == nameof(ICertProviderService.TryGetBindedCert) ? certificate : null).Service;
+		var monitor = StandIn<IMonitorAccessor>.Create((m, _) => m.Name == nameof(IMonitorAccessor.GetAvailableAlarmRemedies) ? Task.FromResult(Remedies) : null);
+		Monitor = monitor.Record;
 		_scope = Container.BeginLifetimeScope(b =>
 		{
 			b.RegisterInstance(certificates);
+			b.RegisterInstance(monitor.Service);
 			b.RegisterInstance(StandIn<IWebApiAccessManager>.Create((m, _) => m.Name == nameof(IWebApiAccessManager.ValidateAccessToken)
 				? Task.FromResult(new ClaimsPrincipal(new ClaimsIdentity([new Claim(ClaimTypes.Name, "tester"), new Claim(ClaimTypes.Role, nameof(AccessTokenRole.Admin)), new Claim("UserId", "1")], "JWT")))
 				: null).Service);
@@ -133,7 +151,7 @@ public class ReporterWebFixture : IDisposable
 			: await Client.PostAsync(path, new StringContent(JsonSerializer.Serialize(body), Encoding.UTF8, "application/json"));
 		var text = await response.Content.ReadAsStringAsync();
 		Assert.True(expected == response.StatusCode, $"{response.StatusCode}: {text}");
-		return JsonDocument.Parse(text).RootElement;
+		return text.Length == 0 ? default : JsonDocument.Parse(text).RootElement;
 	}
 
 	/// <summary>The SQL Server procedure that lists the infrastructures the data holds.</summary>

@@ -13,5 +13,14 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.Vm
         BackupCopyImmediate = 4,
         NutanixAhvBackup = 5,
         CDPPolicy = 6,
+        /// <summary>
+        /// Members that 096's protected VM manager names and no file declares: their stored numbers are unknown,
+        /// so they take the next free numbers.
+        /// </summary>
+        Agent = 7,
+        VmBackupCopy = 8,
+        VmBackupTape = 9,
+        ReverseIncremental = 10,
+        VmBackupApplianceBackup = 11,
     }
 }
