@@ -158,7 +158,7 @@ namespace DataSets
         {
             // Builds the link property name from the parent type, e.g. a parent type named Host
             // gives "_LINK_Host_", which must exist as a VIPropType member or Enum.Parse throws.
-            var purposeType = LinkType(parentType);
+            var purposeType = (VIPropType)Enum.Parse(typeof(VIPropType), LinkName(parentType.ToString()));
             AddLinkProperty(parentKey, childKey, purposeType);
         }
 
@@ -275,33 +275,10 @@ namespace DataSets
         }
 
 
-        private static string LinkName(string keyName)
+        private string LinkName(string keyName)
         {
             return "_LINK_" + keyName + "_";
         }
-
-        /// <summary>
-        /// The link property of a parent type: "_LINK_" + name + "_" for the first of the type's
-        /// names (a kind can have several, e.g. HostSystem and Host) that VIPropType declares.
-        /// Throws ArgumentException, as Enum.Parse does, when none is declared.
-        /// </summary>
-        private static VIPropType LinkType(VIObjectType parentType)
-        {
-            if (LinkTypes.TryGetValue(parentType, out VIPropType known))
-            {
-                return known;
-            }
-            foreach (string name in Enum.GetNames(typeof(VIObjectType)))
-            {
-                if ((VIObjectType)Enum.Parse(typeof(VIObjectType), name) == parentType && Enum.TryParse(LinkName(name), out VIPropType linkType))
-                {
-                    return LinkTypes[parentType] = linkType;
-                }
-            }
-            return (VIPropType)Enum.Parse(typeof(VIPropType), LinkName(parentType.ToString()));
-        }
-
-        private static readonly System.Collections.Concurrent.ConcurrentDictionary<VIObjectType, VIPropType> LinkTypes = new System.Collections.Concurrent.ConcurrentDictionary<VIObjectType, VIPropType>();
 
 
 
@@ -460,7 +437,7 @@ namespace DataSets
             {
                 // A parent type with no matching link property makes Enum.Parse throw
                 // ArgumentException, which gives an empty list.
-                VIPropType linkType = LinkType(parentType);
+                VIPropType linkType = (VIPropType)Enum.Parse(typeof(VIPropType), LinkName(parentType.ToString()));
                 // The child key is not cleaned here, so it must already be in the form
                 // AddLinkProperty stored; case does not matter.
                 if (_links.TryGetValue(childKey, out var links))

@@ -188,6 +188,12 @@ namespace DataSets
 				#pragma warning restore
             }
 
+            // vSphere's managed object type of a datastore is "Datastore"; this enum names that kind Storage.
+            if (string.Equals(mobTyp, "Datastore", StringComparison.OrdinalIgnoreCase))
+            {
+                return VIObjectType.Storage;
+            }
+
             object theType = Enum.Parse(typeof(VIObjectType), mobTyp, true);
 
             // Enum.Parse on this enum type returns a boxed VIObjectType on success, so in practice
@@ -205,19 +211,11 @@ namespace DataSets
         }
 
         /// <summary>
-        /// Inverse of Mob2ViType for named members: returns the member name, the first declared one
-        /// where a kind has several (HostSystem, not its later names Host or VI_HOST). A value with
-        /// no named member comes back as its number in text form.
+        /// Inverse of Mob2ViType for named members: returns the member name. A value with no named
+        /// member comes back as its number in text form.
         /// </summary>
         public static string Vi2MobType(VIObjectType viTyp)
         {
-            foreach (System.Reflection.FieldInfo field in typeof(VIObjectType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
-            {
-                if ((VIObjectType)field.GetValue(null) == viTyp)
-                {
-                    return field.Name;
-                }
-            }
             return viTyp.ToString();
         }
 

@@ -83,7 +83,7 @@ namespace DBReporter
                         case VIPropType.Capacity:
                             switch (objectType)
                             {
-                                case VIObjectType.Datastore:
+                                case VIObjectType.Storage:
                                 case VIObjectType.DatastoreMountInfo:
                                 case VIObjectType.DatastoreSummary:
                                 case VIObjectType.VmDirectory:
@@ -105,14 +105,14 @@ namespace DBReporter
                         case VIPropType.Free_space:
                             switch (objectType)
                             {
-                                case VIObjectType.Datastore:
+                                case VIObjectType.Storage:
                                 case VIObjectType.DatastoreMountInfo:
                                 case VIObjectType.VmDirectory:
                                 case VIObjectType.VcbDatastore:
                                 case VIObjectType.VcbDatastoreObject:
                                     return ViSizeConverter.ConvertSize(op.IntValue.Value);
                                 default:
-                                    if (objectType == VIObjectType.Vm)
+                                    if (objectType == VIObjectType.VM)
                                     {
                                         return op.IntValue.ToString();
                                     }
@@ -122,7 +122,7 @@ namespace DBReporter
                                     }
                             }
                         case VIPropType.FS_block_size:
-                            if (objectType == VIObjectType.Datastore)
+                            if (objectType == VIObjectType.Storage)
                             {
                                 // Datastore gets a " MB" suffix, while V6DatastoreObject gets the
                                 // bare number.
@@ -141,7 +141,7 @@ namespace DBReporter
                         case VIPropType.Mg_capacity_mb:
                             return ViSizeConverter.ConvertSizeToMegabytesNumeric(op.IntValue.Value);
                         case VIPropType.Capacity_numeric:
-                            if (objectType == VIObjectType.Datastore)
+                            if (objectType == VIObjectType.Storage)
                             {
                                 return ViSizeConverter.ConvertSizeNumeric(op.IntValue.Value);
                             }
@@ -526,7 +526,7 @@ namespace DBReporter
                     }
                     continue;
                 }
-                for (VIObjectType objType = VIObjectType.Datastore; objType < VIObjectType.DKSDrive; objType++)
+                for (VIObjectType objType = VIObjectType.Storage; objType < VIObjectType.DKSDrive; objType++)
                 {
                     var dataTableRow = dsCreator.DataSet.DataTableObjectTypeSummary.NewDataTableObjectTypeSummaryRow();
                     dataTableRow.RootKey = pair.Key;

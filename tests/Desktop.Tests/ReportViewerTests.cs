@@ -241,6 +241,8 @@ namespace Desktop.Tests
             Assert.Equal("EvteTo Configuration", (string)page.Attribute("Name"));
             Assert.Contains(page.Elements("Shape"), s => (string)s.Attribute("Text") == "DC One");
             Assert.Contains(page.Elements("Shape"), s => (string)s.Attribute("Text") == "Cluster A");
+            // The master is picked by the object type's name: the single host is drawn as an ESX server.
+            Assert.Contains(page.Elements("Shape"), s => (string)s.Attribute("Text") == "esx2.lab" && (string)s.Attribute("Master") == "ESX");
             Assert.Contains(page.Elements("Connect"), c => (string)c.Attribute("Cell") == "End"
                 && page.Elements("Shape").Any(s => (string)s.Attribute("ID") == (string)c.Attribute("To") && (string)s.Attribute("Text") == "Cluster A"));
         }

@@ -242,7 +242,7 @@ public class PublicApiTests(ReporterWebFixture web) : IClassFixture<ReporterWebF
 	public async Task A_scheduled_offline_report_is_built_into_a_vmr_file()
 	{
 		ReporterDbContext.OverrideDefaultOptions(web.Options);
-		const byte datacenter = (byte)VIObjectType.Datacenter, host = (byte)VIObjectType.Host;
+		const byte datacenter = (byte)VIObjectType.Datacenter, host = (byte)VIObjectType.HostSystem;
 		await using (var db = web.Db())
 		{
 			db.Add(new CommonUser { Id = 2, Name = "scheduler", RoleType = AccessTokenRole.Administrator });

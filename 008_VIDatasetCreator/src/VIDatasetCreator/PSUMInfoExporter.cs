@@ -64,7 +64,7 @@ namespace VIDatasetCreator
                 {
                     string key = _context.ObjectKeyGenerator.GenerateBaselineKey(baseline.Id);
 
-                    _context.mDSProxy.AddObject(key, VIObjectType.VIOBJTYPE_BASELINE, baseline.Name);
+                    _context.mDSProxy.AddObject(key, VIObjectType.Baseline, baseline.Name);
                     _context.mDSProxy.AddProperty(key, VIPropType.VIPROPID_BASELINE_ID, baseline.Id.ToString());
                     // The baseline name is also stored under the VM name property.
                     _context.mDSProxy.AddProperty(key, VIPropType.VIPROPID_VM_NAME, baseline.Name);
@@ -107,7 +107,7 @@ namespace VIDatasetCreator
                         string hostKey = _context.ObjectKeyGenerator.GenerateHostSystemKey(status.HostMoRef);
                         string baselineKey = _context.ObjectKeyGenerator.GenerateBaselineKey(status.Baseline.Id);
 
-                        _context.mDSProxy.AddLinkProperty(baselineKey, hostKey, VIObjectType.VIOBJTYPE_BASELINE, VIObjectType.VIOBJTYPE_HOST_SYSTEM);
+                        _context.mDSProxy.AddLinkProperty(baselineKey, hostKey, VIObjectType.Baseline, VIObjectType.HostSystem);
                         // The status is written as the enum member name; a value that is not a
                         // defined member gives null.
                         _context.mDSProxy.AddPropertyEx(hostKey, baselineKey, VIPropType.VIPROPID_HOST_BASELINE_STATUS, Enum.GetName(typeof(ComplianceStatus), status.Status), false);

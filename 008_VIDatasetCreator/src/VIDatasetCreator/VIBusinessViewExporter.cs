@@ -73,7 +73,7 @@ namespace VIDatasetCreator
 				// same object, so the later methods can link to it just by generating the key
 				// again.
 				string joinableObjectKey = viContext.ObjectKeyGenerator.GenerateBusinessViewKey();
-				viContext.mDSProxy.AddObject(joinableObjectKey, DataSets.VIObjectType.VI_BusinessView, "Business View");
+				viContext.mDSProxy.AddObject(joinableObjectKey, DataSets.VIObjectType.BusinessView, "Business View");
 				// The first argument to GetYesNoNotSetStringByBool is always true in this class.
 				viContext.mDSProxy.AddProperty(joinableObjectKey, DataSets.VIPropType.DashboardGroupNumber, StringHelper.GetYesNoNotSetStringByBool(true, bvOptions.DashboardGroupNumber));
 				viContext.mDSProxy.AddProperty(joinableObjectKey, DataSets.VIPropType.DisableCustomAttributeUpdates, StringHelper.GetYesNoNotSetStringByBool(true, bvOptions.DisableCustomAttributeUpdates));
@@ -126,14 +126,14 @@ namespace VIDatasetCreator
 					}
 					BaseLog.WriteInfo("[BusinessView] Category {0}. Count of groups {1}", category.Name, (category.Childs != null) ? category.Childs.Length : 0);
 					joinableObjectKey = viContext.ObjectKeyGenerator.GenerateBusniessViewCategoryKey(category.Name);
-					viContext.mDSProxy.AddObject(joinableObjectKey, DataSets.VIObjectType.VI_Category, category.FriendlyName);
+					viContext.mDSProxy.AddObject(joinableObjectKey, DataSets.VIObjectType.BV_Category, category.FriendlyName);
 					viContext.mDSProxy.AddProperty(joinableObjectKey, DataSets.VIPropType.Name, category.FriendlyName);
 					viContext.mDSProxy.AddProperty(joinableObjectKey, DataSets.VIPropType.CategoryName, category.Name);
 					viContext.mDSProxy.AddProperty(joinableObjectKey, DataSets.VIPropType.CategoryObjectType, category.ObjectTypeName);
 					viContext.mDSProxy.AddProperty(joinableObjectKey, DataSets.VIPropType.DynamicGroupExpression, category.DynamicGroupExpression);
 					viContext.mDSProxy.AddProperty(joinableObjectKey, DataSets.VIPropType.DashboardNotSet, StringHelper.GetYesNoNotSetStringByBool(true, category.DashboardNotSet));
 					viContext.mDSProxy.AddProperty(joinableObjectKey, DataSets.VIPropType.IsDynamicGroup, StringHelper.GetYesNoNotSetStringByBool(true, category.IsDynamicGroup));
-					viContext.mDSProxy.AddLinkProperty(currentVcKey, joinableObjectKey, DataSets.VIObjectType.VI_BusinessView, DataSets.VIObjectType.VI_Category);
+					viContext.mDSProxy.AddLinkProperty(currentVcKey, joinableObjectKey, DataSets.VIObjectType.BusinessView, DataSets.VIObjectType.BV_Category);
 					TreeItem[] childs = category.Childs;
 					// Throws NullReferenceException when a category has no children. The category
 					// catch logs it after the category object and its link are already written.
@@ -145,11 +145,11 @@ namespace VIDatasetCreator
 							// another type fails this cast and only that child is skipped.
 							Group group = (Group)(object)treeItem;
 							joinableObjectKey2 = viContext.ObjectKeyGenerator.GenerateBusinessViewGroupKey(category.Name, group.Name);
-							viContext.mDSProxy.AddObject(joinableObjectKey2, DataSets.VIObjectType.VI_Group, group.FriendlyName);
+							viContext.mDSProxy.AddObject(joinableObjectKey2, DataSets.VIObjectType.BV_Group, group.FriendlyName);
 							viContext.mDSProxy.AddProperty(joinableObjectKey2, DataSets.VIPropType.Name, group.FriendlyName);
 							viContext.mDSProxy.AddProperty(joinableObjectKey2, DataSets.VIPropType.GroupName, group.Name);
 							viContext.mDSProxy.AddProperty(joinableObjectKey2, DataSets.VIPropType.Description, group.Description);
-							viContext.mDSProxy.AddLinkProperty(joinableObjectKey, joinableObjectKey2, DataSets.VIObjectType.VI_Category, DataSets.VIObjectType.VI_Group);
+							viContext.mDSProxy.AddLinkProperty(joinableObjectKey, joinableObjectKey2, DataSets.VIObjectType.BV_Category, DataSets.VIObjectType.BV_Group);
 							BaseLog.WriteInfo("[BusinessView] Category {0}. Group {1}. Count of objects {2}", category.Name, group.Name, (group.Childs != null) ? group.Childs.Length : 0);
 							if (group.Childs != null && group.Childs.Length >= 1)
 							{
@@ -171,7 +171,7 @@ namespace VIDatasetCreator
 										text = (viContext.ObjectKeyGenerator.GenerateMoRefKey(managedObjectReference));
 										// This only records a link by key. It does not check that
 										// an object with that key exists in the data set.
-										viContext.mDSProxy.AddLinkProperty(joinableObjectKey2, text, DataSets.VIObjectType.VI_Group, vIObjectType);
+										viContext.mDSProxy.AddLinkProperty(joinableObjectKey2, text, DataSets.VIObjectType.BV_Group, vIObjectType);
 									}
 									catch (Exception ex)
 									{
@@ -285,7 +285,7 @@ namespace VIDatasetCreator
 					// A null entry in rules throws here; the catch logs it without a name and goes
 					// on to the next rule.
 					joinableObjectKey = viContext.ObjectKeyGenerator.GenerateBusinessViewRuleKey(ruleInfo.ID);
-					viContext.mDSProxy.AddObject(joinableObjectKey, DataSets.VIObjectType.VI_BusinessViewRule, ruleInfo.Name);
+					viContext.mDSProxy.AddObject(joinableObjectKey, DataSets.VIObjectType.BV_Rule, ruleInfo.Name);
 					viContext.mDSProxy.AddProperty(joinableObjectKey, DataSets.VIPropType.RulePriority, ruleInfo.Priority.ToString());
 					viContext.mDSProxy.AddProperty(joinableObjectKey, DataSets.VIPropType.Name, ruleInfo.Name);
 					viContext.mDSProxy.AddProperty(joinableObjectKey, DataSets.VIPropType.Description, ruleInfo.Description);
@@ -301,10 +301,10 @@ namespace VIDatasetCreator
 					if (!string.IsNullOrEmpty(ruleInfo.Category) && !string.IsNullOrEmpty(ruleInfo.Group))
 					{
 						joinableObjectKey2 = viContext.ObjectKeyGenerator.GenerateBusinessViewGroupKey(ruleInfo.Category, ruleInfo.Group);
-						viContext.mDSProxy.AddLinkProperty(joinableObjectKey2, joinableObjectKey, DataSets.VIObjectType.VI_Group, DataSets.VIObjectType.VI_BusinessViewRule);
+						viContext.mDSProxy.AddLinkProperty(joinableObjectKey2, joinableObjectKey, DataSets.VIObjectType.BV_Group, DataSets.VIObjectType.BV_Rule);
 					}
 					text = viContext.ObjectKeyGenerator.GenerateBusinessViewKey();
-					viContext.mDSProxy.AddLinkProperty(text, joinableObjectKey, DataSets.VIObjectType.VI_BusinessView, DataSets.VIObjectType.VI_BusinessViewRule);
+					viContext.mDSProxy.AddLinkProperty(text, joinableObjectKey, DataSets.VIObjectType.BusinessView, DataSets.VIObjectType.BV_Rule);
 				}
 				catch (Exception ex)
 				{
@@ -343,14 +343,14 @@ namespace VIDatasetCreator
 					joinableObjectKey2 = viContext.ObjectKeyGenerator.GenerateBusinessViewServerInfoKey(serverInfo2.Name);
 					// The object gets an empty display name; the server name is stored only as a
 					// property. Servers with the same Name produce the same key.
-					viContext.mDSProxy.AddObject(joinableObjectKey2, DataSets.VIObjectType.VI_BusinessViewServerInfo, "");
+					viContext.mDSProxy.AddObject(joinableObjectKey2, DataSets.VIObjectType.BV_ServerInfo, "");
 					viContext.mDSProxy.AddProperty(joinableObjectKey2, DataSets.VIPropType.IsVC, StringHelper.GetYesNoNotSetStringByBool(true, serverInfo2.IsVC));
 					viContext.mDSProxy.AddProperty(joinableObjectKey2, DataSets.VIPropType.LastRunDate, serverInfo2.LastRunDate.ToString());
 					viContext.mDSProxy.AddProperty(joinableObjectKey2, DataSets.VIPropType.LastRunStatus, serverInfo2.LastRunStatus);
 					viContext.mDSProxy.AddProperty(joinableObjectKey2, DataSets.VIPropType.Name, serverInfo2.Name);
 					viContext.mDSProxy.AddProperty(joinableObjectKey2, DataSets.VIPropType.SchedulingInfo, serverInfo2.SchedulingInfo);
 					viContext.mDSProxy.AddProperty(joinableObjectKey2, DataSets.VIPropType.SchedulingType, serverInfo2.SchedulingType);
-					viContext.mDSProxy.AddLinkProperty(joinableObjectKey, joinableObjectKey2, DataSets.VIObjectType.VI_BusinessView, DataSets.VIObjectType.VI_BusinessViewServerInfo);
+					viContext.mDSProxy.AddLinkProperty(joinableObjectKey, joinableObjectKey2, DataSets.VIObjectType.BusinessView, DataSets.VIObjectType.BV_ServerInfo);
 				}
 				catch (Exception ex)
 				{
@@ -388,7 +388,7 @@ namespace VIDatasetCreator
 					// Dashboard entries are keyed by object type name, so two entries with the
 					// same type name share one key.
 					joinableObjectKey2 = viContext.ObjectKeyGenerator.GenerateBusinessViewDashboardInfoKey(dashboardInfo2.ObjectTypeNameField);
-					viContext.mDSProxy.AddObject(joinableObjectKey2, DataSets.VIObjectType.VI_BusinessViewDashboardInfo, dashboardInfo2.ObjectTypeNameField);
+					viContext.mDSProxy.AddObject(joinableObjectKey2, DataSets.VIObjectType.BV_DashboardInfo, dashboardInfo2.ObjectTypeNameField);
 					viContext.mDSProxy.AddProperty(joinableObjectKey2, DataSets.VIPropType.DashboardVisible, StringHelper.GetYesNoNotSetStringByBool(true, dashboardInfo2.Visible));
 					List<DashboardInfoData> dataField = dashboardInfo2.DataField;
 					// A null DataField throws here after the object and its visibility are already
@@ -401,7 +401,7 @@ namespace VIDatasetCreator
 						viContext.mDSProxy.AddPropertyEx(joinableObjectKey2, dashboardInfoData.CategoryName, DataSets.VIPropType.DashboardCountPendingApproval, dashboardInfoData.CountPendingApprovalField.ToString());
 						viContext.mDSProxy.AddPropertyEx(joinableObjectKey2, dashboardInfoData.CategoryName, DataSets.VIPropType.DashboardCountUncategorized, dashboardInfoData.CountUncategorizedField.ToString());
 					}
-					viContext.mDSProxy.AddLinkProperty(joinableObjectKey, joinableObjectKey2, DataSets.VIObjectType.VI_BusinessView, DataSets.VIObjectType.VI_BusinessViewDashboardInfo);
+					viContext.mDSProxy.AddLinkProperty(joinableObjectKey, joinableObjectKey2, DataSets.VIObjectType.BusinessView, DataSets.VIObjectType.BV_DashboardInfo);
 				}
 				catch (Exception ex)
 				{

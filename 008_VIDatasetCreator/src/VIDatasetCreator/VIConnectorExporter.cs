@@ -181,7 +181,7 @@ namespace VIDatasetCreator
                         string dependKey = _context.ObjectKeyGenerator.GenerateMoRefKey(child.obj);
                         // Link types are fixed as active-set to host, whatever type objMoRef
                         // actually has. Only host-system children are linked.
-                        _context.mDSProxy.AddLinkProperty(objKey, dependKey, DataSets.VIObjectType.VIHostActive, DataSets.VIObjectType.VIHost);
+                        _context.mDSProxy.AddLinkProperty(objKey, dependKey, DataSets.VIObjectType.VIHostActive, DataSets.VIObjectType.HostSystem);
                     }
                 }
                 catch (Exception ex)
@@ -269,7 +269,7 @@ namespace VIDatasetCreator
                 _context.mDSProxy.AddObject(objKey, objType, objName);
 
                 /// Set $.VIEntityFolder.Type value for hidden, datastore folders and hosts and clusters folders.
-                if (objType == DataSets.VIObjectType.VIHostFolder || objType == DataSets.VIObjectType.VIVirtualMachineFolder || objType == DataSets.VIObjectType.VIDatastoreFolder || objType == DataSets.VIObjectType.VINetworkFolder)
+                if (objType == DataSets.VIObjectType.HostFolder || objType == DataSets.VIObjectType.VirtualMachineFolder || objType == DataSets.VIObjectType.DatastoreFolder || objType == DataSets.VIObjectType.NetworkFolder)
                 {
                     // Host, VM, datastore and network folders get "System" when they are a root
                     // system folder and "User" otherwise. An entity folder is always "User".

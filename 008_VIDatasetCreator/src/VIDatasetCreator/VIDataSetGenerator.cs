@@ -230,7 +230,7 @@ namespace VIDatasetCreator
             InitContext(theData, theDataSet);
             InitDataSetOptions(IsEmulationMode, RepConfig.includeCallouts, rootFolderMoRef, rootObjectMoRef, theDataSet, RepConfig.reportCaption);
 
-            VIObjectType rootObjectType = _info.IsVirtualCenter ? VIObjectType.virtualCenter : VIObjectType.host;
+            VIObjectType rootObjectType = _info.IsVirtualCenter ? VIObjectType.VC : VIObjectType.HostSystem;
             // The root server object is added only when the whole inventory was selected. In that
             // case it is linked to every child of the root folder.
             AddRootFolder(rootObjectType, rootFolderMoRef, rootObjectMoRef);
@@ -302,7 +302,7 @@ namespace VIDatasetCreator
                     foreach (var networkObjectKey in networkObjectKeys)
                     {
                         foreach (var permissionObjectKey in networkPermission.PermissionObjectKeys) {
-                            _context.mDSProxy.AddLinkProperty(networkObjectKey, permissionObjectKey, VIObjectType.network, VIObjectType.permission);
+                            _context.mDSProxy.AddLinkProperty(networkObjectKey, permissionObjectKey, VIObjectType.Network, VIObjectType.Permission);
                         }
                     }
             }
@@ -447,7 +447,7 @@ namespace VIDatasetCreator
 
                     string dsClusterKey = _context.ObjectKeyGenerator.GenerateDatastoreClusterKey(objI.obj);
 
-                    _context.mDSProxy.AddObject(dsClusterKey, VIObjectType.DatastoreCluster, string.Empty);
+                    _context.mDSProxy.AddObject(dsClusterKey, VIObjectType.StoragePod, string.Empty);
                     _context.mDSProxy.AddProperty(dsClusterKey, VIPropType.displayName, _context.GetObjectName(objI.obj));
                     
                     //=== Parent object ===
@@ -458,7 +458,7 @@ namespace VIDatasetCreator
                         _context.mDSProxy.AddProperty(dsClusterKey, VIPropType.parent, parentFolderName, false);
                         if (parentFolderMoRef != null && VITypeHelper.IsFolder(parentFolderMoRef))
                         {
-                            _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateFolderKey(parentFolderMoRef), dsClusterKey, VIObjectType.folder, VIObjectType.DatastoreCluster);
+                            _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateFolderKey(parentFolderMoRef), dsClusterKey, VIObjectType.Folder, VIObjectType.StoragePod);
                         }
                     }
 
@@ -516,7 +516,7 @@ namespace VIDatasetCreator
                     var parentDatacenterMoRef = _context.GetParentDatacenter(objI.obj);
                     if (parentDatacenterMoRef != null)
                     {
-                        _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateMoRefKey(parentDatacenterMoRef), dsClusterKey, VIObjectType.datacenter, VIObjectType.DatastoreCluster);
+                        _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateMoRefKey(parentDatacenterMoRef), dsClusterKey, VIObjectType.Datacenter, VIObjectType.StoragePod);
                     }
                 }
             }

@@ -86,8 +86,8 @@ namespace VIDatasetCreator
             try
             {
                 string key = _context.ObjectKeyGenerator.GenerateHostNasVolumeKey(hostNasVolume, info, datastore);
-                _context.mDSProxy.AddObject(key, VIObjectType.HOST_NAS_VOLUME, "HostNasVolume");
-                _context.mDSProxy.AddLinkProperty(parentKey, key, VIObjectType.DATASTORE_INFO, VIObjectType.HOST_NAS_VOLUME);
+                _context.mDSProxy.AddObject(key, VIObjectType.HostNasVolume, "HostNasVolume");
+                _context.mDSProxy.AddLinkProperty(parentKey, key, VIObjectType.DatastoreInfo, VIObjectType.HostNasVolume);
                 _context.mDSProxy.AddProperty(key, VIPropType.OBJECTSTORAGENOMINALCAPACITY, hostNasVolume.capacity.ToString(), false);
                 _context.mDSProxy.AddProperty(key, VIPropType.OBJECTNAME, hostNasVolume.name, false);
                 _context.mDSProxy.AddProperty(key, VIPropType.HOST_NAME, hostNasVolume.remoteHost, false);
@@ -120,8 +120,8 @@ namespace VIDatasetCreator
             try
             {
                 string key = _context.ObjectKeyGenerator.GenerateHostVmfsVolumeKey(hostVmfsVolume, info, datastore);
-                _context.mDSProxy.AddObject(key, VIObjectType.HOST_VMFS_VOLUME, "HostVmfsVolume");
-                _context.mDSProxy.AddLinkProperty(parentKey, key, VIObjectType.DATASTORE_INFO, VIObjectType.HOST_VMFS_VOLUME);
+                _context.mDSProxy.AddObject(key, VIObjectType.HostVmfsVolume, "HostVmfsVolume");
+                _context.mDSProxy.AddLinkProperty(parentKey, key, VIObjectType.DatastoreInfo, VIObjectType.HostVmfsVolume);
                 // The block size is stored in bytes. For example, blockSizeMb = 1 gives 1048576,
                 // and 8 gives 8388608.
                 _context.mDSProxy.AddProperty(key, VIPropType.OBJECTSTORAGEBLOCKSIZE, ((long)(hostVmfsVolume.blockSizeMb * 1024 * 1024)).ToString(), false);
@@ -151,8 +151,8 @@ namespace VIDatasetCreator
                         try
                         {
                             string scsiDiskPartitionKey = _context.ObjectKeyGenerator.GenerateHostScsiDiskPartitionKey(scsiDiskPartition, info, datastore);
-                            _context.mDSProxy.AddObject(scsiDiskPartitionKey, VIObjectType.SCSI_PARTITION, "HostScsiDiskPartition");
-                            _context.mDSProxy.AddLinkProperty(key, scsiDiskPartitionKey, VIObjectType.HOST_VMFS_VOLUME, VIObjectType.SCSI_PARTITION);
+                            _context.mDSProxy.AddObject(scsiDiskPartitionKey, VIObjectType.HostScsiDiskPartition, "HostScsiDiskPartition");
+                            _context.mDSProxy.AddLinkProperty(key, scsiDiskPartitionKey, VIObjectType.HostVmfsVolume, VIObjectType.HostScsiDiskPartition);
                             _context.mDSProxy.AddProperty(scsiDiskPartitionKey, VIPropType.LUN_NAME, scsiDiskPartition.diskName, false);
                             _context.mDSProxy.AddProperty(scsiDiskPartitionKey, VIPropType.HOST_SCSI_DISK_PARTITION_PARTITION, scsiDiskPartition.partition.ToString(), false);
                         }
@@ -187,8 +187,8 @@ namespace VIDatasetCreator
             try
             {
                 string key = _context.ObjectKeyGenerator.GenerateDatastoreInfoKey(datastoreInfo, datastore);
-                _context.mDSProxy.AddObject(key, VIObjectType.DATASTORE_INFO, "DatastoreInfo");
-                _context.mDSProxy.AddLinkProperty(parentKey, key, parentType, VIObjectType.DATASTORE_INFO);
+                _context.mDSProxy.AddObject(key, VIObjectType.DatastoreInfo, "DatastoreInfo");
+                _context.mDSProxy.AddLinkProperty(parentKey, key, parentType, VIObjectType.DatastoreInfo);
                 _context.mDSProxy.AddProperty(key, VIPropType.OBJECTSTORAGEFREESPACE, datastoreInfo.freeSpace.ToString(), false);
                 _context.mDSProxy.AddProperty(key, VIPropType.DATASTORE_INFO_MAX_FILE_SIZE, datastoreInfo.maxFileSize.ToString(), false);
                 _context.mDSProxy.AddProperty(key, VIPropType.OBJECTNAME, datastoreInfo.name, false);
@@ -228,8 +228,8 @@ namespace VIDatasetCreator
             try
             {
                 string key = _context.ObjectKeyGenerator.GenerateDatastoreSummaryKey(datastoreSummary, datastore);
-                _context.mDSProxy.AddObject(key, VIObjectType.DATASTORE_SUMMARY, "DatastoreSummary");
-                _context.mDSProxy.AddLinkProperty(parentKey, key, parentType, VIObjectType.DATASTORE_SUMMARY);
+                _context.mDSProxy.AddObject(key, VIObjectType.DatastoreSummary, "DatastoreSummary");
+                _context.mDSProxy.AddLinkProperty(parentKey, key, parentType, VIObjectType.DatastoreSummary);
                 _context.mDSProxy.AddProperty(key, VIPropType.DATASTORE_SUMMARY_ACCESSIBLE, datastoreSummary.accessible.ToString(), false);
                 _context.mDSProxy.AddProperty(key, VIPropType.DATASTORE_SUMMARY_CAPACITY, datastoreSummary.capacity.ToString(), false);
                 _context.mDSProxy.AddProperty(key, VIPropType.DATASTORE_SUMMARY_FREE_SPACE, datastoreSummary.freeSpace.ToString(), false);
@@ -427,7 +427,7 @@ namespace VIDatasetCreator
                     if (!_context.ObjectTypeConverter.IsRootSystemFolder(parent))
                     {
                         VIObjectType parentType = _context.ObjectTypeConverter.ConvertFromMobTypeToVIObjectType(parent);
-                        if (parentType == VIObjectType.FOLDER)
+                        if (parentType == VIObjectType.Folder)
                         {
                             string parentKey = _context.ObjectKeyGenerator.GenerateMoRefKey(parent);
                             _context.mDSProxy.AddLinkProperty(parentKey, resKey, parentType, _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(storeType));
@@ -484,7 +484,7 @@ namespace VIDatasetCreator
                                     _context.mDSProxy.AddLinkProperty(
                                         resKey, vmKey,
                                         _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(storeType),
-                                        VIObjectType.VIRTUAL_MACHINE);
+                                        VIObjectType.VirtualMachine);
 
                                     if (lun_names != null)
                                     {
@@ -498,7 +498,7 @@ namespace VIDatasetCreator
                                                 foreach (string lunRef in lunRefs)
                                                 {
                                                     _context.mDSProxy.AddLinkProperty(
-                                                        lunRef, vmKey, VIObjectType.LUN, VIObjectType.VIRTUAL_MACHINE);
+                                                        lunRef, vmKey, VIObjectType.LUN, VIObjectType.VirtualMachine);
                                                 }
                                             }
                                         }
@@ -549,7 +549,7 @@ namespace VIDatasetCreator
                         // datacenter.
                         if (_info.IsESX) // export link directly for ESX server
                         {
-                            _context.mDSProxy.AddLinkProperty(_info.ObjectKey, _context.ObjectKeyGenerator.GenerateMoRefKey(oc.obj), VIObjectType.ARG_SYSVOLUME, VIObjectType.DATACENTER); // [ESXI] -> [Datacenter] Link
+                            _context.mDSProxy.AddLinkProperty(_info.ObjectKey, _context.ObjectKeyGenerator.GenerateMoRefKey(oc.obj), VIObjectType.ARG_SYSVOLUME, VIObjectType.Datacenter); // [ESXI] -> [Datacenter] Link
                         }
 
                         ManagedObjectReference[] sterr = ObjectContentParser.GetMORArraybyDynamicProperty(_context.GetObjectProperties(oc.obj, "datastore"));
@@ -566,14 +566,14 @@ namespace VIDatasetCreator
                             {
                                 // A storage pod parent gets a pod-to-datastore link. The
                                 // datacenter link below is added in every case.
-                                if (parent.type == VIObjectType.STORAGE_POD.ToString())
+                                if (parent.type == VIObjectType.StoragePod.ToString())
                                 {
                                     string dcKey = _context.ObjectKeyGenerator.GenerateMoRefKey(parent);
-                                    _context.mDSProxy.AddLinkProperty(dcKey, storKey, VIObjectType.STORAGE_POD, VIObjectType.DATASTORE);
+                                    _context.mDSProxy.AddLinkProperty(dcKey, storKey, VIObjectType.StoragePod, VIObjectType.Storage);
                                 }
                             }
                             string objKey = _context.ObjectKeyGenerator.GenerateMoRefKey(oc.obj);
-                            _context.mDSProxy.AddLinkProperty(objKey, storKey, VIObjectType.DATACENTER, VIObjectType.DATASTORE);
+                            _context.mDSProxy.AddLinkProperty(objKey, storKey, VIObjectType.Datacenter, VIObjectType.Storage);
                         }
                     }
                 }

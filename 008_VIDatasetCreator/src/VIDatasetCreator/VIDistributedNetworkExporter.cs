@@ -66,7 +66,7 @@ namespace VIDatasetCreator
                             _context.ObjectKeyGenerator.GenerateMoRefKey(networkFolderMor),
                             dvswitchKey,
                             networkFolderType,
-                            DataSets.VIObjectType.VI_DISTRIBUTED_VIRTUAL_SWITCH);
+                            DataSets.VIObjectType.DistributedVirtualSwitch);
 
                         try
                         {
@@ -88,8 +88,8 @@ namespace VIDatasetCreator
                                 _context.mDSProxy.AddLinkProperty(
                                     dvswitchKey,
                                     dvpgKey,
-                                    DataSets.VIObjectType.VI_DISTRIBUTED_VIRTUAL_SWITCH,
-                                    DataSets.VIObjectType.VI_DISTRIBUTED_VIRTUAL_PORTGROUP);
+                                    DataSets.VIObjectType.DistributedVirtualSwitch,
+                                    DataSets.VIObjectType.DistributedVirtualPortgroup);
 
                                 // connect with hosts
                                 ConnectToHost(dvPortGroup, dvpgKey, portgroupType);
@@ -140,14 +140,14 @@ namespace VIDatasetCreator
                                     portGroupKey,
                                     dvportKey,
                                     portgroupType,
-                                    DataSets.VIObjectType.VI_DISTRIBUTED_VIRTUAL_PORT);
+                                    DataSets.VIObjectType.DistributedVirtualPort);
 
                                 // Each active port is also linked to the host it is proxied on.
                                 _context.mDSProxy.AddLinkProperty(
                                     dvportKey,
                                     _context.ObjectKeyGenerator.GenerateHostSystemKey(dvport.proxyHost),
-                                    DataSets.VIObjectType.VI_DISTRIBUTED_VIRTUAL_PORT,
-                                    DataSets.VIObjectType.VI_HOST);
+                                    DataSets.VIObjectType.DistributedVirtualPort,
+                                    DataSets.VIObjectType.HostSystem);
                             }
                             catch (Exception e)
                             {
@@ -196,7 +196,7 @@ namespace VIDatasetCreator
                     _context.mDSProxy.AddLinkProperty(
                         key,
                         dvPortGroupKey,
-                        DataSets.VIObjectType.VI_HOST,
+                        DataSets.VIObjectType.HostSystem,
                         portgroupType);
                 }
                 catch (Exception e)
@@ -217,7 +217,7 @@ namespace VIDatasetCreator
             string dvsKey = _context.ObjectKeyGenerator.GenerateDistributedVirtualSwitchKey(dvsMor);
             List<Vim.ManagedObjectReference> dvportGroups = new List<Vim.ManagedObjectReference>();
 
-            _context.mDSProxy.AddObject(dvsKey, DataSets.VIObjectType.VI_DISTRIBUTED_VIRTUAL_SWITCH, string.Empty);
+            _context.mDSProxy.AddObject(dvsKey, DataSets.VIObjectType.DistributedVirtualSwitch, string.Empty);
             foreach (Vim.DynamicProperty dynProp in _context.GetAllObjectProperties(dvsMor))
             {
                 if (dynProp == null || string.IsNullOrEmpty(dynProp.name))
@@ -504,7 +504,7 @@ namespace VIDatasetCreator
         /// </summary>
         private DataSets.VIObjectType GetPortgroupType(Vim.ManagedObjectReference dvpgMor)
         {
-            DataSets.VIObjectType ret = DataSets.VIObjectType.VI_DISTRIBUTED_VIRTUAL_PORTGROUP;
+            DataSets.VIObjectType ret = DataSets.VIObjectType.DistributedVirtualPortgroup;
             try
             {
                 Vim.DynamicProperty[] dynProps = _context.GetObjectProperties(dvpgMor, "config");
@@ -540,14 +540,14 @@ namespace VIDatasetCreator
                 {
                     if (string.Compare(uplink.Value, dvpgMor.Value, true) == 0)
                     {
-                        ret = DataSets.VIObjectType.VI_DISTRIBUTED_VIRTUAL_UPLINK_PORTGROUP;
+                        ret = DataSets.VIObjectType.UplinkPortgroup;
                         break;
                     }
                 }
             }
             catch (Exception e)
             {
-                ret = DataSets.VIObjectType.VI_DISTRIBUTED_VIRTUAL_PORTGROUP;
+                ret = DataSets.VIObjectType.DistributedVirtualPortgroup;
                 Utilities.BaseLog.WriteError(e);
                 if (e is Microsoft.Data.SqlClient.SqlException || e is System.Threading.ThreadAbortException || e is OperationCanceledException) throw;
             }
@@ -677,7 +677,7 @@ namespace VIDatasetCreator
                 string dvPortkey = _context.ObjectKeyGenerator.GenerateDistributedVirtualPortKey(dvport);
                 dvportKey = dvPortkey;
 
-                _context.mDSProxy.AddObject(dvPortkey, DataSets.VIObjectType.VI_DISTRIBUTED_VIRTUAL_PORT, dvport.key);
+                _context.mDSProxy.AddObject(dvPortkey, DataSets.VIObjectType.DistributedVirtualPort, dvport.key);
 
                 AddNotSetStringProperty(dvPortkey, DataSets.VIPropType.VI_DISTRIBUTED_VIRTUAL_PORT_CONFLICT, dvport.conflict);
                 AddNotSetStringProperty(dvPortkey, DataSets.VIPropType.VI_DISTRIBUTED_VIRTUAL_PORT_CONFLICTPORTKEY, dvport.conflictPortKey);
@@ -833,8 +833,8 @@ namespace VIDatasetCreator
                                 _context.mDSProxy.AddLinkProperty(
                                     _context.ObjectKeyGenerator.KeyGenerator.GenerateDefaultKey(hostToDvswitchCouple.Key + "." + nicName),
                                     dvsKey,
-                                    DataSets.VIObjectType.VI_NIC,
-                                    DataSets.VIObjectType.VI_DISTRIBUTED_VIRTUAL_SWITCH);
+                                    DataSets.VIObjectType.PhysicalNic,
+                                    DataSets.VIObjectType.DistributedVirtualSwitch);
                             }
                         }
                     }

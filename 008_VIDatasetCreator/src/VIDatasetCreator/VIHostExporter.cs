@@ -93,7 +93,7 @@ namespace VIDatasetCreator
                     }
                 }
 
-                _context.mDSProxy.AddObject(hostKey, VIObjectType.Host, name);
+                _context.mDSProxy.AddObject(hostKey, VIObjectType.HostSystem, name);
 
                 _context.mDSProxy.AddProperty(hostKey, VIPropType.Name, name, false);
                 _context.mDSProxy.AddProperty(hostKey, VIPropType.ObjectType, _context.GetObjectType(host.obj), false);
@@ -111,7 +111,7 @@ namespace VIDatasetCreator
                     // Two links are written from the parent. The first is a typed parent-to-host
                     // link. The second, CanReportObject, marks the parent as able to report on
                     // this host.
-                    _context.mDSProxy.AddLinkProperty(parentKey, hostKey, _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(hostValidParent.type), VIObjectType.Host);
+                    _context.mDSProxy.AddLinkProperty(parentKey, hostKey, _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(hostValidParent.type), VIObjectType.HostSystem);
 
                     _context.mDSProxy.AddLinkProperty(parentKey, hostKey, VIPropType.CanReportObject);
 
@@ -763,7 +763,7 @@ namespace VIDatasetCreator
 
                         if (!VITypeHelper.IsClusterComputeResource(parent))
                         {
-                            _context.mDSProxy.AddLinkProperty(hostKey, rpKey, VIObjectType.Host, VIObjectType.ResourcePool);
+                            _context.mDSProxy.AddLinkProperty(hostKey, rpKey, VIObjectType.HostSystem, VIObjectType.ResourcePool);
                         }
 
                         // When a pool's owner is missing or is a compute resource, the host itself
@@ -895,11 +895,11 @@ namespace VIDatasetCreator
                 // reached from two hosts therefore yields two distinct objects.
                 string keyPrefix = _context.ObjectKeyGenerator.GenerateMultipathInfoKey(hostMoRef);
 
-                _context.mDSProxy.AddObject(keyPrefix, VIObjectType.MultipathInfo, "MultiPathInfo");
+                _context.mDSProxy.AddObject(keyPrefix, VIObjectType.MultiPathInfo, "MultiPathInfo");
 
                 string parentKey = _context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef);
 
-                _context.mDSProxy.AddLinkProperty(parentKey, keyPrefix, VIObjectType.Host, VIObjectType.MultipathInfo);
+                _context.mDSProxy.AddLinkProperty(parentKey, keyPrefix, VIObjectType.HostSystem, VIObjectType.MultiPathInfo);
 
                 int logicalUnitCounter = 0;
 
@@ -917,7 +917,7 @@ namespace VIDatasetCreator
 
                         _context.mDSProxy.AddObject(luKeyPrefix, VIObjectType.HostMultipathInfoLogicalUnit, "HostMultipathInfoLogicalUnit");
 
-                        _context.mDSProxy.AddLinkProperty(keyPrefix, luKeyPrefix, VIObjectType.MultipathInfo, VIObjectType.HostMultipathInfoLogicalUnit);
+                        _context.mDSProxy.AddLinkProperty(keyPrefix, luKeyPrefix, VIObjectType.MultiPathInfo, VIObjectType.HostMultipathInfoLogicalUnit);
 
                         _context.mDSProxy.AddProperty(luKeyPrefix, VIPropType.Id, unit.id, false);
                         _context.mDSProxy.AddProperty(luKeyPrefix, VIPropType.Key, unit.key, false);
@@ -1023,7 +1023,7 @@ namespace VIDatasetCreator
 
                     _context.mDSProxy.AddObject(keyPrefix, VIObjectType.SCSITopology, "SCSI Topology");
 
-                    _context.mDSProxy.AddLinkProperty(parentKey, keyPrefix, VIObjectType.Host, VIObjectType.SCSITopology);
+                    _context.mDSProxy.AddLinkProperty(parentKey, keyPrefix, VIObjectType.HostSystem, VIObjectType.SCSITopology);
 
                     int adapterCounter = 0;
 
@@ -1145,7 +1145,7 @@ namespace VIDatasetCreator
 
                 string hostKey = _context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef);
 
-                ExportHostPlugStoreTopology(storageDeviceInfo, hostMoRef.Value, hostKey, VIObjectType.Host, hostMoRef);
+                ExportHostPlugStoreTopology(storageDeviceInfo, hostMoRef.Value, hostKey, VIObjectType.HostSystem, hostMoRef);
             }
             catch (Exception ex)
             {
@@ -1592,7 +1592,7 @@ namespace VIDatasetCreator
 
             string parentKey = _context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef);
 
-            _context.mDSProxy.AddLinkProperty(parentKey, keyPrefix, VIObjectType.Host, VIObjectType.FileSystemVolumeInfo);
+            _context.mDSProxy.AddLinkProperty(parentKey, keyPrefix, VIObjectType.HostSystem, VIObjectType.FileSystemVolumeInfo);
 
             if (fileSystemVolumeInfo.volumeTypeList != null)
             {
@@ -1778,7 +1778,7 @@ namespace VIDatasetCreator
 
                 _context.mDSProxy.AddObject(authCapabilitiesObjKey, VIObjectType.HostInternetScsiHbaAuthenticationCapabilities, "HostInternetScsiHbaAuthenticationCapabilities");
 
-                _context.mDSProxy.AddLinkProperty(parentKey, authCapabilitiesObjKey, VIObjectType.Iscsi, VIObjectType.HostInternetScsiHbaAuthenticationCapabilities);
+                _context.mDSProxy.AddLinkProperty(parentKey, authCapabilitiesObjKey, VIObjectType.HostInternetScsiHba, VIObjectType.HostInternetScsiHbaAuthenticationCapabilities);
 
                 _context.mDSProxy.AddProperty(authCapabilitiesObjKey, VIPropType.ChapAuthSettable, internetScsi.authenticationCapabilities.chapAuthSettable.ToString(), false);
                 _context.mDSProxy.AddProperty(authCapabilitiesObjKey, VIPropType.Krb5AuthSettable, internetScsi.authenticationCapabilities.krb5AuthSettable.ToString(), false);
@@ -1789,7 +1789,7 @@ namespace VIDatasetCreator
 
                 _context.mDSProxy.AddObject(authPropertiesObjKey, VIObjectType.HostInternetScsiHbaAuthenticationProperties, "HostInternetScsiHbaAuthenticationProperties");
 
-                _context.mDSProxy.AddLinkProperty(parentKey, authPropertiesObjKey, VIObjectType.Iscsi, VIObjectType.HostInternetScsiHbaAuthenticationProperties);
+                _context.mDSProxy.AddLinkProperty(parentKey, authPropertiesObjKey, VIObjectType.HostInternetScsiHba, VIObjectType.HostInternetScsiHbaAuthenticationProperties);
 
                 _context.mDSProxy.AddProperty(authPropertiesObjKey, VIPropType.ChapEnabled, internetScsi.authenticationProperties.chapAuthEnabled.ToString(), false);
                 _context.mDSProxy.AddProperty(authPropertiesObjKey, VIPropType.ChapName, internetScsi.authenticationProperties.chapName, false);
@@ -1799,7 +1799,7 @@ namespace VIDatasetCreator
 
                 _context.mDSProxy.AddObject(discCapObjKey, VIObjectType.HostInternetScsiHbaDiscoveryCapabilities, "HostInternetScsiHbaDiscoveryCapabilities");
 
-                _context.mDSProxy.AddLinkProperty(parentKey, discCapObjKey, VIObjectType.Iscsi, VIObjectType.HostInternetScsiHbaDiscoveryCapabilities);
+                _context.mDSProxy.AddLinkProperty(parentKey, discCapObjKey, VIObjectType.HostInternetScsiHba, VIObjectType.HostInternetScsiHbaDiscoveryCapabilities);
 
                 _context.mDSProxy.AddProperty(discCapObjKey, VIPropType.ISnsDiscoverySettable, internetScsi.discoveryCapabilities.iSnsDiscoverySettable.ToString(), false);
                 _context.mDSProxy.AddProperty(discCapObjKey, VIPropType.SendTargetsDiscoverySettable, internetScsi.discoveryCapabilities.sendTargetsDiscoverySettable.ToString(), false);
@@ -1810,7 +1810,7 @@ namespace VIDatasetCreator
 
                 _context.mDSProxy.AddObject(discPropKey, VIObjectType.HostInternetScsiHbaDiscoveryProperties, "HostInternetScsiHbaDiscoveryProperties");
 
-                _context.mDSProxy.AddLinkProperty(parentKey, discPropKey, VIObjectType.Iscsi, VIObjectType.HostInternetScsiHbaDiscoveryProperties);
+                _context.mDSProxy.AddLinkProperty(parentKey, discPropKey, VIObjectType.HostInternetScsiHba, VIObjectType.HostInternetScsiHbaDiscoveryProperties);
 
                 _context.mDSProxy.AddProperty(discPropKey, VIPropType.ISnsDiscoveryEnabled, internetScsi.discoveryProperties.iSnsDiscoveryEnabled.ToString(), false);
                 _context.mDSProxy.AddProperty(discPropKey, VIPropType.ISnsDiscoveryMethod, internetScsi.discoveryProperties.iSnsDiscoveryMethod, false);
@@ -1825,7 +1825,7 @@ namespace VIDatasetCreator
 
                 _context.mDSProxy.AddObject(ipCapObjKey, VIObjectType.HostInternetScsiHbaIPCapabilities, "HostInternetScsiHbaIPCapabilities");
 
-                _context.mDSProxy.AddLinkProperty(parentKey, ipCapObjKey, VIObjectType.Iscsi, VIObjectType.HostInternetScsiHbaIPCapabilities);
+                _context.mDSProxy.AddLinkProperty(parentKey, ipCapObjKey, VIObjectType.HostInternetScsiHba, VIObjectType.HostInternetScsiHbaIPCapabilities);
 
                 _context.mDSProxy.AddProperty(ipCapObjKey, VIPropType.AddressSettable, internetScsi.ipCapabilities.addressSettable.ToString(), false);
                 _context.mDSProxy.AddProperty(ipCapObjKey, VIPropType.AlternateDnsServerAddressSettable, internetScsi.ipCapabilities.alternateDnsServerAddressSettable.ToString(), false);
@@ -1838,7 +1838,7 @@ namespace VIDatasetCreator
 
                 _context.mDSProxy.AddObject(ipPropKey, VIObjectType.HostInternetScsiHbaIPProperties, "HostInternetScsiHbaIPProperties");
 
-                _context.mDSProxy.AddLinkProperty(parentKey, ipPropKey, VIObjectType.Iscsi, VIObjectType.HostInternetScsiHbaIPProperties);
+                _context.mDSProxy.AddLinkProperty(parentKey, ipPropKey, VIObjectType.HostInternetScsiHba, VIObjectType.HostInternetScsiHbaIPProperties);
 
                 _context.mDSProxy.AddProperty(ipPropKey, VIPropType.HintAddress, internetScsi.ipProperties.address, false);
                 _context.mDSProxy.AddProperty(ipPropKey, VIPropType.AlternateDnsServerAddress, internetScsi.ipProperties.alternateDnsServerAddress, false);
@@ -1927,9 +1927,9 @@ namespace VIDatasetCreator
                                     string type = storageDeviceInfo.hostBusAdapter[i].GetType().ToString().Replace("Evteto.Calderex.Vim.", "");
 
                                     _context.mDSProxy.AddLinkProperty(_info.UID(hostMoRef.Value, storageDeviceInfo.hostBusAdapter[i].key), _info.UID(hostMoRef.Value, storageDeviceInfo.scsiLun[j].key), _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(type), VIObjectType.LunVolume);
-                                    _context.mDSProxy.AddLinkProperty(parentKey, _info.UID(hostMoRef.Value, storageDeviceInfo.scsiLun[j].key), VIObjectType.Host, VIObjectType.LunVolume);
+                                    _context.mDSProxy.AddLinkProperty(parentKey, _info.UID(hostMoRef.Value, storageDeviceInfo.scsiLun[j].key), VIObjectType.HostSystem, VIObjectType.LunVolume);
                                     // The LUN and the host are linked in both directions.
-                                    _context.mDSProxy.AddLinkProperty(_info.UID(hostMoRef.Value, storageDeviceInfo.scsiLun[j].key), parentKey, VIObjectType.LunVolume, VIObjectType.Host);
+                                    _context.mDSProxy.AddLinkProperty(_info.UID(hostMoRef.Value, storageDeviceInfo.scsiLun[j].key), parentKey, VIObjectType.LunVolume, VIObjectType.HostSystem);
                                 }
                                 // Reset to the default before the next pair, so one pair's result
                                 // never leaks into the next.
@@ -1962,7 +1962,7 @@ namespace VIDatasetCreator
 
                             _context.mLuns[scsiLun.canonicalName].Add(scsiLunKey);
 
-                            _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef), scsiLunKey, VIObjectType.Host, VIObjectType.LunVolume);
+                            _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef), scsiLunKey, VIObjectType.HostSystem, VIObjectType.LunVolume);
 
                             scsiLun.ToString();
                             _context.mDSProxy.AddProperty(scsiLunKey, VIPropType.Name, scsiLun.canonicalName, false);
@@ -2023,27 +2023,27 @@ namespace VIDatasetCreator
 
                             if ((hba as HostBlockHba) != null)
                             {
-                                type = VIObjectType.BlockHba;
+                                type = VIObjectType.HostBlockHba;
                             }
                             else if ((hba as HostInternetScsiHba) != null)
                             {
-                                type = VIObjectType.Iscsi;
+                                type = VIObjectType.HostInternetScsiHba;
                             }
                             else if ((hba as HostParallelScsiHba) != null)
                             {
-                                type = VIObjectType.ParallelScsiHba;
+                                type = VIObjectType.HostParallelScsiHba;
                             }
                             else if ((hba as HostFibreChannelHba) != null)
                             {
-                                type = VIObjectType.FibreChannel;
+                                type = VIObjectType.HostFibreChannelHba;
                             }
                             else if (hba.key != null && hba.key.IndexOf("SerialAttachedHba", StringComparison.CurrentCultureIgnoreCase) >= 0)
                             {
-                                type = VIObjectType.SASScsiHba;
+                                type = VIObjectType.HostSerialAttachedHba;
                             }
                             else if (hba.key != null && hba.key.IndexOf("PcieHba", StringComparison.CurrentCultureIgnoreCase) >= 0)
                             {
-                                type = VIObjectType.SASScsiHba;
+                                type = VIObjectType.HostSerialAttachedHba;
                             }
                             else
                             {
@@ -2054,7 +2054,7 @@ namespace VIDatasetCreator
 
                             switch (type)
                             {
-                                case VIObjectType.Iscsi:
+                                case VIObjectType.HostInternetScsiHba:
                                     HostInternetScsiHba iscsi = (HostInternetScsiHba)hba;
 
                                     _context.mDSProxy.AddProperty(hbaKey, VIPropType.CurrentSpeedMb, iscsi.currentSpeedMb.ToString(), false);
@@ -2077,7 +2077,7 @@ namespace VIDatasetCreator
                                     this.ExportHostInternetScsiHbaEx(hbaKey, iscsi);
                                     break;
 
-                                case VIObjectType.FibreChannel:
+                                case VIObjectType.HostFibreChannelHba:
                                     HostFibreChannelHba scsiAdapter = (HostFibreChannelHba)hba;
 
                                     _context.mDSProxy.AddProperty(hbaKey, VIPropType.NodeWorldWideName, scsiAdapter.nodeWorldWideName.ToString(), false);
@@ -2098,7 +2098,7 @@ namespace VIDatasetCreator
                             // SAS-typed adapters, including those matched through "PcieHba",
                             // report "HostSerialAttachedHba" as their object type instead of their
                             // runtime type name.
-                            if (type == VIObjectType.SASScsiHba)
+                            if (type == VIObjectType.HostSerialAttachedHba)
                             {
                                 _context.mDSProxy.AddProperty(hbaKey, VIPropType.ObjectType, "HostSerialAttachedHba", false);
                             }
@@ -2107,7 +2107,7 @@ namespace VIDatasetCreator
                                 _context.mDSProxy.AddProperty(hbaKey, VIPropType.ObjectType, _context.GetObjectType(hba), false);
                             }
 
-                            _context.mDSProxy.AddLinkProperty(parentKey, hbaKey, VIObjectType.Host, VIObjectType.Iscsi);
+                            _context.mDSProxy.AddLinkProperty(parentKey, hbaKey, VIObjectType.HostSystem, VIObjectType.HostInternetScsiHba);
                         }
                     }
                     catch (Exception ex)
@@ -2379,7 +2379,7 @@ namespace VIDatasetCreator
 
                 string parentKey = _context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef);
 
-                _context.mDSProxy.AddLinkProperty(parentKey, netKey, VIObjectType.Host, VIObjectType.Network);
+                _context.mDSProxy.AddLinkProperty(parentKey, netKey, VIObjectType.HostSystem, VIObjectType.Network);
 
                 // The connector key is the host moref value plus "." plus the network name, for
                 // example "host-42.VM Network". The first network registered under that key wins.
@@ -2446,7 +2446,7 @@ namespace VIDatasetCreator
 
                 string parentKey = _context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef);
 
-                _context.mDSProxy.AddLinkProperty(parentKey, netKey, VIObjectType.Host, VIObjectType.Network);
+                _context.mDSProxy.AddLinkProperty(parentKey, netKey, VIObjectType.HostSystem, VIObjectType.Network);
 
                 ExportHostNetworkPolicy(netKey, pg.spec.policy, virtualSwitch, networkInfo);
 
@@ -2534,7 +2534,7 @@ namespace VIDatasetCreator
 
                     string parentKey = _context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef);
 
-                    _context.mDSProxy.AddLinkProperty(parentKey, evtetoObjectKey, VIObjectType.Host, _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(pnic.GetType().Name));
+                    _context.mDSProxy.AddLinkProperty(parentKey, evtetoObjectKey, VIObjectType.HostSystem, _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(pnic.GetType().Name));
                 }
                 catch (Exception ex)
                 {
@@ -2787,14 +2787,14 @@ namespace VIDatasetCreator
                     {
                         foreach (string pnic in vs.pnic)
                         {
-                            _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.KeyGenerator.GeneratePhysicalNicKey(pnic, hostMoRef), vSwitchKey, VIObjectType.PhysicalNic, VIObjectType.VirtualSwitch);
+                            _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.KeyGenerator.GeneratePhysicalNicKey(pnic, hostMoRef), vSwitchKey, VIObjectType.PhysicalNic, VIObjectType.HostVirtualSwitch);
                         }
 
-                        _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef), vSwitchKey, VIObjectType.Host, VIObjectType.VirtualSwitch);
+                        _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef), vSwitchKey, VIObjectType.HostSystem, VIObjectType.HostVirtualSwitch);
                     }
                     else
                     {
-                        _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef), vSwitchKey, VIObjectType.Host, VIObjectType.VirtualSwitch);
+                        _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef), vSwitchKey, VIObjectType.HostSystem, VIObjectType.HostVirtualSwitch);
                     }
                 }
                 catch (Exception ex)
@@ -2884,7 +2884,7 @@ namespace VIDatasetCreator
 
                 _context.mDSProxy.AddObject(virtualNicObjKey, objTyp, vn.portgroup);
 
-                _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef), virtualNicObjKey, VIObjectType.Host, objTyp);
+                _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef), virtualNicObjKey, VIObjectType.HostSystem, objTyp);
 
                 if (objTyp == VIObjectType.ConsoleVirtualNic)
                 {
@@ -3011,7 +3011,7 @@ namespace VIDatasetCreator
                             string hostKey = _context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef);
                             string dsKey = _context.ObjectKeyGenerator.GenerateDatastoreKey(ds);
 
-                            _context.mDSProxy.AddLinkProperty(hostKey, dsKey, VIObjectType.Host, VIObjectType.Datastore);
+                            _context.mDSProxy.AddLinkProperty(hostKey, dsKey, VIObjectType.HostSystem, VIObjectType.Storage);
                         }
                     }
                 }
@@ -3068,7 +3068,7 @@ namespace VIDatasetCreator
                 _context.mDSProxy.AddProperty(objKey, VIPropType.VMQEnabled, (!string.IsNullOrEmpty(vnicDevice)).ToString(), false);
 
                 string hostKey = _context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef);
-                _context.mDSProxy.AddLinkProperty(hostKey, objKey, VIObjectType.Host, VIObjectType.VMotion);
+                _context.mDSProxy.AddLinkProperty(hostKey, objKey, VIObjectType.HostSystem, VIObjectType.VMotion);
             }
             catch (Exception ex)
             {

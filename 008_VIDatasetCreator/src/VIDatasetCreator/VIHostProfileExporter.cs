@@ -48,10 +48,10 @@ namespace VIDatasetCreator
                         continue;
                      }
                      string profileRefKey = _context.ObjectKeyGenerator.GenerateHostProfileKey(profile.Mor);
-                     _context.mDSProxy.AddObject(profileRefKey, VIObjectType.VI_HostProfile, profile.Name);
+                     _context.mDSProxy.AddObject(profileRefKey, VIObjectType.HostProfile, profile.Name);
                      // The profile is linked as a child of the root object, typed as a folder.
                      _context.mDSProxy.AddLinkProperty(_info.ObjectKey,
-                       profileRefKey, VIObjectType.VI_Folder, VIObjectType.VI_HostProfile);
+                       profileRefKey, VIObjectType.Folder, VIObjectType.HostProfile);
                      if(profile.AttachedEntities != null && profile.AttachedEntities.Length > 0)
                      {
                         foreach(var attachedEntity in profile.AttachedEntities)
@@ -62,7 +62,7 @@ namespace VIDatasetCreator
                               if(attachedEntity != null && attachedEntity.Value != null)
                               {
                                  _context.mDSProxy.AddLinkProperty(profileRefKey, _context.ObjectKeyGenerator.GenerateMoRefKey(attachedEntity),
-                                    VIObjectType.VI_HostProfile, VIObjectType.VI_Host);
+                                    VIObjectType.HostProfile, VIObjectType.HostSystem);
                               }
                               else
                               {

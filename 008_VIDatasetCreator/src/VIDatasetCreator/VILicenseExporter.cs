@@ -86,9 +86,9 @@ namespace VIDatasetCreator
          // feature entry, so an empty list leaves no empty license object.
          if ( _parsedLicenseFeaturesAvailableInfoList.Count != 0 )
          {
-            _context.mDSProxy.AddObject( _legacyLicenseKey, DataSets.VIObjectType.vimLicense, _legacyLicenseKey );
+            _context.mDSProxy.AddObject( _legacyLicenseKey, DataSets.VIObjectType.License, _legacyLicenseKey );
             _context.mDSProxy.AddProperty( _legacyLicenseKey, DataSets.VIPropType.vipName, _legacyLicenseKey );
-            _context.mDSProxy.AddLinkProperty( _info.ObjectKey, _legacyLicenseKey, _info.ObjectType, DataSets.VIObjectType.vimLicense );
+            _context.mDSProxy.AddLinkProperty( _info.ObjectKey, _legacyLicenseKey, _info.ObjectType, DataSets.VIObjectType.License );
          }
 
          foreach ( ParsedLicenseFeaturesAvailability each in _parsedLicenseFeaturesAvailableInfoList )
@@ -153,7 +153,7 @@ namespace VIDatasetCreator
                // value. That host is linked to the shared license object.
                if ( !Guid.TryParse( each.EntityId, out entityId ) )
                {
-                  ManagedObjectReference hostMoref = new ManagedObjectReference { type = _context.ObjectTypeConverter.ConvertFromVIObjectTypeToMobType( DataSets.VIObjectType.vimHostSystem ), Value = each.EntityId };
+                  ManagedObjectReference hostMoref = new ManagedObjectReference { type = _context.ObjectTypeConverter.ConvertFromVIObjectTypeToMobType( DataSets.VIObjectType.HostSystem ), Value = each.EntityId };
                   hostSystemKey = _context.ObjectKeyGenerator.GenerateHostSystemKey( hostMoref );
                   _context.mDSProxy.AddLinkProperty( hostSystemKey, _legacyLicenseKey, DataSets.VIPropType.vipLicense );
                }
@@ -207,7 +207,7 @@ namespace VIDatasetCreator
                // assignments and host links miss the license object.
                string objectKey = _context.ObjectKeyGenerator.GenerateLicenseKey( each );
                Utilities.BaseLog.WriteInfo( "Adding license with Object Key: {0}", objectKey );
-               _context.mDSProxy.AddObject( objectKey, DataSets.VIObjectType.vimLicense, StringHelper.GetNotSetString( each.Edition ) );
+               _context.mDSProxy.AddObject( objectKey, DataSets.VIObjectType.License, StringHelper.GetNotSetString( each.Edition ) );
                _context.mDSProxy.AddProperty( objectKey, DataSets.VIPropType.vipName, StringHelper.GetNotSetString( each.Edition ) );
                _context.mDSProxy.AddLinkProperty( _info.ObjectKey, objectKey, DataSets.VIPropType.vipLicenses );
                _context.mDSProxy.AddProperty( objectKey, DataSets.VIPropType.vipLicenseAvailableUnits, StringHelper.GetNotSetString( each.Available ) );
@@ -318,7 +318,7 @@ namespace VIDatasetCreator
                   // object receives the values.
                   if ( !Guid.TryParse( each.EntityId, out hostId ) )
                   {
-                     ManagedObjectReference hostMoref = new ManagedObjectReference { type = _context.ObjectTypeConverter.ConvertFromVIObjectTypeToMobType( DataSets.VIObjectType.vimHostSystem ), Value = each.EntityId };
+                     ManagedObjectReference hostMoref = new ManagedObjectReference { type = _context.ObjectTypeConverter.ConvertFromVIObjectTypeToMobType( DataSets.VIObjectType.HostSystem ), Value = each.EntityId };
                      hostSystemKey = _context.ObjectKeyGenerator.GenerateHostSystemKey( hostMoref );
                      _context.mDSProxy.AddLinkProperty( hostSystemKey, licenseKey, DataSets.VIPropType.vipLicense );
                   }

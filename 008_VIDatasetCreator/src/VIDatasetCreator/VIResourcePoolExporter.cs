@@ -105,7 +105,7 @@ namespace VIDatasetCreator
                {   
                   // The object row is created from the name property. Its type follows whether the
                   // reference is a virtual app.
-                  _context.mDSProxy.AddObject(key, (isVirtualApp ? VIObjectType.vApp : VIObjectType.Resource_Pool), 
+                  _context.mDSProxy.AddObject(key, (isVirtualApp ? VIObjectType.VirtualApp : VIObjectType.ResourcePool), 
                      property.val.ToString());
                   _context.mDSProxy.AddProperty(key, VIPropType.Name, 
                      property.val.ToString());
@@ -201,9 +201,9 @@ namespace VIDatasetCreator
                   // removed. This assumes the generated key starts with that prefix.
                   string vAppEntityConfigInfoName = vAppEntityConfigInfoKey.Substring(_context.ObjectKeyGenerator.HostName.Length + 1);
 
-                  _context.mDSProxy.AddObject(vAppEntityConfigInfoKey, VIObjectType.Resource_Pool_VApp_Entity_Config_Info,
+                  _context.mDSProxy.AddObject(vAppEntityConfigInfoKey, VIObjectType.VAppEntityConfigInfo,
                      vAppEntityConfigInfoName);
-                  _context.mDSProxy.AddLinkProperty(objectKey, vAppEntityConfigInfoKey, VIObjectType.vApp, VIObjectType.Resource_Pool_VApp_Entity_Config_Info);
+                  _context.mDSProxy.AddLinkProperty(objectKey, vAppEntityConfigInfoKey, VIObjectType.VirtualApp, VIObjectType.VAppEntityConfigInfo);
 
                   _context.mDSProxy.AddProperty(vAppEntityConfigInfoKey, VIPropType.vAppEntityConfigInfo_StartAction, vAppEntityConfig.startAction);
                   _context.mDSProxy.AddProperty(vAppEntityConfigInfoKey, VIPropType.vAppEntityConfigInfo_StopAction, vAppEntityConfig.stopAction);
@@ -237,7 +237,7 @@ namespace VIDatasetCreator
             }
          }
 
-         ExporterHelper.ExportVMConfigInfo(_context, objectKey, VIObjectType.vApp, moRef, vAcInfo, _context.mDSProxy, _info);
+         ExporterHelper.ExportVMConfigInfo(_context, objectKey, VIObjectType.VirtualApp, moRef, vAcInfo, _context.mDSProxy, _info);
       }
 
       /// <summary>

@@ -247,7 +247,7 @@ namespace VIDatasetCreator
             }
             String fileKey = generateFileKey(fileInfo, datastoreMoRef, directory);
             long realFileSize = getRealFileSize(fileInfo);
-            _context.mDSProxy.AddObject(fileKey, VIObjectType.VIOBJECT_DATASTOREFILE, StringHelper.GetNotSetString(fileInfo.path));
+            _context.mDSProxy.AddObject(fileKey, VIObjectType.VMFile, StringHelper.GetNotSetString(fileInfo.path));
             _context.mDSProxy.AddProperty(fileKey, VIPropType.VIPROP_TYPE, fileTypeName);
             _context.mDSProxy.AddProperty(fileKey, VIPropType.VIPROP_FILEOWNER, StringHelper.GetNotSetString(fileInfo.owner));
             _context.mDSProxy.AddProperty(fileKey, VIPropType.VIPROP_NAME, StringHelper.GetNotSetString(fileInfo.path), true);
@@ -266,7 +266,7 @@ namespace VIDatasetCreator
                 String storageKey = _context.ObjectKeyGenerator.GenerateDatastoreKey(datastoreMoRef);
                 _context.mDSProxy.AddLinkProperty(storageKey, fileKey,
                     _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(storInfo.StorType),
-                    VIObjectType.VIOBJECT_DATASTOREFILE);
+                    VIObjectType.VMFile);
             }
         }
 
@@ -287,8 +287,8 @@ namespace VIDatasetCreator
                 {
                     if (_context.mDSProxy.GetObjectByKey(imageFileKey) != null)
                     {
-                        _context.mDSProxy.AddLinkProperty(vmKey, imageFileKey, VIObjectType.VIOBJECT_VM,
-                            VIObjectType.VIOBJECT_DATASTOREFILE);
+                        _context.mDSProxy.AddLinkProperty(vmKey, imageFileKey, VIObjectType.VirtualMachine,
+                            VIObjectType.VMFile);
                     }
                 }
             }
@@ -321,7 +321,7 @@ namespace VIDatasetCreator
             if (vmxFilePath.TryGetValue(vmKey, out vmxPath) && Utils.IsDirsEquals(vmxPath, directory) &&
                 Utils.IsFileNamesEquals(vmxPath, fileInfo.path))
             {
-                _context.mDSProxy.AddLinkProperty(vmKey, fileKey, VIObjectType.VIOBJECT_VM, VIObjectType.VIOBJECT_DATASTOREFILE);
+                _context.mDSProxy.AddLinkProperty(vmKey, fileKey, VIObjectType.VirtualMachine, VIObjectType.VMFile);
                 isFileExportedToTable = true;
             }
             else if (vmFileLayoutEx.Count > 0)
@@ -333,7 +333,7 @@ namespace VIDatasetCreator
                     if (Utils.IsDirsEquals(vmFilePath, directory) &&
                         Utils.IsFileNamesEquals(vmFilePath, fileInfo.path))
                     {
-                        _context.mDSProxy.AddLinkProperty(vmKey, fileKey, VIObjectType.VIOBJECT_VM, VIObjectType.VIOBJECT_DATASTOREFILE);
+                        _context.mDSProxy.AddLinkProperty(vmKey, fileKey, VIObjectType.VirtualMachine, VIObjectType.VMFile);
                         isFileExportedToTable = true;
                         break;
                     }
@@ -345,7 +345,7 @@ namespace VIDatasetCreator
             {
                 String fileDescr = GetFileTypeStringByFileInfo(fileInfo);
                 if (string.Compare(fileDescr, UNKNOWN_FILE_DESCR) != 0)
-                    _context.mDSProxy.AddLinkProperty(vmKey, fileKey, VIObjectType.VIOBJECT_VM, VIObjectType.VIOBJECT_DATASTOREFILE);
+                    _context.mDSProxy.AddLinkProperty(vmKey, fileKey, VIObjectType.VirtualMachine, VIObjectType.VMFile);
             }
         }
 
@@ -633,9 +633,9 @@ namespace VIDatasetCreator
                         DBObject dbObject = this._context.mDSProxy.GetObjectByKey(vmKey);
                         // A directory registered to a virtual disk is attributed to the VM that
                         // owns that disk, if it has one.
-                        if (dbObject != null && dbObject.ObjRow.ObjectType == VIObjectType.VIOBJECT_VDISK)
+                        if (dbObject != null && dbObject.ObjRow.ObjectType == VIObjectType.VirtualDisk)
                         {
-                            List<ObjectPropertyRow> parentKeys = this._context.mDSProxy.GetParentKeys(vmKey, VIObjectType.VIOBJECT_VM);
+                            List<ObjectPropertyRow> parentKeys = this._context.mDSProxy.GetParentKeys(vmKey, VIObjectType.VirtualMachine);
                             if (parentKeys.Count != 0)
                                 vmKey = parentKeys[0].Value;
                         }
@@ -742,7 +742,7 @@ namespace VIDatasetCreator
                                 ManagedObjectReference[] datastores = (ManagedObjectReference[])datastoreProperty[j].val;
                                 for (int k = 0; k < datastores.Length; k++)
                                 {
-                                    _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateDatastoreKey(datastores[k]), vmKey, VIObjectType.VIOBJECT_INSTORAGE, _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(vms[i].type));
+                                    _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateDatastoreKey(datastores[k]), vmKey, VIObjectType.Storage, _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(vms[i].type));
                                 }
                             }
                         }
@@ -859,7 +859,7 @@ namespace VIDatasetCreator
                         return string.Empty;
                     }
 
-                    _context.mDSProxy.AddObject(vmKey, VIObjectType.VIOBJECT_VM, StringHelper.DecodeEscapeCharacters(strVMName));
+                    _context.mDSProxy.AddObject(vmKey, VIObjectType.VirtualMachine, StringHelper.DecodeEscapeCharacters(strVMName));
                     // Without a config the name property comes from the "name" value. With a
                     // config, ExportVirtualMachineGenericSettings writes it.
                     if (vmcfg == null)
@@ -872,12 +872,12 @@ namespace VIDatasetCreator
                     // A VM directly in a folder links to that folder. A VM in a vApp links to the
                     // nearest folder above the vApp chain.
                     if (parentVmFolder != null)
-                        _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateFolderKey(parentVmFolder), vmKey, VIObjectType.VIOBJECT_FOLDER, VIObjectType.VIOBJECT_VM);
+                        _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateFolderKey(parentVmFolder), vmKey, VIObjectType.Folder, VIObjectType.VirtualMachine);
                     else if (parentVapp != null)
                     {
                         ManagedObjectReference grandParentFolder = RetrieveParentFolder(parentVapp);
                         if (grandParentFolder != null)
-                            _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateFolderKey(grandParentFolder), vmKey, VIObjectType.VIOBJECT_FOLDER, VIObjectType.VIOBJECT_VM);
+                            _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateFolderKey(grandParentFolder), vmKey, VIObjectType.Folder, VIObjectType.VirtualMachine);
                     }
 
                     // Order matters: the config export creates the disks and the active snapshot
@@ -1081,11 +1081,11 @@ namespace VIDatasetCreator
                     {
                         String usageKey = _context.ObjectKeyGenerator.GenerateDatastoreUsageKey(usage, vmMoRef);
 
-                        _context.mDSProxy.AddObject(usageKey, VIObjectType.VIOBJECT_DATAUSAGE, "usage");
-                        _context.mDSProxy.AddLinkProperty(vmKey, usageKey, VIObjectType.VIOBJECT_VM, VIObjectType.VIOBJECT_DATAUSAGE);
+                        _context.mDSProxy.AddObject(usageKey, VIObjectType.DatastoreUsage, "usage");
+                        _context.mDSProxy.AddLinkProperty(vmKey, usageKey, VIObjectType.VirtualMachine, VIObjectType.DatastoreUsage);
                         if (SelvoVio.CommonSettings.DetailedLogging)
                             BaseLog.WriteInfo($"DatastoreUsage (key: {usageKey}) Link to VM (key: {vmKey}) added.");
-                        _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateDatastoreKey(usage.datastore), usageKey, VIObjectType.VIOBJECT_INSTORAGE, VIObjectType.VIOBJECT_DATAUSAGE);
+                        _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateDatastoreKey(usage.datastore), usageKey, VIObjectType.Storage, VIObjectType.DatastoreUsage);
                         _context.mDSProxy.AddProperty(usageKey, VIPropType.VIPROP_UNCOMMITTED, StringHelper.GetNotSetString(usage.uncommitted));
                         _context.mDSProxy.AddProperty(usageKey, VIPropType.VIPROP_COMMITED, StringHelper.GetNotSetString(usage.committed));
                         _context.mDSProxy.AddProperty(usageKey, VIPropType.VIPROP_UNSHARED, StringHelper.GetNotSetString(usage.unshared));
@@ -1382,7 +1382,7 @@ namespace VIDatasetCreator
                             totalSize += fileInfo.fileSize;
                             alreadyCalculatedFiles.Add(fileName);
                             String fileKey = generateFileKey(fileInfo, getDatastoreMoRefFromDir(dir), dir);
-                            _context.mDSProxy.AddLinkProperty(snapshotKey, fileKey, VIObjectType.VIOBJECT_SNAPSHOT, VIObjectType.VIOBJECT_DATASTOREFILE);
+                            _context.mDSProxy.AddLinkProperty(snapshotKey, fileKey, VIObjectType.Snapshot, VIObjectType.VMFile);
                             break;
                         }
                     }
@@ -1431,7 +1431,7 @@ namespace VIDatasetCreator
                 if (vmTreeItem != null && vmTreeItem.snapshot != null)
                 {
                     String insKey = _context.ObjectKeyGenerator.KeyGenerator.GenerateSnapshotKey(vmTreeItem.snapshot);
-                    _context.mDSProxy.AddObject(insKey, VIObjectType.VIOBJECT_SNAPSHOT, vmTreeItem.name);
+                    _context.mDSProxy.AddObject(insKey, VIObjectType.Snapshot, vmTreeItem.name);
                     _context.mDSProxy.AddProperty(insKey, VIPropType.VIPROP_NAME, StringHelper.GetNotSetString(vmTreeItem.name));
                     _context.mDSProxy.AddProperty(insKey, VIPropType.VIPROP_DESCRIPTION, StringHelper.GetNotSetString(vmTreeItem.description));
                     _context.mDSProxy.AddProperty(insKey, VIPropType.VIPROP_DATE, StringHelper.GetNotSetString(vmTreeItem.createTime));
@@ -1447,15 +1447,15 @@ namespace VIDatasetCreator
                         String activeSnapshotKey = _context.ObjectKeyGenerator.GenerateDefaultKey(new[] { vmKey, ActiveSnapshotSubKey });
                         if (_context.mDSProxy.GetObjectByKey(activeSnapshotKey) != null)
                         {
-                            _context.mDSProxy.AddLinkProperty(insKey, activeSnapshotKey, VIObjectType.VIOBJECT_SNAPSHOT, VIObjectType.VIOBJECT_SNAPSHOT);
+                            _context.mDSProxy.AddLinkProperty(insKey, activeSnapshotKey, VIObjectType.Snapshot, VIObjectType.Snapshot);
                             _context.mDSProxy.AddProperty(activeSnapshotKey, VIPropType.VIPROP_DATE, StringHelper.GetNotSetString(vmTreeItem.createTime));
                         }
                     }
                     if (!string.IsNullOrEmpty(parentSnapshotKey))
-                        _context.mDSProxy.AddLinkProperty(parentSnapshotKey, insKey, VIObjectType.VIOBJECT_SNAPSHOT, VIObjectType.VIOBJECT_SNAPSHOT);
+                        _context.mDSProxy.AddLinkProperty(parentSnapshotKey, insKey, VIObjectType.Snapshot, VIObjectType.Snapshot);
                     if (!string.IsNullOrEmpty(vmKey))
                     {
-                        _context.mDSProxy.AddLinkProperty(vmKey, insKey, VIObjectType.VIOBJECT_VM, VIObjectType.VIOBJECT_SNAPSHOT);
+                        _context.mDSProxy.AddLinkProperty(vmKey, insKey, VIObjectType.VirtualMachine, VIObjectType.Snapshot);
                         if (SelvoVio.CommonSettings.DetailedLogging)
                             BaseLog.WriteInfo($"Snapshot (key: {insKey}) Link to VM (key: {vmKey}) added.");
                     }
@@ -1479,7 +1479,7 @@ namespace VIDatasetCreator
                                         {
                                             String fileKey = getVmFileKey(relatedVmdk);
                                             if (!string.IsNullOrEmpty(fileKey))
-                                                _context.mDSProxy.AddLinkProperty(vmKey, fileKey, VIObjectType.VIOBJECT_VM, VIObjectType.VIOBJECT_DATASTOREFILE);
+                                                _context.mDSProxy.AddLinkProperty(vmKey, fileKey, VIObjectType.VirtualMachine, VIObjectType.VMFile);
                                         }
                                     }
                                 }
@@ -1820,7 +1820,7 @@ namespace VIDatasetCreator
             ExportVirtualMachineCpuAndMemoryProperties(vmKey, vmcfg);
             ExportNetworkShaper(vmcfg.networkShaper, objectsToExport);
             ExportVMTools(vmcfg.tools, objectsToExport);
-            ExporterHelper.ExportVMConfigInfo(_context, vmKey, VIObjectType.VIOBJECT_VM, vmMoRef,
+            ExporterHelper.ExportVMConfigInfo(_context, vmKey, VIObjectType.VirtualMachine, vmMoRef,
                 vmcfg.vAppConfig, _context.mDSProxy, Info);
             ExporterHelper.ExportObjectTypeDictionary(vmKey, objectsToExport, _context.mDSProxy);
         }
@@ -1871,7 +1871,7 @@ namespace VIDatasetCreator
                 {
                     foreach (ManagedObjectReference item in primaryFTConfInfo.secondaries)
                     {
-                        _context.mDSProxy.AddLinkProperty(vmKey, _context.ObjectKeyGenerator.GenerateMoRefKey(item), VIObjectType.VIOBJECT_VM, VIObjectType.VIOBJECT_VM);
+                        _context.mDSProxy.AddLinkProperty(vmKey, _context.ObjectKeyGenerator.GenerateMoRefKey(item), VIObjectType.VirtualMachine, VIObjectType.VirtualMachine);
                     }
                 }
             }
@@ -2022,7 +2022,7 @@ namespace VIDatasetCreator
                         // key, so reordering changes the keys.
                         diskCount++;
                         String diskKey = _context.ObjectKeyGenerator.GenerateVirtualDiskKey(disk, vmMoRef, diskCount);
-                        _context.mDSProxy.AddObject(diskKey, VIObjectType.VIOBJECT_VDISK, disk.deviceInfo.label);
+                        _context.mDSProxy.AddObject(diskKey, VIObjectType.VirtualDisk, disk.deviceInfo.label);
                         _context.mDSProxy.AddProperty(diskKey, VIPropType.VIPROP_NAME, disk.deviceInfo.label, true);
                         _context.mDSProxy.AddProperty(diskKey, VIPropType.VIPROP_TYPE, _context.GetObjectType(disk), true);
                         // capacityInKB is a long, so the conversion to bytes does not overflow for
@@ -2032,7 +2032,7 @@ namespace VIDatasetCreator
                         _context.mDSProxy.AddPropertyEx(vmKey, deviceKey, VIPropType.VIPROP_VDISKNAME, diskCount, disk.deviceInfo.label, false);
                         _context.mDSProxy.AddPropertyEx(vmKey, deviceKey, VIPropType.VIPROP_CAPACITYORIGINAL, diskCount, (disk.capacityInKB * 1024).ToString(), false);
                         _context.mDSProxy.AddPropertyEx(vmKey, deviceKey, VIPropType.VIPROP_CAPACITYINBYTES, diskCount, (disk.capacityInKB * 1024).ToString(), false);
-                        _context.mDSProxy.AddLinkProperty(vmKey, diskKey, VIObjectType.VIOBJECT_VM, VIObjectType.VIOBJECT_VDISK);
+                        _context.mDSProxy.AddLinkProperty(vmKey, diskKey, VIObjectType.VirtualMachine, VIObjectType.VirtualDisk);
                         if (disk.backing is VirtualDiskFlatVer2BackingInfo)
                         {
                             VirtualDiskFlatVer2BackingInfo backingInfo = (disk.backing as VirtualDiskFlatVer2BackingInfo);
@@ -2055,7 +2055,7 @@ namespace VIDatasetCreator
                                 if (storeInfo != null)
                                 {
                                     String datastoreKey = _context.ObjectKeyGenerator.GenerateDatastoreKey(backingInfo.datastore);
-                                    _context.mDSProxy.AddLinkProperty(datastoreKey, diskKey, _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(storeInfo.StorType), VIObjectType.VIOBJECT_VDISK);
+                                    _context.mDSProxy.AddLinkProperty(datastoreKey, diskKey, _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(storeInfo.StorType), VIObjectType.VirtualDisk);
                                 }
                                 _context.mDSProxy.AddProperty(diskKey, VIPropType.VIPROP_LOCATION, backingInfo.fileName, false);
                                 _context.mDSProxy.AddPropertyEx(vmKey, deviceKey, VIPropType.VIPROP_DISK_FILENAME, diskCount, backingInfo.fileName, false);
@@ -2085,7 +2085,7 @@ namespace VIDatasetCreator
                                 StorageInfo storeInfo = GetStorageInfo(backingInfo.datastore);
                                 if (storeInfo != null)
                                 {
-                                    _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateDatastoreKey(backingInfo.datastore), diskKey, _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(storeInfo.StorType), VIObjectType.VIOBJECT_VDISK);
+                                    _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateDatastoreKey(backingInfo.datastore), diskKey, _context.ObjectTypeConverter.ConvertFromStringToVIObjectType(storeInfo.StorType), VIObjectType.VirtualDisk);
                                 }
                                 _context.mDSProxy.AddProperty(diskKey, VIPropType.VIPROP_LOCATION, backingInfo.fileName, false);
                                 fileBackings.Add(backingInfo);
@@ -2101,7 +2101,7 @@ namespace VIDatasetCreator
                                 String fileKey = getVmFileKey(relatedVmdk);
                                 if (!string.IsNullOrEmpty(fileKey))
                                 {
-                                    _context.mDSProxy.AddLinkProperty(vmKey, fileKey, VIObjectType.VIOBJECT_VM, VIObjectType.VIOBJECT_DATASTOREFILE);
+                                    _context.mDSProxy.AddLinkProperty(vmKey, fileKey, VIObjectType.VirtualMachine, VIObjectType.VMFile);
                                 }
                             }
                         }
@@ -2172,11 +2172,11 @@ namespace VIDatasetCreator
             if (deltaFiles.Count > 0)
             {
                 String deltaKey = _context.ObjectKeyGenerator.GenerateDefaultKey(new[] { vmKey, ActiveSnapshotSubKey });
-                _context.mDSProxy.AddObject(deltaKey, VIObjectType.VIOBJECT_SNAPSHOT, ActiveSnapshotName);
+                _context.mDSProxy.AddObject(deltaKey, VIObjectType.Snapshot, ActiveSnapshotName);
                 _context.mDSProxy.AddProperty(deltaKey, VIPropType.VIPROP_NAME, ActiveSnapshotName);
                 _context.mDSProxy.AddProperty(deltaKey, VIPropType.VIPROP_DESCRIPTION, ActiveSnapshotDescription);
                 _context.mDSProxy.AddProperty(deltaKey, VIPropType.VIPROP_SNAPSHOT_ISCURRENT, "Yes");
-                _context.mDSProxy.AddLinkProperty(vmKey, deltaKey, VIObjectType.VIOBJECT_VM, VIObjectType.VIOBJECT_SNAPSHOT);
+                _context.mDSProxy.AddLinkProperty(vmKey, deltaKey, VIObjectType.VirtualMachine, VIObjectType.Snapshot);
                 // A fresh list is used here, independent of the one used for the snapshot tree, so
                 // files counted here can be counted again for a tree snapshot.
                 List<String> alreadyCalculatedFiles = new List<string>();
@@ -2391,7 +2391,7 @@ namespace VIDatasetCreator
                                 String netKey = "";
                                 if (_context.mSwitchConnectors.TryGetValue(hostNetName, out netKey))
                                 {
-                                    _context.mDSProxy.AddLinkProperty(netKey, vmKey, VIObjectType.VIOBJECT_SWITCHCONNECTOR, VIObjectType.VIOBJECT_VM);
+                                    _context.mDSProxy.AddLinkProperty(netKey, vmKey, VIObjectType.Network, VIObjectType.VirtualMachine);
                                     connected = true;
                                 }
                             }
@@ -2460,14 +2460,14 @@ namespace VIDatasetCreator
                 String disconnectedKey = _context.ObjectKeyGenerator.GenerateNetworkDisconnectedKey(hostMoRef);
                 if (!_context.mIsNetworkDisconnectedCreated)
                 {
-                    _context.mDSProxy.AddObject(disconnectedKey, VIObjectType.VIOBJECT_NETWORK, "Disconnected VMs");
+                    _context.mDSProxy.AddObject(disconnectedKey, VIObjectType.Network, "Disconnected VMs");
                     _context.mDSProxy.AddProperty(disconnectedKey, VIPropType.VIPROP_NAME, "Disconnected VMs", false);
                     _context.mDSProxy.AddProperty(disconnectedKey, VIPropType.VIPROP_NETWORK_NOTE, "Pseudo Switch - all disconnected VMs", false);
-                    _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef), disconnectedKey, VIObjectType.VIOBJECT_SERVER, VIObjectType.VIOBJECT_NETWORK);
+                    _context.mDSProxy.AddLinkProperty(_context.ObjectKeyGenerator.GenerateHostSystemKey(hostMoRef), disconnectedKey, VIObjectType.HostSystem, VIObjectType.Network);
                     _context.mIsNetworkDisconnectedCreated = true;
                 }
-                _context.mDSProxy.AddLinkProperty(disconnectedKey, _context.ObjectKeyGenerator.GenerateVirtualMachineKey(vmMoRef), VIObjectType.VIOBJECT_NETWORK,
-                    VIObjectType.VIOBJECT_VM);
+                _context.mDSProxy.AddLinkProperty(disconnectedKey, _context.ObjectKeyGenerator.GenerateVirtualMachineKey(vmMoRef), VIObjectType.Network,
+                    VIObjectType.VirtualMachine);
             }
         }
 

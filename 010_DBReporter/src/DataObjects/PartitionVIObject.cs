@@ -163,8 +163,8 @@ namespace DBReporter.DataObjects
                 // partitioned objects.
                 return AdvancedTypeID switch
                 {
-                    VIObjectType.VirtualMachine or VIObjectType.Host
-                        or VIObjectType.ResourcePool or VIObjectType.Datastore => true,
+                    VIObjectType.VirtualMachine or VIObjectType.HostSystem
+                        or VIObjectType.ResourcePool or VIObjectType.Storage => true,
                     _ => false
                 };
             }

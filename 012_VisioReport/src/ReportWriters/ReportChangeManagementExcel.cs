@@ -186,7 +186,7 @@ namespace ReportWriters
             // the Virtual Machines sheet.
             VIObjectType[] objectTypes = new VIObjectType[]
             {
-                VIObjectType.Datastore
+                VIObjectType.Storage
         };
 
             ReportHistory.AddWorksheetTitle(worksheet, mContext, "Storage Change Management Report", root, true);

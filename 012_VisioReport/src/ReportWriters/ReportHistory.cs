@@ -890,7 +890,7 @@ namespace ReportWriters
 
 		internal static void WriteStorageSummaryTable(List<CMObject> lsCMObjects, Worksheet worksheet, Context theContext)
 		{
-			WriteObjectSummaryTable("Storage", new[] { VIObjectType.datastore }, lsCMObjects, worksheet, theContext, false);
+			WriteObjectSummaryTable("Storage", new[] { VIObjectType.Storage }, lsCMObjects, worksheet, theContext, false);
 		}
 
 		internal static void WriteVirtualMachineSummaryTable(List<CMObject> lsCMObjects, Worksheet worksheet, Context theContext)

@@ -47,8 +47,8 @@ namespace ReportWriters
             vc = VIObjectType.VCenter.ToString();
             folder = VIObjectType.Folder.ToString();
             datacenter = VIObjectType.Datacenter.ToString();
-            cluster = VIObjectType.Cluster.ToString();
-            host = VIObjectType.Host.ToString();
+            cluster = VIObjectType.ClusterComputeResource.ToString();
+            host = VIObjectType.HostSystem.ToString();
             pool = VIObjectType.ResourcePool.ToString();
             va = VIObjectType.VirtualApp.ToString();
             vm = VIObjectType.VirtualMechine.ToString();
@@ -270,11 +270,11 @@ namespace ReportWriters
                     return GetChildsForObject(obj, new string[] { datacenter, cluster, host, folder });
                 case VIObjectType.Datacenter:
                     return GetChildsForObject(obj, new string[] { cluster, host, folder });
-                case VIObjectType.Cluster:
+                case VIObjectType.ClusterComputeResource:
                     // A child named "Resources" is flattened: its pools, apps and VMs are added in
                     // its place.
                     return GetChildsForObjectWithResource(obj, new string[] { host, pool, va, vm });
-                case VIObjectType.Host:
+                case VIObjectType.HostSystem:
                     return GetChildsForHost(obj, objParent, new string[] { pool, va, vm });
                 case VIObjectType.ResourcePool:
                 case VIObjectType.VirtualApp:
@@ -330,10 +330,10 @@ namespace ReportWriters
             string[] objTypes =
             {
                 VIObjectType.Datacenter.ToString(),
-                VIObjectType.VirtualCenter.ToString(),
-                VIObjectType.Cluster.ToString(),
+                VIObjectType.VC.ToString(),
+                VIObjectType.ClusterComputeResource.ToString(),
                 VIObjectType.Folder.ToString(),
-                VIObjectType.Host.ToString(),
+                VIObjectType.HostSystem.ToString(),
                 VIObjectType.ResourcePool.ToString(),
                 VIObjectType.VirtualMechine.ToString(),
                 VIObjectType.VCenter.ToString(),

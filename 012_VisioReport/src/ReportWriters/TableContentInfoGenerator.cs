@@ -21,11 +21,11 @@ namespace ReportWriters
         /// </summary>
         public static TableContentInfo GetTableContentInfoByObjectType(DataSets.VIObjectType type)
         {
-            if (type == DataSets.VIObjectType.Datastore)
+            if (type == DataSets.VIObjectType.Storage)
                 return CreateTableContentInfoByCaption("Datastores");
             else if (type == DataSets.VIObjectType.VirtualMachine)
                 return CreateTableContentInfoByCaption("Virtual Machines");
-            else if (type == DataSets.VIObjectType.Host)
+            else if (type == DataSets.VIObjectType.HostSystem)
                 return CreateTableContentInfoByCaption("Hosts");
             else if (type == DataSets.VIObjectType.PNIC)
                 return CreateTableContentInfoByCaption("Physical Adapters");
@@ -43,7 +43,7 @@ namespace ReportWriters
                 return CreateTableContentInfoByCaption("Custom Attributes");
             else if (type == DataSets.VIObjectType.ResourcePool)
                 return CreateTableContentInfoByCaption("Resource Pools");
-            else if (type == DataSets.VIObjectType.Cluster)
+            else if (type == DataSets.VIObjectType.ClusterComputeResource)
                 return CreateTableContentInfoByCaption("Clusters");
             else if (type == DataSets.VIObjectType.Folder)
                 return CreateTableContentInfoByCaption("Folders");

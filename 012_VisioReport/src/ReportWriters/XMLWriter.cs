@@ -1297,7 +1297,7 @@ namespace ReportWriters
             public void CreateLUNToDatastoresTable(ReportObjectKeys ObjectKeys)
             {
                 CommonTableCreator.CreateObjectsTableValueFunc valFunc = new CommonTableCreator.CreateObjectsTableValueFunc(CreateLUNTableValueFunc);
-                mCommonTableCreator.CreateObjectToManyObjectsTable( new List<string>[] { ObjectKeys.ObjectKeysDict[VIObjectType.Datastore] }, new string[] { VIObjectType.HostScsiDisk.ToString() }, "Datastore to LUN", valFunc);
+                mCommonTableCreator.CreateObjectToManyObjectsTable( new List<string>[] { ObjectKeys.ObjectKeysDict[VIObjectType.Storage] }, new string[] { VIObjectType.HostScsiDisk.ToString() }, "Datastore to LUN", valFunc);
             }
 
             public void CreateLUNToVMsTable(ReportObjectKeys ObjectKeys)
@@ -1842,7 +1842,7 @@ namespace ReportWriters
                                 if (!vmFileKeys.Contains(vmFileKey))
                                 {
                                     vmFileKeys.Add(vmFileKey);
-                                    dsCreator.AddObject(vmFileKey, VIObjectType.VmFile.ToString(), vmProp.Value);
+                                    dsCreator.AddObject(vmFileKey, VIObjectType.VMFile.ToString(), vmProp.Value);
                                     dsCreator.AddConnector(vmRow.Key, vmFileKey, "VMVMFile");
                                 }
                                 if (isRootFolderPath)
@@ -2150,7 +2150,7 @@ namespace ReportWriters
                     VIObjectType[] objTypes = {
                                                 VIObjectType.ClusterComputeResource,
                                                 VIObjectType.ComputeResource,
-                                                VIObjectType.Datastore,
+                                                VIObjectType.Storage,
                                                 VIObjectType.Template,
                                                 VIObjectType.HostSystem,
                                                 VIObjectType.ResourcePool,
@@ -2208,9 +2208,9 @@ namespace ReportWriters
 
             if (!isBusinessView)
             {
-                ct.CreateObjectToManyObjectsTable(new List<string>[] { ObjectKeys.ObjectKeysDict[VIObjectType.Datastore] }, new string[] { VIObjectType.HostSystem.ToString() }, "Datastore to Host");
+                ct.CreateObjectToManyObjectsTable(new List<string>[] { ObjectKeys.ObjectKeysDict[VIObjectType.Storage] }, new string[] { VIObjectType.HostSystem.ToString() }, "Datastore to Host");
                 tc.CreateLUNToDatastoresTable(ObjectKeys);
-                ct.CreateObjectToManyObjectsTable(new List<string>[] { ObjectKeys.ObjectKeysDict[VIObjectType.VirtualMachine] }, new string[] { VIObjectType.Datastore.ToString() }, "VM to Datastore");
+                ct.CreateObjectToManyObjectsTable(new List<string>[] { ObjectKeys.ObjectKeysDict[VIObjectType.VirtualMachine] }, new string[] { VIObjectType.Storage.ToString() }, "VM to Datastore");
                 tc.CreateLUNToVMsTable(ObjectKeys);
                 ct.CreateObjectToObjectTable(new List<string>[] { ObjectKeys.ObjectKeysDict[VIObjectType.VirtualMachine] }, new string[] { VIObjectType.HostSystem.ToString() }, "VM to Host");
                 ct.CreateObjectToObjectTable(new List<string>[] { ObjectKeys.ObjectKeysDict[VIObjectType.VirtualMachine] }, new string[] { VIObjectType.ResourcePool.ToString() }, "VM to Resource Pool");

@@ -175,7 +175,7 @@ namespace VisioReport
 			if (sType == VIObjectType.VM.ToString()) return _stencilDocument.Masters[StencilNames.VM];
 
 			if (sType == "HostSystem") return _stencilDocument.Masters[StencilNames.ESX_SERVER_EL];
-			if (sType == VIObjectType.HOST.ToString()) return _stencilDocument.Masters[StencilNames.HV_HOST];
+			if (sType == VIObjectType.HV_Host.ToString()) return _stencilDocument.Masters[StencilNames.HV_HOST];
 
 			// LUN and STORAGE_LUN from VIObjectType use the plain storage master, while the
 			// literal names Lun and StorageLun further down have masters of their own.
@@ -186,7 +186,7 @@ namespace VisioReport
 			if (sType == "HostSystemConfig") return _stencilDocument.Masters[StencilNames.ESX_SERVER_EL];
 
 			// Both Network and the NETWORK enum name draw as a virtual network.
-			if (sType == "Network" || sType == VIObjectType.NETWORK.ToString()) return _stencilDocument.Masters[StencilNames.VIRTUAL_NETWORK_EL];
+			if (sType == "Network" || sType == VIObjectType.Network.ToString()) return _stencilDocument.Masters[StencilNames.VIRTUAL_NETWORK_EL];
 			if (sType == "NetworkDisconnected") return _stencilDocument.Masters[StencilNames.VIRTUAL_NETWORK_DISCONNECTED_EL];
 			if (sType == "MissingNetwork") return _stencilDocument.Masters[StencilNames.MISSING_NETWORK];
 
@@ -197,12 +197,12 @@ namespace VisioReport
 			if (sType == "SharedStorage") return _stencilDocument.Masters[StencilNames.REMOTE_STORAGE_EL];
 
 			if (sType == "ClusterComputeResource") return _stencilDocument.Masters[StencilNames.CLUSTER_EL];
-			if (sType == VIObjectType.CLUSTER.ToString()) return _stencilDocument.Masters[StencilNames.HV_CLUSTER];
+			if (sType == VIObjectType.HV_FailoverCluster.ToString()) return _stencilDocument.Masters[StencilNames.HV_CLUSTER];
 
 			if (sType == "Datacenter") return _stencilDocument.Masters[StencilNames.DATACENTER_EL];
 
 			if (sType == "Folder") return _stencilDocument.Masters[StencilNames.FOLDER_EL];
-			if (sType == VIObjectType.FOLDER.ToString()) return _stencilDocument.Masters[StencilNames.FOLDER_EL];
+			if (sType == VIObjectType.Folder.ToString()) return _stencilDocument.Masters[StencilNames.FOLDER_EL];
 
 			if (sType == "ResourcePool" || sType == "RootResourcePool") return _stencilDocument.Masters[StencilNames.RESOURCE_POOL_EL];
 
@@ -250,7 +250,7 @@ namespace VisioReport
 			if (sType == VIObjectType.SECURITY_ROLE.ToString()) return _stencilDocument.Masters[StencilNames.ROLE];
 			if (sType == VIObjectType.SECURITY_PRIVILEGE.ToString()) return _stencilDocument.Masters[StencilNames.PRIVILEGE];
 
-			if (sType == VIObjectType.VAPP.ToString()) return _stencilDocument.Masters[StencilNames.VIRTUAL_APP];
+			if (sType == VIObjectType.VirtualApp.ToString()) return _stencilDocument.Masters[StencilNames.VIRTUAL_APP];
 			if (sType == "VirtualAppStarted") return _stencilDocument.Masters[StencilNames.VIRTUAL_APP_STARTED];
 
 			if (sType == VIObjectType.VMHOST.ToString()) return _stencilDocument.Masters[StencilNames.VI];

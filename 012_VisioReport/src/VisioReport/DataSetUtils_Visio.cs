@@ -306,8 +306,8 @@ namespace VisioReport
     private static readonly VIObjectType[] ContTypes =
       {
         VIObjectType.Folder,
-        VIObjectType.DataCenter,
-        VIObjectType.VirtualCenter,
+        VIObjectType.Datacenter,
+        VIObjectType.VC,
         VIObjectType.ClusterComputeResource
       };
 
@@ -319,7 +319,7 @@ namespace VisioReport
     private static DataSetVi.DataTableObjectsRow FindVC(DataSetVi.DataTableObjectsRow objRow)
     {
       //check if there is vcenter in parent objects
-      List<DataSetVi.DataTableObjectsRow> vcParents = DataSetUtils.GetParentObjects(objRow, VIObjectType.VirtualCenter.ToString());
+      List<DataSetVi.DataTableObjectsRow> vcParents = DataSetUtils.GetParentObjects(objRow, VIObjectType.VC.ToString());
       if (vcParents != null && vcParents.Count > 0)
       {
         // When there are several VirtualCenter parents, the first one returned is used.
@@ -591,7 +591,7 @@ namespace VisioReport
 		public static DataSetVi.DataTableObjectsRow[] GetStoragesUsingShowLocalStorageFlag(DataSetVi dsVi)
 		{
 			// The enum name goes straight into the filter text, so it must not contain a quote.
-			DataRow[] storageRows = dsVi.DataTableObjects.Select("Type = '" + VIObjectType.Datastore.ToString() + "'");
+			DataRow[] storageRows = dsVi.DataTableObjects.Select("Type = '" + VIObjectType.Storage.ToString() + "'");
 			List<DataSetVi.DataTableObjectsRow> storages = new List<DataSetVi.DataTableObjectsRow>();
 			bool showLocalStorages = Shared.Instance.ReportsConfig.ShowLocalStorages;
 
@@ -650,7 +650,7 @@ namespace VisioReport
       }
       public static void SetStorageType(VisioObjInfo visObjInfo, DataSetVi.DataTableObjectsRow objRow)
       {
-        if (objRow.Type == VIObjectType.Datastore.ToString() && DataSetUtils.IsSharedStorage(objRow))
+        if (objRow.Type == VIObjectType.Storage.ToString() && DataSetUtils.IsSharedStorage(objRow))
         {
           visObjInfo.Type = "SharedStorage";
         }

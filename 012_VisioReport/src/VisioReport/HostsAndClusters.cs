@@ -54,7 +54,7 @@ namespace VisioReport
     /// <summary>The Hyper-V failover clusters of the data set.</summary>
     internal class HV_ComputeResourceRetriever : DSObjectsRetriever
     {
-        protected override IEnumerable<string> TypesToRetrieve => new[] { VIObjectType.MSCLUSTER_CLUSTER.ToString() };
+        protected override IEnumerable<string> TypesToRetrieve => new[] { VIObjectType.HV_FailoverCluster.ToString() };
 
         public IEnumerable<HyperV_Configuration.HV_Cluster> Clusters =>
             m_ObjectsByTypes.Values.SelectMany(o => o.Objects).Select(r => new HyperV_Configuration.HV_Cluster(r));

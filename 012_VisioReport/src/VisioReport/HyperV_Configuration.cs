@@ -89,7 +89,7 @@ namespace VisioReport
          var connectors = new List<VisioConnectorInfo>();
          foreach (var obj_without_folder in hg_to_h_rels.ObjectsWithoutFolder)
          {
-            var filter = VIObjectType.SCVMM_SERVER.ToString();
+            var filter = VIObjectType.SCVMMServer.ToString();
             var folders = DataSetUtils.GetParentObjects(obj_without_folder, filter);
             // Only the first management-server parent is used; objects with none get no connector
             // and appear on the page unlinked.
@@ -111,8 +111,8 @@ namespace VisioReport
          {
             get
             {
-               return new string[] { VIObjectType.SCVMM_SERVER.ToString(),VIObjectType.HOST_GROUP.ToString(),
-                  VIObjectType.MSCLUSTER_CLUSTER.ToString(), VIObjectType.HOST.ToString() };
+               return new string[] { VIObjectType.SCVMMServer.ToString(),VIObjectType.HV_HostGroup.ToString(),
+                  VIObjectType.HV_FailoverCluster.ToString(), VIObjectType.HV_Host.ToString() };
             }
          }
 
@@ -121,7 +121,7 @@ namespace VisioReport
             get
             {
                VIObjects objsByType;
-               m_ObjectsByTypes.TryGetValue(VIObjectType.SCVMM_SERVER.ToString(), out objsByType);
+               m_ObjectsByTypes.TryGetValue(VIObjectType.SCVMMServer.ToString(), out objsByType);
                // Returns null when no management server was retrieved, unlike HostGroups which
                // returns an empty array; callers check for null.
                if (objsByType == null) { return null; }
@@ -133,7 +133,7 @@ namespace VisioReport
             get
             {
                VIObjects objsByType;
-               m_ObjectsByTypes.TryGetValue(VIObjectType.HOST_GROUP.ToString(), out objsByType);
+               m_ObjectsByTypes.TryGetValue(VIObjectType.HV_HostGroup.ToString(), out objsByType);
                // Returns an empty array instead of null so HostGroupConfig.Create can enumerate it
                // directly.
                if (objsByType == null) { return new DataSetVi.DataTableObjectsRow[] { }; }
@@ -145,7 +145,7 @@ namespace VisioReport
             get
             {
                VIObjects objsByType;
-               m_ObjectsByTypes.TryGetValue(VIObjectType.MSCLUSTER_CLUSTER.ToString(), out objsByType);
+               m_ObjectsByTypes.TryGetValue(VIObjectType.HV_FailoverCluster.ToString(), out objsByType);
                if (objsByType == null) { return null; }
                return objsByType.Objects;
             }
@@ -155,7 +155,7 @@ namespace VisioReport
             get
             {
                VIObjects objsByType;
-               m_ObjectsByTypes.TryGetValue(VIObjectType.HOST.ToString(), out objsByType);
+               m_ObjectsByTypes.TryGetValue(VIObjectType.HV_Host.ToString(), out objsByType);
                if (objsByType == null) { return null; }
                return objsByType.Objects;
             }
@@ -184,7 +184,7 @@ namespace VisioReport
                // Adds the VM type to the base list, so one pass loads servers, host groups,
                // clusters, hosts and VMs.
                var res = new List<String>(base.TypesToRetrieve);
-               res.Add(VIObjectType.VM.ToString());
+               res.Add(VIObjectType.HV_VirtualMachine.ToString());
                return res;
             }
          }
@@ -193,7 +193,7 @@ namespace VisioReport
             get
             {
                VIObjects objsByType;
-               m_ObjectsByTypes.TryGetValue(VIObjectType.VM.ToString(), out objsByType);
+               m_ObjectsByTypes.TryGetValue(VIObjectType.HV_VirtualMachine.ToString(), out objsByType);
                if (objsByType == null) { return null; }
                return objsByType.Objects;
             }
@@ -411,7 +411,7 @@ namespace VisioReport
          }
          private Dictionary<String, VIConnectors> GetHostsParentConnectors()
          {
-            var connType = VIObjectType.MSCLUSTER_CLUSTER.ToString() + VIObjectType.HOST.ToString();
+            var connType = VIObjectType.HV_FailoverCluster.ToString() + VIObjectType.HV_Host.ToString();
             return GetParentConnectors(connType);
          }
 
@@ -490,7 +490,7 @@ namespace VisioReport
          {
             get
             {
-               return new string[] { VIObjectType.MSCLUSTER_CLUSTER.ToString() + VIObjectType.HOST.ToString() };
+               return new string[] { VIObjectType.HV_FailoverCluster.ToString() + VIObjectType.HV_Host.ToString() };
             }
          }
 
@@ -526,7 +526,7 @@ namespace VisioReport
 
          private Dictionary<String, VIConnectors> GetVMsParentConnectors()
          {
-            var connType = VIObjectType.HOST.ToString() + VIObjectType.VM.ToString();
+            var connType = VIObjectType.HV_Host.ToString() + VIObjectType.HV_VirtualMachine.ToString();
             return GetParentConnectors(connType);
          }
 
@@ -605,7 +605,7 @@ namespace VisioReport
                var res = new List<String>(base.TypesToRetrieve);
                // Adds host-to-VM connectors to the cluster-to-host type, so one load fills both
                // lookups.
-               res.Add(VIObjectType.HOST.ToString() + VIObjectType.VM.ToString());
+               res.Add(VIObjectType.HV_Host.ToString() + VIObjectType.HV_VirtualMachine.ToString());
                return res;
             }
          }
@@ -618,7 +618,7 @@ namespace VisioReport
          /// built here, e.g. cluster type plus host type.
          /// </summary>
          private static readonly String HOSTGROUP_CONN_TYPE =
-            VIObjectType.HOST_GROUP.ToString() + VIObjectType.HOST_GROUP.ToString();
+            VIObjectType.HV_HostGroup.ToString() + VIObjectType.HV_HostGroup.ToString();
          protected override IEnumerable<string> TypesToRetrieve
          {
             get
@@ -761,7 +761,7 @@ namespace VisioReport
          private void Retrieve(DataSetVi.DataTableObjectsRow objRow)
          {
             HV_HostGroup mostLikelyParent = null;
-            var parents = DataSetUtils.GetParentObjects(objRow, VIObjectType.HOST_GROUP.ToString());
+            var parents = DataSetUtils.GetParentObjects(objRow, VIObjectType.HV_HostGroup.ToString());
             foreach (var parent in parents)
             {
                // The indexer throws if a parent host group is not in the configuration, so every
@@ -804,7 +804,7 @@ namespace VisioReport
             {
                foreach (var scvmm_server in scvmm_servers)
                {
-                  var child_hostgroups = DataSetUtils.GetChildObjects(scvmm_server, VIObjectType.HOST_GROUP.ToString());
+                  var child_hostgroups = DataSetUtils.GetChildObjects(scvmm_server, VIObjectType.HV_HostGroup.ToString());
                   foreach (var child_hostgroup in child_hostgroups)
                   {
                      // Only root host groups get a connector from the management server; nested

@@ -187,13 +187,13 @@ namespace VisioReport
         /// </summary>
         static Dictionary<string, HV_VirtualMachine> RetrieveVMs(DataSetVi source, HV_StorageMap storageMap)
         {
-            List<DataSetVi.DataTableObjectsRow> vmRows = DataSetUtils.GetObjectsByType(source, VIObjectType.virtualMachine);
+            List<DataSetVi.DataTableObjectsRow> vmRows = DataSetUtils.GetObjectsByType(source, VIObjectType.HV_VirtualMachine);
             Dictionary<string, HV_VirtualMachine> retval = new Dictionary<string, HV_VirtualMachine>();
             foreach (DataSetVi.DataTableObjectsRow vmRow in vmRows)
             {
                 HV_VirtualMachine vm = new HV_VirtualMachine(vmRow);
                 retval.Add(vm.Key, vm);
-                foreach (DataSetVi.DataTableObjectsRow dcVD in DataSetUtils.GetChildObjects(vmRow, VIObjectType.virtualDisk.ToString()))
+                foreach (DataSetVi.DataTableObjectsRow dcVD in DataSetUtils.GetChildObjects(vmRow, VIObjectType.HV_VirtualDrive.ToString()))
                 {
 
                     VirtualDrive virtualDrive = vm.AddVirtualDrive(dcVD);
@@ -255,7 +255,7 @@ namespace VisioReport
         }
         static void RetrieveVirtualDrives(ReportPage page, DataSetVi.DataTableObjectsRow parentRow, VisioObjInfo visParent)
         {
-            foreach (DataSetVi.DataTableObjectsRow row in DataSetUtils.GetChildObjects(parentRow, VIObjectType.virtualDisk.ToString()))
+            foreach (DataSetVi.DataTableObjectsRow row in DataSetUtils.GetChildObjects(parentRow, VIObjectType.HV_VirtualDrive.ToString()))
             {
                 VisioObjInfo visChild = DataSetUtils_Visio.ReadVisioObject(row);
 
@@ -306,7 +306,7 @@ namespace VisioReport
             }
             public List<DataSetVi.DataTableObjectsRow> RetriveVMs()
             {
-                return DataSetUtils.GetChildObjects(ObjectRow, VIObjectType.virtualMachine.ToString());
+                return DataSetUtils.GetChildObjects(ObjectRow, VIObjectType.HV_VirtualMachine.ToString());
             }
             class HV_Share
             {
@@ -410,7 +410,7 @@ namespace VisioReport
 
             void DropVirtualDrivesWithoutPartitions(List<string> drives_on_partitions, ReportPage page, VisioObjInfo parent)
             {
-                foreach (DataSetVi.DataTableObjectsRow drive in DataSetUtils.GetChildObjects(ObjectRow, VIObjectType.virtualDisk.ToString()))
+                foreach (DataSetVi.DataTableObjectsRow drive in DataSetUtils.GetChildObjects(ObjectRow, VIObjectType.HV_VirtualDrive.ToString()))
                 {
                     if (!drives_on_partitions.Contains(drive.Key))
                     {
@@ -791,8 +791,8 @@ namespace VisioReport
         /// </summary>
         class LogicalDisk_VirtualDrive_Relations : DSConnectorRetriever
         {
-            string Logical_VD = String.Concat(VIObjectType.hvLogicalDisk.ToString(), VIObjectType.virtualDisk.ToString());
-            string Partition_VD = String.Concat(VIObjectType.vi_hvDiskPartition.ToString(), VIObjectType.virtualDisk.ToString());
+            string Logical_VD = String.Concat(VIObjectType.hvLogicalDisk.ToString(), VIObjectType.HV_VirtualDrive.ToString());
+            string Partition_VD = String.Concat(VIObjectType.vi_hvDiskPartition.ToString(), VIObjectType.HV_VirtualDrive.ToString());
             protected override IEnumerable<string> TypesToRetrieve { get { return new string[] { Logical_VD, Partition_VD }; } }
             public List<DataSetVi.DataTableConnectorsRow> Relations
             {

@@ -730,7 +730,7 @@ namespace VisioReport
                     DataSetVi.DataTableObjectsRow parentrow = parentRow.GetParentRow("DataTableObjects_DataTableConnectors") as DataSetVi.DataTableObjectsRow;
                     if (parentrow != null)
                     {
-                        if (parentrow.Type == VIObjectType.Host.ToString())
+                        if (parentrow.Type == VIObjectType.HostSystem.ToString())
                         {
                             result.Add(parentrow);
                         }

@@ -140,15 +140,15 @@ namespace VisioReport
                 default:
                     // These keys are built from enum names at run time, so they cannot be switch
                     // case labels. They are checked in order and the first match wins.
-                    if (type == VIObjectType.DistributedSwitch.ToString() + VIObjectType.DistributedPortGroup.ToString())
+                    if (type == VIObjectType.DistributedVirtualSwitch.ToString() + VIObjectType.DistributedVirtualPortgroup.ToString())
                         return VisDefaultColors.visDarkGreen;
-                    if (type == VIObjectType.HostSystem.ToString() + VIObjectType.DistributedSwitch.ToString())
+                    if (type == VIObjectType.HostSystem.ToString() + VIObjectType.DistributedVirtualSwitch.ToString())
                         return VisDefaultColors.visGray40;
                     if (type == VIObjectType.VirtualMachine.ToString() + VIObjectType.HostSystem.ToString())
                         return VisDefaultColors.visPurple;
                     if (type == VIObjectType.VirtualMachine.ToString() + VIObjectType.VirtualMachine.ToString())
                         return VisDefaultColors.visDarkGreen;
-                    if (type == VIObjectType.DistributedSwitch.ToString() + VIObjectType.VirtualDisk.ToString())
+                    if (type == VIObjectType.DistributedVirtualSwitch.ToString() + VIObjectType.VirtualDisk.ToString())
                         return VisDefaultColors.visDarkYellow;
                     if (type == VIObjectType.HostSystem.ToString() + VIObjectType.VirtualDisk.ToString())
                         return VisDefaultColors.visDarkYellow;

@@ -136,7 +136,7 @@ namespace VisioReport
 						{
 							DataSetVi.DataTableObjectsRow objRow = (DataSetVi.DataTableObjectsRow)row;
 
-							if (objRow.Type == VIObjectType.VIHost.ToString())
+							if (objRow.Type == VIObjectType.HostSystem.ToString())
 								templates.AddRange(GetTemplates(objRow));
 
 							return true;
@@ -145,7 +145,7 @@ namespace VisioReport
 					return templates;
 				}
 
-				else if (computeResource.Type == VIObjectType.VIHost.ToString())
+				else if (computeResource.Type == VIObjectType.HostSystem.ToString())
 				{
 					DataSetUtils.for_each_child(computeResource,
 						delegate (DataRow row)
@@ -470,7 +470,7 @@ namespace VisioReport
 		{
 			VIObjectType.VIComputeResource,
 			VIObjectType.VIClusterComputeResource,
-			VIObjectType.VIHost,
+			VIObjectType.HostSystem,
 			VIObjectType.VIVirtualMachine
 		});
 

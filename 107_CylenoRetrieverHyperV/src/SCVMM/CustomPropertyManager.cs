@@ -241,7 +241,7 @@ namespace Cyleno.Retriever.HyperV.SCVMM
                 if ( objectType == VIObjectType.VM && _vms.ContainsKey( scvmmId ) )
                     targetObject = _vms[ scvmmId ];
 
-                else if ( objectType == VIObjectType.Host && _hosts.ContainsKey( scvmmId ) )
+                else if ( objectType == VIObjectType.HostSystem && _hosts.ContainsKey( scvmmId ) )
                     targetObject = _hosts[ scvmmId ];
 
                 else if (objectType == VIObjectType.Cluster_VMM && _clusters.ContainsKey( scvmmId ) )
@@ -280,7 +280,7 @@ namespace Cyleno.Retriever.HyperV.SCVMM
         private string getObjectTypeName( VIObjectType objectType )
         {
             return objectType == VIObjectType.VM ? "VM" :
-                   objectType == VIObjectType.Host ? "VMHost" :
+                   objectType == VIObjectType.HostSystem ? "VMHost" :
                    objectType == VIObjectType.Cluster_VMM ? "HostCluster" : "";
         }
 

@@ -238,11 +238,11 @@ namespace Cyleno.Retriever.HyperV.SCVMM
 				{
 					psObject = Invoker.Invoke("Get-VM", "ID", objectId);
 				}
-				else if (objectType == VIObjectType.Host)
+				else if (objectType == VIObjectType.HostSystem)
 				{
 					psObject = Invoker.Invoke("Get-VMHost", "ID", objectId);
 				}
-				else if (objectType == VIObjectType.Cluster)
+				else if (objectType == VIObjectType.ClusterComputeResource)
 				{
 					psObject = Invoker.Invoke("Get-VMHostCluster", "Name", objectId);
 				}

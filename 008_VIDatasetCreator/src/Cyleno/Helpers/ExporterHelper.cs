@@ -37,7 +37,7 @@ namespace Cyleno.Helpers
                 // object key. Other passes just fill the lookup table.
                 if (bIsRoot)
                 {
-                    context.mDSProxy.AddObject(_cfKey, VIObjectType.VICustAttrib, _field.name);
+                    context.mDSProxy.AddObject(_cfKey, VIObjectType.CustomAttribute, _field.name);
                     context.mDSProxy.AddProperty(_cfKey, VIPropType.VIPropCustAttribName, _field.name, false);
                     context.mDSProxy.AddProperty(_cfKey, VIPropType.VIPropCustAttribKey, _field.key.ToString());
                     context.mDSProxy.AddProperty(_cfKey, VIPropType.VIPropCustAttribType, _itemType);

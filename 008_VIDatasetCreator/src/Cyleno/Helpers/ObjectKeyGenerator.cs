@@ -114,7 +114,7 @@ public class ObjectKeyGenerator
     {
         ThrowNotInitializedException();
         var objectKey = _keyGenerator.GenerateClusterKey(clusterMoRef);
-        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.Cluster);
+        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.ClusterComputeResource);
         return objectKey;
     }
 
@@ -138,7 +138,7 @@ public class ObjectKeyGenerator
     {
         ThrowNotInitializedException();
         var objectKey = _keyGenerator.GenerateDatastoreClusterKey(datastoreCluster);
-        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.DatastoreCluster);
+        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.StoragePod);
         return objectKey;
     }
 
@@ -148,7 +148,7 @@ public class ObjectKeyGenerator
         // The initial empty value is always overwritten by the next line.
         var objectKey = string.Empty;
         objectKey = _keyGenerator.GenerateDatastoreKey(datastore);
-        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.Datastore);
+        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.Storage);
         return objectKey;
     }
 
@@ -235,7 +235,7 @@ public class ObjectKeyGenerator
     {
         ThrowNotInitializedException();
         var objectKey = _keyGenerator.GenerateDistributedVirtualPortgroupKey(dvPortgroupMoRef);
-        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.DistributedVirtualPortGroup);
+        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.DistributedVirtualPortgroup);
         return objectKey;
     }
 
@@ -262,7 +262,7 @@ public class ObjectKeyGenerator
     {
         ThrowNotInitializedException();
         var objectKey = _keyGenerator.GenerateHostSystemKey(hostMoRef);
-        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.Host);
+        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.HostSystem);
         return objectKey;
     }
 
@@ -270,7 +270,7 @@ public class ObjectKeyGenerator
     {
         ThrowNotInitializedException();
         var objectKey = _keyGenerator.GenerateMultipathInfoKey(parentHostMoRef);
-        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.MultipathInfo);
+        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.MultiPathInfo);
         return objectKey;
     }
 
@@ -298,7 +298,7 @@ public class ObjectKeyGenerator
     {
         ThrowNotInitializedException();
         var objectKey = _keyGenerator.GenerateSCSITopologyKey(parentHostMoRef);
-        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.ScsiTopology);
+        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.SCSITopology);
         return objectKey;
     }
 
@@ -742,7 +742,7 @@ public class ObjectKeyGenerator
         ThrowArgumentNullException(permissionRole, "permissionRole");
         ThrowArgumentNullException(permissionRole.roleId, "permissionRole.roleId");
         var objectKey = _keyGenerator.GenerateRoleKey(permissionRole.roleId);
-        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.AuthorizationRole);
+        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.Role);
         return objectKey;
     }
 
@@ -752,7 +752,7 @@ public class ObjectKeyGenerator
         ThrowArgumentNullException(permission, "permission");
         ThrowArgumentNullException(permission.principal, "permission.principal");
         var objectKey = _keyGenerator.GenerateUserKey(permission.principal);
-        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.AuthorizationUser);
+        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.User);
         return objectKey;
     }
 
@@ -761,7 +761,7 @@ public class ObjectKeyGenerator
         ThrowNotInitializedException();
         ThrowArgumentNullException(privilegeID, "privilegeID");
         var objectKey = _keyGenerator.GeneratePrivilegeKey(privilegeID);
-        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.AuthorizationPrivilege);
+        ValidateResultObjectKey(objectKey, DataSets.VIObjectType.Privilege);
         return objectKey;
     }
 

@@ -69,7 +69,7 @@ namespace Cyleno.Helpers
             throw new ArgumentNullException("moRef", "Argument cannot be null");
          }
          var result = DataSetViObject.Mob2ViType(moRef.type);
-         if (result == VIObjectType.VI_Folder)
+         if (result == VIObjectType.Folder)
          {
             result = GetFolderType(moRef);
          }
@@ -124,7 +124,7 @@ namespace Cyleno.Helpers
          {
             return rootSystemFolders[moRef.Value];
          }
-         return VIObjectType.VI_Folder;
+         return VIObjectType.Folder;
       }
 
       /// <summary>
@@ -167,15 +167,15 @@ namespace Cyleno.Helpers
                   // Any other value throws and lands in the outer catch, which stops processing of
                   // all remaining datacenters.
                   ManagedObjectReference folderMor = (ManagedObjectReference)property.val;
-                  var rootFolderType = VIObjectType.VI_Folder;
+                  var rootFolderType = VIObjectType.Folder;
                   switch(property.name)
                   {
-                     case "vmFolder": rootFolderType = VIObjectType.VI_VMFolder;
+                     case "vmFolder": rootFolderType = VIObjectType.VirtualMachineFolder;
                         BaseLog.WriteDebug("[Folder Retriever] vmFolder {0} found", folderMor.Value);
                         break;
-                     case "networkFolder": rootFolderType = VIObjectType.VI_NetworkFolder; break;
-                     case "datastoreFolder": rootFolderType = VIObjectType.VI_DataStorageFolder; break;
-                     case "hostFolder": rootFolderType = VIObjectType.VI_HostFolder; break;
+                     case "networkFolder": rootFolderType = VIObjectType.NetworkFolder; break;
+                     case "datastoreFolder": rootFolderType = VIObjectType.DatastoreFolder; break;
+                     case "hostFolder": rootFolderType = VIObjectType.HostFolder; break;
                      default: BaseLog.WriteError(string.Format("{0} unknown folder type for {1}", debugPrefix, 
                      property.name)); break;
                   }
@@ -188,7 +188,7 @@ namespace Cyleno.Helpers
                   }
                   // Host folders are recorded only as roots. Their subfolders are not marked, so
                   // they resolve to plain VI_Folder.
-                  if(rootFolderType != VIObjectType.VI_HostFolder)
+                  if(rootFolderType != VIObjectType.HostFolder)
                   {
                      MarkSubfolders(folderMor, rootFolderType);
                   }

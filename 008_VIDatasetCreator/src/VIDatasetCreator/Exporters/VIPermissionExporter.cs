@@ -318,11 +318,11 @@ namespace VIDatasetCreator.Exporters
                                 ExporterHelper.GetPrivilegeById(_context.PrivilegeList, item);
                             if (privilege != null)
                             {
-                                _context.mDSProxy.AddObject(priveliegeKey, VIObjectType.Privelegie,
-                                    VIObjectType.Privelegie.ToString());
+                                _context.mDSProxy.AddObject(priveliegeKey, VIObjectType.Privilege,
+                                    VIObjectType.Privilege.ToString());
 
                                 _context.mDSProxy.AddLinkProperty(roleKey, priveliegeKey, VIObjectType.Role,
-                                    VIObjectType.Privelegie);
+                                    VIObjectType.Privilege);
 
                                 _context.mDSProxy.AddProperty(priveliegeKey, VIPropType.AuthorizationPropName,
                                     privilege.name, false);

@@ -367,7 +367,7 @@ namespace VisioReport.VISplitting
                 List<DataSetVi.DataTableObjectsRow> dstores = new List<DataSetVi.DataTableObjectsRow>();
                 foreach (var item in dcNode.GetVIChilds())
                 {
-                    if (item.Type == VIObjectType.Datastore.ToString())
+                    if (item.Type == VIObjectType.Storage.ToString())
                     {
                         dstores.Add(item);
                     }

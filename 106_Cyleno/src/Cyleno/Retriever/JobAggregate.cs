@@ -382,8 +382,8 @@ namespace Cyleno.Retriever
 
                             // Hosts are always skipped. Clusters are skipped unless CACluster is
                             // set. Skipped objects still count as approved below.
-                            if ((DataSets.VIObjectType)currentObject.AdvancedTypeID == DataSets.VIObjectType.Host ||
-                                (!SchedulingSettings.CACluster && (DataSets.VIObjectType)currentObject.AdvancedTypeID == DataSets.VIObjectType.Cluster))
+                            if ((DataSets.VIObjectType)currentObject.AdvancedTypeID == DataSets.VIObjectType.HostSystem ||
+                                (!SchedulingSettings.CACluster && (DataSets.VIObjectType)currentObject.AdvancedTypeID == DataSets.VIObjectType.ClusterComputeResource))
                             {
                                 BaseLog.WriteInfo("Approval skipped for type:{1}, object:{0}", currentObject.VIPathStringWithObjectName,
                                     currentObj.TypeID);
@@ -402,7 +402,7 @@ namespace Cyleno.Retriever
                                         string targetObject = currentObj.MoRef;
                                         // Clusters are addressed by object name. Every other type
                                         // is addressed by its MoRef.
-                                        if ((DataSets.VIObjectType)currentObject.AdvancedTypeID == DataSets.VIObjectType.Cluster)
+                                        if ((DataSets.VIObjectType)currentObject.AdvancedTypeID == DataSets.VIObjectType.ClusterComputeResource)
                                         {
                                             targetObject = currentObject.ObjectName;
                                         }
@@ -437,8 +437,8 @@ namespace Cyleno.Retriever
                             if (currentObject != null)
                             {
                                 var type = currentObj.TypeID == (int)DataSets.VIObjectType.VirtualMachine ? "virtual machine" :
-                                                 currentObj.TypeID == (int)DataSets.VIObjectType.Host ? "host" :
-                                                 (currentObj.TypeID == (int)DataSets.VIObjectType.Datastore || currentObj.TypeID == (int)DataSets.VIObjectType.DatastoreCluster) ?
+                                                 currentObj.TypeID == (int)DataSets.VIObjectType.HostSystem ? "host" :
+                                                 (currentObj.TypeID == (int)DataSets.VIObjectType.Storage || currentObj.TypeID == (int)DataSets.VIObjectType.StoragePod) ?
                                                      "storage" : "object";
 
                                 LogMessage($"Approval for {type} {currentObject.VIPathStringWithObjectName} has failed", DBCommon.Severity.Warning);

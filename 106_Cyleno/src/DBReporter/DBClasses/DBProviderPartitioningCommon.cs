@@ -612,7 +612,7 @@ namespace DBReporter.DBClasses
             {
                 fillVMProperties((PartitionVM)obj, reader);
             }
-            else if (obj.AdvancedTypeID == VIObjectType.VIHost)
+            else if (obj.AdvancedTypeID == VIObjectType.HostSystem)
             {
                 switch (propType)
                 {
@@ -646,7 +646,7 @@ namespace DBReporter.DBClasses
                 if (!reader.IsDBNull(reader.GetOrdinal("ParentID")))
                     obj.ParentID = Convert.ToInt32((reader["ParentID"]));
             }
-            else if (obj.AdvancedTypeID == VIObjectType.Datastore)
+            else if (obj.AdvancedTypeID == VIObjectType.Storage)
             {
                 // Default file system label. It is stored only when the row is ProvisionedSpace.
                 string value = "Local";
@@ -692,9 +692,9 @@ namespace DBReporter.DBClasses
             }
 
             if (obj.AdvancedTypeID == VIObjectType.Datacenter ||
-                obj.AdvancedTypeID == VIObjectType.Cluster ||
+                obj.AdvancedTypeID == VIObjectType.ClusterComputeResource ||
                 obj.AdvancedTypeID == VIObjectType.Workstation ||
-                obj.AdvancedTypeID == VIObjectType.VIHost ||
+                obj.AdvancedTypeID == VIObjectType.HostSystem ||
                 obj.AdvancedTypeID == VIObjectType.VM)
             {
                 // Lets non-VM objects of these types keep a StorageUrl. A VM object never reaches
@@ -776,13 +776,13 @@ namespace DBReporter.DBClasses
                             var originalObjectType = obj.ObjectType;
                             if (obj.ObjectType == VIObjectType.Unknown)
                             {
-                                obj.ObjectType = VIObjectType.Datastore;
+                                obj.ObjectType = VIObjectType.Storage;
                             }
 
                             // User datastore - need to check attribute value Is_Shared_String
                             if (obj.ObjectType == VIObjectType.DataStoreNotSupportedVmfs)
                             {
-                                obj.ObjectType = VIObjectType.Datastore;
+                                obj.ObjectType = VIObjectType.Storage;
                             }
                             // Additional properties are filled before the common ones, so for a
                             // property type both handle, fillVIProperties writes last.
@@ -866,7 +866,7 @@ namespace DBReporter.DBClasses
                             obj.SetPropertyValue(VIPropType.StorageName, vmHash[obj.StorageIDs[0]].ObjectName);
                         }
                     }
-                    else if (pair.Value.ObjectType == VIObjectType.Datastore)
+                    else if (pair.Value.ObjectType == VIObjectType.Storage)
                     {
                         // When the parent is missing or 0 or less, or when the share is anything
                         // but "local", the parent falls back to the stored VIHostID, provided one
@@ -878,15 +878,15 @@ namespace DBReporter.DBClasses
                             if (pair.Value.GetPropertyValue(VIPropType.VIHostID) != null)
                                 pair.Value.ParentID = Convert.ToInt32(pair.Value.GetPropertyValue(VIPropType.VIHostID));
                     }
-                    else if (pair.Value.ObjectType == VIObjectType.VIHost)
+                    else if (pair.Value.ObjectType == VIObjectType.HostSystem)
                     {
                         if (pair.Value.GetPropertyValue(VIPropType.FolderName) == null)
                         {
                             pair.Value.SetPropertyValue(VIPropType.FolderName, "N/A");
                         }
                     }
-                    else if (pair.Value.ObjectType == VIObjectType.Cluster &&
-                             pair.Value.ObjectType == VIObjectType.Cluster &&
+                    else if (pair.Value.ObjectType == VIObjectType.ClusterComputeResource &&
+                             pair.Value.ObjectType == VIObjectType.ClusterComputeResource &&
                              pair.Value.GetPropertyValue(VIPropType.CPUCores) != null &&
                              pair.Value.GetPropertyValue(VIPropType.CPUSpeedMhz) != null)
                     {
@@ -898,7 +898,7 @@ namespace DBReporter.DBClasses
                         pair.Value.SetPropertyValue(VIPropType.CPUSpeedMhz, (long)cpuSpeedMhz);
                     }
 
-                    if (pair.Value.AdvancedTypeID == VIObjectType.Datastore)
+                    if (pair.Value.AdvancedTypeID == VIObjectType.Storage)
                     {
                         // This never matches, because DataStoreNotSupportedVmfs was already folded
                         // into Datastore while the rows were read.
@@ -915,8 +915,8 @@ namespace DBReporter.DBClasses
                     if (pair.Value.AdvancedTypeID == VIObjectType.Datacenter ||
                         pair.Value.AdvancedTypeID == VIObjectType.VM ||
                         pair.Value.AdvancedTypeID == VIObjectType.Workstation ||
-                        pair.Value.AdvancedTypeID == VIObjectType.VIHost ||
-                        pair.Value.AdvancedTypeID == VIObjectType.Cluster)
+                        pair.Value.AdvancedTypeID == VIObjectType.HostSystem ||
+                        pair.Value.AdvancedTypeID == VIObjectType.ClusterComputeResource)
                     {
                         // Missing or blank locations become "No Location", so every object of
                         // these types ends up with a value.

@@ -87,7 +87,7 @@ namespace DBReporter.DBClasses
 							while (QueryRepeater.Read(reader))
 							{
 								PartitionVIObject pvio = FillPartitonVIObjectFromReader(reader);
-								if (!includeVM || ((pvio.AdvancedTypeID != VIObjectType.Host) &&
+								if (!includeVM || ((pvio.AdvancedTypeID != VIObjectType.HostSystem) &&
 												   (pvio.AdvancedTypeID != VIObjectType.Folder)))
 									result.Add(pvio);
 							}
@@ -110,7 +110,7 @@ namespace DBReporter.DBClasses
 				List<PartitionVIObject> folders = result.FindAll(item => item.AdvancedTypeID == VIObjectType.Folder);
 				// Host VM counts must be set before the cluster pass, because clusters sum
 				// HostVMCount from their hosts.
-				foreach (PartitionVIObject host in result.FindAll(item => item.AdvancedTypeID == VIObjectType.Host))
+				foreach (PartitionVIObject host in result.FindAll(item => item.AdvancedTypeID == VIObjectType.HostSystem))
 				{
 					List<PartitionVIObject> vms = result.FindAll(item =>
 						(item.AdvancedTypeID == VIObjectType.VirtualMachine) &&
@@ -123,7 +123,7 @@ namespace DBReporter.DBClasses
 				foreach (PartitionVIObject cluster in folders)
 				{
 					List<PartitionVIObject> hosts = result.FindAll(item =>
-						(item.AdvancedTypeID == VIObjectType.Host) &&
+						(item.AdvancedTypeID == VIObjectType.HostSystem) &&
 						item.ParentID.HasValue && (item.ParentID.Value == cluster.ObjectID));
 					//getting assigned memory
 					long assignedMemorySize = 0;
@@ -256,7 +256,7 @@ namespace DBReporter.DBClasses
 			foreach (
 				PartitionVIObject o in
 					list.FindAll(
-						o => (o.ObjectName == "ha-datacenter") && (o.ObjectType == VIObjectType.DataCenter)))
+						o => (o.ObjectName == "ha-datacenter") && (o.ObjectType == VIObjectType.Datacenter)))
 			{
 				list.ForEach(delegate(PartitionVIObject c)
 				{
@@ -325,19 +325,19 @@ namespace DBReporter.DBClasses
 					return -1;
 				return 1;
 			}
-			if ((o1.ObjectType == VIObjectType.HostSystem) || (o1.ObjectType == VIObjectType.VTemplate) || (o1.ObjectType == VIObjectType.Datastore))
+			if ((o1.ObjectType == VIObjectType.HostSystem) || (o1.ObjectType == VIObjectType.VTemplate) || (o1.ObjectType == VIObjectType.Storage))
 			{
 				return 1;
 			}
-			if ((o2.ObjectType == VIObjectType.HostSystem) || (o2.ObjectType == VIObjectType.VTemplate) || (o2.ObjectType == VIObjectType.Datastore))
+			if ((o2.ObjectType == VIObjectType.HostSystem) || (o2.ObjectType == VIObjectType.VTemplate) || (o2.ObjectType == VIObjectType.Storage))
 			{
 				return -1;
 			}
-			if (o1.ObjectType == VIObjectType.DataCenter)
+			if (o1.ObjectType == VIObjectType.Datacenter)
 			{
 				return 1;
 			}
-			if (o2.ObjectType == VIObjectType.DataCenter)
+			if (o2.ObjectType == VIObjectType.Datacenter)
 			{
 				return -1;
 			}

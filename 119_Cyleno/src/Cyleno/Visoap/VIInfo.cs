@@ -26,7 +26,7 @@ public class DatastoreSearchInfo
     private ManagedObjectReference _datastore = null;
     private ManagedObjectReference _datastoreBrowser = null;
 
-    private VIObjectType _type = VIObjectType.Datastore;    
+    private VIObjectType _type = VIObjectType.Storage;    
     private bool _needToCorrectDiskFileSizes = false;
 
     private Dictionary<string, List<FileInfo>> _taskSearchResultsDic;
@@ -56,7 +56,7 @@ public class DatastoreSearchInfo
         // The default search directory is the datastore name in square brackets, for example
         // "[ds1]" for the name "ds1".
         _searchDirectory = "[" + name + "]";
-        this._type = VIObjectType.Datastore;
+        this._type = VIObjectType.Storage;
     }
 
     public string Key
@@ -572,7 +572,7 @@ public class VIInfo
             {
                 return VIObjectType.HostSystem;
             }
-            return VIObjectType.VirtualCenterServer;
+            return VIObjectType.VC;
         }
     }
 

@@ -53,14 +53,14 @@ namespace VISoap.TagsRetriever
 			if (string.Equals(sType, StoragePod, StringComparison.CurrentCultureIgnoreCase) ||
 				string.Equals(sType, DatastoreCluster, StringComparison.CurrentCultureIgnoreCase))
 			{
-				return VIObjectType.DatastoreCluster.ToString();
+				return VIObjectType.StoragePod.ToString();
 			}
 
 			if (string.Equals(sType, EvtetoDistributedVirtualSwitch, StringComparison.CurrentCultureIgnoreCase) ||
 				string.Equals(sType, DistributedSwitch, StringComparison.CurrentCultureIgnoreCase) ||
 				string.Equals(sType, DistributedVirtualSwitch, StringComparison.CurrentCultureIgnoreCase))
 			{
-				return VIObjectType.DistributedSwitch.ToString();
+				return VIObjectType.DistributedVirtualSwitch.ToString();
 			}
 
 			if (string.Equals(sType, Datacenter, StringComparison.CurrentCultureIgnoreCase))
@@ -71,7 +71,7 @@ namespace VISoap.TagsRetriever
 			if (string.Equals(sType, ClusterComputeResource, StringComparison.CurrentCultureIgnoreCase) ||
 				string.Equals(sType, Cluster, StringComparison.CurrentCultureIgnoreCase))
 			{
-				return VIObjectType.Cluster.ToString();
+				return VIObjectType.ClusterComputeResource.ToString();
 			}
 
 			if (string.Equals(sType, Folder, StringComparison.CurrentCultureIgnoreCase))
@@ -81,19 +81,19 @@ namespace VISoap.TagsRetriever
 
 			if (string.Equals(sType, Datastore, StringComparison.CurrentCultureIgnoreCase))
 			{
-				return VIObjectType.Datastore.ToString();
+				return VIObjectType.Storage.ToString();
 			}
 
 			if (string.Equals(sType, vApp, StringComparison.CurrentCultureIgnoreCase) ||
 				string.Equals(sType, VirtualApp, StringComparison.CurrentCultureIgnoreCase))
 			{
-				return VIObjectType.vApp.ToString();
+				return VIObjectType.VirtualApp.ToString();
 			}
 
 			if (string.Equals(sType, HostSystem, StringComparison.CurrentCultureIgnoreCase) ||
 				string.Equals(sType, VMHost, StringComparison.CurrentCultureIgnoreCase))
 			{
-				return VIObjectType.Host.ToString();
+				return VIObjectType.HostSystem.ToString();
 			}
 
 			// Content libraries and library items have no VIObjectType member used here, so fixed
@@ -121,7 +121,7 @@ namespace VISoap.TagsRetriever
 			if (string.Equals(sType, DistributedVirtualPortgroup, StringComparison.CurrentCultureIgnoreCase) ||
 				string.Equals(sType, DistributedPortGroup, StringComparison.CurrentCultureIgnoreCase))
 			{
-				return VIObjectType.DistributedPortGroup.ToString();
+				return VIObjectType.DistributedVirtualPortgroup.ToString();
 			}
 
 			if (string.Equals(sType, ResourcePool, StringComparison.CurrentCultureIgnoreCase))
