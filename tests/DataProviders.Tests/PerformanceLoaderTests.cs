@@ -27,7 +27,8 @@ namespace DataProviders.Tests
             var connections = new ConnectionHolder(new NetworkCredential(@"LAB\admin", "Standin-1"), null, SilentLogger.Instance, false, 0);
             var retriever = new PerfRetriever(connections) { CollectionType = ECollectionType.AUTO };
             var host = HostQuery("hv01.lab.test", "memory.availableBytes.average", "hypervisorLogicalProcessor.totalRunTime.average",
-                "hypervisorLogicalProcessor.guestRunTime.average", "virtualStorageDevice.readBytesPerSec.average");
+                "hypervisorLogicalProcessor.guestRunTime.average", "virtualStorageDevice.readBytesPerSec.average",
+                "virtualSwitch.bytesPerSec.average");
             retriever.AddPerfQuery(host);
             retriever.AddMorefDelegate((category, instance, entities, server) => host.MoRef);
 
@@ -42,6 +43,8 @@ namespace DataProviders.Tests
             Assert.DoesNotContain(series.Keys, k => k.Contains("LP 1") || k.StartsWith("memory.pagesPerSec"));
             // The two storage devices of the same name are told apart (#1) instead of failing the monitor.
             Assert.Equal(new long[] { 3000, 4000 }, series.Where(s => s.Key.StartsWith("virtualStorageDevice")).Select(s => s.Value).OrderBy(v => v));
+            // A _Total instance that stands for the object takes its category's name as its id.
+            Assert.Contains("virtualSwitch.bytesPerSec.average|_Total_HyperVVirtualSwitch|700", series.Keys);
             Assert.Equal((int)HostErrorKeeper.Status.NoError, retriever.ErrorInfo.Single().Status);
         }
 

@@ -37,32 +37,6 @@ namespace MelneRio.DataLoader.Performance
             ProcessorInformation,
             Process,
 
-            // The names the Hyper-V provider (060) gives the same categories.
-            HvHyperVHypervisorLogicalProcessor = HyperVHypervisorLogicalProcessor,
-            HvHyperVHypervisor = HyperVHypervisor,
-            HvHyperVHypervisorRootVirtualProcessor = HyperVHypervisorRootVirtualProcessor,
-            HvHyperVHypervisorRootPartition = HyperVHypervisorRootPartition,
-            HvHyperVVirtualSwitch = HyperVVirtualSwitch,
-            HvHyperVHypervisorVirtualProcessor = HyperVHypervisorVirtualProcessor,
-            HvHyperVHypervisorPartition = HyperVHypervisorPartition,
-            Vida = HyperVVMVidPartition,
-            HvHyperVDynamicMemoryVm = HyperVDynamicMemoryVM,
-            HvHyperVVirtualStorageDevice = HyperVVirtualStorageDevice,
-            Disk = HyperVVirtualStorageDevice,
-            HvHyperVLegacyNetworkAdapter = HyperVLegacyNetworkAdapter,
-            HvHyperVVirtualNetworkAdapter = HyperVVirtualNetworkAdapter,
-            HvPhysicalDisk = PhysicalDisk,
-            PhysDisk = PhysicalDisk,
-            Csv = ClusterSharedVolumes,
-            CsvVolume = ClusterCSVVolumeManager,
-            csvVolume = ClusterCSVVolumeManager,
-            GuestVmHeartbeat = VmHeartbeat,
-            HvCsvBlockCache = CsvCache,
-            csvCache = CsvCache,
-            HvCsvFilesystem = CsvFileSystem,
-            csvFs = CsvFileSystem,
-            HvProcessor = ProcessorInformation,
-
             // Categories that only the Hyper-V provider (060) names; their numbers are not in the tree (the next free
             // ones), and no counter name maps to them yet.
             HvHyperVVirtualMachineHealthSummary = 25,

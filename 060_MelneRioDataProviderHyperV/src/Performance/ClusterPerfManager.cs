@@ -142,9 +142,9 @@ namespace MelneRio.DataProvider.HyperV.Performance
          {
             return new HashSet<PerfCategoryInfo.PerfCategory>
             {
-               PerfCategoryInfo.PerfCategory.csvCache,
-               PerfCategoryInfo.PerfCategory.csvFs,
-               PerfCategoryInfo.PerfCategory.csvVolume,
+               PerfCategoryInfo.PerfCategory.CsvCache,
+               PerfCategoryInfo.PerfCategory.CsvFileSystem,
+               PerfCategoryInfo.PerfCategory.ClusterCSVVolumeManager,
                PerfCategoryInfo.PerfCategory.csvBlockRedirect,
             };
          }

@@ -64,16 +64,16 @@ namespace MelneRio.DataProvider.HyperV.Performance
                // added to the output list.
                switch(category)
                {
-                  case PerfCategory.Disk:
+                  case PerfCategory.HyperVVirtualStorageDevice:
                   {
                      // Disk values are always passed to VhdPerfManager, but the retriever still
                      // handles them too because the method returns false.
                      m_VhdPerfManager.CalcIops(moref, counter, value, interval, instance, instanceDisplay, outList, sampletime);
                      break;
                   }
-                  case PerfCategory.Csv:
+                  case PerfCategory.ClusterSharedVolumes:
                   case PerfCategory.Cluster:
-                  case PerfCategory.CsvVolume:
+                  case PerfCategory.ClusterCSVVolumeManager:
                   {
                      // Only applies when CSV is collected through member hosts and the instance
                      // has no separate display name. These values are held back here and combined
@@ -493,7 +493,7 @@ namespace MelneRio.DataProvider.HyperV.Performance
          // ignores case.
          return
             (i_Category == PerfCategory.IpV6 && i_InstanceName.ToLower().Contains("isatap")) ||
-            (i_Category == PerfCategory.PhysDisk && i_InstanceName.ToLower().Contains("harddiskvolume"));
+            (i_Category == PerfCategory.PhysicalDisk && i_InstanceName.ToLower().Contains("harddiskvolume"));
       }
 
       private void loadVmHeartbeat(String i_HostName, PerfQuery i_Query, PerfData i_Performance, Int32 i_Interval)
@@ -528,7 +528,7 @@ namespace MelneRio.DataProvider.HyperV.Performance
                   records.Add(rec);
                }
 
-               i_Performance.Result.Add(PerfCategory.GuestVmHeartbeat, records);
+               i_Performance.Result.Add(PerfCategory.VmHeartbeat, records);
             }
          }
          catch(Exception x)

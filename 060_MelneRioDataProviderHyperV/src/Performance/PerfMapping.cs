@@ -41,8 +41,8 @@ namespace MelneRio.DataProvider.HyperV.Performance
             bool applyShare = false;
             switch (i_Category)
             {
-                case PerfCategoryInfo.PerfCategory.HvCsvFilesystem:
-                case PerfCategoryInfo.PerfCategory.HvCsvBlockCache:
+                case PerfCategoryInfo.PerfCategory.CsvFileSystem:
+                case PerfCategoryInfo.PerfCategory.CsvCache:
                 case PerfCategoryInfo.PerfCategory.HvCsvFilesystemCoordinator:
                 case PerfCategoryInfo.PerfCategory.HvCsvBlockCacheCoordinator:
                     applyShare = true;
@@ -69,25 +69,25 @@ namespace MelneRio.DataProvider.HyperV.Performance
             MoRef moref = null;
             switch (i_Category)
             {
-                case PerfCategoryInfo.PerfCategory.HvHyperVHypervisor:
-                case PerfCategoryInfo.PerfCategory.HvHyperVHypervisorLogicalProcessor:
-                case PerfCategoryInfo.PerfCategory.HvHyperVHypervisorPartition:
-                case PerfCategoryInfo.PerfCategory.HvHyperVHypervisorRootPartition:
-                case PerfCategoryInfo.PerfCategory.HvHyperVHypervisorRootVirtualProcessor:
-                case PerfCategoryInfo.PerfCategory.HvHyperVHypervisorVirtualProcessor:
-                case PerfCategoryInfo.PerfCategory.HvHyperVLegacyNetworkAdapter:
+                case PerfCategoryInfo.PerfCategory.HyperVHypervisor:
+                case PerfCategoryInfo.PerfCategory.HyperVHypervisorLogicalProcessor:
+                case PerfCategoryInfo.PerfCategory.HyperVHypervisorPartition:
+                case PerfCategoryInfo.PerfCategory.HyperVHypervisorRootPartition:
+                case PerfCategoryInfo.PerfCategory.HyperVHypervisorRootVirtualProcessor:
+                case PerfCategoryInfo.PerfCategory.HyperVHypervisorVirtualProcessor:
+                case PerfCategoryInfo.PerfCategory.HyperVLegacyNetworkAdapter:
                 case PerfCategoryInfo.PerfCategory.HvHyperVVirtualMachineHealthSummary:
-                case PerfCategoryInfo.PerfCategory.HvProcessor:
+                case PerfCategoryInfo.PerfCategory.ProcessorInformation:
                     //there are the same instances for all hosts
                     moref = findMoref(i_Entities, String.Empty, String.Empty, null);
                     break;
-                case PerfCategoryInfo.PerfCategory.HvCsvFilesystem:
-                case PerfCategoryInfo.PerfCategory.HvCsvBlockCache:
+                case PerfCategoryInfo.PerfCategory.CsvFileSystem:
+                case PerfCategoryInfo.PerfCategory.CsvCache:
                 case PerfCategoryInfo.PerfCategory.HvCsvFilesystemCoordinator:
                 case PerfCategoryInfo.PerfCategory.HvCsvBlockCacheCoordinator:
                     moref = findMoref(i_Entities, "HvCsvDisk", i_FullInstance, isCsvDiskByName);
                     break;
-                case PerfCategoryInfo.PerfCategory.HvPhysicalDisk:
+                case PerfCategoryInfo.PerfCategory.PhysicalDisk:
                     moref = findMoref(i_Entities, "HvPhysicalDisk", i_FullInstance, isPhysicalDiskByName);
                     break;
                 case PerfCategoryInfo.PerfCategory.HvHyperVVirtualMachineBusAdd:
@@ -105,17 +105,17 @@ namespace MelneRio.DataProvider.HyperV.Performance
                     }
                     break;
                 case PerfCategoryInfo.PerfCategory.HvHyperVVirtualMachineHealthDetail:
-                case PerfCategoryInfo.PerfCategory.HvHyperVDynamicMemoryVm:
-                case PerfCategoryInfo.PerfCategory.HvHyperVVirtualNetworkAdapter:
+                case PerfCategoryInfo.PerfCategory.HyperVDynamicMemoryVM:
+                case PerfCategoryInfo.PerfCategory.HyperVVirtualNetworkAdapter:
                     moref = findMoref(i_Entities, "HvVirtualMachine", getVmNameSepByColon(i_FullInstance).Key, isVmByName);
                     break;
-                case PerfCategoryInfo.PerfCategory.HvHyperVVirtualSwitch:
+                case PerfCategoryInfo.PerfCategory.HyperVVirtualSwitch:
                 case PerfCategoryInfo.PerfCategory.HvHyperVVirtualSwitchPort:
                     // The whole instance is matched as a VM name; a switch instance that names no
                     // VM gives null.
                     moref = findMoref(i_Entities, "HvVirtualMachine", i_FullInstance, isVmByName);
                     break;
-                case PerfCategoryInfo.PerfCategory.Vida:
+                case PerfCategoryInfo.PerfCategory.HyperVVMVidPartition:
                     moref = findMoref(i_Entities, "HvVirtualMachine", i_FullInstance, isVmByGuid);
                     break;
                 case PerfCategoryInfo.PerfCategory.HvHyperVVirtualNetworkAdapterCounters:
@@ -127,7 +127,7 @@ namespace MelneRio.DataProvider.HyperV.Performance
                         moref = findMoref(i_Entities, "HvVirtualMachine", vmGuidFromVirtualNetworkAdapterInstance, isVmByGuid);
                     }
                     break;
-                case PerfCategoryInfo.PerfCategory.HvHyperVVirtualStorageDevice:
+                case PerfCategoryInfo.PerfCategory.HyperVVirtualStorageDevice:
                     // VHD set instances are not looked up by path and always map to null.
                     List<IMoRef> morefs = isVhdsInstance(i_FullInstance) ? null : m_Service.VhdPathFinder.FindCachedVmIdByVhdPath(i_ServerName, i_FullInstance, i_Entities);
                     if (morefs!=null)
@@ -418,12 +418,12 @@ namespace MelneRio.DataProvider.HyperV.Performance
         {
             switch (i_PerfCategory)
             {
-                case PerfCategoryInfo.PerfCategory.HvHyperVVirtualStorageDevice:
+                case PerfCategoryInfo.PerfCategory.HyperVVirtualStorageDevice:
                     return getVirtualStorageDeviceName(i_FullInstance, i_Moref);
                 case PerfCategoryInfo.PerfCategory.HvHyperVVirtualMachineBusAdd:
                 case PerfCategoryInfo.PerfCategory.HvHyperVVirtualMachineHealthDetail:
-                case PerfCategoryInfo.PerfCategory.HvHyperVDynamicMemoryVm:
-                case PerfCategoryInfo.PerfCategory.HvHyperVVirtualNetworkAdapter:
+                case PerfCategoryInfo.PerfCategory.HyperVDynamicMemoryVM:
+                case PerfCategoryInfo.PerfCategory.HyperVVirtualNetworkAdapter:
                     string vmName = getVmNameSepByColon(i_FullInstance).Value;
                     return new KeyValuePair<string,string>(vmName, vmName);
                 case PerfCategoryInfo.PerfCategory.HvHyperVVirtualNetworkAdapterCounters:
