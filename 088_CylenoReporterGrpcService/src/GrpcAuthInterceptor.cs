@@ -74,7 +74,7 @@ namespace Cyleno.Reporter.GrpcService
             // Reached only when no Authorization token was sent, so the client certificate becomes
             // the only credential.
             var clientCertType = await _clientCertParser.TryGetClientCertType(context);
-            if (clientCertType == GrpcClientCertificateType.None)
+            if (clientCertType == GrpcClientCertificateType.Unknown)
             {
                 logOp.FinishOperationText = "Authentication failed - gRPC client certificate is not valid";
                 throw new UnauthorizedException("Failed to connect to the Cyleno ONE server. The security certificate is not valid.", null);

@@ -55,7 +55,7 @@ namespace Cyleno.Reporter.GrpcService
             var result = await _clientCertParser.TryGetClientCertType(context);
             // None covers both a missing certificate and an unrecognised one. Either way the call
             // fails with an unauthorized error.
-            if (result == GrpcClientCertificateType.None)
+            if (result == GrpcClientCertificateType.Unknown)
             {
                 logOp.FinishOperationText = "Authentication failed - gRPC client certificate is not valid";
                 throw new UnauthorizedException("Failed to connect to the Cyleno ONE server. The security certificate is not valid.", null);

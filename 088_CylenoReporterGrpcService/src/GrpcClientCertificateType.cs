@@ -6,8 +6,6 @@ namespace Cyleno.Reporter.GrpcService
     enum GrpcClientCertificateType
     {
         Unknown = 0,
-        // The interceptors name the unknown type None.
-        None = Unknown,
         ReporterCert = 1,
         /// <summary>
         /// Numbered implicitly after ReporterCert: WebSiteCert is 2, MonitorCert 3.

@@ -229,7 +229,7 @@ namespace ReportViewer
 				Notificator.MessageType type = msg.Type;
 				switch (type)
 				{
-					case Notificator.MessageType.Pending:
+					case Notificator.MessageType.PENDING:
 						// Pending always creates a new row and adds the ID to m_Details, so a
 						// second Pending for the same ID throws on Dictionary.Add; the catch below
 						// logs it.
@@ -251,7 +251,7 @@ namespace ReportViewer
 						lvTasks.Sort();
 						ShowTextInTray("Task was added", ToolTipIcon.Info);
 						break;
-					case Notificator.MessageType.InProgress:
+					case Notificator.MessageType.RUNNING:
 						if (item == null)
 						{
 							item = CreateMessageItem();
@@ -296,7 +296,7 @@ namespace ReportViewer
 
 						break;
 
-					case Notificator.MessageType.Success:
+					case Notificator.MessageType.SUCCESS:
 						if (item == null)
 						{
 							item = CreateMessageItem();
@@ -319,7 +319,7 @@ namespace ReportViewer
 						item = null;
 						break;
 
-					case Notificator.MessageType.Warning:
+					case Notificator.MessageType.WARNING:
 						if (item == null)
 						{
 							item = CreateMessageItem();
@@ -341,7 +341,7 @@ namespace ReportViewer
 						item = null;
 						break;
 
-					case Notificator.MessageType.Error:
+					case Notificator.MessageType.ERROR:
 						if (item == null)
 						{
 							item = CreateMessageItem();
@@ -423,11 +423,11 @@ namespace ReportViewer
 			// message, so each message is also a chance for the worker to see a cancel request.
 			_tasksStateCommand = TaskManagementEngine.TasksStateCommand;
 			OutputMessage(msg);
-            if (msg.Type == Notificator.MessageType.Error)
+            if (msg.Type == Notificator.MessageType.ERROR)
             {
                 OnErrorOccured();
             }
-            else if (msg.Type == Notificator.MessageType.Warning)
+            else if (msg.Type == Notificator.MessageType.WARNING)
             {
                 OnWarningOccured();
             }
@@ -640,7 +640,7 @@ namespace ReportViewer
 
             // Resets the command after a cancel so the next batch starts in the normal state and
             // WaitForTaskCanceled's loop can end.
-            TaskManagementEngine.TasksStateCommand = TasksStatesCommands.Do;
+            TaskManagementEngine.TasksStateCommand = TasksStatesCommands.Run;
             ShowTextInStatusBar("Ready");
             if (haveErrorsInTask)
             {
@@ -745,7 +745,7 @@ namespace ReportViewer
                 return;
             }
             else
-				if (lvTasks.SelectedItems[0].Text == "Running" && TaskManagementEngine.TasksStateCommand == TasksStatesCommands.Do)
+				if (lvTasks.SelectedItems[0].Text == "Running" && TaskManagementEngine.TasksStateCommand == TasksStatesCommands.Run)
 					EnableCancel();
             else
                 DisableCancel();
@@ -874,7 +874,7 @@ namespace ReportViewer
 				// (delivered through Invoke) can still run; the worker is expected to reset the
 				// command to Do when it has finished cancelling. Without DoEvents, the loop would
 				// block the thread those notifications need and never end.
-				while (TaskManagementEngine.TasksStateCommand != TasksStatesCommands.Do)
+				while (TaskManagementEngine.TasksStateCommand != TasksStatesCommands.Run)
 				{
 					Application.DoEvents();
 				}
@@ -895,7 +895,7 @@ namespace ReportViewer
 
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
-			TaskManagementEngine.TasksStateCommand = TasksStatesCommands.Cancel;
+			TaskManagementEngine.TasksStateCommand = TasksStatesCommands.CancelCurrent;
 			WaitForTaskCanceled();
 		}
 

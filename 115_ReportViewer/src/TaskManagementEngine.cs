@@ -194,7 +194,7 @@ namespace ReportViewer
         { 
             get
             {
-                var cmd = TasksStatesCommands.ContinueExecution;
+                var cmd = TasksStatesCommands.Run;
                 lock (taskStateCmdSync)
                 {
                     cmd = TaskManagementEngine.Instance().m_tasksStateCommand;
@@ -226,8 +226,8 @@ namespace ReportViewer
                 task.Generate();
                 // A cancel request covers only the current task. It is reset here so the next task
                 // runs.
-                if (TasksStateCommand == TasksStatesCommands.CancelCurrentTask)
-                    TasksStateCommand = TasksStatesCommands.ContinueExecution;
+                if (TasksStateCommand == TasksStatesCommands.CancelCurrent)
+                    TasksStateCommand = TasksStatesCommands.Run;
             }
             // Several tasks from one file share a reader, so each distinct reader is closed once,
             // after the whole queue finishes.

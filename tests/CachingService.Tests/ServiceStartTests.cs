@@ -111,7 +111,7 @@ public sealed class CachingServiceHost : IAsyncLifetime
         using var client = CreateClient();
         for (var i = 0; i < 120; i++)
         {
-            if (maintenance.GetMaintenanceState() == MaintenanceState.Disabled && await Serves(client))
+            if (maintenance.GetMaintenanceState() == MaintenanceState.Completed && await Serves(client))
             {
                 return;
             }
@@ -250,7 +250,7 @@ public class ServiceStartTests
     public async Task HostBehindTheLicenceCheck_MigratesTheDatabase_AndServesOn127001()
     {
         Assert.Equal(new[] { "20250805114219_Initial" }, await RepositoryDatabase.Sql("SELECT \"MigrationId\" FROM reporting_cache.\"__EFMigrationsHistory\""));
-        Assert.Equal(MaintenanceState.Disabled, _service.Host.Services.GetRequiredService<IMaintenanceManager>().GetMaintenanceState());
+        Assert.Equal(MaintenanceState.Completed, _service.Host.Services.GetRequiredService<IMaintenanceManager>().GetMaintenanceState());
 
         using var client = await _service.SignedInClient();
         var about = (await client.GetFromJsonAsync<JsonObject>("api/v1/about"))!;

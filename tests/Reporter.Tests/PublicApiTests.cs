@@ -249,7 +249,7 @@ public class PublicApiTests(ReporterWebFixture web) : IClassFixture<ReporterWebF
 			db.Add(new ResourceLibrary { Id = 50, Filename = "offline.rdl", Data = Encoding.UTF8.GetBytes(
 				"<Report><ReportParameters><ReportParameter Name=\"RootIDsXML\"><DefaultValue><Values><Value>&lt;root&gt;&lt;id&gt;dc-1&lt;/id&gt;&lt;/root&gt;</Value></Values></DefaultValue></ReportParameter>" +
 				"<ReportParameter Name=\"RawDataAnalysis\"><DefaultValue><Values><Value>true</Value></Values></DefaultValue></ReportParameter></ReportParameters></Report>") });
-			db.Add(new RsReportDefinition { Id = 51, Name = "offline", DisplayName = "Offline", Uid = Guid.NewGuid(), ReportType = ReportTemplateType.OfflineWebView });
+			db.Add(new RsReportDefinition { Id = 51, Name = "offline", DisplayName = "Offline", Uid = Guid.NewGuid(), ReportType = ReportTemplateType.VmrReport });
 			db.Add(new DefinitionResource { Id = 52, DefinitionId = 51, ResourceId = 50, DefinitionType = DefinitionType.Report });
 			db.Add(new RsReport { Id = 53, RsReportDefinitionId = 51, DisplayName = "Inventory" });
 			db.Add(new TaskSession { Id = 9, TaskId = 1, StartDate = new DateTime(2024, 6, 1, 8, 0, 0, DateTimeKind.Utc) });
@@ -269,7 +269,7 @@ public class PublicApiTests(ReporterWebFixture web) : IClassFixture<ReporterWebF
 		await using var scope = web.Container.BeginLifetimeScope();
 		var result = await scope.Resolve<IMelneRioReportService>().BuildScheduledOfflineReport(53, 2);
 
-		Assert.Equal(ReportResultType.OK, result.ResultType);
+		Assert.Equal(ReportResultType.Ok, result.ResultType);
 		Assert.Equal("Inventory.vmr", result.FileName);
 		var file = Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid():N}.vmr");
 		await File.WriteAllBytesAsync(file, result.FileBytes);

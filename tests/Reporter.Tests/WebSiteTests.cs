@@ -115,7 +115,7 @@ public sealed class WebSiteFixture : IDisposable
 			b.RegisterInstance(tokenProvider);
 			b.RegisterInstance<IWebApiAccessManager>(new Cyleno.Reporter.Service.Managers.WebApiAccessManager(tokenProvider));
 			b.RegisterInstance(StandIn<ILicenseInformationService>.Create((m, _) => m.Name == nameof(ILicenseInformationService.GetReportRestrictionsInfoAsync)
-				? Task.FromResult(new RestrictionsInfo { RestrictionType = RestrictionType.Allowed })
+				? Task.FromResult(new RestrictionsInfo { RestrictionType = RestrictionType.None })
 				: null).Service);
 			b.RegisterInstance(StandIn<IReportViewDataManager>.Create((m, a) => m.Name == nameof(IReportViewDataManager.ViewReport) && (int)a[0] == 5
 				? Task.FromResult(new ReportViewData { ReportName = "Hosts overview", ReportPackName = "Infrastructure", ReportContent = Rdl, DataTables = new Dictionary<string, byte[]>(), SubReports = new Dictionary<string, ReportViewData>() })

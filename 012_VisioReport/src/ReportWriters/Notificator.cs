@@ -16,13 +16,8 @@ namespace ReportWriters
       WARNING,
       ERROR,
       FEEDBACK,
-      // The names the report viewer (115) uses: aliases of the members above, and the message that
-      // hands a setting back to it (its stored number is unknown, so it takes the next free one).
-      Pending = PENDING,
-      InProgress = RUNNING,
-      Success = SUCCESS,
-      Warning = WARNING,
-      Error = ERROR,
+      // The message that hands a setting back to the report viewer (115); its stored number is unknown,
+      // so it takes the next free one.
       CustomAttributes = 6
     }
 

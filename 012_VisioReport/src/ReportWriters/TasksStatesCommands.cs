@@ -11,10 +11,5 @@ namespace ReportWriters
 		Run,
 		CancelCurrent,
 		CancelAll,
-		// The names the report viewer (115) uses for the same commands.
-		ContinueExecution = Run,
-		Do = Run,
-		CancelCurrentTask = CancelCurrent,
-		Cancel = CancelCurrent
 	}
 }

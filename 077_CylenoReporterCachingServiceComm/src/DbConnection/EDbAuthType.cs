@@ -13,7 +13,4 @@ public enum EDbAuthType
 
     [Display(Description = "Windows Authentication (integrated security)")]
     Windows = 1,
-
-    // The spelling that 081 uses: OS (integrated) authentication, no password in the connection string.
-    OsAuth = Windows
 }

@@ -8,8 +8,4 @@ public enum TestDbConnectionStateDto
     Ok = 0,
     Warning = 1,
     Fail = 2,
-
-    // The spellings that 081 and 082 use for Ok and Fail.
-    Success = Ok,
-    Error = Fail
 }

@@ -31,11 +31,8 @@ public enum MaintenanceState
     /// </summary>
     CollectorRestarting,
 
-    // The names below are the ones the service (082) and its Web API (083) set and check. Online, None
-    // and Disabled (maintenance switched off) all mean normal operation, the same value as Completed.
-    Online = Completed,
-    None = Completed,
-    Disabled = Completed,
+    // The states below are the ones the service (082) and its Web API (083) set and check; normal operation
+    // (maintenance switched off) is Completed.
     EnabledOnApplicationStart = CollectorRestarting + 1,
     DatabaseConnectionEstablished,
     DbConnectionOffline,

@@ -19,7 +19,7 @@ public class CollectableResource<TContext> : ICollectableResource<TContext>
     private readonly CancellationTokenSource _cancellation = new();
     private readonly object _sync = new();
     private Task? _collection;
-    private CollectionResult _result = new(ResourceStatus.New);
+    private CollectionResult _result = new(ResourceStatus.None);
     private int _disposed;
 
     public CollectableResource(Guid scopeId, Guid resourceId, Func<TContext, CancellationToken, Task> collect,
@@ -63,7 +63,7 @@ public class CollectableResource<TContext> : ICollectableResource<TContext>
     {
         lock (_sync)
         {
-            if (_collection == null && _result.Status == ResourceStatus.New)
+            if (_collection == null && _result.Status == ResourceStatus.None)
             {
                 _result = new CollectionResult(ResourceStatus.Collecting);
                 _collection = Task.Run(Collect);
@@ -139,7 +139,7 @@ public class CollectableResource<TContext> : ICollectableResource<TContext>
         }
         catch (Exception ex)
         {
-            result = new CollectionResult(ResourceStatus.Failed, ex);
+            result = new CollectionResult(ResourceStatus.Error, ex);
         }
 
         lock (_sync)

@@ -26,7 +26,7 @@ internal static class CollectableResourceServiceExtension
 
         // Only New and Collecting are waited on. Pending, Failed and Crashed go straight to the
         // error branch below.
-        if (collectionResult.Status is ResourceStatus.New or ResourceStatus.Collecting)
+        if (collectionResult.Status is ResourceStatus.None or ResourceStatus.Collecting)
         {
             collectionResult = await resource.WaitCollectReady(cancellationToken);
         }
@@ -35,10 +35,10 @@ internal static class CollectableResourceServiceExtension
         {
             // New or Collecting can still appear here if the wait returns before the resource is
             // ready, and both are treated as failures.
-            case ResourceStatus.New:
+            case ResourceStatus.None:
             case ResourceStatus.Collecting:
             case ResourceStatus.Pending:
-            case ResourceStatus.Failed:
+            case ResourceStatus.Error:
             case ResourceStatus.Crashed:
                 logger.LogError("Resource {ResourceId} has invalid state: {State}", resource.ResourceId, collectionResult.Status);
 

@@ -37,7 +37,7 @@ public sealed class DatabaseHelper
             if (connection.State == System.Data.ConnectionState.Open)
             {
                 var versionResult = ValidateServerVersion(connection);
-                if (versionResult is { State: TestDbConnectionStateDto.Error })
+                if (versionResult is { State: TestDbConnectionStateDto.Fail })
                 {
                     return versionResult;
                 }
@@ -45,7 +45,7 @@ public sealed class DatabaseHelper
                 // A different database that already holds the reporting_cache schema is rejected
                 // before its contents are counted.
                 var usageResult = await ValidateDatabaseUsage(connection, connectionString, currentConnectionString, cancellationToken);
-                if (usageResult is { State: TestDbConnectionStateDto.Error })
+                if (usageResult is { State: TestDbConnectionStateDto.Fail })
                 {
                     return usageResult;
                 }
@@ -58,10 +58,10 @@ public sealed class DatabaseHelper
                     var dbIsEmpty = await DatabaseIsEmpty(connection, cancellationToken);
 
                     return dbIsEmpty
-                        ? new TestDbConnectionResultDto(TestDbConnectionStateDto.Success, CommonResources.DbConnectionResult_Success)
+                        ? new TestDbConnectionResultDto(TestDbConnectionStateDto.Ok, CommonResources.DbConnectionResult_Success)
                         : new TestDbConnectionResultDto(TestDbConnectionStateDto.Warning, CommonResources.DbConnectionResult_DbIsNotEmpty);
                 }
-                return new TestDbConnectionResultDto(TestDbConnectionStateDto.Success, CommonResources.DbConnectionResult_Success);
+                return new TestDbConnectionResultDto(TestDbConnectionStateDto.Ok, CommonResources.DbConnectionResult_Success);
             }
         }
         catch (PostgresException ex)
@@ -83,7 +83,7 @@ public sealed class DatabaseHelper
                         await connection.OpenAsync(cancellationToken);
 
                         var versionResult = ValidateServerVersion(connection);
-                        if (versionResult is { State: TestDbConnectionStateDto.Error })
+                        if (versionResult is { State: TestDbConnectionStateDto.Fail })
                         {
                             return versionResult;
                         }
@@ -95,42 +95,42 @@ public sealed class DatabaseHelper
                         // pg_roles, so a null scalar is treated the same as false and reported as
                         // missing permissions.
                         if (await cmd.ExecuteScalarAsync(cancellationToken) is not bool canCreateDb || !canCreateDb)
-                            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Error, String.Format(CommonResources.DbConnectionResult_NoRequiredPermissions, connection.Host, connection.UserName));
+                            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Fail, String.Format(CommonResources.DbConnectionResult_NoRequiredPermissions, connection.Host, connection.UserName));
 
-                        return new TestDbConnectionResultDto(TestDbConnectionStateDto.Success, CommonResources.DbConnectionResult_Success);
+                        return new TestDbConnectionResultDto(TestDbConnectionStateDto.Ok, CommonResources.DbConnectionResult_Success);
                     }
 
                 // An authorization failure with a password supplied is reported as a permissions
                 // error, while one without a password falls through to the raw server message.
                 case PostgresErrorCodes.InvalidAuthorizationSpecification:
                     if (!string.IsNullOrEmpty(csb.Password))
-                        return new TestDbConnectionResultDto(TestDbConnectionStateDto.Error, string.Format(CommonResources.DbConnectionResult_NoRequiredPermissions, csb.Host, csb.Username), ex);
+                        return new TestDbConnectionResultDto(TestDbConnectionStateDto.Fail, string.Format(CommonResources.DbConnectionResult_NoRequiredPermissions, csb.Host, csb.Username), ex);
                     break;
                 case PostgresErrorCodes.InvalidPassword:
-                    return new TestDbConnectionResultDto(TestDbConnectionStateDto.Error, CommonResources.DbConnectionResult_PasswordIsIncorrect, ex);
+                    return new TestDbConnectionResultDto(TestDbConnectionStateDto.Fail, CommonResources.DbConnectionResult_PasswordIsIncorrect, ex);
             }
 
-            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Error, ex.Message, ex);
+            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Fail, ex.Message, ex);
         }
         catch (NpgsqlException ex)
         {
             _logger.LogError(ex, "Failed to test DB connection string");
-            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Error, ex.Message, ex);
+            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Fail, ex.Message, ex);
         }
         catch (SocketException ex)
         {
             _logger.LogError(ex, "Failed to connect to the server");
             // If the connection to the server fails
-            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Error, ex.Message, ex);
+            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Fail, ex.Message, ex);
         }
         catch (Exception ex)
         {
             _logger.LogError(ex, "Failed to test DB connection string, unexpected exception happened.");
-            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Error, CommonResources.DbConnectionResult_UnexpectedError, ex);
+            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Fail, CommonResources.DbConnectionResult_UnexpectedError, ex);
 
         }
         // Reached only if OpenAsync returns without the connection being Open.
-        return new TestDbConnectionResultDto(TestDbConnectionStateDto.Error, CommonResources.DbConnectionResult_FailedToConnectToDb);
+        return new TestDbConnectionResultDto(TestDbConnectionStateDto.Fail, CommonResources.DbConnectionResult_FailedToConnectToDb);
     }
 
     private static async Task<TestDbConnectionResultDto?> ValidateDatabaseUsage(NpgsqlConnection connection, string connectionString, string currentConnectionString, CancellationToken cancellationToken)
@@ -148,7 +148,7 @@ public sealed class DatabaseHelper
         // rather than allowing a possibly shared one.
         if (exists == null || exists.Value)
         {
-            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Error, CommonResources.DbConnectionResult_AlreadyInUse);
+            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Fail, CommonResources.DbConnectionResult_AlreadyInUse);
         }
         return null;
     }
@@ -181,7 +181,7 @@ public sealed class DatabaseHelper
         // Reject a PostgreSQL server older than the minimum supported version
         if (postgresServerVersion < DataBase.MinPostgresServerVersion)
         {
-            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Error, $"The PostgreSQL server version ({postgresServerVersion}) is not supported. Minimum supported version is {DataBase.MinPostgresServerVersion}.");
+            return new TestDbConnectionResultDto(TestDbConnectionStateDto.Fail, $"The PostgreSQL server version ({postgresServerVersion}) is not supported. Minimum supported version is {DataBase.MinPostgresServerVersion}.");
         }
         return null;
     }
@@ -269,7 +269,7 @@ public sealed class DatabaseHelper
         var csb = new NpgsqlConnectionStringBuilder(data);
         return new DbConnectionParams()
         {
-            DbAuthType = csb.Password is null ? EDbAuthType.OsAuth : EDbAuthType.Native,
+            DbAuthType = csb.Password is null ? EDbAuthType.Windows : EDbAuthType.Native,
             Server = csb.Host,
             Port = csb.Port,
             Database = csb.Database,

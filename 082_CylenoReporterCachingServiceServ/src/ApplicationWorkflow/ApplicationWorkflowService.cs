@@ -77,7 +77,7 @@ internal sealed class ApplicationWorkflowService : BackgroundService, IObserver<
                 var taskResourceMgmt = dbScope.ServiceProvider.ExecuteResourceMgmtServicesInNewDataBaseScope(ct2);
                 var taskForwardQuery = dbScope.ServiceProvider.ExecuteForwardQueryResourceMgmtServicesInNewDataBaseScope(ct2);
                 // Disabled as soon as the jobs are started, without waiting for them to complete.
-                _maintenanceManager.SetMaintenanceState(MaintenanceState.Disabled);
+                _maintenanceManager.SetMaintenanceState(MaintenanceState.Completed);
 
                 await Task.WhenAll(taskCollector, taskResourceMgmt, taskForwardQuery, taskLogSaver);
                 // If the jobs return normally after a restart request, throwing here makes the

@@ -77,7 +77,7 @@ internal sealed class DatabaseConnectionService : IBackgroundService
                     var testResult = await _databaseHelper.TestConnectionStringAsync(connectionString, true, connectionString, stoppingToken);
                     switch (testResult.State)
                     {
-                        case TestDbConnectionStateDto.Success:
+                        case TestDbConnectionStateDto.Ok:
                             _logger.LogInformation("DB test result: {State}", testResult.State);
                             break;
                         case TestDbConnectionStateDto.Warning:

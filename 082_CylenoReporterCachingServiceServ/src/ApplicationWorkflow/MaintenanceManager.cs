@@ -21,7 +21,7 @@ internal sealed class MaintenanceManager : IMaintenanceManager
     private readonly DbConnectionStringProvider _dbConnectionStringProvider;
     private readonly IServiceProvider _serviceProvider;
     private readonly ILogger<MaintenanceManager> _logger;
-    private MaintenanceState _serviceState = MaintenanceState.Online;
+    private MaintenanceState _serviceState = MaintenanceState.Completed;
 
     public MaintenanceManager(
         DatabaseHelper databaseHelper,
@@ -145,7 +145,7 @@ internal sealed class MaintenanceManager : IMaintenanceManager
     {
         // Read once so the thrown exception carries the same state that failed the check.
         var serviceState = _serviceState;
-        if (serviceState != MaintenanceState.Online)
+        if (serviceState != MaintenanceState.Completed)
         {
             throw new MaintenanceException(serviceState);
         }
@@ -153,7 +153,7 @@ internal sealed class MaintenanceManager : IMaintenanceManager
 
     public async Task<DatabaseInfo> GetDbConnectionInfo(CancellationToken ct)
     {
-        if (_serviceState != MaintenanceState.Online)
+        if (_serviceState != MaintenanceState.Completed)
         {
             // совершать запрос к базе данных можно только когда основное сервисное соединение имеет статус "Online"
             return new DatabaseInfo(false, null, null);

@@ -29,7 +29,7 @@ public class CheckingMaintenanceAttribute : TypeFilterAttribute
         public async Task OnActionExecutionAsync(ActionExecutingContext context, ActionExecutionDelegate next)
         {
             MaintenanceState maintenanceStatus = _maintenanceManager.GetMaintenanceState();
-            if (maintenanceStatus != MaintenanceState.None)
+            if (maintenanceStatus != MaintenanceState.Completed)
             {
                 // Only database initialization carries a message; any other maintenance state
                 // sends a null message to the exception.

@@ -12,11 +12,5 @@ namespace Cyleno.Reporter.Entities.Audit
         Warning,
 
         Error,
-        /// <summary>
-        /// Other spellings of the members above that 096's report service uses (aliases).
-        /// </summary>
-        success = Success,
-        warning = Warning,
-        failed = Error,
     }
 }

@@ -208,7 +208,7 @@ namespace Cyleno.Reporter.GrpcService.GrpcServices
                RestrictionType.ExceedsLicenseObjectsLimit => GrpcProto.RestrictionType.ExceededLicenseObjectsLimit,
                RestrictionType.NotPresentedInLicense => GrpcProto.RestrictionType.NotPresentedInLicense,
                RestrictionType.NotIncludedInLicense => GrpcProto.RestrictionType.NotIncludedInLicense,
-               RestrictionType.Allowed => GrpcProto.RestrictionType.Allowed,
+               RestrictionType.None => GrpcProto.RestrictionType.Allowed,
                RestrictionType.Unknown => GrpcProto.RestrictionType.Unknown,
                _ => throw new ArgumentOutOfRangeException(nameof(restrictionsInfo.RestrictionType), restrictionsInfo.RestrictionType, "Unknown restriction type")
             }

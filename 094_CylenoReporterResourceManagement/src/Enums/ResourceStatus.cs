@@ -17,20 +17,7 @@ public enum ResourceStatus
     Canceled = 4,
     Deleted = 5,
 
-    // The names that 081 (caching service repository) reads: New and Failed are None and Error under its
-    // spelling; Pending and Crashed are states nothing in the build sets yet.
-    New = None,
-    Failed = Error,
+    // States that 081 (caching service repository) reads and nothing in the build sets yet.
     Pending = 6,
     Crashed = 7,
-
-    // The names that 096's web-view generation and report service read: Created is the state before any
-    // collection has run, Awaited and InProcess a collection that is running (callers wait for it),
-    // Completed, Cancelled and Obsolete are Ready, Canceled and Deleted under their spelling.
-    Created = None,
-    Awaited = Collecting,
-    InProcess = Collecting,
-    Completed = Ready,
-    Cancelled = Canceled,
-    Obsolete = Deleted
 }

@@ -218,7 +218,7 @@ namespace Cyleno.Reporter.Service.Managers
 						break;
 					// Report template searches also index reports, so reports are found under this
 					// method too.
-					case SearchMethod.ReportTemplate:
+					case SearchMethod.Report:
 						_luceneService.CreateIndex(indexUid, await GetReportTemplates(context, userId, cancellationToken));
 						_luceneService.CreateIndex(indexUid, await GetReports(context, userId, cancellationToken));
 						break;

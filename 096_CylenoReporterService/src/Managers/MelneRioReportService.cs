@@ -118,7 +118,7 @@ namespace Cyleno.Reporter.Service.Managers
                 .Include(e => e.RsReportDefinition)
                 .Include(e => e.RsReportParameterValues)
                 .ThenInclude(e => e.ExtensionItemParameter)
-                .Where(e => ((reportId != null && e.Id == reportId) || (folderId != null && e.RsFolderId == folderId)) && e.Deleted == null && e.RsReportDefinition.ReportType == ReportTemplateType.OfflineWebView)
+                .Where(e => ((reportId != null && e.Id == reportId) || (folderId != null && e.RsFolderId == folderId)) && e.Deleted == null && e.RsReportDefinition.ReportType == ReportTemplateType.VmrReport)
                 .ToListAsync(cancellationToken);
 
             var resources = new Dictionary<Guid, string>();
@@ -168,7 +168,7 @@ namespace Cyleno.Reporter.Service.Managers
                 throw new ObjectNotFoundException($"Report with ID \"{reportId}\" not found");
             }
 
-            if (report.RsReportDefinition.ReportType != ReportTemplateType.OfflineWebView)
+            if (report.RsReportDefinition.ReportType != ReportTemplateType.VmrReport)
             {
                 throw new BadRequestException("This method can only be used with offline reports");
             }
@@ -207,7 +207,7 @@ namespace Cyleno.Reporter.Service.Managers
                 throw new ObjectNotFoundException($"Report with ID \"{reportId}\" not found");
             }
 
-            if (report.RsReportDefinition.ReportType != ReportTemplateType.OfflineWebView)
+            if (report.RsReportDefinition.ReportType != ReportTemplateType.VmrReport)
             {
                 throw new BadRequestException("This method can only be used with offline reports");
             }
@@ -241,7 +241,7 @@ namespace Cyleno.Reporter.Service.Managers
                 throw new ObjectNotFoundException($"Report template with ID \"{templateId}\" not found");
             }
 
-            if (template.ReportType != ReportTemplateType.OfflineWebView)
+            if (template.ReportType != ReportTemplateType.VmrReport)
             {
                 throw new BadRequestException("This method can only be used with offline reports");
             }
@@ -265,7 +265,7 @@ namespace Cyleno.Reporter.Service.Managers
 
         public async Task<ReportResultDataDto> BuildScheduleWebViewReport(int reportId, int userId, int sessionId, WebViewExportFormats exportFormat, CancellationToken cancellationToken)
         {
-            var resultType = ReportResultType.OK;
+            var resultType = ReportResultType.Ok;
             WebViewReport report = null;
             await using var context = new ReporterDbContext();
 
@@ -329,7 +329,7 @@ namespace Cyleno.Reporter.Service.Managers
                 // A caching-in-progress failure is reported as "no data" rather than as an unknown
                 // error; every failure returns a result instead of throwing.
                 resultType = e is CachingServiceInProgressException
-                    ? ReportResultType.WeeklyReportHasNoData
+                    ? ReportResultType.NoDataAvailable
                     : ReportResultType.UnknownError;
 
                 return new ReportResultDataDto
@@ -345,9 +345,9 @@ namespace Cyleno.Reporter.Service.Managers
                 // error value in the catch block.
                 var status = resultType switch
                 {
-                    ReportResultType.OK => EventStatus.success,
-                    ReportResultType.OKWithErrors => EventStatus.warning,
-                    _ => EventStatus.failed
+                    ReportResultType.Ok => EventStatus.Success,
+                    ReportResultType.OkWithWarnings => EventStatus.Warning,
+                    _ => EventStatus.Error
                 };
 
                 // The session is finished before the audit event is saved, so a failing save
@@ -437,7 +437,7 @@ namespace Cyleno.Reporter.Service.Managers
                 await WriteSessionLog(context, sessionId, $"Collecting data for report \"{report.ReportName}\"", LogEventLevel.Information);
                 var captureService = await _captureServiceFactory.CreateChartCaptureService(userDetails, Logger, cancellationToken);
                 // NotSet falls back to PDF.
-                var defaultFormat = exportFormat == WebViewExportFormats.NotSet ? WebViewExportFormats.Pdf : exportFormat;
+                var defaultFormat = exportFormat == WebViewExportFormats.None ? WebViewExportFormats.Pdf : exportFormat;
                 
                 // The renderer is built before collection starts, but it only renders after the
                 // data is ready below.
@@ -447,7 +447,7 @@ namespace Cyleno.Reporter.Service.Managers
 
                 // When another caller is already collecting the same resource, this waits for that
                 // run instead of starting a second collection.
-                if (resource.Status == Cyleno.Reporter.ResourceManagement.Enums.ResourceStatus.InProcess)
+                if (resource.Status == Cyleno.Reporter.ResourceManagement.Enums.ResourceStatus.Collecting)
                 {
                     resource = await collectableResource.WaitCollectReady(cancellationToken);
                 }
@@ -457,7 +457,7 @@ namespace Cyleno.Reporter.Service.Managers
 
                 var result = await renderer.Render(defaultFormat, tmpFileName, cancellationToken);
 
-                var resultType = ReportResultType.OK;
+                var resultType = ReportResultType.Ok;
                 // Section errors do not stop the report; each one is logged and downgrades the
                 // result to OKWithErrors.
                 foreach (var error in result.Errors)
@@ -465,7 +465,7 @@ namespace Cyleno.Reporter.Service.Managers
                     await WriteSessionLog(context, sessionId, $"\"{error.SectionType}\" section \"{error.SectionId}\" has been rendered with errors", LogEventLevel.Warning);
                     Logger.Error(error.Exception);
                     
-                    resultType = ReportResultType.OKWithErrors;
+                    resultType = ReportResultType.OkWithWarnings;
                 }
 
                 // This success message is written even when some sections were rendered with
@@ -541,15 +541,15 @@ namespace Cyleno.Reporter.Service.Managers
                 {
                     case ReportResultType.UnknownError:
                         throw new InvalidOperationException("Failed to generate the offline report. Unknown error. If the issue persists, contact the technical support team.");
-                    case ReportResultType.WeeklyReportHasNoData:
+                    case ReportResultType.NoDataAvailable:
                         throw new InvalidOperationException("Cannot generate the offline report. No data is available. If the issue persists, contact the technical support team.");
-                    case ReportResultType.WeeklyReportHasNoRootObject:
+                    case ReportResultType.RootObjectIsMissing:
                         throw new InvalidOperationException("Cannot generate the offline report. Root object is missing.");
-                    case ReportResultType.LicenseExpired:
+                    case ReportResultType.LicenceRestricted:
                         throw new InvalidOperationException("Cannot generate the offline report. Cyleno ONE license has expired or does not allow using offline reports.");
-                    case ReportResultType.InsufficientPrivilege:
+                    case ReportResultType.WrongUser:
                         throw new InvalidOperationException("Failed to generate the offline report. Current user does not have sufficient permissions.");
-                    case ReportResultType.OK:
+                    case ReportResultType.Ok:
                         await WriteSessionLog(context, sessionId, $"Report \"{reportDto.Name}\" has been successfully generated", LogEventLevel.Information);
                         break;
                     default:

@@ -82,8 +82,8 @@ namespace Cyleno.Reporter.Service.Managers
                 ReportId = reportId,
                 UserId = userId,
                 EventTime = DateTimeOffset.Now,
-                EventType = ReportsEventType.Deleted,
-                Status = EventStatus.Succeded,
+                EventType = ReportsEventType.Delete,
+                Status = EventStatus.Success,
                 DefinitionId = rsReport.RsReportDefinition.Id,
                 ReportName = rsReport.DisplayName,
                 ReportType = (rsReport.RsReportDefinition.ReportType ==

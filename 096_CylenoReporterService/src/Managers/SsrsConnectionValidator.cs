@@ -27,7 +27,7 @@ public static class SsrsConnectionValidator
     {
         if (string.IsNullOrEmpty(ssrs.Uri))
         {
-            return new SsrsTestResult { Result = SsrsConnectionResult.UnknownError, Message = "SSRS server URL cannot be empty" };
+            return new SsrsTestResult { Result = SsrsConnectionResult.Error, Message = "SSRS server URL cannot be empty" };
         }
 
         // A username that cannot be parsed is only logged, and the check still runs with a null
@@ -73,15 +73,15 @@ public static class SsrsConnectionValidator
 
         ret.Message = retCode switch
         {
-            SsrsConnectionResult.Succeed => "Success",
-            SsrsConnectionResult.UnknownError => "Unknown error",
-            SsrsConnectionResult.NoSsrsInformation => "Cannot get SSRS server information",
-            SsrsConnectionResult.ConnectionTimeout => "Cannot connect to SSRS server",
-            SsrsConnectionResult.Unautorized => "Connection failed with response code 401: Unauthorized",
-            SsrsConnectionResult.UnsupportedSsrsServerVersion => "Cannot connect to the SSRS server. SSRS server 2012 or later is required.",
-            SsrsConnectionResult.Timeout => "Connection failed. Operation has timed out.",
-            SsrsConnectionResult.CannotResolveSsrsServerDnsName => "Cannot resolve SSRS server DNS name",
-            SsrsConnectionResult.MelneRioDatabaseWasNotFound => "SSRS server cannot connect to Cyleno ONE database",
+            SsrsConnectionResult.Success => "Success",
+            SsrsConnectionResult.Error => "Unknown error",
+            SsrsConnectionResult.NotAccess => "Cannot get SSRS server information",
+            SsrsConnectionResult.ConnectionError => "Cannot connect to SSRS server",
+            SsrsConnectionResult.NotAuthorized => "Connection failed with response code 401: Unauthorized",
+            SsrsConnectionResult.NotSupportedVersion => "Cannot connect to the SSRS server. SSRS server 2012 or later is required.",
+            SsrsConnectionResult.OperationTimedOut => "Connection failed. Operation has timed out.",
+            SsrsConnectionResult.InvalidRemoteName => "Cannot resolve SSRS server DNS name",
+            SsrsConnectionResult.ConnectToDatabaseFail => "SSRS server cannot connect to Cyleno ONE database",
             _ => throw new ArgumentOutOfRangeException(nameof(retCode)),
         };
 

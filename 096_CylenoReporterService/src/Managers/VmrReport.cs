@@ -99,12 +99,12 @@ namespace Cyleno.Reporter.Service.Managers
             var roots = rootKeys.Select(key => objects.Values.FirstOrDefault(o => o.Object.ObjectKey == key)).Where(o => o != null).ToList();
             if (roots.Count == 0)
             {
-                return Result(ReportResultType.WeeklyReportHasNoRootObject, sessionId, null);
+                return Result(ReportResultType.RootObjectIsMissing, sessionId, null);
             }
 
             if (objects.Count == roots.Count)
             {
-                return Result(ReportResultType.WeeklyReportHasNoData, sessionId, null);
+                return Result(ReportResultType.NoDataAvailable, sessionId, null);
             }
 
             var creator = new DataSetCreator();
@@ -144,7 +144,7 @@ namespace Cyleno.Reporter.Service.Managers
             WriteOptions(ds, roots, sessionStartDate, businessViewEnabled, isFree);
             using var file = new MemoryStream();
             ds.WriteXml(file, System.Data.XmlWriteMode.IgnoreSchema);
-            return Result(ReportResultType.OK, sessionId, file.ToArray());
+            return Result(ReportResultType.Ok, sessionId, file.ToArray());
         }
 
         private static void WriteObject(DataSetCreator creator, DbObjectInfo item, IReadOnlyDictionary<int, DbObjectInfo> objects, IReadOnlyDictionary<int, PropertyInfo> properties)

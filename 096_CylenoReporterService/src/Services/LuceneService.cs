@@ -71,7 +71,7 @@ namespace Cyleno.Reporter.Service.Services
             var kinds = request.SearchMethod switch
             {
                 SearchMethod.Global => Enum.GetValues<SearchResultType>(),
-                SearchMethod.ReportTemplate => new[] { SearchResultType.ReportTemplate, SearchResultType.Report },
+                SearchMethod.Report => new[] { SearchResultType.ReportTemplate, SearchResultType.Report },
                 _ => new[] { (SearchResultType)(int)request.SearchMethod }
             };
             return WithSearcher<IEnumerable<SearchResult>>(indexUid, Array.Empty<SearchResult>(), searcher =>

@@ -16,9 +16,5 @@ namespace Cyleno.Reporter.Shared.Enums
         Predefined = 4,
         VmrReport = 5,
         WebView = 6,
-        /// <summary>
-        /// Other spellings of the members above that 096's report service uses (aliases).
-        /// </summary>
-        OfflineWebView = VmrReport,
     }
 }

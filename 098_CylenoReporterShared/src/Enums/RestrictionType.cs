@@ -13,7 +13,6 @@ namespace Cyleno.Reporter.Shared.Enums
         IncompatibleInfrastructure = 3,
         IncompatibleObjectType = 4,
         // The licence restrictions that the gRPC report service maps for the renderer.
-        Allowed = None,
         Unknown = 5,
         ExceedsLicenseObjectsLimit = 6,
         NotPresentedInLicense = 7,
@@ -24,8 +23,7 @@ namespace Cyleno.Reporter.Shared.Enums
         /// </summary>
         LicenseExpired = 9,
         Export = 10,
-        // The names the report web site (104) checks; the community limit is CommunityLimitReached.
-        ExceedsCommunityLimit = CommunityLimitReached,
+        // The states the report web site (104) checks.
         InfrastructureObjectDeleted = 11,
         InfrastructureObjectNotPresent = 12,
     }

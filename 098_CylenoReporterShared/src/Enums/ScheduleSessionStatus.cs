@@ -16,9 +16,5 @@ namespace Cyleno.Reporter.Shared.Enums
         Rollback = 6,
         InQueue = 7,
         FailedWithoutStart = 8,
-        // The collecting jobs of 102 name these states in other spellings.
-        Fail = Failed,
-        Warn = Warning,
-        SuccessWithWarnings = Warning
     }
 }

@@ -146,7 +146,7 @@ namespace Cyleno.Reporter.SsrsClient.ReportGeneration
                 // A Restricted licence still maps to Success, while ApproachingLimit and
                 // BelowLimit map to GoodLicense.
                 case RestrictionType.Restricted:
-                    return ReportResultType.Success;
+                    return ReportResultType.Ok;
                 case RestrictionType.ApproachingLimit:
                 case RestrictionType.BelowLimit:
                     return ReportResultType.GoodLicense;

@@ -334,7 +334,7 @@ namespace Cyleno.Reporter.WebSite.Views
 							break;
 						case RestrictionType.IncompatibleLicense:
 							throw new IncompatibleLicenseException("This report is unavailable with currently installed license");
-						case RestrictionType.ExceedsCommunityLimit:
+						case RestrictionType.CommunityLimitReached:
 							throw new CommunityLimitReachedException($"You cannot use more than {1} reports in Comunity Edition");
 						case RestrictionType.InfrastructureObjectDeleted:
 						case RestrictionType.InfrastructureObjectNotPresent:

@@ -44,7 +44,7 @@ public class ProtectedDataApplicationsManager : IProtectedDataApplicationsManage
         //One to many table
         var servers = context.Entity
             .AsNoTracking()
-            .Where(e => e.Type == (int)MonitorEntityType.BackupServer)
+            .Where(e => e.Type == (int)MonitorEntityType.VbrBackupServer)
             .Select(e => new { serverId = e.Id, serverName = e.Name });
 
         // Left outer join through GroupJoin plus SelectMany with DefaultIfEmpty keeps every backup

@@ -231,10 +231,10 @@ public class ProtectedDataCloudDatabasesManager : IProtectedDataCloudDatabasesMa
     {
         return jobTypeName switch
         {
-            "CloudSnapshot" => CloudDatabaseBackupType.Snapshot,
-            "CloudBackup" => CloudDatabaseBackupType.Backup,
-            "CloudReplica" => CloudDatabaseBackupType.Replica,
-            "CloudArchive" => CloudDatabaseBackupType.Archive,
+            "CloudSnapshot" => CloudDatabaseBackupType.CloudSnapshot,
+            "CloudBackup" => CloudDatabaseBackupType.CloudBackup,
+            "CloudReplica" => CloudDatabaseBackupType.CloudReplica,
+            "CloudArchive" => CloudDatabaseBackupType.CloudArchive,
             _ => CloudDatabaseBackupType.Unknown,
         };
     }

@@ -128,11 +128,11 @@ public class ProtectedDataCloudVmsManager : IProtectedDataCloudVmsManager
     /// </summary>
     private static CloudVmBackupType CalculateCloudVmBackupType(int? jobType) => jobType switch
     {
-        25 => CloudVmBackupType.Backup,
-        26 => CloudVmBackupType.Replica,
-        27 => CloudVmBackupType.Snapshot,
+        25 => CloudVmBackupType.CloudBackup,
+        26 => CloudVmBackupType.CloudReplica,
+        27 => CloudVmBackupType.CloudSnapshot,
         30 => CloudVmBackupType.BackupCopy,
-        _ => CloudVmBackupType.Undefined
+        _ => CloudVmBackupType.Unknown
     };
 
     public async Task<IPage<ProtectedCloudVmInfo2, object>> GetAllCloudVirtualMachinesAsync2(SortAndFindQuery? query = null)

@@ -97,7 +97,7 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
                 RepositoryName = rp.VbmRestorePoint.VbmRepository.Entity.Name,
                 JobUid = rp.VbmRestorePoint.JobUid,
                 JobName = rp.VbmRestorePoint.VbmJob != null ? rp.VbmRestorePoint.VbmJob.Name : rp.VbmRestorePoint.VbmCopyJob.Name,
-                JobType = rp.VbmRestorePoint.VbmJob != null ? Vb365JobType2.Backup : rp.VbmRestorePoint.VbmCopyJob != null ? Vb365JobType2.BackupCopy : Vb365JobType2.Unknown,
+                JobType = rp.VbmRestorePoint.VbmJob != null ? Vb365JobType2.BackupJob : rp.VbmRestorePoint.VbmCopyJob != null ? Vb365JobType2.BackupCopyJob : Vb365JobType2.Unknown,
                 ProtectionDate = rp.VbmRestorePoint.BackupTime,
             }).ToPageWithSelectAsync(query);
     }

@@ -72,7 +72,7 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
                     RepositoryName = rp.VbmRestorePoint.VbmRepository.Entity.Name,
                     JobUid = rp.VbmRestorePoint.JobUid,
                     JobName = rp.VbmRestorePoint.VbmJob != null ? rp.VbmRestorePoint.VbmJob.Name : rp.VbmRestorePoint.VbmCopyJob.Name,
-                    JobType = rp.VbmRestorePoint.VbmJob != null ? Vb365JobType.Job : rp.VbmRestorePoint.VbmCopyJob != null ? Vb365JobType.CopyJob : Vb365JobType.UnknownJob,
+                    JobType = rp.VbmRestorePoint.VbmJob != null ? Vb365JobType.BackupJob : rp.VbmRestorePoint.VbmCopyJob != null ? Vb365JobType.BackupCopyJob : Vb365JobType.Unknown,
                     ProtectionDate = rp.VbmRestorePoint.BackupTime
                 })
                 .ToPageWithSelectAsync(query);
@@ -158,7 +158,7 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
                     RepositoryName = rp.VbmRestorePoint.VbmRepository.Entity.Name,
                     JobUid = rp.VbmRestorePoint.JobUid,
                     JobName = rp.VbmRestorePoint.VbmJob != null ? rp.VbmRestorePoint.VbmJob.Name : rp.VbmRestorePoint.VbmCopyJob.Name,
-                    JobType = rp.VbmRestorePoint.VbmJob != null ? Vb365JobType.Job : rp.VbmRestorePoint.VbmCopyJob != null ? Vb365JobType.CopyJob : Vb365JobType.UnknownJob,
+                    JobType = rp.VbmRestorePoint.VbmJob != null ? Vb365JobType.BackupJob : rp.VbmRestorePoint.VbmCopyJob != null ? Vb365JobType.BackupCopyJob : Vb365JobType.Unknown,
                     IsMailboxBackedup = rp.IsMailboxBackedup == true,
                     IsSiteBackedup = rp.IsSiteBackedup == true,
                     ProtectionDate = rp.VbmRestorePoint.BackupTime

@@ -116,7 +116,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                         RepositoryName = rp.VbmRestorePoint.VbmRepository.Entity.Name,
                         JobUid = rp.VbmRestorePoint.JobUid,
                         JobName = rp.VbmRestorePoint.VbmJob != null ? rp.VbmRestorePoint.VbmJob.Name : rp.VbmRestorePoint.VbmCopyJob.Name,
-                        JobType = rp.VbmRestorePoint.VbmJob != null ? Vb365JobType.Backup : rp.VbmRestorePoint.VbmCopyJob != null ? Vb365JobType.BackupCopy : Vb365JobType.Unknown,
+                        JobType = rp.VbmRestorePoint.VbmJob != null ? Vb365JobType.BackupJob : rp.VbmRestorePoint.VbmCopyJob != null ? Vb365JobType.BackupCopyJob : Vb365JobType.Unknown,
                         IsMailboxBackedup = rp.IsMailboxBackedup == true,
                         IsSiteBackedup = rp.IsSiteBackedup == true,
                         ProtectionDate = rp.VbmRestorePoint.BackupTime

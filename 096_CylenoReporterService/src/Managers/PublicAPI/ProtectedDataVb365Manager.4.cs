@@ -56,7 +56,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     JobUid = rp.VbmRestorePoint.JobUid,
                     JobName = rp.VbmRestorePoint.VbmJob != null ? rp.VbmRestorePoint.VbmJob.Name : rp.VbmRestorePoint.VbmCopyJob.Name,
                     JobType = rp.VbmRestorePoint.VbmJob != null ? Vb365JobType.BackupJob :
-                        rp.VbmRestorePoint.VbmCopyJob != null ? Vb365JobType.BackupCopyJob : Vb365JobType.Other,
+                        rp.VbmRestorePoint.VbmCopyJob != null ? Vb365JobType.BackupCopyJob : Vb365JobType.Unknown,
                     ProtectionDate = rp.VbmRestorePoint.BackupTime
                 })
                 .ToPageWithSelectAsync(query);
@@ -158,7 +158,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     JobUid = rp.VbmRestorePoint.JobUid,
                     JobName = rp.VbmRestorePoint.VbmJob != null ? rp.VbmRestorePoint.VbmJob.Name : rp.VbmRestorePoint.VbmCopyJob.Name,
                     JobType = rp.VbmRestorePoint.VbmJob != null ? Vb365JobType.BackupJob :
-                        rp.VbmRestorePoint.VbmCopyJob != null ? Vb365JobType.BackupCopyJob : Vb365JobType.Other,
+                        rp.VbmRestorePoint.VbmCopyJob != null ? Vb365JobType.BackupCopyJob : Vb365JobType.Unknown,
                     ProtectionDate = rp.VbmRestorePoint.BackupTime
                 });
 

@@ -108,9 +108,9 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
                 JobUid = rp.VbmRestorePoint.JobUid,
                 JobName = rp.VbmRestorePoint.VbmJob != null ? rp.VbmRestorePoint.VbmJob.Name : rp.VbmRestorePoint.VbmCopyJob.Name,
                 JobType = rp.VbmRestorePoint.VbmJob != null
-                    ? Vb365JobType.Backup
+                    ? Vb365JobType.BackupJob
                     : (rp.VbmRestorePoint.VbmCopyJob != null
-                        ? Vb365JobType.BackupCopy
+                        ? Vb365JobType.BackupCopyJob
                         : Vb365JobType.Unknown),
                 ProtectionDate = rp.VbmRestorePoint.BackupTime
             })

@@ -74,7 +74,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     RepositoryName = rp.VbmRestorePoint.VbmRepository.Entity.Name,
                     JobUid = rp.VbmRestorePoint.JobUid,
                     JobName = rp.VbmRestorePoint.VbmJob != null ? rp.VbmRestorePoint.VbmJob.Name : rp.VbmRestorePoint.VbmCopyJob.Name,
-                    JobType = rp.VbmRestorePoint.VbmJob != null ? Shared.Infos.PublicAPI.Vb365Jobs.Vb365JobType.Backup : rp.VbmRestorePoint.VbmCopyJob != null ? Shared.Infos.PublicAPI.Vb365Jobs.Vb365JobType.BackupCopy : Shared.Infos.PublicAPI.Vb365Jobs.Vb365JobType.Unknown,
+                    JobType = rp.VbmRestorePoint.VbmJob != null ? Shared.Infos.PublicAPI.Vb365Jobs.Vb365JobType.BackupJob : rp.VbmRestorePoint.VbmCopyJob != null ? Shared.Infos.PublicAPI.Vb365Jobs.Vb365JobType.BackupCopyJob : Shared.Infos.PublicAPI.Vb365Jobs.Vb365JobType.Unknown,
                     ProtectionDate = rp.VbmRestorePoint.BackupTime
                 })
                 .ToPageWithSelectAsync(query);

@@ -74,9 +74,9 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
                             ? rp.VbmRestorePoint.VbmJob.Name 
                             : rp.VbmRestorePoint.VbmCopyJob.Name,
                 JobType = rp.VbmRestorePoint.VbmJob != null
-                            ? Vb365JobType2.Backup
+                            ? Vb365JobType2.BackupJob
                             : rp.VbmRestorePoint.VbmCopyJob != null 
-                                ? Vb365JobType2.BackupCopy 
+                                ? Vb365JobType2.BackupCopyJob 
                                 : Vb365JobType2.Unknown,
 
                 ProtectionDate = rp.VbmRestorePoint.BackupTime
@@ -175,9 +175,9 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
                             ? rp.VbmRestorePoint.VbmJob.Name
                             : rp.VbmRestorePoint.VbmCopyJob.Name,
                 JobType = rp.VbmRestorePoint.VbmJob != null
-                            ? Vb365JobType2.Backup
+                            ? Vb365JobType2.BackupJob
                             : rp.VbmRestorePoint.VbmCopyJob != null
-                                ? Vb365JobType2.BackupCopy
+                                ? Vb365JobType2.BackupCopyJob
                                 : Vb365JobType2.Unknown,
 
                 IsMailboxBackedup = rp.IsMailboxBackedup == true,

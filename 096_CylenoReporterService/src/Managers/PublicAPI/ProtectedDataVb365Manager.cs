@@ -99,10 +99,10 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                         ? rp.VbmRestorePoint.VbmJob.Name
                         : rp.VbmRestorePoint.VbmCopyJob.Name,
                     JobType = rp.VbmRestorePoint.VbmJob != null
-                        ? Shared.Infos.PublicAPI.Vb365Jobs.Vb365JobType.Backup
+                        ? Shared.Infos.PublicAPI.Vb365Jobs.Vb365JobType.BackupJob
                         : rp.VbmRestorePoint.VbmCopyJob != null
-                            ? Shared.Infos.PublicAPI.Vb365Jobs.Vb365JobType.BackupCopy
-                            : Shared.Infos.PublicAPI.Vb365Jobs.Vb365JobType.Undefined,
+                            ? Shared.Infos.PublicAPI.Vb365Jobs.Vb365JobType.BackupCopyJob
+                            : Shared.Infos.PublicAPI.Vb365Jobs.Vb365JobType.Unknown,
                     ProtectionDate = rp.VbmRestorePoint.BackupTime,
                 })
                 .ToPageWithSelectAsync(query);

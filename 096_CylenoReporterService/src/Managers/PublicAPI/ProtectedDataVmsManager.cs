@@ -170,12 +170,12 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
             return jobType switch
             {
                 1 => VmBackupType.Agent,
-                2 => VmBackupType.VmBackup,
+                2 => VmBackupType.VMBackup,
                 8 => VmBackupType.VmBackupCopy,
                 17 => VmBackupType.VmBackupTape,
                 22 => VmBackupType.ReverseIncremental,
                 28 => VmBackupType.VmBackupApplianceBackup,
-                _ => VmBackupType.Undefined,
+                _ => VmBackupType.Unknown,
             };
         }
 

@@ -97,7 +97,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                 TransportMode =
                     proxy.Uid != null && transportModes.ContainsKey(proxy.Uid.Value)
                         ? transportModes[proxy.Uid.Value]
-                        : BackupProxyTransportMode.Auto,
+                        : BackupProxyTransportMode.AutomaticProcessingMode,
                 ThrottlingEnabled = proxy.ThrottlingEnabled
             }).ToPageWithSelectAsync(query);
         }

@@ -59,7 +59,7 @@ public partial class VbrManager : IVbrManager
         // and filtered by ValidBackupProxyCondition before projection. Paging, sorting and search
         // from the query run afterwards, on the projected BackupProxyInfo. A proxy whose Uid is
         // null, or whose Uid has no entry in transportModes, is reported with
-        // BackupProxyTransportMode.Auto.
+        // BackupProxyTransportMode.AutomaticProcessingMode.
         return await context.BpProxy
             .AsNoTracking()
             .Include(proxy => proxy.Entity)
@@ -80,7 +80,7 @@ public partial class VbrManager : IVbrManager
                 UpgradeRequired = proxy.OutOfDate,
                 TransportMode =  proxy.Uid != null && transportModes.ContainsKey(proxy.Uid.Value)
                     ? transportModes[proxy.Uid.Value]
-                    : BackupProxyTransportMode.Auto,
+                    : BackupProxyTransportMode.AutomaticProcessingMode,
                 ThrottlingEnabled = proxy.ThrottlingEnabled
             })
             .ToPageWithSelectAsync(query);

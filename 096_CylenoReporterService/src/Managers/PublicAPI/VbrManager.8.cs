@@ -144,15 +144,15 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     // raw distinction is lost in the result.
                     BackupProxyTransportMode translatedMode = rtm.rawTransportMode switch
                     {
-                        BackupProxyTransportModeRaw.Unknown => BackupProxyTransportMode.Automatic,
-                        BackupProxyTransportModeRaw.Automatic => BackupProxyTransportMode.Automatic,
-                        BackupProxyTransportModeRaw.San => BackupProxyTransportMode.San,
-                        BackupProxyTransportModeRaw.HotAdd => BackupProxyTransportMode.HotAdd,
-                        BackupProxyTransportModeRaw.Network => BackupProxyTransportMode.Network,
-                        BackupProxyTransportModeRaw.OnHost => BackupProxyTransportMode.OnHost,
-                        BackupProxyTransportModeRaw.HardwareOffhost => BackupProxyTransportMode.OffHost,
-                        BackupProxyTransportModeRaw.SmbOffhost => BackupProxyTransportMode.OffHost,
-                        _ => BackupProxyTransportMode.Automatic
+                        BackupProxyTransportModeRaw.Unknown => BackupProxyTransportMode.AutomaticProcessingMode,
+                        BackupProxyTransportModeRaw.Automatic => BackupProxyTransportMode.AutomaticProcessingMode,
+                        BackupProxyTransportModeRaw.San => BackupProxyTransportMode.DirectSANAccessProxy,
+                        BackupProxyTransportModeRaw.HotAdd => BackupProxyTransportMode.HotAddProxy,
+                        BackupProxyTransportModeRaw.Network => BackupProxyTransportMode.NetworkProxy,
+                        BackupProxyTransportModeRaw.OnHost => BackupProxyTransportMode.OnHostProxy,
+                        BackupProxyTransportModeRaw.HardwareOffhost => BackupProxyTransportMode.OffHostProxy,
+                        BackupProxyTransportModeRaw.SmbOffhost => BackupProxyTransportMode.OffHostProxy,
+                        _ => BackupProxyTransportMode.AutomaticProcessingMode
                     };
                     return new
                     {

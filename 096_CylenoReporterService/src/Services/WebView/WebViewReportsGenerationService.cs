@@ -112,7 +112,7 @@ public class WebViewReportsGenerationService : IWebViewReportsGenerationService
 
             // A download link is only requested for finished builds; a null link from the manager
             // also leaves FileLink null.
-            var fileLink = generationStatus == ReportGenerationStatus.Success
+            var fileLink = generationStatus == ReportGenerationStatus.Completed
                 ? (await _exportManager.MakeFileLink("WebViewExport",
                     generationKey,
                     userId,
@@ -157,12 +157,12 @@ public class WebViewReportsGenerationService : IWebViewReportsGenerationService
         // as something else.
         var status = resourceCollectionResult.Status switch
         {
-            ResourceStatus.Created => ReportGenerationStatus.Active,
-            ResourceStatus.Awaited => ReportGenerationStatus.Awaiting,
-            ResourceStatus.Failed => ReportGenerationStatus.Failed,
-            ResourceStatus.Completed => ReportGenerationStatus.Success,
-            ResourceStatus.Cancelled => ReportGenerationStatus.Cancelled,
-            ResourceStatus.Obsolete => ReportGenerationStatus.Failed,
+            ResourceStatus.None => ReportGenerationStatus.InProgress,
+            ResourceStatus.Collecting => ReportGenerationStatus.Awaiting,
+            ResourceStatus.Error => ReportGenerationStatus.Failed,
+            ResourceStatus.Ready => ReportGenerationStatus.Completed,
+            ResourceStatus.Canceled => ReportGenerationStatus.Cancelled,
+            ResourceStatus.Deleted => ReportGenerationStatus.Failed,
                 _ => throw new ArgumentOutOfRangeException(nameof(resourceCollectionResult.Status),
                     resourceCollectionResult.Status, "Unknown resource status.")
 

@@ -12,9 +12,5 @@ namespace Cyleno.Reporter.Shared.Infos.GlobalSearch
         Dashboard = 2,
         Widget = 3,
         Folder = 4,
-        /// <summary>
-        /// The name 096's global search gives the report method: it searches report templates and reports.
-        /// </summary>
-        ReportTemplate = Report,
     }
 }

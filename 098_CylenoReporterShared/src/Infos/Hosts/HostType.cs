@@ -19,10 +19,6 @@ namespace Cyleno.Reporter.Shared.Infos.Hosts
         VBR = 71,
         EnterpriseManager = 70,
         VB365 = 108,
-        // The retriever's (106) names of the backup servers above.
-        CylenoBackupAndReplication = VBR,
-        CylenoBackupAndReplicationHyperv = VBR,
-        CylenoBackupForMicrosoft365 = VB365,
 
         EvteToCloudDirector = 100
     }

@@ -22,23 +22,7 @@ namespace Cyleno.Reporter.Shared.Infos.ReportDataInfos
         RootObjectIsMissing,
         LicenceRestricted,
         WrongUser,
-        // The report jobs of 102 name the results in these spellings.
-        Success = Ok,
-        Warning = OkWithWarnings,
-        ServiceUnavailable = UnknownError,
-        NoData = NoDataAvailable,
-        InfrastructureMissing = RootObjectIsMissing,
-        InsufficientLicensing = LicenceRestricted,
-        AccessDenied = WrongUser,
+        // A result that the report jobs of 102 name and no file declares.
         SuccessEmpty,
-        /// <summary>
-        /// Other spellings of the members above that 096's report service uses (aliases).
-        /// </summary>
-        OK = Ok,
-        OKWithErrors = OkWithWarnings,
-        WeeklyReportHasNoData = NoDataAvailable,
-        WeeklyReportHasNoRootObject = RootObjectIsMissing,
-        LicenseExpired = LicenceRestricted,
-        InsufficientPrivilege = WrongUser,
     }
 }

@@ -25,7 +25,6 @@ namespace Cyleno.Reporter.Shared.Infos.WebView
         /// Another spelling of None that 096's report service uses (an alias), and a member that no file
         /// declares: its stored number is unknown, so it takes the next free number.
         /// </summary>
-        NotSet = None,
         Zip = 4,
     }
 }

@@ -63,13 +63,13 @@ namespace Cyleno.Retriever
             switch (_container.RootType)
             {
                 case Utilities.BackupRootType.Calderex:
-                    hostType = HostType.CylenoBackupAndReplication;
+                    hostType = HostType.VBR;
                     break;
                 case Utilities.BackupRootType.Hyperv:
-                    hostType = HostType.CylenoBackupAndReplicationHyperv;
+                    hostType = HostType.VBR;
                     break;
                 case Utilities.BackupRootType.Server:
-                    hostType = HostType.CylenoBackupForMicrosoft365;
+                    hostType = HostType.VB365;
                     break;
                 default:
                     throw new InvalidOperationException($"Invalid task container root type: {_container.RootType}");

@@ -827,7 +827,7 @@ namespace DBReporter.DBClasses
                             obj.SetPropertyValue(VIPropType.vCPUs, 0);
                             obj.SetPropertyValue(VIPropType.MB, 0);
                         }
-                        if (obj.FTRoleTyped == VMFTRole.NoFaultTolerance)
+                        if (obj.FTRoleTyped == VMFTRole.None)
                         {
                             obj.SetPropertyValue(VIPropType.WANReplicatedVM, 0);
                         }

@@ -58,7 +58,7 @@ namespace Cyleno.Reporter.GrpcShared
 			switch( Call( () => _client.GetReportRestrictionType( new ReportRequest { ReportId = reportId } ) ).RestrictionType )
 			{
 				case GrpcProto.RestrictionType.Allowed:
-					return RestrictionType.Allowed;
+					return RestrictionType.None;
 				case GrpcProto.RestrictionType.ExceededLicenseObjectsLimit:
 					return RestrictionType.ExceedsLicenseObjectsLimit;
 				case GrpcProto.RestrictionType.NotPresentedInLicense:

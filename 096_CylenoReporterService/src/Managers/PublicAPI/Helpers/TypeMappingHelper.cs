@@ -25,15 +25,15 @@ public static partial class TypeMappingHelper
     {
         if (cloudPlatformUid == PlatformId.Aws)
         {
-            return CloudPlatform.Aws;
+            return CloudPlatform.AWS;
         }
         if (cloudPlatformUid == PlatformId.Azure)
         {
-            return CloudPlatform.Azure;
+            return CloudPlatform.MicrosoftAzure;
         }
         if (cloudPlatformUid == PlatformId.Google)
         {
-            return CloudPlatform.Google;
+            return CloudPlatform.GCP;
         }
         return CloudPlatform.Unknown;
     }
@@ -46,11 +46,11 @@ public static partial class TypeMappingHelper
     {
         if (cloudPlatformUid == PlatformId.Aws)
         {
-            return CloudFileSharesPlatform.Aws;
+            return CloudFileSharesPlatform.AWS;
         }
         if (cloudPlatformUid == PlatformId.Azure)
         {
-            return CloudFileSharesPlatform.Azure;
+            return CloudFileSharesPlatform.MicrosoftAzure;
         }
 
         return CloudFileSharesPlatform.Unknown;
@@ -60,11 +60,11 @@ public static partial class TypeMappingHelper
     {
         if (cloudPlatformUid == PlatformId.Aws)
         {
-            return CloudNetworksPlatform.Aws;
+            return CloudNetworksPlatform.AWS;
         }
         if (cloudPlatformUid == PlatformId.Azure)
         {
-            return CloudNetworksPlatform.Azure;
+            return CloudNetworksPlatform.MicrosoftAzure;
         }
         return CloudNetworksPlatform.Unknown;
     }
@@ -76,15 +76,15 @@ public static partial class TypeMappingHelper
     {
         if (cloudPlatformUid == PlatformId.Aws)
         {
-            return CloudVmInstanceType.Ec2;
+            return CloudVmInstanceType.EC2;
         }
         if (cloudPlatformUid == PlatformId.Azure)
         {
-            return CloudVmInstanceType.AzureVm;
+            return CloudVmInstanceType.VirtualMachines;
         }
         if (cloudPlatformUid == PlatformId.Google)
         {
-            return CloudVmInstanceType.Ec;
+            return CloudVmInstanceType.ComputeEngine;
         }
         return CloudVmInstanceType.Unknown;
     }
@@ -101,11 +101,11 @@ public static partial class TypeMappingHelper
             case 0:
                 if (cloudPlatformUid == PlatformId.Aws)
                 {
-                    return CloudFileShareInstanceType.AwsFsr;
+                    return CloudFileShareInstanceType.EFS;
                 }
                 if (cloudPlatformUid == PlatformId.Azure)
                 {
-                    return CloudFileShareInstanceType.AzureFsr;
+                    return CloudFileShareInstanceType.Files;
                 }
 
                 return CloudFileShareInstanceType.Unknown;
@@ -131,9 +131,9 @@ public static partial class TypeMappingHelper
         switch (instanceTypeId.Value)
         {
             case 3:
-                return CloudFileShareInstanceType.AwsFsr;
+                return CloudFileShareInstanceType.EFS;
             case 6:
-                return CloudFileShareInstanceType.AzureFsr;
+                return CloudFileShareInstanceType.Files;
             case 10:
                 return CloudFileShareInstanceType.AzureBlob;
             default:
@@ -152,19 +152,19 @@ public static partial class TypeMappingHelper
             case 0:
                 if (cloudPlatformUid == PlatformId.Aws)
                 {
-                    return CloudDatabaseInstanceType.Aws;
+                    return CloudDatabaseInstanceType.RDS;
                 }
                 if (cloudPlatformUid == PlatformId.Azure)
                 {
-                    return CloudDatabaseInstanceType.Azure;
+                    return CloudDatabaseInstanceType.SQLDatabase;
                 }
                 if (cloudPlatformUid == PlatformId.Google)
                 {
-                    return CloudDatabaseInstanceType.GoogleCloud;
+                    return CloudDatabaseInstanceType.CloudSQL;
                 }
                 return CloudDatabaseInstanceType.Unknown;
             case 1:
-                return CloudDatabaseInstanceType.Dynamo;
+                return CloudDatabaseInstanceType.DynamoDB;
             case 2:
                 return CloudDatabaseInstanceType.SimpleDb;
             case 3:
@@ -193,13 +193,13 @@ public static partial class TypeMappingHelper
         switch (instanceTypeId.Value)
         {
             case 2:
-                return CloudDatabaseInstanceType.Aws;
+                return CloudDatabaseInstanceType.RDS;
             case 5:
-                return CloudDatabaseInstanceType.Azure;
+                return CloudDatabaseInstanceType.SQLDatabase;
             case 8:
-                return CloudDatabaseInstanceType.GoogleCloud;
+                return CloudDatabaseInstanceType.CloudSQL;
             case 9:
-                return CloudDatabaseInstanceType.Dynamo;
+                return CloudDatabaseInstanceType.DynamoDB;
             case 11:
                 return CloudDatabaseInstanceType.SimpleDb;
             case 13:
@@ -221,7 +221,7 @@ public static partial class TypeMappingHelper
     {
         if (!jobType.HasValue)
         {
-            return CloudVmBackupType2.CloudUnknown;
+            return CloudVmBackupType2.Unknown;
         }
 
         switch (jobType.Value)
@@ -235,7 +235,7 @@ public static partial class TypeMappingHelper
             case 30:
                 return CloudVmBackupType2.CloudArchive;
             default:
-                return CloudVmBackupType2.CloudUnknown;
+                return CloudVmBackupType2.Unknown;
         }
     }
 
@@ -257,11 +257,11 @@ public static partial class TypeMappingHelper
             case "CloudArchive":
                 return CloudVmBackupType2.CloudArchive;
             case "BackupToTape":
-                return CloudVmBackupType2.CloudBackupToTape;
+                return CloudVmBackupType2.BackupToTape;
             case "BackupCopy":
-                return CloudVmBackupType2.CloudBackupCopy;
+                return CloudVmBackupType2.BackupCopy;
             default:
-                return CloudVmBackupType2.CloudUnknown;
+                return CloudVmBackupType2.Unknown;
         }
     }
 
@@ -280,7 +280,7 @@ public static partial class TypeMappingHelper
             case "CloudBackupCopy":
                 return CloudFileShareBackupType.CloudBackupCopy;
             default:
-                return CloudFileShareBackupType.CloudUnknown;
+                return CloudFileShareBackupType.Unknown;
         }
     }
 }

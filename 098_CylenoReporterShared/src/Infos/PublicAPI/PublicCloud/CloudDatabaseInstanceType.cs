@@ -15,13 +15,9 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.PublicCloud
         CloudSpanner = 7,
         RedshiftServerless = 8,
         /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases), and members that no file
-        /// declares: their stored numbers are unknown, so they take the next free numbers.
+        /// Members that 096's managers name and no file declares: their stored numbers are unknown, so they
+        /// take the next free numbers.
         /// </summary>
-        Aws = RDS,
-        Azure = SQLDatabase,
-        GoogleCloud = CloudSQL,
-        Dynamo = DynamoDB,
         SimpleDb = 9,
         AwsRdsPostgreSql = 10,
         AwsRdsSqlServerAzureSqlDocumentStore = 11,

@@ -10,11 +10,9 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.PublicCloud
         Files = 2,
         FSx = 3,
         /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases), and a member that no file
-        /// declares: its stored number is unknown, so it takes the next free number.
+        /// A member that 096's managers name and no file declares: its stored number is unknown, so it takes the
+        /// next free number.
         /// </summary>
-        AwsFsr = EFS,
-        AzureFsr = Files,
         AzureBlob = 4,
     }
 }

@@ -8,10 +8,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.PublicCloud
         Unknown = 0,
         AWS = 1,
         MicrosoftAzure = 2,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Aws = AWS,
-        Azure = MicrosoftAzure,
     }
 }

@@ -9,11 +9,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.PublicCloud
         AWS = 1,
         MicrosoftAzure = 2,
         GCP = 3,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Aws = AWS,
-        Azure = MicrosoftAzure,
-        Google = GCP,
     }
 }

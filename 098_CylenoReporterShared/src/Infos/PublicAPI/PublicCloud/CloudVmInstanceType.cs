@@ -9,11 +9,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.PublicCloud
         EC2 = 1,
         VirtualMachines = 2,
         ComputeEngine = 3,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Ec2 = EC2,
-        AzureVm = VirtualMachines,
-        Ec = ComputeEngine,
     }
 }

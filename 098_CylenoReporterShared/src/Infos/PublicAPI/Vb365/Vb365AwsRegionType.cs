@@ -10,9 +10,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Global = 1,
         UsGovernment = 2,
         China = 3,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Undefined = Unknown,
     }
 }

@@ -14,9 +14,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         AmazonS3Glacier = 5,
         WasabiCloud = 6,
         IbmCloud = 7,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Undefined = Unknown,
     }
 }

@@ -17,9 +17,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Friday,
         Saturday,
         Sunday,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Undefined = Unknown,
     }
 }

@@ -8,9 +8,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Unknown = -1,
         ItemLevel = 1,
         SnapshotBased = 2,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Undefined = Unknown,
     }
 }

@@ -15,9 +15,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Years10,
         Years25,
         KeepForever,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Undefined = Unknown,
     }
 }

@@ -14,9 +14,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Thursday = 4,
         Friday = 5,
         Saturday = 6,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Undefined = Unknown,
     }
 }

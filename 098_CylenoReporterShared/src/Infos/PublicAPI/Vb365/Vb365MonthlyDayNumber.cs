@@ -11,9 +11,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Third = 3,
         Fourth = 4,
         Last = 5,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Undefined = Unknown,
     }
 }

@@ -12,9 +12,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         China,
         UsDefence,
         UsGovernment,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Undefined = Unknown,
     }
 }

@@ -9,9 +9,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Office365 = 1,
         OnPremises,
         Hybrid,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Undefined = Unknown,
     }
 }

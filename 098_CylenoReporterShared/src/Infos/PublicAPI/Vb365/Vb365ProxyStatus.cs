@@ -8,9 +8,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Unknown = -1,
         Online = 1,
         Offline,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Unavailable = Unknown,
     }
 }

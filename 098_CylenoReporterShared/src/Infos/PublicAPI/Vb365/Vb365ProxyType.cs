@@ -9,9 +9,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365
         Local = 1,
         Domain = 2,
         Workgroup = 3,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Undefined = Unknown,
     }
 }

@@ -8,16 +8,6 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365Jobs
         Unknown = 0,
         BackupJob = 1,
         BackupCopyJob = 2,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Backup = BackupJob,
-        BackupCopy = BackupCopyJob,
-        Undefined = Unknown,
-        Job = BackupJob,
-        CopyJob = BackupCopyJob,
-        UnknownJob = Unknown,
-        Other = Unknown,
     }
 
     /// <summary>
@@ -29,13 +19,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.Vb365Jobs
         Unknown = 0,
         BackupJob = 1,
         BackupCopyJob = 2,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Backup = BackupJob,
-        BackupCopy = BackupCopyJob,
-        OrganizationJob = BackupJob,
-        CopyJob = BackupCopyJob,
-        Copy = BackupCopyJob,
     }
 }

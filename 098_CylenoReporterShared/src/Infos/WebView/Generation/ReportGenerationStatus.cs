@@ -15,8 +15,6 @@ namespace Cyleno.Reporter.Shared.Infos.WebView.Generation
         /// Other spellings of the members above that 096's web-view generation uses (aliases), and a member
         /// that no file declares: its stored number is unknown, so it takes the next free number.
         /// </summary>
-        Active = InProgress,
-        Success = Completed,
         Awaiting = 5,
     }
 }

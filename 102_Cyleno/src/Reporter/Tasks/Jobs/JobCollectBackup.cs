@@ -93,7 +93,7 @@ namespace Cyleno.Reporter.Tasks.Jobs
             // The process exit code is cast directly to RetrieverReturnCode, so any nonzero code
             // is treated as failure.
             RetrieverReturnCode errorCode = (RetrieverReturnCode)await retrieverJob.WaitForExit(cancelToken);
-            if (errorCode != RetrieverReturnCode.Success)
+            if (errorCode != RetrieverReturnCode.Ok)
             {
                 // A failure while cancellation is requested is reported as cancellation, since the
                 // process was likely stopped by it.
@@ -111,9 +111,9 @@ namespace Cyleno.Reporter.Tasks.Jobs
                     .Where(s => s.Id == Session.SessionId)
                     .Select(s => s.Status)
                     .FirstAsync(cancelToken);
-                if (statusInDb == ScheduleSessionStatus.Fail)
+                if (statusInDb == ScheduleSessionStatus.Failed)
                     await Session.SetFailStateAsync();
-                if (statusInDb == ScheduleSessionStatus.Warn)
+                if (statusInDb == ScheduleSessionStatus.Warning)
                     await Session.SetWarnStateAsync();
                 await Session.AddSessionLogInfoAsync("Updating reporting data...");
                 // The cache is committed after the status is synced, so a failed or warned

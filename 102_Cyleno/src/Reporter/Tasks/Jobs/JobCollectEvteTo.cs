@@ -94,7 +94,7 @@ namespace Cyleno.Reporter.Tasks.Jobs
                 if (statusInDb == ScheduleSessionStatus.Failed)
                     await Session.SetFailStateAsync();
 
-                if (statusInDb == ScheduleSessionStatus.SuccessWithWarnings)
+                if (statusInDb == ScheduleSessionStatus.Warning)
                     await Session.SetWarnStateAsync();
 
                 await Session.AddSessionLogInfoAsync("Updating report data...");

@@ -74,7 +74,7 @@ namespace Cyleno.Reporter.Tasks.Jobs
 
             using var retrieverJob = JobProcess.RunJob(retrieverConfig.GetProgramPath(), retrieverConfig.GetArgumentStr(), Log, true);
             RetrieverReturnCode errorCode = (RetrieverReturnCode)await retrieverJob.WaitForExit(cancelToken);
-            if (errorCode != RetrieverReturnCode.Success)
+            if (errorCode != RetrieverReturnCode.Ok)
             {
                 // A nonzero exit while cancellation is requested is rethrown as cancellation
                 // instead of a collection failure.
@@ -92,9 +92,9 @@ namespace Cyleno.Reporter.Tasks.Jobs
                     .Where(s => s.Id == Session.SessionId)
                     .Select(s => s.Status)
                     .FirstAsync(cancelToken);
-                if (statusInDb == ScheduleSessionStatus.Fail)
+                if (statusInDb == ScheduleSessionStatus.Failed)
                     await Session.SetFailStateAsync();
-                if (statusInDb == ScheduleSessionStatus.Warn)
+                if (statusInDb == ScheduleSessionStatus.Warning)
                     await Session.SetWarnStateAsync();
                 await Session.AddSessionLogInfoAsync("Updating report data...");
                 // The cache is committed even when the status is Warn or Fail, so partial results

@@ -191,8 +191,8 @@ namespace Cyleno.Reporter.Tasks.Jobs
             var reports = await Generate(taskConfig, new ProgressPartInt(progress, 0, 70), cancelToken);
             // SuccessEmpty counts as deliverable but also as not fully successful, so an empty
             // report alone sets the warning state.
-            bool haveFailedReports = reports.Any(r => r.ResultType != ReportResultType.Success);
-            var reportsData = reports.Where(r => r.ResultType is ReportResultType.Success or ReportResultType.SuccessEmpty).ToList();
+            bool haveFailedReports = reports.Any(r => r.ResultType != ReportResultType.Ok);
+            var reportsData = reports.Where(r => r.ResultType is ReportResultType.Ok or ReportResultType.SuccessEmpty).ToList();
             if (reportsData.Count != 0)
             {
                 await SendMail(taskConfig, reportsData, new ProgressPartInt(progress, 70, 80), cancelToken);

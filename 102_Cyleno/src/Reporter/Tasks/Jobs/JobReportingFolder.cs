@@ -156,11 +156,11 @@ public class JobReportingFolder : IScheduleTaskInstance
         // Any result that is not Success counts as failed, including Warning, although Warning
         // results are still mailed, saved and passed to the script.
         var haveFailedReports =
-            allReportsData.Any(r => r.ResultType != ReportResultType.Success);
+            allReportsData.Any(r => r.ResultType != ReportResultType.Ok);
 
         var reportsData = allReportsData
             .Where(r =>
-                r.ResultType is ReportResultType.Success or ReportResultType.Warning)
+                r.ResultType is ReportResultType.Ok or ReportResultType.OkWithWarnings)
             .ToList();
 
         if (reportsData.Count == 0)
@@ -198,7 +198,7 @@ public class JobReportingFolder : IScheduleTaskInstance
             await Session.SetWarnStateAsync();
 
             Func<ReportResultDataDto, bool> getFailedReports = r =>
-                r.ResultType != ReportResultType.Success;
+                r.ResultType != ReportResultType.Ok;
 
             foreach (var report in allReportsData.Where(getFailedReports))
             {
@@ -210,25 +210,25 @@ public class JobReportingFolder : IScheduleTaskInstance
 
                 switch (report.ResultType)
                 {
-                    case ReportResultType.ServiceUnavailable:
+                    case ReportResultType.UnknownError:
                         await Session.AddSessionLogWarnAsync("Report \"" + reportDisplayName + "\" is not available");
                         break;
-                    case ReportResultType.NoData:
+                    case ReportResultType.NoDataAvailable:
                         await Session.AddSessionLogWarnAsync("No data available for report \"" + reportDisplayName + "\"");
                         break;
-                    case ReportResultType.InfrastructureMissing:
+                    case ReportResultType.RootObjectIsMissing:
                         await Session.AddSessionLogWarnAsync("Infrastructure required for generating \"" + reportDisplayName +
                                                   "\" report is missing");
                         break;
-                    case ReportResultType.InsufficientLicensing:
+                    case ReportResultType.LicenceRestricted:
                         await Session.AddSessionLogWarnAsync("You cannot generate " + reportDisplayName + " report with currently installed license");
                         break;
-                    case ReportResultType.AccessDenied:
+                    case ReportResultType.WrongUser:
                         await Session.AddSessionLogWarnAsync("\"" + reportDisplayName + "\" report is not available for the current user");
                         break;
                     // Warning results reach this switch and fall into the default branch, which
                     // throws, after the session has already been set to the warning state.
-                    case ReportResultType.Success:
+                    case ReportResultType.Ok:
                         break;
                     default:
                         throw new ArgumentOutOfRangeException(nameof(report.ResultType), report.ResultType, null);

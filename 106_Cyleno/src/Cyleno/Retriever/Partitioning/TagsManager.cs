@@ -252,8 +252,8 @@ public class TagsManager : IDisposable
     /// </summary>
     public void CheckCache()
     {
-        if (ReporterRegistrySettings.TagsCollectingMethod == ReporterRegistrySettings.TAGS_COLLECTING_METHOD_ENUM.TAGS_COLLECTING_METHOD_V5_1_FROM_SERVER
-            || ReporterRegistrySettings.TagsCollectingMethod65 == ReporterRegistrySettings.TAGS_COLLECTING_METHOD_ENUM.TAGS_COLLECTING_METHOD_V5_1_FROM_SERVER)
+        if (ReporterRegistrySettings.TagsCollectingMethod == ReporterRegistrySettings.TAGS_COLLECTING_METHOD_ENUM.InventoryService
+            || ReporterRegistrySettings.TagsCollectingMethod65 == ReporterRegistrySettings.TAGS_COLLECTING_METHOD_ENUM.InventoryService)
         {
             if (ReporterRegistrySettings.BVOnly && IsCacheEmpty(m_psHelper.ServerName))
             {
@@ -513,7 +513,7 @@ public class TagsManager : IDisposable
                                 // New categories are single-cardinality, so an object can carry
                                 // only one tag from each.
                                 currCategory_FullID = m_TagsLayer.CreateCategory(objs[i].AttributeName, Created_by_MelneRio,
-                                  EInventoryServiceCategoryCardinality.SINGLE);
+                                  EInventoryServiceCategoryCardinality.ESingle);
 
                                 // A null category means creation failed; the tag is skipped
                                 // without recording an error.

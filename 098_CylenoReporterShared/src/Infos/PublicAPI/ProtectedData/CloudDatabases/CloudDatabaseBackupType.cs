@@ -10,12 +10,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.CloudDatabases
         CloudBackup = 2,
         CloudReplica = 3,
         CloudArchive = 4,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        Snapshot = CloudSnapshot,
-        Backup = CloudBackup,
-        Replica = CloudReplica,
-        Archive = CloudArchive,
     }
 }

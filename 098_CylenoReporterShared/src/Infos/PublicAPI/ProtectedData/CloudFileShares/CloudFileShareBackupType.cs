@@ -9,9 +9,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.CloudFileShares
         CloudSnapshot = 1,
         CloudBackup = 2,
         CloudBackupCopy = 3,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        CloudUnknown = Unknown,
     }
 }

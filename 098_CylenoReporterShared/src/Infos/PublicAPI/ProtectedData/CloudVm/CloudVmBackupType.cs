@@ -11,13 +11,9 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.CloudVm
         CloudReplica = 3,
         CloudArchive = 4,
         /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases), and a member that no file
-        /// declares: its stored number is unknown, so it takes the next free number.
+        /// A member that 096's managers name and no file declares: its stored number is unknown, so it takes the
+        /// next free number.
         /// </summary>
-        Backup = CloudBackup,
-        Replica = CloudReplica,
-        Snapshot = CloudSnapshot,
-        Undefined = Unknown,
         BackupCopy = 5,
     }
 }

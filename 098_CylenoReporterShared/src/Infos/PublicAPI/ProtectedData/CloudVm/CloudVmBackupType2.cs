@@ -13,11 +13,5 @@ namespace Cyleno.Reporter.Shared.Infos.PublicAPI.ProtectedData.CloudVm
         CloudArchive = 4,
         BackupToTape = 5,
         BackupCopy = 6,
-        /// <summary>
-        /// Other spellings of the members above that 096's managers use (aliases).
-        /// </summary>
-        CloudUnknown = Unknown,
-        CloudBackupToTape = BackupToTape,
-        CloudBackupCopy = BackupCopy,
     }
 }

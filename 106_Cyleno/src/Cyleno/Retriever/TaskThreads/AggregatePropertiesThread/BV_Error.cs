@@ -192,8 +192,8 @@ namespace Cyleno.Retriever.TaskThreads.AggregatePropertiesThread
 
                     // The script is included only when either collecting method setting is
                     // PowerShell, since that is when a script text is available.
-                    if ( Utilities.ReporterRegistrySettings.TagsCollectingMethod == Utilities.ReporterRegistrySettings.TAGS_COLLECTING_METHOD_ENUM.PowerShell
-                        || Utilities.ReporterRegistrySettings.TagsCollectingMethod65 == Utilities.ReporterRegistrySettings.TAGS_COLLECTING_METHOD_ENUM.PowerShell )
+                    if ( Utilities.ReporterRegistrySettings.TagsCollectingMethod == Utilities.ReporterRegistrySettings.TAGS_COLLECTING_METHOD_ENUM.PowerCLI
+                        || Utilities.ReporterRegistrySettings.TagsCollectingMethod65 == Utilities.ReporterRegistrySettings.TAGS_COLLECTING_METHOD_ENUM.PowerCLI )
                     {
                         var scriptElement = doc.CreateElement( "Script" );
                         // CDATA keeps the script text from being parsed as XML markup.

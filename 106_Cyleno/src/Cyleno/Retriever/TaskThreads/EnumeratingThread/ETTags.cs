@@ -88,8 +88,8 @@ namespace Cyleno.Retriever.TaskThreads.EnumeratingThread
         /// </summary>
         private bool RetrieveTagsDataViaPowerCli(EvteToContainer cont, ETDatabase.EvteToAdditionalData additionalData, ETDatabase.EvteToConfig vmwCfg)
         {
-            if (ReporterRegistrySettings.TagsCollectingMethod == ReporterRegistrySettings.TAGS_COLLECTING_METHOD_ENUM.powerCLI
-                || ReporterRegistrySettings.TagsCollectingMethod65 == ReporterRegistrySettings.TAGS_COLLECTING_METHOD_ENUM.powerCLI)
+            if (ReporterRegistrySettings.TagsCollectingMethod == ReporterRegistrySettings.TAGS_COLLECTING_METHOD_ENUM.PowerCLI
+                || ReporterRegistrySettings.TagsCollectingMethod65 == ReporterRegistrySettings.TAGS_COLLECTING_METHOD_ENUM.PowerCLI)
             {
                 try
                 {

@@ -57,7 +57,7 @@ namespace Cyleno.Retriever.TaskThreads.EnumeratingThread
 
             log.AppendLine("Proxy type: " + cont.ProxyType.ToString());
             // Proxy host and port are written only for the remote credentials proxy type.
-            if (cont.ProxyType == ProxyType.ptRemoteCredentials)
+            if (cont.ProxyType == ProxyType.Manual)
             {
                 log.AppendLine("Proxy information:");
                 LogCreds(log, cont.ProxyCreds);
