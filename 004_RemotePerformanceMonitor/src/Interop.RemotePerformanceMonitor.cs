@@ -23,9 +23,6 @@ namespace RemotePerformanceMonitor
 		cstat_NotSupported = 3,
 		
 		cstat_InvalidValue = 4,
-
-		// The name the data loader (058) reads for a counter with data: the same value as cstat_Ok.
-		Successful = cstat_Ok
 	}
 	
 	/// <summary>

@@ -11,17 +11,6 @@ namespace DataSets {
         Changed = 2,
         
         Unchanged = 3,
-
-        // The names under which the reporter's (010) row objects mark how a row is saved.
-        Add = Added,
-        Insert = Added,
-        Inserting = Added,
-        Edit = Changed,
-        Update = Changed,
-        Editing = Changed,
-        Delete = Deleted,
-        Deleting = Deleted,
-        None = Unchanged,
     }
     
     /// <summary>

@@ -70,7 +70,7 @@ namespace MelneRio.Agent.LogAnalyzer
                 state.JobState = _jobScheduler.GetJobState(jobId);
                 // A logs pack is attached only when the job has completed and reports
                 // ReadyToTransfer. Otherwise LogsPack keeps its default value.
-                if (state.JobState.JobStatus == JobStatus.Completed)
+                if (state.JobState.JobStatus == JobStatus.Running)
                 {
                     // The cast assumes every scheduled job is a TransferLogs. Any other job type
                     // raises InvalidCastException, which is returned as an error response.

@@ -338,7 +338,7 @@ public class SatellitesRunnerManager : ISatellitesRunnerManager, IDisposable
 
             var toStop = _satelliteInstances.Values
                 .Where(s => satelliteTypes == null || satelliteTypes.Contains(s.Type))
-                .Where(s => s.Status is SatelliteStatus.InstallingDependencies or SatelliteStatus.Running).ToList();
+                .Where(s => s.Status is SatelliteStatus.InstallingDependencies or SatelliteStatus.Active).ToList();
 
             foreach (var satelliteInstLocal in toStop)
             {
@@ -402,9 +402,9 @@ public class SatellitesRunnerManager : ISatellitesRunnerManager, IDisposable
     {
         // The connect event fires only when either side of the status pair is Running. isOnline is
         // true when the first item is Running.
-        if (s.Item1 == SatelliteStatus.Running || s.Item2 == SatelliteStatus.Running)
+        if (s.Item1 == SatelliteStatus.Active || s.Item2 == SatelliteStatus.Active)
         {
-            OnSatelliteConnectChanged?.Invoke((manager, s.Item1 == SatelliteStatus.Running));
+            OnSatelliteConnectChanged?.Invoke((manager, s.Item1 == SatelliteStatus.Active));
         }
         // The status change is always passed on, after any connect event.
         OnSatelliteStatusChangeEvent?.Invoke(manager, s);
@@ -445,7 +445,7 @@ public class SatellitesRunnerManager : ISatellitesRunnerManager, IDisposable
                     inst.CleanUp();
                     // Polls every 5 seconds until the satellite leaves the active states.
                     // Cancelling makes Task.Delay throw, which ends the wait.
-                    while (inst.Status is SatelliteStatus.InstallingDependencies or SatelliteStatus.Running)
+                    while (inst.Status is SatelliteStatus.InstallingDependencies or SatelliteStatus.Active)
                     {
                         await Task.Delay(TimeSpan.FromSeconds(5), cancel);
                     }

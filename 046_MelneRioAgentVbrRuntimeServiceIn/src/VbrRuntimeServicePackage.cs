@@ -18,11 +18,8 @@ public enum RuntimeServiceType
     TapeProxy = 2,
     CloudGateway = 3,
     WanAccelerator = 4,
-    // The names the agent shell's runtime service controller (044) uses: aliases, and the job and VM entities,
-    // which take the next free numbers (the numbers the backup server exchanges for them are not known).
-    BackupRepository = Repository,
-    BackupProxy = Proxy,
-    Tape = TapeProxy,
+    // The job and VM entities that the agent shell's runtime service controller (044) names take the next free
+    // numbers (the numbers the backup server exchanges for them are not known).
     Job = 5,
     Vm = 6
 }

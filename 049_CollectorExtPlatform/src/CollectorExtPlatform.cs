@@ -110,8 +110,8 @@ namespace Collector.ExtPlatform
                     // An in-memory setup leaves the storage state untouched while the collector
                     // still runs.
                     if (!string.IsNullOrWhiteSpace(Config.ConnectionString))
-                        _databaseStorageState = EDatabaseStorageState.StorageConnected;
-                    SetState(ECollectorState.ECollectorStateRunning);
+                        _databaseStorageState = EDatabaseStorageState.Connected;
+                    SetState(ECollectorState.Running);
                 }
                 catch (Exception e)
                 {
@@ -130,8 +130,8 @@ namespace Collector.ExtPlatform
                     TaskPool.StopAllTasks();
                     // Tasks are stopped before the state change is raised, so listeners never see
                     // Stopped while tasks are running.
-                    SetState(ECollectorState.ECollectorStateStopped);
-                    _databaseStorageState = EDatabaseStorageState.StorageDisconnected;
+                    SetState(ECollectorState.Stopped);
+                    _databaseStorageState = EDatabaseStorageState.Disconnected;
                 }
                 catch (Exception e)
                 {
@@ -178,7 +178,7 @@ namespace Collector.ExtPlatform
                     // Unlike Stop, this disposes the task pool, and the storage state is left as
                     // it was.
                     TaskPool.Dispose();
-                    SetState(ECollectorState.ECollectorStateStopped);
+                    SetState(ECollectorState.Stopped);
                 }
                 catch (Exception e)
                 {
@@ -257,7 +257,7 @@ namespace Collector.ExtPlatform
                     tempConfig.SetDbConnection(host, instance, db, sqlauth, user, password, multiSubnetFailover, encryptionMode, trustServerCertificate);
                     CollectorDbMigration.CheckDatabase(tempConfig);
                     Config.ConnectionString = tempConfig.ConnectionString;
-                    _databaseStorageState = EDatabaseStorageState.StorageConnected;
+                    _databaseStorageState = EDatabaseStorageState.Connected;
                 }
                 catch (Exception e)
                 {
@@ -279,7 +279,7 @@ namespace Collector.ExtPlatform
                 // With a null field, the ConnectionString getter falls back to the stored property
                 // and throws when that is also unset.
                 Config.ConnectionString = null;
-                _databaseStorageState = EDatabaseStorageState.StorageDisconnected;
+                _databaseStorageState = EDatabaseStorageState.Disconnected;
             }
         }
 

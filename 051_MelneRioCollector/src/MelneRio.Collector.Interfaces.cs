@@ -49,7 +49,6 @@ namespace MelneRio.Collector
         Failed = 19,
         Fault = 20,
         Deactivated = 21,
-        Loaded = Ready,
         // The states of the extended platform collector's collections and loaders (049); Faulted, Disabled and
         // Success are its names for Fault, Deactivated and Succeeded.
         Active = 22,
@@ -77,12 +76,9 @@ namespace MelneRio.Collector
         Faulted = Fault,
         Disabled = Deactivated,
         Success = Succeeded,
-        // The EvteTo collector's collections (057): not started yet, reading an update, and failed (its names for
-        // Initial and Error); the stored number of GettingUpdate is unknown (the next free one).
-        Not_Started = Initial,
+        // The EvteTo collector's collections (057) reading an update: the stored number of GettingUpdate is
+        // unknown (the next free one).
         GettingUpdate = 44,
-        Fail = Error,
-        Broken = Error,
     }
     /// <summary>
     /// The collector has no Starting, Limping or Stopping states, so collector and collection state
@@ -97,11 +93,6 @@ namespace MelneRio.Collector
         Suspended = 3,
         Stopped = 4,
         Error = 5,
-        // The names the extended platform collector (049) uses.
-        ECollectorStateRunning = Running,
-        ECollectorStateStopped = Stopped,
-        // The EvteTo collector's (057) name for a collector not started yet.
-        Not_Started = Initial,
     }
     [ComVisible(true)]
     [Guid("58C96317-6B2C-4375-9F41-38A53EB5591A")]
@@ -109,21 +100,9 @@ namespace MelneRio.Collector
         Added = 0,
         Updated = 1,
         Removed = 2,
-        // The names the collector foundation (050) and the metric loops (053) use.
-        Insert = Added,
-        Update = Updated,
-        // The names the Vbm collector (054) uses: a removed record, and one sent again unchanged.
-        Deleted = Removed,
+        // A record the Vbm collector (054) sends again unchanged.
         Unchanged = 3,
-        // The names the collector proxy (055) uses.
-        RecordAdded = Added,
-        RecordUpdated = Updated,
-        RecordRemoved = Removed,
-        // The names the extended platform collector (049) uses, and a removal that waits for its confirmation.
-        Add = Added,
-        Change = Updated,
-        Changed = Updated,
-        Delete = Removed,
+        // A removal that waits for its confirmation (the extended platform collector, 049).
         DeletePending = 4,
     }
     [ComVisible(true)]
@@ -159,9 +138,6 @@ namespace MelneRio.Collector
     public enum EDatabaseStorageState {
         Disconnected = 0,
         Connected = 1,
-        // The names the extended platform collector (049) uses.
-        StorageDisconnected = Disconnected,
-        StorageConnected = Connected,
     }
     public enum EDeploymentManner {
         Deferred = 0,
@@ -177,22 +153,13 @@ namespace MelneRio.Collector
         ClassPool = 4,
         DatabaseStorage = 5,
         ConcurrencyGroupPool = 6,
-        // The names the collector foundation's pools (050) use.
-        TargetTask = Task,
-        Class = ClassPool,
-        // The names the Vbm collector's task and task pool (054) use.
-        eTask = Task,
+        // A target the Vbm collector (054) names.
         DeploymentTarget_Other = 7,
-        // The names the collector proxy's class pool and task pool (055) use.
-        VCD = ClassPool,
-        vdtTask = Task,
         // The extended platform collector's targets (049).
         Agent = 8,
         DeploymentDataCache = 9,
         InfrastructureTask = 10,
         Service = 11,
-        // The EvteTo collector's task pool (057).
-        EDeploymentTarget_TaskPool = TaskPool,
     }
     public enum EInstantiationStatus {
         Undefined = -1,
@@ -225,10 +192,6 @@ namespace MelneRio.Collector
         Error = 2,
         Debug = 3,
         Trace = 4,
-        // The names the collector engine's components (048) use.
-        INFO = Info,
-        WARN = Warning,
-        ERROR = Error,
     }
     [ComVisible(true)]
     [Guid("90420DAD-FC28-44DE-A806-EA5808B01988")]
@@ -244,16 +207,7 @@ namespace MelneRio.Collector
         Double = 21,
         // Used by the metric loops (053).
         DateTime = 22,
-        Integer = Int,
-        // The names the Vbm collector's class members (054) use.
-        Var = String,
-        Bool = Boolean,
-        Int64 = Long,
-        Object = IUnknown,
-        Date = Byte,
-        // The names the extended platform collector's class members (049) use: an unsigned int and a member that
-        // holds an object of another class.
-        Uint = UInt,
+        // The extended platform collector's class members (049): a member that holds an object of another class.
         Class = 23,
         Reference = 100,
         Predicate = 200,
@@ -287,10 +241,6 @@ namespace MelneRio.Collector
         Binary = __Common + 0x5,
         // A DateTime in UTC (the metric loops, 053).
         UTC = __Common + 0x6,
-        // A date (the Vbm collector's class members, 054).
-        Date = DateTime,
-        // A value without metadata (the extended platform collector's class members, 049).
-        Plain = None,
         #endregion 
         #region Backup 
         __Backup = 0x1000,
@@ -314,12 +264,6 @@ namespace MelneRio.Collector
         Failure = 2,
         Completion = 3,
         Cancellation = 4,
-        // The names the collector foundation's method items (050) use.
-        StateEvent = State,
-        BeginEvent = Begin,
-        FailureEvent = Failure,
-        CompletionEvent = Completion,
-        CancellationEvent = Cancellation,
     }
     [ComVisible(true)]
     [Guid("8A97B493-95DC-467E-93E8-42E34FE9BD25")]
@@ -337,10 +281,7 @@ namespace MelneRio.Collector
         Active = 1,
         Completed = 2,
         Cancelled = 3,
-        // The names the collector foundation's method items (050) use; a call ended by cancellation is Failed.
-        MethodCallStateNone = Ready,
-        MethodCallStateExecuting = Active,
-        MethodCallStateCompleted = Completed,
+        // A failed call of the collector foundation's method items (050).
         MethodCallStateFailed = 4,
     }
     [ComVisible(true)]
@@ -389,8 +330,6 @@ namespace MelneRio.Collector
     public enum ETaskFeature {
         None = 0,
         Temporary = 1,
-        // The Vbm collector's task pool (054): a task for one use, dropped at the next start.
-        SingleUse = Temporary,
         // A task whose collections push their notifications to the agent as they happen (the data collection
         // service's push model, 021).
         Subscription = 2,
@@ -410,14 +349,8 @@ namespace MelneRio.Collector
         Stopping = 5,
         Stopped = 6,
         Error = 7,
-        // The collector foundation's tasks (050): deployed but not run yet, and the name it gives Error.
+        // The collector foundation's tasks (050): deployed but not run yet.
         Assigned = 8,
-        Failed = Error,
-        // The names the Vbm collector's tasks (054) use.
-        eCreated = Initial,
-        eRunning = Running,
-        eStopping = Stopping,
-        eStopped = Stopped,
         // The extended platform collector's tasks (049): Deployed is its name for Assigned.
         Deployed = Assigned,
         Active = 9,

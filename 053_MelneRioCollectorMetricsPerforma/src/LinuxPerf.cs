@@ -82,7 +82,7 @@ public class LinuxPerf : PerfLoop
                     
                     set.Records.Add(new CompositionRecordItem
                     {
-                        Kind = ECompositionRecordKind.Update,
+                        Kind = ECompositionRecordKind.Updated,
                         Value = record,
                     });
                 }

@@ -84,7 +84,7 @@ public abstract class PerfLoop : LoopCollection
         root.AddItem(new ClassMemberItem
         {
             Name = "i",
-            Type = EMemberType.Integer,
+            Type = EMemberType.Int,
             IsArray = true,
         });
 

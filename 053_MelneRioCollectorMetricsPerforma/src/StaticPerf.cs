@@ -100,7 +100,7 @@ public class StaticPerf : LoopCollection
         // Recorded as an Insert, while the performance loops emit Updates.
         set.Records.Add(new CompositionRecordItem
         {
-            Kind = ECompositionRecordKind.Insert,
+            Kind = ECompositionRecordKind.Added,
             Value = record,
         });
 
@@ -111,7 +111,7 @@ public class StaticPerf : LoopCollection
 
     private async Task<long> RetrieveWindowsTotalMemory(CancellationToken cancellationToken)
     {
-        var target = Connector.GetTarget(ConnectionTarget.WmiSystemCimV2);
+        var target = Connector.GetTarget(ConnectionTarget.WindowsWmi);
 
         var message = Message.Factory.Class("Win32_ComputerSystem").Select().Create();
 

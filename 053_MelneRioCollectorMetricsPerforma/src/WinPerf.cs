@@ -21,7 +21,7 @@ public class WinPerf : PerfLoop
     public WinPerf(IDeploymentData data, IConnector connector, ILogger logger, CancellationToken termination)
         : base(data, logger, termination)
     {
-        Target = connector.GetTarget(ConnectionTarget.WmiSystemCimV2);
+        Target = connector.GetTarget(ConnectionTarget.WindowsWmi);
 
         m_host_info = new PerfRetriever.PerfHostInfo();
         m_host_info.HostName = Id.ToString();
@@ -63,7 +63,7 @@ public class WinPerf : PerfLoop
 
             return await m_perf_retriever.LoadHostPerformance(m_host_info, Target, (moref, counter, instance, timestamp, interval, value) => new CompositionRecordItem
                 {
-                    Kind = ECompositionRecordKind.Update,
+                    Kind = ECompositionRecordKind.Updated,
                     Value = SampleToRecord(moref, counter, instance, timestamp, interval, value)
                 }, Class, cancellationToken, LoopInterval);
         }

@@ -40,7 +40,7 @@ policy.AddTrustedSslThumbprint(address.Host, address.Port, NetSecPolicy.HexToBin
 collector.Start();
 var host = collector.HostPool.Create(server);
 var user = collector.UserPool.Create(userName, password);
-var task = collector.TaskPool.Deploy(resource, host.Id, user.Id, ETaskFeature.SingleUse);
+var task = collector.TaskPool.Deploy(resource, host.Id, user.Id, ETaskFeature.Temporary);
 
 // Records reach the host through the compositions of the task's collections; a collection stores what it sends.
 var received = new Dictionary<string, List<IRecord>>();

@@ -93,7 +93,7 @@ namespace Collector.EvteTo.Impl
             else
                 Name = string.Empty;
             m_Log = new LogCategory(Name);
-            m_State = new(ECollectionState.Not_Started, fireStateChangedNoThrow);
+            m_State = new(ECollectionState.Initial, fireStateChangedNoThrow);
         }
         public Guid Id { get; private set; }
 
@@ -129,7 +129,7 @@ namespace Collector.EvteTo.Impl
                         m_Log.Error(e);
                         // Put back to Stopped so a later Run can try again.
                         m_InternalState = InternalState_Stopped;
-                        m_State.Set(ECollectionState.Fail, e.Message);
+                        m_State.Set(ECollectionState.Error, e.Message);
                         throw;
                     }
                     break;
@@ -305,7 +305,7 @@ namespace Collector.EvteTo.Impl
                 m_Log.Error(e);
                 // Cancellation is reported as Stopped; any other error as Fail with its message.
                 if (e is OperationCanceledException) m_State.Set(ECollectionState.Stopped);
-                else m_State.Set(ECollectionState.Fail, e.Message);
+                else m_State.Set(ECollectionState.Error, e.Message);
                 throw;
             }
         }
@@ -421,7 +421,7 @@ namespace Collector.EvteTo.Impl
                 }
                 
                 io_Context.Cts.Token.ThrowIfCancellationRequested();
-                if (m_State.Current != ECollectionState.Fail)
+                if (m_State.Current != ECollectionState.Error)
                     m_State.Set(ECollectionState.GettingUpdate);
                 updateStart = DateTime.UtcNow;
                 ICompositionSet? cset = null;
@@ -492,7 +492,7 @@ namespace Collector.EvteTo.Impl
                 }
                 else if (m_InternalState == InternalState_Running)
                 {
-                    if (error != null) m_State.Set(ECollectionState.Fail, error.Message);
+                    if (error != null) m_State.Set(ECollectionState.Error, error.Message);
                     try
                     {
                         var timeSinceStart = updateStart != DateTime.MinValue ? DateTime.UtcNow - updateStart : new TimeSpan(0);
@@ -520,7 +520,7 @@ namespace Collector.EvteTo.Impl
                         m_InternalState = InternalState_Stopped;
                         // A failure to schedule is a cancellation when the context was cancelled
                         // meanwhile, so only other errors set Fail.
-                        if (e1 is not OperationCanceledException) m_State.Set(ECollectionState.Fail, e1.Message);
+                        if (e1 is not OperationCanceledException) m_State.Set(ECollectionState.Error, e1.Message);
                     }
                 }
             }

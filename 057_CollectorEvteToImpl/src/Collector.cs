@@ -53,7 +53,7 @@ namespace Collector.EvteTo.Impl
             m_UserPool = new UserPool();
             m_TaskPool = new TaskPool(this);
             m_ResourcePool = new ResourcePool();
-            m_State = ECollectorState.Not_Started;
+            m_State = ECollectorState.Initial;
             // The policy is put into the property bag so that callers setting properties can reach
             // the same instance returned by NetSecPolicy.
             m_PropertiesImpl[m_PropNameNetSecPolicy] = m_NetSecPolicy;

@@ -21,7 +21,7 @@ namespace Collector.EvteTo.Impl
         {
             // A failed previous cycle leaves the event connection possibly broken, so it is
             // restored before reading.
-            if (State == ECollectionState.Fail)
+            if (State == ECollectionState.Error)
             {
                 m_Log.Info("Restoring event connection...");
                 i_Session!.Exec(x => { ((IEvtetoService)x).CheckAndRestoreEventConnection(); });

@@ -40,7 +40,7 @@ namespace Collector.EvteTo.Impl
             {
                 // A broken state means the last pass failed, so the event connection is restored
                 // before querying again.
-                if (State == ECollectionState.Broken)
+                if (State == ECollectionState.Error)
                 {
                     m_Log.Info("Restoring event connection...");
                     i_Session.Exec(x => { ((Api.IEvtetoService)x).CheckAndRestoreEventConnection(); });

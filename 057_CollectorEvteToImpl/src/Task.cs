@@ -403,7 +403,7 @@ namespace Collector.EvteTo.Impl
                 {
                     // Runs even when an exception is thrown, so State is always either Running or
                     // Failed afterwards, and the exception still goes on to the caller.
-                    State = m_tenant != null ? ETaskState.Running : ETaskState.Failed;
+                    State = m_tenant != null ? ETaskState.Running : ETaskState.Error;
                     StateChanged?.Invoke(Id, State, null);
                 }
             }

@@ -131,7 +131,7 @@ namespace Collector.EvteTo.Impl
       {
          get
          {
-            return EDeploymentTarget.EDeploymentTarget_TaskPool;
+            return EDeploymentTarget.TaskPool;
          }
       }
 

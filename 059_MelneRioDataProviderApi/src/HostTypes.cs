@@ -23,16 +23,5 @@ namespace MelneRio.DataProvider.Api
       BackupEnterpriseManager = 6,
       BackupServer = 7,
       vCloudDirector = 8,
-
-      // The vSphere provider names the management server in both ways.
-      vCenter = VirtualCenter,
-
-      // The names the Hyper-V provider (060) uses.
-      Hyper_V = HyperV_Host,
-      Host = HyperV_Host,
-      Hyper_VCluster = HyperV_Cluster,
-      Cluster = HyperV_Cluster,
-      SCVMM = HyperV_SCVMM,
-      ScVmm = HyperV_SCVMM
    }
 }

@@ -19,10 +19,6 @@ namespace MelneRio.DataProvider.Api
         Error,
         Success,
         Cancelled,
-        // The Hyper-V provider's (060) names for a task not yet started, starting and finished.
-        NotStarted = Undefined,
-        Starting = Queued,
-        Finished = Success
     }
 
     /// <summary>

@@ -88,7 +88,7 @@ namespace MelneRio.DataProvider.HyperV
                 // The SCVMM connection is made before checkConnection, which has nothing to check
                 // for SCVMM, so a failure to reach the management server surfaces here through the
                 // same error mapping.
-                if (m_About.HostType == HostTypes.SCVMM)
+                if (m_About.HostType == HostTypes.HyperV_SCVMM)
                     createScVmmConnection();
                 
                 checkConnection();
@@ -191,7 +191,7 @@ namespace MelneRio.DataProvider.HyperV
 
             // SCVMMServer is only created during Login for SCVMM targets, so this relies on Login
             // having succeeded first. Returns true only when the connection was rebuilt.
-            if (m_About.HostType == HostTypes.SCVMM && 
+            if (m_About.HostType == HostTypes.HyperV_SCVMM && 
                 !SCVMMServer.CheckConnection())
             {
                 createScVmmConnection();
@@ -255,13 +255,13 @@ namespace MelneRio.DataProvider.HyperV
         {
             switch (m_About.HostType)
             {
-                case HostTypes.Hyper_V:
+                case HostTypes.HyperV_Host:
                     checkHvHost();
                     break;
-                case HostTypes.Hyper_VCluster:
+                case HostTypes.HyperV_Cluster:
                     checkHvCluster();
                     break;
-                case HostTypes.SCVMM:
+                case HostTypes.HyperV_SCVMM:
                     break;
                 default:
                     throw new HResultException("Invalid host type", ErrorCode.E_INVALIDARG);

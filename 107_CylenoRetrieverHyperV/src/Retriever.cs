@@ -334,7 +334,7 @@ namespace Cyleno.Retriever.HyperV
             _creator = new DataCreator();
             _rootType = rootType;
             _wmiRetriever = new WMIRetriever(creds, _creator, excludedHosts);
-            if (_rootType == HyperVRootType.Scvmm)
+            if (_rootType == HyperVRootType.SCVMMServer)
             {
                 _psRetriever = new PSRetriever(server, port, creds, _creator, excludedHosts, _wmiRetriever);
             }
@@ -381,7 +381,7 @@ namespace Cyleno.Retriever.HyperV
 
                 switch (rootType)
                 {
-                    case HyperVRootType.Scvmm:
+                    case HyperVRootType.SCVMMServer:
                         // Compatibility is checked after the server result is taken; a failure
                         // there throws even when a server object came back.
                         var helper = new PSVmmHelper(rootName, port, creds);
@@ -394,7 +394,7 @@ namespace Cyleno.Retriever.HyperV
                         var wmiRetriever = new WMIRetriever(creds, null, null);
                         result = wmiRetriever.TestHostConnection(rootName);
                         break;
-                    case HyperVRootType.Cluster:
+                    case HyperVRootType.FailOverCluster:
                         var wmiClusterRetriever = new WMIRetriever(creds, null, null);
                         result = wmiClusterRetriever.TestClusterConnection(rootName);
                         break;
@@ -422,7 +422,7 @@ namespace Cyleno.Retriever.HyperV
         public void RetrieveData()
         {
             _creator.ClearObjects();
-            if (_rootType == HyperVRootType.Scvmm)
+            if (_rootType == HyperVRootType.SCVMMServer)
             {
                 lock (_psRetriever)
                 {

@@ -14,8 +14,5 @@ namespace Cyleno.Retriever.HyperV
 	{
 		Synthetic = 0,
 		Emulated = 1,
-		// The names VMNetwork gives the same adapters: the emulated one is the legacy adapter.
-		Regular = Synthetic,
-		Legacy = Emulated
 	}
 }

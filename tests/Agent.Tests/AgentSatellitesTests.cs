@@ -64,7 +64,7 @@ public class AgentSatellitesTests : IAsyncLifetime
         Assert.Equal(TestSatellite, registration.SatelliteType);
         var manager = _runner.GetSatelliteInstanceManager(TestSatellite);
         Assert.Equal(Path.Combine(_root, "Satellites", "TestSatellite_1.0"), manager.ServiceInfo.ServiceFolder);
-        await WaitForAsync(() => manager.Status == SatelliteStatus.Connected);
+        await WaitForAsync(() => manager.Status == SatelliteStatus.Active);
         Assert.Single(SatelliteProcesses());
         // The manager asks the running satellite itself over the channel it opened.
         var status = await manager.GetStatusInfoSafeAsync(CancellationToken.None);
@@ -119,7 +119,7 @@ public class AgentSatellitesTests : IAsyncLifetime
         Assert.Same(manager, _runner.GetSatelliteInstanceManager(TestSatellite));
         Assert.Equal(new Version(2, 0), manager.ServiceInfo.ManifestInfo.Version);
         Assert.False(Directory.Exists(Path.Combine(_root, "Satellites", "TestSatellite_1.0")));
-        await WaitForAsync(() => manager.Status == SatelliteStatus.Connected);
+        await WaitForAsync(() => manager.Status == SatelliteStatus.Active);
         Assert.Single(SatelliteProcesses());
 
         await using var downgrade = File.OpenRead(MakePackage(new Version(1, 5), folder: "upload"));

@@ -64,7 +64,7 @@ public class DeploymentDatabaseTests
         var tasks = provider.GetRequiredService<IAgentTasksStore>();
         var added = tasks.Add(new AgentTaskDto(taskId, Guid.NewGuid(), Guid.NewGuid(), "host1", activityId,
             EAgentTaskType.Deploy, EAgentTaskStatus.Running, DateTime.UtcNow, null));
-        Assert.Equal(EAgentTaskStatus.Queued, added.Status);
+        Assert.Equal(EAgentTaskStatus.Created, added.Status);
         added.Status = EAgentTaskStatus.Failed;
         added.Error = "copy failed";
         tasks.Update(added);

@@ -65,7 +65,7 @@ public class DeploymentEngineTests
         var failed = taskManager.GetTask(failing);
         Assert.Equal(EAgentTaskStatus.Failed, failed.Status);
         Assert.Contains("The installer's signature is not valid", failed.Error);
-        Assert.Equal(EAgentTaskStatus.Completed, taskManager.GetTask(completing).Status);
+        Assert.Equal(EAgentTaskStatus.Success, taskManager.GetTask(completing).Status);
         Assert.True(File.Exists(Path.Combine(work, "target1", "agent.msi.vsentry")));
         Assert.Equal("agent.msi", File.ReadAllText(Path.Combine(work, "target2", "agent.msi")));
 

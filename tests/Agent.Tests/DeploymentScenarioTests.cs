@@ -100,7 +100,7 @@ public class DeploymentScenarioTests
         await RunUntilFinished(provider, taskManager, agentTaskId);
 
         var task = taskManager.GetTask(agentTaskId);
-        Assert.Equal((EAgentTaskStatus.Completed, null), (task.Status, task.Error));
+        Assert.Equal((EAgentTaskStatus.Success, null), (task.Status, task.Error));
         Assert.Equal(new[]
         {
             "Installing Cyleno Analytics service",

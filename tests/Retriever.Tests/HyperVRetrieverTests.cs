@@ -45,7 +45,7 @@ public class HyperVRetrieverTests
     [Fact]
     public void ClusterRootFillsTheDataSet()
     {
-        var (objects, links) = Retrieve("hvclu01", HyperVRootType.Cluster);
+        var (objects, links) = Retrieve("hvclu01", HyperVRootType.FailOverCluster);
 
         // The cluster with its shared volume, its network and its node.
         var cluster = Find(objects, VIObjectType.HV_FailoverCluster, "hvclu01");
@@ -121,9 +121,9 @@ public class HyperVRetrieverTests
     [Fact]
     public void ConnectionTestTellsAClusterFromAHost()
     {
-        Assert.True(HyperVDataRetriever.TestConnection("hvclu01", 0, HyperVRootType.Cluster, Creds));
+        Assert.True(HyperVDataRetriever.TestConnection("hvclu01", 0, HyperVRootType.FailOverCluster, Creds));
         Assert.True(HyperVDataRetriever.TestConnection("hvnode1.lab.local", 0, HyperVRootType.Host, Creds));
-        var notCluster = Assert.Throws<Exception>(() => HyperVDataRetriever.TestConnection("hvnode1.lab.local", 0, HyperVRootType.Cluster, Creds));
+        var notCluster = Assert.Throws<Exception>(() => HyperVDataRetriever.TestConnection("hvnode1.lab.local", 0, HyperVRootType.FailOverCluster, Creds));
         Assert.Equal("Specified server is not a Failover Cluster", notCluster.Message);
         var notHyperV = Assert.Throws<ApplicationException>(() => HyperVDataRetriever.TestConnection("hvclu01", 0, HyperVRootType.Host, Creds));
         Assert.Equal("Specified server is not a Hyper-V host", notHyperV.Message);

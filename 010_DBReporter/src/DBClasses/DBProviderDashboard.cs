@@ -149,7 +149,7 @@ namespace DBReporter.DBClasses
 		public int UpdateDashboard(DashboardRow dashboard)
 		{
 			// An unmodified row needs no round trip; its own ID is returned as the result.
-			if (dashboard.Modifier == DataSets.RowModifier.None)
+			if (dashboard.Modifier == DataSets.RowModifier.Unchanged)
 			{ return dashboard.ID; }
 
 			int result = 0;
@@ -250,7 +250,7 @@ namespace DBReporter.DBClasses
 			//use sqlConnection that is passed in from method, and create command with the passed in transaction from the method
 			switch (dashboard.Modifier)
 			{
-				case DataSets.RowModifier.Add:
+				case DataSets.RowModifier.Added:
 					using (AddDashboard cmdAdd = new AddDashboard(sqlConn.Connection, transaction))
 					{
 						cmdAdd.Command.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
@@ -277,7 +277,7 @@ namespace DBReporter.DBClasses
 					}
 					break;
 
-				case DataSets.RowModifier.Update:
+				case DataSets.RowModifier.Changed:
 					using (UpdateDashboard cmdUpdate = new UpdateDashboard(sqlConn.Connection, transaction))
 					{
 						cmdUpdate.Command.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
@@ -301,7 +301,7 @@ namespace DBReporter.DBClasses
 					}
 					break;
 
-				case DataSets.RowModifier.Delete:
+				case DataSets.RowModifier.Deleted:
 					using (DeleteDashboard cmdDelete = new DeleteDashboard(sqlConn.Connection, transaction))
 					{
 						cmdDelete.Command.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();

@@ -523,7 +523,7 @@ namespace DBReporter.DBClasses
                 }
                 else
                 {
-                    drow.Modifier = DataSets.RowModifier.Editing;
+                    drow.Modifier = DataSets.RowModifier.Changed;
                 }
             }
         }
@@ -1346,7 +1346,7 @@ namespace DBReporter.DBClasses
                     var drow = existingWidgets.Find(item => item.DisplayName == row.DisplayName);
                     if (drow != null)
                     {
-                        drow.Modifier = DataSets.RowModifier.Editing;
+                        drow.Modifier = DataSets.RowModifier.Changed;
                     }
                 }
             }
@@ -1355,7 +1355,7 @@ namespace DBReporter.DBClasses
             {
                 // Every old widget whose DisplayName did not appear in rDef.DashboardChartTypes is
                 // deleted.
-                foreach (var row in existingWidgets.FindAll(item => (item.Modifier != DataSets.RowModifier.Editing)))
+                foreach (var row in existingWidgets.FindAll(item => (item.Modifier != DataSets.RowModifier.Changed)))
                 {
                     using (var da = new DeleteExtensionItemWidget(sqlConn, transaction))
                     {
@@ -2236,14 +2236,14 @@ namespace DBReporter.DBClasses
             var result = -1;
 
             // Rows marked Deleting are not written. Their ID is returned unchanged.
-            if (row.Modifier == DataSets.RowModifier.Deleting)
+            if (row.Modifier == DataSets.RowModifier.Deleted)
             {
                 return row.ID;
             }
 
             using (var sqlConn = new SqlConnectionExt(m_connectionString))
             {
-                if (row.Modifier == DataSets.RowModifier.Inserting)
+                if (row.Modifier == DataSets.RowModifier.Added)
                 {
                     using (var da = new rs_AddFolder(sqlConn.Connection))
                     {
@@ -2274,7 +2274,7 @@ namespace DBReporter.DBClasses
                         result = da.ID;
                     }
                 }
-                else if (row.Modifier == DataSets.RowModifier.Editing)
+                else if (row.Modifier == DataSets.RowModifier.Changed)
                 {
                     using (var da = new rs_UpdateFolder(sqlConn.Connection))
                     {

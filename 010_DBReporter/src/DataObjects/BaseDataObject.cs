@@ -24,7 +24,7 @@ namespace DBReporter.DataObjects
         public BaseDataObject()
         {
             // New objects are inserted by default; ApplyChanges switches them to Edit.
-            this.rowModifier = RowModifier.Add;
+            this.rowModifier = RowModifier.Added;
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace DBReporter.DataObjects
         {
             // While Add is pending the temporary ID is returned; after saving, the real ID is
             // returned.
-            get { return this.rowModifier == RowModifier.Add ? this._tempId : this._id; }
+            get { return this.rowModifier == RowModifier.Added ? this._tempId : this._id; }
             set { this._tempId = value; }
         }
 
@@ -83,7 +83,7 @@ namespace DBReporter.DataObjects
             }
 
             // Later saves update the row and no longer insert it.
-            this.rowModifier = RowModifier.Edit;
+            this.rowModifier = RowModifier.Changed;
         }
 
         /// <summary>

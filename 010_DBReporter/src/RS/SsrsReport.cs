@@ -474,7 +474,7 @@ namespace DBReporter.RS
 
 			SsrsReport newReport = new SsrsReport(ReportDefinition) {TemplateReport = false};
 			newReport.ReportID = Guid.NewGuid().ToString();
-			newReport.Modifier = RowModifier.Insert;
+			newReport.Modifier = RowModifier.Added;
 			newReport.SetDefinitionXml(ReportContentString);
 
 			return newReport;
@@ -676,7 +676,7 @@ namespace DBReporter.RS
 
 			if (!string.Equals(rs_Report.Definition, _xmlReport.OuterXml, StringComparison.Ordinal))
 			{
-				Modifier = RowModifier.Update;
+				Modifier = RowModifier.Changed;
 				SaveXmlToTemplate();
 			}
 		}
@@ -1479,7 +1479,7 @@ namespace DBReporter.RS
 			}
 			if (rs_Report.Definition != _xmlReport.OuterXml)
 			{
-				Modifier = RowModifier.Update;
+				Modifier = RowModifier.Changed;
 				SaveXmlToTemplate();
 			}
 		}

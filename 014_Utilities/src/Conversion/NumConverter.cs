@@ -12,8 +12,6 @@ namespace Utilities.Conversion
             MB,
             GB,
             TB,
-            // The name the Hyper-V retriever (107) gives MB.
-            Megabytes = MB
         }
 
         public enum HZMeasure

@@ -66,7 +66,7 @@ internal class AgentTasksStore<TContext> : IAgentTasksStore
                 ActivityId = item.ActivityId,
                 Type = item.Type,
                 CreationTime = DateTime.UtcNow,
-                Status = EAgentTaskStatus.Queued
+                Status = EAgentTaskStatus.Created
             };
             ctx.AgentTasks.Add(entity);
             ctx.SaveChanges();

@@ -25,7 +25,7 @@ namespace MelneRio.Agent.Deployment.Management.Repositories
         /// <inheritdoc />
         public AgentTaskDto Add(Guid agentTaskId, Guid agentId, Guid agentInstanceId, string hostName, Guid activityId, EAgentTaskType taskType)
         {
-            var agentTask = new AgentTaskDto(agentTaskId, agentId, agentInstanceId, hostName, activityId, taskType, EAgentTaskStatus.InProgress, DateTime.UtcNow, null);
+            var agentTask = new AgentTaskDto(agentTaskId, agentId, agentInstanceId, hostName, activityId, taskType, EAgentTaskStatus.Running, DateTime.UtcNow, null);
             return _store.Add(agentTask);
         }
 

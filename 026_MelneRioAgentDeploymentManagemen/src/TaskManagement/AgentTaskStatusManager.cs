@@ -32,7 +32,7 @@ public class AgentTaskStatusManager : IAgentTaskStatusManager
     public void CompleteTask(Guid agentTaskId)
     {
         _logger.LogInformation("The agent task {AgentTaskId} completed", agentTaskId);
-        _agentTasksRepository.SetStatus(agentTaskId, EAgentTaskStatus.Completed, null, false);
+        _agentTasksRepository.SetStatus(agentTaskId, EAgentTaskStatus.Success, null, false);
         var taskSession = GetTaskSession(agentTaskId);
         _sessionManager.CompleteSession(taskSession.SessionId);
     }

@@ -13,14 +13,7 @@ public enum SatelliteStatus
     Stopping = 5,
     Failed = 6,
     Upgrading = 7,
-    // The agent's own names for its satellite managers' states. A process that runs and is connected to the
-    // agent is Active, as the satellite reports itself (020's status sender re-announces Active managers as
-    // "Started"); the states that Active does not cover take new numbers.
-    Started = Active,
-    Running = Active,
-    Connected = Active,
-    // A satellite whose manager has not reported a state yet (043's status provider starts every satellite so).
-    NotInitiated = Unknown,
+    // The states of the agent's satellite managers that the members above do not cover take new numbers.
     Starting = 8,
     Connecting = 9,
     InstallingDependencies = 10,

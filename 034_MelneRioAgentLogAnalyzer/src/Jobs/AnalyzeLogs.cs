@@ -162,12 +162,12 @@ public class AnalyzeLogs : IJob, IDisposable
             // Stop may already have been called between Init and WorkAsync.
             CancelToken.ThrowIfCancellationRequested();
 
-            using var localStage = StagesCollector.AddStage(JobStageSeverity.Normal, JobStageType.PrepairingLocalJob, "Prepairing job");
+            using var localStage = StagesCollector.AddStage(JobStageSeverity.Info, JobStageType.PrepairingLocalJob, "Prepairing job");
 
             CancelToken.ThrowIfCancellationRequested();
             localStage.FinishStage(null);
 
-            using var remoteStage = StagesCollector.AddStage(JobStageSeverity.Normal, JobStageType.PrepairingRemoteJob, $"Preparing data logs for analysis on Agent[{LogSourceAgentId}]");
+            using var remoteStage = StagesCollector.AddStage(JobStageSeverity.Info, JobStageType.PrepairingRemoteJob, $"Preparing data logs for analysis on Agent[{LogSourceAgentId}]");
             // The remote job id must exist before the inner try, because its finally uses the id
             // to stop that job.
             var logSourceJobId = await StartLogsCollectionJobAsync();
@@ -176,15 +176,15 @@ public class AnalyzeLogs : IJob, IDisposable
             {
                 CancelToken.ThrowIfCancellationRequested();
 
-                var waitLogsStage = StagesCollector.AddStage(JobStageSeverity.Normal, JobStageType.PreparingTask, "Parsing log files");
+                var waitLogsStage = StagesCollector.AddStage(JobStageSeverity.Info, JobStageType.PreparingTask, "Parsing log files");
                 // The wait, download and analysis phases each get their own slice of the overall
                 // progress, in that order.
                 _progress.SetRatio(0.02f, 0.48f);
                 LogsPackInfo logsPackInfo = await WaitLogsCollectionJobAsync(logSourceJobId, _progress);
                 waitLogsStage.FinishStage(null);
-                remoteStage.FinishStage(JobStageSeverity.Normal, $"Data logs are ready for analysis on {logsPackInfo.BackupServerHostName}");
+                remoteStage.FinishStage(JobStageSeverity.Info, $"Data logs are ready for analysis on {logsPackInfo.BackupServerHostName}");
 
-                var downloadLogsStage = StagesCollector.AddStage(JobStageSeverity.Normal, JobStageType.LogDownloading, "Downloading prepared data logs");
+                var downloadLogsStage = StagesCollector.AddStage(JobStageSeverity.Info, JobStageType.LogDownloading, "Downloading prepared data logs");
                 _progress.SetRatio(0.5f, 0.2f);
                 using LogCollector.LogsPack logsPack = await DownloadCollectedLogsAsync(logSourceJobId, logsPackInfo, _progress);
 
@@ -192,12 +192,12 @@ public class AnalyzeLogs : IJob, IDisposable
 
                 var totalLogSize = logsPack.GetTotalLogsSize();
                 downloadLogsStage.AddInfoMessage($"{totalLogSize.SizeInUnits()} of {logsPack.LogFilesCount} files");
-                downloadLogsStage.FinishStage(JobStageSeverity.Normal, $"{totalLogSize.SizeInUnits()} of {logsPack.LogFilesCount} files");
+                downloadLogsStage.FinishStage(JobStageSeverity.Info, $"{totalLogSize.SizeInUnits()} of {logsPack.LogFilesCount} files");
 
-                var analysisStage = StagesCollector.AddStage(JobStageSeverity.Normal, JobStageType.LogAnalyzing, "Analyzing data logs");
+                var analysisStage = StagesCollector.AddStage(JobStageSeverity.Info, JobStageType.LogAnalyzing, "Analyzing data logs");
                 _progress.SetRatio(0.82f, 0.12f);
                 _result = AnalyseLogs(logsPack, _progress);
-                analysisStage.FinishStage(JobStageSeverity.Normal, null);
+                analysisStage.FinishStage(JobStageSeverity.Info, null);
             }
             finally
             {
@@ -234,7 +234,7 @@ public class AnalyzeLogs : IJob, IDisposable
             FinalizeJobResults();
         }
 
-        return JobStatus.Completed;
+        return JobStatus.Running;
     }
 
     void FinalizeJobResults()
@@ -398,7 +398,7 @@ public class AnalyzeLogs : IJob, IDisposable
                 {
                     throw new OperationCanceledException();
                 }
-                else if (jobState.JobStatus == JobStatus.Failed)
+                else if (jobState.JobStatus == JobStatus.Faulted)
                 {
                     // The message of the last remote stage's exception, or null when there are no
                     // stages, becomes the failure text.
@@ -640,7 +640,7 @@ public class AnalyzeLogs : IJob, IDisposable
                 return JobStatus.Canceled;
             // With no stop cause, the cancellation is treated as a normal completion.
             default:
-                return JobStatus.Completed;
+                return JobStatus.Running;
         }
     }
 

@@ -101,7 +101,7 @@ namespace MelneRio.Agent.LogAnalyzer.Jobs
                 // Waits on a pool thread for either event. Index 0 means the transfer finished;
                 // anything else is cancellation, which maps to the recorded stop cause.
                 status = await Task.Run(() => WaitHandle.WaitAny(new[] { _stateTransferFinished, CancellationTokenSource.Token.WaitHandle }) == 0)
-                    ? JobStatus.Success // TransferDataAsync handles upload with its own stage status
+                    ? JobStatus.Finished // TransferDataAsync handles upload with its own stage status
                     : GetJobStatusAndAddToHistory();
             }
             catch (Exception ex)
@@ -111,7 +111,7 @@ namespace MelneRio.Agent.LogAnalyzer.Jobs
 
             // A null status means a failure stage has already been recorded, so the job reports
             // Error.
-            return status ?? JobStatus.Error;
+            return status ?? JobStatus.Faulted;
         }
 
         public LogCollector.LogsPack PeekLogsPack()
@@ -228,15 +228,15 @@ namespace MelneRio.Agent.LogAnalyzer.Jobs
             {
                 case JobStopCause.Canceled:
                     StagesCollector?.AddFailedStage(JobStageSeverity.Warning, JobStageType.CancelByRequest, "Operation has been canceled");
-                    return JobStatus.Cancel;
+                    return JobStatus.Canceled;
                 case JobStopCause.ServiceStop:
                     StagesCollector?.AddFailedStage(JobStageSeverity.Warning, JobStageType.FailMessage, "Operation has been canceled due to service stop");
-                    return JobStatus.Cancel;
+                    return JobStatus.Canceled;
                 case JobStopCause.TimeWindowExceed:
                     StagesCollector?.AddFailedStage(JobStageSeverity.Warning, JobStageType.FailMessage, "Operation has been canceled due to timeout");
-                    return JobStatus.Cancel;
+                    return JobStatus.Canceled;
                 default:
-                    return JobStatus.Success;
+                    return JobStatus.Finished;
             }
         }
 

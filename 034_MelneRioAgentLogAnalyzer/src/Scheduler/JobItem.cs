@@ -33,7 +33,7 @@ namespace MelneRio.Agent.LogAnalyzer.Scheduler
         /// CompareExchange with equal values reads the flag atomically without changing it.
         /// </summary>
         private bool Disposed => Interlocked.CompareExchange(ref _disposing, 0, 0) != 0;
-        private bool Finished => _status == JobStatus.Finished || _status == JobStatus.Failed || _status == JobStatus.Canceled;
+        private bool Finished => _status == JobStatus.Finished || _status == JobStatus.Faulted || _status == JobStatus.Canceled;
 
         public IJob Job { get; }
         public Guid JobId { get; }
@@ -49,7 +49,7 @@ namespace MelneRio.Agent.LogAnalyzer.Scheduler
                 {
                     JobStatus = _status,
                     JobInfo = Job.InfoText,
-                    Progress = _status == JobStatus.Working && _progressValue >= 0 ? _progressValue : null,
+                    Progress = _status == JobStatus.Running && _progressValue >= 0 ? _progressValue : null,
                     StagesInfo = _jobStagesCollector.Messages,
                 };
 
@@ -65,7 +65,7 @@ namespace MelneRio.Agent.LogAnalyzer.Scheduler
             _jobStagesCollector = new JobStagesCollector(agentId);
 
             Job.Init(jobId, _jobStagesCollector, new Progress<float>(f => _progressValue = f));
-            _status = JobStatus.Initial;
+            _status = JobStatus.Waiting;
         }
 
         /// <summary>
@@ -97,13 +97,13 @@ namespace MelneRio.Agent.LogAnalyzer.Scheduler
                 if (Finished)
                     throw new Exception($"Stopped job cannot be started. Job '{JobId}'");
 
-                if (_status != JobStatus.Initial)
+                if (_status != JobStatus.Waiting)
                     throw new Exception($"Trying to start already working task. Job '{JobId}'");
 
                 Log.LogInformation($"Starting task '{Job.InfoText}'. Job '{JobId}'");
 
                 _jobStartTime = DateTimeOffset.Now;
-                _status = JobStatus.Ready;
+                _status = JobStatus.WaitingToRun;
                 // Status is set to Ready before the task starts, so a second StartTask on this
                 // item throws and does not start another run.
                 _task = Task.Run(WorkAsync);
@@ -147,7 +147,7 @@ namespace MelneRio.Agent.LogAnalyzer.Scheduler
         private void StopInternal(bool waitStopping)
         {
             // A job never started has no task to wait for, so status stays Initial.
-            if (_status == JobStatus.Initial || Finished)
+            if (_status == JobStatus.Waiting || Finished)
                 return;
 
             _status = JobStatus.Stopping;
@@ -171,7 +171,7 @@ namespace MelneRio.Agent.LogAnalyzer.Scheduler
 
             // Set without the lock, so a concurrent Stop can see Ready and then have Stopping
             // overwritten here.
-            _status = JobStatus.Working;
+            _status = JobStatus.Running;
 
             try
             {
@@ -180,7 +180,7 @@ namespace MelneRio.Agent.LogAnalyzer.Scheduler
 
                 // Any other status returned by the job is treated as Finished, so the item always
                 // ends in a final state.
-                if (result == JobStatus.Failed || result == JobStatus.Finished || result == JobStatus.Canceled)
+                if (result == JobStatus.Faulted || result == JobStatus.Finished || result == JobStatus.Canceled)
                     _status = result;
                 else
                     _status = JobStatus.Finished;
@@ -195,7 +195,7 @@ namespace MelneRio.Agent.LogAnalyzer.Scheduler
             catch (Exception ex)
             {
                 Log.LogError($"Task fault. Job '{JobId}' '{Job.InfoText}'\r\n{ex}");
-                _status = JobStatus.Failed;
+                _status = JobStatus.Faulted;
             }
         }
     }

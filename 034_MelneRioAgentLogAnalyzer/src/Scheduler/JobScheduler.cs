@@ -85,9 +85,9 @@ public class JobScheduler : IDisposable
             var state = GetJobState(jobId);
             switch (state.JobStatus)
             {
-                case JobStatus.Stopped:
-                case JobStatus.Success:
-                case JobStatus.Failed:
+                case JobStatus.Canceled:
+                case JobStatus.Finished:
+                case JobStatus.Faulted:
                     _logger.FunctionWarning($"Job {jobId} is not running");
                     return;
             }
@@ -205,9 +205,9 @@ public class JobScheduler : IDisposable
         _logger.LogInformation($"Removing Job {jobItem.Job.GetType().Name} '{jobItem.JobId}' from jobs list");
         var jobState = jobItem.JobState;
         //Если задача подошла к концу сам то статус не должен меняться
-        if (jobState.JobStatus != JobStatus.Success && jobState.JobStatus != JobStatus.Failed)
+        if (jobState.JobStatus != JobStatus.Finished && jobState.JobStatus != JobStatus.Faulted)
         {
-            jobState.JobStatus = JobStatus.Stopped;
+            jobState.JobStatus = JobStatus.Canceled;
         }
         // The state is stored before the item leaves the list, so FindJobState can always find it
         // in memory or in the store.
@@ -273,7 +273,7 @@ public class JobScheduler : IDisposable
                     continue;
                 }
 
-                if (jobItem.JobStatus == JobStatus.Pending)
+                if (jobItem.JobStatus == JobStatus.Waiting)
                 {
                     // Start new job tasks
                     jobItem.StartTask();

@@ -8,8 +8,5 @@ namespace MelneRio.Agent.LogAnalyzer.Interface.Types
         Info,
         Warning,
         Error,
-
-        // The name the LogAnalyzer satellite's jobs (034) give the ordinary severity.
-        Normal = Info
     }
 }

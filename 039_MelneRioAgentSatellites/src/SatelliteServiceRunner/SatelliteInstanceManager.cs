@@ -100,7 +100,7 @@ public class SatelliteInstanceManager : ISatelliteInstanceManager, SatelliteStat
 
         // The satellite is queried only when it is Started and the channel reports connected;
         // otherwise the locally tracked status is returned unchanged.
-        if (Status == SatelliteStatus.Started && (_endPoint?.Connected ?? false))
+        if (Status == SatelliteStatus.Active && (_endPoint?.Connected ?? false))
         {
             try
             {

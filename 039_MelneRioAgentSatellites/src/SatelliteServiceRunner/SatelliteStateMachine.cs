@@ -197,7 +197,7 @@ public class SatelliteStateMachine : IDisposable
 
         stateMachine.Configure(State.Active)
             .OnEntry(() => {
-                _instance.SetExternalStatus(SatelliteStatus.Connected);
+                _instance.SetExternalStatus(SatelliteStatus.Active);
             })
             .OnEntry(() =>
             {
@@ -255,7 +255,7 @@ public class SatelliteStateMachine : IDisposable
                 // process terminates or a stop is requested; both exit paths stop the process.
                 _instance.StartSatelliteSafe(cleaningUp: true)
                     .OnSuccess(() => {
-                        _instance.SetExternalStatus(SatelliteStatus.Connected);
+                        _instance.SetExternalStatus(SatelliteStatus.Active);
                     })
                     .OnFault(_ => {
                         FireAsync(Events.ProcessStartFailed);

@@ -89,7 +89,7 @@ namespace MelneRio.Agent.Service.Services
                     satelliteInstanceManagers.Select(m => new SatelliteStatusInfo
                     {
                         SatelliteId = m.SatelliteId,
-                        Status = MelneRio.Agent.Interface.Models.SatelliteStatus.NotInitiated,
+                        Status = MelneRio.Agent.Interface.Models.SatelliteStatus.Unknown,
                         Version = m.ServiceInfo.ManifestInfo.Version
                     }).ToDictionary(s => s.SatelliteId, s => s));
 

@@ -48,9 +48,9 @@ namespace MelneRio.Agent.Shell.VbrRuntimeService
                 {
                     Enums.EntityType.Job => RuntimeServiceType.Job,
                     Enums.EntityType.Vm => RuntimeServiceType.Vm,
-                    Enums.EntityType.Repository => RuntimeServiceType.BackupRepository,
-                    Enums.EntityType.Tape => RuntimeServiceType.Tape,
-                    Enums.EntityType.Proxy => RuntimeServiceType.BackupProxy,
+                    Enums.EntityType.Repository => RuntimeServiceType.Repository,
+                    Enums.EntityType.Tape => RuntimeServiceType.TapeProxy,
+                    Enums.EntityType.Proxy => RuntimeServiceType.Proxy,
 
                     _ => throw new ArgumentException("Unknown entity type")
                 };

@@ -117,32 +117,32 @@ public abstract class Component<T> : LogWriter<Component<T>, ComponentEntity>, I
 
     protected void LogInfo(string action, params object[] lines)
     {
-        Log(action, ELogEntry.INFO, lines);
+        Log(action, ELogEntry.Info, lines);
     }
 
     protected void LogInfo(string action)
     {
-        Log(action, ELogEntry.INFO);
+        Log(action, ELogEntry.Info);
     }
 
     protected void LogWarn(string action, params object[] lines)
     {
-        Log(action, ELogEntry.WARN, lines);
+        Log(action, ELogEntry.Warning, lines);
     }
 
     protected void LogWarn(string action)
     {
-        Log(action, ELogEntry.WARN);
+        Log(action, ELogEntry.Warning);
     }
 
     protected void LogError(string action, params object[] lines)
     {
-        Log(action, ELogEntry.ERROR, lines);
+        Log(action, ELogEntry.Error, lines);
     }
 
     protected void LogError(string action)
     {
-        Log(action, ELogEntry.ERROR);
+        Log(action, ELogEntry.Error);
     }
 
     public int ID

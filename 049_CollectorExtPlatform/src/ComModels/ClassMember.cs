@@ -71,10 +71,10 @@ public class ClassMember : IMember
         if (type == typeof(Guid)) return EMemberType.String;
         if (type == typeof(DateTime)) return EMemberType.String;
         if (type.IsEnum) return EMemberType.String;
-        if (type == typeof(bool)) return EMemberType.Bool;
+        if (type == typeof(bool)) return EMemberType.Boolean;
         if (type == typeof(byte)) return EMemberType.Byte;
         if (type == typeof(int)) return EMemberType.Int;
-        if (type == typeof(uint)) return EMemberType.Uint;
+        if (type == typeof(uint)) return EMemberType.UInt;
         if (type == typeof(long)) return EMemberType.Long;
         if (type == typeof(double)) return EMemberType.Double;
         if (typeof(IObject).IsAssignableFrom(type)) return EMemberType.Class;
@@ -89,10 +89,10 @@ public class ClassMember : IMember
     {
         // Guid is sent as a plain string, while DateTime and enums keep metadata so the collector
         // can interpret their text.
-        if (type == typeof(Guid)) return EMeta.Plain;
+        if (type == typeof(Guid)) return EMeta.None;
         if (type == typeof(DateTime)) return EMeta.DateTime;
         if (type.IsEnum) return EMeta.Enum;
 
-        return EMeta.Plain;
+        return EMeta.None;
     }
 }

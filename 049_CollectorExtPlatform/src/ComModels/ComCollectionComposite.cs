@@ -134,7 +134,7 @@ namespace Collector.ExtPlatform.ComModels
          }
          foreach (var r in dbRecords.Where(r => !receivedRecords.Contains(r)))
          {
-            changed[r] = ECompositionRecordKind.Deleted;
+            changed[r] = ECompositionRecordKind.Removed;
          }
 
          // Changed entries are keyed by the stored instance, which carries the new data and times,
@@ -155,14 +155,14 @@ namespace Collector.ExtPlatform.ComModels
                dbR.LossTime = null;
                dbR.RecordData = r.RecordData;
                dbR.ChangeTime = DateTimeOffset.Now;
-               changed[dbR] = ECompositionRecordKind.Changed;
+               changed[dbR] = ECompositionRecordKind.Updated;
             }
          }
 
          Log.Write(changed.Any() ? LogEventLevel.Information : LogEventLevel.Verbose,
             "{CollectionName} Received:{Received} Added:{Added} Changed:{Changed} Deleted:{Deleted}", Name, receivedRecords.Count,
-            changed.Values.Count(t => t == ECompositionRecordKind.Added), changed.Values.Count(t => t == ECompositionRecordKind.Changed),
-            changed.Values.Count(t => t == ECompositionRecordKind.Deleted));
+            changed.Values.Count(t => t == ECompositionRecordKind.Added), changed.Values.Count(t => t == ECompositionRecordKind.Updated),
+            changed.Values.Count(t => t == ECompositionRecordKind.Removed));
          //update state
          if (State == ECollectionState.Pending || State == ECollectionState.Faulted || State == ECollectionState.Disabled ||
              State == ECollectionState.Suspended)
@@ -275,7 +275,7 @@ namespace Collector.ExtPlatform.ComModels
                try
                {
                   changed = await context.Records.Where(r => r.CollectionId == curPartCol.CollectionId)
-                     .ToDictionaryAsync(r => r, ECompositionRecordKind (r) => ECompositionRecordKind.Deleted, DbRecordIdComparer.Inst);
+                     .ToDictionaryAsync(r => r, ECompositionRecordKind (r) => ECompositionRecordKind.Removed, DbRecordIdComparer.Inst);
                }
                finally
                {

@@ -133,7 +133,7 @@ public class ComCollectionDefault : ComCollectionBase
       // Add the elements to add
       foreach (var r in receivedRecords.Where(r => !dbRecords.Contains(r)))
       {
-        changes[r] = ECompositionRecordKind.Add;
+        changes[r] = ECompositionRecordKind.Added;
       }
 
       // Track pending deletions
@@ -168,7 +168,7 @@ public class ComCollectionDefault : ComCollectionBase
           }
         }
 
-        changes[r] = ECompositionRecordKind.Delete;
+        changes[r] = ECompositionRecordKind.Removed;
       }
 
       // Add the elements to change
@@ -186,7 +186,7 @@ public class ComCollectionDefault : ComCollectionBase
         dr.LossTime = null;
         dr.RecordData = nr.RecordData;
         dr.ChangeTime = DateTimeOffset.Now;
-        changes[dr] = ECompositionRecordKind.Change;
+        changes[dr] = ECompositionRecordKind.Updated;
 
         // A record that is back or changed must not be saved as pending. Its LossTime has already
         // been cleared above.
@@ -256,9 +256,9 @@ public class ComCollectionDefault : ComCollectionBase
                 "{CollectionName} Received:{Received} Added:{Added} Changed:{Changed} Deleted:{Deleted} DeletePended:{DeletePended} {Apply}",
                 Name,
                 receivedRecords.Count,
-                changes.Values.Count(t => t == ECompositionRecordKind.Add),
-                changes.Values.Count(t => t == ECompositionRecordKind.Change),
-                changes.Values.Count(t => t == ECompositionRecordKind.Delete),
+                changes.Values.Count(t => t == ECompositionRecordKind.Added),
+                changes.Values.Count(t => t == ECompositionRecordKind.Updated),
+                changes.Values.Count(t => t == ECompositionRecordKind.Removed),
                 changes.Values.Count(t => t == ECompositionRecordKind.DeletePending),
                 saveChanges ? "" : "Limping - Ignoring changes");
 

@@ -141,7 +141,7 @@ namespace Collector.ExtPlatform.ComModels
                             dbR.ChangeTime              = receivedR!.ChangeTime;
                             // Writing through the indexer means a key seen again in a later chunk
                             // overwrites its earlier entry instead of adding a second one.
-                            incrementalTable[dbR]       = ECompositionRecordKind.Changed;
+                            incrementalTable[dbR]       = ECompositionRecordKind.Updated;
                             changedCount++;
                         }
                     }

@@ -65,7 +65,7 @@ public class LoaderVMs
                 string? protectionDomainName = null;
                 // The tree derived name is used only for this platform version, and only when the
                 // view nodes collected intact.
-                if (plsVersion == PlatformsServiceVersionsEnum._1_0_1)
+                if (plsVersion == PlatformsServiceVersionsEnum.Legacy)
                 {
                     if (viewNodes.State == ECollectionState.CollectedAndIntact &&
                         vmNodeIdToProtectionDomainNode.TryGetValue(entityId, out var vmNode))

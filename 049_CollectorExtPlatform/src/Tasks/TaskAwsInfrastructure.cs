@@ -143,7 +143,7 @@ public class TaskAwsInfrastructure : TaskBase
 
         // Every later load takes _serversCol as an input, so they are skipped unless the server
         // list loaded fully.
-        if (_serversCol.State == ECollectionState.Loaded)
+        if (_serversCol.State == ECollectionState.Ready)
         {
             // Databases and file shares are requested only from platform version 12.0.0 up.
             if (productHeaderVersion.CompareRightWay(new Version(12, 0, 0)) >= 0)
@@ -202,6 +202,6 @@ public class TaskAwsInfrastructure : TaskBase
                 return (invalidColState.State, invalidColState.StateDescription);
         }
 
-        return (ECollectionState.Loaded, string.Empty);
+        return (ECollectionState.Ready, string.Empty);
     }
 }

@@ -206,7 +206,7 @@ namespace Collector.ExtPlatform.Tasks
 
 			// Views and view nodes are refreshed only for 12.0.4; for other versions the VM loader
 			// gets the view-nodes collection and node map as they stand from an earlier cycle.
-			if (vmPlatformServiceVersion == PlatformsServiceVersionsEnum.Ver_12_0_4)
+			if (vmPlatformServiceVersion == PlatformsServiceVersionsEnum.Legacy)
 			{
 				res &= await _loaderViews.UpdateViews(_viewsCol, id, restConnector, cancel);
 				res &= await _loaderViewNodes.UpdateViewNodes(_viewNodesCol, _viewsCol, id, restConnector, cancel);
@@ -321,8 +321,8 @@ namespace Collector.ExtPlatform.Tasks
 			// A null version (request failed or field unreadable) is treated as 12.0.4, so the
 			// views and view-nodes steps still run. Only an exact match to 12.0.4 or 12.5 maps to
 			// those values; any other version, older ones included, maps to Ver_Newer.
-			var enumVersion = ver == null || ver.CompareRightWay(new Version(12, 0, 4)) == 0 ? PlatformsServiceVersionsEnum.Ver_12_0_4 :
-				ver.CompareRightWay(new Version(12, 5)) == 0 ? PlatformsServiceVersionsEnum.Ver_12_5_0 : PlatformsServiceVersionsEnum.Ver_Newer;
+			var enumVersion = ver == null || ver.CompareRightWay(new Version(12, 0, 4)) == 0 ? PlatformsServiceVersionsEnum.Legacy :
+				ver.CompareRightWay(new Version(12, 5)) == 0 ? PlatformsServiceVersionsEnum.V12_5 : PlatformsServiceVersionsEnum.SomeNew;
 			Log.Information("PlatformService version:{$PlSrvVersion} {PlsVersionEnum}", ver, enumVersion);
 			return enumVersion;
 		}

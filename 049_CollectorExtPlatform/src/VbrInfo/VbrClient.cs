@@ -51,7 +51,7 @@ public class VbrClient {
                     Serilog.ILogger log)
    {
       this.Connector = connector ?? throw new ArgumentNullException(nameof(connector));
-      this.Target = this.Connector.GetTarget(ConnectionTarget.ExternalJobs); // search over EP jobs objects
+      this.Target = this.Connector.GetTarget(ConnectionTarget.CylenoVbrDis); // search over EP jobs objects
 
       this.Log = log.ForSourceContext(GetType().Name);
       // Braces are stripped so a GUID written as "{abc}" matches the InstanceUid filter as "abc".

@@ -11,9 +11,4 @@ public enum ConnectionTarget {
   CylenoEmWmi,
   CylenoEmAny,
   WindowsWmi,
-  // The name the metric loops (053) use for the Windows root\cimv2 target.
-  WmiSystemCimV2 = WindowsWmi,
-  // The name the extended platform collector (049) uses for the backup server's data service, where it finds the
-  // extended platforms and their jobs.
-  ExternalJobs = CylenoVbrDis
 }

@@ -18,7 +18,7 @@ namespace MelneRio.Collector.Foundation.Facade
 
         protected override Guid ItemToKey(IClass item) => item.Id;
 
-        EDeploymentTarget IDeploymentTarget.TargetType => EDeploymentTarget.Class;
+        EDeploymentTarget IDeploymentTarget.TargetType => EDeploymentTarget.ClassPool;
 
         /// <summary>
         /// Without a policy, or when the policy returns null, deployment is not supported and

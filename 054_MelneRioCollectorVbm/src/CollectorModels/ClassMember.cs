@@ -71,27 +71,27 @@ namespace MelneRio.Collector.Vbm.CollectorModels
             while (true)
             {
                 if (type == typeof(string))
-                    return EMemberType.Var;
+                    return EMemberType.String;
                 if (type == typeof(System.Guid))
-                    return EMemberType.Var;
+                    return EMemberType.String;
                 if (type == typeof(System.DateTime))
-                    return EMemberType.Var;
+                    return EMemberType.String;
                 if (type.IsEnum)
-                    return EMemberType.Var;
+                    return EMemberType.String;
                 if (type == typeof(bool))
-                    return EMemberType.Bool;
+                    return EMemberType.Boolean;
                 if (type == typeof(byte))
-                    return EMemberType.Date;
+                    return EMemberType.Byte;
                 if (type == typeof(int))
                     return EMemberType.Int;
                 if (type == typeof(uint))
                     return EMemberType.UInt;
                 if (type == typeof(long))
-                    return EMemberType.Int64;
+                    return EMemberType.Long;
                 if (type == typeof(double))
                     return EMemberType.Double;
                 if (typeof(IObject).IsAssignableFrom(type))
-                    return EMemberType.Object;
+                    return EMemberType.IUnknown;
 
                 var enumarableType = FindGenericEnumerable(type);
                 // Neither a known type nor a sequence: there is nothing left to unwrap.
@@ -114,7 +114,7 @@ namespace MelneRio.Collector.Vbm.CollectorModels
             if (type == typeof(System.Guid))
                 return EMeta.None;
             if (type == typeof(System.DateTime))
-                return EMeta.Date;
+                return EMeta.DateTime;
             if (type.IsEnum)
                 return EMeta.Enum;
             return EMeta.None;

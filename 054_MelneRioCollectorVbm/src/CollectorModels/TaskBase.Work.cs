@@ -32,7 +32,7 @@ namespace MelneRio.Collector.Vbm.CollectorModels
                 var host = Collector.HostPool[HostId];
                 var user = Collector.UserPool[UserId];
                 await UpdateCollections(host, user, cancel);
-                SetState(ETaskState.eRunning, string.Empty);
+                SetState(ETaskState.Running, string.Empty);
             }
             catch (OperationCanceledException) when (cancel.IsCancellationRequested)
             {
@@ -40,7 +40,7 @@ namespace MelneRio.Collector.Vbm.CollectorModels
             catch (Exception e)
             {
                 Log.FunctionError(e);
-                SetState(ETaskState.eRunning, e.Message);
+                SetState(ETaskState.Running, e.Message);
             }
             finally
             {

@@ -32,7 +32,7 @@ namespace MelneRio.Collector.Vbm.CollectorModels
 
 			string IDeploymentTarget.Name => Name;
 
-			public EDeploymentTarget TargetType => EDeploymentTarget.eTask;
+			public EDeploymentTarget TargetType => EDeploymentTarget.Task;
 
 			public object Deploy(object resource, IDeploymentData data)
 			{
@@ -153,7 +153,7 @@ namespace MelneRio.Collector.Vbm.CollectorModels
 							TimeSpan.Zero,
 							MonitorServiceSettings.CollectorVbmCollectIntervalSec.ToTimeSpan());
 
-						SetState(ETaskState.eRunning, string.Empty);
+						SetState(ETaskState.Running, string.Empty);
 					}
 				}
 				catch (Exception e)
@@ -187,7 +187,7 @@ namespace MelneRio.Collector.Vbm.CollectorModels
 							return;
 						}
 
-						SetState(ETaskState.eStopping, string.Empty);
+						SetState(ETaskState.Stopping, string.Empty);
 						_cancelSource.Cancel();
 
 						//Cancel any further activities
@@ -229,7 +229,7 @@ namespace MelneRio.Collector.Vbm.CollectorModels
 							}
 						}
 
-						SetState(ETaskState.eStopped, string.Empty);
+						SetState(ETaskState.Stopped, string.Empty);
 					}
 				}
 				catch (Exception e)
@@ -313,7 +313,7 @@ namespace MelneRio.Collector.Vbm.CollectorModels
 			readonly object _lock = new object();
 			SemaphoreSlim _workLock = new SemaphoreSlim(1, 1);
 
-			ETaskState _state = ETaskState.eCreated;
+			ETaskState _state = ETaskState.Initial;
 			string _stateDescription = string.Empty;
 
 			protected ILogger Log { get; private set; }

@@ -209,7 +209,7 @@ namespace MelneRio.Collector.Vbm.CollectorModels
                     HostId = host.Id,
                     UserId = user.Id,
                     LastUseTime = DateTimeOffset.Now,
-                    Temporary = feature.HasFlag(ETaskFeature.SingleUse)
+                    Temporary = feature.HasFlag(ETaskFeature.Temporary)
                 };
                 using (var dbContext = new CollectorDbContext(Collector.Config, Log))
                 {

@@ -191,7 +191,7 @@ public partial class VbmCollectionStateful : VbmCollectionBase, IVbmCollectionSt
                             if (rec.SourceIsDeleted)
                             {
                                 // A deletion takes precedence over ETag and hash checks.
-                                changes.Add((dbRec, ECompositionRecordKind.Deleted));
+                                changes.Add((dbRec, ECompositionRecordKind.Removed));
                                 deletedCount++;
                                 continue;
                             }
@@ -256,7 +256,7 @@ public partial class VbmCollectionStateful : VbmCollectionBase, IVbmCollectionSt
                         // stored range only ever widens.
                         await ApplyChangesToDb(changes, _updateContext!.ApiVersion, minObjectDate, maxObjectDate, dbContext);
                     
-                        var deletedRecords = changes.Where(x => x.Item2 == ECompositionRecordKind.Deleted).Select(x => x.Item1).ToList();
+                        var deletedRecords = changes.Where(x => x.Item2 == ECompositionRecordKind.Removed).Select(x => x.Item1).ToList();
                         // Only records actually removed in this batch are announced as deleted.
                         await EmitRecordsDeleted(deletedRecords);
                     }
@@ -513,7 +513,7 @@ public partial class VbmCollectionStateful : VbmCollectionBase, IVbmCollectionSt
             var dbRecords = await dbContext.Records.Where(r => r.CollectionId == Id && recKeys.Contains(r.KeyUid)).ToListAsync(cancellationToken: cancel);
             // Full entities are loaded so subscribers and EmitRecordsDeleted receive complete
             // records.
-            var changes = dbRecords.Select(rec => (rec, Kind: ECompositionRecordKind.Deleted)).ToList();
+            var changes = dbRecords.Select(rec => (rec, Kind: ECompositionRecordKind.Removed)).ToList();
             deletedCount += changes.Count;
 
             LogRecords(changes);
@@ -569,7 +569,7 @@ public partial class VbmCollectionStateful : VbmCollectionBase, IVbmCollectionSt
                     continue;
                 }
 
-                if (commonDbKind == ECompositionRecordKind.Deleted)
+                if (commonDbKind == ECompositionRecordKind.Removed)
                 {
                     context.Records.Remove(dbRec);
                     continue;
@@ -630,7 +630,7 @@ public partial class VbmCollectionStateful : VbmCollectionBase, IVbmCollectionSt
                     if (dbRecords.Count == 0)
                         break;
 
-                    var changes = dbRecords.Select(rec => (rec, ECompositionRecordKind.Deleted))
+                    var changes = dbRecords.Select(rec => (rec, ECompositionRecordKind.Removed))
                         .ToList();
                     deletedCount += changes.Count;
 

@@ -108,7 +108,7 @@ internal class SubTaskGeneral : SubTaskBase
 
             // Backup repositories on version 7 are only synced once object storage repositories
             // loaded, since that call takes them as input.
-            if (_objectStorageRepositories.State == ECollectionState.Loaded)
+            if (_objectStorageRepositories.State == ECollectionState.Ready)
             {
                 await loader.SyncBackupRepositoriesV7(endpoint, objectStorageRepositories, _backupRepositories, cancel);
             }

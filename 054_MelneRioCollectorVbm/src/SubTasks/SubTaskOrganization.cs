@@ -132,7 +132,7 @@ internal class SubTaskOrganization : SubTaskBase
 
         // Children are keyed to organizations, so syncing them against a collection that did not
         // load is avoided by returning early.
-        if (_organizations.State != ECollectionState.Loaded)
+        if (_organizations.State != ECollectionState.Ready)
         {
             return;
         }

@@ -64,7 +64,7 @@ public class TaskAbout : TaskBase {
         if (restVer > 7) {
             var orgStates = await loader.SyncOrganizationSyncStates(endpoint, _organizationSyncStates, cancel);
 
-            if (_organizationSyncStates.State == ECollectionState.Loaded) {
+            if (_organizationSyncStates.State == ECollectionState.Ready) {
                 // True only if every organization has a full cache; true on an empty set as well.
                 organizationSyncStatesAllCached = orgStates.All(x => x.Value.HasFullCache());
             }

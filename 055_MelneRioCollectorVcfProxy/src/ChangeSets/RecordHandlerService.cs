@@ -293,7 +293,7 @@ public sealed class RecordHandlerService : IDisposable, IRecordHandlerService
 
         switch (value.MessageType)
         {
-            case NotificationMessageType.RecordAdded:
+            case NotificationMessageType.RecordCreated:
                 var recordAddedNotification = GetNotificationData<RecordEventDto>(value);
                 return new RecordAddedEvent(
                     value.MessageOrdinalId,
@@ -317,7 +317,7 @@ public sealed class RecordHandlerService : IDisposable, IRecordHandlerService
                     recordUpdatedNotification.TaskId,
                     recordUpdatedNotification.TaskName,
                     FromDtoConverter.Convert(recordUpdatedNotification.Record, _logger));
-            case NotificationMessageType.RecordRemoved:
+            case NotificationMessageType.RecordDeleted:
                 var recordRemovedNotification = GetNotificationData<RecordEventDto>(value);
                 return new RecordRemovedEvent(
                     value.MessageOrdinalId,
@@ -351,7 +351,7 @@ public sealed class RecordHandlerService : IDisposable, IRecordHandlerService
                     collectingCompletedNotification.CollectionName,
                     collectingCompletedNotification.TaskId,
                     collectingCompletedNotification.TaskName);
-            case NotificationMessageType.Migrated:
+            case NotificationMessageType.CollectionMigrated:
                 var migratedNotification = GetNotificationData<MigrationEventDto>(value);
                 return new MigratedEvent(
                     value.MessageOrdinalId,
@@ -364,7 +364,7 @@ public sealed class RecordHandlerService : IDisposable, IRecordHandlerService
                     migratedNotification.TaskName,
                     migratedNotification.To);
 
-            case NotificationMessageType.CollectionState:
+            case NotificationMessageType.CollectionStateChanged:
                 var collectionStateNotification = GetNotificationData<CollectionStateEventDto>(value);
                 return new CollectionStateChangedEvent(
                     value.MessageOrdinalId,
@@ -378,7 +378,7 @@ public sealed class RecordHandlerService : IDisposable, IRecordHandlerService
                     collectionStateNotification.State,
                     new StateDescriptionItem(collectionStateNotification.Description?.Description));
 
-            case NotificationMessageType.TaskState:
+            case NotificationMessageType.TaskStateChanged:
                 var taskStateNotification = GetNotificationData<TaskStateEventDto>(value);
                 return new TaskStateChangedEvent(
                     value.MessageOrdinalId,

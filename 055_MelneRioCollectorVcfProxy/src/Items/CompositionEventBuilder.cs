@@ -92,9 +92,9 @@ internal class CompositionEventBuilder
     {
         return notification switch
         {
-            RecordAddedEvent => ECompositionRecordKind.RecordAdded,
-            RecordUpdatedEvent => ECompositionRecordKind.RecordUpdated,
-            RecordRemovedEvent => ECompositionRecordKind.RecordRemoved,
+            RecordAddedEvent => ECompositionRecordKind.Added,
+            RecordUpdatedEvent => ECompositionRecordKind.Updated,
+            RecordRemovedEvent => ECompositionRecordKind.Removed,
             _ => throw new ArgumentOutOfRangeException(nameof(notification), notification, $"Unknown record event type {notification.GetType()}")
         };
     }

@@ -172,9 +172,9 @@ public class CompositionProxyStub : IComposition
 
     private string GetBatchDescription(CompositionEventBuilder.CompositionSetEventData eventData)
     {
-        var addedRecords = eventData.Records.Count(x => x.Kind == ECompositionRecordKind.RecordAdded);
-        var updatedRecords = eventData.Records.Count(x => x.Kind == ECompositionRecordKind.RecordUpdated);
-        var removedRecords = eventData.Records.Count(x => x.Kind == ECompositionRecordKind.RecordRemoved);
+        var addedRecords = eventData.Records.Count(x => x.Kind == ECompositionRecordKind.Added);
+        var updatedRecords = eventData.Records.Count(x => x.Kind == ECompositionRecordKind.Updated);
+        var removedRecords = eventData.Records.Count(x => x.Kind == ECompositionRecordKind.Removed);
         
         return $"Created {addedRecords}, updated {updatedRecords}, removed {removedRecords}";
     }

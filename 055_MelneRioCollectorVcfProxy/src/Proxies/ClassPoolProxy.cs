@@ -39,7 +39,7 @@ public class ClassPoolProxy : IClassPool
     
     public Guid Uid => throw new NotImplementedException("ClassPoolProxy.Uid");
     public string Name => "ClassPool";
-    public EDeploymentTarget TargetType => EDeploymentTarget.VCD;
+    public EDeploymentTarget TargetType => EDeploymentTarget.ClassPool;
     
     private IEnumerable<ClassProxyStub> GetAll()
     {

@@ -194,7 +194,7 @@ namespace MelneRio.Collector.Vcf.Proxy.Proxies
             return GetEnumerator();
         }
 
-        EDeploymentTarget IDeploymentTarget.TargetType => EDeploymentTarget.vdtTask;
+        EDeploymentTarget IDeploymentTarget.TargetType => EDeploymentTarget.Task;
         public event TaskAddedDelegate TaskAdded;
         public event TaskRemovedDelegate TaskRemoved;
     }

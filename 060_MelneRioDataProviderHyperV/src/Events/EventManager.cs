@@ -77,7 +77,7 @@ namespace MelneRio.DataProvider.HyperV.Events
 			enums.Add(new HostEventEnum(hosts, m_Service, start, i_PageSize, i_IncludeEventsQuery));
 
 			// NOTE: Jobs are obtained from the separated object
-			if (m_Service.HostType == HostTypes.SCVMM)
+			if (m_Service.HostType == HostTypes.HyperV_SCVMM)
 			{
 				enums.Add(new JobEventEnum(m_Service.SCVMMServer, start, i_PageSize, m_Service.GetEntityManager().Entities, this));
 			}

@@ -187,15 +187,15 @@ namespace MelneRio.DataProvider.HyperV.Inventory
                     {
                         switch (m_HostType)
                         {
-                            case HostTypes.Host:
+                            case HostTypes.HyperV_Host:
                                 newItems = buildHostInventory(m_Service.Host,wmiCache);
                                 break;
 
-                            case HostTypes.Cluster:
+                            case HostTypes.HyperV_Cluster:
                                 newItems = buildClusterInventory(wmiCache);
                                 break;
 
-                            case HostTypes.ScVmm:
+                            case HostTypes.HyperV_SCVMM:
                                 newItems = new ScVmmInventoryBuilder(m_Service, wmiCache).BuildInventory();
                                 break;
 

@@ -11,7 +11,7 @@ namespace MelneRio.DataProvider.HyperV.Inventory
 	internal class VmManagementTask : ITask, IMoRef
 	{
 		protected IMoRef m_Entity;
-		public TaskState State { get; private set; } = TaskState.NotStarted;
+		public TaskState State { get; private set; } = TaskState.Undefined;
 
 		private ManagementObject m_Task;
 
@@ -47,7 +47,7 @@ namespace MelneRio.DataProvider.HyperV.Inventory
 			switch (jobState)
 			{
 				case JobState.Starting:
-					State = TaskState.Starting;
+					State = TaskState.Queued;
 					break;
 
 				case JobState.Running:
@@ -55,7 +55,7 @@ namespace MelneRio.DataProvider.HyperV.Inventory
 					break;
 
 				case JobState.Completed:
-					State = TaskState.Finished;
+					State = TaskState.Success;
 					IsFinished = true;
 					break;
 			}

@@ -1098,7 +1098,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
         {
             // Sensor refresh is done only through a vCenter. A direct host connection and a cloud
             // vCenter both return null.
-            if (m_Service.About.HostType != HostTypes.vCenter) // client connected to an ESX host
+            if (m_Service.About.HostType != HostTypes.VirtualCenter) // client connected to an ESX host
                 return null;
             if (m_Service.InCloud)
             {

@@ -309,16 +309,16 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
             switch ( cstate )
             {
                case HostSystemConnectionState.connected:
-                  m_ConnectionState = HsConnectionStates.HS_CONNECTED;
+                  m_ConnectionState = HsConnectionStates.Connected;
                   break;
                case HostSystemConnectionState.notResponding:
-                  m_ConnectionState = HsConnectionStates.HS_NOT_RESPONDING;
+                  m_ConnectionState = HsConnectionStates.NotResponding;
                   break;
                case HostSystemConnectionState.disconnected:
-                  m_ConnectionState = HsConnectionStates.HS_DISCONNECTED;
+                  m_ConnectionState = HsConnectionStates.Disconnected;
                   break;
                default:
-                  m_ConnectionState = HsConnectionStates.HS_UNKNOWN;
+                  m_ConnectionState = HsConnectionStates.Unknown;
                   break;
             }
          }

@@ -152,7 +152,7 @@ public class NotificationMessageService : INotificationMessageService
 
     public async Task SaveRecordCreatedMessageAsync(ITask task, ICollection collection, IRecord record, CancellationToken cancellationToken)
     {
-        var messageType = NotificationMessageType.EventCollectionRecordAdded;
+        var messageType = NotificationMessageType.RecordCreated;
         
         var recordMessage = new RecordEventDto()
         {
@@ -170,7 +170,7 @@ public class NotificationMessageService : INotificationMessageService
 
     public async Task SaveRecordUpdatedMessageAsync(ITask task, ICollection collection, IRecord record, CancellationToken cancellationToken)
     {
-        var messageType = NotificationMessageType.EventCollectionRecordUpdated;
+        var messageType = NotificationMessageType.RecordUpdated;
 
         var recordMessage = new RecordEventDto()
         {
@@ -198,7 +198,7 @@ public class NotificationMessageService : INotificationMessageService
         };
         
         // Deletions carry no batch info even when the record would be a batch record.
-        await SaveMessageAsync(NotificationMessageType.EventCollectionRecordDeleted, recordMessage, BatchInfo.Empty, cancellationToken);
+        await SaveMessageAsync(NotificationMessageType.RecordDeleted, recordMessage, BatchInfo.Empty, cancellationToken);
     }
 
     public async Task SaveCollectionStartedMessageAsync(ITask task, ICollection collection, CancellationToken cancellationToken)
@@ -211,7 +211,7 @@ public class NotificationMessageService : INotificationMessageService
             TaskName = task.Name
         };
         
-        await SaveMessageAsync(NotificationMessageType.EventCollectionStarted, startedMessage, BatchInfo.Empty, cancellationToken);
+        await SaveMessageAsync(NotificationMessageType.CollectingStarted, startedMessage, BatchInfo.Empty, cancellationToken);
     }
 
     public async Task SaveCollectionCompletedMessageAsync(ITask task, ICollection collection, CancellationToken cancellationToken)
@@ -224,7 +224,7 @@ public class NotificationMessageService : INotificationMessageService
             TaskName = task.Name
         };
         
-        await SaveMessageAsync(NotificationMessageType.EventCollectionCompleted, completedMessage, BatchInfo.Empty, cancellationToken);
+        await SaveMessageAsync(NotificationMessageType.CollectingCompleted, completedMessage, BatchInfo.Empty, cancellationToken);
     }
 
     public async Task SaveCollectionMigratedMessageAsync(ITask task, ICollection collection, Guid to, CancellationToken cancellationToken)
@@ -240,7 +240,7 @@ public class NotificationMessageService : INotificationMessageService
         
         // Migration messages are sent with the collection-completed type; only the payload type
         // tells them apart.
-        await SaveMessageAsync(NotificationMessageType.EventCollectionCompleted, migratedMessage, BatchInfo.Empty, cancellationToken);
+        await SaveMessageAsync(NotificationMessageType.CollectingCompleted, migratedMessage, BatchInfo.Empty, cancellationToken);
     }
 
     public async Task SaveCollectionStateMessageAsync(ITask task, ICollection collection, ECollectionState state,
@@ -256,7 +256,7 @@ public class NotificationMessageService : INotificationMessageService
             Description = description != null ? new DescriptionDto { Description = description } : null
         };
         
-        await SaveMessageAsync(NotificationMessageType.EventCollectionStateChanged, stateMessage, BatchInfo.Empty, cancellationToken);
+        await SaveMessageAsync(NotificationMessageType.CollectionStateChanged, stateMessage, BatchInfo.Empty, cancellationToken);
     }
 
     public async Task SaveTaskStateMessageAsync(ITask task, ETaskState state, string? description, CancellationToken cancellationToken)
@@ -269,7 +269,7 @@ public class NotificationMessageService : INotificationMessageService
             Description = description != null ? new DescriptionDto { Description = description } : null
         };
         
-        await SaveMessageAsync(NotificationMessageType.EventTaskStateChanged, stateMessage, BatchInfo.Empty, cancellationToken);
+        await SaveMessageAsync(NotificationMessageType.TaskStateChanged, stateMessage, BatchInfo.Empty, cancellationToken);
     }
 
     public void Dispose()

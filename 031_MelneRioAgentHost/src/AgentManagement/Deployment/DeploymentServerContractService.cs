@@ -68,7 +68,7 @@ internal class DeploymentServerContractService : IDeploymentServerContract
     {
         switch (status)
         {
-            case EAgentTaskStatus.Completed:
+            case EAgentTaskStatus.Success:
                 _taskStatusManager.CompleteTask(taskId);
                 break;
             case EAgentTaskStatus.Failed:

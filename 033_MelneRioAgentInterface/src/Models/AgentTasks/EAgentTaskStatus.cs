@@ -10,9 +10,4 @@ public enum EAgentTaskStatus
     Success = 2,
     Failed = 3,
     Canceled = 4,
-
-    // The same states under the names the deployment parts (024, 026, 031) use.
-    Queued = Created,
-    InProgress = Running,
-    Completed = Success
 }

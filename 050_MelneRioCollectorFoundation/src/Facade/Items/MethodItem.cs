@@ -167,10 +167,10 @@ public abstract class MethodItem :
         void IMethodCall.Execute()
         {
             // A call object runs only once; starting again needs a new CreateCall.
-            if (State != EMethodCallState.MethodCallStateNone)
+            if (State != EMethodCallState.Ready)
                 throw new HResultException("Method already called", HResult.INVALID_OPERATION);
 
-            State = EMethodCallState.MethodCallStateExecuting;
+            State = EMethodCallState.Active;
             Events?.Invoke(this, new MethodCallEventBegin());
 
             _tokenSource = new CancellationTokenSource();
@@ -201,7 +201,7 @@ public abstract class MethodItem :
                                   else
                                       Events?.Invoke(this, new MethodCallEventCompletion { Result = result.Result! });
 
-                                  State = EMethodCallState.MethodCallStateCompleted;
+                                  State = EMethodCallState.Completed;
                               });
         }
 
@@ -218,18 +218,18 @@ public abstract class MethodItem :
         {
             public EMethodCallState NewState { get; init; }
             public EMethodCallState PreviousState { get; init; }
-            EMethodCallEventType IMethodCallEvent.EventType => EMethodCallEventType.StateEvent;
+            EMethodCallEventType IMethodCallEvent.EventType => EMethodCallEventType.State;
         }
 
         private class MethodCallEventBegin : EventArgs, IMethodCallEventBegin
         {
-            EMethodCallEventType IMethodCallEvent.EventType => EMethodCallEventType.BeginEvent;
+            EMethodCallEventType IMethodCallEvent.EventType => EMethodCallEventType.Begin;
         }
 
         private class MethodCallEventFailure : EventArgs, IMethodCallEventFailure
         {
             public EMethodCallFailureType FailureType { get; init; }
-            EMethodCallEventType IMethodCallEvent.EventType => EMethodCallEventType.FailureEvent;
+            EMethodCallEventType IMethodCallEvent.EventType => EMethodCallEventType.Failure;
 
             void IMethodCallEventFailure.CeaseExecution()
             {
@@ -239,12 +239,12 @@ public abstract class MethodItem :
         private class MethodCallEventCompletion : EventArgs, IMethodCallEventCompletion
         {
             public object Result { get; init; } = null!;
-            EMethodCallEventType IMethodCallEvent.EventType => EMethodCallEventType.CompletionEvent;
+            EMethodCallEventType IMethodCallEvent.EventType => EMethodCallEventType.Completion;
         }
 
         private class MethodCallEventCancellation : EventArgs, IMethodCallEventCancellation
         {
-            EMethodCallEventType IMethodCallEvent.EventType => EMethodCallEventType.CancellationEvent;
+            EMethodCallEventType IMethodCallEvent.EventType => EMethodCallEventType.Cancellation;
         }
     }
 }

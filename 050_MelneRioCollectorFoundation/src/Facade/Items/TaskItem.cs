@@ -174,7 +174,7 @@ namespace MelneRio.Collector.Foundation.Facade.Items
             }
             catch (Exception e)
             {
-                SetState(ETaskState.Failed, "Unable to run task: " + e.Message);
+                SetState(ETaskState.Error, "Unable to run task: " + e.Message);
                 throw;
             }
         }
@@ -207,7 +207,7 @@ namespace MelneRio.Collector.Foundation.Facade.Items
             }
             catch (Exception e)
             {
-                SetState(ETaskState.Failed, "Unable to stop task: " + e.Message);
+                SetState(ETaskState.Error, "Unable to stop task: " + e.Message);
                 throw;
             }
         }
@@ -216,7 +216,7 @@ namespace MelneRio.Collector.Foundation.Facade.Items
 
         #region Interface ITarget
 
-        EDeploymentTarget IDeploymentTarget.TargetType => EDeploymentTarget.TargetTask;
+        EDeploymentTarget IDeploymentTarget.TargetType => EDeploymentTarget.Task;
 
         #endregion
 

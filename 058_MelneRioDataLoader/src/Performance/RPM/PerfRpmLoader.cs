@@ -206,7 +206,7 @@ namespace MelneRio.DataLoader.Performance.RPM
 							IPerfCounter counter = (IPerfCounter)counterColl[j];
 
 							// we are not interested in counters with no data
-							if (CounterStatuses.Successful == counter.Status)
+							if (CounterStatuses.cstat_Ok == counter.Status)
 							{
 								counter2Prop(category, counter.Name, name, Convert.ToDouble(counter.Value), propData);
 							}

@@ -17,12 +17,6 @@ namespace MelneRio.DataProvider.Api.EntityInterfaces.EvteTo
         /// </summary>
         NotResponding, //is not valid, but maybe used
         Disconnected,
-
-        // The vSphere provider names these states in both ways.
-        HS_UNKNOWN = Unknown,
-        HS_CONNECTED = Connected,
-        HS_NOT_RESPONDING = NotResponding,
-        HS_DISCONNECTED = Disconnected
     }
 
     /// <summary>

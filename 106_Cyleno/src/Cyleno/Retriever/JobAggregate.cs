@@ -260,7 +260,7 @@ namespace Cyleno.Retriever
                             continue;
                         }
 
-                        if (container is DBCommon.HyperVContainer hyperV && hyperV.RootType != HyperVRootType.Server)
+                        if (container is DBCommon.HyperVContainer hyperV && hyperV.RootType != HyperVRootType.SCVMMServer)
                         {
                             BaseLog.WriteInfo("Exporting Business View groups for Hyper-V hosts and Failover Clusters is not available.");
                             continue;
@@ -287,7 +287,7 @@ namespace Cyleno.Retriever
                     {
                         try
                         {
-                            if (container is DBCommon.HyperVContainer hyperV && hyperV.RootType == HyperVRootType.Server)
+                            if (container is DBCommon.HyperVContainer hyperV && hyperV.RootType == HyperVRootType.SCVMMServer)
                             {
                                 ApproveObjectsHyperV(objectTree, hyperV);
                             }

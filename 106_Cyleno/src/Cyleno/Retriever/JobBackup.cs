@@ -40,7 +40,7 @@ namespace Cyleno.Retriever
 
         public void Run()
         {
-            var productName = _container.RootType == Utilities.BackupRootType.Server ? "Cyleno Backup for Microsoft 365" : "Cyleno Backup & Replication";
+            var productName = _container.RootType == Utilities.BackupRootType.Vbm ? "Cyleno Backup for Microsoft 365" : "Cyleno Backup & Replication";
 
             _progress.IncrementTaskProgress($"Retrieving {productName} data", 50);
             // Every failure inside the wait becomes a progress warning, so the job always
@@ -68,7 +68,7 @@ namespace Cyleno.Retriever
                 case Utilities.BackupRootType.Hyperv:
                     hostType = HostType.VBR;
                     break;
-                case Utilities.BackupRootType.Server:
+                case Utilities.BackupRootType.Vbm:
                     hostType = HostType.VB365;
                     break;
                 default:
@@ -202,7 +202,7 @@ namespace Cyleno.Retriever
                 case Utilities.BackupRootType.Calderex:
                 case Utilities.BackupRootType.Hyperv:
                     return 4;
-                case Utilities.BackupRootType.Server:
+                case Utilities.BackupRootType.Vbm:
                     return 6;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(rootType));

@@ -53,10 +53,10 @@ internal class JobHyperV
             case HyperVRootType.StandaloneHost:
                 objKey = ObjectKeyGenerator.GenerateHVClusterKey(_cont.Host);
                 break;
-            case HyperVRootType.StandaloneHypervisor:
+            case HyperVRootType.Host:
                 objKey = ObjectKeyGenerator.GenerateHVHostKey(_cont.Host);
                 break;
-            case HyperVRootType.Scvmm:
+            case HyperVRootType.SCVMMServer:
                 objKey = ObjectKeyGenerator.GenerateSCVMMServerKey(_cont.Host);
                 break;
         }
@@ -85,7 +85,7 @@ internal class JobHyperV
             var isHostExcluded = false;
             // An excluded standalone hypervisor may legitimately return nothing. The empty-result
             // failure applies only when the host is not excluded.
-            if (_cont.RootType == HyperVRootType.StandaloneHypervisor)
+            if (_cont.RootType == HyperVRootType.Host)
             {
                 var hostKey = ObjectKeyGenerator.GenerateHVHostKey(Host.CreateFullName(hvServer));
                 // The host key is lowercased and compared ignoring case against the excluded node

@@ -56,8 +56,8 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
                 BaseLog.WriteInfo("Retrieving properties for cluster disk partition");
 
                 // Size values are read as Int32 megabytes and converted into a byte count.
-                _properties.Add(VIPropType.VIPROP_CAPACITY, NumConverter.ConvertValueToInt64(Convert.ToInt32(_mo.GetValue("TotalSize")),NumConverter.Measure.Megabytes));
-                _properties.Add(VIPropType.VIPROP_FREE_SPACE, NumConverter.ConvertValueToInt64(Convert.ToInt32(_mo.GetValue("FreeSpace")), NumConverter.Measure.Megabytes));
+                _properties.Add(VIPropType.VIPROP_CAPACITY, NumConverter.ConvertValueToInt64(Convert.ToInt32(_mo.GetValue("TotalSize")),NumConverter.Measure.MB));
+                _properties.Add(VIPropType.VIPROP_FREE_SPACE, NumConverter.ConvertValueToInt64(Convert.ToInt32(_mo.GetValue("FreeSpace")), NumConverter.Measure.MB));
                 _properties.Add(VIPropType.VIPROP_FILESYSTEM, _mo.GetValue("FileSystem"));
                 string path = null;
 

@@ -16,22 +16,6 @@ namespace MelneRio.Agent.DataCollectionService.Interface.Collector.Dto.Events
 		CollectionMigrated    = 6,
 		CollectionStateChanged= 7,
 		TaskStateChanged      = 8,
-
-		// The names the collector proxy (055) reads.
-		RecordAdded           = RecordCreated,
-		RecordRemoved         = RecordDeleted,
-		Migrated              = CollectionMigrated,
-		CollectionState       = CollectionStateChanged,
-		TaskState             = TaskStateChanged,
-
-		// The names the data collection service (021) writes.
-		EventCollectionRecordAdded   = RecordCreated,
-		EventCollectionRecordUpdated = RecordUpdated,
-		EventCollectionRecordDeleted = RecordDeleted,
-		EventCollectionStarted       = CollectingStarted,
-		EventCollectionCompleted     = CollectingCompleted,
-		EventCollectionStateChanged  = CollectionStateChanged,
-		EventTaskStateChanged        = TaskStateChanged,
 	}
 
 	/// <summary>

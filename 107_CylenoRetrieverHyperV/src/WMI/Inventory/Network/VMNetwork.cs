@@ -196,7 +196,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory.Network
                 _properties.Add( VIPropType.StaticMAC, _mo.GetValue( "StaticMacAddress" ) );
                 // The emulated port class counts as Legacy. Every other class counts as Regular.
                 VMNetworkType type = _mo.GetStringValue( "__CLASS" ) == "Msvm_EmulatedEthernetPortSettingData" ?
-                            VMNetworkType.Legacy : VMNetworkType.Regular;
+                            VMNetworkType.Emulated : VMNetworkType.Synthetic;
                 _properties.Add( VIPropType.Type, Enum.GetName( typeof( VMNetworkType ), type ) );
 
                 retrieveConnections();
