@@ -695,7 +695,7 @@ namespace Cyleno.Reporter.Service.Managers
             return format switch
             {
                 WebViewExportFormats.Pdf => MakeFilename(nameWithNoExt, ".pdf", date),
-                WebViewExportFormats.Zip => MakeFilename(nameWithNoExt, ".zip", date),
+                WebViewExportFormats.Csv => MakeFilename(nameWithNoExt, ".zip", date),
                 _ => throw new ArgumentOutOfRangeException(nameof(format), format, $"Unsupported format {format}")
             };
         }

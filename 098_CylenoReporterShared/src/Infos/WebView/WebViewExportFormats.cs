@@ -21,10 +21,5 @@ namespace Cyleno.Reporter.Shared.Infos.WebView
         /// The interactive HTML view: every section, in template order
         /// </summary>
         Html = 3,
-        /// <summary>
-        /// Another spelling of None that 096's report service uses (an alias), and a member that no file
-        /// declares: its stored number is unknown, so it takes the next free number.
-        /// </summary>
-        Zip = 4,
     }
 }
