@@ -77,7 +77,7 @@ namespace Cyleno.Reporter.Service.Managers
 
         /// <summary>
         /// Reads the objects under the roots along every chain and gives the .vmr file; a report whose roots
-        /// hold nothing at the session has no data (WeeklyReportHasNoData), one whose roots are not found
+        /// hold nothing at the session has no data (NoDataAvailable), one whose roots are not found
         /// has no root object.
         /// </summary>
         public async Task<ReportResultDataDto> Process(int sessionId, DateTime sessionStartDate, bool businessViewEnabled, bool isFree, CancellationToken cancellationToken)
