@@ -77,7 +77,7 @@ namespace Cyleno.Reporter.Service.Managers
 
         /// <summary>
         /// Reads the objects under the roots along every chain and gives the .vmr file; a report whose roots
-        /// hold nothing at the session has no data (WeeklyReportHasNoData), one whose roots are not found
+        /// hold nothing at the session has no data (NoDataAvailable), one whose roots are not found
         /// has no root object.
         /// </summary>
         public async Task<ReportResultDataDto> Process(int sessionId, DateTime sessionStartDate, bool businessViewEnabled, bool isFree, CancellationToken cancellationToken)
@@ -99,12 +99,12 @@ namespace Cyleno.Reporter.Service.Managers
             var roots = rootKeys.Select(key => objects.Values.FirstOrDefault(o => o.Object.ObjectKey == key)).Where(o => o != null).ToList();
             if (roots.Count == 0)
             {
-                return Result(ReportResultType.WeeklyReportHasNoRootObject, sessionId, null);
+                return Result(ReportResultType.RootObjectIsMissing, sessionId, null);
             }
 
             if (objects.Count == roots.Count)
             {
-                return Result(ReportResultType.WeeklyReportHasNoData, sessionId, null);
+                return Result(ReportResultType.NoDataAvailable, sessionId, null);
             }
 
             var creator = new DataSetCreator();
@@ -144,7 +144,7 @@ namespace Cyleno.Reporter.Service.Managers
             WriteOptions(ds, roots, sessionStartDate, businessViewEnabled, isFree);
             using var file = new MemoryStream();
             ds.WriteXml(file, System.Data.XmlWriteMode.IgnoreSchema);
-            return Result(ReportResultType.OK, sessionId, file.ToArray());
+            return Result(ReportResultType.Ok, sessionId, file.ToArray());
         }
 
         private static void WriteObject(DataSetCreator creator, DbObjectInfo item, IReadOnlyDictionary<int, DbObjectInfo> objects, IReadOnlyDictionary<int, PropertyInfo> properties)

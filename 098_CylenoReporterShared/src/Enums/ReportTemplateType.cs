@@ -16,10 +16,6 @@ namespace Cyleno.Reporter.Shared.Enums
         Predefined = 4,
         VmrReport = 5,
         WebView = 6,
-        /// <summary>
-        /// Other spellings of the members above that 096's report service uses (aliases).
-        /// </summary>
-        OfflineWebView = VmrReport,
 
         /// <summary>
         /// A member that 096's report catalog names and no file declares: its stored number is unknown, so it
