@@ -7,8 +7,6 @@ namespace Utilities
         /// </summary>
         NoProxy,
         Auto,
-        Manual,
-        // The retriever's (106) name of the manually configured proxy with its own credentials.
-        ptRemoteCredentials = Manual
+        Manual
     }
 }

@@ -55,12 +55,7 @@ namespace Utilities
         public const string TAGS_COLLECTING_METHOD = "TagsCollectingMethod";
         public const int DEFAULT_TAGS_COLLECTING_METHOD = 0;
         public const string TAGS_COLLECTING_METHOD65 = "TagsCollectingMethod65";
-        public enum TAGS_COLLECTING_METHOD_ENUM
-        {
-            InventoryService, PowerCLI,
-            // The retriever's (106) names of the two methods.
-            TAGS_COLLECTING_METHOD_V5_1_FROM_SERVER = InventoryService, powerCLI = PowerCLI, PowerShell = PowerCLI
-        };
+        public enum TAGS_COLLECTING_METHOD_ENUM { InventoryService, PowerCLI };
         /// <summary>
         /// This is a mutable static field, not readonly, so any code that reassigns it changes the
         /// default that STSServiceSendTimeout falls back to.

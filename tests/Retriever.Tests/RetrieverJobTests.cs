@@ -111,7 +111,7 @@ public class RetrieverJobTests
     [Fact]
     public void HyperV_ReadsTheExcludedHostsFromTheReporterDatabase_BeforeWmi()
     {
-        var cont = new HyperVContainer { ID = 4, Host = "hvnode1.lab.local", User = @"LAB\reporter", Password = "P@ssw0rd", RootType = HyperVRootType.StandaloneHypervisor };
+        var cont = new HyperVContainer { ID = 4, Host = "hvnode1.lab.local", User = @"LAB\reporter", Password = "P@ssw0rd", RootType = HyperVRootType.Host };
         var (task, session) = NewTask(ReporterTaskType.HyperV, cont);
         var progress = Progress(task, session);
         var job = new JobHyperV(progress, task, new ETDatabase(progress, new LogHelper(m => { }, (m, s) => { }, task), session, Cyleno.Reporter.Shared.Enums.ProductType.Enterprise), session, cont);

@@ -23,8 +23,5 @@ namespace Cyleno.Reporter.Entities.Audit
         /// takes the next free number.
         /// </summary>
         ReportsGenerationStatus = 7,
-
-        /// <summary>Another spelling of Delete (096's report catalog).</summary>
-        Deleted = Delete,
     }
 }

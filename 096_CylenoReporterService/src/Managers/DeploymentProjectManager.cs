@@ -164,7 +164,7 @@ namespace Cyleno.Reporter.Service.Managers
         public async Task<ViTreeItem> GetInfrastructures(SortAndFindQuery query, CancellationToken cancellationToken)
         {
             await using var context = new ReporterDbContext();
-            var chainId = await context.Chains.AsNoTracking().Where(c => c.ChildTypeId == (byte)VIObjectType.Host)
+            var chainId = await context.Chains.AsNoTracking().Where(c => c.ChildTypeId == (byte)VIObjectType.HostSystem)
                 .OrderBy(c => c.ChainId).Select(c => (int?)c.ChainId).FirstOrDefaultAsync(cancellationToken);
             if (chainId == null)
             {
@@ -180,8 +180,8 @@ namespace Cyleno.Reporter.Service.Managers
                     Name = e.Name,
                     ObjectKey = e.ObjectKey,
                     ObjectType = e.ObjectType,
-                    Selectable = e.ObjectType is (byte)VIObjectType.Cluster or (byte)VIObjectType.Host,
-                    AllowedForUseInProject = e.ObjectType is (byte)VIObjectType.Cluster or (byte)VIObjectType.Host
+                    Selectable = e.ObjectType is (byte)VIObjectType.ClusterComputeResource or (byte)VIObjectType.HostSystem,
+                    AllowedForUseInProject = e.ObjectType is (byte)VIObjectType.ClusterComputeResource or (byte)VIObjectType.HostSystem
                 }).ToList();
 
             // A filter keeps the matching objects and the path from the root down to each of them.

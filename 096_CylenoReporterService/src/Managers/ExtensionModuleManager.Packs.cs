@@ -203,7 +203,7 @@ namespace Cyleno.Reporter.Service.Managers
                 Visible = definition.Visible,
                 RestrictionType = restrictions.RestrictionType,
                 SchedulingAvailable = restrictions.SchedulingAvailable,
-                OfflineReport = definition.ReportType == ReportTemplateType.OfflineWebView
+                OfflineReport = definition.ReportType == ReportTemplateType.VmrReport
             };
         }
 
@@ -337,7 +337,7 @@ namespace Cyleno.Reporter.Service.Managers
                     InfrastructureId = (int)i.RsReportDefinition.Infrastructure,
                     Tags = i.RsReportDefinition.RsReportTags.Select(t => t.ReportTagListId).ToList(),
                     RestrictionType = freeOnly && i.FreeVersion != true ? RestrictionType.IncompatibleLicense : RestrictionType.None,
-                    OfflineReport = i.RsReportDefinition.ReportType == ReportTemplateType.OfflineWebView,
+                    OfflineReport = i.RsReportDefinition.ReportType == ReportTemplateType.VmrReport,
                     HasWebPreview = i.RsReportDefinition.ReportType == ReportTemplateType.WebView,
                     Community = i.FreeVersion == true,
                     ViewsCount = i.RsReportDefinition.ReportHistories.Count,

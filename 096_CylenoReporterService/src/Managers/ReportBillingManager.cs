@@ -72,9 +72,9 @@ namespace Cyleno.Reporter.Service.Managers
                 .AsQueryable().ToPageWithSelectAsync(query, cancellationToken);
         }
 
-        public Task SetDatastoreCost(PatchDatastoreCostRequest request) => SetCost(request.DatastoreId, (short)VIObjectType.Datastore, request.Cost);
+        public Task SetDatastoreCost(PatchDatastoreCostRequest request) => SetCost(request.DatastoreId, (short)VIObjectType.Storage, request.Cost);
 
-        public Task SetHostCost(PatchHostCostRequest request) => SetCost(request.HostId, (short)VIObjectType.Host, request.Cost);
+        public Task SetHostCost(PatchHostCostRequest request) => SetCost(request.HostId, (short)VIObjectType.HostSystem, request.Cost);
 
         public async Task SetRepositoryCostMultiplier(PatchRepositoryMultiplierRequest request, CancellationToken cancellationToken)
         {

@@ -739,7 +739,7 @@ namespace Cyleno.Reporter.Service.Managers
                     SchedulesCount = schedules.Count
                 },
                 Tags = report.RsReportDefinition.RsReportTags.Select(t => t.ReportTagListId).ToList(),
-                OfflineReport = report.RsReportDefinition.ReportType == ReportTemplateType.OfflineWebView,
+                OfflineReport = report.RsReportDefinition.ReportType == ReportTemplateType.VmrReport,
                 IsExternalAppReport = report.RsFolder?.User != null && PermissionChecker.IsExtApp(report.RsFolder.User.RoleType),
                 WebViewLayout = report.WebViewConfig
             };
@@ -914,7 +914,7 @@ namespace Cyleno.Reporter.Service.Managers
                 Status = EventStatus.Success,
                 DefinitionId = template.Id,
                 ReportName = report.DisplayName,
-                ReportType = template.ReportType == ReportTemplateType.OfflineWebView ? AuditReportType.Offline
+                ReportType = template.ReportType == ReportTemplateType.VmrReport ? AuditReportType.Offline
                     : template.ReportType == ReportTemplateType.WebView ? AuditReportType.WebView : AuditReportType.Normal
             });
             await context.SaveChangesAsync(cancellationToken);

@@ -13,16 +13,6 @@ namespace Cyleno.Reporter.Shared.Enums
         ConnectToDatabaseFail = 5,
         ConnectionError = 6,
         OperationTimedOut = 7,
-        Error = 8,
-        // The SSRS check (SsrsConnectionValidator) names these results in other spellings.
-        Succeed = Success,
-        NoSsrsInformation = NotAccess,
-        CannotResolveSsrsServerDnsName = InvalidRemoteName,
-        Unautorized = NotAuthorized,
-        UnsupportedSsrsServerVersion = NotSupportedVersion,
-        MelneRioDatabaseWasNotFound = ConnectToDatabaseFail,
-        ConnectionTimeout = ConnectionError,
-        Timeout = OperationTimedOut,
-        UnknownError = Error
+        Error = 8
     }
 }

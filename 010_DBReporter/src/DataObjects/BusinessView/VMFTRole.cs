@@ -7,7 +7,5 @@ public enum VMFTRole : byte
 {
     None,
     Primary,
-    Secondary,
-    // The partitioning provider's (106) name of None.
-    NoFaultTolerance = None
+    Secondary
 }

@@ -7,8 +7,5 @@ public enum RetrieverReturnCode
 {
     Ok = 0,
 
-    Failed = 1,
-
-    // The collecting jobs (102) name the success code so.
-    Success = Ok
+    Failed = 1
 }

@@ -6,9 +6,7 @@ namespace Cyleno.Visoap {
 public enum EInventoryServiceCategoryCardinality : int {
 	EUnknown,
 	ESingle,
-	EMultiple,
-	// The tags manager's (106) spelling.
-	SINGLE = ESingle
+	EMultiple
 }
 
 }
