@@ -26,6 +26,7 @@ using Cyleno.Reporter.Entities.Reporter.Reports;
 using Cyleno.Reporter.Entities.Reporter.Resources;
 using Cyleno.Reporter.Entities.Reporter.Scheduling;
 using Cyleno.Reporter.Service;
+using Cyleno.Reporter.Service.Services;
 using Cyleno.Reporter.Shared.Enums;
 using Cyleno.Reporter.Shared.Infos;
 using Cyleno.Reporter.Shared.Infos.ReportDataInfos;
@@ -70,9 +71,10 @@ public sealed class ReporterWebFixture : IDisposable
 			foreach (var ddl in db.Database.GenerateCreateScript().Split(";").Where(s => s.Trim().StartsWith("CREATE TABLE")))
 			{
 				// SQLite has no schemas: of two tables of one name the one the tests read is made (common.User,
-				// reporter.ServerSettings), else the later one.
+				// reporter.ServerSettings, the common settings), else the later one.
 				var name = ddl.Trim().Split(' ')[2];
-				if (name is "\"User\"" && !ddl.Contains("\"Deleted\"") || name is "\"ServerSettings\"" && !ddl.Contains("\"SSRSUri\""))
+				if (name is "\"User\"" && !ddl.Contains("\"Deleted\"") || name is "\"ServerSettings\"" && !ddl.Contains("\"SSRSUri\"")
+				    || name is "\"Setting\"" && !ddl.Contains("\"key\""))
 					continue;
 				db.Database.ExecuteSqlRaw($"DROP TABLE IF EXISTS {name}");
 				db.Database.ExecuteSqlRaw(ddl.Replace("(max)", "").Replace("TEXT NOT NULL", "TEXT NOT NULL ON CONFLICT REPLACE DEFAULT ''"));
@@ -92,7 +94,10 @@ public sealed class ReporterWebFixture : IDisposable
 		Cyleno.Reporter.WebApiService.Program.ConfigureTokenProvider(Convert.ToBase64String(Guid.NewGuid().ToByteArray()));
 		Container = IocConfig.BuildContainer();
 		var certificate = TestCertificate.Create();
-		var certificates = StandIn<ICertProviderService>.Create((m, _) => m.Name == nameof(ICertProviderService.TryGetBindedCert) ? certificate : null).Service;
+		// The certificate bound to the port is the test's; the communication certificate (presented to the Monitor) is
+		// the service's own.
+		var own = new CertProviderService();
+		var certificates = StandIn<ICertProviderService>.Create((m, a) => m.Name == nameof(ICertProviderService.TryGetBindedCert) ? certificate : m.Invoke(own, a)).Service;
 		_scope = Container.BeginLifetimeScope(b =>
 		{
 			b.RegisterInstance(certificates);

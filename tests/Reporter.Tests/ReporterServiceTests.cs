@@ -83,7 +83,7 @@ public sealed class ReporterServiceFixture : IDisposable
 		return db.CommonSettings.Single(s => s.Key == key).Value;
 	}
 
-	private static (string Pem, string Key) SelfSigned(string host)
+	internal static (string Pem, string Key) SelfSigned(string host)
 	{
 		using var rsa = RSA.Create(2048);
 		var request = new CertificateRequest($"CN={host}", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);

@@ -1,5 +1,5 @@
 // Stand-in for the monitoring service's gRPC server: its data file (JSON), whose sections are the service's
-// answers in protobuf's JSON form: serviceInfo, hosts (HostInfoItem list), children (host id to its child
+// answers in protobuf's JSON form (fields by their proto names): serviceInfo, hosts (HostInfoItem list), children (host id to its child
 // hosts), dataCollection, taskDetails (host id to its task details), agents, masterAgent, remedies.
 using System.Collections.Generic;
 using System.IO;
