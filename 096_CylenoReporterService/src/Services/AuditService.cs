@@ -9,14 +9,16 @@ using Cyleno.Reporter.Shared.Interfaces;
 using Cyleno.StructuredLogging;
 using Serilog;
 using Serilog.Events;
+using MelneRio.Enums;
 
 namespace Cyleno.Reporter.Service.Services
 {
     /// <summary>
     /// The audit trail: each administrative action, settings change, data access, sign-in and sent message is
     /// written as one record of the service log with the user of the current request (web API or gRPC),
-    /// the operation, the changed values (private values masked) and the error, if any. Forwarding to syslog
-    /// and the audit settings of the Monitor are not part of this build.
+    /// the operation, the changed values (private values masked) and the error, if any. Each record is also
+    /// forwarded to syslog (ISysLogSendService, when the settings enable it); the audit settings of the Monitor are
+    /// not part of this build.
     /// </summary>
     public class AuditService : IAuditService
     {
@@ -24,10 +26,12 @@ namespace Cyleno.Reporter.Service.Services
 
         private readonly ILogger _log = LogProvider.GetLogger("Audit");
         private readonly ICurrentRequestContext _currentRequestContext;
+        private readonly ISysLogSendService _sysLog;
 
-        public AuditService(ICurrentRequestContext currentRequestContext)
+        public AuditService(ICurrentRequestContext currentRequestContext, ISysLogSendService sysLog = null)
         {
             _currentRequestContext = currentRequestContext;
+            _sysLog = sysLog;
         }
 
         public AuditUser GetCurrentUser() => _currentRequestContext.TryGetAuditUser();
@@ -87,6 +91,8 @@ namespace Cyleno.Reporter.Service.Services
             _log.Write(failed ? LogEventLevel.Warning : LogEventLevel.Information,
                 "Audit {Result} {Operation}: {Message} | User: {User} ({Sid}) from {RemoteAddress} | Source: {Location} {Details} {Error} {HResult}",
                 failed ? "failed" : "succeeded", operation, message, user?.Name, user?.Sid, user?.RemoteAddress, source?.Location, details, errorMessage, hResult);
+            _sysLog?.AddMessage(failed ? SyslogSeverity.Warning : SyslogSeverity.Informational,
+                $"operation=\"{operation}\" result=\"{(failed ? "failed" : "succeeded")}\" user=\"{user?.Name}\" message=\"{message}\"{(errorMessage == null ? "" : $" error=\"{errorMessage}\"")}");
         }
 
         public void Dispose()
