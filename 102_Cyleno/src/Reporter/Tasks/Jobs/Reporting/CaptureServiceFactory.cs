@@ -1,21 +1,60 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using Cyleno.Capture;
 using Cyleno.Reporter.Shared.Dtos;
+using Cyleno.Reporter.Shared.Enums;
 using Cyleno.Reporter.Shared.Interfaces;
+using MelneRio.Enums;
+using MelneRio.TokenProvider;
+using SelvoVio;
 
 namespace Cyleno.Reporter.Tasks.Jobs.Reporting
 {
     /// <summary>
-    /// Registered by the service's IocConfig; chart and dashboard capture is not part of this build's jobs,
-    /// so it is declared only as far as compiling needs.
+    /// Captures of the web site's dashboards and report charts for the jobs: the capture program (015's
+    /// CaptureManager) opens the headless page of the site (ReportViewerUri) signed in with a refresh token made
+    /// for the job's user, and saves the picture to the file given.
     /// </summary>
     public class CaptureServiceFactory : ICaptureServiceFactory
     {
-        public Task<IChartCaptureService> CreateChartCaptureService(UserDetailsDto userDetailsDto, Serilog.ILogger logger, CancellationToken cancellationToken) =>
-            throw new NotSupportedException("not part of this build");
+        private readonly IAccessTokenProvider _tokenProvider;
 
-        public Task<IDashboardCaptureService> CreateDashboardCaptureService(UserDetailsDto userDetailsDto, Serilog.ILogger logger, CancellationToken cancellationToken) =>
-            throw new NotSupportedException("not part of this build");
+        public CaptureServiceFactory(IAccessTokenProvider tokenProvider)
+        {
+            _tokenProvider = tokenProvider;
+        }
+
+        public async Task<IChartCaptureService> CreateChartCaptureService(UserDetailsDto userDetailsDto, Serilog.ILogger logger, CancellationToken cancellationToken)
+            => new ChartCapture(await Token(userDetailsDto, cancellationToken), logger);
+
+        public async Task<IDashboardCaptureService> CreateDashboardCaptureService(UserDetailsDto userDetailsDto, Serilog.ILogger logger, CancellationToken cancellationToken)
+            => new DashboardCapture(await Token(userDetailsDto, cancellationToken), logger);
+
+        private async Task<string> Token(UserDetailsDto user, CancellationToken cancellationToken)
+            => (await _tokenProvider.CreateTokenPair(new TokenRequestData
+            {
+                Login = user.Name,
+                ReporterUserId = user.Id,
+                Sid = user.Sid,
+                Role = AccessTokenRole.Reporter,
+                Flags = AccessTokenFlags.Restricted | AccessTokenFlags.WebApi,
+                TokenPurpose = "CaptureJob"
+            }, cancellationToken)).JwtRefreshToken;
+
+        private static Uri Site => new(ReporterSettings.ReportViewerUri);
+
+        private sealed class DashboardCapture(string token, Serilog.ILogger log) : IDashboardCaptureService
+        {
+            public Task CaptureDashboard(int dashboardId, int width, string outputFilename, CancellationToken cancellationToken)
+                => new CaptureManager().CaptureDashboard(Site, dashboardId, width, token, outputFilename, log);
+        }
+
+        private sealed class ChartCapture(string token, Serilog.ILogger log) : IChartCaptureService
+        {
+            public Task CaptureChart(Guid sessionId, Guid resourceId, Guid? nestedResourceId, int reportPackId, int templateId, int? sharedReportId, string chartId,
+                string virtualChartId, int width, int height, CaptureFormatType captureFormatType, string outputFilename, CancellationToken cancellationToken)
+                => new CaptureManager().CaptureChart(Site, sessionId, reportPackId, templateId, virtualChartId ?? chartId, width, height, token, outputFilename, log);
+        }
     }
 }
