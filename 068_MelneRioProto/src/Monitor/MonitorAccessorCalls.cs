@@ -347,163 +347,191 @@ namespace MelneRio.Proto.Monitor {
             "YXNrU2Vzc2lvbkxvZ3NSZXNwb25zZS5PbmVBZ2VudFRhc2tTZXNzaW9uTG9n",
             "GmEKFk9uZUFnZW50VGFza1Nlc3Npb25Mb2cSNgoLTG9nRGF0ZVRpbWUYASAB",
             "KAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGltZRIPCgdEZXRh",
-            "aWxzGAIgASgJMvYDCg5Nb25pdG9yU2VydmljZRJWCg5HZXRTZXJ2aWNlSW5m",
-            "bxIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRosLnZlZWFtLm9uZS5wcm90by5t",
-            "b25pdG9yLlNlcnZpY2VJbmZvUmVzcG9uc2USRAoSU2VuZFJlcG9ydHNDaGFu",
-            "Z2VkEhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GhYuZ29vZ2xlLnByb3RvYnVm",
-            "LkVtcHR5EkMKEVByZXBhcmVFeHBvcnRMb2dzEhYuZ29vZ2xlLnByb3RvYnVm",
-            "LkVtcHR5GhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5EmIKHklzU2lnbmF0dXJl",
-            "VmFsaWRXaXRoVGltZXN0YW1wcxIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRoo",
-            "LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLlNpZ25hdHVyZVN0YXR1cxJlCiFT",
-            "ZXRJc1NpZ25hdHVyZVZhbGlkV2l0aFRpbWVzdGFtcHMSKC52ZWVhbS5vbmUu",
-            "cHJvdG8ubW9uaXRvci5TaWduYXR1cmVTdGF0dXMaFi5nb29nbGUucHJvdG9i",
-            "dWYuRW1wdHkSNgoEUGluZxIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRoWLmdv",
-            "b2dsZS5wcm90b2J1Zi5FbXB0eTKvCwoSTW9uaXRvckhvc3RTZXJ2aWNlEl8K",
-            "CFRlc3RIb3N0EigudmVlYW0ub25lLnByb3RvLm1vbml0b3IuVGVzdEhvc3RS",
-            "ZXF1ZXN0GikudmVlYW0ub25lLnByb3RvLm1vbml0b3IuVGVzdEhvc3RSZXNw",
-            "b25zZRJiCglUZXN0SG9zdDISKS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5U",
-            "ZXN0SG9zdDJSZXF1ZXN0GioudmVlYW0ub25lLnByb3RvLm1vbml0b3IuVGVz",
-            "dEhvc3QyUmVzcG9uc2USYQoGVHJ5QWRkEioudmVlYW0ub25lLnByb3RvLm1v",
-            "bml0b3IuSG9zdFRyeUFkZFJlcXVlc3QaKy52ZWVhbS5vbmUucHJvdG8ubW9u",
-            "aXRvci5Ib3N0VHJ5QWRkUmVzcG9uc2USQQoGRGVsZXRlEh8udmVlYW0ub25l",
-            "LnByb3RvLm1vbml0b3IuSG9zdElkGhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5",
-            "ElsKBlN0YXR1cxIfLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJZBow",
-            "LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkNoZWNrSG9zdFN0YXR1c1Jlc3Bv",
-            "bnNlEokBChZUcnlHZXRWQ2VudGVyc09uVkNsb3VkEjYudmVlYW0ub25lLnBy",
-            "b3RvLm1vbml0b3IuVHJ5R2V0VkNlbnRlcnNPblZDbG91ZFJlcXVlc3QaNy52",
-            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5UcnlHZXRWQ2VudGVyc09uVkNsb3Vk",
-            "UmVzcG9uc2USYgoOR2V0SG9zdFZlcnNpb24SHy52ZWVhbS5vbmUucHJvdG8u",
-            "bW9uaXRvci5Ib3N0SWQaLy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRI",
-            "b3N0VmVyc2lvblJlc3BvbnNlElcKCEdldEhvc3RzEigudmVlYW0ub25lLnBy",
-            "b3RvLm1vbml0b3IuR2V0SG9zdHNSZXF1ZXN0GiEudmVlYW0ub25lLnByb3Rv",
-            "Lm1vbml0b3IuSG9zdEluZm8SSAoLR2V0QWxsSG9zdHMSFi5nb29nbGUucHJv",
-            "dG9idWYuRW1wdHkaIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5Ib3N0SW5m",
-            "bxKKAQoaR2V0RGF0YUNvbGxlY3Rpb25Ib3N0SW5mb3MSOi52ZWVhbS5vbmUu",
-            "cHJvdG8ubW9uaXRvci5HZXREYXRhQ29sbGVjdGlvbkhvc3RJbmZvc1JlcXVl",
-            "c3QaMC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRhQ29sbGVjdGlvbkhv",
-            "c3RJbmZvcxJ7ChxHZXREYXRhQ29sbGVjdGlvblRhc2tEZXRhaWxzEh8udmVl",
-            "YW0ub25lLnByb3RvLm1vbml0b3IuSG9zdElkGjoudmVlYW0ub25lLnByb3Rv",
-            "Lm1vbml0b3IuRGF0YUNvbGxlY3Rpb25UYXNrRGV0YWlsc1Jlc3BvbnNlEmQK",
-            "FEVuYWJsZVZibVJlc3RTZXJ2aWNlEjQudmVlYW0ub25lLnByb3RvLm1vbml0",
-            "b3IuRW5hYmxlVmJtUmVzdFNlcnZpY2VSZXF1ZXN0GhYuZ29vZ2xlLnByb3Rv",
-            "YnVmLkVtcHR5EmUKCkxvb2t1cEhvc3QSKi52ZWVhbS5vbmUucHJvdG8ubW9u",
-            "aXRvci5Mb29rdXBIb3N0UmVxdWVzdBorLnZlZWFtLm9uZS5wcm90by5tb25p",
-            "dG9yLkxvb2t1cEhvc3RSZXNwb25zZRJnCglUcnlBZGRWY2QSLS52ZWVhbS5v",
-            "bmUucHJvdG8ubW9uaXRvci5Ib3N0VHJ5QWRkVmNkUmVxdWVzdBorLnZlZWFt",
-            "Lm9uZS5wcm90by5tb25pdG9yLkhvc3RUcnlBZGRSZXNwb25zZTKiAQoaTW9u",
-            "aXRvckJ1c2luZXNzVmlld1NlcnZpY2USQAoETG9jaxIgLnZlZWFtLm9uZS5w",
-            "cm90by5tb25pdG9yLlRpbWVPdXQaFi5nb29nbGUucHJvdG9idWYuRW1wdHkS",
-            "QgoGVW5Mb2NrEiAudmVlYW0ub25lLnByb3RvLm1vbml0b3IuVGltZU91dBoW",
-            "Lmdvb2dsZS5wcm90b2J1Zi5FbXB0eTLZCwoVTW9uaXRvckxpY2Vuc2VTZXJ2",
-            "aWNlEjgKBlJlbW92ZRIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRoWLmdvb2ds",
-            "ZS5wcm90b2J1Zi5FbXB0eRJRCgdJbnN0YWxsEi4udmVlYW0ub25lLnByb3Rv",
-            "Lm1vbml0b3IuTGljZW5zZUluc3RhbGxSZXF1ZXN0GhYuZ29vZ2xlLnByb3Rv",
-            "YnVmLkVtcHR5EkwKBEluZm8SFi5nb29nbGUucHJvdG9idWYuRW1wdHkaLC52",
-            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5MaWNlbnNlSW5mb1Jlc3BvbnNlElQK",
-            "CFNldHRpbmdzEhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GjAudmVlYW0ub25l",
-            "LnByb3RvLm1vbml0b3IuTGljZW5zZVNldHRpbmdzUmVzcG9uc2USXwoOVXBk",
-            "YXRlU2V0dGluZ3MSNS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5MaWNlbnNl",
-            "VXBkYXRlU2V0dGluZ3NSZXF1ZXN0GhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5",
-            "EjgKBlVwZGF0ZRIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRoWLmdvb2dsZS5w",
-            "cm90b2J1Zi5FbXB0eRJqChNDdXJyZW50VXNhZ2VEZXRhaWxzEhYuZ29vZ2xl",
-            "LnByb3RvYnVmLkVtcHR5GjsudmVlYW0ub25lLnByb3RvLm1vbml0b3IuTGlj",
-            "ZW5zZUN1cnJlbnRVc2FnZURldGFpbHNSZXNwb25zZRJcCgxDdXJyZW50VXNh",
-            "Z2USFi5nb29nbGUucHJvdG9idWYuRW1wdHkaNC52ZWVhbS5vbmUucHJvdG8u",
-            "bW9uaXRvci5MaWNlbnNlQ3VycmVudFVzYWdlUmVzcG9uc2USWgoLVXNhZ2VS",
-            "ZXBvcnQSFi5nb29nbGUucHJvdG9idWYuRW1wdHkaMy52ZWVhbS5vbmUucHJv",
-            "dG8ubW9uaXRvci5MaWNlbnNlVXNhZ2VSZXBvcnRSZXNwb25zZRJnChJBcHBy",
-            "b3ZlVXNhZ2VSZXBvcnQSOS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5MaWNl",
-            "bnNlVXNhZ2VSZXBvcnRBcHByb3ZlUmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1",
-            "Zi5FbXB0eRJKCgNHZXQSFi5nb29nbGUucHJvdG9idWYuRW1wdHkaKy52ZWVh",
-            "bS5vbmUucHJvdG8ubW9uaXRvci5HZXRMaWNlbnNlUmVzcG9uc2USUgoHVXNh",
-            "Z2VFeBIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRovLnZlZWFtLm9uZS5wcm90",
-            "by5tb25pdG9yLkxpY2Vuc2VVc2FnZUV4UmVzcG9uc2USbQoYR2V0TGljZW5z",
-            "aW5nUGxhdGZvcm1JbmZvEhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GjkudmVl",
-            "YW0ub25lLnByb3RvLm1vbml0b3IuR2V0TGljZW5zaW5nUGxhdGZvcm1JbmZv",
-            "UmVzcG9uc2USZwoVR2V0TGljZW5zaW5nVXNhZ2VJbmZvEhYuZ29vZ2xlLnBy",
-            "b3RvYnVmLkVtcHR5GjYudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0TGlj",
-            "ZW5zaW5nVXNhZ2VJbmZvUmVzcG9uc2UScwobR2V0TGljZW5zaW5nVXNhZ2VS",
-            "ZXBvcnRJbmZvEhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GjwudmVlYW0ub25l",
-            "LnByb3RvLm1vbml0b3IuR2V0TGljZW5zaW5nVXNhZ2VSZXBvcnRJbmZvUmVz",
-            "cG9uc2USeAoeQWRqdXN0TGljZW5zaW5nVXNhZ2VSZXBvcnRJbmZvEj4udmVl",
-            "YW0ub25lLnByb3RvLm1vbml0b3IuQWRqdXN0TGljZW5zaW5nVXNhZ2VSZXBv",
-            "cnRJbmZvUmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eTJuChZNb25p",
-            "dG9yU2V0dGluZ3NTZXJ2aWNlElQKGEFkZFRydXN0ZWRTc2xDZXJ0aWZpY2F0",
-            "ZRIgLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLlNzbENlcnQaFi5nb29nbGUu",
-            "cHJvdG9idWYuRW1wdHkykBQKFk1vbml0b3JPbmVBZ2VudFNlcnZpY2USdQoc",
-            "R2V0T25lQWdlbnRTdW1tYXJ5QWdlbnRzR3JpZBIWLmdvb2dsZS5wcm90b2J1",
-            "Zi5FbXB0eRo9LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldE9uZUFnZW50",
-            "U3VtbWFyeUFnZW50c0dyaWRSZXNwb25zZRJ/CiFHZXRPbmVBZ2VudFN1bW1h",
-            "cnlNYXN0ZXJBZ2VudERhdGESFi5nb29nbGUucHJvdG9idWYuRW1wdHkaQi52",
-            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRPbmVBZ2VudFN1bW1hcnlNYXN0",
-            "ZXJBZ2VudERhdGFSZXNwb25zZRJ+ChxHZXRPbmVBZ2VudExvZ2FuU3RhdGVI",
-            "aXN0b3J5Eh8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9zdElkGj0udmVl",
-            "YW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25lQWdlbnRMb2dhblN0YXRlSGlz",
-            "dG9yeVJlc3BvbnNlEpsBChxHZXRPbmVBZ2VudHNTdGF0dXNlc092ZXJ2aWV3",
-            "EjwudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25lQWdlbnRzU3RhdHVz",
-            "ZXNPdmVydmlld1JlcXVlc3QaPS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5H",
-            "ZXRPbmVBZ2VudHNTdGF0dXNlc092ZXJ2aWV3UmVzcG9uc2UStwEKIEdldFRv",
-            "cFNpZ25hdHVyZXNCeUFsYXJtc092ZXJ2aWV3EkgudmVlYW0ub25lLnByb3Rv",
-            "Lm1vbml0b3IuR2V0VG9wT25lQWdlbnRTaWduYXR1cmVzQnlBbGFybXNPdmVy",
-            "dmlld1JlcXVlc3QaSS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRUb3BP",
-            "bmVBZ2VudFNpZ25hdHVyZXNCeUFsYXJtc092ZXJ2aWV3UmVzcG9uc2USrgEK",
-            "HUdldFRvcFNlcnZlcnNCeUFsYXJtc092ZXJ2aWV3EkUudmVlYW0ub25lLnBy",
-            "b3RvLm1vbml0b3IuR2V0VG9wT25lQWdlbnRTZXJ2ZXJzQnlBbGFybXNPdmVy",
-            "dmlld1JlcXVlc3QaRi52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRUb3BP",
-            "bmVBZ2VudFNlcnZlcnNCeUFsYXJtc092ZXJ2aWV3UmVzcG9uc2USnAEKF0dl",
-            "dEFsYXJtc0J5RGF0ZU92ZXJ2aWV3Ej8udmVlYW0ub25lLnByb3RvLm1vbml0",
-            "b3IuR2V0T25lQWdlbnRBbGFybXNCeURhdGVPdmVydmlld1JlcXVlc3QaQC52",
-            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRPbmVBZ2VudEFsYXJtc0J5RGF0",
-            "ZU92ZXJ2aWV3UmVzcG9uc2USRQoKU3RhcnRMb2dhbhIfLnZlZWFtLm9uZS5w",
-            "cm90by5tb25pdG9yLkhvc3RJZBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJE",
-            "CglTdG9wTG9nYW4SHy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5Ib3N0SWQa",
-            "Fi5nb29nbGUucHJvdG9idWYuRW1wdHkSbAoHSW5zdGFsbBIvLnZlZWFtLm9u",
-            "ZS5wcm90by5tb25pdG9yLk9uZUFnZW50SW5zdGFsbFJlcXVlc3QaMC52ZWVh",
-            "bS5vbmUucHJvdG8ubW9uaXRvci5PbmVBZ2VudEluc3RhbGxSZXNwb25zZRJB",
-            "CgZSZW1vdmUSHy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5Ib3N0SWQaFi5n",
-            "b29nbGUucHJvdG9idWYuRW1wdHkSRAoJUHV0T25Ib2xkEh8udmVlYW0ub25l",
-            "LnByb3RvLm1vbml0b3IuSG9zdElkGhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5",
-            "EkEKBlJlc3VtZRIfLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJZBoW",
-            "Lmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJSCgdBcHByb3ZlEi8udmVlYW0ub25l",
-            "LnByb3RvLm1vbml0b3IuT25lQWdlbnRBcHByb3ZlUmVxdWVzdBoWLmdvb2ds",
-            "ZS5wcm90b2J1Zi5FbXB0eRJdCg9Db25maWd1cmVBZ2VudHMSMi52ZWVhbS5v",
-            "bmUucHJvdG8ubW9uaXRvci5Db25maWd1cmVPbmVBZ2VudHNSZXF1ZXN0GhYu",
-            "Z29vZ2xlLnByb3RvYnVmLkVtcHR5EnEKFkNvbmZpZ3VyZUxvZ2FuU2NoZWR1",
-            "bGUSPy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5Db25maWd1cmVPbmVBZ2Vu",
-            "dHNMb2dhblNjaGVkdWxlUmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0",
-            "eRJuChBVcGRhdGVTaWduYXR1cmVzEjgudmVlYW0ub25lLnByb3RvLm1vbml0",
-            "b3IuVXBkYXRlT25lQWdlbnRTaWduYXR1cmVzUmVxdWVzdBogLnZlZWFtLm9u",
-            "ZS5wcm90by5tb25pdG9yLk1lc3NhZ2USbgoQSW1wb3J0U2lnbmF0dXJlcxI2",
-            "LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkltcG9ydE9uZUFnZW50U2lnbmF0",
-            "dXJlc0NodW5rGiAudmVlYW0ub25lLnByb3RvLm1vbml0b3IuTWVzc2FnZSgB",
-            "EpABChNDaGVja1BhY2thZ2VVcGRhdGVzEjsudmVlYW0ub25lLnByb3RvLm1v",
-            "bml0b3IuQ2hlY2tPbmVBZ2VudFBhY2thZ2VVcGRhdGVzUmVxdWVzdBo8LnZl",
-            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkNoZWNrT25lQWdlbnRQYWNrYWdlVXBk",
-            "YXRlc1Jlc3BvbnNlEnYKD0dldFNldHVwUGFja2FnZRIvLnZlZWFtLm9uZS5w",
-            "cm90by5tb25pdG9yLkdldFNldHVwUGFja2FnZVJlcXVlc3QaMC52ZWVhbS5v",
-            "bmUucHJvdG8ubW9uaXRvci5HZXRTZXR1cFBhY2thZ2VSZXNwb25zZTABEm4K",
-            "B0dldExvZ3MSLy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRPbmVBZ2Vu",
-            "dExvZ3NSZXF1ZXN0GjAudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25l",
-            "QWdlbnRMb2dzUmVzcG9uc2UwARKNAQoSR2V0VGFza1Nlc3Npb25Mb2dzEjou",
-            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25lQWdlbnRUYXNrU2Vzc2lv",
-            "bkxvZ3NSZXF1ZXN0GjsudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25l",
-            "QWdlbnRUYXNrU2Vzc2lvbkxvZ3NSZXNwb25zZTKsBQoTTW9uaXRvckFsYXJt",
-            "U2VydmljZRJTCgxSZXBvcnRFdmVudDISKy52ZWVhbS5vbmUucHJvdG8ubW9u",
-            "aXRvci5SZXBvcnRFdmVudFJlcXVlc3QaFi5nb29nbGUucHJvdG9idWYuRW1w",
-            "dHkSaAoWUmVzb2x2ZVRyaWdnZXJlZEFsYXJtcxI2LnZlZWFtLm9uZS5wcm90",
-            "by5tb25pdG9yLlJlc29sdmVUcmlnZ2VyZWRBbGFybXNSZXF1ZXN0GhYuZ29v",
-            "Z2xlLnByb3RvYnVmLkVtcHR5Em4KGVJlc29sdmVUcmlnZ2VyZWRTdWJBbGFy",
-            "bXMSOS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5SZXNvbHZlVHJpZ2dlcmVk",
-            "U3ViQWxhcm1zUmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRKGAQol",
-            "VHJpZ2dlclJlcG9ydGVyT1BEQ1Rhc2tSb2xsYmFja0ZhaWxlZBJFLnZlZWFt",
-            "Lm9uZS5wcm90by5tb25pdG9yLlRyaWdnZXJSZXBvcnRlck9QRENUYXNrUm9s",
-            "bGJhY2tGYWlsZWRSZXF1ZXN0GhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5ElcK",
-            "JVJlc29sdmVSZXBvcnRlck9QRENUYXNrUm9sbGJhY2tGYWlsZWQSFi5nb29n",
-            "bGUucHJvdG9idWYuRW1wdHkaFi5nb29nbGUucHJvdG9idWYuRW1wdHkSgwEK",
-            "FEdldEF2YWlsYWJsZVJlbWVkaWVzEjQudmVlYW0ub25lLnByb3RvLm1vbml0",
-            "b3IuR2V0QXZhaWxhYmxlUmVtZWRpZXNSZXF1ZXN0GjUudmVlYW0ub25lLnBy",
-            "b3RvLm1vbml0b3IuR2V0QXZhaWxhYmxlUmVtZWRpZXNSZXNwb25zZUIZqgIW",
-            "TWVsbmVSaW8uUHJvdG8uTW9uaXRvcmIGcHJvdG8z"));
+            "aWxzGAIgASgJIkgKEUZpbGVDcmVhdGVSZXF1ZXN0EhQKDENyZWRlbnRpYWxJ",
+            "ZBgBIAEoBRIMCgRQYXRoGAIgASgJEg8KB0NvbnRlbnQYAyABKAwiNQoPRmls",
+            "ZVJlYWRSZXF1ZXN0EhQKDENyZWRlbnRpYWxJZBgBIAEoBRIMCgRQYXRoGAIg",
+            "ASgJIiMKEEZpbGVSZWFkUmVzcG9uc2USDwoHQ29udGVudBgBIAEoDCI3ChFG",
+            "aWxlRGVsZXRlUmVxdWVzdBIUCgxDcmVkZW50aWFsSWQYASABKAUSDAoEUGF0",
+            "aBgCIAEoCSI3ChFGaWxlRXhpc3RzUmVxdWVzdBIUCgxDcmVkZW50aWFsSWQY",
+            "ASABKAUSDAoEUGF0aBgCIAEoCSIkChJGaWxlRXhpc3RzUmVzcG9uc2USDgoG",
+            "RXhpc3RzGAEgASgIIjwKFkRpcmVjdG9yeUNyZWF0ZVJlcXVlc3QSFAoMQ3Jl",
+            "ZGVudGlhbElkGAEgASgFEgwKBFBhdGgYAiABKAkiPAoWRGlyZWN0b3J5RGVs",
+            "ZXRlUmVxdWVzdBIUCgxDcmVkZW50aWFsSWQYASABKAUSDAoEUGF0aBgCIAEo",
+            "CSI8ChZEaXJlY3RvcnlFeGlzdHNSZXF1ZXN0EhQKDENyZWRlbnRpYWxJZBgB",
+            "IAEoBRIMCgRQYXRoGAIgASgJIikKF0RpcmVjdG9yeUV4aXN0c1Jlc3BvbnNl",
+            "Eg4KBkV4aXN0cxgBIAEoCDL2AwoOTW9uaXRvclNlcnZpY2USVgoOR2V0U2Vy",
+            "dmljZUluZm8SFi5nb29nbGUucHJvdG9idWYuRW1wdHkaLC52ZWVhbS5vbmUu",
+            "cHJvdG8ubW9uaXRvci5TZXJ2aWNlSW5mb1Jlc3BvbnNlEkQKElNlbmRSZXBv",
+            "cnRzQ2hhbmdlZBIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRoWLmdvb2dsZS5w",
+            "cm90b2J1Zi5FbXB0eRJDChFQcmVwYXJlRXhwb3J0TG9ncxIWLmdvb2dsZS5w",
+            "cm90b2J1Zi5FbXB0eRoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJiCh5Jc1Np",
+            "Z25hdHVyZVZhbGlkV2l0aFRpbWVzdGFtcHMSFi5nb29nbGUucHJvdG9idWYu",
+            "RW1wdHkaKC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5TaWduYXR1cmVTdGF0",
+            "dXMSZQohU2V0SXNTaWduYXR1cmVWYWxpZFdpdGhUaW1lc3RhbXBzEigudmVl",
+            "YW0ub25lLnByb3RvLm1vbml0b3IuU2lnbmF0dXJlU3RhdHVzGhYuZ29vZ2xl",
+            "LnByb3RvYnVmLkVtcHR5EjYKBFBpbmcSFi5nb29nbGUucHJvdG9idWYuRW1w",
+            "dHkaFi5nb29nbGUucHJvdG9idWYuRW1wdHkyrwsKEk1vbml0b3JIb3N0U2Vy",
+            "dmljZRJfCghUZXN0SG9zdBIoLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLlRl",
+            "c3RIb3N0UmVxdWVzdBopLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLlRlc3RI",
+            "b3N0UmVzcG9uc2USYgoJVGVzdEhvc3QyEikudmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuVGVzdEhvc3QyUmVxdWVzdBoqLnZlZWFtLm9uZS5wcm90by5tb25p",
+            "dG9yLlRlc3RIb3N0MlJlc3BvbnNlEmEKBlRyeUFkZBIqLnZlZWFtLm9uZS5w",
+            "cm90by5tb25pdG9yLkhvc3RUcnlBZGRSZXF1ZXN0GisudmVlYW0ub25lLnBy",
+            "b3RvLm1vbml0b3IuSG9zdFRyeUFkZFJlc3BvbnNlEkEKBkRlbGV0ZRIfLnZl",
+            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJZBoWLmdvb2dsZS5wcm90b2J1",
+            "Zi5FbXB0eRJbCgZTdGF0dXMSHy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5I",
+            "b3N0SWQaMC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5DaGVja0hvc3RTdGF0",
+            "dXNSZXNwb25zZRKJAQoWVHJ5R2V0VkNlbnRlcnNPblZDbG91ZBI2LnZlZWFt",
+            "Lm9uZS5wcm90by5tb25pdG9yLlRyeUdldFZDZW50ZXJzT25WQ2xvdWRSZXF1",
+            "ZXN0GjcudmVlYW0ub25lLnByb3RvLm1vbml0b3IuVHJ5R2V0VkNlbnRlcnNP",
+            "blZDbG91ZFJlc3BvbnNlEmIKDkdldEhvc3RWZXJzaW9uEh8udmVlYW0ub25l",
+            "LnByb3RvLm1vbml0b3IuSG9zdElkGi8udmVlYW0ub25lLnByb3RvLm1vbml0",
+            "b3IuR2V0SG9zdFZlcnNpb25SZXNwb25zZRJXCghHZXRIb3N0cxIoLnZlZWFt",
+            "Lm9uZS5wcm90by5tb25pdG9yLkdldEhvc3RzUmVxdWVzdBohLnZlZWFtLm9u",
+            "ZS5wcm90by5tb25pdG9yLkhvc3RJbmZvEkgKC0dldEFsbEhvc3RzEhYuZ29v",
+            "Z2xlLnByb3RvYnVmLkVtcHR5GiEudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
+            "SG9zdEluZm8SigEKGkdldERhdGFDb2xsZWN0aW9uSG9zdEluZm9zEjoudmVl",
+            "YW0ub25lLnByb3RvLm1vbml0b3IuR2V0RGF0YUNvbGxlY3Rpb25Ib3N0SW5m",
+            "b3NSZXF1ZXN0GjAudmVlYW0ub25lLnByb3RvLm1vbml0b3IuRGF0YUNvbGxl",
+            "Y3Rpb25Ib3N0SW5mb3MSewocR2V0RGF0YUNvbGxlY3Rpb25UYXNrRGV0YWls",
+            "cxIfLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJZBo6LnZlZWFtLm9u",
+            "ZS5wcm90by5tb25pdG9yLkRhdGFDb2xsZWN0aW9uVGFza0RldGFpbHNSZXNw",
+            "b25zZRJkChRFbmFibGVWYm1SZXN0U2VydmljZRI0LnZlZWFtLm9uZS5wcm90",
+            "by5tb25pdG9yLkVuYWJsZVZibVJlc3RTZXJ2aWNlUmVxdWVzdBoWLmdvb2ds",
+            "ZS5wcm90b2J1Zi5FbXB0eRJlCgpMb29rdXBIb3N0EioudmVlYW0ub25lLnBy",
+            "b3RvLm1vbml0b3IuTG9va3VwSG9zdFJlcXVlc3QaKy52ZWVhbS5vbmUucHJv",
+            "dG8ubW9uaXRvci5Mb29rdXBIb3N0UmVzcG9uc2USZwoJVHJ5QWRkVmNkEi0u",
+            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9zdFRyeUFkZFZjZFJlcXVlc3Qa",
+            "Ky52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5Ib3N0VHJ5QWRkUmVzcG9uc2Uy",
+            "ogEKGk1vbml0b3JCdXNpbmVzc1ZpZXdTZXJ2aWNlEkAKBExvY2sSIC52ZWVh",
+            "bS5vbmUucHJvdG8ubW9uaXRvci5UaW1lT3V0GhYuZ29vZ2xlLnByb3RvYnVm",
+            "LkVtcHR5EkIKBlVuTG9jaxIgLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLlRp",
+            "bWVPdXQaFi5nb29nbGUucHJvdG9idWYuRW1wdHky2QsKFU1vbml0b3JMaWNl",
+            "bnNlU2VydmljZRI4CgZSZW1vdmUSFi5nb29nbGUucHJvdG9idWYuRW1wdHka",
+            "Fi5nb29nbGUucHJvdG9idWYuRW1wdHkSUQoHSW5zdGFsbBIuLnZlZWFtLm9u",
+            "ZS5wcm90by5tb25pdG9yLkxpY2Vuc2VJbnN0YWxsUmVxdWVzdBoWLmdvb2ds",
+            "ZS5wcm90b2J1Zi5FbXB0eRJMCgRJbmZvEhYuZ29vZ2xlLnByb3RvYnVmLkVt",
+            "cHR5GiwudmVlYW0ub25lLnByb3RvLm1vbml0b3IuTGljZW5zZUluZm9SZXNw",
+            "b25zZRJUCghTZXR0aW5ncxIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRowLnZl",
+            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkxpY2Vuc2VTZXR0aW5nc1Jlc3BvbnNl",
+            "El8KDlVwZGF0ZVNldHRpbmdzEjUudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
+            "TGljZW5zZVVwZGF0ZVNldHRpbmdzUmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1",
+            "Zi5FbXB0eRI4CgZVcGRhdGUSFi5nb29nbGUucHJvdG9idWYuRW1wdHkaFi5n",
+            "b29nbGUucHJvdG9idWYuRW1wdHkSagoTQ3VycmVudFVzYWdlRGV0YWlscxIW",
+            "Lmdvb2dsZS5wcm90b2J1Zi5FbXB0eRo7LnZlZWFtLm9uZS5wcm90by5tb25p",
+            "dG9yLkxpY2Vuc2VDdXJyZW50VXNhZ2VEZXRhaWxzUmVzcG9uc2USXAoMQ3Vy",
+            "cmVudFVzYWdlEhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GjQudmVlYW0ub25l",
+            "LnByb3RvLm1vbml0b3IuTGljZW5zZUN1cnJlbnRVc2FnZVJlc3BvbnNlEloK",
+            "C1VzYWdlUmVwb3J0EhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GjMudmVlYW0u",
+            "b25lLnByb3RvLm1vbml0b3IuTGljZW5zZVVzYWdlUmVwb3J0UmVzcG9uc2US",
+            "ZwoSQXBwcm92ZVVzYWdlUmVwb3J0EjkudmVlYW0ub25lLnByb3RvLm1vbml0",
+            "b3IuTGljZW5zZVVzYWdlUmVwb3J0QXBwcm92ZVJlcXVlc3QaFi5nb29nbGUu",
+            "cHJvdG9idWYuRW1wdHkSSgoDR2V0EhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5",
+            "GisudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0TGljZW5zZVJlc3BvbnNl",
+            "ElIKB1VzYWdlRXgSFi5nb29nbGUucHJvdG9idWYuRW1wdHkaLy52ZWVhbS5v",
+            "bmUucHJvdG8ubW9uaXRvci5MaWNlbnNlVXNhZ2VFeFJlc3BvbnNlEm0KGEdl",
+            "dExpY2Vuc2luZ1BsYXRmb3JtSW5mbxIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0",
+            "eRo5LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldExpY2Vuc2luZ1BsYXRm",
+            "b3JtSW5mb1Jlc3BvbnNlEmcKFUdldExpY2Vuc2luZ1VzYWdlSW5mbxIWLmdv",
+            "b2dsZS5wcm90b2J1Zi5FbXB0eRo2LnZlZWFtLm9uZS5wcm90by5tb25pdG9y",
+            "LkdldExpY2Vuc2luZ1VzYWdlSW5mb1Jlc3BvbnNlEnMKG0dldExpY2Vuc2lu",
+            "Z1VzYWdlUmVwb3J0SW5mbxIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRo8LnZl",
+            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkdldExpY2Vuc2luZ1VzYWdlUmVwb3J0",
+            "SW5mb1Jlc3BvbnNlEngKHkFkanVzdExpY2Vuc2luZ1VzYWdlUmVwb3J0SW5m",
+            "bxI+LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkFkanVzdExpY2Vuc2luZ1Vz",
+            "YWdlUmVwb3J0SW5mb1JlcXVlc3QaFi5nb29nbGUucHJvdG9idWYuRW1wdHky",
+            "bgoWTW9uaXRvclNldHRpbmdzU2VydmljZRJUChhBZGRUcnVzdGVkU3NsQ2Vy",
+            "dGlmaWNhdGUSIC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5Tc2xDZXJ0GhYu",
+            "Z29vZ2xlLnByb3RvYnVmLkVtcHR5MpAUChZNb25pdG9yT25lQWdlbnRTZXJ2",
+            "aWNlEnUKHEdldE9uZUFnZW50U3VtbWFyeUFnZW50c0dyaWQSFi5nb29nbGUu",
+            "cHJvdG9idWYuRW1wdHkaPS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRP",
+            "bmVBZ2VudFN1bW1hcnlBZ2VudHNHcmlkUmVzcG9uc2USfwohR2V0T25lQWdl",
+            "bnRTdW1tYXJ5TWFzdGVyQWdlbnREYXRhEhYuZ29vZ2xlLnByb3RvYnVmLkVt",
+            "cHR5GkIudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25lQWdlbnRTdW1t",
+            "YXJ5TWFzdGVyQWdlbnREYXRhUmVzcG9uc2USfgocR2V0T25lQWdlbnRMb2dh",
+            "blN0YXRlSGlzdG9yeRIfLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJ",
+            "ZBo9LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldE9uZUFnZW50TG9nYW5T",
+            "dGF0ZUhpc3RvcnlSZXNwb25zZRKbAQocR2V0T25lQWdlbnRzU3RhdHVzZXNP",
+            "dmVydmlldxI8LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldE9uZUFnZW50",
+            "c1N0YXR1c2VzT3ZlcnZpZXdSZXF1ZXN0Gj0udmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuR2V0T25lQWdlbnRzU3RhdHVzZXNPdmVydmlld1Jlc3BvbnNlErcB",
+            "CiBHZXRUb3BTaWduYXR1cmVzQnlBbGFybXNPdmVydmlldxJILnZlZWFtLm9u",
+            "ZS5wcm90by5tb25pdG9yLkdldFRvcE9uZUFnZW50U2lnbmF0dXJlc0J5QWxh",
+            "cm1zT3ZlcnZpZXdSZXF1ZXN0GkkudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
+            "R2V0VG9wT25lQWdlbnRTaWduYXR1cmVzQnlBbGFybXNPdmVydmlld1Jlc3Bv",
+            "bnNlEq4BCh1HZXRUb3BTZXJ2ZXJzQnlBbGFybXNPdmVydmlldxJFLnZlZWFt",
+            "Lm9uZS5wcm90by5tb25pdG9yLkdldFRvcE9uZUFnZW50U2VydmVyc0J5QWxh",
+            "cm1zT3ZlcnZpZXdSZXF1ZXN0GkYudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
+            "R2V0VG9wT25lQWdlbnRTZXJ2ZXJzQnlBbGFybXNPdmVydmlld1Jlc3BvbnNl",
+            "EpwBChdHZXRBbGFybXNCeURhdGVPdmVydmlldxI/LnZlZWFtLm9uZS5wcm90",
+            "by5tb25pdG9yLkdldE9uZUFnZW50QWxhcm1zQnlEYXRlT3ZlcnZpZXdSZXF1",
+            "ZXN0GkAudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25lQWdlbnRBbGFy",
+            "bXNCeURhdGVPdmVydmlld1Jlc3BvbnNlEkUKClN0YXJ0TG9nYW4SHy52ZWVh",
+            "bS5vbmUucHJvdG8ubW9uaXRvci5Ib3N0SWQaFi5nb29nbGUucHJvdG9idWYu",
+            "RW1wdHkSRAoJU3RvcExvZ2FuEh8udmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
+            "SG9zdElkGhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5EmwKB0luc3RhbGwSLy52",
+            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5PbmVBZ2VudEluc3RhbGxSZXF1ZXN0",
+            "GjAudmVlYW0ub25lLnByb3RvLm1vbml0b3IuT25lQWdlbnRJbnN0YWxsUmVz",
+            "cG9uc2USQQoGUmVtb3ZlEh8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9z",
+            "dElkGhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5EkQKCVB1dE9uSG9sZBIfLnZl",
+            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJZBoWLmdvb2dsZS5wcm90b2J1",
+            "Zi5FbXB0eRJBCgZSZXN1bWUSHy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5I",
+            "b3N0SWQaFi5nb29nbGUucHJvdG9idWYuRW1wdHkSUgoHQXBwcm92ZRIvLnZl",
+            "ZWFtLm9uZS5wcm90by5tb25pdG9yLk9uZUFnZW50QXBwcm92ZVJlcXVlc3Qa",
+            "Fi5nb29nbGUucHJvdG9idWYuRW1wdHkSXQoPQ29uZmlndXJlQWdlbnRzEjIu",
+            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuQ29uZmlndXJlT25lQWdlbnRzUmVx",
+            "dWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJxChZDb25maWd1cmVMb2dh",
+            "blNjaGVkdWxlEj8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuQ29uZmlndXJl",
+            "T25lQWdlbnRzTG9nYW5TY2hlZHVsZVJlcXVlc3QaFi5nb29nbGUucHJvdG9i",
+            "dWYuRW1wdHkSbgoQVXBkYXRlU2lnbmF0dXJlcxI4LnZlZWFtLm9uZS5wcm90",
+            "by5tb25pdG9yLlVwZGF0ZU9uZUFnZW50U2lnbmF0dXJlc1JlcXVlc3QaIC52",
+            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5NZXNzYWdlEm4KEEltcG9ydFNpZ25h",
+            "dHVyZXMSNi52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5JbXBvcnRPbmVBZ2Vu",
+            "dFNpZ25hdHVyZXNDaHVuaxogLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLk1l",
+            "c3NhZ2UoARKQAQoTQ2hlY2tQYWNrYWdlVXBkYXRlcxI7LnZlZWFtLm9uZS5w",
+            "cm90by5tb25pdG9yLkNoZWNrT25lQWdlbnRQYWNrYWdlVXBkYXRlc1JlcXVl",
+            "c3QaPC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5DaGVja09uZUFnZW50UGFj",
+            "a2FnZVVwZGF0ZXNSZXNwb25zZRJ2Cg9HZXRTZXR1cFBhY2thZ2USLy52ZWVh",
+            "bS5vbmUucHJvdG8ubW9uaXRvci5HZXRTZXR1cFBhY2thZ2VSZXF1ZXN0GjAu",
+            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0U2V0dXBQYWNrYWdlUmVzcG9u",
+            "c2UwARJuCgdHZXRMb2dzEi8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0",
+            "T25lQWdlbnRMb2dzUmVxdWVzdBowLnZlZWFtLm9uZS5wcm90by5tb25pdG9y",
+            "LkdldE9uZUFnZW50TG9nc1Jlc3BvbnNlMAESjQEKEkdldFRhc2tTZXNzaW9u",
+            "TG9ncxI6LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldE9uZUFnZW50VGFz",
+            "a1Nlc3Npb25Mb2dzUmVxdWVzdBo7LnZlZWFtLm9uZS5wcm90by5tb25pdG9y",
+            "LkdldE9uZUFnZW50VGFza1Nlc3Npb25Mb2dzUmVzcG9uc2UyrAUKE01vbml0",
+            "b3JBbGFybVNlcnZpY2USUwoMUmVwb3J0RXZlbnQyEisudmVlYW0ub25lLnBy",
+            "b3RvLm1vbml0b3IuUmVwb3J0RXZlbnRSZXF1ZXN0GhYuZ29vZ2xlLnByb3Rv",
+            "YnVmLkVtcHR5EmgKFlJlc29sdmVUcmlnZ2VyZWRBbGFybXMSNi52ZWVhbS5v",
+            "bmUucHJvdG8ubW9uaXRvci5SZXNvbHZlVHJpZ2dlcmVkQWxhcm1zUmVxdWVz",
+            "dBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJuChlSZXNvbHZlVHJpZ2dlcmVk",
+            "U3ViQWxhcm1zEjkudmVlYW0ub25lLnByb3RvLm1vbml0b3IuUmVzb2x2ZVRy",
+            "aWdnZXJlZFN1YkFsYXJtc1JlcXVlc3QaFi5nb29nbGUucHJvdG9idWYuRW1w",
+            "dHkShgEKJVRyaWdnZXJSZXBvcnRlck9QRENUYXNrUm9sbGJhY2tGYWlsZWQS",
+            "RS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5UcmlnZ2VyUmVwb3J0ZXJPUERD",
+            "VGFza1JvbGxiYWNrRmFpbGVkUmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5F",
+            "bXB0eRJXCiVSZXNvbHZlUmVwb3J0ZXJPUERDVGFza1JvbGxiYWNrRmFpbGVk",
+            "EhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GhYuZ29vZ2xlLnByb3RvYnVmLkVt",
+            "cHR5EoMBChRHZXRBdmFpbGFibGVSZW1lZGllcxI0LnZlZWFtLm9uZS5wcm90",
+            "by5tb25pdG9yLkdldEF2YWlsYWJsZVJlbWVkaWVzUmVxdWVzdBo1LnZlZWFt",
+            "Lm9uZS5wcm90by5tb25pdG9yLkdldEF2YWlsYWJsZVJlbWVkaWVzUmVzcG9u",
+            "c2UyuAUKGE1vbml0b3JGaWxlU3lzdGVtU2VydmljZRJSCgpGaWxlQ3JlYXRl",
+            "EioudmVlYW0ub25lLnByb3RvLm1vbml0b3IuRmlsZUNyZWF0ZVJlcXVlc3Qa",
+            "Fi5nb29nbGUucHJvdG9idWYuRW1wdHkoARJhCghGaWxlUmVhZBIoLnZlZWFt",
+            "Lm9uZS5wcm90by5tb25pdG9yLkZpbGVSZWFkUmVxdWVzdBopLnZlZWFtLm9u",
+            "ZS5wcm90by5tb25pdG9yLkZpbGVSZWFkUmVzcG9uc2UwARJQCgpGaWxlRGVs",
+            "ZXRlEioudmVlYW0ub25lLnByb3RvLm1vbml0b3IuRmlsZURlbGV0ZVJlcXVl",
+            "c3QaFi5nb29nbGUucHJvdG9idWYuRW1wdHkSZQoKRmlsZUV4aXN0cxIqLnZl",
+            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkZpbGVFeGlzdHNSZXF1ZXN0GisudmVl",
+            "YW0ub25lLnByb3RvLm1vbml0b3IuRmlsZUV4aXN0c1Jlc3BvbnNlEloKD0Rp",
+            "cmVjdG9yeUNyZWF0ZRIvLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkRpcmVj",
+            "dG9yeUNyZWF0ZVJlcXVlc3QaFi5nb29nbGUucHJvdG9idWYuRW1wdHkSWgoP",
+            "RGlyZWN0b3J5RGVsZXRlEi8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuRGly",
+            "ZWN0b3J5RGVsZXRlUmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJ0",
+            "Cg9EaXJlY3RvcnlFeGlzdHMSLy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5E",
+            "aXJlY3RvcnlFeGlzdHNSZXF1ZXN0GjAudmVlYW0ub25lLnByb3RvLm1vbml0",
+            "b3IuRGlyZWN0b3J5RXhpc3RzUmVzcG9uc2VCGaoCFk1lbG5lUmlvLlByb3Rv",
+            "Lk1vbml0b3JiBnByb3RvMw=="));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { global::Google.Protobuf.WellKnownTypes.EmptyReflection.Descriptor, global::MelneRio.Proto.Monitor.MonitorServiceCallsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {
@@ -593,7 +621,17 @@ namespace MelneRio.Proto.Monitor {
             new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.GetOneAgentLogsResponse), global::MelneRio.Proto.Monitor.GetOneAgentLogsResponse.Parser, new[]{ "Data", "FileName" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.GetOneAgentTaskSessionLogsRequest), global::MelneRio.Proto.Monitor.GetOneAgentTaskSessionLogsRequest.Parser, new[]{ "AgentId" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.OneAgentApproveRequest), global::MelneRio.Proto.Monitor.OneAgentApproveRequest.Parser, new[]{ "AgentId" }, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.GetOneAgentTaskSessionLogsResponse), global::MelneRio.Proto.Monitor.GetOneAgentTaskSessionLogsResponse.Parser, new[]{ "Items" }, null, null, null, new pbr::GeneratedClrTypeInfo[] { new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.GetOneAgentTaskSessionLogsResponse.Types.OneAgentTaskSessionLog), global::MelneRio.Proto.Monitor.GetOneAgentTaskSessionLogsResponse.Types.OneAgentTaskSessionLog.Parser, new[]{ "LogDateTime", "Details" }, null, null, null, null)})
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.GetOneAgentTaskSessionLogsResponse), global::MelneRio.Proto.Monitor.GetOneAgentTaskSessionLogsResponse.Parser, new[]{ "Items" }, null, null, null, new pbr::GeneratedClrTypeInfo[] { new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.GetOneAgentTaskSessionLogsResponse.Types.OneAgentTaskSessionLog), global::MelneRio.Proto.Monitor.GetOneAgentTaskSessionLogsResponse.Types.OneAgentTaskSessionLog.Parser, new[]{ "LogDateTime", "Details" }, null, null, null, null)}),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.FileCreateRequest), global::MelneRio.Proto.Monitor.FileCreateRequest.Parser, new[]{ "CredentialId", "Path", "Content" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.FileReadRequest), global::MelneRio.Proto.Monitor.FileReadRequest.Parser, new[]{ "CredentialId", "Path" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.FileReadResponse), global::MelneRio.Proto.Monitor.FileReadResponse.Parser, new[]{ "Content" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.FileDeleteRequest), global::MelneRio.Proto.Monitor.FileDeleteRequest.Parser, new[]{ "CredentialId", "Path" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.FileExistsRequest), global::MelneRio.Proto.Monitor.FileExistsRequest.Parser, new[]{ "CredentialId", "Path" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.FileExistsResponse), global::MelneRio.Proto.Monitor.FileExistsResponse.Parser, new[]{ "Exists" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.DirectoryCreateRequest), global::MelneRio.Proto.Monitor.DirectoryCreateRequest.Parser, new[]{ "CredentialId", "Path" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.DirectoryDeleteRequest), global::MelneRio.Proto.Monitor.DirectoryDeleteRequest.Parser, new[]{ "CredentialId", "Path" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.DirectoryExistsRequest), global::MelneRio.Proto.Monitor.DirectoryExistsRequest.Parser, new[]{ "CredentialId", "Path" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.DirectoryExistsResponse), global::MelneRio.Proto.Monitor.DirectoryExistsResponse.Parser, new[]{ "Exists" }, null, null, null, null)
           }));
     }
     #endregion
@@ -30803,6 +30841,2282 @@ namespace MelneRio.Proto.Monitor {
 
     }
     #endregion
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class FileCreateRequest : pb::IMessage<FileCreateRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<FileCreateRequest> _parser = new pb::MessageParser<FileCreateRequest>(() => new FileCreateRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<FileCreateRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[87]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileCreateRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileCreateRequest(FileCreateRequest other) : this() {
+      credentialId_ = other.credentialId_;
+      path_ = other.path_;
+      content_ = other.content_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileCreateRequest Clone() {
+      return new FileCreateRequest(this);
+    }
+
+    /// <summary>Field number for the "CredentialId" field.</summary>
+    public const int CredentialIdFieldNumber = 1;
+    private int credentialId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CredentialId {
+      get { return credentialId_; }
+      set {
+        credentialId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Path" field.</summary>
+    public const int PathFieldNumber = 2;
+    private string path_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string Path {
+      get { return path_; }
+      set {
+        path_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    /// <summary>Field number for the "Content" field.</summary>
+    public const int ContentFieldNumber = 3;
+    private pb::ByteString content_ = pb::ByteString.Empty;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public pb::ByteString Content {
+      get { return content_; }
+      set {
+        content_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as FileCreateRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(FileCreateRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (CredentialId != other.CredentialId) return false;
+      if (Path != other.Path) return false;
+      if (Content != other.Content) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (CredentialId != 0) hash ^= CredentialId.GetHashCode();
+      if (Path.Length != 0) hash ^= Path.GetHashCode();
+      if (Content.Length != 0) hash ^= Content.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (Content.Length != 0) {
+        output.WriteRawTag(26);
+        output.WriteBytes(Content);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (Content.Length != 0) {
+        output.WriteRawTag(26);
+        output.WriteBytes(Content);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (CredentialId != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(CredentialId);
+      }
+      if (Path.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(Path);
+      }
+      if (Content.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeBytesSize(Content);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(FileCreateRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.CredentialId != 0) {
+        CredentialId = other.CredentialId;
+      }
+      if (other.Path.Length != 0) {
+        Path = other.Path;
+      }
+      if (other.Content.Length != 0) {
+        Content = other.Content;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+          case 26: {
+            Content = input.ReadBytes();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+          case 26: {
+            Content = input.ReadBytes();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class FileReadRequest : pb::IMessage<FileReadRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<FileReadRequest> _parser = new pb::MessageParser<FileReadRequest>(() => new FileReadRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<FileReadRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[88]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileReadRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileReadRequest(FileReadRequest other) : this() {
+      credentialId_ = other.credentialId_;
+      path_ = other.path_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileReadRequest Clone() {
+      return new FileReadRequest(this);
+    }
+
+    /// <summary>Field number for the "CredentialId" field.</summary>
+    public const int CredentialIdFieldNumber = 1;
+    private int credentialId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CredentialId {
+      get { return credentialId_; }
+      set {
+        credentialId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Path" field.</summary>
+    public const int PathFieldNumber = 2;
+    private string path_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string Path {
+      get { return path_; }
+      set {
+        path_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as FileReadRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(FileReadRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (CredentialId != other.CredentialId) return false;
+      if (Path != other.Path) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (CredentialId != 0) hash ^= CredentialId.GetHashCode();
+      if (Path.Length != 0) hash ^= Path.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (CredentialId != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(CredentialId);
+      }
+      if (Path.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(Path);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(FileReadRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.CredentialId != 0) {
+        CredentialId = other.CredentialId;
+      }
+      if (other.Path.Length != 0) {
+        Path = other.Path;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class FileReadResponse : pb::IMessage<FileReadResponse>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<FileReadResponse> _parser = new pb::MessageParser<FileReadResponse>(() => new FileReadResponse());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<FileReadResponse> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[89]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileReadResponse() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileReadResponse(FileReadResponse other) : this() {
+      content_ = other.content_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileReadResponse Clone() {
+      return new FileReadResponse(this);
+    }
+
+    /// <summary>Field number for the "Content" field.</summary>
+    public const int ContentFieldNumber = 1;
+    private pb::ByteString content_ = pb::ByteString.Empty;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public pb::ByteString Content {
+      get { return content_; }
+      set {
+        content_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as FileReadResponse);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(FileReadResponse other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (Content != other.Content) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (Content.Length != 0) hash ^= Content.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (Content.Length != 0) {
+        output.WriteRawTag(10);
+        output.WriteBytes(Content);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (Content.Length != 0) {
+        output.WriteRawTag(10);
+        output.WriteBytes(Content);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (Content.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeBytesSize(Content);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(FileReadResponse other) {
+      if (other == null) {
+        return;
+      }
+      if (other.Content.Length != 0) {
+        Content = other.Content;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 10: {
+            Content = input.ReadBytes();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 10: {
+            Content = input.ReadBytes();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class FileDeleteRequest : pb::IMessage<FileDeleteRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<FileDeleteRequest> _parser = new pb::MessageParser<FileDeleteRequest>(() => new FileDeleteRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<FileDeleteRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[90]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileDeleteRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileDeleteRequest(FileDeleteRequest other) : this() {
+      credentialId_ = other.credentialId_;
+      path_ = other.path_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileDeleteRequest Clone() {
+      return new FileDeleteRequest(this);
+    }
+
+    /// <summary>Field number for the "CredentialId" field.</summary>
+    public const int CredentialIdFieldNumber = 1;
+    private int credentialId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CredentialId {
+      get { return credentialId_; }
+      set {
+        credentialId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Path" field.</summary>
+    public const int PathFieldNumber = 2;
+    private string path_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string Path {
+      get { return path_; }
+      set {
+        path_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as FileDeleteRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(FileDeleteRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (CredentialId != other.CredentialId) return false;
+      if (Path != other.Path) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (CredentialId != 0) hash ^= CredentialId.GetHashCode();
+      if (Path.Length != 0) hash ^= Path.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (CredentialId != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(CredentialId);
+      }
+      if (Path.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(Path);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(FileDeleteRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.CredentialId != 0) {
+        CredentialId = other.CredentialId;
+      }
+      if (other.Path.Length != 0) {
+        Path = other.Path;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class FileExistsRequest : pb::IMessage<FileExistsRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<FileExistsRequest> _parser = new pb::MessageParser<FileExistsRequest>(() => new FileExistsRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<FileExistsRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[91]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileExistsRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileExistsRequest(FileExistsRequest other) : this() {
+      credentialId_ = other.credentialId_;
+      path_ = other.path_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileExistsRequest Clone() {
+      return new FileExistsRequest(this);
+    }
+
+    /// <summary>Field number for the "CredentialId" field.</summary>
+    public const int CredentialIdFieldNumber = 1;
+    private int credentialId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CredentialId {
+      get { return credentialId_; }
+      set {
+        credentialId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Path" field.</summary>
+    public const int PathFieldNumber = 2;
+    private string path_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string Path {
+      get { return path_; }
+      set {
+        path_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as FileExistsRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(FileExistsRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (CredentialId != other.CredentialId) return false;
+      if (Path != other.Path) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (CredentialId != 0) hash ^= CredentialId.GetHashCode();
+      if (Path.Length != 0) hash ^= Path.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (CredentialId != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(CredentialId);
+      }
+      if (Path.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(Path);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(FileExistsRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.CredentialId != 0) {
+        CredentialId = other.CredentialId;
+      }
+      if (other.Path.Length != 0) {
+        Path = other.Path;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class FileExistsResponse : pb::IMessage<FileExistsResponse>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<FileExistsResponse> _parser = new pb::MessageParser<FileExistsResponse>(() => new FileExistsResponse());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<FileExistsResponse> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[92]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileExistsResponse() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileExistsResponse(FileExistsResponse other) : this() {
+      exists_ = other.exists_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public FileExistsResponse Clone() {
+      return new FileExistsResponse(this);
+    }
+
+    /// <summary>Field number for the "Exists" field.</summary>
+    public const int ExistsFieldNumber = 1;
+    private bool exists_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Exists {
+      get { return exists_; }
+      set {
+        exists_ = value;
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as FileExistsResponse);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(FileExistsResponse other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (Exists != other.Exists) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (Exists != false) hash ^= Exists.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (Exists != false) {
+        output.WriteRawTag(8);
+        output.WriteBool(Exists);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (Exists != false) {
+        output.WriteRawTag(8);
+        output.WriteBool(Exists);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (Exists != false) {
+        size += 1 + 1;
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(FileExistsResponse other) {
+      if (other == null) {
+        return;
+      }
+      if (other.Exists != false) {
+        Exists = other.Exists;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            Exists = input.ReadBool();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            Exists = input.ReadBool();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class DirectoryCreateRequest : pb::IMessage<DirectoryCreateRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<DirectoryCreateRequest> _parser = new pb::MessageParser<DirectoryCreateRequest>(() => new DirectoryCreateRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<DirectoryCreateRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[93]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DirectoryCreateRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DirectoryCreateRequest(DirectoryCreateRequest other) : this() {
+      credentialId_ = other.credentialId_;
+      path_ = other.path_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DirectoryCreateRequest Clone() {
+      return new DirectoryCreateRequest(this);
+    }
+
+    /// <summary>Field number for the "CredentialId" field.</summary>
+    public const int CredentialIdFieldNumber = 1;
+    private int credentialId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CredentialId {
+      get { return credentialId_; }
+      set {
+        credentialId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Path" field.</summary>
+    public const int PathFieldNumber = 2;
+    private string path_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string Path {
+      get { return path_; }
+      set {
+        path_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as DirectoryCreateRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(DirectoryCreateRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (CredentialId != other.CredentialId) return false;
+      if (Path != other.Path) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (CredentialId != 0) hash ^= CredentialId.GetHashCode();
+      if (Path.Length != 0) hash ^= Path.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (CredentialId != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(CredentialId);
+      }
+      if (Path.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(Path);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(DirectoryCreateRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.CredentialId != 0) {
+        CredentialId = other.CredentialId;
+      }
+      if (other.Path.Length != 0) {
+        Path = other.Path;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class DirectoryDeleteRequest : pb::IMessage<DirectoryDeleteRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<DirectoryDeleteRequest> _parser = new pb::MessageParser<DirectoryDeleteRequest>(() => new DirectoryDeleteRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<DirectoryDeleteRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[94]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DirectoryDeleteRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DirectoryDeleteRequest(DirectoryDeleteRequest other) : this() {
+      credentialId_ = other.credentialId_;
+      path_ = other.path_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DirectoryDeleteRequest Clone() {
+      return new DirectoryDeleteRequest(this);
+    }
+
+    /// <summary>Field number for the "CredentialId" field.</summary>
+    public const int CredentialIdFieldNumber = 1;
+    private int credentialId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CredentialId {
+      get { return credentialId_; }
+      set {
+        credentialId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Path" field.</summary>
+    public const int PathFieldNumber = 2;
+    private string path_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string Path {
+      get { return path_; }
+      set {
+        path_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as DirectoryDeleteRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(DirectoryDeleteRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (CredentialId != other.CredentialId) return false;
+      if (Path != other.Path) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (CredentialId != 0) hash ^= CredentialId.GetHashCode();
+      if (Path.Length != 0) hash ^= Path.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (CredentialId != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(CredentialId);
+      }
+      if (Path.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(Path);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(DirectoryDeleteRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.CredentialId != 0) {
+        CredentialId = other.CredentialId;
+      }
+      if (other.Path.Length != 0) {
+        Path = other.Path;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class DirectoryExistsRequest : pb::IMessage<DirectoryExistsRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<DirectoryExistsRequest> _parser = new pb::MessageParser<DirectoryExistsRequest>(() => new DirectoryExistsRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<DirectoryExistsRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[95]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DirectoryExistsRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DirectoryExistsRequest(DirectoryExistsRequest other) : this() {
+      credentialId_ = other.credentialId_;
+      path_ = other.path_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DirectoryExistsRequest Clone() {
+      return new DirectoryExistsRequest(this);
+    }
+
+    /// <summary>Field number for the "CredentialId" field.</summary>
+    public const int CredentialIdFieldNumber = 1;
+    private int credentialId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CredentialId {
+      get { return credentialId_; }
+      set {
+        credentialId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Path" field.</summary>
+    public const int PathFieldNumber = 2;
+    private string path_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string Path {
+      get { return path_; }
+      set {
+        path_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as DirectoryExistsRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(DirectoryExistsRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (CredentialId != other.CredentialId) return false;
+      if (Path != other.Path) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (CredentialId != 0) hash ^= CredentialId.GetHashCode();
+      if (Path.Length != 0) hash ^= Path.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (CredentialId != 0) {
+        output.WriteRawTag(8);
+        output.WriteInt32(CredentialId);
+      }
+      if (Path.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Path);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (CredentialId != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(CredentialId);
+      }
+      if (Path.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(Path);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(DirectoryExistsRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.CredentialId != 0) {
+        CredentialId = other.CredentialId;
+      }
+      if (other.Path.Length != 0) {
+        Path = other.Path;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt32();
+            break;
+          }
+          case 18: {
+            Path = input.ReadString();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class DirectoryExistsResponse : pb::IMessage<DirectoryExistsResponse>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<DirectoryExistsResponse> _parser = new pb::MessageParser<DirectoryExistsResponse>(() => new DirectoryExistsResponse());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<DirectoryExistsResponse> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[96]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DirectoryExistsResponse() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DirectoryExistsResponse(DirectoryExistsResponse other) : this() {
+      exists_ = other.exists_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DirectoryExistsResponse Clone() {
+      return new DirectoryExistsResponse(this);
+    }
+
+    /// <summary>Field number for the "Exists" field.</summary>
+    public const int ExistsFieldNumber = 1;
+    private bool exists_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Exists {
+      get { return exists_; }
+      set {
+        exists_ = value;
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as DirectoryExistsResponse);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(DirectoryExistsResponse other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (Exists != other.Exists) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (Exists != false) hash ^= Exists.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (Exists != false) {
+        output.WriteRawTag(8);
+        output.WriteBool(Exists);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (Exists != false) {
+        output.WriteRawTag(8);
+        output.WriteBool(Exists);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (Exists != false) {
+        size += 1 + 1;
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(DirectoryExistsResponse other) {
+      if (other == null) {
+        return;
+      }
+      if (other.Exists != false) {
+        Exists = other.Exists;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            Exists = input.ReadBool();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            Exists = input.ReadBool();
+            break;
+          }
+        }
+      }
+    }
+    #endif
 
   }
 

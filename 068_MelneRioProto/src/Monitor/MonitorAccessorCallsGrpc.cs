@@ -10,8 +10,8 @@
 // descriptors in src/Monitor/HostReflection.cs, LicenseReflection.cs and OneAgentReflection.cs, whose
 // enum fields (declared in Monitor/Types.proto, which is not in the tree) are carried as int32 (the
 // same varint on the wire). Guid, SslCert, Credential and Message (Types.proto) and the messages of
-// the monitor, alarm and business-view calls are written from their callers. Only the rpcs that
-// callers use are declared. MonitorService's PrepareExportLogs is the settings tool's (114).
+// the monitor, alarm and business-view calls are written from their callers. The file system calls'
+// messages are written from their callers too. Only the rpcs that callers use are declared. MonitorService's PrepareExportLogs is the settings tool's (114).
 #pragma warning disable 0414, 1591, 8981, 0612
 #region Designer generated code
 
@@ -3276,6 +3276,363 @@ namespace MelneRio.Proto.Monitor {
       serviceBinder.AddMethod(__Method_TriggerReporterOPDCTaskRollbackFailed, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.TriggerReporterOPDCTaskRollbackFailedRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.TriggerReporterOPDCTaskRollbackFailed));
       serviceBinder.AddMethod(__Method_ResolveReporterOPDCTaskRollbackFailed, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.Empty, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.ResolveReporterOPDCTaskRollbackFailed));
       serviceBinder.AddMethod(__Method_GetAvailableRemedies, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.GetAvailableRemediesRequest, global::MelneRio.Proto.Monitor.GetAvailableRemediesResponse>(serviceImpl.GetAvailableRemedies));
+    }
+
+  }
+  public static partial class MonitorFileSystemService
+  {
+    static readonly string __ServiceName = global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.Package + ".MonitorFileSystemService";
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static void __Helper_SerializeMessage(global::Google.Protobuf.IMessage message, grpc::SerializationContext context)
+    {
+      #if !GRPC_DISABLE_PROTOBUF_BUFFER_SERIALIZATION
+      if (message is global::Google.Protobuf.IBufferMessage)
+      {
+        context.SetPayloadLength(message.CalculateSize());
+        global::Google.Protobuf.MessageExtensions.WriteTo(message, context.GetBufferWriter());
+        context.Complete();
+        return;
+      }
+      #endif
+      context.Complete(global::Google.Protobuf.MessageExtensions.ToByteArray(message));
+    }
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static class __Helper_MessageCache<T>
+    {
+      public static readonly bool IsBufferMessage = global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Google.Protobuf.IBufferMessage)).IsAssignableFrom(typeof(T));
+    }
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static T __Helper_DeserializeMessage<T>(grpc::DeserializationContext context, global::Google.Protobuf.MessageParser<T> parser) where T : global::Google.Protobuf.IMessage<T>
+    {
+      #if !GRPC_DISABLE_PROTOBUF_BUFFER_SERIALIZATION
+      if (__Helper_MessageCache<T>.IsBufferMessage)
+      {
+        return parser.ParseFrom(context.PayloadAsReadOnlySequence());
+      }
+      #endif
+      return parser.ParseFrom(context.PayloadAsNewBuffer());
+    }
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.FileCreateRequest> __Marshaller_FileCreateRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.FileCreateRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::Google.Protobuf.WellKnownTypes.Empty> __Marshaller_google_protobuf_Empty = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Google.Protobuf.WellKnownTypes.Empty.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.FileReadRequest> __Marshaller_FileReadRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.FileReadRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.FileReadResponse> __Marshaller_FileReadResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.FileReadResponse.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.FileDeleteRequest> __Marshaller_FileDeleteRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.FileDeleteRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.FileExistsRequest> __Marshaller_FileExistsRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.FileExistsRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.FileExistsResponse> __Marshaller_FileExistsResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.FileExistsResponse.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.DirectoryCreateRequest> __Marshaller_DirectoryCreateRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.DirectoryCreateRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.DirectoryDeleteRequest> __Marshaller_DirectoryDeleteRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.DirectoryDeleteRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.DirectoryExistsRequest> __Marshaller_DirectoryExistsRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.DirectoryExistsRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.DirectoryExistsResponse> __Marshaller_DirectoryExistsResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.DirectoryExistsResponse.Parser));
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.FileCreateRequest, global::Google.Protobuf.WellKnownTypes.Empty> __Method_FileCreate = new grpc::Method<global::MelneRio.Proto.Monitor.FileCreateRequest, global::Google.Protobuf.WellKnownTypes.Empty>(
+        grpc::MethodType.ClientStreaming,
+        __ServiceName,
+        "FileCreate",
+        __Marshaller_FileCreateRequest,
+        __Marshaller_google_protobuf_Empty);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.FileReadRequest, global::MelneRio.Proto.Monitor.FileReadResponse> __Method_FileRead = new grpc::Method<global::MelneRio.Proto.Monitor.FileReadRequest, global::MelneRio.Proto.Monitor.FileReadResponse>(
+        grpc::MethodType.ServerStreaming,
+        __ServiceName,
+        "FileRead",
+        __Marshaller_FileReadRequest,
+        __Marshaller_FileReadResponse);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.FileDeleteRequest, global::Google.Protobuf.WellKnownTypes.Empty> __Method_FileDelete = new grpc::Method<global::MelneRio.Proto.Monitor.FileDeleteRequest, global::Google.Protobuf.WellKnownTypes.Empty>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "FileDelete",
+        __Marshaller_FileDeleteRequest,
+        __Marshaller_google_protobuf_Empty);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.FileExistsRequest, global::MelneRio.Proto.Monitor.FileExistsResponse> __Method_FileExists = new grpc::Method<global::MelneRio.Proto.Monitor.FileExistsRequest, global::MelneRio.Proto.Monitor.FileExistsResponse>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "FileExists",
+        __Marshaller_FileExistsRequest,
+        __Marshaller_FileExistsResponse);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.DirectoryCreateRequest, global::Google.Protobuf.WellKnownTypes.Empty> __Method_DirectoryCreate = new grpc::Method<global::MelneRio.Proto.Monitor.DirectoryCreateRequest, global::Google.Protobuf.WellKnownTypes.Empty>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "DirectoryCreate",
+        __Marshaller_DirectoryCreateRequest,
+        __Marshaller_google_protobuf_Empty);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.DirectoryDeleteRequest, global::Google.Protobuf.WellKnownTypes.Empty> __Method_DirectoryDelete = new grpc::Method<global::MelneRio.Proto.Monitor.DirectoryDeleteRequest, global::Google.Protobuf.WellKnownTypes.Empty>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "DirectoryDelete",
+        __Marshaller_DirectoryDeleteRequest,
+        __Marshaller_google_protobuf_Empty);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.DirectoryExistsRequest, global::MelneRio.Proto.Monitor.DirectoryExistsResponse> __Method_DirectoryExists = new grpc::Method<global::MelneRio.Proto.Monitor.DirectoryExistsRequest, global::MelneRio.Proto.Monitor.DirectoryExistsResponse>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "DirectoryExists",
+        __Marshaller_DirectoryExistsRequest,
+        __Marshaller_DirectoryExistsResponse);
+
+    /// <summary>Service descriptor</summary>
+    public static global::Google.Protobuf.Reflection.ServiceDescriptor Descriptor
+    {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.Services[7]; }
+    }
+
+    /// <summary>Base class for server-side implementations of MonitorFileSystemService</summary>
+    [grpc::BindServiceMethod(typeof(MonitorFileSystemService), "BindService")]
+    public abstract partial class MonitorFileSystemServiceBase
+    {
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::Google.Protobuf.WellKnownTypes.Empty> FileCreate(grpc::IAsyncStreamReader<global::MelneRio.Proto.Monitor.FileCreateRequest> requestStream, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task FileRead(global::MelneRio.Proto.Monitor.FileReadRequest request, grpc::IServerStreamWriter<global::MelneRio.Proto.Monitor.FileReadResponse> responseStream, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::Google.Protobuf.WellKnownTypes.Empty> FileDelete(global::MelneRio.Proto.Monitor.FileDeleteRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::MelneRio.Proto.Monitor.FileExistsResponse> FileExists(global::MelneRio.Proto.Monitor.FileExistsRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::Google.Protobuf.WellKnownTypes.Empty> DirectoryCreate(global::MelneRio.Proto.Monitor.DirectoryCreateRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::Google.Protobuf.WellKnownTypes.Empty> DirectoryDelete(global::MelneRio.Proto.Monitor.DirectoryDeleteRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::MelneRio.Proto.Monitor.DirectoryExistsResponse> DirectoryExists(global::MelneRio.Proto.Monitor.DirectoryExistsRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+    }
+
+    /// <summary>Client for MonitorFileSystemService</summary>
+    public partial class MonitorFileSystemServiceClient : grpc::ClientBase<MonitorFileSystemServiceClient>
+    {
+      /// <summary>Creates a new client for MonitorFileSystemService</summary>
+      /// <param name="channel">The channel to use to make remote calls.</param>
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public MonitorFileSystemServiceClient(grpc::ChannelBase channel) : base(channel)
+      {
+      }
+      /// <summary>Creates a new client for MonitorFileSystemService that uses a custom <c>CallInvoker</c>.</summary>
+      /// <param name="callInvoker">The callInvoker to use to make remote calls.</param>
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public MonitorFileSystemServiceClient(grpc::CallInvoker callInvoker) : base(callInvoker)
+      {
+      }
+      /// <summary>Protected parameterless constructor to allow creation of test doubles.</summary>
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      protected MonitorFileSystemServiceClient() : base()
+      {
+      }
+      /// <summary>Protected constructor to allow creation of configured clients.</summary>
+      /// <param name="configuration">The client configuration.</param>
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      protected MonitorFileSystemServiceClient(ClientBaseConfiguration configuration) : base(configuration)
+      {
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncClientStreamingCall<global::MelneRio.Proto.Monitor.FileCreateRequest, global::Google.Protobuf.WellKnownTypes.Empty> FileCreate(grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return FileCreate(new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncClientStreamingCall<global::MelneRio.Proto.Monitor.FileCreateRequest, global::Google.Protobuf.WellKnownTypes.Empty> FileCreate(grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncClientStreamingCall(__Method_FileCreate, null, options);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncServerStreamingCall<global::MelneRio.Proto.Monitor.FileReadResponse> FileRead(global::MelneRio.Proto.Monitor.FileReadRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return FileRead(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncServerStreamingCall<global::MelneRio.Proto.Monitor.FileReadResponse> FileRead(global::MelneRio.Proto.Monitor.FileReadRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncServerStreamingCall(__Method_FileRead, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::Google.Protobuf.WellKnownTypes.Empty FileDelete(global::MelneRio.Proto.Monitor.FileDeleteRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return FileDelete(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::Google.Protobuf.WellKnownTypes.Empty FileDelete(global::MelneRio.Proto.Monitor.FileDeleteRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_FileDelete, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::Google.Protobuf.WellKnownTypes.Empty> FileDeleteAsync(global::MelneRio.Proto.Monitor.FileDeleteRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return FileDeleteAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::Google.Protobuf.WellKnownTypes.Empty> FileDeleteAsync(global::MelneRio.Proto.Monitor.FileDeleteRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_FileDelete, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.FileExistsResponse FileExists(global::MelneRio.Proto.Monitor.FileExistsRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return FileExists(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.FileExistsResponse FileExists(global::MelneRio.Proto.Monitor.FileExistsRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_FileExists, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.FileExistsResponse> FileExistsAsync(global::MelneRio.Proto.Monitor.FileExistsRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return FileExistsAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.FileExistsResponse> FileExistsAsync(global::MelneRio.Proto.Monitor.FileExistsRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_FileExists, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::Google.Protobuf.WellKnownTypes.Empty DirectoryCreate(global::MelneRio.Proto.Monitor.DirectoryCreateRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return DirectoryCreate(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::Google.Protobuf.WellKnownTypes.Empty DirectoryCreate(global::MelneRio.Proto.Monitor.DirectoryCreateRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_DirectoryCreate, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::Google.Protobuf.WellKnownTypes.Empty> DirectoryCreateAsync(global::MelneRio.Proto.Monitor.DirectoryCreateRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return DirectoryCreateAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::Google.Protobuf.WellKnownTypes.Empty> DirectoryCreateAsync(global::MelneRio.Proto.Monitor.DirectoryCreateRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_DirectoryCreate, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::Google.Protobuf.WellKnownTypes.Empty DirectoryDelete(global::MelneRio.Proto.Monitor.DirectoryDeleteRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return DirectoryDelete(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::Google.Protobuf.WellKnownTypes.Empty DirectoryDelete(global::MelneRio.Proto.Monitor.DirectoryDeleteRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_DirectoryDelete, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::Google.Protobuf.WellKnownTypes.Empty> DirectoryDeleteAsync(global::MelneRio.Proto.Monitor.DirectoryDeleteRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return DirectoryDeleteAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::Google.Protobuf.WellKnownTypes.Empty> DirectoryDeleteAsync(global::MelneRio.Proto.Monitor.DirectoryDeleteRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_DirectoryDelete, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.DirectoryExistsResponse DirectoryExists(global::MelneRio.Proto.Monitor.DirectoryExistsRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return DirectoryExists(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.DirectoryExistsResponse DirectoryExists(global::MelneRio.Proto.Monitor.DirectoryExistsRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_DirectoryExists, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.DirectoryExistsResponse> DirectoryExistsAsync(global::MelneRio.Proto.Monitor.DirectoryExistsRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return DirectoryExistsAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.DirectoryExistsResponse> DirectoryExistsAsync(global::MelneRio.Proto.Monitor.DirectoryExistsRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_DirectoryExists, null, options, request);
+      }
+      /// <summary>Creates a new instance of client from given <c>ClientBaseConfiguration</c>.</summary>
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      protected override MonitorFileSystemServiceClient NewInstance(ClientBaseConfiguration configuration)
+      {
+        return new MonitorFileSystemServiceClient(configuration);
+      }
+    }
+
+    /// <summary>Creates service definition that can be registered with a server</summary>
+    /// <param name="serviceImpl">An object implementing the server-side handling logic.</param>
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    public static grpc::ServerServiceDefinition BindService(MonitorFileSystemServiceBase serviceImpl)
+    {
+      return grpc::ServerServiceDefinition.CreateBuilder()
+          .AddMethod(__Method_FileCreate, serviceImpl.FileCreate)
+          .AddMethod(__Method_FileRead, serviceImpl.FileRead)
+          .AddMethod(__Method_FileDelete, serviceImpl.FileDelete)
+          .AddMethod(__Method_FileExists, serviceImpl.FileExists)
+          .AddMethod(__Method_DirectoryCreate, serviceImpl.DirectoryCreate)
+          .AddMethod(__Method_DirectoryDelete, serviceImpl.DirectoryDelete)
+          .AddMethod(__Method_DirectoryExists, serviceImpl.DirectoryExists).Build();
+    }
+
+    /// <summary>Register service method with a service binder with or without implementation. Useful when customizing the service binding logic.
+    /// Note: this method is part of an experimental API that can change or be removed without any prior notice.</summary>
+    /// <param name="serviceBinder">Service methods will be bound by calling <c>AddMethod</c> on this object.</param>
+    /// <param name="serviceImpl">An object implementing the server-side handling logic.</param>
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    public static void BindService(grpc::ServiceBinderBase serviceBinder, MonitorFileSystemServiceBase serviceImpl)
+    {
+      serviceBinder.AddMethod(__Method_FileCreate, serviceImpl == null ? null : new grpc::ClientStreamingServerMethod<global::MelneRio.Proto.Monitor.FileCreateRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.FileCreate));
+      serviceBinder.AddMethod(__Method_FileRead, serviceImpl == null ? null : new grpc::ServerStreamingServerMethod<global::MelneRio.Proto.Monitor.FileReadRequest, global::MelneRio.Proto.Monitor.FileReadResponse>(serviceImpl.FileRead));
+      serviceBinder.AddMethod(__Method_FileDelete, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.FileDeleteRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.FileDelete));
+      serviceBinder.AddMethod(__Method_FileExists, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.FileExistsRequest, global::MelneRio.Proto.Monitor.FileExistsResponse>(serviceImpl.FileExists));
+      serviceBinder.AddMethod(__Method_DirectoryCreate, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.DirectoryCreateRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.DirectoryCreate));
+      serviceBinder.AddMethod(__Method_DirectoryDelete, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.DirectoryDeleteRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.DirectoryDelete));
+      serviceBinder.AddMethod(__Method_DirectoryExists, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.DirectoryExistsRequest, global::MelneRio.Proto.Monitor.DirectoryExistsResponse>(serviceImpl.DirectoryExists));
     }
 
   }
