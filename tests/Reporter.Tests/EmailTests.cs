@@ -114,7 +114,7 @@ public class EmailTests : IDisposable
 	}
 
 	/// <summary>Just enough of an SMTP server on 127.0.0.1 to take one message (EHLO, MAIL, RCPT, DATA, QUIT).</summary>
-	private sealed class SmtpListener : IDisposable
+	internal sealed class SmtpListener : IDisposable
 	{
 		private readonly TcpListener _listener = new(IPAddress.Loopback, 0);
 		private readonly string _rcptReply;

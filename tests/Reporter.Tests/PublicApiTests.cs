@@ -117,6 +117,9 @@ public sealed class ReporterWebFixture : IDisposable
 		};
 	}
 
+	/// <summary>The scope that answers what these machines lack, as the web API's requests see it.</summary>
+	public ILifetimeScope Scope => _scope;
+
 	public ReporterDbContext Db() => new(DbPriority.Normal, Options);
 
 	public async Task<JsonElement> Get(string path, HttpStatusCode expected = HttpStatusCode.OK, object body = null)
