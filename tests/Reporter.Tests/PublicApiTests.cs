@@ -51,7 +51,7 @@ namespace Reporter.Tests;
 /// licence and file-signature check, behind which the tests begin (its licence type is the test's). The
 /// database's visible-infrastructure procedure answers that the data holds the VI infrastructure.
 /// </summary>
-public sealed class ReporterWebFixture : IDisposable
+public class ReporterWebFixture : IDisposable
 {
 	private readonly SqliteConnection _keeper;
 	private readonly ILifetimeScope _scope;
@@ -61,7 +61,12 @@ public sealed class ReporterWebFixture : IDisposable
 	public readonly HttpClient Client;
 	public LicenseType License = LicenseType.Full;
 
-	public ReporterWebFixture()
+	public ReporterWebFixture() : this(null)
+	{
+	}
+
+	/// <summary>With more services answered in the scope of the web API (registrations).</summary>
+	protected ReporterWebFixture(Action<ContainerBuilder> registrations)
 	{
 		var cs = $"Data Source=w{Guid.NewGuid():N};Mode=Memory;Cache=Shared;Foreign Keys=False";
 		_keeper = new SqliteConnection(cs);
@@ -107,6 +112,7 @@ public sealed class ReporterWebFixture : IDisposable
 			b.RegisterInstance(StandIn<ILicenseInformationService>.Create((m, _) => m.Name == nameof(ILicenseInformationService.GetLicenseInfo)
 				? Task.FromResult(new OperationModeInformation { LicenseType = License, SignatureCheckSuccessed = true })
 				: null).Service);
+			registrations?.Invoke(b);
 		});
 		_web = new ReporterWebApiService(_scope, certificates);
 		_web.Start();

@@ -64,7 +64,7 @@ public class ReportProcessingTests : IDisposable
 
 	public record Job(int section_id, string Name, string Repository, double SizeGb);
 
-	private static readonly Job[] Jobs =
+	internal static readonly Job[] Jobs =
 	[
 		new(1, "Daily", "Main", 1234.5),
 		new(1, "Weekly", "Main", 20),
@@ -94,7 +94,7 @@ public class ReportProcessingTests : IDisposable
 	}
 	""";
 
-	private static ReportDto Report(WebViewLayoutInfo? layout = null, params ReportParameterDto[] parameters) => new()
+	internal static ReportDto Report(WebViewLayoutInfo? layout = null, params ReportParameterDto[] parameters) => new()
 	{
 		Id = 7,
 		ReportDisplayName = "Backup jobs overview",
@@ -104,7 +104,7 @@ public class ReportProcessingTests : IDisposable
 		Parameters = parameters.ToList(),
 	};
 
-	private static WebViewReport MakeReport(ReportDto dto)
+	internal static WebViewReport MakeReport(ReportDto dto)
 	{
 		var formatting = Fake<IReportsFormattingService>.Of(new()
 		{

@@ -24,6 +24,8 @@ namespace Cyleno.Reporter.Service.Services.WebView
     {
         private readonly IWebViewReportsGenerationService _generations;
         private readonly ICollectableResourceStorage<FileResourceKey, FileResourceContext> _files;
+        // The exports started, by id with their user: a failed file leaves the storage, its failure is told here.
+        private readonly System.Collections.Concurrent.ConcurrentDictionary<Guid, (int UserId, ICollectableResource<FileResourceContext> File)> _exports = new();
 
         public WebViewExportService(IWebViewReportsGenerationService generations, ICollectableResourceStorage<FileResourceKey, FileResourceContext> files)
         {
@@ -35,11 +37,12 @@ namespace Cyleno.Reporter.Service.Services.WebView
         {
             var file = await _generations.GenerateReport(new ReportHeaderDto(request.ReportName, request.ReportDescription, request.Layout.ReportTemplateId), request.ResourceId,
                 request.Session, request.Layout, request.Export, userId, sharedReportId, cancellationToken);
+            _exports[file.Key] = (userId, await _files.GetResource(new FileResourceKey(file.Key)) ?? throw new InternalErrorException("The export could not be started"));
             await WebViewPreviewCount(new WebViewCountRequest { ReportId = request.ReportId, ReportName = request.ReportName }, userId, true, cancellationToken);
-            return await Status(file.Key);
+            return await Status(file.Key, userId);
         }
 
-        public Task<AsyncTaskStatus> WebViewExportAsyncTaskStatus(Guid taskId, int userId, CancellationToken cancellationToken) => Status(taskId);
+        public Task<AsyncTaskStatus> WebViewExportAsyncTaskStatus(Guid taskId, int userId, CancellationToken cancellationToken) => Status(taskId, userId);
 
         public async Task WebViewPreviewCount(WebViewCountRequest countRequest, int userId, bool isExport, CancellationToken cancellationToken)
         {
@@ -62,10 +65,11 @@ namespace Cyleno.Reporter.Service.Services.WebView
             await context.SaveChangesAsync(cancellationToken);
         }
 
-        private async Task<AsyncTaskStatus> Status(Guid fileId)
+        private async Task<AsyncTaskStatus> Status(Guid fileId, int userId)
         {
-            var file = await _files.GetResource(new FileResourceKey(fileId)) ?? throw new ObjectNotFoundException($"Export \"{fileId}\" is not found");
-            var result = await file.GetCollectionResult();
+            if (!_exports.TryGetValue(fileId, out var export) || export.UserId != userId)
+                throw new ObjectNotFoundException($"Export \"{fileId}\" is not found");
+            var result = await export.File.GetCollectionResult();
             return new AsyncTaskStatus
             {
                 Id = fileId,
@@ -77,7 +81,7 @@ namespace Cyleno.Reporter.Service.Services.WebView
                     ResourceStatus.Collecting => AsyncTaskState.Running,
                     _ => AsyncTaskState.Idle
                 },
-                Result = result.Status == ResourceStatus.Error ? (result.Exception as BaseUiException)?.Message ?? "The report could not be exported" : fileId
+                Result = result.Status == ResourceStatus.Error ? result.Exception?.GetBaseException().Message ?? "The report could not be exported" : fileId
             };
         }
     }

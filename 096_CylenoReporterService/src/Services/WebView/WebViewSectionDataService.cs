@@ -21,6 +21,8 @@ using Cyleno.Reporter.Shared.Infos.WebView;
 using Cyleno.Reporter.Shared.Infos.WebView.Sections;
 using Cyleno.Reporter.Shared.Interfaces.WebView;
 using Cyleno.Reporter.SortAndFind.Abstractions;
+using Cyleno.Reporter.SortAndFind.Abstractions.Enums;
+using Cyleno.Reporter.SortAndFind.Abstractions.Expressions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 
 namespace Cyleno.Reporter.Service.Services.WebView
@@ -50,10 +52,14 @@ namespace Cyleno.Reporter.Service.Services.WebView
                 ChartSectionConfiguration chart => (chart.DataSet, null, chart.Formatters, chart.InvariantFormatters, chart.Query),
                 _ => throw new BadRequestException($"The section \"{sectionId}\" has no rows")
             };
-            var pageQuery = query ?? sectionQuery ?? new SortAndFindQuery();
-            if (query != null && sectionQuery != null)
+            // The viewer's page, sort and filter within the section's rows (its filter) and columns.
+            var pageQuery = query ?? new SortAndFindQuery();
+            if (sectionQuery != null)
             {
-                pageQuery.Sort = query.Sort is { Length: > 0 } ? query.Sort : sectionQuery.Sort;
+                pageQuery.Filter = pageQuery.Filter == null ? sectionQuery.Filter
+                    : sectionQuery.Filter == null ? pageQuery.Filter
+                    : new AggregateFilterExpression { Operation = Operation.And, Items = [sectionQuery.Filter, pageQuery.Filter] };
+                pageQuery.Sort = pageQuery.Sort is { Length: > 0 } ? pageQuery.Sort : sectionQuery.Sort;
                 pageQuery.SelectedProperties ??= sectionQuery.SelectedProperties;
             }
 

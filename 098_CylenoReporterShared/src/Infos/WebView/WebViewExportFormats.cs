@@ -22,10 +22,10 @@ namespace Cyleno.Reporter.Shared.Infos.WebView
         /// </summary>
         Html = 3,
         /// <summary>
-        /// Another spelling of None that 096's report service uses (an alias), and a member that no file
-        /// declares: its stored number is unknown, so it takes the next free number.
+        /// Other spellings that 096's report service uses (aliases): NotSet of None, and Zip of Csv, the CSV
+        /// archive (a zip of one CSV file per table) that the renderer makes.
         /// </summary>
         NotSet = None,
-        Zip = 4,
+        Zip = Csv,
     }
 }
