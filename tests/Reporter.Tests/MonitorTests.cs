@@ -9,6 +9,7 @@ using Cyleno.Reporter.Shared.Enums;
 using Grpc.Core;
 using Microsoft.EntityFrameworkCore;
 using MonitorGrpcStandIn;
+using Autofac;
 using Xunit;
 
 namespace Reporter.Tests;
@@ -63,6 +64,9 @@ public sealed class MonitorTests : IClassFixture<ReporterWebFixture>, IDisposabl
 		using var info = await _web.Client.GetAsync("api/v2.3/license");
 		Assert.Equal(HttpStatusCode.NoContent, info.StatusCode);
 		await _web.Get("api/v2.3/license/content", HttpStatusCode.NotFound);
+		// The service's own licence is the monitor's: without one its licence check refuses.
+		await Assert.ThrowsAsync<Cyleno.Reporter.Shared.Exceptions.IncompatibleLicenseException>(() =>
+			_web.Container.Resolve<Cyleno.Reporter.Service.Utilities.Licensing.Interfaces.ILicenseService>().GetLicenseInfo(default));
 	}
 
 	public void Dispose() => _monitor.Dispose();
