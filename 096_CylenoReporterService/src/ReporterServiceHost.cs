@@ -18,7 +18,7 @@ namespace Cyleno.Reporter.Service
     /// <summary>
     /// The reporter service's start: configures the token provider, builds the container from IocConfig and
     /// starts what it registers that runs (the gRPC service, the scheduler, the hosted resource services, the web
-    /// API and Windows authentication endpoints). A part that fails to start is written to the event log and
+    /// API and Windows authentication endpoints) and the watch of the Monitor. A part that fails to start is written to the event log and
     /// the others keep running; Stop ends them in the reverse order.
     /// </summary>
     public sealed class ReporterServiceHost : IDisposable
@@ -58,6 +58,7 @@ namespace Cyleno.Reporter.Service
             foreach (var hosted in c.Resolve<IEnumerable<IHostedService>>())
                 host.Run(hosted.GetType().Name, () => hosted.StartAsync(CancellationToken.None).GetAwaiter().GetResult(),
                     () => hosted.StopAsync(CancellationToken.None).GetAwaiter().GetResult());
+            host.Run("monitor watch", () => c.Resolve<IMonitorWatchService>().Start(), () => c.Resolve<IMonitorWatchService>().Stop());
             host.Run("web API", () => c.Resolve<IReporterWebService>().Start(), () => c.Resolve<IReporterWebService>().Stop());
             host.Run("Windows authentication", () => c.Resolve<IWinAuthService>().Start(), () => c.Resolve<IWinAuthService>().Stop());
             ServiceShared.WriteToEventLog($"{ServiceShared.EventSource} started", ServiceShared.EventLogId_Started);
