@@ -29,515 +29,581 @@ namespace MelneRio.Proto.Monitor {
             "GiFNb25pdG9yL01vbml0b3JTZXJ2aWNlQ2FsbHMucHJvdG8iFQoER3VpZBIN",
             "CgVWYWx1ZRgBIAEoCSJOCgdTc2xDZXJ0EgwKBEhvc3QYASABKAkSDAoEUG9y",
             "dBgCIAEoBRISCgpUaHVtYnByaW50GAMgASgMEhMKC0NlcnRpZmljYXRlGAQg",
-            "ASgMIk0KCkNyZWRlbnRpYWwSCgoCSWQYASABKAMSDAoEVHlwZRgCIAEoBRIQ",
-            "CghVc2VyTmFtZRgDIAEoCRITCgtEZXNjcmlwdGlvbhgEIAEoCSIXCgdNZXNz",
-            "YWdlEgwKBFRleHQYASABKAkibwoTU2VydmljZUluZm9SZXNwb25zZRIPCgdQ",
-            "cm9kdWN0GAEgASgJEg8KB1ZlcnNpb24YAiABKAkSNgoPSW5zdGFsbGF0aW9u",
-            "VWlkGAMgASgLMh0udmVlYW0ub25lLnByb3RvLm1vbml0b3IuR3VpZCI/Cg9T",
-            "aWduYXR1cmVTdGF0dXMSDwoHSXNWYWxpZBgBIAEoCBIbChNVc2VTZXJ2aWNl",
-            "VG9rZW5Pbmx5GAIgASgIIhsKB1RpbWVPdXQSEAoISW50ZXJ2YWwYASABKAUi",
-            "mQEKG0dldEF2YWlsYWJsZVJlbWVkaWVzUmVxdWVzdBJICgVJdGVtcxgBIAMo",
-            "CzI5LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldEF2YWlsYWJsZVJlbWVk",
-            "aWVzUmVxdWVzdC5JdGVtGjAKBEl0ZW0SGAoQVHJpZ2dlcmVkQWxhcm1JZBgB",
-            "IAEoAxIOCgZTb3VyY2UYAiABKAkizwEKHEdldEF2YWlsYWJsZVJlbWVkaWVz",
-            "UmVzcG9uc2USSwoFSXRlbXMYASADKAsyPC52ZWVhbS5vbmUucHJvdG8ubW9u",
-            "aXRvci5HZXRBdmFpbGFibGVSZW1lZGllc1Jlc3BvbnNlLlJlbWVkeRpiCgZS",
-            "ZW1lZHkSGAoQVHJpZ2dlcmVkQWxhcm1JZBgBIAEoAxIpCgJJZBgCIAEoCzId",
-            "LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkd1aWQSEwoLRGVzY3JpcHRpb24Y",
-            "AyABKAkiWwoSUmVwb3J0RXZlbnRSZXF1ZXN0EhAKCEVudGl0eUlkGAEgASgD",
-            "EhAKCENhdGVnb3J5GAIgASgFEgwKBFR5cGUYAyABKAkSEwoLRGVzY3JpcHRp",
-            "b24YBCABKAkibQodUmVzb2x2ZVRyaWdnZXJlZEFsYXJtc1JlcXVlc3QSDwoH",
-            "Q29tbWVudBgBIAEoCRIQCghVc2VyTmFtZRgCIAEoCRIOCgZTdGF0dXMYAyAB",
-            "KAUSGQoRVHJpZ2dlcmVkQWxhcm1JZHMYBCADKAMipwEKIFJlc29sdmVUcmln",
-            "Z2VyZWRTdWJBbGFybXNSZXF1ZXN0Eg8KB0NvbW1lbnQYASABKAkSEAoIVXNl",
-            "ck5hbWUYAiABKAkSDgoGU3RhdHVzGAMgASgFEh0KEFRyaWdnZXJlZEFsYXJt",
-            "SWQYBCABKANIAIgBARIcChRUcmlnZ2VyZWRTdWJBbGFybUlkcxgFIAMoA0IT",
-            "ChFfVHJpZ2dlcmVkQWxhcm1JZCI/CixUcmlnZ2VyUmVwb3J0ZXJPUERDVGFz",
-            "a1JvbGxiYWNrRmFpbGVkUmVxdWVzdBIPCgdNZXNzYWdlGAEgASgJIncKEUhv",
-            "c3RFcnJvclJlc3BvbnNlEgwKBENvZGUYASABKAUSEwoLRGVzY3JpcHRpb24Y",
-            "AiABKAkSPwoVVW50cnVzdGVkQ2VydGlmaWNhdGVzGAMgAygLMiAudmVlYW0u",
-            "b25lLnByb3RvLm1vbml0b3IuU3NsQ2VydCJrCg9UZXN0SG9zdFJlcXVlc3QS",
-            "EAoISG9zdFR5cGUYASABKAUSEAoISG9zdE5hbWUYAiABKAkSDAoEUG9ydBgD",
-            "IAEoBRIOCgZDcmVkSWQYBCABKAMSFgoOQ29ubmVjdGlvbk9ubHkYBSABKAgi",
-            "dQoQVGVzdEhvc3RSZXNwb25zZRI5CgVFcnJvchgBIAEoCzIqLnZlZWFtLm9u",
-            "ZS5wcm90by5tb25pdG9yLkhvc3RFcnJvclJlc3BvbnNlEg4KBk9zVHlwZRgC",
-            "IAEoBRIWCg5BZ2VudEluc3RhbGxlZBgDIAEoCCKAAQoQVGVzdEhvc3QyUmVx",
-            "dWVzdBIQCghIb3N0VHlwZRgBIAEoBRIQCghIb3N0TmFtZRgCIAEoCRIMCgRQ",
-            "b3J0GAMgASgFEhAKCFVzZXJOYW1lGAQgASgJEhAKCFBhc3N3b3JkGAUgASgJ",
-            "EhYKDkNvbm5lY3Rpb25Pbmx5GAYgASgIInYKEVRlc3RIb3N0MlJlc3BvbnNl",
-            "EjkKBUVycm9yGAEgASgLMioudmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9z",
-            "dEVycm9yUmVzcG9uc2USDgoGT3NUeXBlGAIgASgFEhYKDkFnZW50SW5zdGFs",
-            "bGVkGAMgASgIIsMBChFIb3N0VHJ5QWRkUmVxdWVzdBIQCghIb3N0VHlwZRgB",
-            "IAEoBRIQCghIb3N0TmFtZRgCIAEoCRIMCgRQb3J0GAMgASgFEg4KBkNyZWRJ",
-            "ZBgEIAEoAxIbCg5BZ2VudFN2Y0NyZWRJZBgFIAEoA0gAiAEBEiIKFUVuYWJs",
-            "ZURhc2hib2FyZEFjY2VzcxgGIAEoCEgBiAEBQhEKD19BZ2VudFN2Y0NyZWRJ",
-            "ZEIYChZfRW5hYmxlRGFzaGJvYXJkQWNjZXNzIpIBChJIb3N0VHJ5QWRkUmVz",
-            "cG9uc2USEAoISG9zdFR5cGUYASABKAUSLwoGSG9zdElkGAIgASgLMh8udmVl",
-            "YW0ub25lLnByb3RvLm1vbml0b3IuSG9zdElkEjkKBUVycm9yGAMgASgLMiou",
-            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9zdEVycm9yUmVzcG9uc2UiOQoV",
-            "SG9zdElzVmJyQWRtaW5SZXF1ZXN0EhAKCEhvc3ROYW1lGAEgASgJEg4KBkNy",
-            "ZWRJZBgCIAEoAyJEChZIb3N0SXNWYnJBZG1pblJlc3BvbnNlEg8KB0lzQWRt",
-            "aW4YASABKAgSGQoRVkJSQWRtaW5FcnJvckNvZGUYAiABKAUiTgoWSG9zdElz",
-            "VmJyQWRtaW4yUmVxdWVzdBIQCghVc2VyTmFtZRgBIAEoCRIQCghQYXNzd29y",
-            "ZBgCIAEoCRIQCghIb3N0TmFtZRgDIAEoCSJ6ChdDaGVja0hvc3RTdGF0dXNS",
-            "ZXNwb25zZRIOCgZTdGF0dXMYASABKAUSDAoEVHlwZRgCIAEoBRIRCglMYXN0",
-            "RXJyb3IYAyABKAkSGAoQTGljZW5zZUJlaGF2aW91chgEIAEoBRIUCgxFeGNs",
-            "dWRlU3RhdGUYBSABKAUiQQodVHJ5R2V0VkNlbnRlcnNPblZDbG91ZFJlcXVl",
-            "c3QSEAoISG9zdE5hbWUYASABKAkSDgoGQ3JlZElkGAIgASgDIm0KHlRyeUdl",
-            "dFZDZW50ZXJzT25WQ2xvdWRSZXNwb25zZRIQCghWQ2VudGVycxgBIAMoCRI5",
-            "CgVFcnJvchgCIAEoCzIqLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RF",
-            "cnJvclJlc3BvbnNlIikKFkdldEhvc3RWZXJzaW9uUmVzcG9uc2USDwoHVmVy",
-            "c2lvbhgBIAEoCSLEAQoMSG9zdEluZm9JdGVtEgwKBE5hbWUYASABKAkSKwoC",
-            "SWQYAiABKAsyHy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5Ib3N0SWQSDAoE",
-            "VHlwZRgDIAEoBRIRCgRQb3J0GAQgASgFSACIAQESDwoHVmVyc2lvbhgFIAEo",
-            "CRIOCgZTdGF0dXMYBiABKAUSGAoQTGljZW5zZUJlaGF2aW91chgHIAEoBRIU",
-            "CgxFeGNsdWRlU3RhdGUYCCABKAVCBwoFX1BvcnQiRwoISG9zdEluZm8SOwoM",
-            "SG9zdEluZm9MaXN0GAEgAygLMiUudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
-            "SG9zdEluZm9JdGVtImQKD0dldEhvc3RzUmVxdWVzdBIMCgRNb2RlGAEgASgF",
-            "EjYKCFBhcmVudElkGAIgASgLMh8udmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
-            "SG9zdElkSACIAQFCCwoJX1BhcmVudElkIv4IChZEYXRhQ29sbGVjdGlvbkhv",
-            "c3RJbmZvEjAKAklkGAEgASgLMh8udmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
-            "SG9zdElkSACIAQESDAoETmFtZRgCIAEoCRIMCgRUeXBlGAMgASgFEhIKCkhv",
-            "c3RTdGF0dXMYBCABKAUSEwoLQWdlbnRTdGF0dXMYBSABKAUSJQodQWdlbnRT",
-            "dGF0ZURldGFpbGVkRGVzY3JpcHRpb24YBiABKAkSGgoNUmVtZWR5RW5hYmxl",
-            "ZBgHIAEoCEgBiAEBEhkKDExvZ2FuRW5hYmxlZBgIIAEoCEgCiAEBEiIKFUxv",
-            "Z2FuU2NoZWR1bGVUaW1lem9uZRgJIAEoCUgDiAEBEiAKE0xvZ2FuU2NoZWR1",
-            "bGVPZmZzZXQYCiABKAVIBIgBARI8CgpDcmVkZW50aWFsGAsgASgLMiMudmVl",
-            "YW0ub25lLnByb3RvLm1vbml0b3IuQ3JlZGVudGlhbEgFiAEBEhEKBFBvcnQY",
-            "DCABKAVIBogBARIuCgdBZ2VudElkGA0gASgLMh0udmVlYW0ub25lLnByb3Rv",
-            "Lm1vbml0b3IuR3VpZBIUCgxJc0d1ZXN0QWdlbnQYDiABKAgSIQoZSW5zdGFs",
-            "bEFnZW50QWN0aW9uRW5hYmxlZBgPIAEoCBIhChlBcHByb3ZlQWdlbnRBY3Rp",
-            "b25FbmFibGVkGBAgASgIEiEKGVJlc3RhcnRBZ2VudEFjdGlvbkVuYWJsZWQY",
-            "ESABKAgSIgoaQWdlbnRTZXR0aW5nc0FjdGlvbkVuYWJsZWQYEiABKAgSJAoc",
-            "UGF1c2VDb2xsZWN0aW9uQWN0aW9uRW5hYmxlZBgTIAEoCBIlCh1SZXN1bWVD",
-            "b2xsZWN0aW9uQWN0aW9uRW5hYmxlZBgUIAEoCBIfChdTdGFydExvZ2FuQWN0",
-            "aW9uRW5hYmxlZBgVIAEoCBIeChZTdG9wTG9nYW5BY3Rpb25FbmFibGVkGBYg",
-            "ASgIEiIKGlNjaGVkdWxlTG9nYW5BY3Rpb25FbmFibGVkGBcgASgIEh0KFUxv",
-            "Z2FuU3RhdGVEZXNjcmlwdGlvbhgYIAEoCRIiChpMb2dhblN0YXRlSGlzdG9y",
-            "eUF2YWlsYWJsZRgZIAEoCBIUCgxBZ2VudFZlcnNpb24YGiABKAkSGQoRU2ln",
-            "bmF0dXJlc1ZlcnNpb24YGyABKAkSEwoLSG9zdFZlcnNpb24YHCABKAkSJgoZ",
-            "QWxsb3dBbmFseXRpY3NEYXRhRGlzcGxheRgdIAEoCEgHiAEBEiAKGFJlcGFp",
-            "ckFnZW50QWN0aW9uRW5hYmxlZBgeIAEoCBIOCgZPc1R5cGUYHyABKAVCBQoD",
-            "X0lkQhAKDl9SZW1lZHlFbmFibGVkQg8KDV9Mb2dhbkVuYWJsZWRCGAoWX0xv",
-            "Z2FuU2NoZWR1bGVUaW1lem9uZUIWChRfTG9nYW5TY2hlZHVsZU9mZnNldEIN",
-            "CgtfQ3JlZGVudGlhbEIHCgVfUG9ydEIcChpfQWxsb3dBbmFseXRpY3NEYXRh",
-            "RGlzcGxheSJZChdEYXRhQ29sbGVjdGlvbkhvc3RJbmZvcxI+CgVJdGVtcxgB",
-            "IAMoCzIvLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkRhdGFDb2xsZWN0aW9u",
-            "SG9zdEluZm8iaAohR2V0RGF0YUNvbGxlY3Rpb25Ib3N0SW5mb3NSZXF1ZXN0",
-            "EjYKCFBhcmVudElkGAEgASgLMh8udmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
-            "SG9zdElkSACIAQFCCwoJX1BhcmVudElkIogBCh1EYXRhQ29sbGVjdGlvblRh",
-            "c2tEZXRhaWxzSXRlbRIOCgZTdGF0dXMYASABKAUSDgoGQWN0aW9uGAIgASgJ",
-            "EjkKCVN0YXJ0VGltZRgDIAEoCzIhLnZlZWFtLm9uZS5wcm90by5tb25pdG9y",
-            "LkRhdGVUaW1lSACIAQFCDAoKX1N0YXJ0VGltZSJqCiFEYXRhQ29sbGVjdGlv",
-            "blRhc2tEZXRhaWxzUmVzcG9uc2USRQoFSXRlbXMYASADKAsyNi52ZWVhbS5v",
-            "bmUucHJvdG8ubW9uaXRvci5EYXRhQ29sbGVjdGlvblRhc2tEZXRhaWxzSXRl",
-            "bSJGChtFbmFibGVWYm1SZXN0U2VydmljZVJlcXVlc3QSEAoISG9zdG5hbWUY",
-            "ASABKAkSFQoNQ3JlZGVudGlhbHNJZBgCIAEoAyIzChFMb29rdXBIb3N0UmVx",
-            "dWVzdBIQCghIb3N0bmFtZRgBIAEoCRIMCgRUeXBlGAIgASgFIikKEkxvb2t1",
-            "cEhvc3RSZXNwb25zZRITCgtJc01vbml0b3JlZBgBIAEoCCLWAQoUSG9zdFRy",
-            "eUFkZFZjZFJlcXVlc3QSEAoISG9zdE5hbWUYASABKAkSDAoEUG9ydBgCIAEo",
-            "BRIOCgZDcmVkSWQYAyABKAMSWwoSVmNlbnRlckNyZWRlbnRpYWxzGAUgAygL",
-            "Mj8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9zdFRyeUFkZFZjZFJlcXVl",
-            "c3QuVmNlbnRlckNyZWRlbnRpYWwaMQoRVmNlbnRlckNyZWRlbnRpYWwSDAoE",
-            "TmFtZRgBIAEoCRIOCgZDcmVkSWQYAiABKAMiQQoPTGljZW5zZVNldHRpbmdz",
-            "EhkKEUF1dG9VcGRhdGVFbmFibGVkGAEgASgIEhMKC01hbmFnZWRNb2RlGAIg",
-            "ASgIIigKFUxpY2Vuc2VJbnN0YWxsUmVxdWVzdBIPCgdMaWNlbnNlGAEgASgM",
-            "IsECChNMaWNlbnNlSW5mb1Jlc3BvbnNlEhMKC0xpY2Vuc2VUeXBlGAEgASgF",
-            "EjkKDkV4cGlyYXRpb25EYXRlGAIgASgLMiEudmVlYW0ub25lLnByb3RvLm1v",
-            "bml0b3IuRGF0ZVRpbWUSQAoVU3VwcG9ydEV4cGlyYXRpb25EYXRlGAMgASgL",
-            "MiEudmVlYW0ub25lLnByb3RvLm1vbml0b3IuRGF0ZVRpbWUSEQoJSW5zdGFu",
-            "Y2VzGAQgASgFEg8KB1NvY2tldHMYBSABKAUSDwoHUGFja2FnZRgGIAEoCRIP",
-            "CgdDb21wYW55GAcgASgJEg0KBUVtYWlsGAggASgJEhEKCVN1cHBvcnRJZBgJ",
-            "IAEoCRIwCglMaWNlbnNlSWQYCiABKAsyHS52ZWVhbS5vbmUucHJvdG8ubW9u",
-            "aXRvci5HdWlkIloKHExpY2Vuc2VVcGRhdGVTZXR0aW5nc1JlcXVlc3QSOgoI",
-            "U2V0dGluZ3MYASABKAsyKC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5MaWNl",
-            "bnNlU2V0dGluZ3MiwgEKIkxpY2Vuc2VDdXJyZW50VXNhZ2VEZXRhaWxzV29y",
-            "a2xvYWQSFAoMV29ya2xvYWRUeXBlGAEgASgJEhMKC1VzZWRPYmplY3RzGAIg",
-            "ASgFEhcKCk5ld09iamVjdHMYAyABKAVIAIgBARIRCglVc2VkVW5pdHMYBCAB",
-            "KAISFQoITmV3VW5pdHMYBSABKAJIAYgBARISCgpNdWx0aXBsaWVyGAYgASgF",
-            "Qg0KC19OZXdPYmplY3RzQgsKCV9OZXdVbml0cyKHAQoiTGljZW5zZUN1cnJl",
-            "bnRVc2FnZURldGFpbHNSZXNwb25zZRIRCglVbml0c1R5cGUYASABKAkSTgoJ",
-            "V29ya2xvYWRzGAIgAygLMjsudmVlYW0ub25lLnByb3RvLm1vbml0b3IuTGlj",
-            "ZW5zZUN1cnJlbnRVc2FnZURldGFpbHNXb3JrbG9hZCJhChdMaWNlbnNlQ3Vy",
-            "cmVudFVzYWdlVW5pdBITCgtMaWNlbnNlVW5pdBgBIAEoCRIMCgRVc2VkGAIg",
-            "ASgFEhEKCUF2YWlsYWJsZRgDIAEoBRIQCghMaWNlbnNlZBgEIAEoBSJeChtM",
-            "aWNlbnNlQ3VycmVudFVzYWdlUmVzcG9uc2USPwoFVW5pdHMYASADKAsyMC52",
-            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5MaWNlbnNlQ3VycmVudFVzYWdlVW5p",
-            "dCLwAQoaTGljZW5zZVVzYWdlUmVwb3J0V29ya2xvYWQSFAoMV29ya2xvYWRU",
-            "eXBlGAEgASgJEhMKC1VzZWRPYmplY3RzGAIgASgFEhIKCk5ld09iamVjdHMY",
-            "AyABKAUSEQoJVXNlZFVuaXRzGAQgASgFEhAKCE5ld1VuaXRzGAUgASgFEhIK",
-            "Ck11bHRpcGxpZXIYBiABKAUSGwoOUmVtb3ZlZE9iamVjdHMYByABKAVIAIgB",
-            "ARIZCgxSZW1vdmVkVW5pdHMYCCABKAVIAYgBAUIRCg9fUmVtb3ZlZE9iamVj",
-            "dHNCDwoNX1JlbW92ZWRVbml0cyLMAgoaTGljZW5zZVVzYWdlUmVwb3J0UmVz",
-            "cG9uc2USEAoIUmVwb3J0SWQYASABKAUSDgoGU3RhdHVzGAIgASgFEi8KBERh",
-            "dGUYAyABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGltZRI8",
-            "CgxBcHByb3ZhbERhdGUYBCABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRv",
-            "ci5EYXRlVGltZUgAiAEBEhoKDVJlbW92YWxSZWFzb24YBSABKAlIAYgBARJG",
-            "CglXb3JrbG9hZHMYBiADKAsyMy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5M",
-            "aWNlbnNlVXNhZ2VSZXBvcnRXb3JrbG9hZBIWCg5Ub3RhbFdvcmtsb2FkcxgH",
-            "IAEoBUIPCg1fQXBwcm92YWxEYXRlQhAKDl9SZW1vdmFsUmVhc29uIlUKF0xp",
-            "Y2Vuc2VTZXR0aW5nc1Jlc3BvbnNlEjoKCFNldHRpbmdzGAEgASgLMigudmVl",
-            "YW0ub25lLnByb3RvLm1vbml0b3IuTGljZW5zZVNldHRpbmdzIk4KIUxpY2Vu",
-            "c2VVc2FnZVJlcG9ydEFwcHJvdmVXb3JrbG9hZBIUCgxXb3JrbG9hZFR5cGUY",
-            "ASABKAkSEwoLVXNlZE9iamVjdHMYAiABKAUimgEKIExpY2Vuc2VVc2FnZVJl",
-            "cG9ydEFwcHJvdmVSZXF1ZXN0EhAKCFJlcG9ydElkGAEgASgFEhUKDVJlbW92",
-            "YWxSZWFzb24YAiABKAkSTQoJV29ya2xvYWRzGAMgAygLMjoudmVlYW0ub25l",
-            "LnByb3RvLm1vbml0b3IuTGljZW5zZVVzYWdlUmVwb3J0QXBwcm92ZVdvcmts",
-            "b2FkIiUKEkdldExpY2Vuc2VSZXNwb25zZRIPCgdMaWNlbnNlGAEgASgMIoQB",
-            "ChZMaWNlbnNlVXNhZ2VFeFJlc3BvbnNlEhUKDUlzRnJlZUVkaXRpb24YASAB",
-            "KAgSFQoNSXNGdWxsTGljZW5zZRgCIAEoCBIVCg1TdGF0dXNNZXNzYWdlGAMg",
-            "ASgJEhAKCFZtRXhjZWVkGAQgASgDEhMKC0FnZW50RXhjZWVkGAUgASgDIqkB",
-            "Cg9MaWNlbnNpbmdHcm91cHMSPgoGR3JvdXBzGAEgAygLMi4udmVlYW0ub25l",
-            "LnByb3RvLm1vbml0b3IuTGljZW5zaW5nR3JvdXBzLkdyb3VwGlYKBUdyb3Vw",
-            "EgwKBE5hbWUYASABKAkSFAoMU2luZ3VsYXJOYW1lGAIgASgJEikKAklkGAMg",
-            "ASgLMh0udmVlYW0ub25lLnByb3RvLm1vbml0b3IuR3VpZCKIAwoVTGljZW5z",
-            "aW5nUGxhdGZvcm1JbmZvEkoKCVBsYXRmb3JtcxgBIAMoCzI3LnZlZWFtLm9u",
-            "ZS5wcm90by5tb25pdG9yLkxpY2Vuc2luZ1BsYXRmb3JtSW5mby5QbGF0Zm9y",
-            "bRqiAgoIUGxhdGZvcm0SSwoFVHlwZXMYASADKAsyPC52ZWVhbS5vbmUucHJv",
-            "dG8ubW9uaXRvci5MaWNlbnNpbmdQbGF0Zm9ybUluZm8uUGxhdGZvcm0uVHlw",
-            "ZRrIAQoEVHlwZRIMCgRUeXBlGAEgASgFEhAKCFR5cGVOYW1lGAIgASgJEhQK",
-            "DE5hbWVJblJlcG9ydBgDIAEoCRIXCg9Kc29uQ291bnRlck5hbWUYBCABKAkS",
-            "DgoGV2VpZ2h0GAUgASgBEi4KB0dyb3VwSWQYBiABKAsyHS52ZWVhbS5vbmUu",
-            "cHJvdG8ubW9uaXRvci5HdWlkEjEKClBsYXRmb3JtSWQYByABKAsyHS52ZWVh",
-            "bS5vbmUucHJvdG8ubW9uaXRvci5HdWlkIpoBCiBHZXRMaWNlbnNpbmdQbGF0",
-            "Zm9ybUluZm9SZXNwb25zZRI4CgZHcm91cHMYASABKAsyKC52ZWVhbS5vbmUu",
-            "cHJvdG8ubW9uaXRvci5MaWNlbnNpbmdHcm91cHMSPAoESW5mbxgCIAEoCzIu",
-            "LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkxpY2Vuc2luZ1BsYXRmb3JtSW5m",
-            "byKxAwodR2V0TGljZW5zaW5nVXNhZ2VJbmZvUmVzcG9uc2USTwoFVXNhZ2UY",
-            "ASABKAsyQC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRMaWNlbnNpbmdV",
-            "c2FnZUluZm9SZXNwb25zZS5Vc2FnZVN0YXQavgIKCVVzYWdlU3RhdBIRCglU",
-            "b3RhbEluc3QYASABKAESEAoIVXNlZEluc3QYAiABKAESDwoHTmV3SW5zdBgD",
-            "IAEoARJTCgRTdGF0GAQgAygLMkUudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
-            "R2V0TGljZW5zaW5nVXNhZ2VJbmZvUmVzcG9uc2UuVXNhZ2VTdGF0Lkl0ZW0a",
-            "pQEKBEl0ZW0SMQoKUGxhdGZvcm1JZBgBIAEoCzIdLnZlZWFtLm9uZS5wcm90",
-            "by5tb25pdG9yLkd1aWQSFAoMUGxhdGZvcm1UeXBlGAIgASgFEhAKCFBsYXRm",
-            "b3JtGAMgASgFEg8KB1VzZWRPYmoYBCABKAUSDgoGTmV3T2JqGAUgASgFEhAK",
-            "CFVzZWRJbnN0GAYgASgBEg8KB05ld0luc3QYByABKAEiqgUKI0dldExpY2Vu",
-            "c2luZ1VzYWdlUmVwb3J0SW5mb1Jlc3BvbnNlElUKBVVzYWdlGAEgASgLMkYu",
-            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0TGljZW5zaW5nVXNhZ2VSZXBv",
-            "cnRJbmZvUmVzcG9uc2UuVXNhZ2VTdGF0EhAKCFJlcG9ydElkGAIgASgFEg4K",
-            "BlN0YXR1cxgDIAEoBRI0CgREYXRlGAQgASgLMiEudmVlYW0ub25lLnByb3Rv",
-            "Lm1vbml0b3IuRGF0ZVRpbWVIAIgBARI8CgxBcHByb3ZhbERhdGUYBSABKAsy",
-            "IS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGltZUgBiAEBGvsCCglV",
-            "c2FnZVN0YXQSEQoJVG90YWxJbnN0GAEgASgBEhAKCFVzZWRJbnN0GAIgASgB",
-            "Eg8KB05ld0luc3QYAyABKAESWQoEU3RhdBgEIAMoCzJLLnZlZWFtLm9uZS5w",
-            "cm90by5tb25pdG9yLkdldExpY2Vuc2luZ1VzYWdlUmVwb3J0SW5mb1Jlc3Bv",
-            "bnNlLlVzYWdlU3RhdC5JdGVtGtwBCgRJdGVtEjEKClBsYXRmb3JtSWQYASAB",
-            "KAsyHS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HdWlkEhQKDFBsYXRmb3Jt",
-            "VHlwZRgCIAEoBRIQCghQbGF0Zm9ybRgDIAEoBRIPCgdVc2VkT2JqGAQgASgF",
-            "Eg4KBk5ld09iahgFIAEoBRISCgpSZW1vdmVkT2JqGAYgASgFEhAKCFVzZWRJ",
-            "bnN0GAcgASgBEg8KB05ld0luc3QYCCABKAESEwoLUmVtb3ZlZEluc3QYCSAB",
-            "KAESDAoETm90ZRgKIAEoCUIHCgVfRGF0ZUIPCg1fQXBwcm92YWxEYXRlItIC",
-            "CiVBZGp1c3RMaWNlbnNpbmdVc2FnZVJlcG9ydEluZm9SZXF1ZXN0El0KBkFk",
-            "anVzdBgBIAMoCzJNLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkFkanVzdExp",
-            "Y2Vuc2luZ1VzYWdlUmVwb3J0SW5mb1JlcXVlc3QuQWRqdXN0RGV0YWlsZWQS",
-            "EAoIUmVwb3J0SWQYAiABKAUatwEKDkFkanVzdERldGFpbGVkEhMKC09sZE9i",
-            "akNvdW50GAEgASgFEhMKC05ld09iakNvdW50GAIgASgFEhEKCU9sZFBvaW50",
-            "cxgDIAEoARIRCglOZXdQb2ludHMYBCABKAESDAoETm90ZRgFIAEoCRIxCgpQ",
-            "bGF0Zm9ybUlkGAYgASgLMh0udmVlYW0ub25lLnByb3RvLm1vbml0b3IuR3Vp",
-            "ZBIUCgxQbGF0Zm9ybVR5cGUYByABKAUi7wYKJEdldE9uZUFnZW50U3VtbWFy",
-            "eUFnZW50c0dyaWRSZXNwb25zZRJhCgZBZ2VudHMYASADKAsyUS52ZWVhbS5v",
-            "bmUucHJvdG8ubW9uaXRvci5HZXRPbmVBZ2VudFN1bW1hcnlBZ2VudHNHcmlk",
-            "UmVzcG9uc2UuT25lQWdlbnRTdW1tYXJ5RGF0YRrjBQoTT25lQWdlbnRTdW1t",
-            "YXJ5RGF0YRIQCghTZXJ2ZXJJZBgBIAEoAxISCgpTZXJ2ZXJOYW1lGAIgASgJ",
-            "EhUKDVNlcnZlclZlcnNpb24YAyABKAkSEwoLU2VydmVyU3RhdGUYBCABKAUS",
-            "GgoSU2VydmVyU3VtbWFyeVN0YXRlGAUgASgFEhkKEUFnZW50U3VtbWFyeVN0",
-            "YXRlGAYgASgFEh0KFUFnZW50U3RhdGVEZXNjcmlwdGlvbhgHIAEoCRIlCh1B",
-            "Z2VudFN0YXRlRGV0YWlsZWREZXNjcmlwdGlvbhgIIAEoCRIaCg1SZW1lZHlF",
-            "bmFibGVkGAkgASgISACIAQESGQoMTG9nYW5FbmFibGVkGAogASgISAGIAQES",
-            "IgoVTG9nYW5TY2hlZHVsZVRpbWV6b25lGAsgASgJSAKIAQESIAoTTG9nYW5T",
-            "Y2hlZHVsZU9mZnNldBgMIAEoBUgDiAEBEh0KFUxvZ2FuU3RhdGVEZXNjcmlw",
-            "dGlvbhgNIAEoCRIiChpMb2dhblN0YXRlSGlzdG9yeUF2YWlsYWJsZRgOIAEo",
-            "CBIeChZJbnN0YWxsQWN0aW9uQXZhaWxhYmxlGA8gASgIEh0KFVJlbW92ZUFj",
-            "dGlvbkF2YWlsYWJsZRgQIAEoCBIdChVSZXBhaXJBY3Rpb25BdmFpbGFibGUY",
-            "ESABKAgSHwoXU2V0dGluZ3NBY3Rpb25BdmFpbGFibGUYEiABKAgSIQoZU3Rh",
-            "cnRMb2dhbkFjdGlvbkF2YWlsYWJsZRgTIAEoCBIgChhTdG9wTG9nYW5BY3Rp",
-            "b25BdmFpbGFibGUYFCABKAgSJAocU2NoZWR1bGVMb2dhbkFjdGlvbkF2YWls",
-            "YWJsZRgVIAEoCEIQCg5fUmVtZWR5RW5hYmxlZEIPCg1fTG9nYW5FbmFibGVk",
-            "QhgKFl9Mb2dhblNjaGVkdWxlVGltZXpvbmVCFgoUX0xvZ2FuU2NoZWR1bGVP",
-            "ZmZzZXQivgIKKUdldE9uZUFnZW50U3VtbWFyeU1hc3RlckFnZW50RGF0YVJl",
-            "c3BvbnNlEhQKDEFnZW50VmVyc2lvbhgBIAEoCRIZChFTaWduYXR1cmVzVmVy",
-            "c2lvbhgCIAEoCRJLChtTaWduYXR1cmVzTGFzdFVwZGF0ZVRpbWVVdGMYAyAB",
-            "KAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGltZUgAiAEBEiEK",
-            "GVNpZ25hdHVyZXNMYXN0VXBkYXRlU3RhdGUYBCABKAUSJwofVXBkYXRlU2ln",
-            "bmF0dXJlc0FjdGlvbkF2YWlsYWJsZRgFIAEoCBInCh9JbXBvcnRTaWduYXR1",
-            "cmVzQWN0aW9uQXZhaWxhYmxlGAYgASgIQh4KHF9TaWduYXR1cmVzTGFzdFVw",
-            "ZGF0ZVRpbWVVdGMiuwIKJEdldE9uZUFnZW50TG9nYW5TdGF0ZUhpc3RvcnlS",
-            "ZXNwb25zZRJqCgVJdGVtcxgBIAMoCzJbLnZlZWFtLm9uZS5wcm90by5tb25p",
-            "dG9yLkdldE9uZUFnZW50TG9nYW5TdGF0ZUhpc3RvcnlSZXNwb25zZS5PbmVB",
-            "Z2VudExvZ2FuU3RhdGVIaXN0b3J5SXRlbRqmAQodT25lQWdlbnRMb2dhblN0",
-            "YXRlSGlzdG9yeUl0ZW0SEwoLRGVzY3JpcHRpb24YASABKAkSDQoFU3RhdGUY",
-            "AiABKAUSNwoMU3RhcnRUaW1lVXRjGAMgASgLMiEudmVlYW0ub25lLnByb3Rv",
-            "Lm1vbml0b3IuRGF0ZVRpbWUSGAoLRHVyYXRpb25TZWMYBCABKAVIAIgBAUIO",
-            "CgxfRHVyYXRpb25TZWMiwgEKFk9uZUFnZW50SW5zdGFsbFJlcXVlc3QSLwoG",
-            "SG9zdElkGAEgASgLMh8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9zdElk",
-            "EiMKG0FnZW50RGVwbG95bWVudENyZWRlbnRpYWxJZBgCIAEoAxIlChhBZ2Vu",
-            "dFNlcnZpY2VDcmVkZW50aWFsSWQYAyABKANIAIgBARIOCgZSZXBhaXIYBCAB",
-            "KAhCGwoZX0FnZW50U2VydmljZUNyZWRlbnRpYWxJZCJ6ChRPbmVBZ2VudElu",
-            "c3RhbGxFcnJvchIMCgRDb2RlGAEgASgFEhMKC0Rlc2NyaXB0aW9uGAIgASgJ",
-            "Ej8KFVVudHJ1c3RlZENlcnRpZmljYXRlcxgDIAMoCzIgLnZlZWFtLm9uZS5w",
-            "cm90by5tb25pdG9yLlNzbENlcnQiZgoXT25lQWdlbnRJbnN0YWxsUmVzcG9u",
-            "c2USQQoFRXJyb3IYASABKAsyLS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5P",
-            "bmVBZ2VudEluc3RhbGxFcnJvckgAiAEBQggKBl9FcnJvciI0Ch9VcGRhdGVP",
-            "bmVBZ2VudFNpZ25hdHVyZXNSZXF1ZXN0EhEKCVVwZGF0ZVVybBgCIAEoCSIt",
-            "Ch1JbXBvcnRPbmVBZ2VudFNpZ25hdHVyZXNDaHVuaxIMCgREYXRhGAEgASgM",
-            "IoYBChlDb25maWd1cmVPbmVBZ2VudHNSZXF1ZXN0Eg8KB0hvc3RJZHMYASAD",
-            "KAMSGQoMTG9nYW5FbmFibGVkGAIgASgISACIAQESGgoNUmVtZWR5RW5hYmxl",
-            "ZBgDIAEoCEgBiAEBQg8KDV9Mb2dhbkVuYWJsZWRCEAoOX1JlbWVkeUVuYWJs",
-            "ZWQizwEKJkNvbmZpZ3VyZU9uZUFnZW50c0xvZ2FuU2NoZWR1bGVSZXF1ZXN0",
-            "Eg8KB0hvc3RJZHMYASADKAMSHAoUTG9nYW5TY2hlZHVsZUVuYWJsZWQYAiAB",
-            "KAgSIgoVTG9nYW5TY2hlZHVsZVRpbWV6b25lGAMgASgJSACIAQESIAoTTG9n",
-            "YW5TY2hlZHVsZU9mZnNldBgEIAEoBUgBiAEBQhgKFl9Mb2dhblNjaGVkdWxl",
-            "VGltZXpvbmVCFgoUX0xvZ2FuU2NoZWR1bGVPZmZzZXQiVgoiQ2hlY2tPbmVB",
-            "Z2VudFBhY2thZ2VVcGRhdGVzUmVxdWVzdBIwCglQYWNrYWdlSWQYASABKAsy",
-            "HS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HdWlkIk8KI0NoZWNrT25lQWdl",
-            "bnRQYWNrYWdlVXBkYXRlc1Jlc3BvbnNlEhIKCkhhc1VwZGF0ZXMYASABKAgS",
-            "FAoMRG93bmxvYWRMaW5rGAIgASgJIjgKI0dldE9uZUFnZW50c1N0YXR1c2Vz",
-            "T3ZlcnZpZXdSZXF1ZXN0EhEKCVNlcnZlcklkcxgBIAMoAyLaAQokR2V0T25l",
-            "QWdlbnRzU3RhdHVzZXNPdmVydmlld1Jlc3BvbnNlEmgKBUl0ZW1zGAEgAygL",
-            "MlkudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25lQWdlbnRzU3RhdHVz",
-            "ZXNPdmVydmlld1Jlc3BvbnNlLk9uZUFnZW50c1N0YXR1c092ZXJ2aWV3SXRl",
-            "bRpIChtPbmVBZ2VudHNTdGF0dXNPdmVydmlld0l0ZW0SFAoMU3VtbWFyeVN0",
-            "YXRlGAEgASgFEhMKC0FnZW50c0NvdW50GAIgASgFIvUBCi9HZXRUb3BPbmVB",
-            "Z2VudFNpZ25hdHVyZXNCeUFsYXJtc092ZXJ2aWV3UmVxdWVzdBIRCglTZXJ2",
-            "ZXJJZHMYASADKAMSFQoNTGluZXNNYXhDb3VudBgCIAEoBRI8CgxTdGFydFRp",
-            "bWVVdGMYAyABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGlt",
-            "ZUgAiAEBEjoKCkVuZFRpbWVVdGMYBCABKAsyIS52ZWVhbS5vbmUucHJvdG8u",
-            "bW9uaXRvci5EYXRlVGltZUgBiAEBQg8KDV9TdGFydFRpbWVVdGNCDQoLX0Vu",
-            "ZFRpbWVVdGMikAIKMEdldFRvcE9uZUFnZW50U2lnbmF0dXJlc0J5QWxhcm1z",
-            "T3ZlcnZpZXdSZXNwb25zZRKCAQoFSXRlbXMYASADKAsycy52ZWVhbS5vbmUu",
-            "cHJvdG8ubW9uaXRvci5HZXRUb3BPbmVBZ2VudFNpZ25hdHVyZXNCeUFsYXJt",
-            "c092ZXJ2aWV3UmVzcG9uc2UuVG9wT25lQWdlbnRTaWduYXR1cmVzQnlBbGFy",
-            "bXNPdmVydmlld0l0ZW0aVwopVG9wT25lQWdlbnRTaWduYXR1cmVzQnlBbGFy",
-            "bXNPdmVydmlld0l0ZW0SFQoNU2lnbmF0dXJlTmFtZRgBIAEoCRITCgtBbGFy",
-            "bXNDb3VudBgCIAEoBSJYCixHZXRUb3BPbmVBZ2VudFNlcnZlcnNCeUFsYXJt",
-            "c092ZXJ2aWV3UmVxdWVzdBIRCglTZXJ2ZXJJZHMYASADKAMSFQoNTGluZXNN",
-            "YXhDb3VudBgCIAEoBSLqAgotR2V0VG9wT25lQWdlbnRTZXJ2ZXJzQnlBbGFy",
-            "bXNPdmVydmlld1Jlc3BvbnNlEnwKBUl0ZW1zGAEgAygLMm0udmVlYW0ub25l",
-            "LnByb3RvLm1vbml0b3IuR2V0VG9wT25lQWdlbnRTZXJ2ZXJzQnlBbGFybXNP",
-            "dmVydmlld1Jlc3BvbnNlLlRvcE9uZUFnZW50U2VydmVyc0J5QWxhcm1zT3Zl",
-            "cnZpZXdJdGVtGroBCiZUb3BPbmVBZ2VudFNlcnZlcnNCeUFsYXJtc092ZXJ2",
-            "aWV3SXRlbRIQCghTZXJ2ZXJJZBgBIAEoAxISCgpTZXJ2ZXJOYW1lGAIgASgJ",
-            "EhMKC0FsYXJtc0NvdW50GAMgASgFEkAKEExhc3RMb2dhblRpbWVVdGMYBCAB",
-            "KAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGltZUgAiAEBQhMK",
-            "EV9MYXN0TG9nYW5UaW1lVXRjIqQBCiZHZXRPbmVBZ2VudEFsYXJtc0J5RGF0",
-            "ZU92ZXJ2aWV3UmVxdWVzdBIRCglTZXJ2ZXJJZHMYASADKAMSOwoQUGVyaW9k",
-            "RW5kVGltZVV0YxgCIAEoCzIhLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkRh",
-            "dGVUaW1lEhIKClBlcmlvZERheXMYAyABKAUSFgoOU3VicGVyaW9kSG91cnMY",
-            "BCABKAUilgIKJ0dldE9uZUFnZW50QWxhcm1zQnlEYXRlT3ZlcnZpZXdSZXNw",
-            "b25zZRJwCgVJdGVtcxgBIAMoCzJhLnZlZWFtLm9uZS5wcm90by5tb25pdG9y",
-            "LkdldE9uZUFnZW50QWxhcm1zQnlEYXRlT3ZlcnZpZXdSZXNwb25zZS5PbmVB",
-            "Z2VudEFsYXJtc0J5RGF0ZU92ZXJ2aWV3SXRlbRp5CiBPbmVBZ2VudEFsYXJt",
-            "c0J5RGF0ZU92ZXJ2aWV3SXRlbRJAChVTdWJwZXJpb2RTdGFydFRpbWVVdGMY",
-            "ASABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGltZRITCgtB",
-            "bGFybXNDb3VudBgCIAEoBSJlChZHZXRTZXR1cFBhY2thZ2VSZXF1ZXN0EhMK",
-            "C1BhY2thZ2VUeXBlGAEgASgFEh8KElRva2VuTGlmZXRpbWVIb3VycxgCIAEo",
-            "BUgAiAEBQhUKE19Ub2tlbkxpZmV0aW1lSG91cnMiOQoXR2V0U2V0dXBQYWNr",
-            "YWdlUmVzcG9uc2USDAoERGF0YRgBIAEoDBIQCghGaWxlTmFtZRgCIAEoCSKK",
-            "AQoWR2V0T25lQWdlbnRMb2dzUmVxdWVzdBIRCglTZXJ2ZXJJZHMYASADKAMS",
-            "OAoIRnJvbURhdGUYAiABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5E",
-            "YXRlVGltZUgAiAEBEhYKDkF0dGFjaERhdGFiYXNlGAMgASgIQgsKCV9Gcm9t",
-            "RGF0ZSI5ChdHZXRPbmVBZ2VudExvZ3NSZXNwb25zZRIMCgREYXRhGAEgASgM",
-            "EhAKCEZpbGVOYW1lGAIgASgJIlMKIUdldE9uZUFnZW50VGFza1Nlc3Npb25M",
-            "b2dzUmVxdWVzdBIuCgdBZ2VudElkGAEgASgLMh0udmVlYW0ub25lLnByb3Rv",
-            "Lm1vbml0b3IuR3VpZCJIChZPbmVBZ2VudEFwcHJvdmVSZXF1ZXN0Ei4KB0Fn",
-            "ZW50SWQYASABKAsyHS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HdWlkIuoB",
-            "CiJHZXRPbmVBZ2VudFRhc2tTZXNzaW9uTG9nc1Jlc3BvbnNlEmEKBUl0ZW1z",
-            "GAEgAygLMlIudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25lQWdlbnRU",
-            "YXNrU2Vzc2lvbkxvZ3NSZXNwb25zZS5PbmVBZ2VudFRhc2tTZXNzaW9uTG9n",
-            "GmEKFk9uZUFnZW50VGFza1Nlc3Npb25Mb2cSNgoLTG9nRGF0ZVRpbWUYASAB",
-            "KAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGltZRIPCgdEZXRh",
-            "aWxzGAIgASgJIkgKEUZpbGVDcmVhdGVSZXF1ZXN0EhQKDENyZWRlbnRpYWxJ",
-            "ZBgBIAEoBRIMCgRQYXRoGAIgASgJEg8KB0NvbnRlbnQYAyABKAwiNQoPRmls",
-            "ZVJlYWRSZXF1ZXN0EhQKDENyZWRlbnRpYWxJZBgBIAEoBRIMCgRQYXRoGAIg",
-            "ASgJIiMKEEZpbGVSZWFkUmVzcG9uc2USDwoHQ29udGVudBgBIAEoDCI3ChFG",
-            "aWxlRGVsZXRlUmVxdWVzdBIUCgxDcmVkZW50aWFsSWQYASABKAUSDAoEUGF0",
-            "aBgCIAEoCSI3ChFGaWxlRXhpc3RzUmVxdWVzdBIUCgxDcmVkZW50aWFsSWQY",
-            "ASABKAUSDAoEUGF0aBgCIAEoCSIkChJGaWxlRXhpc3RzUmVzcG9uc2USDgoG",
-            "RXhpc3RzGAEgASgIIjwKFkRpcmVjdG9yeUNyZWF0ZVJlcXVlc3QSFAoMQ3Jl",
-            "ZGVudGlhbElkGAEgASgFEgwKBFBhdGgYAiABKAkiPAoWRGlyZWN0b3J5RGVs",
-            "ZXRlUmVxdWVzdBIUCgxDcmVkZW50aWFsSWQYASABKAUSDAoEUGF0aBgCIAEo",
-            "CSI8ChZEaXJlY3RvcnlFeGlzdHNSZXF1ZXN0EhQKDENyZWRlbnRpYWxJZBgB",
-            "IAEoBRIMCgRQYXRoGAIgASgJIikKF0RpcmVjdG9yeUV4aXN0c1Jlc3BvbnNl",
-            "Eg4KBkV4aXN0cxgBIAEoCDL2AwoOTW9uaXRvclNlcnZpY2USVgoOR2V0U2Vy",
-            "dmljZUluZm8SFi5nb29nbGUucHJvdG9idWYuRW1wdHkaLC52ZWVhbS5vbmUu",
-            "cHJvdG8ubW9uaXRvci5TZXJ2aWNlSW5mb1Jlc3BvbnNlEkQKElNlbmRSZXBv",
-            "cnRzQ2hhbmdlZBIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRoWLmdvb2dsZS5w",
-            "cm90b2J1Zi5FbXB0eRJDChFQcmVwYXJlRXhwb3J0TG9ncxIWLmdvb2dsZS5w",
-            "cm90b2J1Zi5FbXB0eRoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJiCh5Jc1Np",
-            "Z25hdHVyZVZhbGlkV2l0aFRpbWVzdGFtcHMSFi5nb29nbGUucHJvdG9idWYu",
-            "RW1wdHkaKC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5TaWduYXR1cmVTdGF0",
-            "dXMSZQohU2V0SXNTaWduYXR1cmVWYWxpZFdpdGhUaW1lc3RhbXBzEigudmVl",
-            "YW0ub25lLnByb3RvLm1vbml0b3IuU2lnbmF0dXJlU3RhdHVzGhYuZ29vZ2xl",
-            "LnByb3RvYnVmLkVtcHR5EjYKBFBpbmcSFi5nb29nbGUucHJvdG9idWYuRW1w",
-            "dHkaFi5nb29nbGUucHJvdG9idWYuRW1wdHkyrwsKEk1vbml0b3JIb3N0U2Vy",
-            "dmljZRJfCghUZXN0SG9zdBIoLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLlRl",
-            "c3RIb3N0UmVxdWVzdBopLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLlRlc3RI",
-            "b3N0UmVzcG9uc2USYgoJVGVzdEhvc3QyEikudmVlYW0ub25lLnByb3RvLm1v",
-            "bml0b3IuVGVzdEhvc3QyUmVxdWVzdBoqLnZlZWFtLm9uZS5wcm90by5tb25p",
-            "dG9yLlRlc3RIb3N0MlJlc3BvbnNlEmEKBlRyeUFkZBIqLnZlZWFtLm9uZS5w",
-            "cm90by5tb25pdG9yLkhvc3RUcnlBZGRSZXF1ZXN0GisudmVlYW0ub25lLnBy",
-            "b3RvLm1vbml0b3IuSG9zdFRyeUFkZFJlc3BvbnNlEkEKBkRlbGV0ZRIfLnZl",
+            "ASgMIoUCCgpDcmVkZW50aWFsEgoKAklkGAEgASgDEgwKBFR5cGUYAiABKAUS",
+            "EAoIVXNlck5hbWUYAyABKAkSEwoLRGVzY3JpcHRpb24YBCABKAkSEAoIUGFz",
+            "c3dvcmQYBSABKAkSDgoGU3NoS2V5GAYgASgJEhYKDlNzaEtleVBhc3N3b3Jk",
+            "GAcgASgJEjcKDExhc3RNb2RpZmllZBgIIAEoCzIhLnZlZWFtLm9uZS5wcm90",
+            "by5tb25pdG9yLkRhdGVUaW1lEhkKEUN1cnJlbnRseUFzc2lnbmVkGAkgASgI",
+            "EhQKDElzUHJvcGFnYXRlZBgKIAEoCBISCgpBc3NpZ25UeXBlGAsgASgFIk8K",
+            "GUNyZWRlbnRpYWxzR2V0QWxsUmVzcG9uc2USMgoFSXRlbXMYASADKAsyIy52",
+            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5DcmVkZW50aWFsIiUKF0NyZWRlbnRp",
+            "YWxSZW1vdmVSZXF1ZXN0EgoKAklkGAEgASgDIjoKGENyZWRlbnRpYWxSZW1v",
+            "dmVSZXNwb25zZRIPCgdSZW1vdmVkGAEgASgIEg0KBUVycm9yGAIgASgJIkQK",
+            "HkNyZWRlbnRpYWxHZXRBc3NpZ25JbmZvUmVxdWVzdBIUCgxDcmVkZW50aWFs",
+            "SWQYASABKAMSDAoES2luZBgCIAEoBSKXAQoYQ3JlZGVudGlhbEFzc2lnbmVk",
+            "T2JqZWN0EhAKCE9iamVjdElkGAEgASgDEhIKCk9iamVjdE5hbWUYAiABKAkS",
+            "EgoKT2JqZWN0VHlwZRgDIAEoBRITCgtHdWVzdEFzc2lnbhgEIAEoBRIPCgdT",
+            "c2hQb3J0GAUgASgFEhsKE1NzaFNraXBWZXJpZmljYXRpb24YBiABKAgiiwEK",
+            "H0NyZWRlbnRpYWxHZXRBc3NpZ25JbmZvUmVzcG9uc2USFAoMQ3JlZGVudGlh",
+            "bElkGAEgASgDEhAKCFVzZXJOYW1lGAIgASgJEkAKBUl0ZW1zGAMgAygLMjEu",
+            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuQ3JlZGVudGlhbEFzc2lnbmVkT2Jq",
+            "ZWN0IpQBChpHdWVzdENyZWRlbnRpYWxzU2V0UmVxdWVzdBIUCgxDcmVkZW50",
+            "aWFsSWQYASABKAMSEAoIT2JqZWN0SWQYAiABKAMSEQoJUHJvcGFnYXRlGAMg",
+            "ASgIEg0KBUd1ZXN0GAQgASgFEg8KB1NzaFBvcnQYBSABKAUSGwoTU3NoU2tp",
+            "cFZlcmlmaWNhdGlvbhgGIAEoCCK1AQoWU2V0SG9zdFNldHRpbmdzUmVxdWVz",
+            "dBIUCgxDcmVkZW50aWFsSWQYASABKAMSEAoIT2JqZWN0SWQYAiABKAMSEQoJ",
+            "UHJvcGFnYXRlGAMgASgIEhEKBFBvcnQYBCABKAVIAIgBARImChlQcm92aWRl",
+            "QWNjZXNzVG9EYXNoYm9hcmRzGAUgASgISAGIAQFCBwoFX1BvcnRCHAoaX1By",
+            "b3ZpZGVBY2Nlc3NUb0Rhc2hib2FyZHMiVAoXU2V0SG9zdFNldHRpbmdzUmVz",
+            "cG9uc2USOQoFRXJyb3IYASABKAsyKi52ZWVhbS5vbmUucHJvdG8ubW9uaXRv",
+            "ci5Ib3N0RXJyb3JSZXNwb25zZSIvChtHZXRFbnRpdHlDcmVkZW50aWFsc1Jl",
+            "cXVlc3QSEAoIRW50aXR5SWQYASABKAMiUgocR2V0RW50aXR5Q3JlZGVudGlh",
+            "bHNSZXNwb25zZRIyCgVJdGVtcxgBIAMoCzIjLnZlZWFtLm9uZS5wcm90by5t",
+            "b25pdG9yLkNyZWRlbnRpYWwiRQoeRGVsZXRlRW50aXR5Q3JlZGVudGlhbHNS",
+            "ZXF1ZXN0EhAKCEVudGl0eUlkGAEgASgDEhEKCVByb3BhZ2F0ZRgCIAEoCCIX",
+            "CgdNZXNzYWdlEgwKBFRleHQYASABKAkibwoTU2VydmljZUluZm9SZXNwb25z",
+            "ZRIPCgdQcm9kdWN0GAEgASgJEg8KB1ZlcnNpb24YAiABKAkSNgoPSW5zdGFs",
+            "bGF0aW9uVWlkGAMgASgLMh0udmVlYW0ub25lLnByb3RvLm1vbml0b3IuR3Vp",
+            "ZCI/Cg9TaWduYXR1cmVTdGF0dXMSDwoHSXNWYWxpZBgBIAEoCBIbChNVc2VT",
+            "ZXJ2aWNlVG9rZW5Pbmx5GAIgASgIIhsKB1RpbWVPdXQSEAoISW50ZXJ2YWwY",
+            "ASABKAUimQEKG0dldEF2YWlsYWJsZVJlbWVkaWVzUmVxdWVzdBJICgVJdGVt",
+            "cxgBIAMoCzI5LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldEF2YWlsYWJs",
+            "ZVJlbWVkaWVzUmVxdWVzdC5JdGVtGjAKBEl0ZW0SGAoQVHJpZ2dlcmVkQWxh",
+            "cm1JZBgBIAEoAxIOCgZTb3VyY2UYAiABKAkizwEKHEdldEF2YWlsYWJsZVJl",
+            "bWVkaWVzUmVzcG9uc2USSwoFSXRlbXMYASADKAsyPC52ZWVhbS5vbmUucHJv",
+            "dG8ubW9uaXRvci5HZXRBdmFpbGFibGVSZW1lZGllc1Jlc3BvbnNlLlJlbWVk",
+            "eRpiCgZSZW1lZHkSGAoQVHJpZ2dlcmVkQWxhcm1JZBgBIAEoAxIpCgJJZBgC",
+            "IAEoCzIdLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkd1aWQSEwoLRGVzY3Jp",
+            "cHRpb24YAyABKAkiWwoSUmVwb3J0RXZlbnRSZXF1ZXN0EhAKCEVudGl0eUlk",
+            "GAEgASgDEhAKCENhdGVnb3J5GAIgASgFEgwKBFR5cGUYAyABKAkSEwoLRGVz",
+            "Y3JpcHRpb24YBCABKAkibQodUmVzb2x2ZVRyaWdnZXJlZEFsYXJtc1JlcXVl",
+            "c3QSDwoHQ29tbWVudBgBIAEoCRIQCghVc2VyTmFtZRgCIAEoCRIOCgZTdGF0",
+            "dXMYAyABKAUSGQoRVHJpZ2dlcmVkQWxhcm1JZHMYBCADKAMipwEKIFJlc29s",
+            "dmVUcmlnZ2VyZWRTdWJBbGFybXNSZXF1ZXN0Eg8KB0NvbW1lbnQYASABKAkS",
+            "EAoIVXNlck5hbWUYAiABKAkSDgoGU3RhdHVzGAMgASgFEh0KEFRyaWdnZXJl",
+            "ZEFsYXJtSWQYBCABKANIAIgBARIcChRUcmlnZ2VyZWRTdWJBbGFybUlkcxgF",
+            "IAMoA0ITChFfVHJpZ2dlcmVkQWxhcm1JZCI/CixUcmlnZ2VyUmVwb3J0ZXJP",
+            "UERDVGFza1JvbGxiYWNrRmFpbGVkUmVxdWVzdBIPCgdNZXNzYWdlGAEgASgJ",
+            "IncKEUhvc3RFcnJvclJlc3BvbnNlEgwKBENvZGUYASABKAUSEwoLRGVzY3Jp",
+            "cHRpb24YAiABKAkSPwoVVW50cnVzdGVkQ2VydGlmaWNhdGVzGAMgAygLMiAu",
+            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuU3NsQ2VydCJrCg9UZXN0SG9zdFJl",
+            "cXVlc3QSEAoISG9zdFR5cGUYASABKAUSEAoISG9zdE5hbWUYAiABKAkSDAoE",
+            "UG9ydBgDIAEoBRIOCgZDcmVkSWQYBCABKAMSFgoOQ29ubmVjdGlvbk9ubHkY",
+            "BSABKAgidQoQVGVzdEhvc3RSZXNwb25zZRI5CgVFcnJvchgBIAEoCzIqLnZl",
+            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RFcnJvclJlc3BvbnNlEg4KBk9z",
+            "VHlwZRgCIAEoBRIWCg5BZ2VudEluc3RhbGxlZBgDIAEoCCKAAQoQVGVzdEhv",
+            "c3QyUmVxdWVzdBIQCghIb3N0VHlwZRgBIAEoBRIQCghIb3N0TmFtZRgCIAEo",
+            "CRIMCgRQb3J0GAMgASgFEhAKCFVzZXJOYW1lGAQgASgJEhAKCFBhc3N3b3Jk",
+            "GAUgASgJEhYKDkNvbm5lY3Rpb25Pbmx5GAYgASgIInYKEVRlc3RIb3N0MlJl",
+            "c3BvbnNlEjkKBUVycm9yGAEgASgLMioudmVlYW0ub25lLnByb3RvLm1vbml0",
+            "b3IuSG9zdEVycm9yUmVzcG9uc2USDgoGT3NUeXBlGAIgASgFEhYKDkFnZW50",
+            "SW5zdGFsbGVkGAMgASgIIsMBChFIb3N0VHJ5QWRkUmVxdWVzdBIQCghIb3N0",
+            "VHlwZRgBIAEoBRIQCghIb3N0TmFtZRgCIAEoCRIMCgRQb3J0GAMgASgFEg4K",
+            "BkNyZWRJZBgEIAEoAxIbCg5BZ2VudFN2Y0NyZWRJZBgFIAEoA0gAiAEBEiIK",
+            "FUVuYWJsZURhc2hib2FyZEFjY2VzcxgGIAEoCEgBiAEBQhEKD19BZ2VudFN2",
+            "Y0NyZWRJZEIYChZfRW5hYmxlRGFzaGJvYXJkQWNjZXNzIpIBChJIb3N0VHJ5",
+            "QWRkUmVzcG9uc2USEAoISG9zdFR5cGUYASABKAUSLwoGSG9zdElkGAIgASgL",
+            "Mh8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9zdElkEjkKBUVycm9yGAMg",
+            "ASgLMioudmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9zdEVycm9yUmVzcG9u",
+            "c2UiOQoVSG9zdElzVmJyQWRtaW5SZXF1ZXN0EhAKCEhvc3ROYW1lGAEgASgJ",
+            "Eg4KBkNyZWRJZBgCIAEoAyJEChZIb3N0SXNWYnJBZG1pblJlc3BvbnNlEg8K",
+            "B0lzQWRtaW4YASABKAgSGQoRVkJSQWRtaW5FcnJvckNvZGUYAiABKAUiTgoW",
+            "SG9zdElzVmJyQWRtaW4yUmVxdWVzdBIQCghVc2VyTmFtZRgBIAEoCRIQCghQ",
+            "YXNzd29yZBgCIAEoCRIQCghIb3N0TmFtZRgDIAEoCSJ6ChdDaGVja0hvc3RT",
+            "dGF0dXNSZXNwb25zZRIOCgZTdGF0dXMYASABKAUSDAoEVHlwZRgCIAEoBRIR",
+            "CglMYXN0RXJyb3IYAyABKAkSGAoQTGljZW5zZUJlaGF2aW91chgEIAEoBRIU",
+            "CgxFeGNsdWRlU3RhdGUYBSABKAUiQQodVHJ5R2V0VkNlbnRlcnNPblZDbG91",
+            "ZFJlcXVlc3QSEAoISG9zdE5hbWUYASABKAkSDgoGQ3JlZElkGAIgASgDIm0K",
+            "HlRyeUdldFZDZW50ZXJzT25WQ2xvdWRSZXNwb25zZRIQCghWQ2VudGVycxgB",
+            "IAMoCRI5CgVFcnJvchgCIAEoCzIqLnZlZWFtLm9uZS5wcm90by5tb25pdG9y",
+            "Lkhvc3RFcnJvclJlc3BvbnNlIikKFkdldEhvc3RWZXJzaW9uUmVzcG9uc2US",
+            "DwoHVmVyc2lvbhgBIAEoCSLEAQoMSG9zdEluZm9JdGVtEgwKBE5hbWUYASAB",
+            "KAkSKwoCSWQYAiABKAsyHy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5Ib3N0",
+            "SWQSDAoEVHlwZRgDIAEoBRIRCgRQb3J0GAQgASgFSACIAQESDwoHVmVyc2lv",
+            "bhgFIAEoCRIOCgZTdGF0dXMYBiABKAUSGAoQTGljZW5zZUJlaGF2aW91chgH",
+            "IAEoBRIUCgxFeGNsdWRlU3RhdGUYCCABKAVCBwoFX1BvcnQiRwoISG9zdElu",
+            "Zm8SOwoMSG9zdEluZm9MaXN0GAEgAygLMiUudmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuSG9zdEluZm9JdGVtImQKD0dldEhvc3RzUmVxdWVzdBIMCgRNb2Rl",
+            "GAEgASgFEjYKCFBhcmVudElkGAIgASgLMh8udmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuSG9zdElkSACIAQFCCwoJX1BhcmVudElkIv4IChZEYXRhQ29sbGVj",
+            "dGlvbkhvc3RJbmZvEjAKAklkGAEgASgLMh8udmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuSG9zdElkSACIAQESDAoETmFtZRgCIAEoCRIMCgRUeXBlGAMgASgF",
+            "EhIKCkhvc3RTdGF0dXMYBCABKAUSEwoLQWdlbnRTdGF0dXMYBSABKAUSJQod",
+            "QWdlbnRTdGF0ZURldGFpbGVkRGVzY3JpcHRpb24YBiABKAkSGgoNUmVtZWR5",
+            "RW5hYmxlZBgHIAEoCEgBiAEBEhkKDExvZ2FuRW5hYmxlZBgIIAEoCEgCiAEB",
+            "EiIKFUxvZ2FuU2NoZWR1bGVUaW1lem9uZRgJIAEoCUgDiAEBEiAKE0xvZ2Fu",
+            "U2NoZWR1bGVPZmZzZXQYCiABKAVIBIgBARI8CgpDcmVkZW50aWFsGAsgASgL",
+            "MiMudmVlYW0ub25lLnByb3RvLm1vbml0b3IuQ3JlZGVudGlhbEgFiAEBEhEK",
+            "BFBvcnQYDCABKAVIBogBARIuCgdBZ2VudElkGA0gASgLMh0udmVlYW0ub25l",
+            "LnByb3RvLm1vbml0b3IuR3VpZBIUCgxJc0d1ZXN0QWdlbnQYDiABKAgSIQoZ",
+            "SW5zdGFsbEFnZW50QWN0aW9uRW5hYmxlZBgPIAEoCBIhChlBcHByb3ZlQWdl",
+            "bnRBY3Rpb25FbmFibGVkGBAgASgIEiEKGVJlc3RhcnRBZ2VudEFjdGlvbkVu",
+            "YWJsZWQYESABKAgSIgoaQWdlbnRTZXR0aW5nc0FjdGlvbkVuYWJsZWQYEiAB",
+            "KAgSJAocUGF1c2VDb2xsZWN0aW9uQWN0aW9uRW5hYmxlZBgTIAEoCBIlCh1S",
+            "ZXN1bWVDb2xsZWN0aW9uQWN0aW9uRW5hYmxlZBgUIAEoCBIfChdTdGFydExv",
+            "Z2FuQWN0aW9uRW5hYmxlZBgVIAEoCBIeChZTdG9wTG9nYW5BY3Rpb25FbmFi",
+            "bGVkGBYgASgIEiIKGlNjaGVkdWxlTG9nYW5BY3Rpb25FbmFibGVkGBcgASgI",
+            "Eh0KFUxvZ2FuU3RhdGVEZXNjcmlwdGlvbhgYIAEoCRIiChpMb2dhblN0YXRl",
+            "SGlzdG9yeUF2YWlsYWJsZRgZIAEoCBIUCgxBZ2VudFZlcnNpb24YGiABKAkS",
+            "GQoRU2lnbmF0dXJlc1ZlcnNpb24YGyABKAkSEwoLSG9zdFZlcnNpb24YHCAB",
+            "KAkSJgoZQWxsb3dBbmFseXRpY3NEYXRhRGlzcGxheRgdIAEoCEgHiAEBEiAK",
+            "GFJlcGFpckFnZW50QWN0aW9uRW5hYmxlZBgeIAEoCBIOCgZPc1R5cGUYHyAB",
+            "KAVCBQoDX0lkQhAKDl9SZW1lZHlFbmFibGVkQg8KDV9Mb2dhbkVuYWJsZWRC",
+            "GAoWX0xvZ2FuU2NoZWR1bGVUaW1lem9uZUIWChRfTG9nYW5TY2hlZHVsZU9m",
+            "ZnNldEINCgtfQ3JlZGVudGlhbEIHCgVfUG9ydEIcChpfQWxsb3dBbmFseXRp",
+            "Y3NEYXRhRGlzcGxheSJZChdEYXRhQ29sbGVjdGlvbkhvc3RJbmZvcxI+CgVJ",
+            "dGVtcxgBIAMoCzIvLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkRhdGFDb2xs",
+            "ZWN0aW9uSG9zdEluZm8iaAohR2V0RGF0YUNvbGxlY3Rpb25Ib3N0SW5mb3NS",
+            "ZXF1ZXN0EjYKCFBhcmVudElkGAEgASgLMh8udmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuSG9zdElkSACIAQFCCwoJX1BhcmVudElkIogBCh1EYXRhQ29sbGVj",
+            "dGlvblRhc2tEZXRhaWxzSXRlbRIOCgZTdGF0dXMYASABKAUSDgoGQWN0aW9u",
+            "GAIgASgJEjkKCVN0YXJ0VGltZRgDIAEoCzIhLnZlZWFtLm9uZS5wcm90by5t",
+            "b25pdG9yLkRhdGVUaW1lSACIAQFCDAoKX1N0YXJ0VGltZSJqCiFEYXRhQ29s",
+            "bGVjdGlvblRhc2tEZXRhaWxzUmVzcG9uc2USRQoFSXRlbXMYASADKAsyNi52",
+            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRhQ29sbGVjdGlvblRhc2tEZXRh",
+            "aWxzSXRlbSJGChtFbmFibGVWYm1SZXN0U2VydmljZVJlcXVlc3QSEAoISG9z",
+            "dG5hbWUYASABKAkSFQoNQ3JlZGVudGlhbHNJZBgCIAEoAyIzChFMb29rdXBI",
+            "b3N0UmVxdWVzdBIQCghIb3N0bmFtZRgBIAEoCRIMCgRUeXBlGAIgASgFIikK",
+            "Ekxvb2t1cEhvc3RSZXNwb25zZRITCgtJc01vbml0b3JlZBgBIAEoCCLWAQoU",
+            "SG9zdFRyeUFkZFZjZFJlcXVlc3QSEAoISG9zdE5hbWUYASABKAkSDAoEUG9y",
+            "dBgCIAEoBRIOCgZDcmVkSWQYAyABKAMSWwoSVmNlbnRlckNyZWRlbnRpYWxz",
+            "GAUgAygLMj8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9zdFRyeUFkZFZj",
+            "ZFJlcXVlc3QuVmNlbnRlckNyZWRlbnRpYWwaMQoRVmNlbnRlckNyZWRlbnRp",
+            "YWwSDAoETmFtZRgBIAEoCRIOCgZDcmVkSWQYAiABKAMiQQoPTGljZW5zZVNl",
+            "dHRpbmdzEhkKEUF1dG9VcGRhdGVFbmFibGVkGAEgASgIEhMKC01hbmFnZWRN",
+            "b2RlGAIgASgIIigKFUxpY2Vuc2VJbnN0YWxsUmVxdWVzdBIPCgdMaWNlbnNl",
+            "GAEgASgMIsECChNMaWNlbnNlSW5mb1Jlc3BvbnNlEhMKC0xpY2Vuc2VUeXBl",
+            "GAEgASgFEjkKDkV4cGlyYXRpb25EYXRlGAIgASgLMiEudmVlYW0ub25lLnBy",
+            "b3RvLm1vbml0b3IuRGF0ZVRpbWUSQAoVU3VwcG9ydEV4cGlyYXRpb25EYXRl",
+            "GAMgASgLMiEudmVlYW0ub25lLnByb3RvLm1vbml0b3IuRGF0ZVRpbWUSEQoJ",
+            "SW5zdGFuY2VzGAQgASgFEg8KB1NvY2tldHMYBSABKAUSDwoHUGFja2FnZRgG",
+            "IAEoCRIPCgdDb21wYW55GAcgASgJEg0KBUVtYWlsGAggASgJEhEKCVN1cHBv",
+            "cnRJZBgJIAEoCRIwCglMaWNlbnNlSWQYCiABKAsyHS52ZWVhbS5vbmUucHJv",
+            "dG8ubW9uaXRvci5HdWlkIloKHExpY2Vuc2VVcGRhdGVTZXR0aW5nc1JlcXVl",
+            "c3QSOgoIU2V0dGluZ3MYASABKAsyKC52ZWVhbS5vbmUucHJvdG8ubW9uaXRv",
+            "ci5MaWNlbnNlU2V0dGluZ3MiwgEKIkxpY2Vuc2VDdXJyZW50VXNhZ2VEZXRh",
+            "aWxzV29ya2xvYWQSFAoMV29ya2xvYWRUeXBlGAEgASgJEhMKC1VzZWRPYmpl",
+            "Y3RzGAIgASgFEhcKCk5ld09iamVjdHMYAyABKAVIAIgBARIRCglVc2VkVW5p",
+            "dHMYBCABKAISFQoITmV3VW5pdHMYBSABKAJIAYgBARISCgpNdWx0aXBsaWVy",
+            "GAYgASgFQg0KC19OZXdPYmplY3RzQgsKCV9OZXdVbml0cyKHAQoiTGljZW5z",
+            "ZUN1cnJlbnRVc2FnZURldGFpbHNSZXNwb25zZRIRCglVbml0c1R5cGUYASAB",
+            "KAkSTgoJV29ya2xvYWRzGAIgAygLMjsudmVlYW0ub25lLnByb3RvLm1vbml0",
+            "b3IuTGljZW5zZUN1cnJlbnRVc2FnZURldGFpbHNXb3JrbG9hZCJhChdMaWNl",
+            "bnNlQ3VycmVudFVzYWdlVW5pdBITCgtMaWNlbnNlVW5pdBgBIAEoCRIMCgRV",
+            "c2VkGAIgASgFEhEKCUF2YWlsYWJsZRgDIAEoBRIQCghMaWNlbnNlZBgEIAEo",
+            "BSJeChtMaWNlbnNlQ3VycmVudFVzYWdlUmVzcG9uc2USPwoFVW5pdHMYASAD",
+            "KAsyMC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5MaWNlbnNlQ3VycmVudFVz",
+            "YWdlVW5pdCLwAQoaTGljZW5zZVVzYWdlUmVwb3J0V29ya2xvYWQSFAoMV29y",
+            "a2xvYWRUeXBlGAEgASgJEhMKC1VzZWRPYmplY3RzGAIgASgFEhIKCk5ld09i",
+            "amVjdHMYAyABKAUSEQoJVXNlZFVuaXRzGAQgASgFEhAKCE5ld1VuaXRzGAUg",
+            "ASgFEhIKCk11bHRpcGxpZXIYBiABKAUSGwoOUmVtb3ZlZE9iamVjdHMYByAB",
+            "KAVIAIgBARIZCgxSZW1vdmVkVW5pdHMYCCABKAVIAYgBAUIRCg9fUmVtb3Zl",
+            "ZE9iamVjdHNCDwoNX1JlbW92ZWRVbml0cyLMAgoaTGljZW5zZVVzYWdlUmVw",
+            "b3J0UmVzcG9uc2USEAoIUmVwb3J0SWQYASABKAUSDgoGU3RhdHVzGAIgASgF",
+            "Ei8KBERhdGUYAyABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRl",
+            "VGltZRI8CgxBcHByb3ZhbERhdGUYBCABKAsyIS52ZWVhbS5vbmUucHJvdG8u",
+            "bW9uaXRvci5EYXRlVGltZUgAiAEBEhoKDVJlbW92YWxSZWFzb24YBSABKAlI",
+            "AYgBARJGCglXb3JrbG9hZHMYBiADKAsyMy52ZWVhbS5vbmUucHJvdG8ubW9u",
+            "aXRvci5MaWNlbnNlVXNhZ2VSZXBvcnRXb3JrbG9hZBIWCg5Ub3RhbFdvcmts",
+            "b2FkcxgHIAEoBUIPCg1fQXBwcm92YWxEYXRlQhAKDl9SZW1vdmFsUmVhc29u",
+            "IlUKF0xpY2Vuc2VTZXR0aW5nc1Jlc3BvbnNlEjoKCFNldHRpbmdzGAEgASgL",
+            "MigudmVlYW0ub25lLnByb3RvLm1vbml0b3IuTGljZW5zZVNldHRpbmdzIk4K",
+            "IUxpY2Vuc2VVc2FnZVJlcG9ydEFwcHJvdmVXb3JrbG9hZBIUCgxXb3JrbG9h",
+            "ZFR5cGUYASABKAkSEwoLVXNlZE9iamVjdHMYAiABKAUimgEKIExpY2Vuc2VV",
+            "c2FnZVJlcG9ydEFwcHJvdmVSZXF1ZXN0EhAKCFJlcG9ydElkGAEgASgFEhUK",
+            "DVJlbW92YWxSZWFzb24YAiABKAkSTQoJV29ya2xvYWRzGAMgAygLMjoudmVl",
+            "YW0ub25lLnByb3RvLm1vbml0b3IuTGljZW5zZVVzYWdlUmVwb3J0QXBwcm92",
+            "ZVdvcmtsb2FkIiUKEkdldExpY2Vuc2VSZXNwb25zZRIPCgdMaWNlbnNlGAEg",
+            "ASgMIoQBChZMaWNlbnNlVXNhZ2VFeFJlc3BvbnNlEhUKDUlzRnJlZUVkaXRp",
+            "b24YASABKAgSFQoNSXNGdWxsTGljZW5zZRgCIAEoCBIVCg1TdGF0dXNNZXNz",
+            "YWdlGAMgASgJEhAKCFZtRXhjZWVkGAQgASgDEhMKC0FnZW50RXhjZWVkGAUg",
+            "ASgDIqkBCg9MaWNlbnNpbmdHcm91cHMSPgoGR3JvdXBzGAEgAygLMi4udmVl",
+            "YW0ub25lLnByb3RvLm1vbml0b3IuTGljZW5zaW5nR3JvdXBzLkdyb3VwGlYK",
+            "BUdyb3VwEgwKBE5hbWUYASABKAkSFAoMU2luZ3VsYXJOYW1lGAIgASgJEikK",
+            "AklkGAMgASgLMh0udmVlYW0ub25lLnByb3RvLm1vbml0b3IuR3VpZCKIAwoV",
+            "TGljZW5zaW5nUGxhdGZvcm1JbmZvEkoKCVBsYXRmb3JtcxgBIAMoCzI3LnZl",
+            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkxpY2Vuc2luZ1BsYXRmb3JtSW5mby5Q",
+            "bGF0Zm9ybRqiAgoIUGxhdGZvcm0SSwoFVHlwZXMYASADKAsyPC52ZWVhbS5v",
+            "bmUucHJvdG8ubW9uaXRvci5MaWNlbnNpbmdQbGF0Zm9ybUluZm8uUGxhdGZv",
+            "cm0uVHlwZRrIAQoEVHlwZRIMCgRUeXBlGAEgASgFEhAKCFR5cGVOYW1lGAIg",
+            "ASgJEhQKDE5hbWVJblJlcG9ydBgDIAEoCRIXCg9Kc29uQ291bnRlck5hbWUY",
+            "BCABKAkSDgoGV2VpZ2h0GAUgASgBEi4KB0dyb3VwSWQYBiABKAsyHS52ZWVh",
+            "bS5vbmUucHJvdG8ubW9uaXRvci5HdWlkEjEKClBsYXRmb3JtSWQYByABKAsy",
+            "HS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HdWlkIpoBCiBHZXRMaWNlbnNp",
+            "bmdQbGF0Zm9ybUluZm9SZXNwb25zZRI4CgZHcm91cHMYASABKAsyKC52ZWVh",
+            "bS5vbmUucHJvdG8ubW9uaXRvci5MaWNlbnNpbmdHcm91cHMSPAoESW5mbxgC",
+            "IAEoCzIuLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkxpY2Vuc2luZ1BsYXRm",
+            "b3JtSW5mbyKxAwodR2V0TGljZW5zaW5nVXNhZ2VJbmZvUmVzcG9uc2USTwoF",
+            "VXNhZ2UYASABKAsyQC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRMaWNl",
+            "bnNpbmdVc2FnZUluZm9SZXNwb25zZS5Vc2FnZVN0YXQavgIKCVVzYWdlU3Rh",
+            "dBIRCglUb3RhbEluc3QYASABKAESEAoIVXNlZEluc3QYAiABKAESDwoHTmV3",
+            "SW5zdBgDIAEoARJTCgRTdGF0GAQgAygLMkUudmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuR2V0TGljZW5zaW5nVXNhZ2VJbmZvUmVzcG9uc2UuVXNhZ2VTdGF0",
+            "Lkl0ZW0apQEKBEl0ZW0SMQoKUGxhdGZvcm1JZBgBIAEoCzIdLnZlZWFtLm9u",
+            "ZS5wcm90by5tb25pdG9yLkd1aWQSFAoMUGxhdGZvcm1UeXBlGAIgASgFEhAK",
+            "CFBsYXRmb3JtGAMgASgFEg8KB1VzZWRPYmoYBCABKAUSDgoGTmV3T2JqGAUg",
+            "ASgFEhAKCFVzZWRJbnN0GAYgASgBEg8KB05ld0luc3QYByABKAEiqgUKI0dl",
+            "dExpY2Vuc2luZ1VzYWdlUmVwb3J0SW5mb1Jlc3BvbnNlElUKBVVzYWdlGAEg",
+            "ASgLMkYudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0TGljZW5zaW5nVXNh",
+            "Z2VSZXBvcnRJbmZvUmVzcG9uc2UuVXNhZ2VTdGF0EhAKCFJlcG9ydElkGAIg",
+            "ASgFEg4KBlN0YXR1cxgDIAEoBRI0CgREYXRlGAQgASgLMiEudmVlYW0ub25l",
+            "LnByb3RvLm1vbml0b3IuRGF0ZVRpbWVIAIgBARI8CgxBcHByb3ZhbERhdGUY",
+            "BSABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGltZUgBiAEB",
+            "GvsCCglVc2FnZVN0YXQSEQoJVG90YWxJbnN0GAEgASgBEhAKCFVzZWRJbnN0",
+            "GAIgASgBEg8KB05ld0luc3QYAyABKAESWQoEU3RhdBgEIAMoCzJLLnZlZWFt",
+            "Lm9uZS5wcm90by5tb25pdG9yLkdldExpY2Vuc2luZ1VzYWdlUmVwb3J0SW5m",
+            "b1Jlc3BvbnNlLlVzYWdlU3RhdC5JdGVtGtwBCgRJdGVtEjEKClBsYXRmb3Jt",
+            "SWQYASABKAsyHS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HdWlkEhQKDFBs",
+            "YXRmb3JtVHlwZRgCIAEoBRIQCghQbGF0Zm9ybRgDIAEoBRIPCgdVc2VkT2Jq",
+            "GAQgASgFEg4KBk5ld09iahgFIAEoBRISCgpSZW1vdmVkT2JqGAYgASgFEhAK",
+            "CFVzZWRJbnN0GAcgASgBEg8KB05ld0luc3QYCCABKAESEwoLUmVtb3ZlZElu",
+            "c3QYCSABKAESDAoETm90ZRgKIAEoCUIHCgVfRGF0ZUIPCg1fQXBwcm92YWxE",
+            "YXRlItICCiVBZGp1c3RMaWNlbnNpbmdVc2FnZVJlcG9ydEluZm9SZXF1ZXN0",
+            "El0KBkFkanVzdBgBIAMoCzJNLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkFk",
+            "anVzdExpY2Vuc2luZ1VzYWdlUmVwb3J0SW5mb1JlcXVlc3QuQWRqdXN0RGV0",
+            "YWlsZWQSEAoIUmVwb3J0SWQYAiABKAUatwEKDkFkanVzdERldGFpbGVkEhMK",
+            "C09sZE9iakNvdW50GAEgASgFEhMKC05ld09iakNvdW50GAIgASgFEhEKCU9s",
+            "ZFBvaW50cxgDIAEoARIRCglOZXdQb2ludHMYBCABKAESDAoETm90ZRgFIAEo",
+            "CRIxCgpQbGF0Zm9ybUlkGAYgASgLMh0udmVlYW0ub25lLnByb3RvLm1vbml0",
+            "b3IuR3VpZBIUCgxQbGF0Zm9ybVR5cGUYByABKAUi7wYKJEdldE9uZUFnZW50",
+            "U3VtbWFyeUFnZW50c0dyaWRSZXNwb25zZRJhCgZBZ2VudHMYASADKAsyUS52",
+            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRPbmVBZ2VudFN1bW1hcnlBZ2Vu",
+            "dHNHcmlkUmVzcG9uc2UuT25lQWdlbnRTdW1tYXJ5RGF0YRrjBQoTT25lQWdl",
+            "bnRTdW1tYXJ5RGF0YRIQCghTZXJ2ZXJJZBgBIAEoAxISCgpTZXJ2ZXJOYW1l",
+            "GAIgASgJEhUKDVNlcnZlclZlcnNpb24YAyABKAkSEwoLU2VydmVyU3RhdGUY",
+            "BCABKAUSGgoSU2VydmVyU3VtbWFyeVN0YXRlGAUgASgFEhkKEUFnZW50U3Vt",
+            "bWFyeVN0YXRlGAYgASgFEh0KFUFnZW50U3RhdGVEZXNjcmlwdGlvbhgHIAEo",
+            "CRIlCh1BZ2VudFN0YXRlRGV0YWlsZWREZXNjcmlwdGlvbhgIIAEoCRIaCg1S",
+            "ZW1lZHlFbmFibGVkGAkgASgISACIAQESGQoMTG9nYW5FbmFibGVkGAogASgI",
+            "SAGIAQESIgoVTG9nYW5TY2hlZHVsZVRpbWV6b25lGAsgASgJSAKIAQESIAoT",
+            "TG9nYW5TY2hlZHVsZU9mZnNldBgMIAEoBUgDiAEBEh0KFUxvZ2FuU3RhdGVE",
+            "ZXNjcmlwdGlvbhgNIAEoCRIiChpMb2dhblN0YXRlSGlzdG9yeUF2YWlsYWJs",
+            "ZRgOIAEoCBIeChZJbnN0YWxsQWN0aW9uQXZhaWxhYmxlGA8gASgIEh0KFVJl",
+            "bW92ZUFjdGlvbkF2YWlsYWJsZRgQIAEoCBIdChVSZXBhaXJBY3Rpb25BdmFp",
+            "bGFibGUYESABKAgSHwoXU2V0dGluZ3NBY3Rpb25BdmFpbGFibGUYEiABKAgS",
+            "IQoZU3RhcnRMb2dhbkFjdGlvbkF2YWlsYWJsZRgTIAEoCBIgChhTdG9wTG9n",
+            "YW5BY3Rpb25BdmFpbGFibGUYFCABKAgSJAocU2NoZWR1bGVMb2dhbkFjdGlv",
+            "bkF2YWlsYWJsZRgVIAEoCEIQCg5fUmVtZWR5RW5hYmxlZEIPCg1fTG9nYW5F",
+            "bmFibGVkQhgKFl9Mb2dhblNjaGVkdWxlVGltZXpvbmVCFgoUX0xvZ2FuU2No",
+            "ZWR1bGVPZmZzZXQivgIKKUdldE9uZUFnZW50U3VtbWFyeU1hc3RlckFnZW50",
+            "RGF0YVJlc3BvbnNlEhQKDEFnZW50VmVyc2lvbhgBIAEoCRIZChFTaWduYXR1",
+            "cmVzVmVyc2lvbhgCIAEoCRJLChtTaWduYXR1cmVzTGFzdFVwZGF0ZVRpbWVV",
+            "dGMYAyABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGltZUgA",
+            "iAEBEiEKGVNpZ25hdHVyZXNMYXN0VXBkYXRlU3RhdGUYBCABKAUSJwofVXBk",
+            "YXRlU2lnbmF0dXJlc0FjdGlvbkF2YWlsYWJsZRgFIAEoCBInCh9JbXBvcnRT",
+            "aWduYXR1cmVzQWN0aW9uQXZhaWxhYmxlGAYgASgIQh4KHF9TaWduYXR1cmVz",
+            "TGFzdFVwZGF0ZVRpbWVVdGMiuwIKJEdldE9uZUFnZW50TG9nYW5TdGF0ZUhp",
+            "c3RvcnlSZXNwb25zZRJqCgVJdGVtcxgBIAMoCzJbLnZlZWFtLm9uZS5wcm90",
+            "by5tb25pdG9yLkdldE9uZUFnZW50TG9nYW5TdGF0ZUhpc3RvcnlSZXNwb25z",
+            "ZS5PbmVBZ2VudExvZ2FuU3RhdGVIaXN0b3J5SXRlbRqmAQodT25lQWdlbnRM",
+            "b2dhblN0YXRlSGlzdG9yeUl0ZW0SEwoLRGVzY3JpcHRpb24YASABKAkSDQoF",
+            "U3RhdGUYAiABKAUSNwoMU3RhcnRUaW1lVXRjGAMgASgLMiEudmVlYW0ub25l",
+            "LnByb3RvLm1vbml0b3IuRGF0ZVRpbWUSGAoLRHVyYXRpb25TZWMYBCABKAVI",
+            "AIgBAUIOCgxfRHVyYXRpb25TZWMiwgEKFk9uZUFnZW50SW5zdGFsbFJlcXVl",
+            "c3QSLwoGSG9zdElkGAEgASgLMh8udmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
+            "SG9zdElkEiMKG0FnZW50RGVwbG95bWVudENyZWRlbnRpYWxJZBgCIAEoAxIl",
+            "ChhBZ2VudFNlcnZpY2VDcmVkZW50aWFsSWQYAyABKANIAIgBARIOCgZSZXBh",
+            "aXIYBCABKAhCGwoZX0FnZW50U2VydmljZUNyZWRlbnRpYWxJZCJ6ChRPbmVB",
+            "Z2VudEluc3RhbGxFcnJvchIMCgRDb2RlGAEgASgFEhMKC0Rlc2NyaXB0aW9u",
+            "GAIgASgJEj8KFVVudHJ1c3RlZENlcnRpZmljYXRlcxgDIAMoCzIgLnZlZWFt",
+            "Lm9uZS5wcm90by5tb25pdG9yLlNzbENlcnQiZgoXT25lQWdlbnRJbnN0YWxs",
+            "UmVzcG9uc2USQQoFRXJyb3IYASABKAsyLS52ZWVhbS5vbmUucHJvdG8ubW9u",
+            "aXRvci5PbmVBZ2VudEluc3RhbGxFcnJvckgAiAEBQggKBl9FcnJvciI0Ch9V",
+            "cGRhdGVPbmVBZ2VudFNpZ25hdHVyZXNSZXF1ZXN0EhEKCVVwZGF0ZVVybBgC",
+            "IAEoCSItCh1JbXBvcnRPbmVBZ2VudFNpZ25hdHVyZXNDaHVuaxIMCgREYXRh",
+            "GAEgASgMIoYBChlDb25maWd1cmVPbmVBZ2VudHNSZXF1ZXN0Eg8KB0hvc3RJ",
+            "ZHMYASADKAMSGQoMTG9nYW5FbmFibGVkGAIgASgISACIAQESGgoNUmVtZWR5",
+            "RW5hYmxlZBgDIAEoCEgBiAEBQg8KDV9Mb2dhbkVuYWJsZWRCEAoOX1JlbWVk",
+            "eUVuYWJsZWQizwEKJkNvbmZpZ3VyZU9uZUFnZW50c0xvZ2FuU2NoZWR1bGVS",
+            "ZXF1ZXN0Eg8KB0hvc3RJZHMYASADKAMSHAoUTG9nYW5TY2hlZHVsZUVuYWJs",
+            "ZWQYAiABKAgSIgoVTG9nYW5TY2hlZHVsZVRpbWV6b25lGAMgASgJSACIAQES",
+            "IAoTTG9nYW5TY2hlZHVsZU9mZnNldBgEIAEoBUgBiAEBQhgKFl9Mb2dhblNj",
+            "aGVkdWxlVGltZXpvbmVCFgoUX0xvZ2FuU2NoZWR1bGVPZmZzZXQiVgoiQ2hl",
+            "Y2tPbmVBZ2VudFBhY2thZ2VVcGRhdGVzUmVxdWVzdBIwCglQYWNrYWdlSWQY",
+            "ASABKAsyHS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HdWlkIk8KI0NoZWNr",
+            "T25lQWdlbnRQYWNrYWdlVXBkYXRlc1Jlc3BvbnNlEhIKCkhhc1VwZGF0ZXMY",
+            "ASABKAgSFAoMRG93bmxvYWRMaW5rGAIgASgJIjgKI0dldE9uZUFnZW50c1N0",
+            "YXR1c2VzT3ZlcnZpZXdSZXF1ZXN0EhEKCVNlcnZlcklkcxgBIAMoAyLaAQok",
+            "R2V0T25lQWdlbnRzU3RhdHVzZXNPdmVydmlld1Jlc3BvbnNlEmgKBUl0ZW1z",
+            "GAEgAygLMlkudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25lQWdlbnRz",
+            "U3RhdHVzZXNPdmVydmlld1Jlc3BvbnNlLk9uZUFnZW50c1N0YXR1c092ZXJ2",
+            "aWV3SXRlbRpIChtPbmVBZ2VudHNTdGF0dXNPdmVydmlld0l0ZW0SFAoMU3Vt",
+            "bWFyeVN0YXRlGAEgASgFEhMKC0FnZW50c0NvdW50GAIgASgFIvUBCi9HZXRU",
+            "b3BPbmVBZ2VudFNpZ25hdHVyZXNCeUFsYXJtc092ZXJ2aWV3UmVxdWVzdBIR",
+            "CglTZXJ2ZXJJZHMYASADKAMSFQoNTGluZXNNYXhDb3VudBgCIAEoBRI8CgxT",
+            "dGFydFRpbWVVdGMYAyABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5E",
+            "YXRlVGltZUgAiAEBEjoKCkVuZFRpbWVVdGMYBCABKAsyIS52ZWVhbS5vbmUu",
+            "cHJvdG8ubW9uaXRvci5EYXRlVGltZUgBiAEBQg8KDV9TdGFydFRpbWVVdGNC",
+            "DQoLX0VuZFRpbWVVdGMikAIKMEdldFRvcE9uZUFnZW50U2lnbmF0dXJlc0J5",
+            "QWxhcm1zT3ZlcnZpZXdSZXNwb25zZRKCAQoFSXRlbXMYASADKAsycy52ZWVh",
+            "bS5vbmUucHJvdG8ubW9uaXRvci5HZXRUb3BPbmVBZ2VudFNpZ25hdHVyZXNC",
+            "eUFsYXJtc092ZXJ2aWV3UmVzcG9uc2UuVG9wT25lQWdlbnRTaWduYXR1cmVz",
+            "QnlBbGFybXNPdmVydmlld0l0ZW0aVwopVG9wT25lQWdlbnRTaWduYXR1cmVz",
+            "QnlBbGFybXNPdmVydmlld0l0ZW0SFQoNU2lnbmF0dXJlTmFtZRgBIAEoCRIT",
+            "CgtBbGFybXNDb3VudBgCIAEoBSJYCixHZXRUb3BPbmVBZ2VudFNlcnZlcnNC",
+            "eUFsYXJtc092ZXJ2aWV3UmVxdWVzdBIRCglTZXJ2ZXJJZHMYASADKAMSFQoN",
+            "TGluZXNNYXhDb3VudBgCIAEoBSLqAgotR2V0VG9wT25lQWdlbnRTZXJ2ZXJz",
+            "QnlBbGFybXNPdmVydmlld1Jlc3BvbnNlEnwKBUl0ZW1zGAEgAygLMm0udmVl",
+            "YW0ub25lLnByb3RvLm1vbml0b3IuR2V0VG9wT25lQWdlbnRTZXJ2ZXJzQnlB",
+            "bGFybXNPdmVydmlld1Jlc3BvbnNlLlRvcE9uZUFnZW50U2VydmVyc0J5QWxh",
+            "cm1zT3ZlcnZpZXdJdGVtGroBCiZUb3BPbmVBZ2VudFNlcnZlcnNCeUFsYXJt",
+            "c092ZXJ2aWV3SXRlbRIQCghTZXJ2ZXJJZBgBIAEoAxISCgpTZXJ2ZXJOYW1l",
+            "GAIgASgJEhMKC0FsYXJtc0NvdW50GAMgASgFEkAKEExhc3RMb2dhblRpbWVV",
+            "dGMYBCABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGltZUgA",
+            "iAEBQhMKEV9MYXN0TG9nYW5UaW1lVXRjIqQBCiZHZXRPbmVBZ2VudEFsYXJt",
+            "c0J5RGF0ZU92ZXJ2aWV3UmVxdWVzdBIRCglTZXJ2ZXJJZHMYASADKAMSOwoQ",
+            "UGVyaW9kRW5kVGltZVV0YxgCIAEoCzIhLnZlZWFtLm9uZS5wcm90by5tb25p",
+            "dG9yLkRhdGVUaW1lEhIKClBlcmlvZERheXMYAyABKAUSFgoOU3VicGVyaW9k",
+            "SG91cnMYBCABKAUilgIKJ0dldE9uZUFnZW50QWxhcm1zQnlEYXRlT3ZlcnZp",
+            "ZXdSZXNwb25zZRJwCgVJdGVtcxgBIAMoCzJhLnZlZWFtLm9uZS5wcm90by5t",
+            "b25pdG9yLkdldE9uZUFnZW50QWxhcm1zQnlEYXRlT3ZlcnZpZXdSZXNwb25z",
+            "ZS5PbmVBZ2VudEFsYXJtc0J5RGF0ZU92ZXJ2aWV3SXRlbRp5CiBPbmVBZ2Vu",
+            "dEFsYXJtc0J5RGF0ZU92ZXJ2aWV3SXRlbRJAChVTdWJwZXJpb2RTdGFydFRp",
+            "bWVVdGMYASABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGlt",
+            "ZRITCgtBbGFybXNDb3VudBgCIAEoBSJlChZHZXRTZXR1cFBhY2thZ2VSZXF1",
+            "ZXN0EhMKC1BhY2thZ2VUeXBlGAEgASgFEh8KElRva2VuTGlmZXRpbWVIb3Vy",
+            "cxgCIAEoBUgAiAEBQhUKE19Ub2tlbkxpZmV0aW1lSG91cnMiOQoXR2V0U2V0",
+            "dXBQYWNrYWdlUmVzcG9uc2USDAoERGF0YRgBIAEoDBIQCghGaWxlTmFtZRgC",
+            "IAEoCSKKAQoWR2V0T25lQWdlbnRMb2dzUmVxdWVzdBIRCglTZXJ2ZXJJZHMY",
+            "ASADKAMSOAoIRnJvbURhdGUYAiABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9u",
+            "aXRvci5EYXRlVGltZUgAiAEBEhYKDkF0dGFjaERhdGFiYXNlGAMgASgIQgsK",
+            "CV9Gcm9tRGF0ZSI5ChdHZXRPbmVBZ2VudExvZ3NSZXNwb25zZRIMCgREYXRh",
+            "GAEgASgMEhAKCEZpbGVOYW1lGAIgASgJIlMKIUdldE9uZUFnZW50VGFza1Nl",
+            "c3Npb25Mb2dzUmVxdWVzdBIuCgdBZ2VudElkGAEgASgLMh0udmVlYW0ub25l",
+            "LnByb3RvLm1vbml0b3IuR3VpZCJIChZPbmVBZ2VudEFwcHJvdmVSZXF1ZXN0",
+            "Ei4KB0FnZW50SWQYASABKAsyHS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5H",
+            "dWlkIuoBCiJHZXRPbmVBZ2VudFRhc2tTZXNzaW9uTG9nc1Jlc3BvbnNlEmEK",
+            "BUl0ZW1zGAEgAygLMlIudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25l",
+            "QWdlbnRUYXNrU2Vzc2lvbkxvZ3NSZXNwb25zZS5PbmVBZ2VudFRhc2tTZXNz",
+            "aW9uTG9nGmEKFk9uZUFnZW50VGFza1Nlc3Npb25Mb2cSNgoLTG9nRGF0ZVRp",
+            "bWUYASABKAsyIS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5EYXRlVGltZRIP",
+            "CgdEZXRhaWxzGAIgASgJIkgKEUZpbGVDcmVhdGVSZXF1ZXN0EhQKDENyZWRl",
+            "bnRpYWxJZBgBIAEoBRIMCgRQYXRoGAIgASgJEg8KB0NvbnRlbnQYAyABKAwi",
+            "NQoPRmlsZVJlYWRSZXF1ZXN0EhQKDENyZWRlbnRpYWxJZBgBIAEoBRIMCgRQ",
+            "YXRoGAIgASgJIiMKEEZpbGVSZWFkUmVzcG9uc2USDwoHQ29udGVudBgBIAEo",
+            "DCI3ChFGaWxlRGVsZXRlUmVxdWVzdBIUCgxDcmVkZW50aWFsSWQYASABKAUS",
+            "DAoEUGF0aBgCIAEoCSI3ChFGaWxlRXhpc3RzUmVxdWVzdBIUCgxDcmVkZW50",
+            "aWFsSWQYASABKAUSDAoEUGF0aBgCIAEoCSIkChJGaWxlRXhpc3RzUmVzcG9u",
+            "c2USDgoGRXhpc3RzGAEgASgIIjwKFkRpcmVjdG9yeUNyZWF0ZVJlcXVlc3QS",
+            "FAoMQ3JlZGVudGlhbElkGAEgASgFEgwKBFBhdGgYAiABKAkiPAoWRGlyZWN0",
+            "b3J5RGVsZXRlUmVxdWVzdBIUCgxDcmVkZW50aWFsSWQYASABKAUSDAoEUGF0",
+            "aBgCIAEoCSI8ChZEaXJlY3RvcnlFeGlzdHNSZXF1ZXN0EhQKDENyZWRlbnRp",
+            "YWxJZBgBIAEoBRIMCgRQYXRoGAIgASgJIikKF0RpcmVjdG9yeUV4aXN0c1Jl",
+            "c3BvbnNlEg4KBkV4aXN0cxgBIAEoCDL2AwoOTW9uaXRvclNlcnZpY2USVgoO",
+            "R2V0U2VydmljZUluZm8SFi5nb29nbGUucHJvdG9idWYuRW1wdHkaLC52ZWVh",
+            "bS5vbmUucHJvdG8ubW9uaXRvci5TZXJ2aWNlSW5mb1Jlc3BvbnNlEkQKElNl",
+            "bmRSZXBvcnRzQ2hhbmdlZBIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRoWLmdv",
+            "b2dsZS5wcm90b2J1Zi5FbXB0eRJDChFQcmVwYXJlRXhwb3J0TG9ncxIWLmdv",
+            "b2dsZS5wcm90b2J1Zi5FbXB0eRoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJi",
+            "Ch5Jc1NpZ25hdHVyZVZhbGlkV2l0aFRpbWVzdGFtcHMSFi5nb29nbGUucHJv",
+            "dG9idWYuRW1wdHkaKC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5TaWduYXR1",
+            "cmVTdGF0dXMSZQohU2V0SXNTaWduYXR1cmVWYWxpZFdpdGhUaW1lc3RhbXBz",
+            "EigudmVlYW0ub25lLnByb3RvLm1vbml0b3IuU2lnbmF0dXJlU3RhdHVzGhYu",
+            "Z29vZ2xlLnByb3RvYnVmLkVtcHR5EjYKBFBpbmcSFi5nb29nbGUucHJvdG9i",
+            "dWYuRW1wdHkaFi5nb29nbGUucHJvdG9idWYuRW1wdHkyoAwKEk1vbml0b3JI",
+            "b3N0U2VydmljZRJfCghUZXN0SG9zdBIoLnZlZWFtLm9uZS5wcm90by5tb25p",
+            "dG9yLlRlc3RIb3N0UmVxdWVzdBopLnZlZWFtLm9uZS5wcm90by5tb25pdG9y",
+            "LlRlc3RIb3N0UmVzcG9uc2USYgoJVGVzdEhvc3QyEikudmVlYW0ub25lLnBy",
+            "b3RvLm1vbml0b3IuVGVzdEhvc3QyUmVxdWVzdBoqLnZlZWFtLm9uZS5wcm90",
+            "by5tb25pdG9yLlRlc3RIb3N0MlJlc3BvbnNlEmEKBlRyeUFkZBIqLnZlZWFt",
+            "Lm9uZS5wcm90by5tb25pdG9yLkhvc3RUcnlBZGRSZXF1ZXN0GisudmVlYW0u",
+            "b25lLnByb3RvLm1vbml0b3IuSG9zdFRyeUFkZFJlc3BvbnNlEkEKBkRlbGV0",
+            "ZRIfLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJZBoWLmdvb2dsZS5w",
+            "cm90b2J1Zi5FbXB0eRJbCgZTdGF0dXMSHy52ZWVhbS5vbmUucHJvdG8ubW9u",
+            "aXRvci5Ib3N0SWQaMC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5DaGVja0hv",
+            "c3RTdGF0dXNSZXNwb25zZRKJAQoWVHJ5R2V0VkNlbnRlcnNPblZDbG91ZBI2",
+            "LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLlRyeUdldFZDZW50ZXJzT25WQ2xv",
+            "dWRSZXF1ZXN0GjcudmVlYW0ub25lLnByb3RvLm1vbml0b3IuVHJ5R2V0VkNl",
+            "bnRlcnNPblZDbG91ZFJlc3BvbnNlEmIKDkdldEhvc3RWZXJzaW9uEh8udmVl",
+            "YW0ub25lLnByb3RvLm1vbml0b3IuSG9zdElkGi8udmVlYW0ub25lLnByb3Rv",
+            "Lm1vbml0b3IuR2V0SG9zdFZlcnNpb25SZXNwb25zZRJXCghHZXRIb3N0cxIo",
+            "LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldEhvc3RzUmVxdWVzdBohLnZl",
+            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJbmZvEkgKC0dldEFsbEhvc3Rz",
+            "EhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GiEudmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuSG9zdEluZm8SigEKGkdldERhdGFDb2xsZWN0aW9uSG9zdEluZm9z",
+            "EjoudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0RGF0YUNvbGxlY3Rpb25I",
+            "b3N0SW5mb3NSZXF1ZXN0GjAudmVlYW0ub25lLnByb3RvLm1vbml0b3IuRGF0",
+            "YUNvbGxlY3Rpb25Ib3N0SW5mb3MSewocR2V0RGF0YUNvbGxlY3Rpb25UYXNr",
+            "RGV0YWlscxIfLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJZBo6LnZl",
+            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkRhdGFDb2xsZWN0aW9uVGFza0RldGFp",
+            "bHNSZXNwb25zZRJkChRFbmFibGVWYm1SZXN0U2VydmljZRI0LnZlZWFtLm9u",
+            "ZS5wcm90by5tb25pdG9yLkVuYWJsZVZibVJlc3RTZXJ2aWNlUmVxdWVzdBoW",
+            "Lmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJlCgpMb29rdXBIb3N0EioudmVlYW0u",
+            "b25lLnByb3RvLm1vbml0b3IuTG9va3VwSG9zdFJlcXVlc3QaKy52ZWVhbS5v",
+            "bmUucHJvdG8ubW9uaXRvci5Mb29rdXBIb3N0UmVzcG9uc2USZwoJVHJ5QWRk",
+            "VmNkEi0udmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9zdFRyeUFkZFZjZFJl",
+            "cXVlc3QaKy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5Ib3N0VHJ5QWRkUmVz",
+            "cG9uc2USbwoLSXNWYnJBZG1pbjISLy52ZWVhbS5vbmUucHJvdG8ubW9uaXRv",
+            "ci5Ib3N0SXNWYnJBZG1pbjJSZXF1ZXN0Gi8udmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuSG9zdElzVmJyQWRtaW5SZXNwb25zZTKiAQoaTW9uaXRvckJ1c2lu",
+            "ZXNzVmlld1NlcnZpY2USQAoETG9jaxIgLnZlZWFtLm9uZS5wcm90by5tb25p",
+            "dG9yLlRpbWVPdXQaFi5nb29nbGUucHJvdG9idWYuRW1wdHkSQgoGVW5Mb2Nr",
+            "EiAudmVlYW0ub25lLnByb3RvLm1vbml0b3IuVGltZU91dBoWLmdvb2dsZS5w",
+            "cm90b2J1Zi5FbXB0eTLZCwoVTW9uaXRvckxpY2Vuc2VTZXJ2aWNlEjgKBlJl",
+            "bW92ZRIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRoWLmdvb2dsZS5wcm90b2J1",
+            "Zi5FbXB0eRJRCgdJbnN0YWxsEi4udmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
+            "TGljZW5zZUluc3RhbGxSZXF1ZXN0GhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5",
+            "EkwKBEluZm8SFi5nb29nbGUucHJvdG9idWYuRW1wdHkaLC52ZWVhbS5vbmUu",
+            "cHJvdG8ubW9uaXRvci5MaWNlbnNlSW5mb1Jlc3BvbnNlElQKCFNldHRpbmdz",
+            "EhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GjAudmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuTGljZW5zZVNldHRpbmdzUmVzcG9uc2USXwoOVXBkYXRlU2V0dGlu",
+            "Z3MSNS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5MaWNlbnNlVXBkYXRlU2V0",
+            "dGluZ3NSZXF1ZXN0GhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5EjgKBlVwZGF0",
+            "ZRIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRoWLmdvb2dsZS5wcm90b2J1Zi5F",
+            "bXB0eRJqChNDdXJyZW50VXNhZ2VEZXRhaWxzEhYuZ29vZ2xlLnByb3RvYnVm",
+            "LkVtcHR5GjsudmVlYW0ub25lLnByb3RvLm1vbml0b3IuTGljZW5zZUN1cnJl",
+            "bnRVc2FnZURldGFpbHNSZXNwb25zZRJcCgxDdXJyZW50VXNhZ2USFi5nb29n",
+            "bGUucHJvdG9idWYuRW1wdHkaNC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5M",
+            "aWNlbnNlQ3VycmVudFVzYWdlUmVzcG9uc2USWgoLVXNhZ2VSZXBvcnQSFi5n",
+            "b29nbGUucHJvdG9idWYuRW1wdHkaMy52ZWVhbS5vbmUucHJvdG8ubW9uaXRv",
+            "ci5MaWNlbnNlVXNhZ2VSZXBvcnRSZXNwb25zZRJnChJBcHByb3ZlVXNhZ2VS",
+            "ZXBvcnQSOS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5MaWNlbnNlVXNhZ2VS",
+            "ZXBvcnRBcHByb3ZlUmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJK",
+            "CgNHZXQSFi5nb29nbGUucHJvdG9idWYuRW1wdHkaKy52ZWVhbS5vbmUucHJv",
+            "dG8ubW9uaXRvci5HZXRMaWNlbnNlUmVzcG9uc2USUgoHVXNhZ2VFeBIWLmdv",
+            "b2dsZS5wcm90b2J1Zi5FbXB0eRovLnZlZWFtLm9uZS5wcm90by5tb25pdG9y",
+            "LkxpY2Vuc2VVc2FnZUV4UmVzcG9uc2USbQoYR2V0TGljZW5zaW5nUGxhdGZv",
+            "cm1JbmZvEhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GjkudmVlYW0ub25lLnBy",
+            "b3RvLm1vbml0b3IuR2V0TGljZW5zaW5nUGxhdGZvcm1JbmZvUmVzcG9uc2US",
+            "ZwoVR2V0TGljZW5zaW5nVXNhZ2VJbmZvEhYuZ29vZ2xlLnByb3RvYnVmLkVt",
+            "cHR5GjYudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0TGljZW5zaW5nVXNh",
+            "Z2VJbmZvUmVzcG9uc2UScwobR2V0TGljZW5zaW5nVXNhZ2VSZXBvcnRJbmZv",
+            "EhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GjwudmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuR2V0TGljZW5zaW5nVXNhZ2VSZXBvcnRJbmZvUmVzcG9uc2USeAoe",
+            "QWRqdXN0TGljZW5zaW5nVXNhZ2VSZXBvcnRJbmZvEj4udmVlYW0ub25lLnBy",
+            "b3RvLm1vbml0b3IuQWRqdXN0TGljZW5zaW5nVXNhZ2VSZXBvcnRJbmZvUmVx",
+            "dWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eTLkAQoWTW9uaXRvclNldHRp",
+            "bmdzU2VydmljZRJ0Cg9TZXRIb3N0U2V0dGluZ3MSLy52ZWVhbS5vbmUucHJv",
+            "dG8ubW9uaXRvci5TZXRIb3N0U2V0dGluZ3NSZXF1ZXN0GjAudmVlYW0ub25l",
+            "LnByb3RvLm1vbml0b3IuU2V0SG9zdFNldHRpbmdzUmVzcG9uc2USVAoYQWRk",
+            "VHJ1c3RlZFNzbENlcnRpZmljYXRlEiAudmVlYW0ub25lLnByb3RvLm1vbml0",
+            "b3IuU3NsQ2VydBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eTLgBgoZTW9uaXRv",
+            "ckNyZWRlbnRpYWxzU2VydmljZRJPCgNBZGQSIy52ZWVhbS5vbmUucHJvdG8u",
+            "bW9uaXRvci5DcmVkZW50aWFsGiMudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
+            "Q3JlZGVudGlhbBJUCgZHZXRBbGwSFi5nb29nbGUucHJvdG9idWYuRW1wdHka",
+            "Mi52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5DcmVkZW50aWFsc0dldEFsbFJl",
+            "c3BvbnNlEmIKE1NldEd1ZXN0Q3JlZGVudGlhbHMSMy52ZWVhbS5vbmUucHJv",
+            "dG8ubW9uaXRvci5HdWVzdENyZWRlbnRpYWxzU2V0UmVxdWVzdBoWLmdvb2ds",
+            "ZS5wcm90b2J1Zi5FbXB0eRKCAQoNR2V0QXNzaWduSW5mbxI3LnZlZWFtLm9u",
+            "ZS5wcm90by5tb25pdG9yLkNyZWRlbnRpYWxHZXRBc3NpZ25JbmZvUmVxdWVz",
+            "dBo4LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkNyZWRlbnRpYWxHZXRBc3Np",
+            "Z25JbmZvUmVzcG9uc2USUgoGVXBkYXRlEiMudmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuQ3JlZGVudGlhbBojLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkNy",
+            "ZWRlbnRpYWwSbQoGUmVtb3ZlEjAudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
+            "Q3JlZGVudGlhbFJlbW92ZVJlcXVlc3QaMS52ZWVhbS5vbmUucHJvdG8ubW9u",
+            "aXRvci5DcmVkZW50aWFsUmVtb3ZlUmVzcG9uc2USgwEKFEdldEVudGl0eUNy",
+            "ZWRlbnRpYWxzEjQudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0RW50aXR5",
+            "Q3JlZGVudGlhbHNSZXF1ZXN0GjUudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
+            "R2V0RW50aXR5Q3JlZGVudGlhbHNSZXNwb25zZRJqChdEZWxldGVFbnRpdHlD",
+            "cmVkZW50aWFscxI3LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkRlbGV0ZUVu",
+            "dGl0eUNyZWRlbnRpYWxzUmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0",
+            "eTKQFAoWTW9uaXRvck9uZUFnZW50U2VydmljZRJ1ChxHZXRPbmVBZ2VudFN1",
+            "bW1hcnlBZ2VudHNHcmlkEhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5Gj0udmVl",
+            "YW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25lQWdlbnRTdW1tYXJ5QWdlbnRz",
+            "R3JpZFJlc3BvbnNlEn8KIUdldE9uZUFnZW50U3VtbWFyeU1hc3RlckFnZW50",
+            "RGF0YRIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRpCLnZlZWFtLm9uZS5wcm90",
+            "by5tb25pdG9yLkdldE9uZUFnZW50U3VtbWFyeU1hc3RlckFnZW50RGF0YVJl",
+            "c3BvbnNlEn4KHEdldE9uZUFnZW50TG9nYW5TdGF0ZUhpc3RvcnkSHy52ZWVh",
+            "bS5vbmUucHJvdG8ubW9uaXRvci5Ib3N0SWQaPS52ZWVhbS5vbmUucHJvdG8u",
+            "bW9uaXRvci5HZXRPbmVBZ2VudExvZ2FuU3RhdGVIaXN0b3J5UmVzcG9uc2US",
+            "mwEKHEdldE9uZUFnZW50c1N0YXR1c2VzT3ZlcnZpZXcSPC52ZWVhbS5vbmUu",
+            "cHJvdG8ubW9uaXRvci5HZXRPbmVBZ2VudHNTdGF0dXNlc092ZXJ2aWV3UmVx",
+            "dWVzdBo9LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldE9uZUFnZW50c1N0",
+            "YXR1c2VzT3ZlcnZpZXdSZXNwb25zZRK3AQogR2V0VG9wU2lnbmF0dXJlc0J5",
+            "QWxhcm1zT3ZlcnZpZXcSSC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRU",
+            "b3BPbmVBZ2VudFNpZ25hdHVyZXNCeUFsYXJtc092ZXJ2aWV3UmVxdWVzdBpJ",
+            "LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldFRvcE9uZUFnZW50U2lnbmF0",
+            "dXJlc0J5QWxhcm1zT3ZlcnZpZXdSZXNwb25zZRKuAQodR2V0VG9wU2VydmVy",
+            "c0J5QWxhcm1zT3ZlcnZpZXcSRS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5H",
+            "ZXRUb3BPbmVBZ2VudFNlcnZlcnNCeUFsYXJtc092ZXJ2aWV3UmVxdWVzdBpG",
+            "LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldFRvcE9uZUFnZW50U2VydmVy",
+            "c0J5QWxhcm1zT3ZlcnZpZXdSZXNwb25zZRKcAQoXR2V0QWxhcm1zQnlEYXRl",
+            "T3ZlcnZpZXcSPy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRPbmVBZ2Vu",
+            "dEFsYXJtc0J5RGF0ZU92ZXJ2aWV3UmVxdWVzdBpALnZlZWFtLm9uZS5wcm90",
+            "by5tb25pdG9yLkdldE9uZUFnZW50QWxhcm1zQnlEYXRlT3ZlcnZpZXdSZXNw",
+            "b25zZRJFCgpTdGFydExvZ2FuEh8udmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
+            "SG9zdElkGhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5EkQKCVN0b3BMb2dhbhIf",
+            "LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJZBoWLmdvb2dsZS5wcm90",
+            "b2J1Zi5FbXB0eRJsCgdJbnN0YWxsEi8udmVlYW0ub25lLnByb3RvLm1vbml0",
+            "b3IuT25lQWdlbnRJbnN0YWxsUmVxdWVzdBowLnZlZWFtLm9uZS5wcm90by5t",
+            "b25pdG9yLk9uZUFnZW50SW5zdGFsbFJlc3BvbnNlEkEKBlJlbW92ZRIfLnZl",
             "ZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJZBoWLmdvb2dsZS5wcm90b2J1",
-            "Zi5FbXB0eRJbCgZTdGF0dXMSHy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5I",
-            "b3N0SWQaMC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5DaGVja0hvc3RTdGF0",
-            "dXNSZXNwb25zZRKJAQoWVHJ5R2V0VkNlbnRlcnNPblZDbG91ZBI2LnZlZWFt",
-            "Lm9uZS5wcm90by5tb25pdG9yLlRyeUdldFZDZW50ZXJzT25WQ2xvdWRSZXF1",
-            "ZXN0GjcudmVlYW0ub25lLnByb3RvLm1vbml0b3IuVHJ5R2V0VkNlbnRlcnNP",
-            "blZDbG91ZFJlc3BvbnNlEmIKDkdldEhvc3RWZXJzaW9uEh8udmVlYW0ub25l",
-            "LnByb3RvLm1vbml0b3IuSG9zdElkGi8udmVlYW0ub25lLnByb3RvLm1vbml0",
-            "b3IuR2V0SG9zdFZlcnNpb25SZXNwb25zZRJXCghHZXRIb3N0cxIoLnZlZWFt",
-            "Lm9uZS5wcm90by5tb25pdG9yLkdldEhvc3RzUmVxdWVzdBohLnZlZWFtLm9u",
-            "ZS5wcm90by5tb25pdG9yLkhvc3RJbmZvEkgKC0dldEFsbEhvc3RzEhYuZ29v",
-            "Z2xlLnByb3RvYnVmLkVtcHR5GiEudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
-            "SG9zdEluZm8SigEKGkdldERhdGFDb2xsZWN0aW9uSG9zdEluZm9zEjoudmVl",
-            "YW0ub25lLnByb3RvLm1vbml0b3IuR2V0RGF0YUNvbGxlY3Rpb25Ib3N0SW5m",
-            "b3NSZXF1ZXN0GjAudmVlYW0ub25lLnByb3RvLm1vbml0b3IuRGF0YUNvbGxl",
-            "Y3Rpb25Ib3N0SW5mb3MSewocR2V0RGF0YUNvbGxlY3Rpb25UYXNrRGV0YWls",
-            "cxIfLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJZBo6LnZlZWFtLm9u",
-            "ZS5wcm90by5tb25pdG9yLkRhdGFDb2xsZWN0aW9uVGFza0RldGFpbHNSZXNw",
-            "b25zZRJkChRFbmFibGVWYm1SZXN0U2VydmljZRI0LnZlZWFtLm9uZS5wcm90",
-            "by5tb25pdG9yLkVuYWJsZVZibVJlc3RTZXJ2aWNlUmVxdWVzdBoWLmdvb2ds",
-            "ZS5wcm90b2J1Zi5FbXB0eRJlCgpMb29rdXBIb3N0EioudmVlYW0ub25lLnBy",
-            "b3RvLm1vbml0b3IuTG9va3VwSG9zdFJlcXVlc3QaKy52ZWVhbS5vbmUucHJv",
-            "dG8ubW9uaXRvci5Mb29rdXBIb3N0UmVzcG9uc2USZwoJVHJ5QWRkVmNkEi0u",
-            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9zdFRyeUFkZFZjZFJlcXVlc3Qa",
-            "Ky52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5Ib3N0VHJ5QWRkUmVzcG9uc2Uy",
-            "ogEKGk1vbml0b3JCdXNpbmVzc1ZpZXdTZXJ2aWNlEkAKBExvY2sSIC52ZWVh",
-            "bS5vbmUucHJvdG8ubW9uaXRvci5UaW1lT3V0GhYuZ29vZ2xlLnByb3RvYnVm",
-            "LkVtcHR5EkIKBlVuTG9jaxIgLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLlRp",
-            "bWVPdXQaFi5nb29nbGUucHJvdG9idWYuRW1wdHky2QsKFU1vbml0b3JMaWNl",
-            "bnNlU2VydmljZRI4CgZSZW1vdmUSFi5nb29nbGUucHJvdG9idWYuRW1wdHka",
-            "Fi5nb29nbGUucHJvdG9idWYuRW1wdHkSUQoHSW5zdGFsbBIuLnZlZWFtLm9u",
-            "ZS5wcm90by5tb25pdG9yLkxpY2Vuc2VJbnN0YWxsUmVxdWVzdBoWLmdvb2ds",
-            "ZS5wcm90b2J1Zi5FbXB0eRJMCgRJbmZvEhYuZ29vZ2xlLnByb3RvYnVmLkVt",
-            "cHR5GiwudmVlYW0ub25lLnByb3RvLm1vbml0b3IuTGljZW5zZUluZm9SZXNw",
-            "b25zZRJUCghTZXR0aW5ncxIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRowLnZl",
-            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkxpY2Vuc2VTZXR0aW5nc1Jlc3BvbnNl",
-            "El8KDlVwZGF0ZVNldHRpbmdzEjUudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
-            "TGljZW5zZVVwZGF0ZVNldHRpbmdzUmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1",
-            "Zi5FbXB0eRI4CgZVcGRhdGUSFi5nb29nbGUucHJvdG9idWYuRW1wdHkaFi5n",
-            "b29nbGUucHJvdG9idWYuRW1wdHkSagoTQ3VycmVudFVzYWdlRGV0YWlscxIW",
-            "Lmdvb2dsZS5wcm90b2J1Zi5FbXB0eRo7LnZlZWFtLm9uZS5wcm90by5tb25p",
-            "dG9yLkxpY2Vuc2VDdXJyZW50VXNhZ2VEZXRhaWxzUmVzcG9uc2USXAoMQ3Vy",
-            "cmVudFVzYWdlEhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GjQudmVlYW0ub25l",
-            "LnByb3RvLm1vbml0b3IuTGljZW5zZUN1cnJlbnRVc2FnZVJlc3BvbnNlEloK",
-            "C1VzYWdlUmVwb3J0EhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GjMudmVlYW0u",
-            "b25lLnByb3RvLm1vbml0b3IuTGljZW5zZVVzYWdlUmVwb3J0UmVzcG9uc2US",
-            "ZwoSQXBwcm92ZVVzYWdlUmVwb3J0EjkudmVlYW0ub25lLnByb3RvLm1vbml0",
-            "b3IuTGljZW5zZVVzYWdlUmVwb3J0QXBwcm92ZVJlcXVlc3QaFi5nb29nbGUu",
-            "cHJvdG9idWYuRW1wdHkSSgoDR2V0EhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5",
-            "GisudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0TGljZW5zZVJlc3BvbnNl",
-            "ElIKB1VzYWdlRXgSFi5nb29nbGUucHJvdG9idWYuRW1wdHkaLy52ZWVhbS5v",
-            "bmUucHJvdG8ubW9uaXRvci5MaWNlbnNlVXNhZ2VFeFJlc3BvbnNlEm0KGEdl",
-            "dExpY2Vuc2luZ1BsYXRmb3JtSW5mbxIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0",
-            "eRo5LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldExpY2Vuc2luZ1BsYXRm",
-            "b3JtSW5mb1Jlc3BvbnNlEmcKFUdldExpY2Vuc2luZ1VzYWdlSW5mbxIWLmdv",
-            "b2dsZS5wcm90b2J1Zi5FbXB0eRo2LnZlZWFtLm9uZS5wcm90by5tb25pdG9y",
-            "LkdldExpY2Vuc2luZ1VzYWdlSW5mb1Jlc3BvbnNlEnMKG0dldExpY2Vuc2lu",
-            "Z1VzYWdlUmVwb3J0SW5mbxIWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRo8LnZl",
-            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkdldExpY2Vuc2luZ1VzYWdlUmVwb3J0",
-            "SW5mb1Jlc3BvbnNlEngKHkFkanVzdExpY2Vuc2luZ1VzYWdlUmVwb3J0SW5m",
-            "bxI+LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkFkanVzdExpY2Vuc2luZ1Vz",
-            "YWdlUmVwb3J0SW5mb1JlcXVlc3QaFi5nb29nbGUucHJvdG9idWYuRW1wdHky",
-            "bgoWTW9uaXRvclNldHRpbmdzU2VydmljZRJUChhBZGRUcnVzdGVkU3NsQ2Vy",
-            "dGlmaWNhdGUSIC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5Tc2xDZXJ0GhYu",
-            "Z29vZ2xlLnByb3RvYnVmLkVtcHR5MpAUChZNb25pdG9yT25lQWdlbnRTZXJ2",
-            "aWNlEnUKHEdldE9uZUFnZW50U3VtbWFyeUFnZW50c0dyaWQSFi5nb29nbGUu",
-            "cHJvdG9idWYuRW1wdHkaPS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRP",
-            "bmVBZ2VudFN1bW1hcnlBZ2VudHNHcmlkUmVzcG9uc2USfwohR2V0T25lQWdl",
-            "bnRTdW1tYXJ5TWFzdGVyQWdlbnREYXRhEhYuZ29vZ2xlLnByb3RvYnVmLkVt",
-            "cHR5GkIudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25lQWdlbnRTdW1t",
-            "YXJ5TWFzdGVyQWdlbnREYXRhUmVzcG9uc2USfgocR2V0T25lQWdlbnRMb2dh",
-            "blN0YXRlSGlzdG9yeRIfLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJ",
-            "ZBo9LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldE9uZUFnZW50TG9nYW5T",
-            "dGF0ZUhpc3RvcnlSZXNwb25zZRKbAQocR2V0T25lQWdlbnRzU3RhdHVzZXNP",
-            "dmVydmlldxI8LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldE9uZUFnZW50",
-            "c1N0YXR1c2VzT3ZlcnZpZXdSZXF1ZXN0Gj0udmVlYW0ub25lLnByb3RvLm1v",
-            "bml0b3IuR2V0T25lQWdlbnRzU3RhdHVzZXNPdmVydmlld1Jlc3BvbnNlErcB",
-            "CiBHZXRUb3BTaWduYXR1cmVzQnlBbGFybXNPdmVydmlldxJILnZlZWFtLm9u",
-            "ZS5wcm90by5tb25pdG9yLkdldFRvcE9uZUFnZW50U2lnbmF0dXJlc0J5QWxh",
-            "cm1zT3ZlcnZpZXdSZXF1ZXN0GkkudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
-            "R2V0VG9wT25lQWdlbnRTaWduYXR1cmVzQnlBbGFybXNPdmVydmlld1Jlc3Bv",
-            "bnNlEq4BCh1HZXRUb3BTZXJ2ZXJzQnlBbGFybXNPdmVydmlldxJFLnZlZWFt",
-            "Lm9uZS5wcm90by5tb25pdG9yLkdldFRvcE9uZUFnZW50U2VydmVyc0J5QWxh",
-            "cm1zT3ZlcnZpZXdSZXF1ZXN0GkYudmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
-            "R2V0VG9wT25lQWdlbnRTZXJ2ZXJzQnlBbGFybXNPdmVydmlld1Jlc3BvbnNl",
-            "EpwBChdHZXRBbGFybXNCeURhdGVPdmVydmlldxI/LnZlZWFtLm9uZS5wcm90",
-            "by5tb25pdG9yLkdldE9uZUFnZW50QWxhcm1zQnlEYXRlT3ZlcnZpZXdSZXF1",
-            "ZXN0GkAudmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0T25lQWdlbnRBbGFy",
-            "bXNCeURhdGVPdmVydmlld1Jlc3BvbnNlEkUKClN0YXJ0TG9nYW4SHy52ZWVh",
-            "bS5vbmUucHJvdG8ubW9uaXRvci5Ib3N0SWQaFi5nb29nbGUucHJvdG9idWYu",
-            "RW1wdHkSRAoJU3RvcExvZ2FuEh8udmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
-            "SG9zdElkGhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5EmwKB0luc3RhbGwSLy52",
-            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5PbmVBZ2VudEluc3RhbGxSZXF1ZXN0",
-            "GjAudmVlYW0ub25lLnByb3RvLm1vbml0b3IuT25lQWdlbnRJbnN0YWxsUmVz",
-            "cG9uc2USQQoGUmVtb3ZlEh8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9z",
-            "dElkGhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5EkQKCVB1dE9uSG9sZBIfLnZl",
-            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkhvc3RJZBoWLmdvb2dsZS5wcm90b2J1",
-            "Zi5FbXB0eRJBCgZSZXN1bWUSHy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5I",
-            "b3N0SWQaFi5nb29nbGUucHJvdG9idWYuRW1wdHkSUgoHQXBwcm92ZRIvLnZl",
-            "ZWFtLm9uZS5wcm90by5tb25pdG9yLk9uZUFnZW50QXBwcm92ZVJlcXVlc3Qa",
-            "Fi5nb29nbGUucHJvdG9idWYuRW1wdHkSXQoPQ29uZmlndXJlQWdlbnRzEjIu",
-            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuQ29uZmlndXJlT25lQWdlbnRzUmVx",
-            "dWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJxChZDb25maWd1cmVMb2dh",
-            "blNjaGVkdWxlEj8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuQ29uZmlndXJl",
-            "T25lQWdlbnRzTG9nYW5TY2hlZHVsZVJlcXVlc3QaFi5nb29nbGUucHJvdG9i",
-            "dWYuRW1wdHkSbgoQVXBkYXRlU2lnbmF0dXJlcxI4LnZlZWFtLm9uZS5wcm90",
-            "by5tb25pdG9yLlVwZGF0ZU9uZUFnZW50U2lnbmF0dXJlc1JlcXVlc3QaIC52",
-            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5NZXNzYWdlEm4KEEltcG9ydFNpZ25h",
-            "dHVyZXMSNi52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5JbXBvcnRPbmVBZ2Vu",
-            "dFNpZ25hdHVyZXNDaHVuaxogLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLk1l",
-            "c3NhZ2UoARKQAQoTQ2hlY2tQYWNrYWdlVXBkYXRlcxI7LnZlZWFtLm9uZS5w",
-            "cm90by5tb25pdG9yLkNoZWNrT25lQWdlbnRQYWNrYWdlVXBkYXRlc1JlcXVl",
-            "c3QaPC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5DaGVja09uZUFnZW50UGFj",
-            "a2FnZVVwZGF0ZXNSZXNwb25zZRJ2Cg9HZXRTZXR1cFBhY2thZ2USLy52ZWVh",
-            "bS5vbmUucHJvdG8ubW9uaXRvci5HZXRTZXR1cFBhY2thZ2VSZXF1ZXN0GjAu",
-            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0U2V0dXBQYWNrYWdlUmVzcG9u",
-            "c2UwARJuCgdHZXRMb2dzEi8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuR2V0",
-            "T25lQWdlbnRMb2dzUmVxdWVzdBowLnZlZWFtLm9uZS5wcm90by5tb25pdG9y",
-            "LkdldE9uZUFnZW50TG9nc1Jlc3BvbnNlMAESjQEKEkdldFRhc2tTZXNzaW9u",
-            "TG9ncxI6LnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkdldE9uZUFnZW50VGFz",
-            "a1Nlc3Npb25Mb2dzUmVxdWVzdBo7LnZlZWFtLm9uZS5wcm90by5tb25pdG9y",
-            "LkdldE9uZUFnZW50VGFza1Nlc3Npb25Mb2dzUmVzcG9uc2UyrAUKE01vbml0",
-            "b3JBbGFybVNlcnZpY2USUwoMUmVwb3J0RXZlbnQyEisudmVlYW0ub25lLnBy",
-            "b3RvLm1vbml0b3IuUmVwb3J0RXZlbnRSZXF1ZXN0GhYuZ29vZ2xlLnByb3Rv",
-            "YnVmLkVtcHR5EmgKFlJlc29sdmVUcmlnZ2VyZWRBbGFybXMSNi52ZWVhbS5v",
-            "bmUucHJvdG8ubW9uaXRvci5SZXNvbHZlVHJpZ2dlcmVkQWxhcm1zUmVxdWVz",
-            "dBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJuChlSZXNvbHZlVHJpZ2dlcmVk",
-            "U3ViQWxhcm1zEjkudmVlYW0ub25lLnByb3RvLm1vbml0b3IuUmVzb2x2ZVRy",
-            "aWdnZXJlZFN1YkFsYXJtc1JlcXVlc3QaFi5nb29nbGUucHJvdG9idWYuRW1w",
-            "dHkShgEKJVRyaWdnZXJSZXBvcnRlck9QRENUYXNrUm9sbGJhY2tGYWlsZWQS",
-            "RS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5UcmlnZ2VyUmVwb3J0ZXJPUERD",
-            "VGFza1JvbGxiYWNrRmFpbGVkUmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5F",
-            "bXB0eRJXCiVSZXNvbHZlUmVwb3J0ZXJPUERDVGFza1JvbGxiYWNrRmFpbGVk",
-            "EhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5GhYuZ29vZ2xlLnByb3RvYnVmLkVt",
-            "cHR5EoMBChRHZXRBdmFpbGFibGVSZW1lZGllcxI0LnZlZWFtLm9uZS5wcm90",
-            "by5tb25pdG9yLkdldEF2YWlsYWJsZVJlbWVkaWVzUmVxdWVzdBo1LnZlZWFt",
-            "Lm9uZS5wcm90by5tb25pdG9yLkdldEF2YWlsYWJsZVJlbWVkaWVzUmVzcG9u",
-            "c2UyuAUKGE1vbml0b3JGaWxlU3lzdGVtU2VydmljZRJSCgpGaWxlQ3JlYXRl",
-            "EioudmVlYW0ub25lLnByb3RvLm1vbml0b3IuRmlsZUNyZWF0ZVJlcXVlc3Qa",
-            "Fi5nb29nbGUucHJvdG9idWYuRW1wdHkoARJhCghGaWxlUmVhZBIoLnZlZWFt",
-            "Lm9uZS5wcm90by5tb25pdG9yLkZpbGVSZWFkUmVxdWVzdBopLnZlZWFtLm9u",
-            "ZS5wcm90by5tb25pdG9yLkZpbGVSZWFkUmVzcG9uc2UwARJQCgpGaWxlRGVs",
-            "ZXRlEioudmVlYW0ub25lLnByb3RvLm1vbml0b3IuRmlsZURlbGV0ZVJlcXVl",
-            "c3QaFi5nb29nbGUucHJvdG9idWYuRW1wdHkSZQoKRmlsZUV4aXN0cxIqLnZl",
-            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkZpbGVFeGlzdHNSZXF1ZXN0GisudmVl",
-            "YW0ub25lLnByb3RvLm1vbml0b3IuRmlsZUV4aXN0c1Jlc3BvbnNlEloKD0Rp",
-            "cmVjdG9yeUNyZWF0ZRIvLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkRpcmVj",
-            "dG9yeUNyZWF0ZVJlcXVlc3QaFi5nb29nbGUucHJvdG9idWYuRW1wdHkSWgoP",
-            "RGlyZWN0b3J5RGVsZXRlEi8udmVlYW0ub25lLnByb3RvLm1vbml0b3IuRGly",
-            "ZWN0b3J5RGVsZXRlUmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJ0",
-            "Cg9EaXJlY3RvcnlFeGlzdHMSLy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5E",
-            "aXJlY3RvcnlFeGlzdHNSZXF1ZXN0GjAudmVlYW0ub25lLnByb3RvLm1vbml0",
-            "b3IuRGlyZWN0b3J5RXhpc3RzUmVzcG9uc2VCGaoCFk1lbG5lUmlvLlByb3Rv",
-            "Lk1vbml0b3JiBnByb3RvMw=="));
+            "Zi5FbXB0eRJECglQdXRPbkhvbGQSHy52ZWVhbS5vbmUucHJvdG8ubW9uaXRv",
+            "ci5Ib3N0SWQaFi5nb29nbGUucHJvdG9idWYuRW1wdHkSQQoGUmVzdW1lEh8u",
+            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuSG9zdElkGhYuZ29vZ2xlLnByb3Rv",
+            "YnVmLkVtcHR5ElIKB0FwcHJvdmUSLy52ZWVhbS5vbmUucHJvdG8ubW9uaXRv",
+            "ci5PbmVBZ2VudEFwcHJvdmVSZXF1ZXN0GhYuZ29vZ2xlLnByb3RvYnVmLkVt",
+            "cHR5El0KD0NvbmZpZ3VyZUFnZW50cxIyLnZlZWFtLm9uZS5wcm90by5tb25p",
+            "dG9yLkNvbmZpZ3VyZU9uZUFnZW50c1JlcXVlc3QaFi5nb29nbGUucHJvdG9i",
+            "dWYuRW1wdHkScQoWQ29uZmlndXJlTG9nYW5TY2hlZHVsZRI/LnZlZWFtLm9u",
+            "ZS5wcm90by5tb25pdG9yLkNvbmZpZ3VyZU9uZUFnZW50c0xvZ2FuU2NoZWR1",
+            "bGVSZXF1ZXN0GhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5Em4KEFVwZGF0ZVNp",
+            "Z25hdHVyZXMSOC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5VcGRhdGVPbmVB",
+            "Z2VudFNpZ25hdHVyZXNSZXF1ZXN0GiAudmVlYW0ub25lLnByb3RvLm1vbml0",
+            "b3IuTWVzc2FnZRJuChBJbXBvcnRTaWduYXR1cmVzEjYudmVlYW0ub25lLnBy",
+            "b3RvLm1vbml0b3IuSW1wb3J0T25lQWdlbnRTaWduYXR1cmVzQ2h1bmsaIC52",
+            "ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5NZXNzYWdlKAESkAEKE0NoZWNrUGFj",
+            "a2FnZVVwZGF0ZXMSOy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5DaGVja09u",
+            "ZUFnZW50UGFja2FnZVVwZGF0ZXNSZXF1ZXN0GjwudmVlYW0ub25lLnByb3Rv",
+            "Lm1vbml0b3IuQ2hlY2tPbmVBZ2VudFBhY2thZ2VVcGRhdGVzUmVzcG9uc2US",
+            "dgoPR2V0U2V0dXBQYWNrYWdlEi8udmVlYW0ub25lLnByb3RvLm1vbml0b3Iu",
+            "R2V0U2V0dXBQYWNrYWdlUmVxdWVzdBowLnZlZWFtLm9uZS5wcm90by5tb25p",
+            "dG9yLkdldFNldHVwUGFja2FnZVJlc3BvbnNlMAESbgoHR2V0TG9ncxIvLnZl",
+            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkdldE9uZUFnZW50TG9nc1JlcXVlc3Qa",
+            "MC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRPbmVBZ2VudExvZ3NSZXNw",
+            "b25zZTABEo0BChJHZXRUYXNrU2Vzc2lvbkxvZ3MSOi52ZWVhbS5vbmUucHJv",
+            "dG8ubW9uaXRvci5HZXRPbmVBZ2VudFRhc2tTZXNzaW9uTG9nc1JlcXVlc3Qa",
+            "Oy52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRPbmVBZ2VudFRhc2tTZXNz",
+            "aW9uTG9nc1Jlc3BvbnNlMqwFChNNb25pdG9yQWxhcm1TZXJ2aWNlElMKDFJl",
+            "cG9ydEV2ZW50MhIrLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLlJlcG9ydEV2",
+            "ZW50UmVxdWVzdBoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRJoChZSZXNvbHZl",
+            "VHJpZ2dlcmVkQWxhcm1zEjYudmVlYW0ub25lLnByb3RvLm1vbml0b3IuUmVz",
+            "b2x2ZVRyaWdnZXJlZEFsYXJtc1JlcXVlc3QaFi5nb29nbGUucHJvdG9idWYu",
+            "RW1wdHkSbgoZUmVzb2x2ZVRyaWdnZXJlZFN1YkFsYXJtcxI5LnZlZWFtLm9u",
+            "ZS5wcm90by5tb25pdG9yLlJlc29sdmVUcmlnZ2VyZWRTdWJBbGFybXNSZXF1",
+            "ZXN0GhYuZ29vZ2xlLnByb3RvYnVmLkVtcHR5EoYBCiVUcmlnZ2VyUmVwb3J0",
+            "ZXJPUERDVGFza1JvbGxiYWNrRmFpbGVkEkUudmVlYW0ub25lLnByb3RvLm1v",
+            "bml0b3IuVHJpZ2dlclJlcG9ydGVyT1BEQ1Rhc2tSb2xsYmFja0ZhaWxlZFJl",
+            "cXVlc3QaFi5nb29nbGUucHJvdG9idWYuRW1wdHkSVwolUmVzb2x2ZVJlcG9y",
+            "dGVyT1BEQ1Rhc2tSb2xsYmFja0ZhaWxlZBIWLmdvb2dsZS5wcm90b2J1Zi5F",
+            "bXB0eRoWLmdvb2dsZS5wcm90b2J1Zi5FbXB0eRKDAQoUR2V0QXZhaWxhYmxl",
+            "UmVtZWRpZXMSNC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5HZXRBdmFpbGFi",
+            "bGVSZW1lZGllc1JlcXVlc3QaNS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5H",
+            "ZXRBdmFpbGFibGVSZW1lZGllc1Jlc3BvbnNlMrgFChhNb25pdG9yRmlsZVN5",
+            "c3RlbVNlcnZpY2USUgoKRmlsZUNyZWF0ZRIqLnZlZWFtLm9uZS5wcm90by5t",
+            "b25pdG9yLkZpbGVDcmVhdGVSZXF1ZXN0GhYuZ29vZ2xlLnByb3RvYnVmLkVt",
+            "cHR5KAESYQoIRmlsZVJlYWQSKC52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5G",
+            "aWxlUmVhZFJlcXVlc3QaKS52ZWVhbS5vbmUucHJvdG8ubW9uaXRvci5GaWxl",
+            "UmVhZFJlc3BvbnNlMAESUAoKRmlsZURlbGV0ZRIqLnZlZWFtLm9uZS5wcm90",
+            "by5tb25pdG9yLkZpbGVEZWxldGVSZXF1ZXN0GhYuZ29vZ2xlLnByb3RvYnVm",
+            "LkVtcHR5EmUKCkZpbGVFeGlzdHMSKi52ZWVhbS5vbmUucHJvdG8ubW9uaXRv",
+            "ci5GaWxlRXhpc3RzUmVxdWVzdBorLnZlZWFtLm9uZS5wcm90by5tb25pdG9y",
+            "LkZpbGVFeGlzdHNSZXNwb25zZRJaCg9EaXJlY3RvcnlDcmVhdGUSLy52ZWVh",
+            "bS5vbmUucHJvdG8ubW9uaXRvci5EaXJlY3RvcnlDcmVhdGVSZXF1ZXN0GhYu",
+            "Z29vZ2xlLnByb3RvYnVmLkVtcHR5EloKD0RpcmVjdG9yeURlbGV0ZRIvLnZl",
+            "ZWFtLm9uZS5wcm90by5tb25pdG9yLkRpcmVjdG9yeURlbGV0ZVJlcXVlc3Qa",
+            "Fi5nb29nbGUucHJvdG9idWYuRW1wdHkSdAoPRGlyZWN0b3J5RXhpc3RzEi8u",
+            "dmVlYW0ub25lLnByb3RvLm1vbml0b3IuRGlyZWN0b3J5RXhpc3RzUmVxdWVz",
+            "dBowLnZlZWFtLm9uZS5wcm90by5tb25pdG9yLkRpcmVjdG9yeUV4aXN0c1Jl",
+            "c3BvbnNlQhmqAhZNZWxuZVJpby5Qcm90by5Nb25pdG9yYgZwcm90bzM="));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { global::Google.Protobuf.WellKnownTypes.EmptyReflection.Descriptor, global::MelneRio.Proto.Monitor.MonitorServiceCallsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.Guid), global::MelneRio.Proto.Monitor.Guid.Parser, new[]{ "Value" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.SslCert), global::MelneRio.Proto.Monitor.SslCert.Parser, new[]{ "Host", "Port", "Thumbprint", "Certificate" }, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.Credential), global::MelneRio.Proto.Monitor.Credential.Parser, new[]{ "Id", "Type", "UserName", "Description" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.Credential), global::MelneRio.Proto.Monitor.Credential.Parser, new[]{ "Id", "Type", "UserName", "Description", "Password", "SshKey", "SshKeyPassword", "LastModified", "CurrentlyAssigned", "IsPropagated", "AssignType" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.CredentialsGetAllResponse), global::MelneRio.Proto.Monitor.CredentialsGetAllResponse.Parser, new[]{ "Items" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.CredentialRemoveRequest), global::MelneRio.Proto.Monitor.CredentialRemoveRequest.Parser, new[]{ "Id" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.CredentialRemoveResponse), global::MelneRio.Proto.Monitor.CredentialRemoveResponse.Parser, new[]{ "Removed", "Error" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.CredentialGetAssignInfoRequest), global::MelneRio.Proto.Monitor.CredentialGetAssignInfoRequest.Parser, new[]{ "CredentialId", "Kind" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.CredentialAssignedObject), global::MelneRio.Proto.Monitor.CredentialAssignedObject.Parser, new[]{ "ObjectId", "ObjectName", "ObjectType", "GuestAssign", "SshPort", "SshSkipVerification" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.CredentialGetAssignInfoResponse), global::MelneRio.Proto.Monitor.CredentialGetAssignInfoResponse.Parser, new[]{ "CredentialId", "UserName", "Items" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.GuestCredentialsSetRequest), global::MelneRio.Proto.Monitor.GuestCredentialsSetRequest.Parser, new[]{ "CredentialId", "ObjectId", "Propagate", "Guest", "SshPort", "SshSkipVerification" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.SetHostSettingsRequest), global::MelneRio.Proto.Monitor.SetHostSettingsRequest.Parser, new[]{ "CredentialId", "ObjectId", "Propagate", "Port", "ProvideAccessToDashboards" }, new[]{ "Port", "ProvideAccessToDashboards" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.SetHostSettingsResponse), global::MelneRio.Proto.Monitor.SetHostSettingsResponse.Parser, new[]{ "Error" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.GetEntityCredentialsRequest), global::MelneRio.Proto.Monitor.GetEntityCredentialsRequest.Parser, new[]{ "EntityId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.GetEntityCredentialsResponse), global::MelneRio.Proto.Monitor.GetEntityCredentialsResponse.Parser, new[]{ "Items" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.DeleteEntityCredentialsRequest), global::MelneRio.Proto.Monitor.DeleteEntityCredentialsRequest.Parser, new[]{ "EntityId", "Propagate" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.Message), global::MelneRio.Proto.Monitor.Message.Parser, new[]{ "Text" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.ServiceInfoResponse), global::MelneRio.Proto.Monitor.ServiceInfoResponse.Parser, new[]{ "Product", "Version", "InstallationUid" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::MelneRio.Proto.Monitor.SignatureStatus), global::MelneRio.Proto.Monitor.SignatureStatus.Parser, new[]{ "IsValid", "UseServiceTokenOnly" }, null, null, null, null),
@@ -1184,6 +1250,13 @@ namespace MelneRio.Proto.Monitor {
       type_ = other.type_;
       userName_ = other.userName_;
       description_ = other.description_;
+      password_ = other.password_;
+      sshKey_ = other.sshKey_;
+      sshKeyPassword_ = other.sshKeyPassword_;
+      lastModified_ = other.lastModified_ != null ? other.lastModified_.Clone() : null;
+      currentlyAssigned_ = other.currentlyAssigned_;
+      isPropagated_ = other.isPropagated_;
+      assignType_ = other.assignType_;
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
@@ -1241,6 +1314,90 @@ namespace MelneRio.Proto.Monitor {
       }
     }
 
+    /// <summary>Field number for the "Password" field.</summary>
+    public const int PasswordFieldNumber = 5;
+    private string password_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string Password {
+      get { return password_; }
+      set {
+        password_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    /// <summary>Field number for the "SshKey" field.</summary>
+    public const int SshKeyFieldNumber = 6;
+    private string sshKey_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string SshKey {
+      get { return sshKey_; }
+      set {
+        sshKey_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    /// <summary>Field number for the "SshKeyPassword" field.</summary>
+    public const int SshKeyPasswordFieldNumber = 7;
+    private string sshKeyPassword_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string SshKeyPassword {
+      get { return sshKeyPassword_; }
+      set {
+        sshKeyPassword_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    /// <summary>Field number for the "LastModified" field.</summary>
+    public const int LastModifiedFieldNumber = 8;
+    private global::MelneRio.Proto.Monitor.DateTime lastModified_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::MelneRio.Proto.Monitor.DateTime LastModified {
+      get { return lastModified_; }
+      set {
+        lastModified_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "CurrentlyAssigned" field.</summary>
+    public const int CurrentlyAssignedFieldNumber = 9;
+    private bool currentlyAssigned_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool CurrentlyAssigned {
+      get { return currentlyAssigned_; }
+      set {
+        currentlyAssigned_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "IsPropagated" field.</summary>
+    public const int IsPropagatedFieldNumber = 10;
+    private bool isPropagated_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool IsPropagated {
+      get { return isPropagated_; }
+      set {
+        isPropagated_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "AssignType" field.</summary>
+    public const int AssignTypeFieldNumber = 11;
+    private int assignType_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int AssignType {
+      get { return assignType_; }
+      set {
+        assignType_ = value;
+      }
+    }
+
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public override bool Equals(object other) {
@@ -1260,6 +1417,13 @@ namespace MelneRio.Proto.Monitor {
       if (Type != other.Type) return false;
       if (UserName != other.UserName) return false;
       if (Description != other.Description) return false;
+      if (Password != other.Password) return false;
+      if (SshKey != other.SshKey) return false;
+      if (SshKeyPassword != other.SshKeyPassword) return false;
+      if (!object.Equals(LastModified, other.LastModified)) return false;
+      if (CurrentlyAssigned != other.CurrentlyAssigned) return false;
+      if (IsPropagated != other.IsPropagated) return false;
+      if (AssignType != other.AssignType) return false;
       return Equals(_unknownFields, other._unknownFields);
     }
 
@@ -1271,6 +1435,13 @@ namespace MelneRio.Proto.Monitor {
       if (Type != 0) hash ^= Type.GetHashCode();
       if (UserName.Length != 0) hash ^= UserName.GetHashCode();
       if (Description.Length != 0) hash ^= Description.GetHashCode();
+      if (Password.Length != 0) hash ^= Password.GetHashCode();
+      if (SshKey.Length != 0) hash ^= SshKey.GetHashCode();
+      if (SshKeyPassword.Length != 0) hash ^= SshKeyPassword.GetHashCode();
+      if (lastModified_ != null) hash ^= LastModified.GetHashCode();
+      if (CurrentlyAssigned != false) hash ^= CurrentlyAssigned.GetHashCode();
+      if (IsPropagated != false) hash ^= IsPropagated.GetHashCode();
+      if (AssignType != 0) hash ^= AssignType.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -1305,6 +1476,34 @@ namespace MelneRio.Proto.Monitor {
         output.WriteRawTag(34);
         output.WriteString(Description);
       }
+      if (Password.Length != 0) {
+        output.WriteRawTag(42);
+        output.WriteString(Password);
+      }
+      if (SshKey.Length != 0) {
+        output.WriteRawTag(50);
+        output.WriteString(SshKey);
+      }
+      if (SshKeyPassword.Length != 0) {
+        output.WriteRawTag(58);
+        output.WriteString(SshKeyPassword);
+      }
+      if (lastModified_ != null) {
+        output.WriteRawTag(66);
+        output.WriteMessage(LastModified);
+      }
+      if (CurrentlyAssigned != false) {
+        output.WriteRawTag(72);
+        output.WriteBool(CurrentlyAssigned);
+      }
+      if (IsPropagated != false) {
+        output.WriteRawTag(80);
+        output.WriteBool(IsPropagated);
+      }
+      if (AssignType != 0) {
+        output.WriteRawTag(88);
+        output.WriteInt32(AssignType);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(output);
       }
@@ -1331,6 +1530,34 @@ namespace MelneRio.Proto.Monitor {
         output.WriteRawTag(34);
         output.WriteString(Description);
       }
+      if (Password.Length != 0) {
+        output.WriteRawTag(42);
+        output.WriteString(Password);
+      }
+      if (SshKey.Length != 0) {
+        output.WriteRawTag(50);
+        output.WriteString(SshKey);
+      }
+      if (SshKeyPassword.Length != 0) {
+        output.WriteRawTag(58);
+        output.WriteString(SshKeyPassword);
+      }
+      if (lastModified_ != null) {
+        output.WriteRawTag(66);
+        output.WriteMessage(LastModified);
+      }
+      if (CurrentlyAssigned != false) {
+        output.WriteRawTag(72);
+        output.WriteBool(CurrentlyAssigned);
+      }
+      if (IsPropagated != false) {
+        output.WriteRawTag(80);
+        output.WriteBool(IsPropagated);
+      }
+      if (AssignType != 0) {
+        output.WriteRawTag(88);
+        output.WriteInt32(AssignType);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -1352,6 +1579,27 @@ namespace MelneRio.Proto.Monitor {
       }
       if (Description.Length != 0) {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(Description);
+      }
+      if (Password.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(Password);
+      }
+      if (SshKey.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(SshKey);
+      }
+      if (SshKeyPassword.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(SshKeyPassword);
+      }
+      if (lastModified_ != null) {
+        size += 1 + pb::CodedOutputStream.ComputeMessageSize(LastModified);
+      }
+      if (CurrentlyAssigned != false) {
+        size += 1 + 1;
+      }
+      if (IsPropagated != false) {
+        size += 1 + 1;
+      }
+      if (AssignType != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(AssignType);
       }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
@@ -1376,6 +1624,30 @@ namespace MelneRio.Proto.Monitor {
       }
       if (other.Description.Length != 0) {
         Description = other.Description;
+      }
+      if (other.Password.Length != 0) {
+        Password = other.Password;
+      }
+      if (other.SshKey.Length != 0) {
+        SshKey = other.SshKey;
+      }
+      if (other.SshKeyPassword.Length != 0) {
+        SshKeyPassword = other.SshKeyPassword;
+      }
+      if (other.lastModified_ != null) {
+        if (lastModified_ == null) {
+          LastModified = new global::MelneRio.Proto.Monitor.DateTime();
+        }
+        LastModified.MergeFrom(other.LastModified);
+      }
+      if (other.CurrentlyAssigned != false) {
+        CurrentlyAssigned = other.CurrentlyAssigned;
+      }
+      if (other.IsPropagated != false) {
+        IsPropagated = other.IsPropagated;
+      }
+      if (other.AssignType != 0) {
+        AssignType = other.AssignType;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
@@ -1410,6 +1682,37 @@ namespace MelneRio.Proto.Monitor {
           }
           case 34: {
             Description = input.ReadString();
+            break;
+          }
+          case 42: {
+            Password = input.ReadString();
+            break;
+          }
+          case 50: {
+            SshKey = input.ReadString();
+            break;
+          }
+          case 58: {
+            SshKeyPassword = input.ReadString();
+            break;
+          }
+          case 66: {
+            if (lastModified_ == null) {
+              LastModified = new global::MelneRio.Proto.Monitor.DateTime();
+            }
+            input.ReadMessage(LastModified);
+            break;
+          }
+          case 72: {
+            CurrentlyAssigned = input.ReadBool();
+            break;
+          }
+          case 80: {
+            IsPropagated = input.ReadBool();
+            break;
+          }
+          case 88: {
+            AssignType = input.ReadInt32();
             break;
           }
         }
@@ -1447,6 +1750,3124 @@ namespace MelneRio.Proto.Monitor {
             Description = input.ReadString();
             break;
           }
+          case 42: {
+            Password = input.ReadString();
+            break;
+          }
+          case 50: {
+            SshKey = input.ReadString();
+            break;
+          }
+          case 58: {
+            SshKeyPassword = input.ReadString();
+            break;
+          }
+          case 66: {
+            if (lastModified_ == null) {
+              LastModified = new global::MelneRio.Proto.Monitor.DateTime();
+            }
+            input.ReadMessage(LastModified);
+            break;
+          }
+          case 72: {
+            CurrentlyAssigned = input.ReadBool();
+            break;
+          }
+          case 80: {
+            IsPropagated = input.ReadBool();
+            break;
+          }
+          case 88: {
+            AssignType = input.ReadInt32();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class CredentialsGetAllResponse : pb::IMessage<CredentialsGetAllResponse>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<CredentialsGetAllResponse> _parser = new pb::MessageParser<CredentialsGetAllResponse>(() => new CredentialsGetAllResponse());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<CredentialsGetAllResponse> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[3]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialsGetAllResponse() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialsGetAllResponse(CredentialsGetAllResponse other) : this() {
+      items_ = other.items_.Clone();
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialsGetAllResponse Clone() {
+      return new CredentialsGetAllResponse(this);
+    }
+
+    /// <summary>Field number for the "Items" field.</summary>
+    public const int ItemsFieldNumber = 1;
+    private static readonly pb::FieldCodec<global::MelneRio.Proto.Monitor.Credential> _repeated_items_codec
+        = pb::FieldCodec.ForMessage(10, global::MelneRio.Proto.Monitor.Credential.Parser);
+    private readonly pbc::RepeatedField<global::MelneRio.Proto.Monitor.Credential> items_ = new pbc::RepeatedField<global::MelneRio.Proto.Monitor.Credential>();
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public pbc::RepeatedField<global::MelneRio.Proto.Monitor.Credential> Items {
+      get { return items_; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as CredentialsGetAllResponse);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(CredentialsGetAllResponse other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if(!items_.Equals(other.items_)) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      hash ^= items_.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      items_.WriteTo(output, _repeated_items_codec);
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      items_.WriteTo(ref output, _repeated_items_codec);
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      size += items_.CalculateSize(_repeated_items_codec);
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(CredentialsGetAllResponse other) {
+      if (other == null) {
+        return;
+      }
+      items_.Add(other.items_);
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 10: {
+            items_.AddEntriesFrom(input, _repeated_items_codec);
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 10: {
+            items_.AddEntriesFrom(ref input, _repeated_items_codec);
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class CredentialRemoveRequest : pb::IMessage<CredentialRemoveRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<CredentialRemoveRequest> _parser = new pb::MessageParser<CredentialRemoveRequest>(() => new CredentialRemoveRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<CredentialRemoveRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[4]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialRemoveRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialRemoveRequest(CredentialRemoveRequest other) : this() {
+      id_ = other.id_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialRemoveRequest Clone() {
+      return new CredentialRemoveRequest(this);
+    }
+
+    /// <summary>Field number for the "Id" field.</summary>
+    public const int IdFieldNumber = 1;
+    private long id_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public long Id {
+      get { return id_; }
+      set {
+        id_ = value;
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as CredentialRemoveRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(CredentialRemoveRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (Id != other.Id) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (Id != 0L) hash ^= Id.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (Id != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(Id);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (Id != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(Id);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (Id != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(Id);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(CredentialRemoveRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.Id != 0L) {
+        Id = other.Id;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            Id = input.ReadInt64();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            Id = input.ReadInt64();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class CredentialRemoveResponse : pb::IMessage<CredentialRemoveResponse>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<CredentialRemoveResponse> _parser = new pb::MessageParser<CredentialRemoveResponse>(() => new CredentialRemoveResponse());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<CredentialRemoveResponse> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[5]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialRemoveResponse() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialRemoveResponse(CredentialRemoveResponse other) : this() {
+      removed_ = other.removed_;
+      error_ = other.error_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialRemoveResponse Clone() {
+      return new CredentialRemoveResponse(this);
+    }
+
+    /// <summary>Field number for the "Removed" field.</summary>
+    public const int RemovedFieldNumber = 1;
+    private bool removed_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Removed {
+      get { return removed_; }
+      set {
+        removed_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Error" field.</summary>
+    public const int ErrorFieldNumber = 2;
+    private string error_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string Error {
+      get { return error_; }
+      set {
+        error_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as CredentialRemoveResponse);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(CredentialRemoveResponse other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (Removed != other.Removed) return false;
+      if (Error != other.Error) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (Removed != false) hash ^= Removed.GetHashCode();
+      if (Error.Length != 0) hash ^= Error.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (Removed != false) {
+        output.WriteRawTag(8);
+        output.WriteBool(Removed);
+      }
+      if (Error.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Error);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (Removed != false) {
+        output.WriteRawTag(8);
+        output.WriteBool(Removed);
+      }
+      if (Error.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(Error);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (Removed != false) {
+        size += 1 + 1;
+      }
+      if (Error.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(Error);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(CredentialRemoveResponse other) {
+      if (other == null) {
+        return;
+      }
+      if (other.Removed != false) {
+        Removed = other.Removed;
+      }
+      if (other.Error.Length != 0) {
+        Error = other.Error;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            Removed = input.ReadBool();
+            break;
+          }
+          case 18: {
+            Error = input.ReadString();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            Removed = input.ReadBool();
+            break;
+          }
+          case 18: {
+            Error = input.ReadString();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class CredentialGetAssignInfoRequest : pb::IMessage<CredentialGetAssignInfoRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<CredentialGetAssignInfoRequest> _parser = new pb::MessageParser<CredentialGetAssignInfoRequest>(() => new CredentialGetAssignInfoRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<CredentialGetAssignInfoRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[6]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialGetAssignInfoRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialGetAssignInfoRequest(CredentialGetAssignInfoRequest other) : this() {
+      credentialId_ = other.credentialId_;
+      kind_ = other.kind_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialGetAssignInfoRequest Clone() {
+      return new CredentialGetAssignInfoRequest(this);
+    }
+
+    /// <summary>Field number for the "CredentialId" field.</summary>
+    public const int CredentialIdFieldNumber = 1;
+    private long credentialId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public long CredentialId {
+      get { return credentialId_; }
+      set {
+        credentialId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Kind" field.</summary>
+    public const int KindFieldNumber = 2;
+    private int kind_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int Kind {
+      get { return kind_; }
+      set {
+        kind_ = value;
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as CredentialGetAssignInfoRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(CredentialGetAssignInfoRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (CredentialId != other.CredentialId) return false;
+      if (Kind != other.Kind) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (CredentialId != 0L) hash ^= CredentialId.GetHashCode();
+      if (Kind != 0) hash ^= Kind.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (CredentialId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(CredentialId);
+      }
+      if (Kind != 0) {
+        output.WriteRawTag(16);
+        output.WriteInt32(Kind);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (CredentialId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(CredentialId);
+      }
+      if (Kind != 0) {
+        output.WriteRawTag(16);
+        output.WriteInt32(Kind);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (CredentialId != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(CredentialId);
+      }
+      if (Kind != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(Kind);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(CredentialGetAssignInfoRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.CredentialId != 0L) {
+        CredentialId = other.CredentialId;
+      }
+      if (other.Kind != 0) {
+        Kind = other.Kind;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt64();
+            break;
+          }
+          case 16: {
+            Kind = input.ReadInt32();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt64();
+            break;
+          }
+          case 16: {
+            Kind = input.ReadInt32();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class CredentialAssignedObject : pb::IMessage<CredentialAssignedObject>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<CredentialAssignedObject> _parser = new pb::MessageParser<CredentialAssignedObject>(() => new CredentialAssignedObject());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<CredentialAssignedObject> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[7]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialAssignedObject() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialAssignedObject(CredentialAssignedObject other) : this() {
+      objectId_ = other.objectId_;
+      objectName_ = other.objectName_;
+      objectType_ = other.objectType_;
+      guestAssign_ = other.guestAssign_;
+      sshPort_ = other.sshPort_;
+      sshSkipVerification_ = other.sshSkipVerification_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialAssignedObject Clone() {
+      return new CredentialAssignedObject(this);
+    }
+
+    /// <summary>Field number for the "ObjectId" field.</summary>
+    public const int ObjectIdFieldNumber = 1;
+    private long objectId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public long ObjectId {
+      get { return objectId_; }
+      set {
+        objectId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "ObjectName" field.</summary>
+    public const int ObjectNameFieldNumber = 2;
+    private string objectName_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string ObjectName {
+      get { return objectName_; }
+      set {
+        objectName_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    /// <summary>Field number for the "ObjectType" field.</summary>
+    public const int ObjectTypeFieldNumber = 3;
+    private int objectType_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int ObjectType {
+      get { return objectType_; }
+      set {
+        objectType_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "GuestAssign" field.</summary>
+    public const int GuestAssignFieldNumber = 4;
+    private int guestAssign_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int GuestAssign {
+      get { return guestAssign_; }
+      set {
+        guestAssign_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "SshPort" field.</summary>
+    public const int SshPortFieldNumber = 5;
+    private int sshPort_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int SshPort {
+      get { return sshPort_; }
+      set {
+        sshPort_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "SshSkipVerification" field.</summary>
+    public const int SshSkipVerificationFieldNumber = 6;
+    private bool sshSkipVerification_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool SshSkipVerification {
+      get { return sshSkipVerification_; }
+      set {
+        sshSkipVerification_ = value;
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as CredentialAssignedObject);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(CredentialAssignedObject other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (ObjectId != other.ObjectId) return false;
+      if (ObjectName != other.ObjectName) return false;
+      if (ObjectType != other.ObjectType) return false;
+      if (GuestAssign != other.GuestAssign) return false;
+      if (SshPort != other.SshPort) return false;
+      if (SshSkipVerification != other.SshSkipVerification) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (ObjectId != 0L) hash ^= ObjectId.GetHashCode();
+      if (ObjectName.Length != 0) hash ^= ObjectName.GetHashCode();
+      if (ObjectType != 0) hash ^= ObjectType.GetHashCode();
+      if (GuestAssign != 0) hash ^= GuestAssign.GetHashCode();
+      if (SshPort != 0) hash ^= SshPort.GetHashCode();
+      if (SshSkipVerification != false) hash ^= SshSkipVerification.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (ObjectId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(ObjectId);
+      }
+      if (ObjectName.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(ObjectName);
+      }
+      if (ObjectType != 0) {
+        output.WriteRawTag(24);
+        output.WriteInt32(ObjectType);
+      }
+      if (GuestAssign != 0) {
+        output.WriteRawTag(32);
+        output.WriteInt32(GuestAssign);
+      }
+      if (SshPort != 0) {
+        output.WriteRawTag(40);
+        output.WriteInt32(SshPort);
+      }
+      if (SshSkipVerification != false) {
+        output.WriteRawTag(48);
+        output.WriteBool(SshSkipVerification);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (ObjectId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(ObjectId);
+      }
+      if (ObjectName.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(ObjectName);
+      }
+      if (ObjectType != 0) {
+        output.WriteRawTag(24);
+        output.WriteInt32(ObjectType);
+      }
+      if (GuestAssign != 0) {
+        output.WriteRawTag(32);
+        output.WriteInt32(GuestAssign);
+      }
+      if (SshPort != 0) {
+        output.WriteRawTag(40);
+        output.WriteInt32(SshPort);
+      }
+      if (SshSkipVerification != false) {
+        output.WriteRawTag(48);
+        output.WriteBool(SshSkipVerification);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (ObjectId != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(ObjectId);
+      }
+      if (ObjectName.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(ObjectName);
+      }
+      if (ObjectType != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(ObjectType);
+      }
+      if (GuestAssign != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(GuestAssign);
+      }
+      if (SshPort != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(SshPort);
+      }
+      if (SshSkipVerification != false) {
+        size += 1 + 1;
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(CredentialAssignedObject other) {
+      if (other == null) {
+        return;
+      }
+      if (other.ObjectId != 0L) {
+        ObjectId = other.ObjectId;
+      }
+      if (other.ObjectName.Length != 0) {
+        ObjectName = other.ObjectName;
+      }
+      if (other.ObjectType != 0) {
+        ObjectType = other.ObjectType;
+      }
+      if (other.GuestAssign != 0) {
+        GuestAssign = other.GuestAssign;
+      }
+      if (other.SshPort != 0) {
+        SshPort = other.SshPort;
+      }
+      if (other.SshSkipVerification != false) {
+        SshSkipVerification = other.SshSkipVerification;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            ObjectId = input.ReadInt64();
+            break;
+          }
+          case 18: {
+            ObjectName = input.ReadString();
+            break;
+          }
+          case 24: {
+            ObjectType = input.ReadInt32();
+            break;
+          }
+          case 32: {
+            GuestAssign = input.ReadInt32();
+            break;
+          }
+          case 40: {
+            SshPort = input.ReadInt32();
+            break;
+          }
+          case 48: {
+            SshSkipVerification = input.ReadBool();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            ObjectId = input.ReadInt64();
+            break;
+          }
+          case 18: {
+            ObjectName = input.ReadString();
+            break;
+          }
+          case 24: {
+            ObjectType = input.ReadInt32();
+            break;
+          }
+          case 32: {
+            GuestAssign = input.ReadInt32();
+            break;
+          }
+          case 40: {
+            SshPort = input.ReadInt32();
+            break;
+          }
+          case 48: {
+            SshSkipVerification = input.ReadBool();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class CredentialGetAssignInfoResponse : pb::IMessage<CredentialGetAssignInfoResponse>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<CredentialGetAssignInfoResponse> _parser = new pb::MessageParser<CredentialGetAssignInfoResponse>(() => new CredentialGetAssignInfoResponse());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<CredentialGetAssignInfoResponse> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[8]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialGetAssignInfoResponse() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialGetAssignInfoResponse(CredentialGetAssignInfoResponse other) : this() {
+      credentialId_ = other.credentialId_;
+      userName_ = other.userName_;
+      items_ = other.items_.Clone();
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public CredentialGetAssignInfoResponse Clone() {
+      return new CredentialGetAssignInfoResponse(this);
+    }
+
+    /// <summary>Field number for the "CredentialId" field.</summary>
+    public const int CredentialIdFieldNumber = 1;
+    private long credentialId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public long CredentialId {
+      get { return credentialId_; }
+      set {
+        credentialId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "UserName" field.</summary>
+    public const int UserNameFieldNumber = 2;
+    private string userName_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string UserName {
+      get { return userName_; }
+      set {
+        userName_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    /// <summary>Field number for the "Items" field.</summary>
+    public const int ItemsFieldNumber = 3;
+    private static readonly pb::FieldCodec<global::MelneRio.Proto.Monitor.CredentialAssignedObject> _repeated_items_codec
+        = pb::FieldCodec.ForMessage(26, global::MelneRio.Proto.Monitor.CredentialAssignedObject.Parser);
+    private readonly pbc::RepeatedField<global::MelneRio.Proto.Monitor.CredentialAssignedObject> items_ = new pbc::RepeatedField<global::MelneRio.Proto.Monitor.CredentialAssignedObject>();
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public pbc::RepeatedField<global::MelneRio.Proto.Monitor.CredentialAssignedObject> Items {
+      get { return items_; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as CredentialGetAssignInfoResponse);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(CredentialGetAssignInfoResponse other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (CredentialId != other.CredentialId) return false;
+      if (UserName != other.UserName) return false;
+      if(!items_.Equals(other.items_)) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (CredentialId != 0L) hash ^= CredentialId.GetHashCode();
+      if (UserName.Length != 0) hash ^= UserName.GetHashCode();
+      hash ^= items_.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (CredentialId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(CredentialId);
+      }
+      if (UserName.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(UserName);
+      }
+      items_.WriteTo(output, _repeated_items_codec);
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (CredentialId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(CredentialId);
+      }
+      if (UserName.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(UserName);
+      }
+      items_.WriteTo(ref output, _repeated_items_codec);
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (CredentialId != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(CredentialId);
+      }
+      if (UserName.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(UserName);
+      }
+      size += items_.CalculateSize(_repeated_items_codec);
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(CredentialGetAssignInfoResponse other) {
+      if (other == null) {
+        return;
+      }
+      if (other.CredentialId != 0L) {
+        CredentialId = other.CredentialId;
+      }
+      if (other.UserName.Length != 0) {
+        UserName = other.UserName;
+      }
+      items_.Add(other.items_);
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt64();
+            break;
+          }
+          case 18: {
+            UserName = input.ReadString();
+            break;
+          }
+          case 26: {
+            items_.AddEntriesFrom(input, _repeated_items_codec);
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt64();
+            break;
+          }
+          case 18: {
+            UserName = input.ReadString();
+            break;
+          }
+          case 26: {
+            items_.AddEntriesFrom(ref input, _repeated_items_codec);
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class GuestCredentialsSetRequest : pb::IMessage<GuestCredentialsSetRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<GuestCredentialsSetRequest> _parser = new pb::MessageParser<GuestCredentialsSetRequest>(() => new GuestCredentialsSetRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<GuestCredentialsSetRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[9]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public GuestCredentialsSetRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public GuestCredentialsSetRequest(GuestCredentialsSetRequest other) : this() {
+      credentialId_ = other.credentialId_;
+      objectId_ = other.objectId_;
+      propagate_ = other.propagate_;
+      guest_ = other.guest_;
+      sshPort_ = other.sshPort_;
+      sshSkipVerification_ = other.sshSkipVerification_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public GuestCredentialsSetRequest Clone() {
+      return new GuestCredentialsSetRequest(this);
+    }
+
+    /// <summary>Field number for the "CredentialId" field.</summary>
+    public const int CredentialIdFieldNumber = 1;
+    private long credentialId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public long CredentialId {
+      get { return credentialId_; }
+      set {
+        credentialId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "ObjectId" field.</summary>
+    public const int ObjectIdFieldNumber = 2;
+    private long objectId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public long ObjectId {
+      get { return objectId_; }
+      set {
+        objectId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Propagate" field.</summary>
+    public const int PropagateFieldNumber = 3;
+    private bool propagate_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Propagate {
+      get { return propagate_; }
+      set {
+        propagate_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Guest" field.</summary>
+    public const int GuestFieldNumber = 4;
+    private int guest_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int Guest {
+      get { return guest_; }
+      set {
+        guest_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "SshPort" field.</summary>
+    public const int SshPortFieldNumber = 5;
+    private int sshPort_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int SshPort {
+      get { return sshPort_; }
+      set {
+        sshPort_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "SshSkipVerification" field.</summary>
+    public const int SshSkipVerificationFieldNumber = 6;
+    private bool sshSkipVerification_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool SshSkipVerification {
+      get { return sshSkipVerification_; }
+      set {
+        sshSkipVerification_ = value;
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as GuestCredentialsSetRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(GuestCredentialsSetRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (CredentialId != other.CredentialId) return false;
+      if (ObjectId != other.ObjectId) return false;
+      if (Propagate != other.Propagate) return false;
+      if (Guest != other.Guest) return false;
+      if (SshPort != other.SshPort) return false;
+      if (SshSkipVerification != other.SshSkipVerification) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (CredentialId != 0L) hash ^= CredentialId.GetHashCode();
+      if (ObjectId != 0L) hash ^= ObjectId.GetHashCode();
+      if (Propagate != false) hash ^= Propagate.GetHashCode();
+      if (Guest != 0) hash ^= Guest.GetHashCode();
+      if (SshPort != 0) hash ^= SshPort.GetHashCode();
+      if (SshSkipVerification != false) hash ^= SshSkipVerification.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (CredentialId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(CredentialId);
+      }
+      if (ObjectId != 0L) {
+        output.WriteRawTag(16);
+        output.WriteInt64(ObjectId);
+      }
+      if (Propagate != false) {
+        output.WriteRawTag(24);
+        output.WriteBool(Propagate);
+      }
+      if (Guest != 0) {
+        output.WriteRawTag(32);
+        output.WriteInt32(Guest);
+      }
+      if (SshPort != 0) {
+        output.WriteRawTag(40);
+        output.WriteInt32(SshPort);
+      }
+      if (SshSkipVerification != false) {
+        output.WriteRawTag(48);
+        output.WriteBool(SshSkipVerification);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (CredentialId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(CredentialId);
+      }
+      if (ObjectId != 0L) {
+        output.WriteRawTag(16);
+        output.WriteInt64(ObjectId);
+      }
+      if (Propagate != false) {
+        output.WriteRawTag(24);
+        output.WriteBool(Propagate);
+      }
+      if (Guest != 0) {
+        output.WriteRawTag(32);
+        output.WriteInt32(Guest);
+      }
+      if (SshPort != 0) {
+        output.WriteRawTag(40);
+        output.WriteInt32(SshPort);
+      }
+      if (SshSkipVerification != false) {
+        output.WriteRawTag(48);
+        output.WriteBool(SshSkipVerification);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (CredentialId != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(CredentialId);
+      }
+      if (ObjectId != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(ObjectId);
+      }
+      if (Propagate != false) {
+        size += 1 + 1;
+      }
+      if (Guest != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(Guest);
+      }
+      if (SshPort != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(SshPort);
+      }
+      if (SshSkipVerification != false) {
+        size += 1 + 1;
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(GuestCredentialsSetRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.CredentialId != 0L) {
+        CredentialId = other.CredentialId;
+      }
+      if (other.ObjectId != 0L) {
+        ObjectId = other.ObjectId;
+      }
+      if (other.Propagate != false) {
+        Propagate = other.Propagate;
+      }
+      if (other.Guest != 0) {
+        Guest = other.Guest;
+      }
+      if (other.SshPort != 0) {
+        SshPort = other.SshPort;
+      }
+      if (other.SshSkipVerification != false) {
+        SshSkipVerification = other.SshSkipVerification;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt64();
+            break;
+          }
+          case 16: {
+            ObjectId = input.ReadInt64();
+            break;
+          }
+          case 24: {
+            Propagate = input.ReadBool();
+            break;
+          }
+          case 32: {
+            Guest = input.ReadInt32();
+            break;
+          }
+          case 40: {
+            SshPort = input.ReadInt32();
+            break;
+          }
+          case 48: {
+            SshSkipVerification = input.ReadBool();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt64();
+            break;
+          }
+          case 16: {
+            ObjectId = input.ReadInt64();
+            break;
+          }
+          case 24: {
+            Propagate = input.ReadBool();
+            break;
+          }
+          case 32: {
+            Guest = input.ReadInt32();
+            break;
+          }
+          case 40: {
+            SshPort = input.ReadInt32();
+            break;
+          }
+          case 48: {
+            SshSkipVerification = input.ReadBool();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class SetHostSettingsRequest : pb::IMessage<SetHostSettingsRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<SetHostSettingsRequest> _parser = new pb::MessageParser<SetHostSettingsRequest>(() => new SetHostSettingsRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    private int _hasBits0;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<SetHostSettingsRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[10]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public SetHostSettingsRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public SetHostSettingsRequest(SetHostSettingsRequest other) : this() {
+      _hasBits0 = other._hasBits0;
+      credentialId_ = other.credentialId_;
+      objectId_ = other.objectId_;
+      propagate_ = other.propagate_;
+      port_ = other.port_;
+      provideAccessToDashboards_ = other.provideAccessToDashboards_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public SetHostSettingsRequest Clone() {
+      return new SetHostSettingsRequest(this);
+    }
+
+    /// <summary>Field number for the "CredentialId" field.</summary>
+    public const int CredentialIdFieldNumber = 1;
+    private long credentialId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public long CredentialId {
+      get { return credentialId_; }
+      set {
+        credentialId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "ObjectId" field.</summary>
+    public const int ObjectIdFieldNumber = 2;
+    private long objectId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public long ObjectId {
+      get { return objectId_; }
+      set {
+        objectId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Propagate" field.</summary>
+    public const int PropagateFieldNumber = 3;
+    private bool propagate_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Propagate {
+      get { return propagate_; }
+      set {
+        propagate_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Port" field.</summary>
+    public const int PortFieldNumber = 4;
+    private readonly static int PortDefaultValue = 0;
+
+    private int port_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int Port {
+      get { if ((_hasBits0 & 1) != 0) { return port_; } else { return PortDefaultValue; } }
+      set {
+        _hasBits0 |= 1;
+        port_ = value;
+      }
+    }
+    /// <summary>Gets whether the "Port" field is set</summary>
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool HasPort {
+      get { return (_hasBits0 & 1) != 0; }
+    }
+    /// <summary>Clears the value of the "Port" field</summary>
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void ClearPort() {
+      _hasBits0 &= ~1;
+    }
+
+    /// <summary>Field number for the "ProvideAccessToDashboards" field.</summary>
+    public const int ProvideAccessToDashboardsFieldNumber = 5;
+    private readonly static bool ProvideAccessToDashboardsDefaultValue = false;
+
+    private bool provideAccessToDashboards_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool ProvideAccessToDashboards {
+      get { if ((_hasBits0 & 2) != 0) { return provideAccessToDashboards_; } else { return ProvideAccessToDashboardsDefaultValue; } }
+      set {
+        _hasBits0 |= 2;
+        provideAccessToDashboards_ = value;
+      }
+    }
+    /// <summary>Gets whether the "ProvideAccessToDashboards" field is set</summary>
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool HasProvideAccessToDashboards {
+      get { return (_hasBits0 & 2) != 0; }
+    }
+    /// <summary>Clears the value of the "ProvideAccessToDashboards" field</summary>
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void ClearProvideAccessToDashboards() {
+      _hasBits0 &= ~2;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as SetHostSettingsRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(SetHostSettingsRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (CredentialId != other.CredentialId) return false;
+      if (ObjectId != other.ObjectId) return false;
+      if (Propagate != other.Propagate) return false;
+      if (Port != other.Port) return false;
+      if (ProvideAccessToDashboards != other.ProvideAccessToDashboards) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (CredentialId != 0L) hash ^= CredentialId.GetHashCode();
+      if (ObjectId != 0L) hash ^= ObjectId.GetHashCode();
+      if (Propagate != false) hash ^= Propagate.GetHashCode();
+      if (HasPort) hash ^= Port.GetHashCode();
+      if (HasProvideAccessToDashboards) hash ^= ProvideAccessToDashboards.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (CredentialId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(CredentialId);
+      }
+      if (ObjectId != 0L) {
+        output.WriteRawTag(16);
+        output.WriteInt64(ObjectId);
+      }
+      if (Propagate != false) {
+        output.WriteRawTag(24);
+        output.WriteBool(Propagate);
+      }
+      if (HasPort) {
+        output.WriteRawTag(32);
+        output.WriteInt32(Port);
+      }
+      if (HasProvideAccessToDashboards) {
+        output.WriteRawTag(40);
+        output.WriteBool(ProvideAccessToDashboards);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (CredentialId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(CredentialId);
+      }
+      if (ObjectId != 0L) {
+        output.WriteRawTag(16);
+        output.WriteInt64(ObjectId);
+      }
+      if (Propagate != false) {
+        output.WriteRawTag(24);
+        output.WriteBool(Propagate);
+      }
+      if (HasPort) {
+        output.WriteRawTag(32);
+        output.WriteInt32(Port);
+      }
+      if (HasProvideAccessToDashboards) {
+        output.WriteRawTag(40);
+        output.WriteBool(ProvideAccessToDashboards);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (CredentialId != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(CredentialId);
+      }
+      if (ObjectId != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(ObjectId);
+      }
+      if (Propagate != false) {
+        size += 1 + 1;
+      }
+      if (HasPort) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(Port);
+      }
+      if (HasProvideAccessToDashboards) {
+        size += 1 + 1;
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(SetHostSettingsRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.CredentialId != 0L) {
+        CredentialId = other.CredentialId;
+      }
+      if (other.ObjectId != 0L) {
+        ObjectId = other.ObjectId;
+      }
+      if (other.Propagate != false) {
+        Propagate = other.Propagate;
+      }
+      if (other.HasPort) {
+        Port = other.Port;
+      }
+      if (other.HasProvideAccessToDashboards) {
+        ProvideAccessToDashboards = other.ProvideAccessToDashboards;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt64();
+            break;
+          }
+          case 16: {
+            ObjectId = input.ReadInt64();
+            break;
+          }
+          case 24: {
+            Propagate = input.ReadBool();
+            break;
+          }
+          case 32: {
+            Port = input.ReadInt32();
+            break;
+          }
+          case 40: {
+            ProvideAccessToDashboards = input.ReadBool();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            CredentialId = input.ReadInt64();
+            break;
+          }
+          case 16: {
+            ObjectId = input.ReadInt64();
+            break;
+          }
+          case 24: {
+            Propagate = input.ReadBool();
+            break;
+          }
+          case 32: {
+            Port = input.ReadInt32();
+            break;
+          }
+          case 40: {
+            ProvideAccessToDashboards = input.ReadBool();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class SetHostSettingsResponse : pb::IMessage<SetHostSettingsResponse>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<SetHostSettingsResponse> _parser = new pb::MessageParser<SetHostSettingsResponse>(() => new SetHostSettingsResponse());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<SetHostSettingsResponse> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[11]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public SetHostSettingsResponse() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public SetHostSettingsResponse(SetHostSettingsResponse other) : this() {
+      error_ = other.error_ != null ? other.error_.Clone() : null;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public SetHostSettingsResponse Clone() {
+      return new SetHostSettingsResponse(this);
+    }
+
+    /// <summary>Field number for the "Error" field.</summary>
+    public const int ErrorFieldNumber = 1;
+    private global::MelneRio.Proto.Monitor.HostErrorResponse error_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::MelneRio.Proto.Monitor.HostErrorResponse Error {
+      get { return error_; }
+      set {
+        error_ = value;
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as SetHostSettingsResponse);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(SetHostSettingsResponse other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (!object.Equals(Error, other.Error)) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (error_ != null) hash ^= Error.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (error_ != null) {
+        output.WriteRawTag(10);
+        output.WriteMessage(Error);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (error_ != null) {
+        output.WriteRawTag(10);
+        output.WriteMessage(Error);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (error_ != null) {
+        size += 1 + pb::CodedOutputStream.ComputeMessageSize(Error);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(SetHostSettingsResponse other) {
+      if (other == null) {
+        return;
+      }
+      if (other.error_ != null) {
+        if (error_ == null) {
+          Error = new global::MelneRio.Proto.Monitor.HostErrorResponse();
+        }
+        Error.MergeFrom(other.Error);
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 10: {
+            if (error_ == null) {
+              Error = new global::MelneRio.Proto.Monitor.HostErrorResponse();
+            }
+            input.ReadMessage(Error);
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 10: {
+            if (error_ == null) {
+              Error = new global::MelneRio.Proto.Monitor.HostErrorResponse();
+            }
+            input.ReadMessage(Error);
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class GetEntityCredentialsRequest : pb::IMessage<GetEntityCredentialsRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<GetEntityCredentialsRequest> _parser = new pb::MessageParser<GetEntityCredentialsRequest>(() => new GetEntityCredentialsRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<GetEntityCredentialsRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[12]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public GetEntityCredentialsRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public GetEntityCredentialsRequest(GetEntityCredentialsRequest other) : this() {
+      entityId_ = other.entityId_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public GetEntityCredentialsRequest Clone() {
+      return new GetEntityCredentialsRequest(this);
+    }
+
+    /// <summary>Field number for the "EntityId" field.</summary>
+    public const int EntityIdFieldNumber = 1;
+    private long entityId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public long EntityId {
+      get { return entityId_; }
+      set {
+        entityId_ = value;
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as GetEntityCredentialsRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(GetEntityCredentialsRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (EntityId != other.EntityId) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (EntityId != 0L) hash ^= EntityId.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (EntityId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(EntityId);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (EntityId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(EntityId);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (EntityId != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(EntityId);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(GetEntityCredentialsRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.EntityId != 0L) {
+        EntityId = other.EntityId;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            EntityId = input.ReadInt64();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            EntityId = input.ReadInt64();
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class GetEntityCredentialsResponse : pb::IMessage<GetEntityCredentialsResponse>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<GetEntityCredentialsResponse> _parser = new pb::MessageParser<GetEntityCredentialsResponse>(() => new GetEntityCredentialsResponse());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<GetEntityCredentialsResponse> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[13]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public GetEntityCredentialsResponse() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public GetEntityCredentialsResponse(GetEntityCredentialsResponse other) : this() {
+      items_ = other.items_.Clone();
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public GetEntityCredentialsResponse Clone() {
+      return new GetEntityCredentialsResponse(this);
+    }
+
+    /// <summary>Field number for the "Items" field.</summary>
+    public const int ItemsFieldNumber = 1;
+    private static readonly pb::FieldCodec<global::MelneRio.Proto.Monitor.Credential> _repeated_items_codec
+        = pb::FieldCodec.ForMessage(10, global::MelneRio.Proto.Monitor.Credential.Parser);
+    private readonly pbc::RepeatedField<global::MelneRio.Proto.Monitor.Credential> items_ = new pbc::RepeatedField<global::MelneRio.Proto.Monitor.Credential>();
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public pbc::RepeatedField<global::MelneRio.Proto.Monitor.Credential> Items {
+      get { return items_; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as GetEntityCredentialsResponse);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(GetEntityCredentialsResponse other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if(!items_.Equals(other.items_)) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      hash ^= items_.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      items_.WriteTo(output, _repeated_items_codec);
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      items_.WriteTo(ref output, _repeated_items_codec);
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      size += items_.CalculateSize(_repeated_items_codec);
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(GetEntityCredentialsResponse other) {
+      if (other == null) {
+        return;
+      }
+      items_.Add(other.items_);
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 10: {
+            items_.AddEntriesFrom(input, _repeated_items_codec);
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 10: {
+            items_.AddEntriesFrom(ref input, _repeated_items_codec);
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class DeleteEntityCredentialsRequest : pb::IMessage<DeleteEntityCredentialsRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<DeleteEntityCredentialsRequest> _parser = new pb::MessageParser<DeleteEntityCredentialsRequest>(() => new DeleteEntityCredentialsRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<DeleteEntityCredentialsRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[14]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DeleteEntityCredentialsRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DeleteEntityCredentialsRequest(DeleteEntityCredentialsRequest other) : this() {
+      entityId_ = other.entityId_;
+      propagate_ = other.propagate_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DeleteEntityCredentialsRequest Clone() {
+      return new DeleteEntityCredentialsRequest(this);
+    }
+
+    /// <summary>Field number for the "EntityId" field.</summary>
+    public const int EntityIdFieldNumber = 1;
+    private long entityId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public long EntityId {
+      get { return entityId_; }
+      set {
+        entityId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "Propagate" field.</summary>
+    public const int PropagateFieldNumber = 2;
+    private bool propagate_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Propagate {
+      get { return propagate_; }
+      set {
+        propagate_ = value;
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as DeleteEntityCredentialsRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(DeleteEntityCredentialsRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (EntityId != other.EntityId) return false;
+      if (Propagate != other.Propagate) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (EntityId != 0L) hash ^= EntityId.GetHashCode();
+      if (Propagate != false) hash ^= Propagate.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (EntityId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(EntityId);
+      }
+      if (Propagate != false) {
+        output.WriteRawTag(16);
+        output.WriteBool(Propagate);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (EntityId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(EntityId);
+      }
+      if (Propagate != false) {
+        output.WriteRawTag(16);
+        output.WriteBool(Propagate);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (EntityId != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(EntityId);
+      }
+      if (Propagate != false) {
+        size += 1 + 1;
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(DeleteEntityCredentialsRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.EntityId != 0L) {
+        EntityId = other.EntityId;
+      }
+      if (other.Propagate != false) {
+        Propagate = other.Propagate;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 8: {
+            EntityId = input.ReadInt64();
+            break;
+          }
+          case 16: {
+            Propagate = input.ReadBool();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 8: {
+            EntityId = input.ReadInt64();
+            break;
+          }
+          case 16: {
+            Propagate = input.ReadBool();
+            break;
+          }
         }
       }
     }
@@ -1469,7 +4890,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[3]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[15]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -1667,7 +5088,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[4]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[16]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -1948,7 +5369,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[5]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[17]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -2183,7 +5604,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[6]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[18]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -2381,7 +5802,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[7]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[19]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -2811,7 +6232,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[8]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[20]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -3287,7 +6708,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[9]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[21]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -3596,7 +7017,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[10]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[22]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -3897,7 +7318,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[11]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[23]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -4250,7 +7671,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[12]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[24]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -4448,7 +7869,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[13]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[25]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -4709,7 +8130,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[14]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[26]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -5055,7 +8476,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[15]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[27]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -5336,7 +8757,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[16]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[28]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -5719,7 +9140,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[17]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[29]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -6001,7 +9422,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[18]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[30]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -6415,7 +9836,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[19]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[31]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -6705,7 +10126,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[20]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[32]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -6940,7 +10361,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[21]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[33]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -7175,7 +10596,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[22]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[34]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -7447,7 +10868,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[23]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[35]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -7793,7 +11214,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[24]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[36]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -8028,7 +11449,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[25]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[37]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -8261,7 +11682,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[26]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[38]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -8460,7 +11881,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[27]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[39]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -8942,7 +12363,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[28]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[40]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -9129,7 +12550,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[29]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[41]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -9374,7 +12795,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[30]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[42]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -10799,7 +14220,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[31]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[43]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -10986,7 +14407,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[32]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[44]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -11193,7 +14614,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[33]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[45]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -11474,7 +14895,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[34]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[46]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -11661,7 +15082,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[35]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[47]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -11896,7 +15317,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[36]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[48]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -12131,7 +15552,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[37]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[49]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -12329,7 +15750,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[38]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[50]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -12870,7 +16291,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[39]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[51]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -13105,7 +16526,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[40]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[52]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -13303,7 +16724,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[41]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[53]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -13861,7 +17282,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[42]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[54]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -14069,7 +17490,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[43]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[55]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -14483,7 +17904,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[44]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[56]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -14707,7 +18128,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[45]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[57]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -15016,7 +18437,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[46]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[58]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -15204,7 +18625,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[47]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[59]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -15692,7 +19113,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[48]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[60]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -16133,7 +19554,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[49]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[61]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -16340,7 +19761,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[50]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[62]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -16575,7 +19996,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[51]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[63]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -16836,7 +20257,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[52]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[64]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -17034,7 +20455,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[53]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[65]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -17380,7 +20801,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[54]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[66]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -17856,7 +21277,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[55]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[67]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -18684,7 +22105,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[56]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[68]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -18937,7 +22358,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[57]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[69]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -19887,7 +23308,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[58]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[70]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -21114,7 +24535,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[59]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[71]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -21775,7 +25196,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[60]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[72]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -22969,7 +26390,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[61]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[73]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -23361,7 +26782,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[62]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[74]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -23892,7 +27313,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[63]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[75]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -24226,7 +27647,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[64]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[76]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -24487,7 +27908,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[65]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[77]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -24694,7 +28115,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[66]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[78]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -24892,7 +28313,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[67]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[79]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -25091,7 +28512,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[68]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[80]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -25386,7 +28807,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[69]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[81]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -25716,7 +29137,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[70]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[82]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -25923,7 +29344,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[71]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[83]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -26158,7 +29579,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[72]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[84]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -26347,7 +29768,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[73]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[85]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -26777,7 +30198,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[74]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[86]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -27095,7 +30516,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[75]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[87]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -27525,7 +30946,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[76]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[88]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -27751,7 +31172,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[77]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[89]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -28264,7 +31685,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[78]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[90]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -28573,7 +31994,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[79]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[91]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -29013,7 +32434,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[80]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[92]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -29264,7 +32685,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[81]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[93]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -29499,7 +32920,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[82]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[94]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -29771,7 +33192,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[83]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[95]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -30006,7 +33427,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[84]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[96]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -30213,7 +33634,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[85]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[97]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -30420,7 +33841,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[86]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[98]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -30859,7 +34280,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[87]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[99]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -31131,7 +34552,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[88]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[100]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -31366,7 +34787,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[89]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[101]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -31564,7 +34985,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[90]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[102]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -31799,7 +35220,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[91]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[103]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -32034,7 +35455,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[92]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[104]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -32232,7 +35653,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[93]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[105]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -32467,7 +35888,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[94]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[106]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -32702,7 +36123,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[95]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[107]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -32937,7 +36358,7 @@ namespace MelneRio.Proto.Monitor {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[96]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.MessageTypes[108]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

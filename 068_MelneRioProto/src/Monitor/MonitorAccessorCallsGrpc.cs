@@ -10,7 +10,7 @@
 // descriptors in src/Monitor/HostReflection.cs, LicenseReflection.cs and OneAgentReflection.cs, whose
 // enum fields (declared in Monitor/Types.proto, which is not in the tree) are carried as int32 (the
 // same varint on the wire). Guid, SslCert, Credential and Message (Types.proto) and the messages of
-// the monitor, alarm and business-view calls are written from their callers. The file system calls'
+// the monitor, alarm, business-view and credential calls are written from their callers. The file system calls'
 // messages are written from their callers too. Only the rpcs that callers use are declared. MonitorService's PrepareExportLogs is the settings tool's (114).
 #pragma warning disable 0414, 1591, 8981, 0612
 #region Designer generated code
@@ -422,6 +422,10 @@ namespace MelneRio.Proto.Monitor {
     static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.LookupHostResponse> __Marshaller_LookupHostResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.LookupHostResponse.Parser));
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.HostTryAddVcdRequest> __Marshaller_HostTryAddVcdRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.HostTryAddVcdRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.HostIsVbrAdmin2Request> __Marshaller_HostIsVbrAdmin2Request = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.HostIsVbrAdmin2Request.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.HostIsVbrAdminResponse> __Marshaller_HostIsVbrAdminResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.HostIsVbrAdminResponse.Parser));
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Method<global::MelneRio.Proto.Monitor.TestHostRequest, global::MelneRio.Proto.Monitor.TestHostResponse> __Method_TestHost = new grpc::Method<global::MelneRio.Proto.Monitor.TestHostRequest, global::MelneRio.Proto.Monitor.TestHostResponse>(
@@ -535,6 +539,14 @@ namespace MelneRio.Proto.Monitor {
         __Marshaller_HostTryAddVcdRequest,
         __Marshaller_HostTryAddResponse);
 
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.HostIsVbrAdmin2Request, global::MelneRio.Proto.Monitor.HostIsVbrAdminResponse> __Method_IsVbrAdmin2 = new grpc::Method<global::MelneRio.Proto.Monitor.HostIsVbrAdmin2Request, global::MelneRio.Proto.Monitor.HostIsVbrAdminResponse>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "IsVbrAdmin2",
+        __Marshaller_HostIsVbrAdmin2Request,
+        __Marshaller_HostIsVbrAdminResponse);
+
     /// <summary>Service descriptor</summary>
     public static global::Google.Protobuf.Reflection.ServiceDescriptor Descriptor
     {
@@ -625,6 +637,12 @@ namespace MelneRio.Proto.Monitor {
 
       [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
       public virtual global::System.Threading.Tasks.Task<global::MelneRio.Proto.Monitor.HostTryAddResponse> TryAddVcd(global::MelneRio.Proto.Monitor.HostTryAddVcdRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::MelneRio.Proto.Monitor.HostIsVbrAdminResponse> IsVbrAdmin2(global::MelneRio.Proto.Monitor.HostIsVbrAdmin2Request request, grpc::ServerCallContext context)
       {
         throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
       }
@@ -938,6 +956,26 @@ namespace MelneRio.Proto.Monitor {
       {
         return CallInvoker.AsyncUnaryCall(__Method_TryAddVcd, null, options, request);
       }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.HostIsVbrAdminResponse IsVbrAdmin2(global::MelneRio.Proto.Monitor.HostIsVbrAdmin2Request request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return IsVbrAdmin2(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.HostIsVbrAdminResponse IsVbrAdmin2(global::MelneRio.Proto.Monitor.HostIsVbrAdmin2Request request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_IsVbrAdmin2, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.HostIsVbrAdminResponse> IsVbrAdmin2Async(global::MelneRio.Proto.Monitor.HostIsVbrAdmin2Request request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return IsVbrAdmin2Async(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.HostIsVbrAdminResponse> IsVbrAdmin2Async(global::MelneRio.Proto.Monitor.HostIsVbrAdmin2Request request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_IsVbrAdmin2, null, options, request);
+      }
       /// <summary>Creates a new instance of client from given <c>ClientBaseConfiguration</c>.</summary>
       [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
       protected override MonitorHostServiceClient NewInstance(ClientBaseConfiguration configuration)
@@ -965,7 +1003,8 @@ namespace MelneRio.Proto.Monitor {
           .AddMethod(__Method_GetDataCollectionTaskDetails, serviceImpl.GetDataCollectionTaskDetails)
           .AddMethod(__Method_EnableVbmRestService, serviceImpl.EnableVbmRestService)
           .AddMethod(__Method_LookupHost, serviceImpl.LookupHost)
-          .AddMethod(__Method_TryAddVcd, serviceImpl.TryAddVcd).Build();
+          .AddMethod(__Method_TryAddVcd, serviceImpl.TryAddVcd)
+          .AddMethod(__Method_IsVbrAdmin2, serviceImpl.IsVbrAdmin2).Build();
     }
 
     /// <summary>Register service method with a service binder with or without implementation. Useful when customizing the service binding logic.
@@ -989,6 +1028,7 @@ namespace MelneRio.Proto.Monitor {
       serviceBinder.AddMethod(__Method_EnableVbmRestService, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.EnableVbmRestServiceRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.EnableVbmRestService));
       serviceBinder.AddMethod(__Method_LookupHost, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.LookupHostRequest, global::MelneRio.Proto.Monitor.LookupHostResponse>(serviceImpl.LookupHost));
       serviceBinder.AddMethod(__Method_TryAddVcd, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.HostTryAddVcdRequest, global::MelneRio.Proto.Monitor.HostTryAddResponse>(serviceImpl.TryAddVcd));
+      serviceBinder.AddMethod(__Method_IsVbrAdmin2, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.HostIsVbrAdmin2Request, global::MelneRio.Proto.Monitor.HostIsVbrAdminResponse>(serviceImpl.IsVbrAdmin2));
     }
 
   }
@@ -1918,9 +1958,21 @@ namespace MelneRio.Proto.Monitor {
     }
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.SetHostSettingsRequest> __Marshaller_SetHostSettingsRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.SetHostSettingsRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.SetHostSettingsResponse> __Marshaller_SetHostSettingsResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.SetHostSettingsResponse.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.SslCert> __Marshaller_SslCert = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.SslCert.Parser));
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Google.Protobuf.WellKnownTypes.Empty> __Marshaller_google_protobuf_Empty = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Google.Protobuf.WellKnownTypes.Empty.Parser));
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.SetHostSettingsRequest, global::MelneRio.Proto.Monitor.SetHostSettingsResponse> __Method_SetHostSettings = new grpc::Method<global::MelneRio.Proto.Monitor.SetHostSettingsRequest, global::MelneRio.Proto.Monitor.SetHostSettingsResponse>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "SetHostSettings",
+        __Marshaller_SetHostSettingsRequest,
+        __Marshaller_SetHostSettingsResponse);
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Method<global::MelneRio.Proto.Monitor.SslCert, global::Google.Protobuf.WellKnownTypes.Empty> __Method_AddTrustedSslCertificate = new grpc::Method<global::MelneRio.Proto.Monitor.SslCert, global::Google.Protobuf.WellKnownTypes.Empty>(
@@ -1940,6 +1992,12 @@ namespace MelneRio.Proto.Monitor {
     [grpc::BindServiceMethod(typeof(MonitorSettingsService), "BindService")]
     public abstract partial class MonitorSettingsServiceBase
     {
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::MelneRio.Proto.Monitor.SetHostSettingsResponse> SetHostSettings(global::MelneRio.Proto.Monitor.SetHostSettingsRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
       [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
       public virtual global::System.Threading.Tasks.Task<global::Google.Protobuf.WellKnownTypes.Empty> AddTrustedSslCertificate(global::MelneRio.Proto.Monitor.SslCert request, grpc::ServerCallContext context)
       {
@@ -1976,6 +2034,26 @@ namespace MelneRio.Proto.Monitor {
       }
 
       [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.SetHostSettingsResponse SetHostSettings(global::MelneRio.Proto.Monitor.SetHostSettingsRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return SetHostSettings(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.SetHostSettingsResponse SetHostSettings(global::MelneRio.Proto.Monitor.SetHostSettingsRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_SetHostSettings, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.SetHostSettingsResponse> SetHostSettingsAsync(global::MelneRio.Proto.Monitor.SetHostSettingsRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return SetHostSettingsAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.SetHostSettingsResponse> SetHostSettingsAsync(global::MelneRio.Proto.Monitor.SetHostSettingsRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_SetHostSettings, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
       public virtual global::Google.Protobuf.WellKnownTypes.Empty AddTrustedSslCertificate(global::MelneRio.Proto.Monitor.SslCert request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         return AddTrustedSslCertificate(request, new grpc::CallOptions(headers, deadline, cancellationToken));
@@ -2009,6 +2087,7 @@ namespace MelneRio.Proto.Monitor {
     public static grpc::ServerServiceDefinition BindService(MonitorSettingsServiceBase serviceImpl)
     {
       return grpc::ServerServiceDefinition.CreateBuilder()
+          .AddMethod(__Method_SetHostSettings, serviceImpl.SetHostSettings)
           .AddMethod(__Method_AddTrustedSslCertificate, serviceImpl.AddTrustedSslCertificate).Build();
     }
 
@@ -2019,7 +2098,421 @@ namespace MelneRio.Proto.Monitor {
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     public static void BindService(grpc::ServiceBinderBase serviceBinder, MonitorSettingsServiceBase serviceImpl)
     {
+      serviceBinder.AddMethod(__Method_SetHostSettings, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.SetHostSettingsRequest, global::MelneRio.Proto.Monitor.SetHostSettingsResponse>(serviceImpl.SetHostSettings));
       serviceBinder.AddMethod(__Method_AddTrustedSslCertificate, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.SslCert, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.AddTrustedSslCertificate));
+    }
+
+  }
+  public static partial class MonitorCredentialsService
+  {
+    static readonly string __ServiceName = global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.Package + ".MonitorCredentialsService";
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static void __Helper_SerializeMessage(global::Google.Protobuf.IMessage message, grpc::SerializationContext context)
+    {
+      #if !GRPC_DISABLE_PROTOBUF_BUFFER_SERIALIZATION
+      if (message is global::Google.Protobuf.IBufferMessage)
+      {
+        context.SetPayloadLength(message.CalculateSize());
+        global::Google.Protobuf.MessageExtensions.WriteTo(message, context.GetBufferWriter());
+        context.Complete();
+        return;
+      }
+      #endif
+      context.Complete(global::Google.Protobuf.MessageExtensions.ToByteArray(message));
+    }
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static class __Helper_MessageCache<T>
+    {
+      public static readonly bool IsBufferMessage = global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Google.Protobuf.IBufferMessage)).IsAssignableFrom(typeof(T));
+    }
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static T __Helper_DeserializeMessage<T>(grpc::DeserializationContext context, global::Google.Protobuf.MessageParser<T> parser) where T : global::Google.Protobuf.IMessage<T>
+    {
+      #if !GRPC_DISABLE_PROTOBUF_BUFFER_SERIALIZATION
+      if (__Helper_MessageCache<T>.IsBufferMessage)
+      {
+        return parser.ParseFrom(context.PayloadAsReadOnlySequence());
+      }
+      #endif
+      return parser.ParseFrom(context.PayloadAsNewBuffer());
+    }
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.Credential> __Marshaller_Credential = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.Credential.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::Google.Protobuf.WellKnownTypes.Empty> __Marshaller_google_protobuf_Empty = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Google.Protobuf.WellKnownTypes.Empty.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.CredentialsGetAllResponse> __Marshaller_CredentialsGetAllResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.CredentialsGetAllResponse.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.GuestCredentialsSetRequest> __Marshaller_GuestCredentialsSetRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.GuestCredentialsSetRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.CredentialGetAssignInfoRequest> __Marshaller_CredentialGetAssignInfoRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.CredentialGetAssignInfoRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.CredentialGetAssignInfoResponse> __Marshaller_CredentialGetAssignInfoResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.CredentialGetAssignInfoResponse.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.CredentialRemoveRequest> __Marshaller_CredentialRemoveRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.CredentialRemoveRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.CredentialRemoveResponse> __Marshaller_CredentialRemoveResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.CredentialRemoveResponse.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.GetEntityCredentialsRequest> __Marshaller_GetEntityCredentialsRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.GetEntityCredentialsRequest.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.GetEntityCredentialsResponse> __Marshaller_GetEntityCredentialsResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.GetEntityCredentialsResponse.Parser));
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Marshaller<global::MelneRio.Proto.Monitor.DeleteEntityCredentialsRequest> __Marshaller_DeleteEntityCredentialsRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::MelneRio.Proto.Monitor.DeleteEntityCredentialsRequest.Parser));
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.Credential, global::MelneRio.Proto.Monitor.Credential> __Method_Add = new grpc::Method<global::MelneRio.Proto.Monitor.Credential, global::MelneRio.Proto.Monitor.Credential>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "Add",
+        __Marshaller_Credential,
+        __Marshaller_Credential);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::Google.Protobuf.WellKnownTypes.Empty, global::MelneRio.Proto.Monitor.CredentialsGetAllResponse> __Method_GetAll = new grpc::Method<global::Google.Protobuf.WellKnownTypes.Empty, global::MelneRio.Proto.Monitor.CredentialsGetAllResponse>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "GetAll",
+        __Marshaller_google_protobuf_Empty,
+        __Marshaller_CredentialsGetAllResponse);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.GuestCredentialsSetRequest, global::Google.Protobuf.WellKnownTypes.Empty> __Method_SetGuestCredentials = new grpc::Method<global::MelneRio.Proto.Monitor.GuestCredentialsSetRequest, global::Google.Protobuf.WellKnownTypes.Empty>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "SetGuestCredentials",
+        __Marshaller_GuestCredentialsSetRequest,
+        __Marshaller_google_protobuf_Empty);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.CredentialGetAssignInfoRequest, global::MelneRio.Proto.Monitor.CredentialGetAssignInfoResponse> __Method_GetAssignInfo = new grpc::Method<global::MelneRio.Proto.Monitor.CredentialGetAssignInfoRequest, global::MelneRio.Proto.Monitor.CredentialGetAssignInfoResponse>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "GetAssignInfo",
+        __Marshaller_CredentialGetAssignInfoRequest,
+        __Marshaller_CredentialGetAssignInfoResponse);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.Credential, global::MelneRio.Proto.Monitor.Credential> __Method_Update = new grpc::Method<global::MelneRio.Proto.Monitor.Credential, global::MelneRio.Proto.Monitor.Credential>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "Update",
+        __Marshaller_Credential,
+        __Marshaller_Credential);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.CredentialRemoveRequest, global::MelneRio.Proto.Monitor.CredentialRemoveResponse> __Method_Remove = new grpc::Method<global::MelneRio.Proto.Monitor.CredentialRemoveRequest, global::MelneRio.Proto.Monitor.CredentialRemoveResponse>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "Remove",
+        __Marshaller_CredentialRemoveRequest,
+        __Marshaller_CredentialRemoveResponse);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.GetEntityCredentialsRequest, global::MelneRio.Proto.Monitor.GetEntityCredentialsResponse> __Method_GetEntityCredentials = new grpc::Method<global::MelneRio.Proto.Monitor.GetEntityCredentialsRequest, global::MelneRio.Proto.Monitor.GetEntityCredentialsResponse>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "GetEntityCredentials",
+        __Marshaller_GetEntityCredentialsRequest,
+        __Marshaller_GetEntityCredentialsResponse);
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    static readonly grpc::Method<global::MelneRio.Proto.Monitor.DeleteEntityCredentialsRequest, global::Google.Protobuf.WellKnownTypes.Empty> __Method_DeleteEntityCredentials = new grpc::Method<global::MelneRio.Proto.Monitor.DeleteEntityCredentialsRequest, global::Google.Protobuf.WellKnownTypes.Empty>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "DeleteEntityCredentials",
+        __Marshaller_DeleteEntityCredentialsRequest,
+        __Marshaller_google_protobuf_Empty);
+
+    /// <summary>Service descriptor</summary>
+    public static global::Google.Protobuf.Reflection.ServiceDescriptor Descriptor
+    {
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.Services[5]; }
+    }
+
+    /// <summary>Base class for server-side implementations of MonitorCredentialsService</summary>
+    [grpc::BindServiceMethod(typeof(MonitorCredentialsService), "BindService")]
+    public abstract partial class MonitorCredentialsServiceBase
+    {
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::MelneRio.Proto.Monitor.Credential> Add(global::MelneRio.Proto.Monitor.Credential request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::MelneRio.Proto.Monitor.CredentialsGetAllResponse> GetAll(global::Google.Protobuf.WellKnownTypes.Empty request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::Google.Protobuf.WellKnownTypes.Empty> SetGuestCredentials(global::MelneRio.Proto.Monitor.GuestCredentialsSetRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::MelneRio.Proto.Monitor.CredentialGetAssignInfoResponse> GetAssignInfo(global::MelneRio.Proto.Monitor.CredentialGetAssignInfoRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::MelneRio.Proto.Monitor.Credential> Update(global::MelneRio.Proto.Monitor.Credential request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::MelneRio.Proto.Monitor.CredentialRemoveResponse> Remove(global::MelneRio.Proto.Monitor.CredentialRemoveRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::MelneRio.Proto.Monitor.GetEntityCredentialsResponse> GetEntityCredentials(global::MelneRio.Proto.Monitor.GetEntityCredentialsRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::Google.Protobuf.WellKnownTypes.Empty> DeleteEntityCredentials(global::MelneRio.Proto.Monitor.DeleteEntityCredentialsRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+    }
+
+    /// <summary>Client for MonitorCredentialsService</summary>
+    public partial class MonitorCredentialsServiceClient : grpc::ClientBase<MonitorCredentialsServiceClient>
+    {
+      /// <summary>Creates a new client for MonitorCredentialsService</summary>
+      /// <param name="channel">The channel to use to make remote calls.</param>
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public MonitorCredentialsServiceClient(grpc::ChannelBase channel) : base(channel)
+      {
+      }
+      /// <summary>Creates a new client for MonitorCredentialsService that uses a custom <c>CallInvoker</c>.</summary>
+      /// <param name="callInvoker">The callInvoker to use to make remote calls.</param>
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public MonitorCredentialsServiceClient(grpc::CallInvoker callInvoker) : base(callInvoker)
+      {
+      }
+      /// <summary>Protected parameterless constructor to allow creation of test doubles.</summary>
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      protected MonitorCredentialsServiceClient() : base()
+      {
+      }
+      /// <summary>Protected constructor to allow creation of configured clients.</summary>
+      /// <param name="configuration">The client configuration.</param>
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      protected MonitorCredentialsServiceClient(ClientBaseConfiguration configuration) : base(configuration)
+      {
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.Credential Add(global::MelneRio.Proto.Monitor.Credential request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return Add(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.Credential Add(global::MelneRio.Proto.Monitor.Credential request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_Add, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.Credential> AddAsync(global::MelneRio.Proto.Monitor.Credential request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return AddAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.Credential> AddAsync(global::MelneRio.Proto.Monitor.Credential request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_Add, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.CredentialsGetAllResponse GetAll(global::Google.Protobuf.WellKnownTypes.Empty request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return GetAll(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.CredentialsGetAllResponse GetAll(global::Google.Protobuf.WellKnownTypes.Empty request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_GetAll, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.CredentialsGetAllResponse> GetAllAsync(global::Google.Protobuf.WellKnownTypes.Empty request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return GetAllAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.CredentialsGetAllResponse> GetAllAsync(global::Google.Protobuf.WellKnownTypes.Empty request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_GetAll, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::Google.Protobuf.WellKnownTypes.Empty SetGuestCredentials(global::MelneRio.Proto.Monitor.GuestCredentialsSetRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return SetGuestCredentials(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::Google.Protobuf.WellKnownTypes.Empty SetGuestCredentials(global::MelneRio.Proto.Monitor.GuestCredentialsSetRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_SetGuestCredentials, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::Google.Protobuf.WellKnownTypes.Empty> SetGuestCredentialsAsync(global::MelneRio.Proto.Monitor.GuestCredentialsSetRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return SetGuestCredentialsAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::Google.Protobuf.WellKnownTypes.Empty> SetGuestCredentialsAsync(global::MelneRio.Proto.Monitor.GuestCredentialsSetRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_SetGuestCredentials, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.CredentialGetAssignInfoResponse GetAssignInfo(global::MelneRio.Proto.Monitor.CredentialGetAssignInfoRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return GetAssignInfo(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.CredentialGetAssignInfoResponse GetAssignInfo(global::MelneRio.Proto.Monitor.CredentialGetAssignInfoRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_GetAssignInfo, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.CredentialGetAssignInfoResponse> GetAssignInfoAsync(global::MelneRio.Proto.Monitor.CredentialGetAssignInfoRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return GetAssignInfoAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.CredentialGetAssignInfoResponse> GetAssignInfoAsync(global::MelneRio.Proto.Monitor.CredentialGetAssignInfoRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_GetAssignInfo, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.Credential Update(global::MelneRio.Proto.Monitor.Credential request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return Update(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.Credential Update(global::MelneRio.Proto.Monitor.Credential request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_Update, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.Credential> UpdateAsync(global::MelneRio.Proto.Monitor.Credential request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return UpdateAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.Credential> UpdateAsync(global::MelneRio.Proto.Monitor.Credential request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_Update, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.CredentialRemoveResponse Remove(global::MelneRio.Proto.Monitor.CredentialRemoveRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return Remove(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.CredentialRemoveResponse Remove(global::MelneRio.Proto.Monitor.CredentialRemoveRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_Remove, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.CredentialRemoveResponse> RemoveAsync(global::MelneRio.Proto.Monitor.CredentialRemoveRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return RemoveAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.CredentialRemoveResponse> RemoveAsync(global::MelneRio.Proto.Monitor.CredentialRemoveRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_Remove, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.GetEntityCredentialsResponse GetEntityCredentials(global::MelneRio.Proto.Monitor.GetEntityCredentialsRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return GetEntityCredentials(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::MelneRio.Proto.Monitor.GetEntityCredentialsResponse GetEntityCredentials(global::MelneRio.Proto.Monitor.GetEntityCredentialsRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_GetEntityCredentials, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.GetEntityCredentialsResponse> GetEntityCredentialsAsync(global::MelneRio.Proto.Monitor.GetEntityCredentialsRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return GetEntityCredentialsAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::MelneRio.Proto.Monitor.GetEntityCredentialsResponse> GetEntityCredentialsAsync(global::MelneRio.Proto.Monitor.GetEntityCredentialsRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_GetEntityCredentials, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::Google.Protobuf.WellKnownTypes.Empty DeleteEntityCredentials(global::MelneRio.Proto.Monitor.DeleteEntityCredentialsRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return DeleteEntityCredentials(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::Google.Protobuf.WellKnownTypes.Empty DeleteEntityCredentials(global::MelneRio.Proto.Monitor.DeleteEntityCredentialsRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_DeleteEntityCredentials, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::Google.Protobuf.WellKnownTypes.Empty> DeleteEntityCredentialsAsync(global::MelneRio.Proto.Monitor.DeleteEntityCredentialsRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return DeleteEntityCredentialsAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::Google.Protobuf.WellKnownTypes.Empty> DeleteEntityCredentialsAsync(global::MelneRio.Proto.Monitor.DeleteEntityCredentialsRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_DeleteEntityCredentials, null, options, request);
+      }
+      /// <summary>Creates a new instance of client from given <c>ClientBaseConfiguration</c>.</summary>
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      protected override MonitorCredentialsServiceClient NewInstance(ClientBaseConfiguration configuration)
+      {
+        return new MonitorCredentialsServiceClient(configuration);
+      }
+    }
+
+    /// <summary>Creates service definition that can be registered with a server</summary>
+    /// <param name="serviceImpl">An object implementing the server-side handling logic.</param>
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    public static grpc::ServerServiceDefinition BindService(MonitorCredentialsServiceBase serviceImpl)
+    {
+      return grpc::ServerServiceDefinition.CreateBuilder()
+          .AddMethod(__Method_Add, serviceImpl.Add)
+          .AddMethod(__Method_GetAll, serviceImpl.GetAll)
+          .AddMethod(__Method_SetGuestCredentials, serviceImpl.SetGuestCredentials)
+          .AddMethod(__Method_GetAssignInfo, serviceImpl.GetAssignInfo)
+          .AddMethod(__Method_Update, serviceImpl.Update)
+          .AddMethod(__Method_Remove, serviceImpl.Remove)
+          .AddMethod(__Method_GetEntityCredentials, serviceImpl.GetEntityCredentials)
+          .AddMethod(__Method_DeleteEntityCredentials, serviceImpl.DeleteEntityCredentials).Build();
+    }
+
+    /// <summary>Register service method with a service binder with or without implementation. Useful when customizing the service binding logic.
+    /// Note: this method is part of an experimental API that can change or be removed without any prior notice.</summary>
+    /// <param name="serviceBinder">Service methods will be bound by calling <c>AddMethod</c> on this object.</param>
+    /// <param name="serviceImpl">An object implementing the server-side handling logic.</param>
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    public static void BindService(grpc::ServiceBinderBase serviceBinder, MonitorCredentialsServiceBase serviceImpl)
+    {
+      serviceBinder.AddMethod(__Method_Add, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.Credential, global::MelneRio.Proto.Monitor.Credential>(serviceImpl.Add));
+      serviceBinder.AddMethod(__Method_GetAll, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.Empty, global::MelneRio.Proto.Monitor.CredentialsGetAllResponse>(serviceImpl.GetAll));
+      serviceBinder.AddMethod(__Method_SetGuestCredentials, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.GuestCredentialsSetRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.SetGuestCredentials));
+      serviceBinder.AddMethod(__Method_GetAssignInfo, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.CredentialGetAssignInfoRequest, global::MelneRio.Proto.Monitor.CredentialGetAssignInfoResponse>(serviceImpl.GetAssignInfo));
+      serviceBinder.AddMethod(__Method_Update, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.Credential, global::MelneRio.Proto.Monitor.Credential>(serviceImpl.Update));
+      serviceBinder.AddMethod(__Method_Remove, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.CredentialRemoveRequest, global::MelneRio.Proto.Monitor.CredentialRemoveResponse>(serviceImpl.Remove));
+      serviceBinder.AddMethod(__Method_GetEntityCredentials, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.GetEntityCredentialsRequest, global::MelneRio.Proto.Monitor.GetEntityCredentialsResponse>(serviceImpl.GetEntityCredentials));
+      serviceBinder.AddMethod(__Method_DeleteEntityCredentials, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::MelneRio.Proto.Monitor.DeleteEntityCredentialsRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.DeleteEntityCredentials));
     }
 
   }
@@ -2298,7 +2791,7 @@ namespace MelneRio.Proto.Monitor {
     /// <summary>Service descriptor</summary>
     public static global::Google.Protobuf.Reflection.ServiceDescriptor Descriptor
     {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.Services[5]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.Services[6]; }
     }
 
     /// <summary>Base class for server-side implementations of MonitorOneAgentService</summary>
@@ -3049,7 +3542,7 @@ namespace MelneRio.Proto.Monitor {
     /// <summary>Service descriptor</summary>
     public static global::Google.Protobuf.Reflection.ServiceDescriptor Descriptor
     {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.Services[6]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.Services[7]; }
     }
 
     /// <summary>Base class for server-side implementations of MonitorAlarmService</summary>
@@ -3398,7 +3891,7 @@ namespace MelneRio.Proto.Monitor {
     /// <summary>Service descriptor</summary>
     public static global::Google.Protobuf.Reflection.ServiceDescriptor Descriptor
     {
-      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.Services[7]; }
+      get { return global::MelneRio.Proto.Monitor.MonitorAccessorCallsReflection.Descriptor.Services[8]; }
     }
 
     /// <summary>Base class for server-side implementations of MonitorFileSystemService</summary>

@@ -1,6 +1,7 @@
 // Stand-in for the monitoring service's gRPC server: its data file (JSON), whose sections are the service's
 // answers in protobuf's JSON form (fields by their proto names): serviceInfo, hosts (HostInfoItem list), children (host id to its child
-// hosts), dataCollection, taskDetails (host id to its task details), agents, masterAgent, remedies.
+// hosts), dataCollection, taskDetails (host id to its task details), agents, masterAgent, remedies, credentials,
+// serviceNowCredentialId and backupAdministrators (user names).
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -20,6 +21,9 @@ namespace MonitorGrpcStandIn
         public List<GetOneAgentSummaryAgentsGridResponse.Types.OneAgentSummaryData> Agents { get; } = new List<GetOneAgentSummaryAgentsGridResponse.Types.OneAgentSummaryData>();
         public GetOneAgentSummaryMasterAgentDataResponse MasterAgent { get; private set; } = new GetOneAgentSummaryMasterAgentDataResponse();
         public List<GetAvailableRemediesResponse.Types.Remedy> Remedies { get; } = new List<GetAvailableRemediesResponse.Types.Remedy>();
+        public List<Credential> Credentials { get; } = new List<Credential>();
+        public long ServiceNowCredentialId { get; private set; }
+        public HashSet<string> BackupAdministrators { get; } = new HashSet<string>();
 
         /// <summary>Reads the file given, else monitor-data.json beside the program (no data where there is none).</summary>
         public static MonitorData Load(string file)
@@ -46,6 +50,10 @@ namespace MonitorGrpcStandIn
             if (root["masterAgent"] != null)
                 data.MasterAgent = One<GetOneAgentSummaryMasterAgentDataResponse>(root["masterAgent"]);
             data.Remedies.AddRange(Many<GetAvailableRemediesResponse.Types.Remedy>(root["remedies"]));
+            data.Credentials.AddRange(Many<Credential>(root["credentials"]));
+            data.ServiceNowCredentialId = root["serviceNowCredentialId"]?.Value<long>() ?? 0;
+            foreach (var name in root["backupAdministrators"] ?? new JArray())
+                data.BackupAdministrators.Add(name.Value<string>());
             return data;
         }
     }

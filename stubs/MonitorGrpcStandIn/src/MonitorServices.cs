@@ -85,6 +85,9 @@ namespace MonitorGrpcStandIn
             public override Task<DataCollectionTaskDetailsResponse> GetDataCollectionTaskDetails(HostId request, ServerCallContext context)
                 => Task.FromResult(new DataCollectionTaskDetailsResponse { Items = { Data.TaskDetails.Where(d => d.Key == request.Id).SelectMany(d => d.Value) } });
 
+            public override Task<HostIsVbrAdminResponse> IsVbrAdmin2(HostIsVbrAdmin2Request request, ServerCallContext context)
+                => Task.FromResult(new HostIsVbrAdminResponse { IsAdmin = Data.BackupAdministrators.Contains(request.UserName) });
+
             private HostInfoItem Find(long id)
             {
                 lock (Data)
@@ -148,6 +151,13 @@ namespace MonitorGrpcStandIn
             private readonly MonitorStandIn _owner;
 
             public Settings(MonitorStandIn owner) => _owner = owner;
+
+            /// <summary>Assigns a credential to a host (an ordinary assignment).</summary>
+            public override Task<SetHostSettingsResponse> SetHostSettings(SetHostSettingsRequest request, ServerCallContext context)
+            {
+                _owner._credentials.Assign(request.CredentialId, request.ObjectId, 1, _ => { });
+                return Task.FromResult(new SetHostSettingsResponse());
+            }
 
             public override Task<Empty> AddTrustedSslCertificate(SslCert request, ServerCallContext context)
             {
