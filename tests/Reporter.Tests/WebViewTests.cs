@@ -138,6 +138,14 @@ public class WebViewTests(WebViewFixture web) : IClassFixture<WebViewFixture>
 {
 	private static readonly Guid Template = Guid.Parse("6d0c4d38-2f1e-4a5b-9c1d-8e7f6a5b4c3d");
 
+	/// <summary>The template of ReportProcessingTests' report, once.</summary>
+	private static async Task AddTemplate(ReporterDbContext db)
+	{
+		if (!db.RsReportDefinitions.Any(d => d.Uid == Template))
+			db.Add(new RsReportDefinition { Id = 95, Name = "jobs", DisplayName = "Backup jobs", Uid = Template, ReportType = ReportTemplateType.WebView });
+		await db.SaveChangesAsync();
+	}
+
 	[Fact]
 	public async Task A_web_view_session_reads_a_section_and_exports_the_report()
 	{
@@ -146,8 +154,8 @@ public class WebViewTests(WebViewFixture web) : IClassFixture<WebViewFixture>
 		await using (var db = web.Db())
 		{
 			db.Add(new Cyleno.Reporter.Entities.Common.CommonUser { Id = 1, Name = "tester", RoleType = MelneRio.Enums.AccessTokenRole.Administrator });
-			db.Add(new RsReportDefinition { Id = 95, Name = "jobs", DisplayName = "Backup jobs", Uid = Template, ReportType = ReportTemplateType.WebView });
 			await db.SaveChangesAsync();
+			await AddTemplate(db);
 		}
 
 		var session = (await web.Get("api/v2.3/webview/sessions/start", body: new { })).GetProperty("sessionId").GetGuid();
@@ -189,4 +197,62 @@ public class WebViewTests(WebViewFixture web) : IClassFixture<WebViewFixture>
 		await web.Get($"api/v2.3/webview/report/tasks/{Template}/sections/jobsTable/data", HttpStatusCode.Gone,
 			new { session = new { sessionId = session }, resourceId = resource, query = new { limit = 2 } });
 	}
+
+	/// <summary>
+	/// 102's scheduled report job on a web-view report, as the scheduler builds it: the report is rendered from the
+	/// data its session has prepared (CSV) and mailed through 086 to a local SMTP listener, behind the monitor's
+	/// licence check, which the test answers with a licence.
+	/// </summary>
+	[Fact]
+	public async Task A_scheduled_report_job_renders_and_mails_the_report()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		await using (var db = web.Db())
+		{
+			db.Add(new Cyleno.Reporter.Entities.Common.CommonUser { Id = 4, Name = "owner", DisplayName = "Owner", RoleType = MelneRio.Enums.AccessTokenRole.Administrator });
+			await AddTemplate(db);
+			db.Add(new Cyleno.Reporter.Entities.Reporter.Resources.DefinitionResource { Id = 97, DefinitionId = 95, ResourceId = 0, DefinitionType = DefinitionType.Web });
+			db.Add(new RsReport { Id = 98, RsReportDefinitionId = 95, DisplayName = "Weekly jobs", Description = "Jobs by size" });
+			db.Add(new Cyleno.Reporter.Entities.Reporter.Scheduling.TaskBase { Id = 99, TaskName = "Report job", TaskType = TaskType.ScheduleReporting });
+			db.Add(new Cyleno.Reporter.Entities.Reporter.Tasks.TaskContainerReporting
+			{
+				TaskId = 99, ReportId = 98, UserId = 4,
+				ReportSettings = new Cyleno.Reporter.Shared.Infos.Reports.ReportScheduleSettings { SsrsReportFormat = Cyleno.Reporter.Shared.Enums.ReportRenderFormats.Csv },
+				EmailSettings = new Cyleno.Reporter.Shared.Infos.Email.ReportEmailMessageSetting { To = "ops@example.test", Subject = "%ReportName% this week" }
+			});
+			await db.SaveChangesAsync();
+		}
+
+		using var smtp = new EmailTests.SmtpListener();
+		var email = (Cyleno.Reporter.Email.EmailService)web.Container.Resolve<IEmailService>(); // its settings, which the job's service reads
+		await email.GetSettingsAsync();
+		var server = await email.CreateServerAsync(new GrpcEmailServiceProto.NewEmailServerData { SmtpSettings = new GrpcEmailServiceProto.SmtpServerSettings { Host = "127.0.0.1", Port = smtp.Port, From = "reporter@example.test" } });
+		await email.SetSettingsAsync(new GrpcEmailServiceProto.EmailSettingsData { SelectedKind = GrpcEmailServiceProto.EmailServerKind.Smtp, EnableEmailNotifications = true, SmtpServerId = server.ServerId });
+
+		var (session, log) = StandIn<Cyleno.Reporter.Scheduler.IScheduleTaskSession>.Create((m, _) => m.Name switch
+		{
+			"get_TaskId" => 99, "get_SessionId" => 2, "get_TaskName" => "Report job", _ => null
+		});
+		await using var scope = web.Scope.BeginLifetimeScope(b =>
+		{
+			b.RegisterInstance(StandIn<Cyleno.Reporter.Shared.Interfaces.Accessor.IMonitorLicenseAccessor>.Create((m, _) => m.Name == "GetLicenseInfo"
+				? Task.FromResult(new Cyleno.Reporter.Shared.Infos.Licensing.MelneRioLicenseInfo { ExpirationDate = DateTime.UtcNow.AddDays(30) }) : null).Service);
+			b.RegisterInstance(StandIn<Cyleno.Reporter.Shared.Interfaces.PublicAPI.IAlarmManager>.Create().Service);
+			b.RegisterType<Cyleno.Reporter.Email.EmailService>().As<IEmailService>();
+		});
+		var job = scope.ResolveKeyed<Cyleno.Reporter.Scheduler.IScheduleTaskInstance>(TaskType.ScheduleReporting,
+			new TypedParameter(typeof(Cyleno.Reporter.Scheduler.IScheduleTaskSession), session), new TypedParameter(typeof(Serilog.ILogger), Serilog.Log.Logger));
+
+		await job.Execute(null, default).WaitAsync(TimeSpan.FromSeconds(60));
+
+		var (_, to, data) = await smtp.Received.WaitAsync(TimeSpan.FromSeconds(30));
+		Assert.Equal("<ops@example.test>", Assert.Single(to));
+		// The report's name is its template's; the rendered report (CSV, as zipped CSV files) is attached.
+		Assert.Contains("Subject: Backup jobs overview this week", data);
+		Assert.Contains("Backup jobs overview.zip", data);
+		Assert.DoesNotContain(log.Calls, c => c.Method == nameof(Cyleno.Reporter.Scheduler.IScheduleTaskSession.AddSessionLogErrorAsync));
+		// The schedule runs as its owner.
+		Assert.Contains(log.Calls, c => c.Args.FirstOrDefault() is string text && text.EndsWith("for user \"Owner\""));
+	}
 }
+

@@ -22,7 +22,7 @@ namespace Cyleno.Reporter.Service.Services.WebView
 {
     /// <summary>
     /// The report data of a web view: a resource of the session holds the report (its template with the parameters
-    /// given, for the user) and its data sets; collecting it has the caching service prepare the data sets of the
+    /// given, for the user) and all its data sets (the one named first among them); collecting it has the caching service prepare the data sets of the
     /// report, which the web view then queries (WebViewDataSourceService). Releasing the resource releases the
     /// prepared data.
     /// </summary>
@@ -57,8 +57,6 @@ namespace Cyleno.Reporter.Service.Services.WebView
             report.UpdateTimeZone();
             report.UpdateUserSid(userDetails?.Sid);
             await report.UpdateParameters(parameters);
-            if (dataSetName != null)
-                report.GetDataSetInfo(dataSetName);
 
             var dataSets = report.Template.DataSets.ToDictionary(d => d.Name, d => report.GetDataSetInfo(d.Name));
             var resourceId = Guid.NewGuid();

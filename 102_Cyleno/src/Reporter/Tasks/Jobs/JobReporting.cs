@@ -144,10 +144,12 @@ namespace Cyleno.Reporter.Tasks.Jobs
             await using var context = new ReporterDbContext(DbPriority.Low);
 
             // Users are loaded into the context before the task query; the task itself is read
-            // without tracking.
+            // without tracking, so its owner comes with it (a query without tracking is not joined to the
+            // tracked users).
             await context.CommonUsers.LoadAsync(cancelToken);
             var taskConfig = await context.TasksReporting.AsNoTracking()
                 .Include(t => t.Task)
+                .Include(t => t.User)
                 .Include(t => t.Report)
                 .ThenInclude(r => r.RsReportDefinition)
                 .ThenInclude(r => r.DefinitionResources)
