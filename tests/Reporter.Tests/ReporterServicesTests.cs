@@ -105,10 +105,15 @@ public class ReporterServicesTests(ReporterWebFixture web) : IClassFixture<Repor
 		Set(nameof(CommonSettings.SyslogEnabled), true);
 		Set(nameof(CommonSettings.SyslogServerAddress), "127.0.0.1");
 		Set(nameof(CommonSettings.SyslogServerPort), ((IPEndPoint)listener.Client.LocalEndPoint!).Port);
+		Set(nameof(CommonSettings.SyslogActivitiesAudit), true);
 		try
 		{
 			web.Container.Resolve<ISysLogSendService>().ReloadSettings();
-			web.Container.Resolve<IAuditService>().ReportAdminAction(new AuditSource("tests", "test"), new AuditUser("auditor", "S-1-5-21-1", "127.0.0.1", AccessTokenRole.Administrator), "Report deleted", "DeleteReport");
+			var audit = web.Container.Resolve<IAuditService>();
+			var user = new AuditUser("auditor", "S-1-5-21-1", "127.0.0.1", AccessTokenRole.Administrator);
+			// Data access is not a category the settings forward; activities are.
+			audit.ReportDataAccess(new AuditSource("tests", "test"), user, "Report opened", "OpenReport");
+			audit.ReportAdminAction(new AuditSource("tests", "test"), user, "Report deleted", "DeleteReport");
 			var remote = new IPEndPoint(IPAddress.Any, 0);
 			listener.Client.ReceiveTimeout = 5000;
 			var message = Encoding.UTF8.GetString(listener.Receive(ref remote));
@@ -118,6 +123,7 @@ public class ReporterServicesTests(ReporterWebFixture web) : IClassFixture<Repor
 		finally
 		{
 			Set(nameof(CommonSettings.SyslogEnabled), false);
+			Set(nameof(CommonSettings.SyslogActivitiesAudit), false);
 			web.Container.Resolve<ISysLogSendService>().ReloadSettings();
 		}
 	}

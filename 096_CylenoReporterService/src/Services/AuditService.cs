@@ -10,14 +10,16 @@ using Cyleno.StructuredLogging;
 using Serilog;
 using Serilog.Events;
 using MelneRio.Enums;
+using SelvoVio;
 
 namespace Cyleno.Reporter.Service.Services
 {
     /// <summary>
     /// The audit trail: each administrative action, settings change, data access, sign-in and sent message is
     /// written as one record of the service log with the user of the current request (web API or gRPC),
-    /// the operation, the changed values (private values masked) and the error, if any. Each record is also
-    /// forwarded to syslog (ISysLogSendService, when the settings enable it); the audit settings of the Monitor are
+    /// the operation, the changed values (private values masked) and the error, if any. Each record of a category
+    /// that the syslog settings forward (sign-ins, data changes, data access, other activities) is also sent to
+    /// syslog (ISysLogSendService, when syslog is enabled); the audit settings of the Monitor are
     /// not part of this build.
     /// </summary>
     public class AuditService : IAuditService
@@ -40,11 +42,11 @@ namespace Cyleno.Reporter.Service.Services
 
         public void SetAsyncFailureHandler(Func<Task> action) => throw new NotSupportedException("not part of this build");
 
-        public void ReportLoginAction(AuditSource source, AuditUser user) => Write(source, user, "Login", "User signed in");
+        public void ReportLoginAction(AuditSource source, AuditUser user) => Write(source, user, "Login", "User signed in", syslog: Login);
 
-        public void ReportLogoffAction(AuditSource source, AuditUser user) => Write(source, user, "Logoff", "User signed out");
+        public void ReportLogoffAction(AuditSource source, AuditUser user) => Write(source, user, "Logoff", "User signed out", syslog: Login);
 
-        public void ReportLogonFailure(AuditSource source, AuditUser user, string message) => Write(source, user, "Login", message, failed: true);
+        public void ReportLogonFailure(AuditSource source, AuditUser user, string message) => Write(source, user, "Login", message, failed: true, syslog: Login);
 
         public void ReportSettingsChange(AuditSource source, string message, IValueChangeCollection changesCollection, Exception exception = null, string component = null) =>
             ReportSettingsChange(source, message, changesCollection, null, exception, component);
@@ -54,7 +56,7 @@ namespace Cyleno.Reporter.Service.Services
         {
             var changes = changesCollection?.Items.Select(c => $"{c.Name}: \"{(c.IsPrivate ? Masked : c.OldValue)}\" -> \"{(c.IsPrivate ? Masked : c.NewValue)}\"");
             var details = (changes ?? []).Concat((attributes ?? []).Select(a => $"{a.Item1}: {a.Item2}"));
-            Write(source, null, component, message, exception?.Message, exception?.HResult, string.Join("; ", details), exception != null);
+            Write(source, null, component, message, exception?.Message, exception?.HResult, string.Join("; ", details), exception != null, DataChanges);
         }
 
         public void ReportAdminAction(AuditSource source, string message, string operation) => Write(source, null, operation, message);
@@ -67,12 +69,12 @@ namespace Cyleno.Reporter.Service.Services
         public void ReportAdminActionError(AuditSource source, string message, string operation, Exception exception, AuditUser auditUser = null) =>
             Write(source, auditUser, operation, message, exception?.Message, exception?.HResult, failed: true);
 
-        public void ReportDataAccess(AuditSource source, string message, string data = null) => Write(source, null, data, message);
+        public void ReportDataAccess(AuditSource source, string message, string data = null) => Write(source, null, data, message, syslog: DataAccess);
 
-        public void ReportDataAccess(AuditSource source, AuditUser user, string message, string data = null) => Write(source, user, data, message);
+        public void ReportDataAccess(AuditSource source, AuditUser user, string message, string data = null) => Write(source, user, data, message, syslog: DataAccess);
 
         public void ReportDataAccessError(AuditSource source, string message, string data, string errorMessage = null, int? hResult = null, AuditUser auditUser = null) =>
-            Write(source, auditUser, data, message, errorMessage, hResult, failed: true);
+            Write(source, auditUser, data, message, errorMessage, hResult, failed: true, syslog: DataAccess);
 
         public void ReportRunScript(AuditSource source, string script, string parameters) => Write(source, null, "RunScript", $"Script \"{script}\" was run", details: parameters);
 
@@ -84,15 +86,22 @@ namespace Cyleno.Reporter.Service.Services
             Write(source, null, "CopyToOutputFolder", "Reports were copied to the output folder", exception?.Message, exception?.HResult,
                 string.Join("; ", (outputObjects ?? []).Select(o => $"{o.Name}: {o.Path}")), exception != null);
 
+        // The audit categories that the syslog settings forward (each is off until an administrator turns it on).
+        private static bool Login() => CommonSettings.SyslogLoginAudit;
+        private static bool DataChanges() => CommonSettings.SyslogDataChangesAudit;
+        private static bool DataAccess() => CommonSettings.SyslogDataAccessAudit;
+        private static bool Activities() => CommonSettings.SyslogActivitiesAudit;
+
         private void Write(AuditSource source, AuditUser user, string operation, string message, string errorMessage = null, int? hResult = null,
-            string details = null, bool failed = false)
+            string details = null, bool failed = false, Func<bool> syslog = null)
         {
             user ??= GetCurrentUser();
             _log.Write(failed ? LogEventLevel.Warning : LogEventLevel.Information,
                 "Audit {Result} {Operation}: {Message} | User: {User} ({Sid}) from {RemoteAddress} | Source: {Location} {Details} {Error} {HResult}",
                 failed ? "failed" : "succeeded", operation, message, user?.Name, user?.Sid, user?.RemoteAddress, source?.Location, details, errorMessage, hResult);
-            _sysLog?.AddMessage(failed ? SyslogSeverity.Warning : SyslogSeverity.Informational,
-                $"operation=\"{operation}\" result=\"{(failed ? "failed" : "succeeded")}\" user=\"{user?.Name}\" message=\"{message}\"{(errorMessage == null ? "" : $" error=\"{errorMessage}\"")}");
+            if (_sysLog != null && (syslog ?? Activities)())
+                _sysLog.AddMessage(failed ? SyslogSeverity.Warning : SyslogSeverity.Informational,
+                    $"operation=\"{operation}\" result=\"{(failed ? "failed" : "succeeded")}\" user=\"{user?.Name}\" message=\"{message}\"{(errorMessage == null ? "" : $" error=\"{errorMessage}\"")}");
         }
 
         public void Dispose()
