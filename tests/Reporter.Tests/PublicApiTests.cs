@@ -27,6 +27,7 @@ using Cyleno.Reporter.Entities.Reporter.Reports;
 using Cyleno.Reporter.Entities.Reporter.Resources;
 using Cyleno.Reporter.Entities.Reporter.Scheduling;
 using Cyleno.Reporter.Service;
+using Cyleno.Reporter.Service.Services;
 using Cyleno.Reporter.Shared.Enums;
 using Cyleno.Reporter.Shared.Infos;
 using Cyleno.Reporter.Shared.Infos.ReportDataInfos;
@@ -112,7 +113,10 @@ public class ReporterWebFixture : IDisposable
 		Cyleno.Reporter.WebApiService.Program.ConfigureTokenProvider(Convert.ToBase64String(Guid.NewGuid().ToByteArray()));
 		Container = IocConfig.BuildContainer();
 		var certificate = TestCertificate.Create();
-		var certificates = StandIn<ICertProviderService>.Create((m, _) => m.Name == nameof(ICertProviderService.TryGetBindedCert) ? certificate : null).Service;
+		// The certificate bound to the port is the test's; the communication certificate (presented to the Monitor) is
+		// the service's own.
+		var own = new CertProviderService();
+		var certificates = StandIn<ICertProviderService>.Create((m, a) => m.Name == nameof(ICertProviderService.TryGetBindedCert) ? certificate : m.Invoke(own, a)).Service;
 		var monitor = StandIn<IMonitorAccessor>.Create((m, _) => m.Name == nameof(IMonitorAccessor.GetAvailableAlarmRemedies) ? Task.FromResult(Remedies) : null);
 		Monitor = monitor.Record;
 		_scope = Container.BeginLifetimeScope(b =>
@@ -141,6 +145,8 @@ public class ReporterWebFixture : IDisposable
 	protected virtual void RegisterStandIns(ContainerBuilder builder)
 	{
 	}
+	/// <summary>The scope that answers what these machines lack, as the web API's requests see it.</summary>
+	public ILifetimeScope Scope => _scope;
 
 	public ReporterDbContext Db() => new(DbPriority.Normal, Options);
 
