@@ -175,7 +175,7 @@ public class WebViewTests(WebViewFixture web) : IClassFixture<WebViewFixture>
 		var export = await web.Get("api/v2.3/webview/reports/export/start", body: new
 		{
 			reportName = "Backup jobs", resourceId = resource, session = new { sessionId = session },
-			layout = new { reportTemplateId = Template, pageParameters = new { pageFormat = "A4", pageOrientation = "Landscape" } }, export = new { filename = "jobs", format = "Zip" }
+			layout = new { reportTemplateId = Template, pageParameters = new { pageFormat = "A4", pageOrientation = "Landscape" } }, export = new { filename = "jobs", format = "Csv" }
 		});
 		var file = export.GetProperty("id").GetGuid();
 		var status = export;

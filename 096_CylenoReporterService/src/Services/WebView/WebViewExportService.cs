@@ -54,7 +54,7 @@ namespace Cyleno.Reporter.Service.Services.WebView
             {
                 EventTime = DateTimeOffset.Now,
                 EventType = isExport ? ReportsEventType.Export : ReportsEventType.Preview,
-                Status = EventStatus.success,
+                Status = EventStatus.Success,
                 UserId = userId,
                 ReportId = countRequest.ReportId,
                 DefinitionId = definitionId,
