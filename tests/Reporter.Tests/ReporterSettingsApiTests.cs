@@ -237,6 +237,30 @@ public class ReporterSettingsApiTests(ReporterSettingsWebFixture web) : IClassFi
 	}
 
 	/// <summary>
+	/// A business-view parameter as the report processing hands it to the data provider: each selected path gives its
+	/// deepest group (with its category), category or the uncategorized objects (0); an object alone gives its groups.
+	/// </summary>
+	[Fact]
+	public async Task A_business_view_parameters_selections_become_categories_and_groups()
+	{
+		await using (var db = Db(LicenseType.Full))
+		{
+			db.AddRange(new Entity { Id = 520, Type = 28, Name = "Sites", MorefType = "bv", MorefValue = "c5" }, new Entity { Id = 521, Type = 32, Name = "Paris", MorefType = "bv", MorefValue = "g5" },
+				new Entity { Id = 522, Type = 3, Name = "vm-p", MorefType = "VirtualMachine", MorefValue = "vm-522" });
+			db.Add(new BusinessView { Id = 521, ParentId = 520 });
+			db.Add(new BusinessViewGroup { Id = 5, EntityId = 522, GroupId = 521 });
+			await db.SaveChangesAsync();
+		}
+
+		await using var scope = Scope();
+		var provider = scope.Resolve<IReportDataProvider>();
+		Assert.Equal("520-521,0", await provider.UpdateBusinessViewParameter(
+			"{\"DefaultValues\":[\"-1\"],\"SelectedValue\":{\"Value\":{\"toJson\":[\"-1\"]}},\"SelectedValues\":[{\"Value\":{\"Ids\":[-1,520,521,522]}},{\"Value\":{\"Ids\":[-1,0,276]}}]}"));
+		Assert.Equal("-1,520,520-521", await provider.UpdateBusinessViewParameter("-1;-1.0x208;522"));
+		Assert.Equal("7-2", await provider.UpdateBusinessViewParameter("7-2"));
+	}
+
+	/// <summary>
 	/// A project is created and listed; its calculation counts the host's CPU in use and what the project adds
 	/// against the thresholds.
 	/// </summary>

@@ -17,8 +17,8 @@ namespace Cyleno.Reporter.Service.Managers
     /// <summary>
     /// Runs report data sets on the reporter's database: the data set's command (SQL text or a stored
     /// procedure) with its parameters, read into a table named after the data set. Scheduled runs go at low
-    /// priority. A business-view parameter is turned into the ids of its objects by the business-view
-    /// converter.
+    /// priority. A business-view parameter is turned into the categories and groups it selects by the
+    /// business-view converter.
     /// </summary>
     public class ReportDataProvider(IBusinessViewValueConverter businessViewValueConverter) : IReportDataProvider
     {
