@@ -55,7 +55,7 @@ public sealed class ReporterServiceFixture : IDisposable
 		var (monitorPem, monitorKey) = SelfSigned("localhost");
 		_monitor = new Server
 		{
-			Services = { MonitorControllerService.BindService(new MonitorStandIn(MonitorClientThumbprints)) },
+			Services = { MonitorControllerService.BindService(new MonitorStandIn(MonitorClientThumbprints)), MonitorHostService.BindService(new MonitorHostsStandIn()) },
 			Ports = { new ServerPort("127.0.0.1", 0, new SslServerCredentials([new KeyCertificatePair(monitorPem, monitorKey)], null, SslClientCertificateRequestType.RequestAndRequireButDontVerify)) }
 		};
 		_monitor.Start();
@@ -103,6 +103,15 @@ public sealed class ReporterServiceFixture : IDisposable
 				clients.Add(X509Certificate2.CreateFromPem(context.AuthContext.FindPropertiesByName("x509_pem_cert").Single().Value).Thumbprint);
 			return Task.FromResult(new IsHostCollectedForReporterResponse { Status = request.Id % 2 == 0 ? 1 : 0 });
 		}
+	}
+
+	/// <summary>The Monitor's host service: it monitors vbr01.lab.test as a Vb365 server.</summary>
+	private sealed class MonitorHostsStandIn : MonitorHostService.MonitorHostServiceBase
+	{
+		public override Task<HostInfo> GetAllHosts(Empty request, ServerCallContext context) => Task.FromResult(new HostInfo
+		{
+			HostInfoList = { new HostInfoItem { Id = new HostId { Id = 12 }, Name = "vbr01.lab.test", Type = (int)Cyleno.Reporter.Shared.Infos.Hosts.HostType.VB365 } }
+		});
 	}
 
 	public void Dispose()

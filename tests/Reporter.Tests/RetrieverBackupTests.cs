@@ -56,10 +56,10 @@ public class RetrieverBackupTests : IClassFixture<ReporterServiceFixture>
 		var cont = new BackupContainer { Host = "vbr01.lab.test", RootType = Utilities.BackupRootType.Calderex };
 		var progress = new ETProgress(() => false, new TaskSession { ID = 44, TaskID = 9, TaskType = task.TaskType }, task, false);
 
-		// The warning is recorded, and then its session status cannot be stored.
+		// The Monitor knows the host only as a Vb365 server: the warning is recorded, and then its session status cannot be stored.
 		Assert.ThrowsAny<Microsoft.Data.SqlClient.SqlException>(new JobBackup(progress, cont, Client()).Run);
 		Assert.Equal("Retrieving Cyleno Backup & Replication data", log.Lines[0]);
-		Assert.Contains("not part of this build", log.Lines[1]);
+		Assert.Equal("Host \"vbr01.lab.test\" does not exist in Cyleno ONE Client.", log.Lines[1]);
 	}
 
 	[Fact]

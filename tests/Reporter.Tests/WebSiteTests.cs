@@ -47,7 +47,7 @@ namespace Reporter.Tests;
 /// database in in-memory SQLite, and an SSRS stand-in (stubs/SsrsStandIn) that the reporter's settings name.
 /// The container's child scope answers what these machines lack: the token provider's SQL Server store (a
 /// link's secret and the tokens it gives), the licence check, behind which the tests begin, and the report view
-/// data, whose manager (096's ReportViewDataManager) is another issue's (it throws in this build).
+/// data of the test's report (the RDL below).
 /// </summary>
 public sealed class WebSiteFixture : IDisposable
 {
