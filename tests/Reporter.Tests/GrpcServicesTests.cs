@@ -1,13 +1,21 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading.Tasks;
+using Autofac;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Service.Services;
 using Google.Protobuf.WellKnownTypes;
+using Cyleno.Reporter.Shared.Audit;
+using Cyleno.Reporter.Shared.Interfaces;
 using Grpc.Core;
 using GrpcEmailServiceProto;
 using GrpcProto;
 using GrpcReporterProto;
+using MelneRio.Enums;
+using SelvoVio;
 using Xunit;
 
 namespace Reporter.Tests;
@@ -89,5 +97,37 @@ public class GrpcServicesTests : IClassFixture<ReporterServiceFixture>
 
 		var listed = Assert.Single(settings.Servers, s => s.ServerId == server.ServerId);
 		Assert.Equal(("smtp.example.test", 2525), (listed.SmtpSettings.Host, listed.SmtpSettings.Port));
+	}
+
+	[Fact]
+	public async Task Reloaded_audit_settings_forward_the_activities_that_syslog_now_takes()
+	{
+		var client = new GrpcReporterServiceProto.GrpcReporterServiceProtoClient(_service.Channel);
+		var audit = _service.Host.Container.Resolve<IAuditService>();
+		var user = new AuditUser("auditor", "S-1-5-21-1", "127.0.0.1", AccessTokenRole.Administrator);
+		using var listener = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+		await client.ReloadAuditSettingsAsync(new Empty());
+		ReporterServicesTests.SetCommonSetting(nameof(CommonSettings.SyslogEnabled), true);
+		ReporterServicesTests.SetCommonSetting(nameof(CommonSettings.SyslogServerAddress), "127.0.0.1");
+		ReporterServicesTests.SetCommonSetting(nameof(CommonSettings.SyslogServerPort), ((IPEndPoint)listener.Client.LocalEndPoint!).Port);
+		ReporterServicesTests.SetCommonSetting(nameof(CommonSettings.SyslogActivitiesAudit), true);
+		try
+		{
+			await client.ReloadSyslogSettingsAsync(new Empty());
+			audit.ReportAdminAction(new AuditSource("tests", "test"), user, "Before the reload", "DeleteReport");
+			await client.ReloadAuditSettingsAsync(new Empty());
+			audit.ReportAdminAction(new AuditSource("tests", "test"), user, "After the reload", "DeleteReport");
+
+			var remote = new IPEndPoint(IPAddress.Any, 0);
+			listener.Client.ReceiveTimeout = 5000;
+			Assert.EndsWith("message=\"After the reload\"", Encoding.UTF8.GetString(listener.Receive(ref remote)));
+		}
+		finally
+		{
+			ReporterServicesTests.SetCommonSetting(nameof(CommonSettings.SyslogEnabled), false);
+			ReporterServicesTests.SetCommonSetting(nameof(CommonSettings.SyslogActivitiesAudit), false);
+			await client.ReloadSyslogSettingsAsync(new Empty());
+			await client.ReloadAuditSettingsAsync(new Empty());
+		}
 	}
 }

@@ -51,7 +51,8 @@ namespace Reporter.Tests;
 /// The web API (103) on the reporter service's container as its start builds it (096 IocConfig), on 087's
 /// model in in-memory SQLite, on a free port on 127.0.0.1. What these machines lack is answered in a child
 /// scope of that container: the certificate bound to the port (HTTP.sys), the access-token store (SQL
-/// Server behind the token provider: every bearer token is the administrator with user id 1) and the
+/// Server behind the token provider: every bearer token is user id 1, the administrator unless the token names a role
+/// and SID; whether a user's permissions are collected is the service's own answer) and the
 /// licence and file-signature check, behind which the tests begin (its licence type is the test's). The
 /// database's visible-infrastructure procedure answers that the data holds the VI infrastructure.
 /// </summary>
@@ -123,9 +124,12 @@ public class ReporterWebFixture : IDisposable
 		{
 			b.RegisterInstance(certificates);
 			b.RegisterInstance(monitor.Service);
-			b.RegisterInstance(StandIn<IWebApiAccessManager>.Create((m, _) => m.Name == nameof(IWebApiAccessManager.ValidateAccessToken)
-				? Task.FromResult(new ClaimsPrincipal(new ClaimsIdentity([new Claim(ClaimTypes.Name, "tester"), new Claim(ClaimTypes.Role, nameof(AccessTokenRole.Admin)), new Claim("UserId", "1")], "JWT")))
-				: null).Service);
+			b.RegisterInstance(StandIn<IWebApiAccessManager>.Create((m, a) => m.Name switch
+			{
+				nameof(IWebApiAccessManager.ValidateAccessToken) => Task.FromResult(SignedIn((string)a[0])),
+				nameof(IWebApiAccessManager.IsUserPermissionsReady) => m.Invoke(Container.Resolve<IWebApiAccessManager>(), a),
+				_ => null
+			}).Service);
 			b.RegisterInstance(StandIn<ILicenseInformationService>.Create((m, _) => m.Name == nameof(ILicenseInformationService.GetLicenseInfo)
 				? Task.FromResult(new OperationModeInformation { LicenseType = License, SignatureCheckSuccessed = true })
 				: null).Service);
@@ -139,6 +143,15 @@ public class ReporterWebFixture : IDisposable
 			BaseAddress = new Uri($"https://127.0.0.1:{ReporterSettings.WebApiHttpsPort}/"),
 			DefaultRequestHeaders = { Authorization = new AuthenticationHeaderValue("Bearer", new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(issuer: "reporter"))) }
 		};
+	}
+
+	/// <summary>The bearer token's user: the administrator, or the role and SID that the token names.</summary>
+	private static ClaimsPrincipal SignedIn(string token)
+	{
+		var named = new JwtSecurityTokenHandler().ReadJwtToken(token).Claims.Where(c => c.Type is ClaimTypes.Role or ClaimTypes.Sid).ToList();
+		if (!named.Any(c => c.Type == ClaimTypes.Role))
+			named.Add(new Claim(ClaimTypes.Role, nameof(AccessTokenRole.Admin)));
+		return new ClaimsPrincipal(new ClaimsIdentity([new Claim(ClaimTypes.Name, "tester"), new Claim("UserId", "1"), .. named], "JWT"));
 	}
 
 	/// <summary>More of what these machines lack, answered in the same scope (the last registration wins).</summary>

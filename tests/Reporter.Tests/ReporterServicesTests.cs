@@ -1,13 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.IdentityModel.Tokens.Jwt;
 using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Claims;
 using System.Text;
 using System.Threading.Tasks;
 using Autofac;
 using Cyleno.Reporter.Entities;
+using Cyleno.Reporter.Entities.Common;
+using Cyleno.Reporter.Entities.Reporter.Permissions;
 using Cyleno.Reporter.Entities.Reporter.Extensions;
 using Cyleno.Reporter.Entities.Reporter.Reports;
 using Cyleno.Reporter.Shared.Audit;
@@ -96,20 +102,61 @@ public class ReporterServicesTests(ReporterWebFixture web) : IClassFixture<Repor
 	}
 
 	[Fact]
+	public async Task A_portal_user_waits_until_the_users_permissions_are_resolved()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		web.License = LicenseType.Full;
+		const string sid = "S-1-5-21-99-1107";
+		await using (var db = web.Db())
+		{
+			db.CommonUsers.Add(new CommonUser { Id = 1107, Name = "tenant", DisplayName = "tenant", Sid = sid, RoleType = AccessTokenRole.Portal });
+			await db.SaveChangesAsync();
+		}
+		async Task<HttpResponseMessage> Send(string path, AccessTokenRole role, string userSid) =>
+			await web.Client.SendAsync(new HttpRequestMessage(HttpMethod.Get, path) { Headers = { Authorization = new AuthenticationHeaderValue("Bearer",
+				new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(issuer: "reporter", claims: [new Claim(ClaimTypes.Role, role.ToString()), new Claim(ClaimTypes.Sid, userSid)]))) } });
+		Task<HttpResponseMessage> Templates() => Send("api/v2.3/alarms/templates", AccessTokenRole.Portal, sid);
+
+		// An administrator has no restricted permissions to wait for.
+		using (var admin = await Send("api/v2.3/configuration/usersyncready", AccessTokenRole.Admin, "S-1-5-21-99-500"))
+			Assert.Equal("true", await admin.Content.ReadAsStringAsync());
+		web.License = LicenseType.Cyleno;
+		using (var waiting = await Templates())
+		{
+			Assert.Equal(HttpStatusCode.Forbidden, waiting.StatusCode);
+			Assert.Contains("still being collected", await waiting.Content.ReadAsStringAsync());
+		}
+
+		await using (var db = web.Db())
+		{
+			db.ResolvedPermissions.Add(new ResolvedPermission { Sid = sid, ObjectId = 70, AccessLevel = 1 });
+			await db.SaveChangesAsync();
+		}
+		using var ready = await Templates();
+		Assert.True(ready.StatusCode == HttpStatusCode.OK, await ready.Content.ReadAsStringAsync());
+	}
+
+	/// <summary>Sets a common setting in the settings store that the services read.</summary>
+	internal static void SetCommonSetting<T>(string name, T value)
+	{
+		var settings = typeof(ReporterSettings).Assembly.GetType("NativeMethods")!;
+		settings.GetMethod("Set", BindingFlags.Static | BindingFlags.NonPublic)!.MakeGenericMethod(typeof(T))
+			.Invoke(null, [settings.GetField("Common", BindingFlags.Static | BindingFlags.NonPublic)!.GetValue(null), value, name]);
+	}
+
+	[Fact]
 	public void An_audit_record_is_sent_to_syslog()
 	{
 		using var listener = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
-		var settings = typeof(ReporterSettings).Assembly.GetType("NativeMethods")!;
-		var common = settings.GetField("Common", BindingFlags.Static | BindingFlags.NonPublic)!.GetValue(null);
-		void Set<T>(string name, T value) => settings.GetMethod("Set", BindingFlags.Static | BindingFlags.NonPublic)!.MakeGenericMethod(typeof(T)).Invoke(null, [common, value, name]);
-		Set(nameof(CommonSettings.SyslogEnabled), true);
-		Set(nameof(CommonSettings.SyslogServerAddress), "127.0.0.1");
-		Set(nameof(CommonSettings.SyslogServerPort), ((IPEndPoint)listener.Client.LocalEndPoint!).Port);
-		Set(nameof(CommonSettings.SyslogActivitiesAudit), true);
+		SetCommonSetting(nameof(CommonSettings.SyslogEnabled), true);
+		SetCommonSetting(nameof(CommonSettings.SyslogServerAddress), "127.0.0.1");
+		SetCommonSetting(nameof(CommonSettings.SyslogServerPort), ((IPEndPoint)listener.Client.LocalEndPoint!).Port);
+		SetCommonSetting(nameof(CommonSettings.SyslogActivitiesAudit), true);
 		try
 		{
 			web.Container.Resolve<ISysLogSendService>().ReloadSettings();
 			var audit = web.Container.Resolve<IAuditService>();
+			audit.UpdateAuditSettings();
 			var user = new AuditUser("auditor", "S-1-5-21-1", "127.0.0.1", AccessTokenRole.Administrator);
 			// Data access is not a category the settings forward; activities are.
 			audit.ReportDataAccess(new AuditSource("tests", "test"), user, "Report opened", "OpenReport");
@@ -122,9 +169,10 @@ public class ReporterServicesTests(ReporterWebFixture web) : IClassFixture<Repor
 		}
 		finally
 		{
-			Set(nameof(CommonSettings.SyslogEnabled), false);
-			Set(nameof(CommonSettings.SyslogActivitiesAudit), false);
+			SetCommonSetting(nameof(CommonSettings.SyslogEnabled), false);
+			SetCommonSetting(nameof(CommonSettings.SyslogActivitiesAudit), false);
 			web.Container.Resolve<ISysLogSendService>().ReloadSettings();
+			web.Container.Resolve<IAuditService>().UpdateAuditSettings();
 		}
 	}
 }

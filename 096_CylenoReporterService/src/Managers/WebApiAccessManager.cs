@@ -6,11 +6,13 @@ using System.Security.Claims;
 using System.Security.Principal;
 using System.Threading;
 using System.Threading.Tasks;
+using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Shared;
 using Cyleno.Reporter.Shared.Interfaces;
 using Cyleno.StructuredLogging;
 using MelneRio.Enums;
 using MelneRio.TokenProvider;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Win32.SafeHandles;
 using Serilog;
 
@@ -21,6 +23,7 @@ namespace Cyleno.Reporter.Service.Managers
     /// token pair of the token provider; refresh and validation go to the token provider. The role comes from
     /// the account's membership of the "Cyleno ONE Administrators" group; other accounts are not authorized.
     /// A Windows logon needs Windows: elsewhere the identity is not authenticated and carries the reason.
+    /// Whether a Portal user's restricted permissions are collected is read from the reporter's database.
     /// </summary>
     public class WebApiAccessManager : IWebApiAccessManager
     {
@@ -56,7 +59,19 @@ namespace Cyleno.Reporter.Service.Managers
             return await IssueTicket(identity, options, ticketPurpose, clientFingerprint, cancel);
         }
 
-        public Task<bool> IsUserPermissionsReady(string userSid) => throw new NotSupportedException("not part of this build");
+        /// <summary>
+        /// A Portal user sees the objects of the virtual infrastructure that the Monitor resolved for the user's SID into
+        /// reporter.ResolvedPermissions (the rows that reports of such a user are filtered by); until that table holds the
+        /// SID, the user's data is still being collected. Other users have no restricted permissions to wait for.
+        /// </summary>
+        public async Task<bool> IsUserPermissionsReady(string userSid)
+        {
+            if (string.IsNullOrEmpty(userSid))
+                return true;
+            await using var context = new ReporterDbContext();
+            return !await context.CommonUsers.AnyAsync(u => u.Sid == userSid && u.Deleted == null && u.RoleType == AccessTokenRole.Portal)
+                   || await context.ResolvedPermissions.AnyAsync(p => p.Sid == userSid);
+        }
 
         public async Task<ClaimsPrincipal> ValidateAccessToken(string accessTokenStr, string protectionToken = null,
             WebClientFingerprint clientFingerprint = null, CancellationToken cancel = default)

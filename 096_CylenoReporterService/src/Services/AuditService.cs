@@ -15,12 +15,13 @@ using SelvoVio;
 namespace Cyleno.Reporter.Service.Services
 {
     /// <summary>
-    /// The audit trail: each administrative action, settings change, data access, sign-in and sent message is
+    /// The audit trail: each administrative action, settings change, data access, sign-in and sent message of a
+    /// category that the audit settings turn on (LoginAudit, DataChangesAudit, DataAccessAudit, ActivitiesAudit) is
     /// written as one record of the service log with the user of the current request (web API or gRPC),
     /// the operation, the changed values (private values masked) and the error, if any. Each record of a category
     /// that the syslog settings forward (sign-ins, data changes, data access, other activities) is also sent to
-    /// syslog (ISysLogSendService, when syslog is enabled); the audit settings of the Monitor are
-    /// not part of this build.
+    /// syslog (ISysLogSendService, when syslog is enabled). The settings are read at start and again on
+    /// UpdateAuditSettings (the Monitor asks for it when they change).
     /// </summary>
     public class AuditService : IAuditService
     {
@@ -29,24 +30,33 @@ namespace Cyleno.Reporter.Service.Services
         private readonly ILogger _log = LogProvider.GetLogger("Audit");
         private readonly ICurrentRequestContext _currentRequestContext;
         private readonly ISysLogSendService _sysLog;
+        // Per category (Login, DataChanges, DataAccess, Activities): whether it is audited and whether it goes to syslog.
+        private (bool Audited, bool Syslog)[] _categories;
 
         public AuditService(ICurrentRequestContext currentRequestContext, ISysLogSendService sysLog = null)
         {
             _currentRequestContext = currentRequestContext;
             _sysLog = sysLog;
+            UpdateAuditSettings();
         }
 
         public AuditUser GetCurrentUser() => _currentRequestContext.TryGetAuditUser();
 
-        public void UpdateAuditSettings() => throw new NotSupportedException("not part of this build");
+        public void UpdateAuditSettings() => _categories =
+        [
+            (CommonSettings.LoginAudit, CommonSettings.SyslogLoginAudit),
+            (CommonSettings.DataChangesAudit, CommonSettings.SyslogDataChangesAudit),
+            (CommonSettings.DataAccessAudit, CommonSettings.SyslogDataAccessAudit),
+            (CommonSettings.ActivitiesAudit, CommonSettings.SyslogActivitiesAudit)
+        ];
 
         public void SetAsyncFailureHandler(Func<Task> action) => throw new NotSupportedException("not part of this build");
 
-        public void ReportLoginAction(AuditSource source, AuditUser user) => Write(source, user, "Login", "User signed in", syslog: Login);
+        public void ReportLoginAction(AuditSource source, AuditUser user) => Write(source, user, "Login", "User signed in", category: Login);
 
-        public void ReportLogoffAction(AuditSource source, AuditUser user) => Write(source, user, "Logoff", "User signed out", syslog: Login);
+        public void ReportLogoffAction(AuditSource source, AuditUser user) => Write(source, user, "Logoff", "User signed out", category: Login);
 
-        public void ReportLogonFailure(AuditSource source, AuditUser user, string message) => Write(source, user, "Login", message, failed: true, syslog: Login);
+        public void ReportLogonFailure(AuditSource source, AuditUser user, string message) => Write(source, user, "Login", message, failed: true, category: Login);
 
         public void ReportSettingsChange(AuditSource source, string message, IValueChangeCollection changesCollection, Exception exception = null, string component = null) =>
             ReportSettingsChange(source, message, changesCollection, null, exception, component);
@@ -69,12 +79,12 @@ namespace Cyleno.Reporter.Service.Services
         public void ReportAdminActionError(AuditSource source, string message, string operation, Exception exception, AuditUser auditUser = null) =>
             Write(source, auditUser, operation, message, exception?.Message, exception?.HResult, failed: true);
 
-        public void ReportDataAccess(AuditSource source, string message, string data = null) => Write(source, null, data, message, syslog: DataAccess);
+        public void ReportDataAccess(AuditSource source, string message, string data = null) => Write(source, null, data, message, category: DataAccess);
 
-        public void ReportDataAccess(AuditSource source, AuditUser user, string message, string data = null) => Write(source, user, data, message, syslog: DataAccess);
+        public void ReportDataAccess(AuditSource source, AuditUser user, string message, string data = null) => Write(source, user, data, message, category: DataAccess);
 
         public void ReportDataAccessError(AuditSource source, string message, string data, string errorMessage = null, int? hResult = null, AuditUser auditUser = null) =>
-            Write(source, auditUser, data, message, errorMessage, hResult, failed: true, syslog: DataAccess);
+            Write(source, auditUser, data, message, errorMessage, hResult, failed: true, category: DataAccess);
 
         public void ReportRunScript(AuditSource source, string script, string parameters) => Write(source, null, "RunScript", $"Script \"{script}\" was run", details: parameters);
 
@@ -86,20 +96,19 @@ namespace Cyleno.Reporter.Service.Services
             Write(source, null, "CopyToOutputFolder", "Reports were copied to the output folder", exception?.Message, exception?.HResult,
                 string.Join("; ", (outputObjects ?? []).Select(o => $"{o.Name}: {o.Path}")), exception != null);
 
-        // The audit categories that the syslog settings forward (each is off until an administrator turns it on).
-        private static bool Login() => CommonSettings.SyslogLoginAudit;
-        private static bool DataChanges() => CommonSettings.SyslogDataChangesAudit;
-        private static bool DataAccess() => CommonSettings.SyslogDataAccessAudit;
-        private static bool Activities() => CommonSettings.SyslogActivitiesAudit;
+        // The audit categories, as indexes of _categories.
+        private const int Login = 0, DataChanges = 1, DataAccess = 2, Activities = 3;
 
         private void Write(AuditSource source, AuditUser user, string operation, string message, string errorMessage = null, int? hResult = null,
-            string details = null, bool failed = false, Func<bool> syslog = null)
+            string details = null, bool failed = false, int category = Activities)
         {
+            var (audited, forwarded) = _categories[category];
             user ??= GetCurrentUser();
-            _log.Write(failed ? LogEventLevel.Warning : LogEventLevel.Information,
-                "Audit {Result} {Operation}: {Message} | User: {User} ({Sid}) from {RemoteAddress} | Source: {Location} {Details} {Error} {HResult}",
-                failed ? "failed" : "succeeded", operation, message, user?.Name, user?.Sid, user?.RemoteAddress, source?.Location, details, errorMessage, hResult);
-            if (_sysLog != null && (syslog ?? Activities)())
+            if (audited)
+                _log.Write(failed ? LogEventLevel.Warning : LogEventLevel.Information,
+                    "Audit {Result} {Operation}: {Message} | User: {User} ({Sid}) from {RemoteAddress} | Source: {Location} {Details} {Error} {HResult}",
+                    failed ? "failed" : "succeeded", operation, message, user?.Name, user?.Sid, user?.RemoteAddress, source?.Location, details, errorMessage, hResult);
+            if (_sysLog != null && forwarded)
                 _sysLog.AddMessage(failed ? SyslogSeverity.Warning : SyslogSeverity.Informational,
                     $"operation=\"{operation}\" result=\"{(failed ? "failed" : "succeeded")}\" user=\"{user?.Name}\" message=\"{message}\"{(errorMessage == null ? "" : $" error=\"{errorMessage}\"")}");
         }
