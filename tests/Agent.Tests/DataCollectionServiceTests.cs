@@ -111,6 +111,30 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
     }
 
     /// <summary>
+    /// The job: the agent asks a collection of its deployed WMI task for a static method of the collection's WMI class,
+    /// sets its argument and invokes it through the field method contract; the class has no method of another name.
+    /// </summary>
+    [Fact]
+    public void StaticMethodOfACollectionsWmiClassIsInvokedByTheAgent()
+    {
+        var endPoint = _satellite.EndPoint;
+        var host = endPoint.GetProxyFor<IHostPoolContract>().CreateDefault("localhost");
+        var user = endPoint.GetProxyFor<IUserPoolContract>().GetOrCreateCurrent();
+        var task = endPoint.GetProxyFor<ITaskPoolContract>().Deploy("Task.WMI.Inventory", host.Id, user.Id, null, ETaskFeature.None, null);
+        var disks = endPoint.GetProxyFor<ITaskContract>().List(new PageRequest { Limit = 10 }, task.Id).Single(collection => collection.Name == "Collection.WMI.LogicalDisk");
+        var collections = endPoint.GetProxyFor<ICollectionContract>();
+        var method = Guid.NewGuid();
+        Assert.False(collections.TryCreateFieldMethodProxiedObject(task.Id, disks.Id, "Format", Guid.NewGuid()));
+        Assert.True(collections.TryCreateFieldMethodProxiedObject(task.Id, disks.Id, "ExcludeFromAutochk", method));
+
+        var methods = endPoint.GetProxyFor<IFieldMethodContract>();
+        Assert.True(methods.GetIsStatic(method));
+        methods.Set(method, "LogicalDisk", ObjectDtoFactory.Create(new[] { "D:" }));
+        Assert.Equal(new[] { "D:" }, methods.Get(method, "LogicalDisk").GetValue());
+        Assert.Equal(0u, methods.Invoke(method).IntegralObject.GetValue());
+    }
+
+    /// <summary>
     /// Pulls and accepts the agent's messages (other tests' too) until the selection has gathered the count.
     /// </summary>
     private static async Task<System.Collections.Generic.List<T>> Pull<T>(INotificationMessageContract contract,

@@ -176,6 +176,9 @@ public class CollectorEngineTests : IDisposable
           <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b04" name="Collection.StoppedServices">
             <collection class="Class.Service" query="SELECT Name, State, ProcessId FROM Win32_Service WHERE State = 'Stopped'" />
           </resource>
+          <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b05" name="Collection.Vmms">
+            <collection class="Class.Service" query="SELECT Name, State, ProcessId FROM Win32_Service WHERE Name = 'vmms'" />
+          </resource>
           <resource uid="5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b03" name="Task.Services">
             <task><collection resource="Collection.Services" /><collection resource="Collection.StoppedServices" /></task>
           </resource>
@@ -190,11 +193,7 @@ public class CollectorEngineTests : IDisposable
     [Fact]
     public async Task WmiTaskOfTheResourceFileReportsItsRecordsAndThenTheirChanges()
     {
-        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.BasePath = Path.GetTempPath();
-        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.Level = Microsoft.Extensions.Logging.LogLevel.Warning;
-        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FileSizeLimitBytes = 1 << 20;
-        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FilesCountLimit = 1;
-        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.ArchivesCountLimit = 1;
+        SetApusLogs();
         ICollector collector = _Collector;
         Assert.Equal("empty", ((IProperties)collector.ResourcePool)["Configuration"]);
         var file = Path.Combine(Path.GetTempPath(), $"resources-{Guid.NewGuid():N}.xml");
@@ -248,6 +247,110 @@ public class CollectorEngineTests : IDisposable
     }
 
     /// <summary>
+    /// The Apus runtime that the host pool starts writes its logs in the temporary folder.
+    /// </summary>
+    private static void SetApusLogs()
+    {
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.BasePath = Path.GetTempPath();
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.Level = Microsoft.Extensions.Logging.LogLevel.Warning;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FileSizeLimitBytes = 1 << 20;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FilesCountLimit = 1;
+        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.ArchivesCountLimit = 1;
+    }
+
+    /// <summary>
+    /// The resource file's task deployed for the default host and the current user on the started collector.
+    /// </summary>
+    private ITask DeployServices()
+    {
+        SetApusLogs();
+        ICollector collector = _Collector;
+        var file = Path.Combine(Path.GetTempPath(), $"resources-{Guid.NewGuid():N}.xml");
+        File.WriteAllText(file, Resources);
+        collector.ResourcePool.Load(file);
+        File.Delete(file);
+        var (host, user) = (collector.HostPool.CreateDefault("localhost"), collector.UserPool.GetOrCreateCurrent());
+        collector.Start();
+        return collector.TaskPool.Deploy("Task.Services", host.Id, user.Id, ETaskFeature.None);
+    }
+
+    /// <summary>
+    /// The job: a collection migrated to another collection resource takes its name, and in the database its origin,
+    /// and reports Migrated; it keeps its stored records, so its next pass reports only what the resource's query no
+    /// longer finds.
+    /// </summary>
+    [Fact]
+    public async Task MigratedCollectionKeepsItsRecordsAndReportsOnlyTheDifference()
+    {
+        var collection = DeployServices().GetEnumerator().ToEnumerable<ICollection>().Single(collection => collection.Name == "Collection.Services");
+        var changes = new System.Collections.Concurrent.ConcurrentQueue<string>();
+        var completed = new SemaphoreSlim(0);
+        var migrated = new System.Collections.Generic.List<(Guid, Guid)>();
+        collection.RecordAdded += (_, record) => changes.Enqueue("added " + record.Field("Name"));
+        collection.RecordRemoved += (_, key) => changes.Enqueue("removed " + key.GetEnumerator().ToEnumerable<IField>().Single().Value);
+        collection.CollectingCompleted += _ => completed.Release();
+        collection.Migrated += (id, to) => migrated.Add((id, to));
+        collection.Run();
+        Assert.True(await completed.WaitAsync(TimeSpan.FromSeconds(30)));
+        Assert.Equal(2, changes.Count);
+        changes.Clear();
+
+        collection.Migrate("Collection.Vmms");
+        var vmms = Guid.Parse("5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b05");
+        Assert.Equal((collection.Id, vmms), Assert.Single(migrated));
+        using (var context = new Context(_Collector.ConnectionString))
+        {
+            var stored = context.Collection.Single(stored => stored.Uid == collection.Id);
+            Assert.Equal(("Collection.Vmms", (Guid?)vmms), (stored.Name, stored.Origin));
+        }
+        collection.Run();
+        Assert.True(await completed.WaitAsync(TimeSpan.FromSeconds(30)));
+        Assert.Equal(new[] { "removed Winmgmt" }, changes);
+        Assert.Equal("Collection.Vmms", collection.Name);
+    }
+
+    /// <summary>
+    /// The job: the collections of a task switched to another user read their host as that user; WMI refuses a named
+    /// user on a local connection, so the next pass fails.
+    /// </summary>
+    [Fact]
+    public async Task CollectionsReadAsTheUserTheirTaskSwitchedTo()
+    {
+        var task = DeployServices();
+        var collection = task.GetEnumerator().ToEnumerable<ICollection>().First();
+        var states = new System.Collections.Concurrent.ConcurrentQueue<ECollectionState>();
+        var completed = new SemaphoreSlim(0);
+        collection.StateChanged += (_, state, _) => states.Enqueue(state);
+        collection.CollectingCompleted += _ => completed.Release();
+        task.SwitchUser(_Collector.UserPool.Create("operator", null).Id);
+        collection.Run();
+        Assert.True(await completed.WaitAsync(TimeSpan.FromSeconds(30)));
+        Assert.Contains(ECollectionState.Limping, states);
+    }
+
+    /// <summary>
+    /// A static method of a collection's class calls WMI with the arguments set; a call that WMI answers with an
+    /// error code has not succeeded; a method that the class lacks is none.
+    /// </summary>
+    [Fact]
+    public void StaticMethodOfTheCollectionsClassCallsWmiWithItsArguments()
+    {
+        var collection = DeployServices().GetEnumerator().ToEnumerable<ICollection>().First();
+        Assert.Null(collection.GetStaticMethod("PauseService"));
+        var create = collection.GetStaticMethod("Create");
+        create.Set("Name", "Spooler");
+        Assert.Equal(0u, create.Invoke());
+
+        create.Set("Name", "vmms");
+        var call = create.CreateCall(null);
+        call.Execute();
+        Assert.True(SpinWait.SpinUntil(() => call.State == EMethodCallState.Completed, TimeSpan.FromSeconds(30)));
+        var result = (IFieldMethodResult)call.Result;
+        Assert.False(result.IsSucceeded);
+        Assert.Equal(23u, result.Cast<IFieldMethodArgument>().Single().Value);
+    }
+
+    /// <summary>
     /// The rules of the pools the job rests on: merging keeps or replaces resources (and their classes) by the mode;
     /// the default host is kept by name and replaced by another, in the database too; there is one current user and
     /// its password is hidden; a task for an unknown user is refused; the collector's stop stops the running tasks
@@ -256,11 +359,7 @@ public class CollectorEngineTests : IDisposable
     [Fact]
     public void PoolsKeepTheirRules()
     {
-        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.BasePath = Path.GetTempPath();
-        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.Level = Microsoft.Extensions.Logging.LogLevel.Warning;
-        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FileSizeLimitBytes = 1 << 20;
-        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.FilesCountLimit = 1;
-        MelneRio.Collector.Foundation.Apus.Local.Log.LogSettingsManager.ArchivesCountLimit = 1;
+        SetApusLogs();
         ICollector collector = _Collector;
         var file = Path.Combine(Path.GetTempPath(), $"resources-{Guid.NewGuid():N}.xml");
         var classId = Guid.Parse("5e0c1f3a-1d6e-4a43-9a55-8f1d7a8c2b01");

@@ -32,13 +32,20 @@ namespace MelneRio.Collector.Flesh
             var element = _Resources.Find<CollectionResource>((string)resource);
             var collection = (CollectionResource)element.Resource;
             var @class = (ClassItem)Right_.Classes[_Resources.Find<ClassResource>(collection.Class).Uid];
-            var host = Right_.Hosts[Host];
-            var user = Right_.Users[User];
-            var source = new WMI.DataSource(Host, host.Name, User, user.IsCurrent ? null : (user.Name, user.Password), collection.Namespace);
 
             var id = Guid.NewGuid();
-            var row = new Deploy(Id, Host, User, ToEntity(@class), id, element.Name) { Storage = Right_.Main }.Perform();
-            return new WMI.Collection(element.Name, @class, collection, source, row) { Id = id };
+            var row = new Deploy(Id, Host, User, ToEntity(@class), id, element.Name, element.Uid) { Storage = Right_.Main }.Perform();
+            return new WMI.Collection(element.Name, @class, collection, Source, row) { Id = id };
+        }
+
+        /// <summary>
+        /// A data source of a WMI namespace of the task's host, read as the task's user (a collection asks again after
+        /// the task switched users).
+        /// </summary>
+        private WMI.DataSource Source(string @namespace)
+        {
+            var (host, user) = (Right_.Hosts[Host], Right_.Users[User]);
+            return new WMI.DataSource(Host, host.Name, User, user.IsCurrent ? null : (user.Name, user.IsPasswordAvailable ? user.Password : null), @namespace);
         }
 
         /// <summary>
@@ -53,7 +60,7 @@ namespace MelneRio.Collector.Flesh
         protected override void OnStateChangedFailure(Exception exception) =>
             CollectorLog.Instance.WriteError($"Task '{Name}': a state handler failed: {exception}");
 
-        private static ClassEntity ToEntity(ClassItem @class) => new()
+        internal static ClassEntity ToEntity(ClassItem @class) => new()
         {
             Uid = @class.Id,
             Name = @class.Name,

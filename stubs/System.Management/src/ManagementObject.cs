@@ -69,7 +69,7 @@ public class ManagementObject : ManagementBaseObject
         var data = Data;
         if (data.Namespace == null || !data.Namespace.HasMethod(data.ClassName, methodName))
             throw new ManagementException(ManagementStatus.NotFound, "GetMethodParameters", data.ClassName + "." + methodName);
-        inParameters = new ManagementBaseObject(new WbemObject("__PARAMETERS", null, null, false));
+        inParameters = new ManagementBaseObject(data.Namespace.InParameters(data.ClassName, methodName));
         inParametersClass = null;
         outParametersClass = null;
     }

@@ -15,10 +15,12 @@ namespace System.Management;
 /// { "host": { "credentials": { "user": "password" },
 ///             "root\\cimv2": { "Class": [ { "Prop": value } ],
 ///                              "__types": { "Class": { "Prop": "UInt32" }, "Class.Method": { "ReturnValue": "UInt32" } },
+///                              "__in": { "Class.Method": { "InParam": "String" } },
 ///                              "__keys": { "Class": [ "Prop" ] },
 ///                              "__methods": { "Class.Method": { out parameters }
 ///                                             | [ { "when": { in parameters }, "set": { "Prop": "InParam" or value },
 ///                                                   "out": { out parameters } } ] } } } }
+/// "__in" declares a method's in parameters, which GetMethodParameters gives without values (undeclared: none).
 /// "." / localhost / this machine's name mean the local host. Untyped numbers are SInt32 (SInt64, UInt64, Real64
 /// when they do not fit), DMTF texts DateTime and object paths Reference; "Type[]" marks an array. Keys without
 /// "__keys": the reference properties of an association, else DeviceID, InstanceID or Name, else a singleton.
@@ -201,6 +203,7 @@ internal sealed class RepositoryNamespace
     private readonly Dictionary<string, RepositoryClass> _classes = new(StringComparer.OrdinalIgnoreCase);
     private readonly Dictionary<string, JsonElement> _methods = new(StringComparer.OrdinalIgnoreCase);
     private readonly Dictionary<string, Dictionary<string, (CimType, bool)>> _types = new(StringComparer.OrdinalIgnoreCase);
+    private readonly Dictionary<string, Dictionary<string, (CimType, bool)>> _in = new(StringComparer.OrdinalIgnoreCase);
 
     internal RepositoryNamespace(RepositoryHost host, string path, JsonElement entry, string source)
     {
@@ -211,9 +214,9 @@ internal sealed class RepositoryNamespace
         var keys = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
         foreach (var item in entry.EnumerateObject())
         {
-            if (item.Name.Equals("__types", StringComparison.OrdinalIgnoreCase))
+            if (item.Name.Equals("__types", StringComparison.OrdinalIgnoreCase) || item.Name.Equals("__in", StringComparison.OrdinalIgnoreCase))
                 foreach (var type in item.Value.EnumerateObject())
-                    _types[type.Name] = type.Value.EnumerateObject()
+                    (item.Name.Equals("__in", StringComparison.OrdinalIgnoreCase) ? _in : _types)[type.Name] = type.Value.EnumerateObject()
                         .ToDictionary(p => p.Name, p => CimValue.Parse(p.Value.GetString()), StringComparer.OrdinalIgnoreCase);
             else if (item.Name.Equals("__keys", StringComparison.OrdinalIgnoreCase))
                 foreach (var key in item.Value.EnumerateObject())
@@ -335,6 +338,15 @@ internal sealed class RepositoryNamespace
     }
 
     internal bool HasMethod(string className, string method) => _methods.ContainsKey(className + "." + method);
+
+    /// <summary>The in parameters of a method as "__in" declares them, without values.</summary>
+    internal WbemObject InParameters(string className, string method)
+    {
+        var result = new WbemObject("__PARAMETERS", null, null, false);
+        foreach (var (name, (type, isArray)) in _in.GetValueOrDefault(className + "." + method) ?? new())
+            result.Add(new PropertyDef(name, type, isArray), null);
+        return result;
+    }
 
     /// <summary>
     /// A method of "__methods": its out parameters, or those of the first case whose "when" values equal the in

@@ -21,27 +21,31 @@ namespace MelneRio.Collector.Flesh.WMI
     /// interval, else every interval until stopped) reads the objects, makes a record of each (its members' values,
     /// its key members' values as the key), compares them with the records stored for the collection (GetRecords,
     /// GetRecordValues), stores the changes (StoreRecords) and reports them: added and updated records, as one batch
-    /// whose last record says so, and the keys of the records gone.
+    /// whose last record says so, and the keys of the records gone. It reads through a data source of its namespace
+    /// that its task gives (as the task's user), calls its class's static methods through it, and migrates to another
+    /// collection resource.
     /// </summary>
     public class Collection : CollectionItem
     {
         private static readonly XmlSerializer _Keys = new(typeof(StoredKey));
 
-        private readonly ClassItem _Class;
-        private readonly CollectionResource _Resource;
-        private readonly IDataSource _Source;
+        private readonly Func<string, DataSource> _Sources;
+        private ClassItem _Class;
+        private CollectionResource _Resource;
+        private DataSource _Source;
         private readonly int _Row;
         private readonly object _Guard = new();
         private IReadOnlyList<IRecord> _Records = Array.Empty<IRecord>();
         private CancellationTokenSource _Stop;
         private Task _Loop = Task.CompletedTask;
 
+        /// <param name="sources">The task's data source of a namespace.</param>
         /// <param name="row">The collection's row id in the collector's database, under which its records are stored.</param>
-        public Collection(string name, ClassItem @class, CollectionResource resource, IDataSource source, int row)
+        public Collection(string name, ClassItem @class, CollectionResource resource, Func<string, DataSource> sources, int row)
         {
             Name = name;
             Class = @class.Id;
-            (_Class, _Resource, _Source, _Row) = (@class, resource, source, row);
+            (_Class, _Resource, _Sources, _Source, _Row) = (@class, resource, sources, sources(resource.Namespace), row);
             SetState(ECollectionState.Ready, "Collection was deployed");
         }
 
@@ -51,8 +55,6 @@ namespace MelneRio.Collector.Flesh.WMI
             {
                 if (!_Loop.IsCompleted)
                     return;
-                if (!_Source.IsConnected)
-                    _Source.Connect();
                 _Stop = new CancellationTokenSource();
                 SetState(ECollectionState.Running, "Collection is running");
                 var stop = _Stop.Token;
@@ -77,6 +79,55 @@ namespace MelneRio.Collector.Flesh.WMI
         /// The records of the last pass.
         /// </summary>
         public override IEnumerator GetEnumerator() => _Records.GetEnumerator();
+
+        /// <summary>
+        /// The static method of that name of the collection's WMI class (the class it fills); null when WMI knows no
+        /// such method of the class.
+        /// </summary>
+        public override IFieldMethod GetStaticMethod(string method)
+        {
+            var parameters = _Source.GetMethodParameters(_Class.Name, method);
+            return parameters is null ? null : new StaticMethod(() => _Source, _Class.Name, method, parameters) { IsStatic = true };
+        }
+
+        /// <summary>
+        /// Moves the collection to another collection resource (by name or uid): it takes the resource's name, class,
+        /// namespace, query and interval, in the database too (where the resource's uid becomes its origin), and keeps
+        /// its stored records, so that its next pass reports only how the resource's objects differ from them. A
+        /// running collection runs on with the resource. Migrated gives the resource's uid.
+        /// </summary>
+        public override void Migrate(string id)
+        {
+            var element = Right_.Resources.Find<CollectionResource>(id);
+            var resource = (CollectionResource)element.Resource;
+            var @class = (ClassItem)Right_.Classes[Right_.Resources.Find<ClassResource>(resource.Class).Uid];
+            bool running;
+            lock (_Guard)
+                running = !_Loop.IsCompleted;
+            if (running)
+                Stop().GetAwaiter().GetResult();
+            new Storage.Database.Corvus.Full.Request.Collection.Migrate(_Row, CollectionTask.ToEntity(@class), element.Uid, element.Name) { Storage = Right_.Main }.Perform();
+            lock (_Guard)
+            {
+                if (resource.Namespace != _Resource.Namespace)
+                    _Source = _Sources(resource.Namespace);
+                (Name, Class, _Class, _Resource) = (element.Name, @class.Id, @class, resource);
+            }
+            if (!TryEmitMigrated(element.Uid, out var error))
+                CollectorLog.Instance.WriteError($"Collection '{Name}': a migration handler failed: {error}");
+            if (running)
+                Run();
+        }
+
+        /// <summary>
+        /// The next pass reads as the task's new user.
+        /// </summary>
+        public override void OnTaskSwitchUser()
+        {
+            var source = _Sources(_Resource.Namespace);
+            lock (_Guard)
+                _Source = source;
+        }
 
         /// <summary>
         /// Forgets the stored records, so that the next pass reports every record as added.
@@ -113,8 +164,14 @@ namespace MelneRio.Collector.Flesh.WMI
             TryEmitCollectingStarted(out _);
             try
             {
+                DataSource source;
+                CollectionResource resource;
+                lock (_Guard)
+                    (source, resource) = (_Source, _Resource);
+                if (!source.IsConnected)
+                    source.Connect();
                 var current = new Dictionary<string, (BatchRecord Record, string Value)>();
-                foreach (IDictionary<string, object> @object in _Source.ExecQuery(_Resource.Query, stop))
+                foreach (IDictionary<string, object> @object in source.ExecQuery(resource.Query, stop))
                 {
                     var record = ToRecord(@object);
                     current[Serialize(record.Key)] = (record, Serialize(record));
@@ -242,6 +299,8 @@ namespace MelneRio.Collector.Flesh.WMI
         {
             public static Storage.Storage Main => StorageManager["Main"];
             public static Storage.Storage Record => StorageManager["Record"];
+            public static ResourcePool Resources => (ResourcePool)GetResourcePool;
+            public static IClassPool Classes => GetClassPool;
         }
     }
 }

@@ -6,6 +6,7 @@ using System.Management;
 using System.Threading;
 using System.Threading.Tasks;
 using MelneRio.Agent.DataCollectionService.Interface;
+using MelneRio.Collector.Common.Management;
 using MelneRio.Collector.Foundation.Apus;
 using MelneRio.Collector.Foundation.Apus.Local.Connection.Management;
 using ConnectionOptions = System.Management.ConnectionOptions;
@@ -135,6 +136,25 @@ namespace MelneRio.Collector.Flesh.WMI
                 @object => result = Map(@object),
                 inspector, cancellation);
             return result;
+        }
+
+        /// <summary>
+        /// The in-parameters of a method of the object at the path (a class, for a static method) as WMI declares them;
+        /// null when WMI finds no such method (or object).
+        /// </summary>
+        public IReadOnlyList<(string Name, CimType Type, bool IsArray)> GetMethodParameters(string path, string method)
+        {
+            using var target = new ManagementObject(new ManagementScope(_Path, _Options), new ManagementPath(path), null);
+            try
+            {
+                using var parameters = target.SafeGetMethodParameters(method);
+                return parameters?.Properties.Cast<PropertyData>().Select(parameter => (parameter.Name, parameter.Type, parameter.IsArray)).ToList()
+                       ?? new List<(string, CimType, bool)>();
+            }
+            catch (ManagementException e) when (e.ErrorCode == ManagementStatus.NotFound)
+            {
+                return null;
+            }
         }
 
         #endregion

@@ -56,6 +56,9 @@ public abstract class CollectionItem : ICollection
     public bool TryEmitCollectingCompleted(out Exception? error)
         => TryEmit(() => CollectingCompleted?.Invoke(Id), out error);
 
+    public bool TryEmitMigrated(Guid to, out Exception? error)
+        => TryEmit(() => Migrated?.Invoke(Id, to), out error);
+
     /// <summary>
     /// Reports each record of the set by its kind: added and updated records, and the keys of removed ones.
     /// </summary>

@@ -7,9 +7,10 @@ using MelneRio.Collector.EF.Full;
 namespace MelneRio.Collector.Storage.Database.Corvus.Full.Request.Collection
 {
 	/// <summary>
-	/// TaskPool.Deploy and Task.Deploy: stores a collection of a task under their uids (and the task on the stored
-	/// host and user, and the class with its members, where they are not stored yet) and returns the collection's row
-	/// id, under which its records are stored. The host and the user must be stored (by their pools).
+	/// TaskPool.Deploy and Task.Deploy: stores a collection of a task under their uids, with the uid of the collection
+	/// resource it is made from as its origin (and the task on the stored host and user, and the class with its
+	/// members, where they are not stored yet) and returns the collection's row id, under which its records are stored.
+	/// The host and the user must be stored (by their pools).
 	/// </summary>
 	internal class Deploy : RequestFunction<Context, Int32>
 	{
@@ -19,10 +20,11 @@ namespace MelneRio.Collector.Storage.Database.Corvus.Full.Request.Collection
 		private readonly ClassEntity _Class;
 		private readonly Guid _Uid;
 		private readonly String _Name;
+		private readonly Guid _Origin;
 
-		public Deploy(Guid task, Guid host, Guid user, ClassEntity @class, Guid uid, String name)
+		public Deploy(Guid task, Guid host, Guid user, ClassEntity @class, Guid uid, String name, Guid origin)
 		{
-			(_Task, _Host, _User, _Class, _Uid, _Name) = (task, host, user, @class, uid, name);
+			(_Task, _Host, _User, _Class, _Uid, _Name, _Origin) = (task, host, user, @class, uid, name, origin);
 		}
 
 		protected override Int32 Function(Context context, CancellationToken stop)
@@ -33,9 +35,8 @@ namespace MelneRio.Collector.Storage.Database.Corvus.Full.Request.Collection
 				Host = context.Host.Single(host => host.Uid == _Host),
 				User = context.User.Single(user => user.Uid == _User),
 			}).Entity;
-			var @class = context.Class.SingleOrDefault(stored => stored.Uid == _Class.Uid) ?? context.Class.Add(_Class).Entity;
 			var collection = context.Collection.SingleOrDefault(stored => stored.Uid == _Uid) ?? context.Collection.Add(new CollectionEntity { Uid = _Uid }).Entity;
-			(collection.Name, collection.Task, collection.Class) = (_Name, task, @class);
+			(collection.Name, collection.Task, collection.Class, collection.Origin) = (_Name, task, Migrate.Store(context, _Class), _Origin);
 			context.SaveChanges();
 			return collection.Id;
 		}
