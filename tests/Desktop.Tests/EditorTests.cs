@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Windows.Forms;
 using Editor;
 using Xunit;
 
@@ -25,6 +27,18 @@ namespace Desktop.Tests
                 form.btnOK.PerformClick();
             }
             Assert.Contains("PowerState = THEN", File.ReadAllText(path));
+        }
+
+        [Fact]
+        public void ReturnInScriptStaysInTheEditor()
+        {
+            using (var form = new Form1(Path.GetTempFileName(), 3))
+            {
+                form.Show();
+                var keyDown = Message.Create(form.fctb.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+                Assert.False(form.fctb.PreProcessMessage(ref keyDown));
+                Assert.True(form.Visible);
+            }
         }
     }
 }

@@ -42,6 +42,7 @@ namespace FastColoredTextBoxNS
             ScrollBars = ScrollBars.Both;
             WordWrap = false;
             AcceptsTab = true;
+            AcceptsReturn = true;
         }
 
         public int LinesCount => Lines.Length;
