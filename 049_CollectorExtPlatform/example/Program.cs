@@ -10,9 +10,11 @@ using MelneRio.Collector;
 // and receives the task's collection changes (the COM events), all through the COM interfaces of 051. Here the CLR
 // creates the object directly, since there is no COM registration on this machine; an empty ConnectionString keeps
 // the collector's store in memory (a SQL Server is used through IDatabaseStorage.Connect otherwise).
+// The tasks ask the backup server's data service on the server's name at its fixed port (443); the collector gives
+// its connector no security policy, so the server's certificate is accepted.
 // Usage: ExtPlatformComExample [backup server] [platform id] [platform name] [task resource: About, ApiInfo, ...]
-var server = args.ElementAtOrDefault(0) ?? "vbr01.lab.local";
-var platformId = args.ElementAtOrDefault(1) ?? "8a4c7d3e-1f5b-4e2a-9c6d-0b1e2f3a4b5c";
+var server = args.ElementAtOrDefault(0) ?? "localhost";
+var platformId = args.ElementAtOrDefault(1) ?? "799a5a3e-ae1e-4eaf-86eb-8a9acc2670e2";
 var platformName = args.ElementAtOrDefault(2) ?? "Nutanix AHV";
 var resource = args.ElementAtOrDefault(3) ?? "About";
 
@@ -35,7 +37,8 @@ foreach (Collector.ExtPlatform.ComModels.ComCollectionBase collection in task)
     collection.RecordsChanged += changes =>
     {
         foreach (var change in changes)
-            Console.WriteLine($"{collection.Name}: {change.Kind} {change.Value}");
+            Console.WriteLine($"{collection.Name}: {change.Kind} " +
+                string.Join(", ", ((IRecord)change.Value).Cast<IField>().Select(field => $"{field.Name}={field.Value}")));
         received.Set();
     };
 task.Run(null);

@@ -14,8 +14,9 @@ namespace BackupServerStandIn;
 
 /// <summary>
 /// Evaluates a GeneralFilter on an object: a simple filter compares one field (named as in the
-/// proto, its JSON or its C# name, any case) with a value; a composed filter joins simple and
-/// composed ones with and/or. Numbers and times compare by value, other text without case.
+/// proto, its JSON or its C# name, any case; a field of its key too) with a value; a composed
+/// filter joins simple and composed ones with and/or. Numbers and times compare by value, other
+/// text without case.
 /// </summary>
 public static class Filter
 {
@@ -32,10 +33,10 @@ public static class Filter
 
     private static bool Matches(IMessage item, SimpleFilter filter)
     {
-        var field = item.Descriptor.Fields.InFieldNumberOrder().FirstOrDefault(field =>
-            string.Equals(field.Name, filter.FieldName, StringComparison.OrdinalIgnoreCase)
-            || string.Equals(field.JsonName, filter.FieldName, StringComparison.OrdinalIgnoreCase)
-            || string.Equals(field.PropertyName, filter.FieldName, StringComparison.OrdinalIgnoreCase));
+        var field = FieldOf(item, filter.FieldName);
+        // The requester gives a key's fields (InstanceUid) as the object's own.
+        if (field is null && item.Descriptor.FindFieldByName("key")?.Accessor.GetValue(item) is IMessage key)
+            (item, field) = (key, FieldOf(key, filter.FieldName));
         if (field is null)
             return false;
 
@@ -54,6 +55,12 @@ public static class Filter
             _ => false
         };
     }
+
+    private static FieldDescriptor? FieldOf(IMessage item, string name) =>
+        item.Descriptor.Fields.InFieldNumberOrder().FirstOrDefault(field =>
+            string.Equals(field.Name, name, StringComparison.OrdinalIgnoreCase)
+            || string.Equals(field.JsonName, name, StringComparison.OrdinalIgnoreCase)
+            || string.Equals(field.PropertyName, name, StringComparison.OrdinalIgnoreCase));
 
     private static int Compare(string value, string other)
     {

@@ -93,3 +93,13 @@ public sealed class ObjectRestorePointService(DataStore store) : ObjectRestorePo
             await responseStream.WriteAsync(point);
     }
 }
+
+public sealed class ExternalPlatformService(DataStore store) : ExternalPlatformDataCollect.ExternalPlatformDataCollectBase
+{
+    public override async Task GetExternalPlatformListByCustomFilter(GeneralFilter request,
+        IServerStreamWriter<ExternalPlatform> responseStream, ServerCallContext context)
+    {
+        foreach (var platform in store.Select<ExternalPlatform>(nameof(ExternalPlatform), request))
+            await responseStream.WriteAsync(platform);
+    }
+}

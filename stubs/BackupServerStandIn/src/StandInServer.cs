@@ -73,6 +73,7 @@ public sealed class StandInServer : IAsyncDisposable
         app.MapGrpcService<BackupServerService>();
         app.MapGrpcService<SbJobService>();
         app.MapGrpcService<ObjectRestorePointService>();
+        app.MapGrpcService<ExternalPlatformService>();
         var tokens = app.Services.GetRequiredService<TokenService>();
         app.MapGet("/", () => "identity service");
         app.MapPost("/", tokens.Handle);
