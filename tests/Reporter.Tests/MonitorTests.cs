@@ -6,7 +6,11 @@ using System.Threading.Tasks;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Common;
 using Cyleno.Reporter.Shared.Enums;
+using Cyleno.Reporter.Shared.Infos.ReportDataInfos;
+using Cyleno.Reporter.Shared.Infos.Reports;
+using Cyleno.Reporter.Shared.Interfaces;
 using Grpc.Core;
+using MelneRio.Enums;
 using Microsoft.EntityFrameworkCore;
 using MonitorGrpcStandIn;
 using Autofac;
@@ -15,9 +19,9 @@ using Xunit;
 namespace Reporter.Tests;
 
 /// <summary>
-/// The web API's monitor routes through the reporter's accessors to the monitor stand-in (stubs/MonitorGrpcStandIn)
-/// over TLS on 127.0.0.1, whose address and certificate are in the database as the Monitor publishes them; the
-/// stand-in answers from its data file.
+/// The web API's monitor routes and the report jobs' files under a folder credential through the reporter's accessors
+/// to the monitor stand-in (stubs/MonitorGrpcStandIn) over TLS on 127.0.0.1, whose address and certificate are in the
+/// database as the Monitor publishes them; the stand-in answers from its data file and this machine's files.
 /// </summary>
 [Collection("ReporterDbContext default options")]
 public sealed class MonitorTests : IClassFixture<ReporterWebFixture>, IDisposable
@@ -29,15 +33,22 @@ public sealed class MonitorTests : IClassFixture<ReporterWebFixture>, IDisposabl
 	{
 		_web = web;
 		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		_monitor = Start(web);
+	}
+
+	/// <summary>The stand-in on its data file, published in the web fixture's database.</summary>
+	internal static MonitorStandIn Start(ReporterWebFixture web)
+	{
 		var (pem, key) = ReporterServiceFixture.SelfSigned("localhost");
-		_monitor = new MonitorStandIn(0, Path.GetTempPath(), MonitorData.Load(Path.Combine(AppContext.BaseDirectory, "monitor-data.json")),
+		var monitor = new MonitorStandIn(0, Path.GetTempPath(), MonitorData.Load(Path.Combine(AppContext.BaseDirectory, "monitor-data.json")),
 			new SslServerCredentials([new KeyCertificatePair(pem, key)], null, SslClientCertificateRequestType.RequestAndRequireButDontVerify));
 		using var db = web.Db();
 		db.CommonSettings.RemoveRange(db.CommonSettings.Where(s => s.Key.StartsWith("MonitorGrpc")));
 		db.CommonSettings.AddRange(new CommonSetting { Key = "MonitorGrpcHostname", Value = "localhost" },
-			new CommonSetting { Key = "MonitorGrpcPort", Value = _monitor.Port.ToString() },
+			new CommonSetting { Key = "MonitorGrpcPort", Value = monitor.Port.ToString() },
 			new CommonSetting { Key = "MonitorGrpcCertificate", Value = pem });
 		db.SaveChanges();
+		return monitor;
 	}
 
 	[Fact]
@@ -67,6 +78,18 @@ public sealed class MonitorTests : IClassFixture<ReporterWebFixture>, IDisposabl
 		// The service's own licence is the monitor's: without one its licence check refuses.
 		await Assert.ThrowsAsync<Cyleno.Reporter.Shared.Exceptions.IncompatibleLicenseException>(() =>
 			_web.Container.Resolve<Cyleno.Reporter.Service.Utilities.Licensing.Interfaces.ILicenseService>().GetLicenseInfo(default));
+	}
+
+	[Fact]
+	public async Task Report_files_are_written_through_the_monitor_under_the_folder_credential()
+	{
+		var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+		var settings = new ReportScheduleSettings { OutputFolder = folder, FolderCredentialId = 1 };
+		var service = _web.Container.Resolve<IFileSystemAccessService>();
+		for (var i = 0; i < 2; i++)
+			Assert.True(await service.TrySaveReportsToDirectory(settings, AccessTokenRole.Admin, [new ReportResultDataDto { FileName = "Hosts.pdf", FileBytes = [1, 2] }], default));
+		Assert.Equal(["Hosts (1).pdf", "Hosts.pdf"], Directory.GetFiles(folder).Select(Path.GetFileName).Order());
+		Directory.Delete(folder, true);
 	}
 
 	public void Dispose() => _monitor.Dispose();

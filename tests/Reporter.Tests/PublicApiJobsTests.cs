@@ -8,7 +8,6 @@ using Cyleno.Reporter.Entities.Monitor;
 using Cyleno.Reporter.Entities.Monitor.Alarms;
 using Cyleno.Reporter.Entities.Monitor.Backup;
 using Cyleno.Reporter.Entities.Monitor.Vbm365;
-using Cyleno.Reporter.Shared.Dtos.Accessor;
 using Cyleno.Reporter.Shared.Enums;
 using MelneRio.Enums;
 using Xunit;
@@ -17,7 +16,7 @@ namespace Reporter.Tests;
 
 /// <summary>
 /// The public API's job and alarm routes (Vb365 and backup server jobs, triggered alarms) through 103 on the reporter service's container, on
-/// the monitor tables the test writes.
+/// the monitor tables the test writes; the alarms' remedies and resolutions are the monitor stand-in's (MonitorTests.Start).
 /// </summary>
 [Collection("ReporterDbContext default options")]
 public class PublicApiJobsTests(ReporterWebFixture web) : IClassFixture<ReporterWebFixture>
@@ -73,7 +72,7 @@ public class PublicApiJobsTests(ReporterWebFixture web) : IClassFixture<Reporter
 			db.Add(new TriggeredSubAlarm { Id = 94, TriggeredAlarmId = 93, ParamId = "ds1", CreationTime = new DateTime(2024, 5, 1) });
 			await db.SaveChangesAsync();
 		}
-		web.Remedies = new() { [93] = [new AvailableRemedyDto { Description = "Free space" }] };
+		using var monitor = MonitorTests.Start(web);
 
 		var alarm = (await web.Get("api/v2.3/alarms/triggeredAlarms")).GetProperty("items").EnumerateArray().Single();
 		Assert.Equal(("Datastore usage", "ds1 at 95% & rising", "seen", 1), (alarm.GetProperty("name").GetString(), alarm.GetProperty("description").GetString(),
@@ -85,8 +84,8 @@ public class PublicApiJobsTests(ReporterWebFixture web) : IClassFixture<Reporter
 		Assert.Equal("esx01", (await web.Get("api/v2.3/alarms/templates/91")).GetProperty("assignments")[0].GetProperty("objectName").GetString());
 
 		await web.Get("api/v2.3/alarms/triggeredAlarms/resolve", body: new { comment = "done", resolveType = "Acknowledge", triggeredAlarmIds = new[] { 93 } });
-		var resolve = web.Monitor.Calls.Last(c => c.Method == "ResolveTriggeredAlarmAsync").Args;
-		Assert.Equal(("done", AlarmStatus.Acknowledged, 93L), ((string)resolve[0], (AlarmStatus)resolve[2], ((long[])resolve[3]).Single()));
+		var resolved = monitor.Data.TriggeredAlarms.Single(a => a.Id == 93);
+		Assert.Equal(("done", AlarmStatus.Acknowledged), (resolved.Comment, (AlarmStatus)resolved.Status));
 
 		await web.Get("api/v2.3/alarms/triggeredAlarms/999", HttpStatusCode.NotFound);
 	}

@@ -31,7 +31,6 @@ using Cyleno.Reporter.Service.Services;
 using Cyleno.Reporter.Shared.Enums;
 using Cyleno.Reporter.Shared.Infos;
 using Cyleno.Reporter.Shared.Infos.ReportDataInfos;
-using Cyleno.Reporter.Shared.Dtos.Accessor;
 using Cyleno.Reporter.Shared.Interfaces;
 using Cyleno.Reporter.Shared.Interfaces.Accessor;
 using Cyleno.Reporter.WebApiService;
@@ -65,9 +64,6 @@ public class ReporterWebFixture : IDisposable
 	public readonly IContainer Container;
 	public readonly HttpClient Client;
 	public LicenseType License = LicenseType.Full;
-	/// <summary>The monitor service (a host these machines lack): the remedies it offers per triggered alarm, and the calls it got.</summary>
-	public Dictionary<long, IEnumerable<AvailableRemedyDto>> Remedies = [];
-	public readonly StandIn<IMonitorAccessor> Monitor;
 
 	public ReporterWebFixture() : this(null)
 	{
@@ -118,8 +114,9 @@ public class ReporterWebFixture : IDisposable
 		// the service's own.
 		var own = new CertProviderService();
 		var certificates = StandIn<ICertProviderService>.Create((m, a) => m.Name == nameof(ICertProviderService.TryGetBindedCert) ? certificate : m.Invoke(own, a)).Service;
-		var monitor = StandIn<IMonitorAccessor>.Create((m, _) => m.Name == nameof(IMonitorAccessor.GetAvailableAlarmRemedies) ? Task.FromResult(Remedies) : null);
-		Monitor = monitor.Record;
+		// The monitor's alarm calls go to the monitor the database names (MonitorTests.Start); its other calls are answered here.
+		var monitor = StandIn<IMonitorAccessor>.Create((m, a) => m.Name is nameof(IMonitorAccessor.GetAvailableAlarmRemedies) or nameof(IMonitorAccessor.ResolveTriggeredAlarmAsync)
+			? m.Invoke(Container.Resolve<IMonitorAccessor>(), a) : null);
 		_scope = Container.BeginLifetimeScope(b =>
 		{
 			b.RegisterInstance(certificates);

@@ -1,7 +1,8 @@
 // Stand-in for the monitoring service's gRPC server: its data file (JSON), whose sections are the service's
 // answers in protobuf's JSON form (fields by their proto names): serviceInfo, hosts (HostInfoItem list), children (host id to its child
 // hosts), dataCollection, taskDetails (host id to its task details), agents, masterAgent, remedies, credentials,
-// serviceNowCredentialId and backupAdministrators (user names).
+// serviceNowCredentialId, backupAdministrators (user names) and triggeredAlarms (TriggeredAlarm below, which the
+// service's messages do not carry).
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -24,6 +25,7 @@ namespace MonitorGrpcStandIn
         public List<Credential> Credentials { get; } = new List<Credential>();
         public long ServiceNowCredentialId { get; private set; }
         public HashSet<string> BackupAdministrators { get; } = new HashSet<string>();
+        public List<TriggeredAlarm> TriggeredAlarms { get; } = new List<TriggeredAlarm>();
 
         /// <summary>Reads the file given, else monitor-data.json beside the program (no data where there is none).</summary>
         public static MonitorData Load(string file)
@@ -54,7 +56,18 @@ namespace MonitorGrpcStandIn
             data.ServiceNowCredentialId = root["serviceNowCredentialId"]?.Value<long>() ?? 0;
             foreach (var name in root["backupAdministrators"] ?? new JArray())
                 data.BackupAdministrators.Add(name.Value<string>());
+            data.TriggeredAlarms.AddRange(root["triggeredAlarms"]?.ToObject<List<TriggeredAlarm>>() ?? new List<TriggeredAlarm>());
             return data;
+        }
+
+        /// <summary>A triggered alarm or child alarm: its status (the monitor's alarm status numbers) and its last resolution's comment and user.</summary>
+        public sealed class TriggeredAlarm
+        {
+            public long Id { get; set; }
+            public int Status { get; set; }
+            public string Comment { get; set; }
+            public string UserName { get; set; }
+            public List<TriggeredAlarm> SubAlarms { get; set; } = new List<TriggeredAlarm>();
         }
     }
 }

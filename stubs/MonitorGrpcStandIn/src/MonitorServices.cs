@@ -1,8 +1,11 @@
 // Stand-in for the monitoring service's gRPC server: its host, agent, licensing, settings, business view and
-// alarm services, answered from the data file (MonitorData) and the calls made.
+// alarm services, answered from the data file (MonitorData) and the calls made, and its file system service over
+// this machine's file system.
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
 using MelneRio.Proto.Monitor;
@@ -207,6 +210,95 @@ namespace MonitorGrpcStandIn
                 {
                     Items = { _owner.Data.Remedies.Where(r => request.Items.Any(i => i.TriggeredAlarmId == r.TriggeredAlarmId)) }
                 });
+
+            public override Task<Empty> ResolveTriggeredAlarms(ResolveTriggeredAlarmsRequest request, ServerCallContext context)
+            {
+                lock (_owner.Data)
+                    foreach (var id in request.TriggeredAlarmIds)
+                        Resolve(_owner.Data.TriggeredAlarms, id, request.Status, request.Comment, request.UserName);
+                return Task.FromResult(new Empty());
+            }
+
+            /// <summary>The child alarms given, of the triggered alarm given, else of any.</summary>
+            public override Task<Empty> ResolveTriggeredSubAlarms(ResolveTriggeredSubAlarmsRequest request, ServerCallContext context)
+            {
+                lock (_owner.Data)
+                {
+                    var children = _owner.Data.TriggeredAlarms.Where(a => !request.HasTriggeredAlarmId || a.Id == request.TriggeredAlarmId).SelectMany(a => a.SubAlarms).ToList();
+                    foreach (var id in request.TriggeredSubAlarmIds)
+                        Resolve(children, id, request.Status, request.Comment, request.UserName);
+                }
+                return Task.FromResult(new Empty());
+            }
+
+            /// <summary>The alarm takes the status asked for, with the comment and user of its resolution.</summary>
+            private static void Resolve(IEnumerable<MonitorData.TriggeredAlarm> alarms, long id, int status, string comment, string userName)
+            {
+                var alarm = alarms.FirstOrDefault(a => a.Id == id) ?? throw new RpcException(new Status(StatusCode.NotFound, $"Triggered alarm {id} is not found"));
+                alarm.Status = status;
+                alarm.Comment = comment;
+                alarm.UserName = userName;
+            }
+        }
+
+        /// <summary>Files and folders of this machine, reached under a stored credential of the data.</summary>
+        private sealed class Files : MonitorFileSystemService.MonitorFileSystemServiceBase
+        {
+            private const int ChunkSize = 64 * 1024;
+            private readonly MonitorStandIn _owner;
+
+            public Files(MonitorStandIn owner) => _owner = owner;
+
+            public override async Task<Empty> FileCreate(IAsyncStreamReader<FileCreateRequest> requestStream, ServerCallContext context)
+            {
+                string path = null;
+                var content = new MemoryStream();
+                while (await requestStream.MoveNext())
+                {
+                    path = Checked(requestStream.Current.CredentialId, requestStream.Current.Path);
+                    requestStream.Current.Content.WriteTo(content);
+                }
+                File.WriteAllBytes(path, content.ToArray());
+                return new Empty();
+            }
+
+            public override async Task FileRead(FileReadRequest request, IServerStreamWriter<FileReadResponse> responseStream, ServerCallContext context)
+            {
+                var content = File.ReadAllBytes(Checked(request.CredentialId, request.Path));
+                for (var offset = 0; offset < content.Length; offset += ChunkSize)
+                    await responseStream.WriteAsync(new FileReadResponse { Content = ByteString.CopyFrom(content, offset, System.Math.Min(ChunkSize, content.Length - offset)) });
+            }
+
+            public override Task<Empty> FileDelete(FileDeleteRequest request, ServerCallContext context)
+            {
+                File.Delete(Checked(request.CredentialId, request.Path));
+                return Task.FromResult(new Empty());
+            }
+
+            public override Task<FileExistsResponse> FileExists(FileExistsRequest request, ServerCallContext context)
+                => Task.FromResult(new FileExistsResponse { Exists = File.Exists(Checked(request.CredentialId, request.Path)) });
+
+            public override Task<Empty> DirectoryCreate(DirectoryCreateRequest request, ServerCallContext context)
+            {
+                Directory.CreateDirectory(Checked(request.CredentialId, request.Path));
+                return Task.FromResult(new Empty());
+            }
+
+            public override Task<Empty> DirectoryDelete(DirectoryDeleteRequest request, ServerCallContext context)
+            {
+                Directory.Delete(Checked(request.CredentialId, request.Path));
+                return Task.FromResult(new Empty());
+            }
+
+            public override Task<DirectoryExistsResponse> DirectoryExists(DirectoryExistsRequest request, ServerCallContext context)
+                => Task.FromResult(new DirectoryExistsResponse { Exists = Directory.Exists(Checked(request.CredentialId, request.Path)) });
+
+            /// <summary>The path, once the credential is found among the stored ones.</summary>
+            private string Checked(long credentialId, string path)
+            {
+                lock (_owner._assignments)
+                    return _owner.Data.Credentials.Any(c => c.Id == credentialId) ? path : throw new RpcException(new Status(StatusCode.NotFound, $"Credential {credentialId} is not found"));
+            }
         }
     }
 }
