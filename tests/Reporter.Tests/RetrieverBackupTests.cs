@@ -1,21 +1,35 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Task = System.Threading.Tasks.Task;
 using Cyleno.Reporter.Entities;
+using Cyleno.Reporter.Entities.Reporter.Tasks;
 using Cyleno.Reporter.GrpcShared;
+using Cyleno.Reporter.Scheduler;
 using Cyleno.Reporter.Service.Services;
+using Cyleno.Reporter.Shared.Enums;
+using Cyleno.Reporter.Shared.Infos;
+using Cyleno.Reporter.Shared.Interfaces;
+using Cyleno.Reporter.Tasks.Jobs;
 using Cyleno.Retriever;
 using Cyleno.Retriever.TaskThreads.EnumeratingThread;
 using DBCommon;
 using MelneRio.Enums;
+using MelneRio.TokenProvider;
+using Microsoft.EntityFrameworkCore;
+using ReporterWeb.Tests;
 using Xunit;
 
 namespace Reporter.Tests;
 
 /// <summary>
 /// The retriever's (106) Backup mode against the reporter service's gRPC service (088) as the started service
-/// serves it (ReporterServiceFixture, on SQLite): its report service client presents the service's communication
-/// certificate. SQL Server, where the job's session log and status go, is a host these machines lack: the session
-/// log is kept in memory, and the session status fails at the closed database.
+/// serves it (ReporterServiceFixture, on SQLite), at the port that 102's backup job gives the retriever: its report
+/// service client presents the service's communication certificate. SQL Server, where the job's session log and
+/// status go, is a host these machines lack: the session log is kept in memory, and the session status fails at the
+/// closed database.
 /// </summary>
 [Collection("ReporterDbContext default options")]
 public class RetrieverBackupTests : IClassFixture<ReporterServiceFixture>
@@ -35,14 +49,17 @@ public class RetrieverBackupTests : IClassFixture<ReporterServiceFixture>
 		ReporterDbContext.OverrideDefaultOptions(service.Options);
 	}
 
-	private static GrpcReportServiceClient Client()
+	private sealed class Lines : System.Collections.Concurrent.ConcurrentQueue<string>, Serilog.Core.ILogEventSink
+	{
+		public void Emit(Serilog.Events.LogEvent e) => Enqueue(e.RenderMessage());
+	}
+
+	/// <summary>The retriever's client as its JobExecutor builds it from the port on its command line (-WebApiPort).</summary>
+	private static GrpcReportServiceClient Client(int port)
 	{
 		using (new CertProviderService().GetOrCreateCommunicationCert()) { }
-		return new GrpcReportServiceClient(new GrpcConfig
-		{
-			WebApiAddress = new Uri($"https://localhost:{SelvoVio.ReporterSettings.GrpcPort}"),
-			GrpcClientCert = GrpcCertProvider.TryLoadCert(SelvoVio.ReporterSettings.CommunicationCertificate)
-		}, new GrpcTokensHolder { RefreshToken = "secret" });
+		return (GrpcReportServiceClient)typeof(JobExecutor).GetMethod("CreateGrpcReportServiceClient", BindingFlags.NonPublic | BindingFlags.Static)!
+			.Invoke(null, [port, "secret"]);
 	}
 
 	[Fact]
@@ -57,15 +74,34 @@ public class RetrieverBackupTests : IClassFixture<ReporterServiceFixture>
 		var progress = new ETProgress(() => false, new TaskSession { ID = 44, TaskID = 9, TaskType = task.TaskType }, task, false);
 
 		// The Monitor knows the host only as a Vb365 server: the warning is recorded, and then its session status cannot be stored.
-		Assert.ThrowsAny<Microsoft.Data.SqlClient.SqlException>(new JobBackup(progress, cont, Client()).Run);
+		Assert.ThrowsAny<Microsoft.Data.SqlClient.SqlException>(new JobBackup(progress, cont, Client(SelvoVio.ReporterSettings.GrpcPort)).Run);
 		Assert.Equal("Retrieving Cyleno Backup & Replication data", log.Lines[0]);
 		Assert.Equal("Host \"vbr01.lab.test\" does not exist in Cyleno ONE Client.", log.Lines[1]);
 	}
 
 	[Fact]
-	public void Client_ReadsTheMonitorsCollectionStateOfAHost()
+	public async Task CollectBackupJob_StartsTheRetrieverWithThePortItsClientReachesTheServiceAt()
 	{
-		Assert.Equal(1, Client().IsHostCollectedByMonitor(42));
-		Assert.Equal(0, Client().IsHostCollectedByMonitor(7));
+		// 102's scheduled job (its task and the common server settings it reads) starts the retriever, which ends at
+		// the closed database; its command line is in the job's log.
+		using (var db = new ReporterDbContext())
+		{
+			foreach (var ddl in db.Database.GenerateCreateScript().Split(";").Where(d => d.Contains("CREATE TABLE \"TaskContainerBackup\" (")
+				|| d.Contains("CREATE TABLE \"ServerSettings\" (") && d.Contains("\"AdvancedScalability\"")))
+				db.Database.ExecuteSqlRaw(ddl);
+			db.Add(new TaskContainerBackup { TaskId = 9, Server = "vbr01.lab.test", Login = "", Password = "" });
+			db.SaveChanges();
+		}
+		var session = StandIn<IScheduleTaskSession>.Create((m, _) => m.Name switch { "get_TaskId" => 9, "get_SessionId" => 44, "get_TaskName" => "Backup", _ => null }).Service;
+		var licence = StandIn<ILicenseInformationService>.Create((m, _) => m.Name == nameof(ILicenseInformationService.GetLicenseInfo)
+			? Task.FromResult(new OperationModeInformation { LicenseType = LicenseType.Full }) : null).Service;
+		var tokens = StandIn<IAccessTokenProvider>.Create((m, _) => m.Name == nameof(IAccessTokenProvider.CreateTokenPair)
+			? Task.FromResult(new JwtTokenPair { JwtRefreshToken = "secret" }) : null).Service;
+		var log = new Lines();
+		await Assert.ThrowsAsync<InvalidOperationException>(() => new JobCollectBackup(session, licence, tokens, new Serilog.LoggerConfiguration().WriteTo.Sink(log).CreateLogger()).Execute(null, default));
+		var port = int.Parse(Regex.Match(log.First(), @"-WebApiPort:(\d+)").Groups[1].Value);
+
+		Assert.Equal(1, Client(port).IsHostCollectedByMonitor(42));
+		Assert.Equal(0, Client(port).IsHostCollectedByMonitor(7));
 	}
 }
