@@ -14,8 +14,8 @@ namespace Agent.Tests;
 
 /// <summary>
 /// The agent program (043) run from its own build folder as a console program, as its Main starts outside a
-/// service: its settings in a temporary folder, and the LogAnalyzer, RemedyService and VbrRuntimeService
-/// satellites (034, 037, 045) packed from their build folders as the agent receives packages.
+/// service: its settings in a temporary folder, and the LogAnalyzer, RemedyService, VbrRuntimeService and
+/// DataCollectionService satellites (034, 037, 045, 021) packed from their build folders as the agent receives packages.
 /// </summary>
 public class AgentServiceTests : IDisposable
 {
@@ -78,6 +78,23 @@ public class AgentServiceTests : IDisposable
         Assert.Contains($"ClientCertThumbprint: {thumbprint}", File.ReadAllText(ConfigFile));
     }
 
+    /// <summary>
+    /// The data collection service (021) from its package, with only the arguments the agent passes: it starts on the
+    /// folders of its own settings, and again on the settings it saved.
+    /// </summary>
+    [Fact]
+    public async Task AWorkerAgentStartsTheDataCollectionServiceFromItsPackage_AgainOnItsSavedSettings()
+    {
+        Pack("DataCollectionService", "021_MelneRioAgentDataCollectionServi");
+        foreach (var start in new[] { 1, 2 })
+        {
+            var (agent, _) = await StartAgentAsync("Worker");
+            await WaitForAsync(() => Regex.Matches(ReadLog(), @"<--RegisterSatelliteConnection .* OK").Count == start);
+            Assert.Equal(0, await StopAsync(agent));
+        }
+        Assert.Contains("StorageFolder: {Windows: Storage, Linux: Storage}", File.ReadAllText(Path.Combine(_root, "Satellites", "DataCollectionService_1.0", "satellite.local.yaml")));
+    }
+
     private string ConfigFile => Path.Combine(_root, "agent.local.yaml");
 
     /// <summary>
@@ -85,14 +102,14 @@ public class AgentServiceTests : IDisposable
     /// </summary>
     private static string SetupFile => Path.Combine(Build("043_MelneRioAgentService"), "agent_setup.json");
 
-    private async Task<(Process Agent, ConcurrentQueue<string> Output)> StartAgentAsync()
+    private async Task<(Process Agent, ConcurrentQueue<string> Output)> StartAgentAsync(string agentType = "Master")
     {
         if (!File.Exists(ConfigFile))
         {
             var lines = new List<string>
             {
                 "AgentId:", "  Value: 6f1c1e2a-0000-4000-8000-000000000001", "InstanceId:", "  Value: 6f1c1e2a-0000-4000-8000-000000000002",
-                "AgentType: Master", "Connection:", "  Enable: false", "Folders:"
+                $"AgentType: {agentType}", "Connection:", "  Enable: false", "Folders:"
             };
             foreach (var folder in new[] { "Satellites", "Packages", "Storage" })
                 lines.AddRange(new[] { $"  {folder}Folder:", $"    Windows: {Path.Combine(_root, folder)}", $"    Linux: {Path.Combine(_root, folder)}" });
