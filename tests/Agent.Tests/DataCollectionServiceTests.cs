@@ -111,6 +111,41 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
     }
 
     /// <summary>
+    /// The job: the deployed WMI task runs again after a disk of the host has changed (the stand-in's repository file
+    /// edited in the running service); the agent pulls that disk as an updated record.
+    /// </summary>
+    [Fact]
+    public async Task WmiTaskRunAgainReportsTheChangedDiskAsUpdated()
+    {
+        var repository = _satellite.Database("wmi-repository.json");
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "wmi-repository.json"), repository);
+        Environment.SetEnvironmentVariable("WMI_STANDIN_REPOSITORY", repository);
+        try
+        {
+            var endPoint = _satellite.EndPoint;
+            var host = endPoint.GetProxyFor<IHostPoolContract>().CreateDefault("localhost");
+            var user = endPoint.GetProxyFor<IUserPoolContract>().GetOrCreateCurrent();
+            var task = endPoint.GetProxyFor<ITaskPoolContract>().Deploy("Task.WMI.Inventory", host.Id, user.Id, null, ETaskFeature.None, null);
+            var tasks = endPoint.GetProxyFor<ITaskContract>();
+            tasks.List(new PageRequest { Limit = 10 }, task.Id);
+            var messages = endPoint.GetProxyFor<INotificationMessageContract>();
+            System.Collections.Generic.IEnumerable<NotificationMessageDto> Records(System.Collections.Generic.IEnumerable<NotificationMessageDto> all) => all.Where(m => m.Data is RecordEventDto data && data.TaskId == task.Id);
+            tasks.Run(task.Id);
+            await Pull(messages, Records, 3);
+
+            File.WriteAllText(repository, File.ReadAllText(repository).Replace("\"FreeSpace\": 52428800000", "\"FreeSpace\": 5242880000"));
+            tasks.Stop(task.Id);
+            tasks.Run(task.Id);
+            var updated = Assert.Single(await Pull(messages, all => Records(all).Where(m => m.MessageType == NotificationMessageType.RecordUpdated), 1));
+            Assert.Equal(5242880000L, ((RecordEventDto)updated.Data).Record.Fields.Single(f => f.Name == "FreeSpace").Value.GetValue());
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("WMI_STANDIN_REPOSITORY", null);
+        }
+    }
+
+    /// <summary>
     /// The job: the agent asks a collection of its deployed WMI task for a static method of the collection's WMI class,
     /// sets its argument and invokes it through the field method contract; the class has no method of another name.
     /// </summary>

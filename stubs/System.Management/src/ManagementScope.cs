@@ -14,6 +14,7 @@ public class ManagementScope
     private ManagementPath _path;
     private ConnectionOptions _options;
     private RepositoryNamespace _namespace;
+    private Repository _repository;
 
     public ManagementScope() : this(new ManagementPath(), null)
     {
@@ -65,14 +66,14 @@ public class ManagementScope
     {
         // A bare name ("root") reads as a class path; for a scope it is the namespace.
         var @namespace = _path.NamespacePath.Length > 0 ? _path.NamespacePath : _path.IsClass ? _path.ClassName : @"root\cimv2";
-        _namespace = Repository.Current.Connect(_path.Server, @namespace, _options);
+        _namespace = (_repository = Repository.Current).Connect(_path.Server, @namespace, _options);
     }
 
     internal RepositoryNamespace Initialize()
     {
         lock (this)
         {
-            if (_namespace == null)
+            if (_namespace == null || _repository != Repository.Current)
                 Connect();
             return _namespace;
         }

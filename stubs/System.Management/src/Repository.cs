@@ -10,8 +10,9 @@ using System.Text.Json;
 namespace System.Management;
 
 /// <summary>
-/// The hosts, namespaces, classes, instances and methods that this stand-in serves, read once from a JSON file:
-/// the one named by WMI_STANDIN_REPOSITORY, else wmi-repository.json beside the program (none there: no hosts).
+/// The hosts, namespaces, classes, instances and methods that this stand-in serves, read from a JSON file (again when
+/// the file changes): the one named by WMI_STANDIN_REPOSITORY, else wmi-repository.json beside the program (none there:
+/// no hosts).
 /// { "host": { "credentials": { "user": "password" },
 ///             "root\\cimv2": { "Class": [ { "Prop": value } ],
 ///                              "__types": { "Class": { "Prop": "UInt32" }, "Class.Method": { "ReturnValue": "UInt32" } },
@@ -28,22 +29,37 @@ namespace System.Management;
 internal sealed class Repository
 {
     internal const string Variable = "WMI_STANDIN_REPOSITORY";
-    private static readonly Lazy<Repository> _current = new(Load);
+    private static Repository _current;
     internal static readonly object Sync = new();
     private readonly Dictionary<string, RepositoryHost> _hosts = new(StringComparer.OrdinalIgnoreCase);
+    private (string, DateTime, long) _stamp;
 
     private Repository(string source) => Source = source;
 
-    internal static Repository Current => _current.Value;
+    /// <summary>The repository as its file is now: read again when the file's path, time or length has changed.</summary>
+    internal static Repository Current
+    {
+        get
+        {
+            lock (Sync)
+            {
+                var path = Environment.GetEnvironmentVariable(Variable);
+                var named = !string.IsNullOrEmpty(path);
+                if (!named)
+                    path = Path.Combine(AppContext.BaseDirectory, "wmi-repository.json");
+                var file = new FileInfo(path);
+                var stamp = (path, file.Exists ? file.LastWriteTimeUtc : default, file.Exists ? file.Length : -1);
+                if (_current == null || _current._stamp != stamp)
+                    (_current = Load(path, named))._stamp = stamp;
+                return _current;
+            }
+        }
+    }
 
     internal string Source { get; }
 
-    private static Repository Load()
+    private static Repository Load(string path, bool named)
     {
-        var path = Environment.GetEnvironmentVariable(Variable);
-        var named = !string.IsNullOrEmpty(path);
-        if (!named)
-            path = Path.Combine(AppContext.BaseDirectory, "wmi-repository.json");
         var repository = new Repository(path);
         if (!named && !File.Exists(path))
             return repository;
