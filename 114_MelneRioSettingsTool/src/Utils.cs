@@ -33,6 +33,7 @@ namespace MelneRio.SettingsTool
                     Environment.ExpandEnvironmentVariables("%SystemRoot%\\system32\\inetsrv\\AppCmd.exe");
                 process.StartInfo.Arguments = args;
                 process.StartInfo.CreateNoWindow = true;
+                process.StartInfo.UseShellExecute = false;
                 process.StartInfo.RedirectStandardOutput = true;
                 process.StartInfo.RedirectStandardError = true;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -126,6 +127,34 @@ namespace Desktop.Tests
             {
                 foreach (var name in new[] { "GrpcServerHostname", "GrpcServerPort", "GrpcInsecureConnection" })
                     Set<object>(MonitorServiceSettings.get_handle(), name, null);
+            }
+        }
+
+        [Fact]
+        public void ReadsDatabaseAndOutlivesTheConnectionsFinalizers()
+        {
+            // The read runs in Mono's C# shell, which ends on an exception of the finalizer thread as the tool does
+            // (the test host lets one pass). SQL Server is not here: the read fails at its Open and reports the
+            // server unavailable, and the connection it leaves is finalized while the process goes on.
+            string script = Path.Combine(Root, "read.cs");
+            File.WriteAllText(script, $"Utilities.BaseLog.Init(\"SettingsTool\", \"{Path.Combine(Root, "ShellLogs")}\", false);\n" +
+                "print(MelneRio.SettingsTool.CommonSettings.IsSqlServerAvailable());\nGC.Collect();\nGC.WaitForPendingFinalizers();\nprint(\"alive\");\n");
+            var handle = SelvoVio.CommonSettings.get_common_handle();
+            try
+            {
+                Set(handle, "DatabaseSqlAuth", true);
+                var start = new ProcessStartInfo("csharp", $"-r:Utilities.dll -r:MelneRio.SettingsTool.exe {script}")
+                    { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false, RedirectStandardOutput = true };
+                using (var process = Process.Start(start))
+                {
+                    Assert.Equal("False\nalive", process.StandardOutput.ReadToEnd().Trim());
+                    process.WaitForExit();
+                    Assert.Equal(0, process.ExitCode);
+                }
+            }
+            finally
+            {
+                Set<object>(handle, "DatabaseSqlAuth", null);
             }
         }
 
