@@ -26,13 +26,14 @@ namespace Reporter.Tests;
 
 /// <summary>
 /// The retriever's (106) Backup mode against the reporter service's gRPC service (088) as the started service
-/// serves it (ReporterServiceFixture, on SQLite), at the port that 102's backup job gives the retriever: its report
-/// service client presents the service's communication certificate. SQL Server, where the job's session log and
-/// status go, is a host these machines lack: the session log is kept in memory, and the session status fails at the
-/// closed database.
+/// serves it (ReporterServiceFixture, on SQLite), found through the web API (103, as ReporterWebFixture runs it) at
+/// the port that 102's backup job gives the retriever: its report service client asks the web API's about route for
+/// the gRPC port and certificate, and presents the service's communication certificate. SQL Server, where the job's
+/// session log and status go, is a host these machines lack: the session log is kept in memory, and the session
+/// status fails at the closed database.
 /// </summary>
 [Collection("ReporterDbContext default options")]
-public class RetrieverBackupTests : IClassFixture<ReporterServiceFixture>
+public class RetrieverBackupTests : IClassFixture<ReporterServiceFixture>, IClassFixture<ReporterWebFixture>
 {
 	private sealed class SessionLog : DBReporter.DBService
 	{
@@ -74,13 +75,13 @@ public class RetrieverBackupTests : IClassFixture<ReporterServiceFixture>
 		var progress = new ETProgress(() => false, new TaskSession { ID = 44, TaskID = 9, TaskType = task.TaskType }, task, false);
 
 		// The Monitor knows the host only as a Vb365 server: the warning is recorded, and then its session status cannot be stored.
-		Assert.ThrowsAny<Microsoft.Data.SqlClient.SqlException>(new JobBackup(progress, cont, Client(SelvoVio.ReporterSettings.GrpcPort)).Run);
+		Assert.ThrowsAny<Microsoft.Data.SqlClient.SqlException>(new JobBackup(progress, cont, Client(SelvoVio.ReporterSettings.WebApiHttpsPort)).Run);
 		Assert.Equal("Retrieving Cyleno Backup & Replication data", log.Lines[0]);
 		Assert.Equal("Host \"vbr01.lab.test\" does not exist in Cyleno ONE Client.", log.Lines[1]);
 	}
 
 	[Fact]
-	public async Task CollectBackupJob_StartsTheRetrieverWithThePortItsClientReachesTheServiceAt()
+	public async Task CollectBackupJob_StartsTheRetrieverWithTheWebApiPortWhereItsClientFindsTheService()
 	{
 		// 102's scheduled job (its task and the common server settings it reads) starts the retriever, which ends at
 		// the closed database; its command line is in the job's log.

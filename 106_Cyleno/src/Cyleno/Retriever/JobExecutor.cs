@@ -205,7 +205,7 @@ public class JobExecutor
     }
 
     /// <summary>
-    /// Builds an HTTPS client to the local gRPC service. The host is the configured machine name, or the
+    /// Builds an HTTPS client to the local web API. The host is the configured machine name, or the
     /// DNS host name of this machine when that setting is empty. The secret key is passed as the
     /// refresh token.
     /// </summary>

@@ -12,9 +12,9 @@ using Cyleno.Reporter.Shared.Infos.Hosts;
 namespace Cyleno.Reporter.GrpcShared
 {
 	/// <summary>
-	/// The retriever's (106) side of the report service client: a channel of its own to the
-	/// configured address, presenting the configured certificate, and the monitor's hosts and
-	/// collection state.
+	/// The retriever's (106) side of the report service client: a channel of its own to the gRPC
+	/// address that the configured web API address names, presenting the configured certificate,
+	/// and the monitor's hosts and collection state.
 	/// </summary>
 	public partial class GrpcReportServiceClient
 	{
@@ -59,18 +59,19 @@ namespace Cyleno.Reporter.GrpcShared
 		}
 
 		/// <summary>
-		/// The reporter's services present its communication certificate, which is also the
-		/// client's: a server certificate the system does not trust is accepted when it is that one.
+		/// The web API's about route answers the gRPC port and the certificate the gRPC service
+		/// presents: a server certificate the system does not trust is accepted when it is that one.
 		/// </summary>
 		private static ChannelBase CreateChannel( GrpcConfig config )
 		{
+			var info = GrpcServerInfo.GetInfoAsync( config.WebApiAddress ).GetAwaiter().GetResult();
 			var handler = new SocketsHttpHandler();
 			if( config.GrpcClientCert != null )
 				handler.SslOptions.ClientCertificates = new System.Security.Cryptography.X509Certificates.X509CertificateCollection { config.GrpcClientCert };
 			handler.SslOptions.RemoteCertificateValidationCallback = ( _, cert, _, errors ) =>
 				errors == SslPolicyErrors.None
-				|| cert != null && config.GrpcClientCert != null && cert.GetCertHashString() == config.GrpcClientCert.GetCertHashString();
-			return GrpcChannel.ForAddress( config.WebApiAddress, new GrpcChannelOptions { HttpHandler = handler } );
+				|| cert != null && cert.GetCertHashString() == info.GrpcServerCert.GetCertHashString();
+			return GrpcChannel.ForAddress( info.GrpcAddress, new GrpcChannelOptions { HttpHandler = handler } );
 		}
 	}
 }

@@ -69,7 +69,7 @@ namespace Cyleno.Reporter.Tasks.Jobs
             }
 
             // The collector gets its own restricted viewer token; the refresh token is passed to
-            // it as its secret key for calling back into the reporter service's gRPC service.
+            // it as its secret key for calling back into the web API.
             var tokenPair = await _tokenProvider.CreateTokenPair(new TokenRequestData
             {
                 Login = "CollectBackupJob",
@@ -85,7 +85,7 @@ namespace Cyleno.Reporter.Tasks.Jobs
                 TaskId = Session.TaskId,
                 SessionId = Session.SessionId,
                 LogName = Path.Combine(Cyleno.Reporter.Shared.SharedConstants.TasksLogDirectory, LogConfiguration.EscapeFileName($"{Session.TaskName}_tid{Session.TaskId}")),
-                WebApiPort = ReporterSettings.GrpcPort,
+                WebApiPort = ReporterSettings.WebApiHttpsPort,
                 SecretKey = tokenPair.JwtRefreshToken
             };
 
