@@ -137,12 +137,13 @@ namespace Cyleno.DM.Requester.Client
             }
 
             /// <summary>
-            /// async void: exceptions escape to the synchronisation context, and the semaphore is
-            /// not released if one occurs.
+            /// async void: exceptions are logged here, and the semaphore is always released.
             /// </summary>
             private async void ConnectorEvents(object sender, ChannelEvent @event)
             {
                 await _ChannelHandling.WaitAsync();
+                try
+                {
                 switch (@event)
                 {
                     case Interaction.ChannelEvent.Disconnected:
@@ -163,7 +164,15 @@ namespace Cyleno.DM.Requester.Client
                     default:
                         break;
                 }
-                _ChannelHandling.Release();
+                }
+                catch (Exception e)
+                {
+                    Logger.LogError(e, "Handling connection event failed.");
+                }
+                finally
+                {
+                    _ChannelHandling.Release();
+                }
             }
 
             protected override async Task Startup()
