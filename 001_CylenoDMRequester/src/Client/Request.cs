@@ -307,8 +307,6 @@ namespace Cyleno.DM.Requester.Client
             string _Call() => LF.Message.Call._Name;
             string _Arguments() => LF.Message.Call.Arguments;
             (_Message[_Call()][_Arguments()] as RI.Container).AppendValue(value);
-            if (value is not T[])
-                (_Message[_Call()][_Arguments()] as RI.Container).AppendValue(value);
         }
 
         internal void SetArgument<T>(T[] array) {
