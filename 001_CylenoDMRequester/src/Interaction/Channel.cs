@@ -159,13 +159,16 @@ public abstract class Channel: System.Threading.Channels.Channel<Message>
                   =>  base.TryComplete(error);
 
                /// <summary>
-               /// The message is buffered either way; true comes back only when the previous
-               /// WaitToWriteAsync has just completed a send.
+               /// The message is buffered unless the previous WaitToWriteAsync has just completed a
+               /// send; true comes back only in that case.
                /// </summary>
                public override bool TryWrite( Message message )
-                  {  _Port.Writer.TryWrite( message );
+                  {  if( _Processed )
+                        return !(_Processed = false);
 
-                     return _Processed ? !(_Processed = false) : false;
+                     _Port.Writer.TryWrite( message );
+
+                     return false;
                   }
 
                /// <summary>
@@ -173,7 +176,8 @@ public abstract class Channel: System.Threading.Channels.Channel<Message>
                /// succeeds, so a failed send leaves it in place.
                /// </summary>
                public override async ValueTask<bool> WaitToWriteAsync( CancellationToken cancellation = default )
-                  {  _Port.Reader.TryPeek(out var message);
+                  {  if( !_Port.Reader.TryPeek(out var message) )
+                        return true;
                      
                      await _Writer.WriteAsync( message, cancellation );
                      await _Port.Reader.ReadAsync( cancellation );
