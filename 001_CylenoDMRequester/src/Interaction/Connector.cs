@@ -155,6 +155,8 @@ internal abstract partial class Connector : Channel
                         case ChannelEvent.Connected:
                             await _Controller.SetAvailableAsync (true);
 
+                            _State = ChannelState.Connected;
+
                             break;
                         default:
                             // Availability is closed only when leaving Connected, so repeated
@@ -314,7 +316,7 @@ internal abstract partial class Connector : Channel
                 {
                     _Controller.Events -= ChannelEvents;
 
-                    _ChannelHandling.WaitAsync ();
+                    _ChannelHandling.Wait ();
 
                     // Availability is closed before the channel changes, so waiters only wake once
                     // the new channel is known to be connected.
@@ -382,11 +384,11 @@ internal abstract partial class Connector : Channel
                 private          Channel?                    _Channel;
                 private          TaskCompletionSource        _Availability = new TaskCompletionSource ();
                 /// <summary>
-                /// Two permits act as a lock: SetAvailableAsync and GetAvailabilityAsync both take
-                /// both permits, so reading the completion source never interleaves with replacing
+                /// A single permit acts as a lock: SetAvailableAsync and GetAvailabilityAsync both
+                /// take it, so reading the completion source never interleaves with replacing
                 /// it.
                 /// </summary>
-                private readonly SemaphoreSlim               _Available    = new SemaphoreSlim (2, 2);
+                private readonly SemaphoreSlim               _Available    = new SemaphoreSlim (1, 1);
                 private readonly ILogger                     _Logger;
 
                 public ChannelController (
@@ -405,19 +407,32 @@ internal abstract partial class Connector : Channel
                 }
 
                 /// <summary>
-                /// Sets the flag without touching the completion source, so it is meant for setup
-                /// and swaps, not for waking waiters; a null channel is never available.
+                /// Sets the flag and brings the completion source in line with it, so it is meant
+                /// for setup and swaps; a null channel is never available.
                 /// </summary>
                 public void SetAvailable (
                     bool available
-                ) => _IsAvailable = _Channel is not null
-                                    && available;
+                )
+                {
+                    available = _Channel is not null && available;
+
+                    if (_IsAvailable && !available)
+                    {
+                        Interlocked.Exchange (ref _Availability, new TaskCompletionSource ());
+                    }
+                    else if (!_IsAvailable && available)
+                    {
+                        _Availability.TrySetResult ();
+                    }
+
+                    _IsAvailable = available;
+                }
 
                 public async Task SetAvailableAsync (
                     bool available
                 )
                 {
-                    await Task.WhenAll (_Available.WaitAsync (), _Available.WaitAsync ());
+                    await _Available.WaitAsync ();
 
                     // Only real transitions act: going unavailable swaps in a new pending source,
                     // going available completes the current one, and repeated calls with the same
@@ -432,10 +447,10 @@ internal abstract partial class Connector : Channel
                     {
                         _IsAvailable = available;
 
-                        _Availability.SetResult ();
+                        _Availability.TrySetResult ();
                     }
 
-                    _Available.Release (2);
+                    _Available.Release ();
                 }
 
                 /// <summary>
@@ -447,13 +462,12 @@ internal abstract partial class Connector : Channel
                     try
                     {
                         await _Available.WaitAsync (CancellationToken.None);
-                        await _Available.WaitAsync (CancellationToken.None);
 
                         return _Availability.Task;
                     }
                     finally
                     {
-                        _Available.Release (2);
+                        _Available.Release ();
                     }
                 }
 
@@ -670,6 +684,8 @@ internal abstract partial class Connector : Channel
                     {
                         case ChannelEvent.Connected:
                             await _Controller.SetAvailableAsync (true);
+
+                            _State = ChannelState.Connected;
 
                             break;
                         default:
