@@ -1607,7 +1607,7 @@ namespace Cyleno.DM.Requester.Interaction
                 try
                 {
                     value = _Register.Count <= 0 ? default! : Get<Other>()!;
-                    return value is not null;
+                    return _Register.Count > 0 && value is not null;
                 }
                 catch  
                 {
