@@ -92,7 +92,7 @@ namespace Cyleno.DM.Requester.Interaction {
 		}
 		
 		protected virtual async Task Read() {
-			try { await foreach (var message in ReadMessages(Connector)) {
+			try { await foreach (var message in ReadMessages(Connector)) { try {
 				if (message is Messages.Logic.Message.IReply Reply) {
 					if (_Reception.ContainsKey(Reply.On)) {
 						// The routing is the same as in the down pump: a part other than the last
@@ -104,6 +104,7 @@ namespace Cyleno.DM.Requester.Interaction {
 						}
 					} else { Logger.LogCritical("Closed question answered! The answer ignored."); }
 				} else await Handle(message.Unwrap() is Messages.Logic.Message.IQuestion ? new Opinion(message, _Input.Writer) : new Statement(message));
+				} catch (Exception exception) { Logger.LogCritical(exception, "An exception occurred in the 'Read' function!"); }
 			} } catch (Exception exception) { Logger.LogCritical(exception, "An exception occurred in the 'Read' function!"); }
 		}
 		protected virtual async Task Write() {
@@ -135,7 +136,8 @@ namespace Cyleno.DM.Requester.Interaction {
 		
 		public async Task<Interaction.Thread> State(Message message, CancellationToken cancellation = default) {
 			// The lock lets only one caller at a time enqueue a request through State.
-			try { await _SendLock.WaitAsync(cancellation); return await IState(message, cancellation); }
+			await _SendLock.WaitAsync(cancellation);
+			try { return await IState(message, cancellation); }
 			finally { _SendLock.Release(); }
 		}
 		
@@ -212,6 +214,8 @@ namespace Cyleno.DM.Requester.Interaction {
 
 			private readonly	Private.Level[]					_Levels;
 			private readonly	IAsyncEnumerable<Public.Item>	_Q;
+			private				IAsyncEnumerator<Public.Item>?	_Head;
+			private				Public.Item?					_Current;
 			private				UInt32							_Count								=	0;
 			private readonly	Random							_Random								=	new Random();
 			private readonly	SemaphoreSlim					_Output								=	new SemaphoreSlim(0, 1);
@@ -266,11 +270,18 @@ namespace Cyleno.DM.Requester.Interaction {
 							}
 						}
 					}
+					_Active.Release();
 				}
 			}
 			
-			public override Boolean TryRead([MaybeNullWhen(false)] out T item) { item = _Q.GetAsyncEnumerator().Current.Value; return true; }
-			public override ValueTask<Boolean> WaitToReadAsync(CancellationToken cancellationToken = default) => _Q.GetAsyncEnumerator().MoveNextAsync();
+			public override Boolean TryRead([MaybeNullWhen(false)] out T item) { var current = Interlocked.Exchange(ref _Current, null); item = current is null ? default : current.Value; return current is not null; }
+			public override async ValueTask<Boolean> WaitToReadAsync(CancellationToken cancellationToken = default) {
+				if (_Current is not null) return true;
+				_Head ??= _Q.GetAsyncEnumerator();
+				if (!await _Head.MoveNextAsync()) return false;
+				_Current = _Head.Current;
+				return true;
+			}
 		}
 
 		/// <summary>
