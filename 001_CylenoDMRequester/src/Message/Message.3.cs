@@ -218,7 +218,7 @@ public abstract partial class Message
                         _Next = next;
                     }
                     public override Public.Fluent.Nodes.Part Key(string name, Func<Public.Fluent.Nodes.Reference, Public.Fluent.Nodes.Part> reference)
-                        => (reference(new Reference<Public.Fluent.Nodes.Part>(this, name, this)) as Part<Public.Fluent.Nodes.Part>).Next;
+                        => _CloseReference((reference(new Reference<Public.Fluent.Nodes.Part>(this, name, this)) as Part<Public.Fluent.Nodes.Part>).Next);
                     
                     public override Public.Fluent.Nodes.Part Key(string name, short value)
                         => _SetKey(this, name, value);
