@@ -27,7 +27,7 @@ namespace Cyleno.DM.Requester {
                 }
 
                 public partial class String : Parameter {
-                    private readonly     string                                             _Value;
+                    private              string                                             _Value;
                     /// <summary>
                     /// Every node bound to this parameter is kept so that a later Source assignment
                     /// can reach all of them.
@@ -48,7 +48,7 @@ namespace Cyleno.DM.Requester {
                         }
 
                         this._Nodes.Add(value);
-                        // The node receives the value given at construction as soon as it is
+                        // The node receives the current value as soon as it is
                         // bound.
                         value.Set(this._Value);
 
@@ -63,8 +63,9 @@ namespace Cyleno.DM.Requester {
                                 throw new InvalidCastException("todo");
                             }
 
-                            // Only the nodes change. _Value keeps the value from construction, so
-                            // a node bound later still receives that value.
+                            // _Value takes the new value too, so a node bound later receives
+                            // the same value as the nodes already bound.
+                            this._Value = parameter._Value;
                             foreach(Interaction.INode.Value<string> node in this._Nodes) {
                                 node.Set(parameter._Value);
                             }
