@@ -59,8 +59,8 @@ namespace Cyleno.DM.Requester.Server.Appliance.Management
                 var scope = new ManagementScope(new ManagementPath($"\\\\{address}\\{@as.GetNamespace()}")
                     , new ConnectionOptions
                     {
-                        Username = @as.GetUser(),
-                        Password = @as.GetPassword(),
+                        Username = @as[_Management].Contains(_User) ? @as.GetUser() : null,
+                        Password = @as[_Management].Contains(_Password) ? @as.GetPassword() : null,
                         Impersonation = ImpersonationLevel.Impersonate,
                         Authentication = AuthenticationLevel.PacketPrivacy,
                         EnablePrivileges = false,
