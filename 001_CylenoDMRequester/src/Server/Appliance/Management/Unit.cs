@@ -383,11 +383,11 @@ namespace Cyleno.DM.Requester.Server.Appliance.Management
                         container.AppendValue<DateTime>("Utc"
                         , SpecifyKind(value.StartsWith('9') ? DateTime.MaxValue : DateTime.MinValue, DateTimeKind.Utc));
                     }
-                    // A negative offset such as -300 parses to 300 because the sign is skipped. An
+                    // The sign is kept, so a negative offset such as -300 parses to -300. An
                     // offset of zero is stored as null, not as TimeSpan.Zero.
-                    var offset = double.Parse(value[(indexOfUTCOffset + 1)..]);
+                    var offset = double.Parse(value[indexOfUTCOffset..]);
                     container.AppendValue("Offset"
-                          , offset > 0
+                          , offset != 0
                             ? FromMinutes(offset) : default(System.TimeSpan?));
                     return container;
                 }
