@@ -94,8 +94,9 @@ namespace Cyleno.DM.Requester.Server.Appliance.Requester
                                 break;
                         }
 
-                        // A retry calls MoveNextAsync again on the same enumerator; the stream is
-                        // not restarted.
+                        // A retry starts the stream again on a new enumerator, since one that has
+                        // thrown only reports its end.
+                        stream = Loop(query, cancellation).GetAsyncEnumerator(cancellation);
                         continue;
                     }
 
