@@ -388,6 +388,8 @@ class Appliance
                             if(solution is Solutions.Abort)
                             {
                                 yield return new Abortion();
+
+                                yield break;
                             }
                             else
                             {
