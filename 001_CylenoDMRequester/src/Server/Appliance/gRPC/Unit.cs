@@ -208,7 +208,7 @@ internal class Unit : global::Cyleno.DM.Requester.Unit
                     var asEnumerable = (objValue as IEnumerable)!;
                     foreach (var item in asEnumerable)
                     {
-                        Process(asContainer, item as IMessage, field, raw, null);
+                        AppendUnit(asContainer, field, raw, isArray: false, name: null, objValue: item);
                     }
                 }
                 else
