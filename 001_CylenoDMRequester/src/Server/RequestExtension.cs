@@ -334,12 +334,17 @@ namespace Cyleno.DM.Requester.Server
 			return path.Select((node, index) => node.Count is 0 ? index > 0 ? $",{ReferencesKey(node, nesting)}" : $"{type.Replace(@"\", @"\\")}.{ReferencesKey(node, nesting)}" : index > 0 ? $",{node.Name}=\"{ReferencesKey(node, true)}\"" : $"{type.Replace(@"\", @"\\")}.{node.Name}=\"{ReferencesKey(node, true)}\"").Aggregate(new StringBuilder(), (builder, key) => builder.Append(key)).ToString();
 		}
 
+		private static string EscapeKeyValue(string? value)
+		{
+			return (value ?? string.Empty).Replace(@"\", @"\\").Replace("\"", "\\\"");
+		}
+
 		internal static string ReferencesKey(INode key, bool nesting)
 		{
 			if (key.Count is not 0) return ReferencesPath(key[_ReferencePath], key.GetReferenceClass(), nesting);
 			return key.Get() switch
 			{
-				string => nesting ? key.Name + "=\\\"" + key.Get<string>() + "\\\"" : key.Name + "=\"" + key.Get<string>() + "\"",
+				string => nesting ? key.Name + "=\\\"" + EscapeKeyValue(EscapeKeyValue(key.Get<string>())) + "\\\"" : key.Name + "=\"" + EscapeKeyValue(key.Get<string>()) + "\"",
 				_ => key.Name + "=" + key.Get<string>()
 			};
 		}
