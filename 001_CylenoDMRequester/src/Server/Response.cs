@@ -113,7 +113,7 @@ internal abstract class Response : global::Cyleno.DM.Requester.Response
                 {
                     // The tuple stores the block in Current before true is returned. A cancelled
                     // or faulted slot ends enumeration as false.
-                    try { return(_Dequeued = await source.Task, true).Item2; }
+                    try { return(_Dequeued = await source.Task.WaitAsync(_Cancellation), true).Item2; }
                     catch { return false; } // exception was on server side
                 }
             }
