@@ -430,6 +430,10 @@ namespace Cyleno.DM.Requester.Server
             catch (Exception X)
             {
               Logger?.LogWarning(X, "An exception occurred during enumeration");
+              // The failure goes to the client as an issue in the post's stream, as the local
+              // requester yields one for a failed stream, so the portions read so far are not
+              // taken for the whole answer.
+              await _Posts[id].Writer.WriteAsync(new imi.Undefined(X.Message));
             }
           }
           catch (Exception X)
