@@ -137,9 +137,16 @@ namespace CalbeVex.Actions
 						// Wildcards become regex: * is any run, + is one or more, ? is exactly
 						// one, and [ is escaped. Other regex characters in the content still act
 						// as regex. For example, "db?*" becomes "^db.{1}.*$".
-						if (Regex.IsMatch(objectName, "^" + condition.Content.Replace("*", ".*").Replace("+", ".+").Replace("?", ".{1}").Replace("[", "\\[") + "$", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant))
+						try
 						{
-							matchCount++;
+							if (Regex.IsMatch(objectName, "^" + condition.Content.Replace("*", ".*").Replace("+", ".+").Replace("?", ".{1}").Replace("[", "\\[") + "$", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant))
+							{
+								matchCount++;
+							}
+						}
+						catch (ArgumentException)
+						{
+							// A pattern that is not valid regex counts as no match.
 						}
 						break;
 				}
