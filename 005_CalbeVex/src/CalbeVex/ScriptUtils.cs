@@ -132,7 +132,7 @@ namespace CalbeVex
         BackupLicense,
         /// <summary>
         /// HV_Share is 115 and HV_ShareHost is 114, which fills the two values after BackupLicense
-        /// (113). BackupHostEsx is then pinned to 116, so the sequence runs on to BpAgent at 144
+        /// (113). BackupHostEsx is then pinned to 116, so the sequence runs on to BpAgent at 145
         /// without repeats.
         /// </summary>
         HV_Share = 115,
@@ -168,15 +168,15 @@ namespace CalbeVex
         BackupTenantRepository,
         BpAgent,
         /// <summary>
-        /// BpEpPlugin is pinned to 167, outside the 0..145 run. Code that sizes arrays or loops by
+        /// BpEpPlugin is pinned to 167, outside the 0..146 run. Code that sizes arrays or loops by
         /// TYPE_MAX does not cover it.
         /// </summary>
         BpEpPlugin = 167,
         /// <summary>
-        /// TYPE_MAX is 145, one past BpAgent (144). It is not above every member, because
+        /// TYPE_MAX is 146, one past BpAgent (145). It is not above every member, because
         /// BpEpPlugin is 167.
         /// </summary>
-        TYPE_MAX = 145
+        TYPE_MAX = BpAgent + 1
     }
 
     /// <summary>
