@@ -113,11 +113,15 @@ namespace CalbeVex
 			{
 				// An object's tag list is replaced whole, not merged.
 				container[tagsToAdd.Key] = tagsToAdd.Value;
-				// The name map is not updated when the new list has no usable name and value, so
-				// an older map can remain for that object.
+				// The name map is removed when the new list has no usable name and value, so
+				// no older map remains for that object.
 				if (strMapping != null && tryCreateStrSubmapping(tagsToAdd.Value, out IDictionary<string, xstr> temp))
 				{
 					strMapping[tagsToAdd.Key] = temp;
+				}
+				else if (strMapping != null)
+				{
+					strMapping.Remove(tagsToAdd.Key);
 				}
 			}
 			var mergeResult = false;
