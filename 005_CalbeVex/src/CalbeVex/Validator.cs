@@ -36,10 +36,15 @@ namespace CalbeVex
 				return 1;
 			if (e == "no end")
 				e = "end";
-			// A token that starts with '#' carries its line number directly after the mark instead
-			// of text to look for.
+			// A token that starts with '#' carries either its line number or the matched text to
+			// look for directly after the mark. A bare mark cannot be placed.
+			int num;
+			if (e[0] == '#' && int.TryParse(e.Substring(1), out num))
+				return num;
 			if (e[0] == '#')
-				return int.Parse(e.Substring(1));
+				e = e.Substring(1);
+			if (string.IsNullOrEmpty(e))
+				return 0;
 			// The line is found by locating the token's first case-insensitive occurrence and
 			// counting '\r' characters up to it. This counts only CRLF or CR line breaks, and if
 			// the token is absent idx is -1 and the result stays 1.
@@ -308,7 +313,7 @@ namespace CalbeVex
 					// line.
 					var n = code.Where(f => f == '\r').Count();
 					var startIdx = code.LastIndexOf('\r');
-					return MakeResult(code.Substring(startIdx).Replace("\r", "").Replace("\n", ""), "'END' keyword is missing", n);
+					return MakeResult(code.Substring(startIdx + 1).Replace("\r", "").Replace("\n", ""), "'END' keyword is missing", n);
 				}
 			}
 			if (!code.StartsWith("xcase") && !code.StartsWith("case") && code.EndsWith("end")) {
@@ -373,7 +378,7 @@ namespace CalbeVex
 			var mc4 = ee.Matches(code);
 			foreach (Match m4 in mc4) {
 				var res = m4.ToString();
-				res = res.Substring(3, res.Length - 8);
+				res = res.Substring(4, res.Length - 7);
 				if (CountPairs(res, '(') != CountPairs(res, ')')) {
 					var l = GetLine(code, m4.Value);
 					return MakeResult(m4, "too many brackets", l);
