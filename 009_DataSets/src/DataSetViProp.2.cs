@@ -253,7 +253,7 @@ namespace DataSets
             InitProps();
             int valueInt;
             if (int.TryParse(value, out valueInt))
-                return GetProp((VIPropType)valueInt);
+                return mProps.ContainsKey((VIPropType)valueInt) ? mProps[(VIPropType)valueInt] : null;
 
             // Dictionary enumeration order is not guaranteed, so if two entries share a display
             // name or a name equals another entry's display name, which one is returned is not
