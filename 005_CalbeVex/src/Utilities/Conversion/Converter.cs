@@ -116,7 +116,7 @@ namespace Utilities.Conversion
         //for Microsoft
         public static string ToSqlDate(DateTime value)
         {
-            return "DATE '" + value.ToString("yyyy-MM-dd", CultureInfo.CurrentCulture) + "'";
+            return "DATE '" + value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "'";
         }
 
 
@@ -132,7 +132,7 @@ namespace Utilities.Conversion
         public static string ToSqlDateTime(DateTime value)
         {
             // TIMESTAMP '2003-05-01 12:59:51.361'
-            return "TIMESTAMP '" + value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CurrentCulture) + "'";
+            return "TIMESTAMP '" + value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
         }
 
         public static string ToSqlDateTime(DateTime value, bool isInnerSql)
@@ -341,7 +341,7 @@ namespace Utilities.Conversion
 
         public static string ToShortTimeString(TimeSpan time)
         {
-            return string.Format(CultureInfo.CurrentCulture, "{0:t}", time);
+            return string.Format(CultureInfo.CurrentCulture, "{0:t}", DateTime.MinValue.Add(time));
         }
 
         public static string ToHourMinutesString(TimeSpan time)
