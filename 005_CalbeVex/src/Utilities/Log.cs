@@ -39,12 +39,15 @@ namespace Utilities
             // The first call fixes the date in the file name. Once a month has passed since that
             // date, the cache is cleared and a new date starts. A log started on the 15th keeps
             // its name until the 15th of the next month.
-            if (last_log_date == DateTime.MinValue)
-                last_log_date = DateTime.Now;
-            else if (last_log_date <= DateTime.Now.AddMonths(-1))
+            lock (m_Logs)
             {
-                m_Logs.Clear();
-                last_log_date = DateTime.Now;
+                if (last_log_date == DateTime.MinValue)
+                    last_log_date = DateTime.Now;
+                else if (last_log_date <= DateTime.Now.AddMonths(-1))
+                {
+                    m_Logs.Clear();
+                    last_log_date = DateTime.Now;
+                }
             }
             // Gives "<log_name>-log(dd-MM-yy).txt" in path, opened for append so an existing file
             // is continued.
@@ -68,15 +71,18 @@ namespace Utilities
 
         public static Log CreateInstance(string FileName, bool append)
         {
-            Log Result = null;
-            // append matters only when the instance is first created. A cached instance is
-            // returned unchanged.
-            if (m_Logs.TryGetValue(FileName, out Result) && Result != null) return Result;
-            else
+            lock (m_Logs)
             {
-                Result = new Log(FileName, append);
-                m_Logs.Add(FileName, Result);
-                return Result;
+                Log Result = null;
+                // append matters only when the instance is first created. A cached instance is
+                // returned unchanged.
+                if (m_Logs.TryGetValue(FileName, out Result) && Result != null) return Result;
+                else
+                {
+                    Result = new Log(FileName, append);
+                    m_Logs[FileName] = Result;
+                    return Result;
+                }
             }
         }
 
