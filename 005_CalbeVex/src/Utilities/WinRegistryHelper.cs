@@ -102,9 +102,8 @@ namespace Utilities
         }
 
         /// <summary>
-        /// Returns obj unchanged when it can be converted to the type of defaultValue, otherwise
-        /// defaultValue. Only a bool default converts obj; for other types ChangeType acts purely
-        /// as a check and its result is discarded, so callers receive the original object. Cast and
+        /// Returns obj converted to the type of defaultValue when it can be converted, otherwise
+        /// defaultValue. Cast and
         /// format failures fall back to the default, and any other exception is rethrown.
         /// </summary>
         public static object ConvertToType(object obj, object defaultValue)
@@ -114,7 +113,7 @@ namespace Utilities
             {
                 // A null defaultValue throws NullReferenceException here, which the catch
                 // rethrows.
-                Convert.ChangeType(obj, defaultValue.GetType());
+                obj = Convert.ChangeType(obj, defaultValue.GetType());
                 if (defaultValue is bool)
                     obj = Convert.ToBoolean(obj);
                 result = obj;
