@@ -41,9 +41,8 @@ namespace BVEditor
                 // Throws for an out-of-range line, which the catch below turns into no colouring.
                 fc.GetLine(rage.Start.iLine);
                 // A line whose first non-blank character is '#' is a comment: its styles are
-                // cleared and nothing else is applied. An empty or blank line makes [0] throw and
-                // lands in the catch.
-                if ((fc.GetLineText(rage.Start.iLine).Trim()[0] == '#') && (rage.Start.iLine == rage.End.iLine))
+                // cleared and nothing else is applied. An empty or blank line is coloured as usual.
+                if ((fc.GetLineText(rage.Start.iLine).Trim().StartsWith("#")) && (rage.Start.iLine == rage.End.iLine))
                 {
                     rage.ClearStyle(brownStyle);
                     rage.ClearStyle(StrStyle);
