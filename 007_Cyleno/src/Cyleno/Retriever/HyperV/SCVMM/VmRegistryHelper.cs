@@ -72,7 +72,7 @@ namespace Cyleno.Retriever.HyperV.SCVMM
                 object safeHandle = safeRegistryHandleType.GetConstructor(
                     adjustedBindingFlags,
                     null, types2, null)
-                    .Invoke(new object[] { _ResultSubKey, false });
+                    .Invoke(new object[] { _ResultSubKey, true });
 
                 baseKeyType = typeof(RegistryKey);
                 Type[] types = new Type[] { safeRegistryHandleType, typeof(bool) };
