@@ -973,8 +973,8 @@ namespace Cyleno.Configurator.Helpers
                 // Null NICs and NICs without linkSpeed sort below any NIC that has one; two nulls
                 // compare equal.
                 if (pnic1 == null && pnic2 == null) return 0; // it's unlikely, but not impossible
-                // When both sides are non-null but neither has linkSpeed, this still returns -1
-                // either way round, so such NICs have no fixed order between them.
+                // When neither side has linkSpeed they compare equal.
+                if ((pnic1 == null || pnic1.linkSpeed == null) && (pnic2 == null || pnic2.linkSpeed == null)) return 0;
                 if (pnic1 == null || pnic1.linkSpeed == null) return -1;
                 if (pnic2 == null || pnic2.linkSpeed == null) return 1;
 
