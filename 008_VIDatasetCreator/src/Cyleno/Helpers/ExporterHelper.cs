@@ -23,9 +23,10 @@ namespace Cyleno.Helpers
             if (_props == null) return;
             if (_props.Length == 0) return;
 
-            // Only the first returned property is used. If its value is null, the foreach below
-            // throws.
+            // Only the first returned property is used. If its value is null, nothing is
+            // exported.
             var _fields = (CustomFieldDef[])_props[0].val;
+            if (_fields == null) return;
 
             foreach (var _field in _fields)
             {
