@@ -48,9 +48,8 @@ namespace VIDatasetCreator.Exporters
         }
 
         /// <summary>
-        /// HA and DRS state is always written, either as "enabled" or "disabled". cci.drsConfig is
-        /// dereferenced without a null check, so a configuration without DRS data throws and ends
-        /// up in the catch block of Export.
+        /// HA and DRS state is always written, either as "enabled" or "disabled". A configuration
+        /// without DRS data is treated as DRS disabled.
         /// </summary>
         public void ExportClusterComputeResourceHAandDRSInfo(string clusterObjectKey, ClusterConfigInfo cci)
         {
@@ -93,7 +92,7 @@ namespace VIDatasetCreator.Exporters
                 _context.mDSProxy.AddProperty(clusterObjectKey, VIPropType.ClusterMachineHa, "disabled");
             }
 
-            if (cci.drsConfig.enabled)
+            if ((cci.drsConfig != null) && (cci.drsConfig.enabled))
             {
                 _context.mDSProxy.AddProperty(clusterObjectKey, VIPropType.ClusterMachineDrs, "enabled");
                 _context.mDSProxy.AddProperty(clusterObjectKey, VIPropType.ClusterMachineDrsMode,
