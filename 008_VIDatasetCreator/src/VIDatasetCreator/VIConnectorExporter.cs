@@ -305,7 +305,8 @@ namespace VIDatasetCreator
                 }
 
                 _context.mDSProxy.AddProperty(objKey, DataSets.VIPropType.Name, objName, false);
-                _context.mDSProxy.AddProperty(objKey, DataSets.VIPropType.ParentEntityType, _context.GetObjectType(objMoRef), false);
+                var entityParentMoRef = _context.GetValidParent(objMoRef);
+                _context.mDSProxy.AddProperty(objKey, DataSets.VIPropType.ParentEntityType, _context.GetObjectType(entityParentMoRef ?? objMoRef), false);
                 _context.mDSProxy.AddProperty(objKey, DataSets.VIPropType.ParentEntityName, _context.GetObjectParentName(objMoRef), false);
                 _context.mDSProxy.AddProperty(objKey, DataSets.VIPropType.MoRef, objMoRef.Value, false);
             }
