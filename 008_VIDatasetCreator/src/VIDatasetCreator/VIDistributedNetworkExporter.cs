@@ -414,10 +414,11 @@ namespace VIDatasetCreator
 
                 if (dVPortSetting.outShapingPolicy != null)
                 {
-                    AddNotSetSpecifiedStringProperty(key, DataSets.VIPropType.VI_DIST_VIRTUAL_PORT_SETTING_INSHAPINGPOLICY_AVERAGEBANDWIDTH_VALUE, dVPortSetting.outShapingPolicy.averageBandwidth.valueSpecified, dVPortSetting.outShapingPolicy.averageBandwidth.value);
-                    AddNotSetSpecifiedStringProperty(key, DataSets.VIPropType.VI_DIST_VIRTUAL_PORT_SETTING_INSHAPINGPOLICY_BURSTSIZE_VALUE, dVPortSetting.outShapingPolicy.burstSize.valueSpecified, dVPortSetting.outShapingPolicy.burstSize.value);
-                    AddNotSetSpecifiedStringProperty(key, DataSets.VIPropType.VI_DIST_VIRTUAL_PORT_SETTING_INSHAPINGPOLICY_ENABLED_VALUE, dVPortSetting.outShapingPolicy.enabled.valueSpecified, dVPortSetting.outShapingPolicy.enabled.value);
-                    AddNotSetSpecifiedStringProperty(key, DataSets.VIPropType.VI_DIST_VIRTUAL_PORT_SETTING_INSHAPINGPOLICY_PEAKBANDWIDTH_VALUE, dVPortSetting.outShapingPolicy.peakBandwidth.valueSpecified, dVPortSetting.outShapingPolicy.peakBandwidth.value);
+                    // No VI_DIST_ kind names the outbound policy; DataSets' DVPortSetting_outShapingPolicy_* kinds do.
+                    AddNotSetSpecifiedStringProperty(key, DataSets.VIPropType.DVPortSetting_outShapingPolicy_averageBandwidth, dVPortSetting.outShapingPolicy.averageBandwidth.valueSpecified, dVPortSetting.outShapingPolicy.averageBandwidth.value);
+                    AddNotSetSpecifiedStringProperty(key, DataSets.VIPropType.DVPortSetting_outShapingPolicy_burstSize, dVPortSetting.outShapingPolicy.burstSize.valueSpecified, dVPortSetting.outShapingPolicy.burstSize.value);
+                    AddNotSetSpecifiedStringProperty(key, DataSets.VIPropType.DVPortSetting_outShapingPolicy_enabled, dVPortSetting.outShapingPolicy.enabled.valueSpecified, dVPortSetting.outShapingPolicy.enabled.value);
+                    AddNotSetSpecifiedStringProperty(key, DataSets.VIPropType.DVPortSetting_outShapingPolicy_peakBandwidth, dVPortSetting.outShapingPolicy.peakBandwidth.valueSpecified, dVPortSetting.outShapingPolicy.peakBandwidth.value);
                 }
 
                 // Only whether vendor-specific config exists is stored, not its content.
