@@ -290,9 +290,10 @@ namespace VIDatasetCreator
       private void ExportHostLicenseUsageInfo()
       {
          var assignments = new Dictionary<string, List<string>>();
-         // This sits outside the per-item try, so an InstanceUuid that is not a GUID throws out of
-         // the method before any host is processed.
-         Guid vcInstanceUuid = Guid.Parse( _context.collectedData.AboutInfo.InstanceUuid );
+         // An InstanceUuid that is missing or not a GUID leaves Guid.Empty, so only host
+         // managed-object references are matched.
+         Guid vcInstanceUuid;
+         Guid.TryParse( _context.collectedData.AboutInfo.InstanceUuid, out vcInstanceUuid );
 
          foreach ( ParsedHostLicenseUsageInfo each in _parsedHostLicenseUsageList )
          {
