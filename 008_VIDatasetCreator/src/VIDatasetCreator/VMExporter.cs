@@ -1158,8 +1158,8 @@ namespace VIDatasetCreator
         }
 
         /// <summary>
-        /// The annotation is guarded for a null config, but the counts below read summary.config
-        /// directly; a null config there ends the export of the remaining values.
+        /// The annotation, counts and configured path are read only when the summary has a
+        /// config.
         /// </summary>
         private void ExportVMSummary(VirtualMachineSummary summary, Dictionary<VIPropType, Object> objectTypeDict)
         {
@@ -1168,12 +1168,12 @@ namespace VIDatasetCreator
                 if (summary.config != null)
                 {
                     objectTypeDict.Add(VIPropType.VIPROP_NOTE, summary.config.annotation);
+                    objectTypeDict.Add(VIPropType.VIPROP_CONFIGURATION_NUMCPU, summary.config.numCpu);
+                    objectTypeDict.Add(VIPropType.VIPROP_CONFIGURATION_NUMETHERNETCARDS, summary.config.numEthernetCards);
+                    objectTypeDict.Add(VIPropType.VIPROP_CONFIGURATION_NUMVIRTUALDISKS, summary.config.numVirtualDisks);
+                    objectTypeDict.Add(VIPropType.VIPROP_CONFIGURATION_VMPATHNAME, summary.config.vmPathName);
                 }
                 objectTypeDict.Add(VIPropType.VIPROP_OVERALLSTATUS, summary.overallStatus);
-                objectTypeDict.Add(VIPropType.VIPROP_CONFIGURATION_NUMCPU, summary.config.numCpu);
-                objectTypeDict.Add(VIPropType.VIPROP_CONFIGURATION_NUMETHERNETCARDS, summary.config.numEthernetCards);
-                objectTypeDict.Add(VIPropType.VIPROP_CONFIGURATION_NUMVIRTUALDISKS, summary.config.numVirtualDisks);
-                objectTypeDict.Add(VIPropType.VIPROP_CONFIGURATION_VMPATHNAME, summary.config.vmPathName);
                 if (summary.guest != null)
                 {
                     objectTypeDict.Add(VIPropType.VIPROP_GUEST_ID, summary.guest.guestId);
@@ -2432,7 +2432,7 @@ namespace VIDatasetCreator
 
                 bool connected = false;
 
-                if (vmNetworks.Length == 0)
+                if (vmNetworks == null || vmNetworks.Length == 0)
                 {
                     CreatePseudoPortGroupAndConnect(vmMoRef, hostMoRef);
                     connected = true;
@@ -2450,8 +2450,9 @@ namespace VIDatasetCreator
         }
 
         /// <summary>
-        /// The pseudo network is created only once per context, on the first host that needs it.
-        /// Later VMs on other hosts are linked to a key built from their own host.
+        /// The pseudo network is created once per host, on the first VM of that host that needs
+        /// it: VIHostExporter clears mIsNetworkDisconnectedCreated before each host's VMs. Later
+        /// VMs on that host are linked to the same object.
         /// </summary>
         private void CreatePseudoPortGroupAndConnect(ManagedObjectReference vmMoRef, ManagedObjectReference hostMoRef)
         {
