@@ -293,13 +293,20 @@ namespace DataSets
             switch (valueDataType)
             {
                 case ValueDataTypes.IntType:
-                case ValueDataTypes.SizeType:
-                    // Size and integer values both land in IntValue, so a size is compared only
-                    // against rows whose own type is integer; a size row never matches here.
+                    // Size and integer values both land in IntValue; each is compared only
+                    // against rows of its own type.
                     if (TypifiedColumnsUtils.GetPropertyDataType(propRow.PropertyID) == ValueDataTypes.IntType
                         && TypifiedColumnsUtils.GetLongFromString(strValue, out var intValue))
                     {
                         isMatchedPropKey_ = (propRow.IntValue == intValue);
+                    }
+
+                    break;
+                case ValueDataTypes.SizeType:
+                    if (TypifiedColumnsUtils.GetPropertyDataType(propRow.PropertyID) == ValueDataTypes.SizeType
+                        && TypifiedColumnsUtils.GetBytesFromSizeString(strValue, out var sizeValue))
+                    {
+                        isMatchedPropKey_ = (propRow.IntValue == sizeValue);
                     }
 
                     break;
