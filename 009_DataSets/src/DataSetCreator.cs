@@ -215,7 +215,7 @@ public class DataSetCreator
                         DataSetVi.DataTablePropertiesRow propRow = DataSet.DataTableProperties.NewDataTablePropertiesRow();
 
                         propRow[0] = "Property_" + counter;
-                        propRow[1] = prop.ObjectKey;
+                        propRow[1] = Utilities.RemoveBadForXmlSymbols(prop.ObjectKey);
                         propRow[2] = prop.PropertyKey;
                         // The batch path never sets a base name, the same as the AddProperty
                         // overloads.
@@ -262,13 +262,16 @@ public class DataSetCreator
 			case ValueDataTypes.IntType:
 			case ValueDataTypes.SizeType:
                 {
-                    // A size value is stored in IntValue, so the stored row must map to IntType to
-                    // be compared here.
-                    if (TypifiedColumnsUtils.GetPropertyDataType(propRow.PropertyID) != ValueDataTypes.IntType)
+                    // A size value is stored in IntValue, so the stored row must map to the same
+                    // type to be compared here.
+                    if (TypifiedColumnsUtils.GetPropertyDataType(propRow.PropertyID) != propertyDataType)
                         break;
 
                     long iValue;
-                    if (TypifiedColumnsUtils.GetLongFromString(strValue, out iValue))
+                    bool parsed = propertyDataType == ValueDataTypes.SizeType
+                        ? TypifiedColumnsUtils.GetBytesFromSizeString(strValue, out iValue)
+                        : TypifiedColumnsUtils.GetLongFromString(strValue, out iValue);
+                    if (parsed)
                     {
                         res = propRow.IntValue == iValue;
                     }
