@@ -402,6 +402,7 @@ namespace DataSets
                 VisioReportConfigurationId,
                 VisioReportVMotionId,
                 VisioReportStorageFreeSpaceId,
+                VisioReportPermissionsId,
                 VisioReportHyperVConfigId,
                 VisioReportHyperVStorageId
             });
