@@ -27,7 +27,7 @@ namespace DBReporter.DBClasses {
       {
         // If the value is missing, GetValue returns the default of 1, so monitor mode is on unless
         // the registry explicitly holds another number.
-        object ev = Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Cyleno\Cyleno ONE Monitor\Service", "UseBvMonitorSchema", 1);
+        object ev = Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Cyleno\Cyleno ONE Monitor\Service", "UseBvMonitorSchema", 1) ?? 1;
         // Only an exact value of 1 counts as true. A non-numeric value makes Convert throw, and
         // the catch then keeps the initial true.
         isMon = (1 == Convert.ToInt32(ev));
