@@ -603,7 +603,11 @@ namespace DBReporter.DBClasses
                     }
                 }
             }
-            connectionExt?.Dispose();
+            if (connectionExt != null)
+            {
+                connectionExt.Dispose();
+                connection = null;
+            }
 
             foreach (var dataSource in dataSources)
             {
@@ -1722,7 +1726,6 @@ namespace DBReporter.DBClasses
 
                 da.caption = row.Caption;
 
-                da.ExtensionItemWidget = row.ExtensionItemWidget;
                 da.Dashboard = row.Dashboard;
                 da.ReportDatasource = row.ReportDatasource;
                 da.height = row.Height;
