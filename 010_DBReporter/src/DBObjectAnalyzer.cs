@@ -192,11 +192,11 @@ namespace DBReporter
             switch (odt1)
             {
                 case ValueDataTypes.Date:
-                    // When either date is missing, they are equal only if the stored date is also
+                    // When either date is missing, they are equal only if both dates are
                     // missing. A stored date with no collected date counts as changed.
                     if (!vcPropRow.DateTimeValue.HasValue || !dbProp.DateTimeValue.HasValue)
                     {
-                        return !dbProp.DateTimeValue.HasValue;
+                        return dbProp.DateTimeValue.HasValue == vcPropRow.DateTimeValue.HasValue;
                     }
                     else
                     {
