@@ -455,7 +455,7 @@ namespace DBPrivate
                     if (result == -1)
                         return -1;
 
-                    result = -1;
+                    result = outParam;
                 }
 
                 if (result == -1)
