@@ -252,7 +252,7 @@ namespace DBPrivate
                 // service". It is turned into DataBaseLockedException and clears bindID, so no
                 // stale id is kept for a lock this process never got. Every other SqlException is
                 // rethrown and bindID stays as it was.
-                if (e.ErrorCode == 51111)
+                if (e.Number == 51111)
                 {
                     bindID = -1;
                     throw new DataBaseLockedException(e.Message);
