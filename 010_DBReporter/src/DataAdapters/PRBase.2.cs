@@ -119,7 +119,7 @@ namespace DBReporter.DataAdapters
         /// </summary>
         public int Fill(DataTable dataTable)
         {
-            if (!CheckPermission(Command.Connection))
+            if (!CheckPermission(Command.Connection, Command.Transaction))
                 return 0;
 
             int iteration = 0;
@@ -163,7 +163,7 @@ namespace DBReporter.DataAdapters
 
         public int Fill(DataSet dataSet)
         {
-            if (!CheckPermission(Command.Connection)) return 0;
+            if (!CheckPermission(Command.Connection, Command.Transaction)) return 0;
             int res;
             int iteration = 0;
             while (true)
@@ -338,7 +338,7 @@ namespace DBReporter.DataAdapters
         {
             bool bCheck = true;
             if (checkPermission)
-                bCheck = CheckPermission(Command.Connection);
+                bCheck = CheckPermission(Command.Connection, Command.Transaction);
 
             if (!bCheck)
                 return null;
