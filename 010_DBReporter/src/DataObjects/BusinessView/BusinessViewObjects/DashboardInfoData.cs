@@ -39,8 +39,14 @@ namespace DBReporter.DataObjects.BusinessView.BusinessViewObjects
 		}
 		
 		/// <summary>
-		/// Only a constructor that takes parameters is declared, so the type has no parameterless
-		/// constructor.
+		/// Parameterless constructor used by the XML and SOAP serializers.
+		/// </summary>
+		public DashboardInfoData()
+		{
+		}
+
+		/// <summary>
+		/// Creates the counts for one category.
 		/// </summary>
 		public DashboardInfoData(string i_CategoryName,int i_CountUncategorized, int i_CountPendingApproval,int i_CountCategorized)
 		{
