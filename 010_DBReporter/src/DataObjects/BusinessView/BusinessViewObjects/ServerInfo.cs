@@ -53,7 +53,14 @@ namespace DBReporter.DataObjects.BusinessView.BusinessViewObjects
 		}
 		
 		/// <summary>
-		/// A parameterless constructor is not declared here either.
+		/// A parameterless constructor is declared for serialization.
+		/// </summary>
+		public ServerInfo()
+		{
+		}
+
+		/// <summary>
+		/// Creates the server info with all its details.
 		/// </summary>
 		public ServerInfo(string i_Name,bool i_IsVC, DateTime i_LastRunDate, string i_LastRunStatus, string i_SchedulingType, string i_SchedulingInfo)
 		{
