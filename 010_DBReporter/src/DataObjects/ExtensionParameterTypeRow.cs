@@ -137,9 +137,8 @@ namespace DBReporter.DataObjects
             get { return _behavior; }
             set
             {
-                // The column is nullable, but this setter still reads value.Length, so assigning
-                // null throws NullReferenceException. A 32-character value is accepted.
-                if (value.Length > 32) throw new Exception("Behavior length should be less than 32");
+                // The column is nullable, so null is accepted. A 32-character value is accepted.
+                if (value != null && value.Length > 32) throw new Exception("Behavior length should be less than 32");
                 _behavior = value;
             }
         }
@@ -149,8 +148,8 @@ namespace DBReporter.DataObjects
         }
 
         /// <summary>
-        /// The id is a byte, which limits rows built this way to IDs from 0 to 255. Passing a null
-        /// behavior throws.
+        /// The id is a byte, which limits rows built this way to IDs from 0 to 255. A null
+        /// behavior is accepted.
         /// </summary>
         public ExtensionParameterTypeRow(byte _id, string _name, int _sourceCode, bool _isCustom, int _css, bool _hasExternalStore, bool _hasSaveProcedure, string _behavior)
         {
