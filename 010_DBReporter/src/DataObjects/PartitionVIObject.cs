@@ -624,9 +624,11 @@ namespace DBReporter.DataObjects
                 excludedRequest.Object = ObjectID;
                 excludedRequest.Partition = Excluded.Partition;
                 excludedRequest.RequestStatus = (int)RequestStatusEnum.Confirmed;
-                // Uses ID, not TempId, so the exclusion member should already be saved before this
-                // runs.
-                excludedRequest.PolicyItemPartitionMember = Excluded.PolicyItemPartitionMember.ID;
+                // Unsaved members still hold ID minus one, so the temporary ID links the request
+                // to the pending row.
+                excludedRequest.PolicyItemPartitionMember = Excluded.PolicyItemPartitionMember.ID == -1
+                    ? Excluded.PolicyItemPartitionMember.TempId
+                    : Excluded.PolicyItemPartitionMember.ID;
                 requests.AddIncomingRequestsRow(excludedRequest);
             }
             else
