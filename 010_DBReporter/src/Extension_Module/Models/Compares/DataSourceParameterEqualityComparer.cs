@@ -21,11 +21,11 @@ namespace DBReporter.Extension_Module.Models.Compares
         public int GetHashCode(IDataSourceParameter obj)
         {
             // Hash combines the same three fields as Equals, with seed 17 and factor 23; each
-            // field must be non-null here.
+            // null field contributes zero.
             var result = 17;
-            result = result * 23 + obj.ParameterName.GetHashCode();
-            result = result * 23 + obj.ParameterType.GetHashCode();
-            result = result * 23 + obj.DefaultValue.GetHashCode();
+            result = result * 23 + (obj.ParameterName?.GetHashCode() ?? 0);
+            result = result * 23 + (obj.ParameterType?.GetHashCode() ?? 0);
+            result = result * 23 + (obj.DefaultValue?.GetHashCode() ?? 0);
             return result;
         }
     }
