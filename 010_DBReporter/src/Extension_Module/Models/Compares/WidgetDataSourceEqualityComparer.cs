@@ -41,11 +41,11 @@ namespace DBReporter.Extension_Module.Models.Compares
         public int GetHashCode(IDataSource obj)
         {
             var result = 17;
-            // Parameters must be non-null here, and each uses its own GetHashCode rather than the
-            // parameter comparer, so its reference hash is folded in order.
-            foreach (var dataSourceHashCode in obj.Parameters.Select(param => param.GetHashCode())) result = result * 23 + dataSourceHashCode;
-            result = result * 23 + obj.SourceName.GetHashCode();
-            result = result * 23 + obj.SourceAlias.GetHashCode();
+            // Parameters may be null; only their count is folded in, since Equals ignores order
+            // and does not pair off duplicates.
+            result = result * 23 + (obj.Parameters?.Count ?? -1);
+            result = result * 23 + (obj.SourceName == null ? 0 : System.StringComparer.InvariantCulture.GetHashCode(obj.SourceName));
+            result = result * 23 + (obj.SourceAlias == null ? 0 : System.StringComparer.InvariantCulture.GetHashCode(obj.SourceAlias));
             result = result * 23 + obj.Type.GetHashCode();
             result = result * 23 + obj.RequireParameters.GetHashCode();
             return result;
