@@ -29,10 +29,10 @@ namespace DBReporter.RS
         {
             MapLabel = xPath;
             // MapLabel keeps the label exactly as given, while the XPath is built from the
-            // unescaped text. The label goes straight into a single-quoted XPath literal, so a
-            // label containing an apostrophe makes every lookup of this section fail.
+            // unescaped text. The label is quoted as an XPath literal that suits the quote
+            // characters it contains.
             xPath = xPath.Replace("&amp;", "&");
-            _xPath = "//ns:DocumentMapLabel[text()='" + xPath + "']";
+            _xPath = "//ns:DocumentMapLabel[text()=" + XPathLiteral(xPath) + "]";
             _report = report;
             var reportContentString = _report.ReportContentString;
             // The 2008 namespace is swapped for the 2010 one before parsing, so that a single "ns"
@@ -858,6 +858,17 @@ namespace DBReporter.RS
             newRectElement.AppendChild(reportElementZIndex);
 
             return newRectElement;
+        }
+
+        /// <summary>
+        /// Quotes text as an XPath literal: in apostrophes, else in double quotes, else as a
+        /// concat() of pieces split at the apostrophes.
+        /// </summary>
+        private static string XPathLiteral(string value)
+        {
+            if (!value.Contains("'")) return "'" + value + "'";
+            if (!value.Contains("\"")) return "\"" + value + "\"";
+            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
         }
 
         /// <summary>
