@@ -91,6 +91,10 @@ namespace ReportWriters
                     // The raw file is copied to the target before any rethrow, so the user always
                     // gets the data even when Excel cannot open it.
                     File.Copy(tempFileName, targetFileName);
+                    if (excelApplication != null)
+                    {
+                        ExcelObjectModelEngine.DestroyExcelApplication(excelApplication);
+                    }
                     if (exception is WarningException) throw;
                     // 65536 rows is the per-sheet limit of the older .xls format, which applies
                     // when the installed Excel is not the expected version.
