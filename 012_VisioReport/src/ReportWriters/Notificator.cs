@@ -280,6 +280,7 @@ namespace ReportWriters
     public void FireRunning(  int progress, 
       out int iTasksStateCommand )
     {
+      m_MainMessage.Type = MessageType.RUNNING;
       m_MainMessage.Progress = progress;
 
       TasksStatesCommands TasksStatesCommands;
