@@ -314,9 +314,9 @@ namespace ReportWriters
                 {
                     try
                     {
-                        // Enum.Parse throws ArgumentException for an unknown type name, and that
-                        // exception is not caught here. Only InvalidCastException is swallowed, so
-                        // an unknown type stops the whole report.
+                        // Enum.Parse throws ArgumentException for an unknown type name. That
+                        // exception and InvalidCastException are swallowed, so such an object is
+                        // skipped.
                         currentType = (VIObjectType)Enum.Parse(typeof(VIObjectType), obj.HistoryObjectRow.Type, true);
                         if ((obj.Action & ReportHistory.CMObject.ObjectAction.Added) == ReportHistory.CMObject.ObjectAction.Added)
                         {
@@ -334,6 +334,10 @@ namespace ReportWriters
                         }
                     }
                     catch (InvalidCastException)
+                    {
+                        // don't process
+                    }
+                    catch (ArgumentException)
                     {
                         // don't process
                     }
@@ -381,6 +385,10 @@ namespace ReportWriters
                         }
                     }
                     catch (InvalidCastException)
+                    {
+                        // don't process
+                    }
+                    catch (ArgumentException)
                     {
                         // don't process
                     }
@@ -435,6 +443,10 @@ namespace ReportWriters
                     {
                         // don't process
                     }
+                    catch (ArgumentException)
+                    {
+                        // don't process
+                    }
                 }
             }
             // empty row
@@ -480,6 +492,10 @@ namespace ReportWriters
                         }
                     }
                     catch (InvalidCastException)
+                    {
+                        // don't process
+                    }
+                    catch (ArgumentException)
                     {
                         // don't process
                     }
