@@ -103,9 +103,9 @@ namespace ReportWriters
                     finally
                     {
                         File.Delete(tempFileName);
-						// This only runs when creation failed, so it never destroys an Excel
-						// instance that was left open and visible.
-						if (excelApplication == null)
+						// This runs only for an Excel instance that was not made visible, so an
+						// instance left open and visible for the user is kept.
+						if (excelApplication != null && !excelApplication.Visible)
 						{
                             ExcelObjectModelEngine.DestroyExcelApplication(excelApplication);
                         }
