@@ -25,8 +25,8 @@ namespace ReportWriters
 
         private readonly object _generateLock = new object();
         /// <summary>
-        /// Ids are appended on each Generate call and never cleared, so reuse of an instance
-        /// accumulates them.
+        /// Ids are replaced on each Generate call, so reuse of an instance holds only the
+        /// current request's ids.
         /// </summary>
         protected readonly List<String> ReportIds = new List<String>();
         protected String ReportName = String.Empty;
@@ -98,6 +98,7 @@ namespace ReportWriters
                 RejectUnsupported();
 
                 ReportFolder = reportFolder;
+                ReportIds.Clear();
                 ReportIds.AddRange(reportIds.ToArray());
                 VmrFile = file;
 
