@@ -720,6 +720,10 @@ namespace ReportWriters
                 {
                     continue;
                 }
+                catch (ArgumentException)
+                {
+                    continue;
+                }
 
             }
         }
