@@ -337,6 +337,8 @@ namespace ReportWriters
                 VIObjectType.ResourcePool.ToString(),
                 VIObjectType.VirtualMechine.ToString(),
                 VIObjectType.VCenter.ToString(),
+                VIObjectType.VirtualApp.ToString(),
+                VIObjectType.ESXServer.ToString(),
             };
             foreach (string type in objTypes)
             {
