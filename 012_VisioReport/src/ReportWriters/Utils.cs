@@ -48,8 +48,8 @@ namespace ReportWriters
 		/// </summary>
 		public static string GetOriginalAssemblyFolder()
 		{
-			// CodeBase is a URI, so the returned folder keeps its file scheme prefix.
-			return Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase).TrimEnd(Path.DirectorySeparatorChar);
+			// CodeBase is a URI, so it is turned into a local path before taking its folder.
+			return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath).TrimEnd(Path.DirectorySeparatorChar);
 		}
 
 		/// <summary>
