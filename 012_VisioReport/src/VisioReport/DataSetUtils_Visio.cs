@@ -785,7 +785,7 @@ namespace VisioReport
       }
 
       /// <summary>
-      /// Rewrites connector ends that point at Network or NetworkDisconnected objects to their
+      /// Rewrites connector ends that point at Network objects to their
       /// MoRef value, so they connect to shapes whose key ModifyObjectKeyForNetworks replaced. An
       /// end is left as it is when no such object exists or its MoRef is empty.
       /// </summary>
@@ -805,7 +805,7 @@ namespace VisioReport
         DataSetVi.DataTableObjectsRow dsObjRow1 = null, dsObjRow2 = null;
 
         // Only the first matching row is used if keys repeat.
-        DataRow[] dsObjRows1 = _dataSetVi.DataTableObjects.Select("Key = '" + EscapeFilterValue(visConnInfo.From) + "' and (Type = 'Network' or Type = 'NetworkDisconnected')");
+        DataRow[] dsObjRows1 = _dataSetVi.DataTableObjects.Select("Key = '" + EscapeFilterValue(visConnInfo.From) + "' and Type = 'Network'");
         if (dsObjRows1.Length != 0)
         {
           dsObjRow1 = (DataSetVi.DataTableObjectsRow) dsObjRows1[0];
@@ -820,7 +820,7 @@ namespace VisioReport
           }
         }
 
-        DataRow[] dsObjRows2 = _dataSetVi.DataTableObjects.Select("Key = '" + EscapeFilterValue(visConnInfo.To) + "' and (Type = 'Network' or Type = 'NetworkDisconnected')");
+        DataRow[] dsObjRows2 = _dataSetVi.DataTableObjects.Select("Key = '" + EscapeFilterValue(visConnInfo.To) + "' and Type = 'Network'");
         if (dsObjRows2.Length != 0)
         {
           dsObjRow2 = (DataSetVi.DataTableObjectsRow) dsObjRows2[0];
