@@ -863,14 +863,16 @@ namespace VisioReport
        }
       
       NetworkConfig singleHostsConfig = new NetworkConfig();
+      bool singleHostsExist = false;
       foreach (var singleHost in hostsAndClusters.SingleHosts)
       {
+        singleHostsExist = true;
         foreach (var host in singleHost.Members)
           GetNetworksFromHost(singleHostsConfig, host);
-        // Added once per standalone host entry. Every addition refers to the same
-        // singleHostsConfig instance.
-        configList.Add(singleHostsConfig);
       }
+      // Added once when there is at least one standalone host entry.
+      if (singleHostsExist)
+        configList.Add(singleHostsConfig);
       // The list is empty only when there are no clusters and no standalone hosts.
       if (configList.Count == 0)
       {
