@@ -477,6 +477,21 @@ namespace VisioReport
             InitConnectors(page, connectors);
         }
 
+        private void DropAndConnectConnectorsAfterLayout(Page page)
+        {
+            ShapeIdentity[] connectors = DropManyConnectors(page, _visioConnectorsAfterLayout.Count);
+            var i = 0;
+            foreach (var connInfo in _visioConnectorsAfterLayout.Values)
+            {
+                Shape connectorShape = ShapeIdUtils.GetShapeById(page, connectors[i++]);
+                if (ConnectConnector(connInfo, connectorShape))
+                {
+                    SetConnectorColor(connectorShape, (int)VisioConnectorInfo.GetColorByConnectorType(connInfo.Type));
+                    SetConnectorStyle(connectorShape, VisioConnectorInfo.GetPatternByConnectorType(connInfo.Type));
+                }
+            }
+        }
+
         private void Layout(Page page)
         {
             NotifyForPage(page, Resources.Layout);
@@ -553,6 +568,7 @@ namespace VisioReport
             DropAndConnectConnectors(page);
             Layout(page);
             grMan.ActionAfterLayout();
+            DropAndConnectConnectorsAfterLayout(page);
 
             DropBorder(page);
             DropLegend(page);
