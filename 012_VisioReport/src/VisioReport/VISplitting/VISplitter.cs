@@ -85,6 +85,7 @@ namespace VisioReport.VISplitting
 						ViPart part = new ViPart(currentNodes);
 						parts.Add(part);
 						currentNodes = new List<ITreeNode>();
+						totalCount = 0;
 					}
 
 					// A node that is too large alone is split into its children as parts of their
@@ -96,8 +97,8 @@ namespace VisioReport.VISplitting
 					else
 					{
 						currentNodes.Add(nodeWithTotalCount.Node);
-						// totalCount is never reset after a part is closed, so every later node
-						// triggers this branch and gets its own part.
+						// totalCount was reset when the previous part was closed, so this node
+						// starts the new part.
 						totalCount += nodeWithTotalCount.TotalCount;
 					}
 				}
@@ -134,12 +135,13 @@ namespace VisioReport.VISplitting
 						ViPart part = new ViPart(currentNodes);
 						parts.Add(part);
 						currentNodes = new List<ITreeNode>();
+						totalCount = 0;
 					}
 
-					if (nodeWithTotalCount.TotalCount > MaxShapes && !nodeWithTotalCount.Node.IsDatacenter)
+					if (nodeWithTotalCount.TotalCount > MaxShapes && !nodeWithTotalCount.Node.IsDatacenter && nodeWithTotalCount.Node.HasChilds)
 					{
-						// A non-datacenter node without children recurses over an empty set and is
-						// dropped from the parts.
+						// A non-datacenter node with children is split into its children; one
+						// without children stays as its own oversized part.
 						RecursiveSplitByVDisksCount(nodeWithTotalCount.Node.ChildNodes.Values, parts);
 					}
 					else
