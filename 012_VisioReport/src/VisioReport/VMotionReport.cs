@@ -426,7 +426,7 @@ namespace VisioReport
                                 DataSetUtils.GetChildObjects(host, DataSetUtils_Visio.NetworkTypes);
                             foreach (var net in host_network)
                             {
-                                if (net.Value == network[0].Value)
+                                if (network.Count > 0 && net.Value == network[0].Value)
                                 {
                                     isGood = true;
                                 }
@@ -612,8 +612,10 @@ namespace VisioReport
                                     }
                                 }
 
-                                vmConf.VMotionHosts = validHosts;
-                                confCluster.AddVMConfig(vmConf);
+                                VMConfig storConf = new VMConfig(vm, host);
+                                storConf.Stores = vmConf.Stores;
+                                storConf.VMotionHosts = validHosts;
+                                confCluster.AddVMConfig(storConf);
                             }
                         }
                     }
