@@ -824,8 +824,8 @@ namespace VisioReport
 
         /// <summary>
         /// Copies the shapes from the buffer page to the block's pin position on the target page,
-        /// then deletes the buffer page. Drop errors are ignored, so the buffer page is deleted
-        /// either way.
+        /// then deletes the buffer page. Drop errors are passed on to the caller, and the buffer
+        /// page is then kept.
         /// </summary>
         public void Drop(Page page, Shape blockShape)
         {
@@ -835,16 +835,12 @@ namespace VisioReport
             
             var x = VisioUtils.GetShapePinX(blockShape);
             var y = VisioUtils.GetShapePinY(blockShape);
-            try
-            {
-                page.Drop(selection, x, y);
-            }
-            catch { }
+            page.Drop(selection, x, y);
             
             selection.DeselectAll();
             _bufferPage.Delete(1);
-            // Later calls to Drop use the target page as the source of the selection.
-            _bufferPage = page;
+            // The buffer page is gone; Generate must be called again before another Drop.
+            _bufferPage = null;
         }
 
         public void AddVisioObjectInfo(VisioObjInfo visObjInfo)
