@@ -7,6 +7,7 @@ namespace ScriptUtils
         public static bool CompareWildcard(string input, string mask)
         {
             mask = mask.ToLower();
+            input = input.ToLower();
             CharEnumerator ie = input.GetEnumerator(), me = mask.GetEnumerator();
             return CompareWildcardInternal(ie, me);
         }
@@ -30,7 +31,7 @@ namespace ScriptUtils
                         } while (ie.MoveNext());
                         return false;
                     case '\\':
-                        me.MoveNext();
+                        if (!me.MoveNext()) return false;
                         if (!ie.MoveNext() || ie.Current != me.Current) return false;
                         break;
                     default:
