@@ -103,6 +103,10 @@ public class FlexNumber
         {
             return (long)o;
         }
+        if (o is int)
+        {
+            return (int)o;
+        }
         if (o is double)
         {
             return (double)o;
@@ -539,6 +543,6 @@ public class FlexNumber
         {
             return true;
         }
-        return x.value.ToString() != y;
+        return !(x == y);
     }
 }
