@@ -373,7 +373,7 @@ public class FlexString
 
     public static FlexString operator +(FlexString a, string x)
     {
-        FlexString y = a;
+        FlexString y = new FlexString(a);
         for (int i = 0; i < y.value.Count; i++)
         {
             string yy = y.value[i];
