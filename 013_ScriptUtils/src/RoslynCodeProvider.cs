@@ -66,6 +66,7 @@ namespace ScriptUtils
 				results.CompiledAssembly = Assembly.Load(outputAssemblyBytes);
 			}
 
+			s.Dispose();
 			return results;
 		}
 		CompilerResults ICodeCompiler.CompileAssemblyFromDom(CompilerParameters options, CodeCompileUnit compilationUnit)
