@@ -77,7 +77,7 @@ namespace ScriptUtils
 		int Next(int mode)
 		{
 			if(pos >= in_code.Length)
-				return 0;
+				return mode == 2 ? -1 : 0;
 
 			if(mode == 1)
 			{
