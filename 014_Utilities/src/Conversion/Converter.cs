@@ -91,8 +91,8 @@ namespace Utilities.Conversion
         }
 
         /// <summary>
-        /// The "inner" formats use the invariant culture, while ToSqlDate and ToSqlDateTime use the
-        /// current culture.
+        /// The "inner" formats use UsedCulture, while ToSqlDate and ToSqlDateTime use the
+        /// invariant culture.
         /// </summary>
         public static string ToInnerSqlDate(DateTime value)
         {
@@ -124,7 +124,7 @@ namespace Utilities.Conversion
 
         public static string ToSqlDate(DateTime value)
         {
-            return "DATE '" + value.ToString("yyyy-MM-dd", CultureInfo.CurrentCulture) + "'";
+            return "DATE '" + value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "'";
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace Utilities.Conversion
 
         public static string ToSqlDateTime(DateTime value)
         {
-            return "TIMESTAMP '" + value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CurrentCulture) + "'";
+            return "TIMESTAMP '" + value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
         }
 
         public static string ToSqlDateTime(DateTime value, bool isInnerSql)
@@ -341,7 +341,7 @@ namespace Utilities.Conversion
 
         public static string ToShortTimeString(TimeSpan time)
         {
-            return string.Format(CultureInfo.CurrentCulture, "{0:t}", time);
+            return string.Format(CultureInfo.CurrentCulture, "{0:t}", DateTime.MinValue.Add(time));
         }
 
         public static string ToHourMinutesString(TimeSpan time)
