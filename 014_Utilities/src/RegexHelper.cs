@@ -57,15 +57,15 @@ namespace Utilities
 
         private const string EMAILS = @"((([A-Za-z0-9\+](([_\.\-]?[a-zA-Z0-9&\+]+)*))@(([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63}\.)+([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63})))(\s*[,;]{1}\s*(([A-Za-z0-9\+](([_\.\-]?[a-zA-Z0-9&\+]+)*))@(([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63}\.)+([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63}))))*)";
 
-        private const string EMAIL_LINE = @"^(([A-Za-z0-9\+](([_\.\-]?[a-zA-Z0-9&\+]+)*))@(([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63}\.)+([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63})))$";
+        private const string EMAIL_LINE = @"^(([A-Za-z0-9\+](([_\.\-]?[a-zA-Z0-9&\+])*))@(([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63}\.)+([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63})))$";
 
-        private const string EMAILS_LINE = @"^((([A-Za-z0-9\+](([_\.\-]?[a-zA-Z0-9&\+]+)*))@(([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63}\.)+([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63})))(\s*[,;]{1}\s*(([A-Za-z0-9\+](([_\.\-]?[a-zA-Z0-9&\+]+)*))@(([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63}\.)+([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63}))))*)$";
+        private const string EMAILS_LINE = @"^((([A-Za-z0-9\+](([_\.\-]?[a-zA-Z0-9&\+])*))@(([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63}\.)+([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63})))(\s*[,;]{1}\s*(([A-Za-z0-9\+](([_\.\-]?[a-zA-Z0-9&\+])*))@(([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63}\.)+([A-Za-z0-9]{1}[A-Za-z0-9\-]{0,63}))))*)$";
 
         /// <summary>
         /// Words must begin with a letter or digit and are separated by single spaces; hyphens may
         /// appear inside a word.
         /// </summary>
-        private const string PORTGROUP_NAME = @"^([A-Za-z0-9]+((\s[A-Za-z0-9\-]+)*|([A-Za-z0-9\-])*))+$";
+        private const string PORTGROUP_NAME = @"^[A-Za-z0-9]+(\-+[A-Za-z0-9]+)*((\s[A-Za-z0-9\-]+)+|\-*)$";
 
         /// <summary>
         /// Allows only a host and optional port with an optional trailing slash; any path makes the
@@ -212,7 +212,7 @@ namespace Utilities
 
         public static bool IsValidDDIpv4(string str)
         {
-            return MatchRegex(Qualified4Octets, str);
+            return MatchRegex(LINE_START + Qualified4Octets + LINE_END, str);
         }
 
         public static bool IsEvteToMAC(string mac)
