@@ -97,9 +97,12 @@ namespace Utilities
 
         public static void SetValue(string keyName, string valueName, object value)
         {
-            // Registry.SetValue takes the full key path and creates the key if it is missing. It
-            // does not go through the view selection above.
-            Registry.SetValue(keyName, valueName, value);
+            // Takes the full key path and creates the key if it is missing. Uses the same
+            // 64-bit view as the reads above.
+            using (RegistryKey key = RegistryHelper.CreateSubKey(keyName, true, RegistryView.Registry64))
+            {
+                key.SetValue(valueName, value);
+            }
         }
 
         private static object GetConvertedValueFromRegistry(string keyName, string valueName, object defaultValue)
@@ -138,13 +141,13 @@ namespace Utilities
         }
 
         /// <summary>
-        /// ChangeType only checks that conversion is possible. Its result is discarded, so non-bool
-        /// values are returned as read.
+        /// ChangeType converts the value to the type of the default, so the casts in the callers
+        /// succeed.
         /// </summary>
         private static object ConvertToType(object obj, object defaultValue)
         {
             // Let it throw exception if it is not convertable
-            Convert.ChangeType(obj, defaultValue.GetType());
+            obj = Convert.ChangeType(obj, defaultValue.GetType());
 
             if (defaultValue is bool)
             {
