@@ -183,7 +183,7 @@ namespace Utilities
 				pathInstallRootMSO = pathInstallRootMSO.Substring(0, pathInstallRootMSO.LastIndexOf('\\') + 1);
 				for (int ver = MajorStart; ver <= MajorEnd; ver++ )
 				{
-					SoftwareProductMSOffice spmo = new SoftwareProductMSOffice("Microsoft Office Dummy " + ver.ToString(), "Office Dummy " + ver.ToString(), pathInstallRootMSO + "Office" + ver.ToString(), ver.ToString() + ".0 Dummy", new System.Version(ver, 0));
+					SoftwareProductMSOffice spmo = new SoftwareProductMSOffice("Microsoft Office Dummy " + ver.ToString(), "Office Dummy " + ver.ToString(), pathInstallRootMSO + "Office" + ver.ToString() + "\\", ver.ToString() + ".0 Dummy", new System.Version(ver, 0));
 					SoftwareProducts.Add(spmo);
 				}
 			}
