@@ -303,8 +303,8 @@ namespace Utilities
 					}))
 					{
 						// Comparisons with a null version are false, so a null newcomer never
-						// replaces an existing entry.
-						if (oldItem.VersionFound <= newItem.VersionFound)
+						// replaces an entry that has a version.
+						if (oldItem.VersionFound == null || oldItem.VersionFound <= newItem.VersionFound)
 							Remove(oldItem);
 						else
 							return;
