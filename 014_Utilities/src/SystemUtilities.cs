@@ -132,22 +132,22 @@ SoftwareProduct
                                         sName = spar.m_ProductName = spar.m_ProductName + sPart;
                                         spar.m_PathInstallRoot      = m_PathInstallRoot;
                                         m_Software.Add(spar);
-                                        // Versions below VersionRequired are still listed, but
-                                        // they never become the version this object reports.
-                                        if (tmpVersion >= m_VersionRequired)
+                                    }
+                                    // Versions below VersionRequired are still listed, but
+                                    // they never become the version this object reports.
+                                    if (tmpVersion >= m_VersionRequired)
+                                    {
+                                        if (m_VersionFound == null)
                                         {
-                                            if (m_VersionFound == null)
+                                            m_VersionFound = tmpVersion;
+                                            sPath = m_PathInstallRoot;
+                                        }
+                                        else
+                                        {
+                                            if (tmpVersion >= m_VersionFound)
                                             {
                                                 m_VersionFound = tmpVersion;
                                                 sPath = m_PathInstallRoot;
-                                            }
-                                            else
-                                            {
-                                                if (tmpVersion >= m_VersionFound)
-                                                {
-                                                    m_VersionFound = tmpVersion;
-                                                    sPath = m_PathInstallRoot;
-                                                }
                                             }
                                         }
                                         bFound = true;
@@ -181,7 +181,7 @@ SoftwareProduct
                     // "Acrobat" instead.
                     if (m_ProductName.StartsWith("Adobe"))
                         m_ProductName = "Acrobat" + m_ProductName.Remove(0, 5);
-                    System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(fvi.FileVersion, @"(?'VersionPart'^(\d+)+(\.\d)*)");
+                    System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(fvi.FileVersion, @"(?'VersionPart'^(\d+)+(\.\d+)*)");
                     if (match.Success)
                     {
                         string part = match.Result("${VersionPart}");
