@@ -191,7 +191,7 @@ namespace Utilities
 		/// </summary>
 		public static string GetOriginalAssemblyFolder()
 		{
-			return Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase).TrimEnd(Path.DirectorySeparatorChar);
+			return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath).TrimEnd(Path.DirectorySeparatorChar);
 		}
 
 		public static string GetOriginalAssemblyName()
