@@ -62,7 +62,7 @@ namespace Utilities
 
         public static int GetIntValueFromRegistry(string keyName, string valueName, int defaultValue)
         {
-            // When the stored value is not an int, this cast throws InvalidCastException.
+            // The stored value is converted to int first; an inconvertible value yields the default.
             return (int)GetConvertedValueFromRegistry(keyName, valueName, defaultValue);
         }
 
@@ -173,10 +173,8 @@ namespace Utilities
         /// <returns>value from registry</returns>
         public static object ConvertToType(object obj, object defaultValue)
         {
-            // The converted result is discarded; this call only makes an inconvertible value
-            // throw. Apart from bool, the raw value is returned, so a string "1" read for an int
-            // default makes the caller's cast fail.
-            Convert.ChangeType(obj, defaultValue.GetType());
+            // The value is converted to the default value's type; an inconvertible value throws.
+            obj = Convert.ChangeType(obj, defaultValue.GetType());
 
             if (defaultValue is bool)
             {
