@@ -30,8 +30,11 @@ public class AgentUpdaterDatabaseUpdater
             
             // Thirty minutes lets long migrations finish instead of hitting the usual command
             // timeout.
-            context.Database.SetCommandTimeout(TimeSpan.FromMinutes(30));
-            await context.Database.MigrateAsync(cancellationToken);
+            if (context.Database.IsRelational())
+            {
+                context.Database.SetCommandTimeout(TimeSpan.FromMinutes(30));
+                await context.Database.MigrateAsync(cancellationToken);
+            }
         }
         catch (Exception e)
         {
