@@ -55,7 +55,7 @@ namespace MelneRio.Agent.Configuration
                 // A relative Config path is resolved against Folders.ConfigFolder when that is
                 // set, otherwise against the process folder. Both parts have environment variables
                 // expanded.
-                var configFolder = Environment.ExpandEnvironmentVariables(commonConfig?.Folders?.ConfigFolder.ToString() ?? ProcessFolder);
+                var configFolder = Environment.ExpandEnvironmentVariables(commonConfig?.Folders?.ConfigFolder?.ToString().EmptyToNull() ?? ProcessFolder);
                 ConfigFilename = Path.GetFullPath(Path.Combine(configFolder, Environment.ExpandEnvironmentVariables(configuredPathToConfigFilename)));
             }
 
