@@ -169,15 +169,15 @@ namespace MelneRio.Agent.Configuration
                 IEnumerable<string> fieldsWildcardsToDelete)
             {
                 // Turns wildcards into one anchored, case-insensitive pattern. For example,
-                // "*token*" becomes ^(.*token.*)$ and matches "AccessToken". An empty list gives
-                // ^$, which matches only an empty name.
+                // "*token*" becomes ^((.*token.*))$ and matches "AccessToken". An empty list gives
+                // ^()$, which matches only an empty name.
                 string ListoToPattern(IEnumerable<string> wildcards)
                 {
                     var vals = wildcards.Where(mask => mask.NotEmpty())
                         .Select(mask => Regex.Escape(mask).Replace("\\*", ".*").Replace("\\?", ".?"))
                         .Select(mask => $"({mask})");
 
-                    var pattern = "^" + string.Join("|", vals) + "$";
+                    var pattern = "^(" + string.Join("|", vals) + ")$";
                     return pattern;
                 }
 
