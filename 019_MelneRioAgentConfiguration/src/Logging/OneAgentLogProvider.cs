@@ -107,7 +107,7 @@ public static class OneAgentLogProvider
         // Information.
         if (config.DetailedLogging)
             level = LogEventLevel.Verbose;
-        else if (!Enum.TryParse(loggerConfig.LogLevel, out level))
+        else if (!LevelsStrings.TryGetValue(loggerConfig.LogLevel, out level) && !Enum.TryParse(loggerConfig.LogLevel, true, out level))
             level = LogEventLevel.Information;
 
         return conf.MinimumLevel.Is(level)
