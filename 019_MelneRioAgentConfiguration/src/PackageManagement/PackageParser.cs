@@ -121,6 +121,10 @@ namespace MelneRio.Agent.Configuration.PackageManagement
                     string filename = Path.Combine(satelliteFolder, entry.Fullname);
                     try
                     {
+                        var rootPath = Path.GetFullPath(satelliteFolder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                        if (!Path.GetFullPath(filename).StartsWith(rootPath, StringComparison.Ordinal))
+                            throw new InvalidOperationException("Entry is outside of target folder");
+                        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filename))!);
                         await using var zipStream = entry.Entry.Open();
                         await using var fileStream = new FileStream(filename, FileMode.Create);
                         await zipStream.CopyToAsync(fileStream, cancel);
