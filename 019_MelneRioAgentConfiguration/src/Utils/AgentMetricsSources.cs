@@ -40,9 +40,8 @@ public static class AgentMetricsSources
             if (_probeSw.IsRunning)
             {
                 // A probe still waiting for a pool thread reports its elapsed time if that is
-                // larger than the last value. Only the milliseconds part of the span is taken, so
-                // the value stays within 0 to 999.
-                var newVal = _probeSw.Elapsed.Milliseconds;
+                // larger than the last value. The whole span is taken in milliseconds.
+                var newVal = _probeSw.Elapsed.TotalMilliseconds;
                 return newVal > _lastValue ? newVal : _lastValue;
             }
             // The lag is the time from queueing this work item until a pool thread runs it.
@@ -52,7 +51,7 @@ public static class AgentMetricsSources
                 lock (_lock)
                 {
                     _probeSw.Stop();
-                    _lastValue = _probeSw.Elapsed.Milliseconds;
+                    _lastValue = _probeSw.Elapsed.TotalMilliseconds;
                 }
             }).Forget();
             return _lastValue;
