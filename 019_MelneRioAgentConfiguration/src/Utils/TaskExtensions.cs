@@ -227,15 +227,15 @@ namespace MelneRio.Agent.Configuration.Utils
             return task.ContinueWith(static (finishedTask, state) =>
             {
                 var action = (Action)state;
-                // The NotOnFaulted/NotOnCanceled options already cancel this continuation in those
-                // cases, so after Unwrap the caller sees a cancelled task, not the original fault.
+                // In those cases the source task is returned, so after Unwrap the caller sees the
+                // original fault or cancellation.
                 if (finishedTask.IsCanceled || finishedTask.IsFaulted)
                     return finishedTask;
 
                 action();
 
                 return finishedTask;
-            }, action, TaskContinuationOptions.NotOnFaulted | TaskContinuationOptions.NotOnCanceled | TaskContinuationOptions.ExecuteSynchronously).Unwrap();
+            }, action, TaskContinuationOptions.ExecuteSynchronously).Unwrap();
         }
 
         public static Task<TResult> OnSuccess<TResult>(this Task<TResult> task, Action<TResult> action)
@@ -249,7 +249,7 @@ namespace MelneRio.Agent.Configuration.Utils
                 action(finishedTask.Result);
 
                 return finishedTask;
-            }, action, TaskContinuationOptions.NotOnFaulted | TaskContinuationOptions.NotOnCanceled | TaskContinuationOptions.ExecuteSynchronously).Unwrap();
+            }, action, TaskContinuationOptions.ExecuteSynchronously).Unwrap();
         }
 
         public static Task OnSuccessAsync(this Task task, Func<Task> action)
@@ -261,7 +261,7 @@ namespace MelneRio.Agent.Configuration.Utils
                     return finishedTask;
 
                 return action();
-            }, action, TaskContinuationOptions.NotOnFaulted | TaskContinuationOptions.NotOnCanceled | TaskContinuationOptions.ExecuteSynchronously).Unwrap();
+            }, action, TaskContinuationOptions.ExecuteSynchronously).Unwrap();
         }
 
 
