@@ -78,8 +78,6 @@ public class AgentNetworkConnection : IAgentNetworkConnection
             {
                 var registrationInfo = await PrepareRegistrationInfoAsync(cancel);
                 await RegisterConnectionAsync(registrationInfo, cancel);
-
-                OnRegistered?.Invoke(channel.Endpoint);
             },
             OnDisconnectActionAsync = async (endpoint, error, cancel) =>
             {
