@@ -121,14 +121,18 @@ public partial class VcfLifeCycleManager(ILogger logger, IReconnectManager recon
     {
         ObjectDisposedException.ThrowIf(_disposed, this);
 
+        _stoppingCts?.Cancel();
+        _stoppingCts?.Dispose();
         _stoppingCts = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
+        var stoppingToken = _stoppingCts.Token;
         // Cancels any earlier start task before replacing it, so nobody waits forever on a source
         // that is no longer used.
         _onStartConnectedTcs.TrySetCanceled();
         _onStartConnectedTcs = new TaskCompletionSource();
-        _executeTask = Task.Run(() => ExecuteAsync(agentClient, _stoppingCts.Token)
+        _executeTask = Task.Run(() => ExecuteAsync(agentClient, stoppingToken), cancellationToken);
+        _executeTask
             .LogFault(logger: _logger)
-            .Forget(), cancellationToken);
+            .Forget();
 
         return Task.CompletedTask;
     }
