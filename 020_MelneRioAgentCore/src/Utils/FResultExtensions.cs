@@ -340,7 +340,7 @@ public static class FResultExtensions
             }
         }
 
-        return SafeResult.If(false);
+        return value;
     }
 
     /// <summary>
