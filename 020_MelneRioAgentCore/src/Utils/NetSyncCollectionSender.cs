@@ -22,10 +22,13 @@ public class NetSyncCollectionSender<TBaseModel>
     {
         // The tracker is created once per ID, so its equality lambda is bound to the T of the
         // first call; later calls with another type compare unequal and count as a change.
-        _data.GetOrAdd(id, _ => new ModelTracker<TBaseModel>(
-            (o1, o2) => o1 is IEquatable<T> v1 && o2 is T v2 && v1.Equals(v2)
-        ))
-        .Update(data);
+        lock (_lock)
+        {
+            _data.GetOrAdd(id, _ => new ModelTracker<TBaseModel>(
+                (o1, o2) => o1 is IEquatable<T> v1 && o2 is T v2 && v1.Equals(v2)
+            ))
+            .Update(data);
+        }
     }
 
     // remove data models for IDs, which are not in existentIds list
