@@ -51,7 +51,17 @@ namespace MelneRio.Agent.DataCollectionService.CacheDb
                 }
 
                 var batch = _batches[notification.BatchInfo.BatchId];
-                if (batch.IsFlushed)
+                bool flushed;
+                lock (batch.Notifications)
+                {
+                    flushed = batch.IsFlushed;
+                    if (!flushed)
+                    {
+                        batch.Notifications.Add(notification);
+                    }
+                }
+
+                if (flushed)
                 {
                     // If the batch was flushed, save record directly to the db.
                     // This may happen if the collector sent batch info, but then
@@ -72,9 +82,8 @@ namespace MelneRio.Agent.DataCollectionService.CacheDb
                     return;
                 }
 
-                // The list is a plain List shared by every caller with this BatchId, so concurrent
-                // SaveAsync calls for one batch add to it without a lock.
-                batch.Notifications.Add(notification);
+                // The list is a plain List shared by every caller with this BatchId, so the
+                // notification was added to it above under a lock on the list.
 
                 // The notification marked Finished triggers the flush, and it is already in the
                 // list, so it is saved together with the rest of the batch.
@@ -122,19 +131,38 @@ namespace MelneRio.Agent.DataCollectionService.CacheDb
                 return;
             }
 
+            await batch.FlushLock.WaitAsync(cancellationToken);
             try
             {
-                await _cacheRepository.SaveAsync(batch.Notifications, cancellationToken);
+                while (true)
+                {
+                    List<NotificationMessageItem> pending;
+                    lock (batch.Notifications)
+                    {
+                        pending = batch.Notifications.Skip(batch.SavedCount).ToList();
+                        if (pending.Count == 0)
+                        {
+                            batch.FlushTime = DateTime.Now;
+                            break;
+                        }
+                    }
+
+                    await _cacheRepository.SaveAsync(pending, cancellationToken);
+                    batch.SavedCount += pending.Count;
+                }
                 // FlushTime is set only after the repository save succeeds. If the save throws,
                 // the batch stays unflushed and the cleanup loop retries it once it is over five
                 // minutes old.
-                batch.FlushTime = DateTime.Now;
                 _logger.LogInformation($"Flushed batch {batchId} with {batch.Notifications.Count} records");
             }
             catch (Exception ex)
             {
                 _logger.Error(ex, $"Failed to flush batch {batchId}");
                 throw;
+            }
+            finally
+            {
+                batch.FlushLock.Release();
             }
         }
 
@@ -194,6 +222,8 @@ namespace MelneRio.Agent.DataCollectionService.CacheDb
             public List<NotificationMessageItem> Notifications { get; } = [];
             public DateTime CreationTime { get; } = DateTime.Now;
             public DateTime? FlushTime { get; set; }
+            public int SavedCount { get; set; }
+            public SemaphoreSlim FlushLock { get; } = new(1, 1);
             public bool IsFlushed => FlushTime != null;
         }
     }
