@@ -76,10 +76,18 @@ namespace MelneRio.Agent.DataCollectionService.Collector
         {
             // The mode is only stored until the collector exists; Initialize then applies it. Only
             // the latest mode is kept.
-            if (!_collectorTask.Task.IsCompleted)
+            _semaphore.Wait();
+            try
             {
-                _agentWorkMode = agentWorkMode;
-                return;
+                if (!_collectorTask.Task.IsCompleted)
+                {
+                    _agentWorkMode = agentWorkMode;
+                    return;
+                }
+            }
+            finally
+            {
+                _semaphore.Release();
             }
 
             var collector = Get();
