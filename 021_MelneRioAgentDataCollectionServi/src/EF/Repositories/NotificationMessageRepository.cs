@@ -218,6 +218,10 @@ public class NotificationMessageRepository : INotificationMessageRepository
             
             foreach (var message in messages)
             {
+                if (message == null)
+                {
+                    continue;
+                }
                 var messageSizeBytes = ProtobufMessageSizeCalculator.FastCalculate(message);
                 retrievedMessagesSizeBytes += messageSizeBytes;
                 yield return message;
@@ -253,12 +257,9 @@ public class NotificationMessageRepository : INotificationMessageRepository
         foreach (var item in items)
         {
             var dto = CreateMessageDto(item);
-            // Messages whose data cannot be deserialized are left out of the result and are not
-            // deleted.
-            if (dto != null)
-            {
-                yield return dto;
-            }
+            // Messages whose data cannot be deserialized come back as null so the page keeps its
+            // row count; the caller leaves them out of the result and they are not deleted.
+            yield return dto;
         }
     }
     
