@@ -69,7 +69,7 @@ public class SQLiteBackupMaker : ISQLiteBackupMaker
                }
                else
                {
-                  File.Move(filePath, newPath);
+                  File.Move(filePath, newPath, true);
                }
 
                _logger.Information($"File '{filePath}' backed up to '{newPath}'");
