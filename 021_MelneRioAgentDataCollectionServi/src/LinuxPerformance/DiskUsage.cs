@@ -33,9 +33,8 @@ internal class DiskUsage
             Date = date
         };
 
-        // Seconds are truncated to an int; a gap under one second gives 0 and the rates become
-        // infinite or NaN.
-        var diff = (int) (date - _prevDate!.Value).TotalSeconds;
+        // Elapsed seconds between the two samples, kept fractional.
+        var diff = (date - _prevDate!.Value).TotalSeconds;
 
         long total = 0;
         
@@ -106,19 +105,19 @@ internal class DiskUsage
 
         if (proc == null) throw new InvalidOperationException("Failed to start lsblk");
         
-        // Waiting before reading output can block if lsblk fills a pipe buffer.
+        // Both pipes are read while waiting, so lsblk cannot fill one and block.
+        var stderrTask = proc.StandardError.ReadToEndAsync();
+        var stdout = proc.StandardOutput.ReadToEnd();
         proc.WaitForExit();
          
         // Only exit code 1 counts as failure; other non-zero codes go on to parsing.
         if (proc.ExitCode == 1)
         {
-            var stderr = proc.StandardError.ReadToEnd();
+            var stderr = stderrTask.Result;
             logger.LogError("lsblk stderr: {stderr}", stderr);
             
             throw new InvalidOperationException($"lsblk exited with code {proc.ExitCode}");
         }
-        
-        var stdout = proc.StandardOutput.ReadToEnd();
         
         JsonDocument jsonDoc;
 
