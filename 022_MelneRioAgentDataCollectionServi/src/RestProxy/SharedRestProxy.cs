@@ -96,9 +96,9 @@ public class SharedRestProxy : IRestProxy, IDisposable
             }
 
             HttpRequestMessage request  = MakeRequest(restRequest);
-            // Only headers are awaited here; the body is read as a string just below, so large
-            // bodies are still fully buffered.
-            HttpResponseMessage?     httpResponse = await httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancel);
+            // The whole body is awaited here so the client timeout covers it; it is read as a
+            // string just below, so large bodies are fully buffered.
+            HttpResponseMessage?     httpResponse = await httpClient.SendAsync(request, HttpCompletionOption.ResponseContentRead, cancel);
             var response = new RestProxyResponse
             {
                 Content      = await httpResponse.Content.ReadAsStringAsync(cancel),
