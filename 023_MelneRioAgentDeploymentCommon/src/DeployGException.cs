@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Linq;
+using System.Globalization;
 
 namespace MelneRio.Agent.Deployment.Common
 {
@@ -302,11 +303,13 @@ namespace MelneRio.Agent.Deployment.Common
                     for (int i = 0; i < resultElements.Count; i++)
                     {
                         string resultType = resultElements[i].Name.LocalName;
+                        if (resultType == "NULL")
+                            continue;
                         string resultKey = resultElements[i].Attribute("Key").Value;
                         // Type.GetType resolves the element name, and ChangeType turns the text
                         // back into that type, e.g. "8080" under System.Int32 becomes int 8080. A
                         // repeated Key throws ArgumentException.
-                        result.Add(resultKey, Convert.ChangeType(resultElements[i].Value, Type.GetType(resultType)));
+                        result.Add(resultKey, Convert.ChangeType(resultElements[i].Value, Type.GetType(resultType), CultureInfo.InvariantCulture));
                     }
                 }
                 else
