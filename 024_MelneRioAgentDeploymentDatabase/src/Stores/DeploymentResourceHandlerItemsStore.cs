@@ -106,14 +106,14 @@ internal class DeploymentResourceHandlerItemsStore<TContext>
 
     private DeploymentResourceHandlerItemModel ToModel(DeploymentResourceHandlerItemEntity entity)
     {
-        // Serializer is not copied back, so models returned here leave SerializerType at its
-        // default.
+        // The entity column Serializer maps back to the model property SerializerType.
         return new DeploymentResourceHandlerItemModel
         {
             Key = entity.Key,
             Type = entity.Type,
             Counter = entity.Counter,
             TaskState = entity.TaskState,
+            SerializerType = entity.Serializer,
             SerializedResource = entity.SerializedResource,
             SerializedResourceParameters = entity.SerializedResourceParameters,
             SerializedReleasePolicies = entity.SerializedReleasePolicies
