@@ -49,10 +49,8 @@ internal class InMemoryDeploymentTaskStore : IDeploymentTaskStore
     {
         if (_items.ContainsKey(item.ActivityGuid))
         {
-            // Passing the same item as the new and the comparison value swaps only if the stored
-            // value equals the new one by Equals, so for reference models an existing entry may
-            // stay unchanged.
-            _items.TryUpdate(item.ActivityGuid, item, item);
+            // The existing entry is replaced with the new item.
+            _items[item.ActivityGuid] = item;
         }
         else
         {
