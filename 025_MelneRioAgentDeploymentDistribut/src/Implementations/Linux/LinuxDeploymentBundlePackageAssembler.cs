@@ -42,9 +42,9 @@ public class LinuxDeploymentBundlePackageAssembler : DeploymentPackageAssembler
             new BundleFilesProviderFactory(),
             _loggerFactory.CreateLogger<CylenoUpdaterBundleWriter>());
 
-        // File.OpenWrite does not truncate, so an existing longer file keeps trailing bytes past
+        // File.Create truncates an existing file, so no bytes from an earlier file remain past
         // the new zip.
-        await using var output = File.OpenWrite(outputFile);
+        await using var output = File.Create(outputFile);
         await writer.Write(bundleSpec, output, extraFiles, cancellationToken);
     }
 
