@@ -25,8 +25,8 @@ public class SentryBundleAssembler
             new BundleFilesProviderFactory(),
             _loggerFactory.CreateLogger<CylenoUpdaterBundleWriter>());
 
-        // As with the agent bundle, OpenWrite does not truncate an existing file.
-        await using var output = File.OpenWrite(outputFile);
+        // File.Create truncates an existing file.
+        await using var output = File.Create(outputFile);
         await writer.Write(bundleSpec, output, [], cancellationToken);
     }
 }
