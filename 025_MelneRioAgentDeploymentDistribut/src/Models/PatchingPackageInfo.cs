@@ -21,6 +21,6 @@ public record PatchingPackageInfo(
 	{
 		return agentInfo.Version.Major == Version.Major
 		       && agentInfo.Version.Minor == Version.Minor
-		       && agentInfo.Version < new Version(Version.Major, Version.Minor, Version.Build, Version.Revision);
+		       && agentInfo.Version < Version;
 	}
 }
