@@ -17,11 +17,11 @@ namespace MelneRio.Agent.Deployment.Scenarios.Activities.SharedResources.CylenoU
     public class UpdaterRestClientParameters : ISharedResourceParameters
     {
         /// <summary>
-        /// Thumbprints are left out of the key, so parameters differing only in thumbprints map to
-        /// the same pooled connection. Hashing keeps the password out of the key text, and changing
+        /// Thumbprints are part of the key, so parameters differing only in thumbprints map to
+        /// separate pooled connections. Hashing keeps the password out of the key text, and changing
         /// any hashed field gives a new key.
         /// </summary>
-        public string Key => $"UpdaterRestConnection:{Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(string.Join(":", new object[] { UpdaterUrl, IdentityServiceUrl, UserName, Password, EnableRetries }))))}";
+        public string Key => $"UpdaterRestConnection:{Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(string.Join(":", new object[] { UpdaterUrl, UpdaterCertificateThumbprint, IdentityServiceUrl, IdentityServiceCertificateThumbprint, UserName, Password, EnableRetries }))))}";
 
         [DataMember] 
         public string UpdaterUrl { get; private set; }
