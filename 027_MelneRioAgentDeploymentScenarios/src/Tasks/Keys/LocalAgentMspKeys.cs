@@ -26,5 +26,5 @@ internal class LocalAgentMspKeys : KeySet
    public string SignatureCheckFailedError => GetKey(nameof(SignatureCheckFailedError));
 
    public string FailedToRemoveMspFileError => GetKey(nameof(FailedToRemoveMspFileError));
-   public string FailedToRemoveMspManifestFileError => GetKey(nameof(FailedToRemoveMspFileError));
+   public string FailedToRemoveMspManifestFileError => GetKey(nameof(FailedToRemoveMspManifestFileError));
 }
