@@ -28,7 +28,7 @@ internal static class LogKeys
       internal string RebootFailed => GetKey(nameof(RebootFailed));
       internal string DeploymentServiceDeploymentFailed => GetKey(nameof(DeploymentServiceDeploymentFailed));
       internal string AgentDeploymentFailedKey => GetKey(nameof(AgentDeploymentFailedKey));
-      internal string AgentCertificateDeploymentFailedKey => GetKey(nameof(AgentDeploymentFailedKey));
+      internal string AgentCertificateDeploymentFailedKey => GetKey(nameof(AgentCertificateDeploymentFailedKey));
    }
 
    /// <summary>
