@@ -14,7 +14,7 @@ internal class RemoteAgentMsiKeys : KeySet
    {
    }
 
-   public string PathToOriginalAgentMsiPackageKey => GetKey(nameof(PathToInjectedAgentMsiPackageKey));
+   public string PathToOriginalAgentMsiPackageKey => GetKey(nameof(PathToOriginalAgentMsiPackageKey));
    public string PathToInjectedAgentMsiPackageKey => GetKey(nameof(PathToInjectedAgentMsiPackageKey));
    public string PathToAgentMsiManifestFileKey => GetKey(nameof(PathToAgentMsiManifestFileKey));
 
