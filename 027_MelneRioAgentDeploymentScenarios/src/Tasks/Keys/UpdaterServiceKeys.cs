@@ -47,12 +47,12 @@ internal class UpdaterServiceKeys : KeySet
    public string SessionResultEvaluationExpression => GetKey(nameof(SessionResultEvaluationExpression));
    public string SessionResultEvaluationExpressionResult => GetKey(nameof(SessionResultEvaluationExpressionResult));
 
-   public string UninstallSessionId => GetKey(nameof(SessionId));
+   public string UninstallSessionId => GetKey(nameof(UninstallSessionId));
 
-   public string UninstallSessionLastLogRecordId => GetKey(nameof(SessionLastLogRecordId));
+   public string UninstallSessionLastLogRecordId => GetKey(nameof(UninstallSessionLastLogRecordId));
 
-   public string UninstallSessionLogRecords => GetKey(nameof(SessionLogRecords));
-   public string UninstallSessionResult => GetKey(nameof(SessionResult));
-   public string UninstallSessionResultEvaluationExpression => GetKey(nameof(SessionResultEvaluationExpression));
-   public string UninstallSessionResultEvaluationExpressionResult => GetKey(nameof(SessionResultEvaluationExpressionResult));
+   public string UninstallSessionLogRecords => GetKey(nameof(UninstallSessionLogRecords));
+   public string UninstallSessionResult => GetKey(nameof(UninstallSessionResult));
+   public string UninstallSessionResultEvaluationExpression => GetKey(nameof(UninstallSessionResultEvaluationExpression));
+   public string UninstallSessionResultEvaluationExpressionResult => GetKey(nameof(UninstallSessionResultEvaluationExpressionResult));
 }
