@@ -168,6 +168,8 @@ internal class PrepareAndUploadUpdaterBundleTask : UpdaterClientTaskBase
         catch (Exception e)
         {
             _logger.LogError(e, "Failed to upload the bundle: {Error}", e.Message);
+            // Close the reading end so the archive writer stops instead of blocking on a full pipe.
+            dataStream.Dispose();
             throw;
         }
     }
