@@ -18,7 +18,7 @@ namespace MelneRio.Agent.Deployment.Service
             certificateChain.ChainPolicy.VerificationFlags = X509VerificationFlags.NoFlag;
             var allowedLocalChek = revocationOffline == 1;
             var chainResult = CheckChain(certificate, certificateChain, log);
-            var result = allowedLocalChek || chainResult;
+            var result = chainResult;
 
             var chain = GetChainArray(certificateChain, certificate);
             var rootCertificate = GetRootFromChain(certificate.IssuerName.Name, chain, log);
