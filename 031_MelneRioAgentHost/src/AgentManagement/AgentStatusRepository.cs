@@ -75,8 +75,8 @@ public class AgentStatusRepository : IAgentStatusRepository
         var oldSatellites = statuses.OfType<AgentHeartbeatInfo.SatelliteRemoved>().ToList();
         var newSatellites = statuses.OfType<SatelliteStatusInfo>().ToList();
 
-        // Without products info in the heartbeat the update is treated as coming from a primary
-        // agent, so events still fire for bare status refreshes.
+        // Without products info in the heartbeat the stored products decide; with no stored record
+        // either, the update is treated as coming from a primary agent.
         var isPrimaryAgent = productsInfo?.IsOnPrimaryVbr() ?? true;
 
         using var operation = _logger.Operation();
@@ -100,6 +100,10 @@ public class AgentStatusRepository : IAgentStatusRepository
                 }
 
                 var statusRecord = agentsStatuses.FirstOrDefault(s => s.AgentInfo.InstanceId == instanceId);
+                if (productsInfo is null && statusRecord?.ProductsInfo is { } storedProductsInfo)
+                {
+                    isPrimaryAgent = storedProductsInfo.IsOnPrimaryVbr();
+                }
                 agentOldStatus = statusRecord?.AgentInfo ?? new AgentStatusInfo
                 {
                     AgentId = agentId,
@@ -315,7 +319,7 @@ public class AgentStatusRepository : IAgentStatusRepository
     }
 
     /// <summary>
-    /// This overload takes no lock; GetSatelliteStatus calls it while holding the lock.
+    /// Takes the lock, which is re-entrant, so GetSatelliteStatus can call it while holding the lock.
     /// </summary>
     public bool TryGetPrimaryAgentStatus(
         AgentId agentId,
@@ -323,12 +327,15 @@ public class AgentStatusRepository : IAgentStatusRepository
     {
         primaryAgentStatus = null;
 
-        if (!_agentsStatuses.TryGetValue(agentId, out var agentStatuses))
+        lock (_lock)
         {
-            return false;
-        }
+            if (!_agentsStatuses.TryGetValue(agentId, out var agentStatuses))
+            {
+                return false;
+            }
 
-        return TryGetPrimaryAgentStatus(agentStatuses, out primaryAgentStatus);
+            return TryGetPrimaryAgentStatus(agentStatuses, out primaryAgentStatus);
+        }
     }
 
     public ICollection<AgentStatusInfo> GetPrimaryAgentStatus(Guid vbrDbInstanceId)
@@ -340,9 +347,8 @@ public class AgentStatusRepository : IAgentStatusRepository
             List<AgentFullStatus>[] cache;
             lock (_lock)
             {
-                // Only the outer dictionary is copied; the inner lists are enumerated after the
-                // lock is released.
-                cache = _agentsStatuses.Values.ToArray();
+                // The inner lists are copied under the lock and enumerated after it is released.
+                cache = _agentsStatuses.Values.Select(l => l.ToList()).ToArray();
             }
 
             return cache
