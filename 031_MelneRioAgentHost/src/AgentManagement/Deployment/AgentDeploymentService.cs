@@ -50,7 +50,6 @@ internal class AgentDeploymentService : IAgentDeploymentService
         {
             _logger.LogError(ex, "Failed to run agents update. {Error}", ex.Message);
             operation.SetErrorResult(ex);
-            throw;
         }
     }
 
