@@ -99,13 +99,20 @@ internal class GuestAgentsManager : IGuestAgentsManager
         {
             // A new connection for the same instance replaces the previous one.
             _connections.Remove(instanceId, out _);
-            _connections.Add(instanceId, new GuestAgentConnection(instanceId, endPoint));
+            var connection = new GuestAgentConnection(instanceId, endPoint);
+            _connections.Add(instanceId, connection);
 
-            // The handler removes the entry by instance ID. If an older endpoint disconnects after
-            // being replaced, it therefore also removes the newer connection.
+            // The handler removes the entry only while it still holds this connection, so an older
+            // endpoint that disconnects after being replaced leaves the newer connection in place.
             endPoint.OnDisconnect += _ =>
             {
-                OnGuestDisconnect(instanceId);
+                lock (_lock)
+                {
+                    if (_connections.TryGetValue(instanceId, out var current) && ReferenceEquals(current, connection))
+                    {
+                        OnGuestDisconnect(instanceId);
+                    }
+                }
             };
             // The repository update runs synchronously inside the lock, so a connect waits on
             // repository I/O. It throws if the instance was never registered, after the connection
