@@ -15,10 +15,10 @@ public readonly struct ComputerUid
     }
 
     /// <summary>
-    /// Hash is case-sensitive while equality ignores case, so two equal values differing only in
-    /// case can land in different hash buckets; a null Value throws here.
+    /// Hash ignores case, matching equality, so two equal values differing only in
+    /// case land in the same hash bucket; a null Value throws here.
     /// </summary>
-    public override int GetHashCode() => Value.GetHashCode();
+    public override int GetHashCode() => StringComparer.OrdinalIgnoreCase.GetHashCode(Value);
     public override bool Equals(object obj) => obj is ComputerUid && Equals((ComputerUid)obj);
     public bool Equals(ComputerUid other) => String.Equals(Value, other.Value, StringComparison.OrdinalIgnoreCase);
     /// <summary>
