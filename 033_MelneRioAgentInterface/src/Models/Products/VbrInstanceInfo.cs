@@ -25,6 +25,19 @@ public class VbrInstanceInfo : IEquatable<VbrInstanceInfo>
     [ProtoMember(5)]
     public VbrHighAvailabilityInfo HighAvailability { get; set; } = VbrHighAvailabilityInfo.Default;
 
+    [ProtoBeforeDeserialization]
+    private void BeforeDeserialization()
+    {
+        if (ReferenceEquals(HighAvailability, VbrHighAvailabilityInfo.Default))
+            HighAvailability = null!;
+    }
+
+    [ProtoAfterDeserialization]
+    private void AfterDeserialization()
+    {
+        HighAvailability ??= VbrHighAvailabilityInfo.Default;
+    }
+
     public override bool Equals(object? obj)
     {
         return obj is VbrInstanceInfo info && Equals(info);
