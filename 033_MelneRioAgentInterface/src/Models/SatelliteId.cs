@@ -12,7 +12,6 @@ public readonly struct SatelliteId
     [ProtoMember(1)]
     public string Value { get; init; }
 
-    [JsonConstructor]
     public SatelliteId(AgentId agentId, SatelliteType satelliteType, string satelliteIndex)
     {
         // An empty index gives the short form, so agent "A1" with type "LogAnalyzer" yields
