@@ -89,7 +89,7 @@ internal static class FastObjectLogger
 			foreach (var prop in t.GetProperties(BindingFlags.Instance | BindingFlags.Public))
 			{
 				// Write-only properties are skipped because they have no getter to compile.
-				if (prop.CanRead)
+				if (prop.CanRead && prop.GetIndexParameters().Length == 0)
 				{
 					var instanceParam = Expression.Parameter(typeof(object), "instance");
 					var castInstance = Expression.Convert(instanceParam, t);
