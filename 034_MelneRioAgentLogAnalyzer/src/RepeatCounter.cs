@@ -39,7 +39,7 @@ namespace MelneRio.Agent.LogAnalyzer
 
         public void DelayOnRepeat(CancellationToken cancel = default)
         {
-            Task.Delay(RepeatDelay ?? Timeout.InfiniteTimeSpan, cancel).Wait(cancel);
+            Task.Delay(RepeatDelay ?? TimeSpan.Zero, cancel).Wait(cancel);
         }
     }
 }
