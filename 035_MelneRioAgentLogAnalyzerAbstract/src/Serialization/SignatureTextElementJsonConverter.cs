@@ -19,9 +19,8 @@ public class SignatureTextElementJsonConverter : JsonConverter<TextElement>
 
     public override TextElement ReadJson(JsonReader reader, Type objectType, TextElement existingValue, bool hasExistingValue, JsonSerializer serializer)
     {
-        // Reader.Value is null for a StartObject token as well as for a JSON null, so this check
-        // also returns null when an object follows.
-        if (reader.Value is null)
+        // A JSON null token deserializes to null; an object is populated below.
+        if (reader.TokenType == JsonToken.Null)
             return null;
 
         var contract = (JsonObjectContract) serializer.ContractResolver.ResolveContract(typeof (TextElement));

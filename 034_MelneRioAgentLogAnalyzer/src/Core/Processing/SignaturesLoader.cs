@@ -21,8 +21,7 @@ public class SignaturesLoader
 
     /// <summary>
     /// Enums are written by name. The text elements' own converter (SignatureTextElementJsonConverter) only lays
-    /// them out for writing: its reading fails on an element object, and the default reading takes its compact
-    /// objects as they are.
+    /// them out for writing: the default reading takes its compact objects as they are.
     /// </summary>
     public static JsonSerializerSettings SerializerSettings { get; } = new()
     {
