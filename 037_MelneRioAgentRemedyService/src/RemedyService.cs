@@ -187,18 +187,26 @@ public class RemedyService : IRemedyService
 		};
 		var pf = new PowerShellAdapter(OneAgentLogProvider.LoggerFactory, config);
 		var ps = pf.StartSession();
-		ps.OnCommandEvent += s => logger.LogTrace("ExecPS: " + s);
-		ps.OnConsoleMsgEvent += s => logger.LogInformation("PS: " + s);
-		ps.OnConsoleErrorEvent += s => logger.LogWarning("PS: " + s);
-		// The module name is inserted unquoted, so the config value must be valid shell text.
-		var importResult = await ps.ExecuteCommandSafeAsync(
-			$"Import-Module -DisableNameChecking {Config.RemedyService.VbrPowershellModule};", cancellationToken);
-		if (importResult.Error != null) throw importResult.Error;
-		// Connect runs with no server argument, so it uses whatever default the module connects
-		// to.
-		var connectResult = await ps.ExecuteCommandSafeAsync("Connect-VBRServer;", cancellationToken);
-		if (connectResult.Error != null) throw connectResult.Error;
-		return ps;
+		try
+		{
+			ps.OnCommandEvent += s => logger.LogTrace("ExecPS: " + s);
+			ps.OnConsoleMsgEvent += s => logger.LogInformation("PS: " + s);
+			ps.OnConsoleErrorEvent += s => logger.LogWarning("PS: " + s);
+			// The module name is inserted unquoted, so the config value must be valid shell text.
+			var importResult = await ps.ExecuteCommandSafeAsync(
+				$"Import-Module -DisableNameChecking {Config.RemedyService.VbrPowershellModule};", cancellationToken);
+			if (importResult.Error != null) throw importResult.Error;
+			// Connect runs with no server argument, so it uses whatever default the module connects
+			// to.
+			var connectResult = await ps.ExecuteCommandSafeAsync("Connect-VBRServer;", cancellationToken);
+			if (connectResult.Error != null) throw connectResult.Error;
+			return ps;
+		}
+		catch
+		{
+			ps.Dispose();
+			throw;
+		}
 	}
 
 	/// <summary>
