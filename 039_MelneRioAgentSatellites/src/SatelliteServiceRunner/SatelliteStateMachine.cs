@@ -19,6 +19,7 @@ public class SatelliteStateMachine : IDisposable
 {
     private readonly ILogger _logger;
     private readonly StateMachine<State, Events> _stateMachine;
+    private readonly object _fireLock = new();
     private readonly Timer _restartDelayTimer;
     private readonly Timer _connectionWaitTimer;
     private readonly Timer _resetRestartCountTimer;
@@ -47,11 +48,11 @@ public class SatelliteStateMachine : IDisposable
         _stateMachine = MakeStateMachine();
 
         _restartDelayTimer = new Timer(_ => {
-            _stateMachine.Fire(Events.RestartDelayFinished);
+            FireAsync(Events.RestartDelayFinished);
         });
 
         _connectionWaitTimer = new Timer(_ => {
-            _stateMachine.Fire(Events.ConnectionWaitTimeout);
+            FireAsync(Events.ConnectionWaitTimeout);
         });
 
         _resetRestartCountTimer = new Timer(_ => {
@@ -283,7 +284,8 @@ public class SatelliteStateMachine : IDisposable
 
     /// <summary>
     /// Fire-and-forget: callers return at once, and exceptions from the state machine are logged
-    /// instead of reaching the caller or the thread pool.
+    /// instead of reaching the caller or the thread pool. The state machine is not thread-safe, so
+    /// one trigger at a time drives it.
     /// </summary>
     private void FireAsync(Events trigger)
     {
@@ -291,17 +293,19 @@ public class SatelliteStateMachine : IDisposable
         {
             try
             {
-                // ActivateStateMachine is not configured as a transition; it runs Stateless
-                // activation actions instead of firing.
-                if (trigger == Events.ActivateStateMachine)
+                lock (_fireLock)
                 {
-                    _stateMachine.Activate();
+                    // ActivateStateMachine is not configured as a transition; it runs Stateless
+                    // activation actions instead of firing.
+                    if (trigger == Events.ActivateStateMachine)
+                    {
+                        _stateMachine.Activate();
+                    }
+                    else
+                    {
+                        _stateMachine.Fire(trigger);
+                    }
                 }
-                else
-                {
-                    _stateMachine.Fire(trigger);
-                }
-
             }
             catch (Exception ex)
             {
