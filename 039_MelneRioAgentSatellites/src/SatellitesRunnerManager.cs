@@ -283,9 +283,10 @@ public class SatellitesRunnerManager : ISatellitesRunnerManager, IDisposable
         }
         catch (Exception ex)
         {
-            // Failures after the upgrade are recorded on the log operation and not rethrown to the
+            // Failures after the upgrade are recorded on the log operation and rethrown to the
             // caller.
             logOp.SetErrorResult(ex);
+            throw;
         }
     }
 
