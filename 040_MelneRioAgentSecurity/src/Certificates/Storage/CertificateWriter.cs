@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Microsoft.Extensions.Logging;
 using MelneRio.Agent.Interface.Models;
@@ -10,6 +11,13 @@ internal class CertificateWriter : ICertificateWriter
     {
         File.WriteAllText(storage.CertificatePath, exportableCertificate.CertificatePEMData);
 
-        File.WriteAllText(storage.KeyPath, exportableCertificate.PrivateKeyPEMData);
+        var keyOptions = new FileStreamOptions { Mode = FileMode.Create, Access = FileAccess.Write };
+        if (!OperatingSystem.IsWindows())
+        {
+            keyOptions.UnixCreateMode = UnixFileMode.UserRead | UnixFileMode.UserWrite;
+        }
+
+        using var keyWriter = new StreamWriter(storage.KeyPath, keyOptions);
+        keyWriter.Write(exportableCertificate.PrivateKeyPEMData);
     }
 }
