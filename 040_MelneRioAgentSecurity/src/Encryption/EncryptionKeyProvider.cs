@@ -58,11 +58,12 @@ namespace MelneRio.Agent.Security.Encryption
                _logger.LogError(e,
                   "Caught an exception while trying to retrieve and decipher an existing encryption key. {Error}",
                   e.Message);
+               throw;
             }
 
             if (keyData == null)
             {
-               // Reached when the key is absent, undecipherable or the store read failed.
+               // Reached when the key is absent or undecipherable.
                keyData = RestoreEncryptionKey();
             }
 
