@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 
 namespace MelneRio.Agent.Security.Utils;
@@ -37,15 +38,15 @@ public static class ExternalProcess
                 process.StandardInput.Close();
             }
 
+            Task<string> errorTask = process.StandardError.ReadToEndAsync();
             output = process.StandardOutput.ReadToEnd();
             if (!string.IsNullOrWhiteSpace(output) && loggingOutput)
             {
                 logger.LogInformation(output);
             }
 
-            // Stderr is read only after stdout hits end of stream; a child that fills the stderr
-            // pipe first can block both sides.
-            string text = process.StandardError.ReadToEnd();
+            // Stderr is read concurrently with stdout, so neither pipe can fill and block the child.
+            string text = errorTask.Result;
             if (!string.IsNullOrWhiteSpace(text))
             {
                 logger.LogInformation(text);
