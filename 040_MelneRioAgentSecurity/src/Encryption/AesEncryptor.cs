@@ -19,7 +19,7 @@ namespace MelneRio.Agent.Security.Encryption
 
 		/// <summary>
 		/// Nothing to release: the key is fetched per call (so building an EF model does not read the key store),
-		/// and callers such as the EF value converters keep using the encryptor after disposing it.
+		/// and the EF value converters keep one encryptor for the model's lifetime.
 		/// </summary>
 		public void Dispose()
 		{

@@ -6,12 +6,12 @@ namespace MelneRio.Agent.Security.EfCore.ValueConversion
     public class BinaryValueEncryptor : ValueConverter<byte[], byte[]>
     {
         /// <summary>
-        /// The encryptor is disposed when Create returns, yet the conversion lambdas keep using it
+        /// The encryptor is kept alive after Create returns, as the conversion lambdas keep using it
         /// on every later read and write.
         /// </summary>
         public static ValueConverter Create(IEncryptionProvider encryptionProvider)
         {
-            using var encryptor = encryptionProvider.GetEncryptor();
+            var encryptor = encryptionProvider.GetEncryptor();
 
             return new BinaryValueEncryptor(encryptor);
         }
