@@ -729,9 +729,8 @@ public partial class AgentShell: IAgentShell
         using var op = _logger.Operation($"FromDate: '{fromDate}', TargetPath: '{targetPath}', AttachDatabase: '{attachDatabase}'");
         try
         {
-            // OpenOrCreate does not truncate, so an existing longer file keeps its trailing bytes
-            // beyond the copied logs.
-            using var fileStream = new FileStream(targetPath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+            // Create truncates an existing file, so only the copied logs remain in it.
+            using var fileStream = new FileStream(targetPath, FileMode.Create, FileAccess.ReadWrite);
 
             var connection = _agentHostServer.GetRemoteContract<IAgentContract>(new NetworkPierId(agentId));
             Task task;
