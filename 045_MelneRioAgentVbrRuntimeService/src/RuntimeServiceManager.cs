@@ -136,19 +136,22 @@ public sealed class RuntimeServiceManager : IDisposable, IRuntimeServiceManager
 		_task?.Wait();
 		_task = null;
 
-		foreach (var serviceInfo in _servicesByType.Values)
+		Task[] statusTasks;
+		lock (_lock)
 		{
-			foreach (var info in serviceInfo.Values)
-			{
-				// Status tasks lock _lock when they finish, so these waits also have to happen
-				// outside the lock.
-				info.Task.Wait();
-			}
+			statusTasks = _servicesByType.Values.SelectMany(s => s.Values).Select(i => i.Task).ToArray();
 		}
+
+		// Status tasks lock _lock when they finish, so these waits also have to happen outside the
+		// lock.
+		Task.WaitAll(statusTasks);
 			
-		foreach (var serviceInfo in _servicesByType.Values)
+		lock (_lock)
 		{
-			serviceInfo.Clear();
+			foreach (var serviceInfo in _servicesByType.Values)
+			{
+				serviceInfo.Clear();
+			}
 		}
 	}
 
@@ -583,9 +586,10 @@ public sealed class RuntimeServiceManager : IDisposable, IRuntimeServiceManager
 	{
 		_timer.Dispose();
 		_cancellationTokenSource.Dispose();
-		// Only the current pass task is disposed; Dispose does not stop the timer's pass or wait
-		// for status tasks.
-		_task?.Dispose();
+		// Only the current pass task is disposed, and only once it has finished; Dispose does not
+		// stop the timer's pass or wait for status tasks.
+		if (_task is { IsCompleted: true })
+			_task.Dispose();
 	}
 	
 	private class ServiceInfo
