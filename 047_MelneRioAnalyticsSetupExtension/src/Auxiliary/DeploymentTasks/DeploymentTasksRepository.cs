@@ -103,12 +103,12 @@ public class DeploymentTasksRepository(string connectionString) {
         BackupServers = [
           new BackupServer {
             // A row where neither the entity nor its host has credentials yields NULL username or
-            // password. The cast then throws and aborts the whole read.
+            // password. These are read as empty strings.
             Name = (string)x["name"],
             Id = (long)x["id"],
-            UserName = (string)x["username"],
+            UserName = x["username"] as string ?? "",
             Password = "",
-            EncryptedPassword = (string)x["encrypted_password"],
+            EncryptedPassword = x["encrypted_password"] as string ?? "",
             Type = ((string)x["moref_type"]) switch {
               "CylenoBpEM" => Type.EnterpriseManager,
               "CylenoBpServer" => Type.BackupServer,
