@@ -70,7 +70,7 @@ namespace MelneRio.Analytics.SetupExtension.SetupFunctions
 
         protected string ReadSecuredChunkedCallbackProperty(string[] parameterNames)
         {
-            return string.Concat(Constants.CallbackProperties.AnalyticsDeploymentTasksXml.Select(ReadSecuredCallbackProperty));
+            return string.Concat(parameterNames.Select(ReadSecuredCallbackProperty));
         }
 
         protected void WriteSecuredCallbackProperty<T>(T value, string parameterName)
