@@ -130,6 +130,11 @@ namespace MelneRio.Collector.EF.Migrations.MsSql
                 schema: "collector",
                 table: "task");
 
+            migrationBuilder.DropIndex(
+                name: "IX_task_concurrency_group",
+                schema: "collector",
+                table: "task");
+
             // Dropping the column discards every task-to-group assignment. A later Up restores the
             // column empty.
             migrationBuilder.DropColumn(
