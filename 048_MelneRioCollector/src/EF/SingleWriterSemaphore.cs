@@ -77,6 +77,7 @@ public static class SingleWriterSemaphore
             // maximum count is 1.
             if (Owner == contextId && Semaphore.CurrentCount == 0 && (!InTransaction || byTransaction))
             {
+                Owner = null;
                 Semaphore.Release();
             }
         }
