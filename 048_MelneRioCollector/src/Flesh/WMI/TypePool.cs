@@ -34,7 +34,7 @@ namespace MelneRio.Collector.Flesh.WMI
                                                                            {EMemberType.eBoolean,         typeof(Boolean)       },
                                                                            {EMemberType.eString,          typeof(String)        },
                                                                            {EMemberType.eDateTime,        typeof(Int32)         },
-                                                                           {EMemberType.eQWord,           typeof(UInt32)        },
+                                                                           {EMemberType.eQWord,           typeof(UInt64)        },
                                                                            {EMemberType.eSingle_Hundreds, typeof(Int64)         },
                                                                            {EMemberType.eObject,          typeof(Object)        },
                                                                            {EMemberType.eSingleF,         typeof(Double)        },
@@ -154,7 +154,7 @@ namespace MelneRio.Collector.Flesh.WMI
                     ILGenerator hash     = type_builder.DefineMethod("GetHashCode", MethodAttributes.Public | MethodAttributes.Virtual | MethodAttributes.HideBySig, typeof(Int32), new Type[] {}).GetILGenerator();
                     // The hash starts from 17; each key field then does hash = hash * 23 +
                     // field.GetHashCode(), e.g. one field hashing to 5 gives 17 * 23 + 5 = 396.
-                    hash.Emit(OpCodes.Ldc_I4_S,        17);//.  seed
+                    hash.Emit(OpCodes.Ldc_I4_S,        (sbyte)17);//.  seed
                     #endregion
 
                     #region Method - .ctor
@@ -244,7 +244,7 @@ namespace MelneRio.Collector.Flesh.WMI
                             builder.Emit(OpCodes.Ldstr,      member.Name);   //. "member_name"
                             // Reads the property by name through the ManagementObject indexer,
                             // which returns object.
-                            builder.EmitCall(OpCodes.Callvirt, typeof(ManagementObject).GetMethod("get_Item"), new Type[] {typeof(string)});
+                            builder.EmitCall(OpCodes.Callvirt, typeof(ManagementObject).GetMethod("get_Item"), null);
 
                             // Value types need Unbox_Any to get the raw value; reference types are
                             // only cast.
@@ -336,7 +336,7 @@ namespace MelneRio.Collector.Flesh.WMI
                             #region Method - GetHashCode
                             {
                                 // Multiply the running hash by 23 before adding this field's hash.
-                                hash.Emit(OpCodes.Ldc_I4_S,   23);
+                                hash.Emit(OpCodes.Ldc_I4_S,   (sbyte)23);
                                 hash.Emit(OpCodes.Mul);
 
                                 hash.Emit(OpCodes.Ldarg_0);                 //. this
@@ -345,14 +345,14 @@ namespace MelneRio.Collector.Flesh.WMI
                                     // Value types are called through the field address so
                                     // GetHashCode runs on the field without boxing it.
                                     hash.Emit  (OpCodes.Ldflda,     field_builder);
-                                    hash.EmitCall(OpCodes.Call, field_type.GetMethod("GetHashCode"), Type.EmptyTypes);
+                                    hash.EmitCall(OpCodes.Call, field_type.GetMethod("GetHashCode"), null);
                                 }
                                 else
                                 {
                                     hash.Emit    (OpCodes.Ldfld,      field_builder);
                                     // A reference field that is null here makes the call throw a
                                     // NullReferenceException.
-                                    hash.EmitCall(OpCodes.Callvirt,   typeof(object).GetMethod("GetHashCode"), Type.EmptyTypes);
+                                    hash.EmitCall(OpCodes.Callvirt,   typeof(object).GetMethod("GetHashCode"), null);
                                 }
 
                                 hash.Emit(OpCodes.Add);
