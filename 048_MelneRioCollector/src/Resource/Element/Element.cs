@@ -107,19 +107,21 @@ namespace MelneRio.Collector.Resource.Element
                 get => _Child ?? throw new InvalidOperationException();
                 set
                 {
-                    _Child = value;
                     // Attach throws if the child already has a parent, so one child cannot be
                     // given to two holders.
-                    _Child.Attach(_Parent);
+                    value.Attach(_Parent);
+                    ((IChild<P>?) _Child)?.Detach();
+                    _Child = value;
                 }
             }
 
             public Boolean Detach([NotNullWhen(true)] out C? child)
             {
                 ((IChild<P>?) _Child)?.Detach();
-                // After Detach the field still holds the child, so HasValue stays true and Value
-                // still returns it.
+                // After Detach the field is cleared, so HasValue is false and the child is handed
+                // back through the out parameter.
                 child = _Child;
+                _Child = null;
                 return child != null;
             }
 
