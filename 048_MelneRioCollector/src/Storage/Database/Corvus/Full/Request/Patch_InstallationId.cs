@@ -27,9 +27,9 @@ namespace MelneRio.Collector.Storage.Database.Corvus.Full.Request
                 using var transaction = context.Database.BeginTransaction();
                 try
                 {
-                    // An empty resource table means there is nothing to remove; only the label is
+                    // A missing fixed resource means there is nothing to remove; only the label is
                     // written in that case.
-                    if (context.Resource.Any())
+                    if (context.Resource.Any(resource => resource.Uid == _Resource))
                     {
                         var Resource = context.Resource.FirstOrDefault(resource => resource.Uid == _Resource);
                         var ResourceState = context.Entry(Resource!);
