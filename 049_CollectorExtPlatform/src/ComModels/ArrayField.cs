@@ -140,11 +140,13 @@ namespace Collector.ExtPlatform.ComModels
         protected override int CalcHashCode()
         {
             // String sequences are XOR-hashed ignoring case and order, so [a, A] cancels to the
-            // same hash as an empty list. Other values use their own GetHashCode, which for arrays
-            // and lists goes by reference.
+            // same hash as an empty list. Other sequences XOR their elements' hashes, and any
+            // other value uses its own GetHashCode.
             int hashCode = StringComparer.OrdinalIgnoreCase.GetHashCode(Name ?? string.Empty) * 397;
             if (Value is IEnumerable<string> arr)
                 hashCode ^= arr.Aggregate(0, (i, s) => i ^ StringComparer.OrdinalIgnoreCase.GetHashCode(s));
+            else if (Value is IEnumerable seq)
+                hashCode ^= seq.Cast<object>().Aggregate(0, (i, o) => i ^ (o?.GetHashCode() ?? 0));
             else
                 hashCode ^= Value?.GetHashCode() ?? 0;
 
