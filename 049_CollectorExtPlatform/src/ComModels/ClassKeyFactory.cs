@@ -40,7 +40,16 @@ public class ClassKeyFactory : IKeyFactory, IEnumerable
     /// Throws KeyNotFoundException for an unknown name. Values are converted with invariant
     /// culture, so "1.5" becomes 1.5 as a double regardless of locale.
     /// </summary>
-    public void Set(string name, object value) => _fields[name].Value = Convert.ChangeType(value, _fields[name].Type, CultureInfo.InvariantCulture);
+    public void Set(string name, object value) => _fields[name].Value = ConvertValue(value, _fields[name].Type);
+
+    private static object ConvertValue(object value, Type type)
+    {
+        if (value is string text && type == typeof(Guid))
+            return Guid.Parse(text);
+        if (value is string enumText && type.IsEnum)
+            return Enum.Parse(type, enumText);
+        return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+    }
     public void Reset(string name) => _fields[name].Value = null;
     public void Clear()
     {
