@@ -36,7 +36,7 @@ public class ClassMember : IMember
         // treated as an array of chars.
         IsArray = propertyType != typeof(string) && FindGenericEnumerable(propertyType) != null;
         isKey = property.GetCustomAttribute(typeof(RecordKeyAttribute)) != null;
-        Meta = GetMeta(propertyType);
+        Meta = GetMeta(IsArray ? FindGenericEnumerable(propertyType).GetGenericArguments()[0] : propertyType);
         
         GetMethod = property.GetMethod;
     }
