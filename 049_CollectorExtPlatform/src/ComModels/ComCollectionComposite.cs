@@ -167,7 +167,7 @@ namespace Collector.ExtPlatform.ComModels
          if (State == ECollectionState.Pending || State == ECollectionState.Faulted || State == ECollectionState.Disabled ||
              State == ECollectionState.Suspended)
          {
-            SetState(ECollectionState.Collaborate);
+            SetState(ECollectionState.Collaborate, string.Empty);
          }
          if (Log.IsEnabled(LogEventLevel.Verbose))
          {
