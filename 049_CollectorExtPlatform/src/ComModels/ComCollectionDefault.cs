@@ -273,7 +273,7 @@ public class ComCollectionDefault : ComCollectionBase
           || State == ECollectionState.Limping
           || State == ECollectionState.DataError)
       {
-        SetState(ECollectionState.Discovered, string.Empty);
+        SetState(ECollectionState.Connected, string.Empty);
       }
 
       CancelSource.Token.ThrowIfCancellationRequested();
