@@ -623,12 +623,14 @@ internal abstract partial class Connector : Channel
                     Message message
                 )
                 {
+                    // Reports true, keeping nothing, only if the previous wait delivered a
+                    // message; otherwise the message waits in the port for the next wait.
+                    if (_Processed)
+                        return !( _Processed = false );
+
                     _Port.Writer.TryWrite (message);
 
-                    // Reports true only if the previous wait delivered a message; a later wait
-                    // picks up whichever message is in the port.
-                    return _Processed
-                           && !( _Processed = false );
+                    return false;
                 }
 
                 public override async ValueTask<bool> WaitToWriteAsync (
@@ -636,7 +638,10 @@ internal abstract partial class Connector : Channel
                 )
                 {
                     var Writer  = _Writer;
-                    var Message = await _Port.Reader.ReadAsync (cancellation);
+
+                    // An empty port has nothing to send: the caller may write now.
+                    if (!_Port.Reader.TryRead (out var Message))
+                        return true;
 
                     await Writer.WriteAsync (Message, cancellation);
 
