@@ -27,7 +27,7 @@ namespace Cyleno.DM.Requester {
                 /// Binds to string-array value nodes, as String binds to string ones.
                 /// </summary>
                 public partial class StringArray : Parameter {
-                    private readonly     string[]                                           _Value;
+                    private              string[]                                           _Value;
                     private readonly List<Interaction.INode.Value<string[]>>                _Nodes = [];
 
                     public StringArray(
@@ -53,6 +53,8 @@ namespace Cyleno.DM.Requester {
                                 throw new InvalidCastException("A string array parameter takes a string array value");
                             }
 
+                            // A node bound later receives this value too.
+                            this._Value = parameter._Value;
                             foreach(Interaction.INode.Value<string[]> node in this._Nodes) {
                                 node.Set(parameter._Value);
                             }
