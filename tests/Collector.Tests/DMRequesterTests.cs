@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
@@ -90,5 +91,25 @@ public class DMRequesterTests
         Assert.Contains(refused.Issues, issue => issue is Denied);
         Assert.Empty(unreachable.Units);
         Assert.IsAssignableFrom<Unavailable>(unreachable.Issues.First());
+    }
+
+    [Fact]
+    public async Task AWmiDateTimeWestOfUtcKeepsTheSignOfItsOffset()
+    {
+        // The WMI stand-in's repository (as CollectorFoundationTests sets it) holds a boot time at UTC-5.
+        Environment.SetEnvironmentVariable("WMI_STANDIN_REPOSITORY", Path.Combine(AppContext.BaseDirectory, "data", "wmi-perf-repository.json"));
+        var target = Target.Factory.Address(".").Management().Windows().Default()
+            .Authorization(Authorization.Factory.User().Current().Create()).Create();
+        await using var requester = await Requester.Create();
+        var request = Request.Factory.Target(target).Message(Message.Factory.Class("Win32_OperatingSystem").Select().Create()).Create();
+        var response = (await requester.Post(request)).Handle(issue => issue.Resolve(Solution.Abort()));
+
+        var units = new List<Unit>();
+        await foreach (var unit in response.Enumerate())
+            units.Add(unit);
+
+        var boot = Assert.Single(units)["LastBootUpTime"];
+        Assert.Equal(TimeSpan.FromMinutes(-300), boot["Offset"].Get<TimeSpan?>());
+        Assert.Equal(new DateTime(2024, 1, 1, 12, 0, 0), boot["Utc"].Get<DateTime>());
     }
 }
