@@ -71,6 +71,33 @@ namespace VSphere.Tests
         }
 
         [Fact]
+        public void Generator_LinksAVmWithoutNetworksToItsHostsDisconnectedNetwork_AndNamesEachParentsType()
+        {
+            // vm-21 has no network (the server then leaves the property out).
+            var inventory = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "vcenter.json")));
+            inventory["objects"].AsArray().First(o => (string)o["id"] == "vm-21")["props"].AsObject().Remove("network");
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, inventory.ToJsonString());
+            using var server = StandInServer.Start(path);
+            File.Delete(path);
+            using var conn = Connect(server);
+            VICollectedData data = new VIDataRetriever(conn, new List<string>(), new List<string>()).RetrieveData();
+
+            VIDataSetGenerator generator = VIDataSetGenerator.Create(conn, data);
+            var objects = new Dictionary<string, DBObject>();
+            IDictionary<string, List<ObjectPropertyRow>> links = null;
+            generator.ScopeFilled += (s, e) => e.vcObjects.ForEach(o => objects.TryAdd(o.ObjRow.ObjectKey, o));
+            generator.LinkScopeFilled += (s, e) => links = e.links;
+            generator.FillDataSet(new Config(), "Protection", conn.Service.Content.rootFolder, data, null, null);
+
+            string network = Assert.Single(links["127.0.0.1_vm-21"].Where(l => l.PropertyID == (int)VIPropType._LINK_Network_)).Value;
+            Assert.Equal("Disconnected VMs", objects[network].ObjRow.Name);
+            // The cluster's parent, past the datacenter's hidden host folder, is the datacenter.
+            string Prop(string key, VIPropType type) => objects[key].PropertyRows.First(p => p.PropertyID == (int)type).Value;
+            Assert.Equal(("Datacenter", "DC-East"), (Prop("127.0.0.1_domain-c7", VIPropType.ParentEntityType), Prop("127.0.0.1_domain-c7", VIPropType.ParentEntityName)));
+        }
+
+        [Fact]
         public void Retriever_LeavesExcludedNodesOut_AndRefusesAnExcludedHostServer()
         {
             using var server = Start();
