@@ -36,6 +36,13 @@ namespace DBReporter.DataObjects.BusinessView.BusinessViewObjects
 			get {return _dataField;}
 		}
 		
+		/// <summary>
+		/// Parameterless constructor used by the XML and SOAP serializers.
+		/// </summary>
+		public DashboardInfo()
+		{
+		}
+
 		public DashboardInfo(string i_ObjectTypeName, List<DBReporter.DataObjects.BusinessView.BusinessViewObjects.DashboardInfoData> i_Data, bool i_Visible)
 		{
 			ObjectTypeName = i_ObjectTypeName;
