@@ -96,6 +96,13 @@ namespace DBReporter.DataObjects.BusinessView.BusinessViewObjects
 		}
 		
 		/// <summary>
+		/// Parameterless constructor used by the XML and SOAP serializers.
+		/// </summary>
+		public BusinessViewOptions()
+		{
+		}
+
+		/// <summary>
 		/// The parameter order differs from the order of assignment. Callers must match the
 		/// signature, where the file path comes first and the dashboard number fifth.
 		/// </summary>
