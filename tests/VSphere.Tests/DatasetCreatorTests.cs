@@ -49,6 +49,15 @@ namespace VSphere.Tests
             Assert.Throws<System.Data.ConstraintException>(() => DataSetOptions.WriteCustomReportInfo(ds, "r1", 3, 11, "x"));
         }
 
+        // A .vmr holding the Visio permissions report (the report viewer reads its type this way).
+        [Fact]
+        public void VisioPermissionsReport_IsAVisioReport()
+        {
+            var ds = new DataSetVi();
+            DataSetOptions.VisioPermissionsReportToDataSet(ds);
+            Assert.Equal(DataSetOptions.VisioReportGuid, DataSetOptions.GetReportType(ds, DataSetOptions.VisioReportPermissionsId));
+        }
+
         [Theory]
         [InlineData("512", 512L)]
         [InlineData("1.5 KB", 1536L)]
