@@ -274,6 +274,32 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void SplitFillsEachPartUpToTheShapeLimitAndKeepsOversizedHosts()
+        {
+            var shapes = ReportWriters.ReportFormatters.Reporter.Visio.Utils.MaximumShapesOnPage;
+            try
+            {
+                // Two shapes a page: four hosts of one VM and one disk each go in two parts of two.
+                ReportWriters.ReportFormatters.Reporter.Visio.Utils.MaximumShapesOnPage = 2;
+                var folder = new VisioReport.VISplitting.FakeTreeNode("folder", new List<DataSetVi.DataTableObjectsRow>());
+                for (int i = 0; i < 4; i++)
+                    folder.AddChildNode(new VisioReport.VISplitting.FakeTreeNode("host" + i, new List<DataSetVi.DataTableObjectsRow>()) { VMsCount = 1, VirtualDisksCount = 1 });
+                Assert.Equal(new[] { 2, 2 }, VisioReport.VISplitting.VISplitter.SplitByVMsCount(folder).Select(p => p.Roots.Count));
+                Assert.Equal(new[] { 2, 2 }, VisioReport.VISplitting.VISplitter.SplitByVDisksCount(folder).Select(p => p.Roots.Count));
+
+                // A host whose disks alone pass the limit is a part of its own.
+                var host = new VisioReport.VISplitting.FakeTreeNode("big", new List<DataSetVi.DataTableObjectsRow>()) { VirtualDisksCount = 3 };
+                var parent = new VisioReport.VISplitting.FakeTreeNode("parent", new List<DataSetVi.DataTableObjectsRow>());
+                parent.AddChildNode(host);
+                Assert.Equal(new[] { host.Key }, VisioReport.VISplitting.VISplitter.SplitByVDisksCount(parent).SelectMany(p => p.Roots).Select(r => r.Key));
+            }
+            finally
+            {
+                ReportWriters.ReportFormatters.Reporter.Visio.Utils.MaximumShapesOnPage = shapes;
+            }
+        }
+
+        [Fact]
         public void HiddenStartGeneratesQueueWithoutWindowAndEnds()
         {
             var home = Path.Combine(Root, "home-hidden");

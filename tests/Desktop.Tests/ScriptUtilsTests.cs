@@ -21,5 +21,17 @@ namespace Desktop.Tests
             Assert.True(bad.IsError);
             Assert.Contains("CS1525", bad.ErrorText);
         }
+
+        [Fact]
+        public void WildcardConditionIgnoresCaseOfTheValue()
+        {
+            // Id 861 tests the object's tags: the tag env of value PROD01 against the mask prod*.
+            var asm = Compiler.BuildCondition("MatchesWildcard(861,\"/tags/env/prod*\")");
+            Assert.False(asm.IsError, asm.ErrorText);
+            var none = new Dictionary<string, FlexString>();
+            var tags = new Dictionary<string, FlexString> { { "env", new FlexString("PROD01") } };
+            var props = new Dictionary<uint, object> { { 861u, "" } };
+            Assert.Equal(true, Compiler.Run(asm.Asm, "Act1", props, tags, none, none, new LoggerProxy()));
+        }
     }
 }
