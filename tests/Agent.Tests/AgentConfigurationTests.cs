@@ -72,6 +72,27 @@ public class AgentConfigurationTests : IDisposable
     }
 
     [Fact]
+    public async Task PackageZippedWithoutFolderEntriesIsUnpackedIntoItsSubfolders()
+    {
+        // A satellite folder zipped as .NET's ZipFile.CreateFromDirectory does: entries for the files only.
+        var source = Path.Combine(_folder, "source");
+        Directory.CreateDirectory(Path.Combine(source, "LogAnalyzer", "sub"));
+        File.WriteAllText(Path.Combine(source, "LogAnalyzer", "manifest.xml"),
+            "<Manifest><Type>LogAnalyzer</Type><Version>1.0</Version><Date>2024-05-06T07:08:09Z</Date></Manifest>");
+        File.WriteAllText(Path.Combine(source, "LogAnalyzer", "sub", "service.bin"), "bin");
+        var package = Path.Combine(_folder, "la.zip");
+        ZipFile.CreateFromDirectory(source, package);
+        var parser = new PackageParser(new SatelliteManifestParser(), new Checker(false), NullLogger<PackageParser>.Instance);
+        var info = parser.ReadPackageInfo(package, validateSignature: false);
+
+        var installed = Path.Combine(_folder, "installed");
+        await parser.UnpackSatellitePackageAsync(info, installed, CancellationToken.None);
+
+        Assert.Equal("bin", File.ReadAllText(Path.Combine(installed, "sub", "service.bin")));
+        Assert.True(await parser.CheckSatelliteInstallationSafeAsync(info, installed, CancellationToken.None));
+    }
+
+    [Fact]
     public void ManifestRulesOsAndRequiredFields()
     {
         var parser = new SatelliteManifestParser();
