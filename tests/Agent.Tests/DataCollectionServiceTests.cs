@@ -4,12 +4,19 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
 using Cyleno.SPP.Communication;
 using MelneRio.Agent.Core;
 using MelneRio.Agent.DataCollectionService;
+using MelneRio.Agent.DataCollectionService.Collector;
+using MelneRio.Agent.DataCollectionService.Collector.NotificationMessages;
 using MelneRio.Agent.DataCollectionService.Collector.NotificationMessages.NotificationStrategies;
+using MelneRio.Agent.DataCollectionService.EF;
+using MelneRio.Agent.DataCollectionService.EF.Connection;
+using MelneRio.Agent.DataCollectionService.EF.Repositories;
+using MelneRio.Agent.DataCollectionService.Initialization.Worker;
 using MelneRio.Agent.DataCollectionService.Interface;
 using MelneRio.Agent.DataCollectionService.Interface.Collector;
 using MelneRio.Agent.DataCollectionService.Interface.Collector.Dto;
@@ -24,6 +31,7 @@ using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging.Abstractions;
+using Microsoft.Extensions.Options;
 using Xunit;
 
 namespace Agent.Tests;
@@ -167,6 +175,52 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
         methods.Set(method, "LogicalDisk", ObjectDtoFactory.Create(new[] { "D:" }));
         Assert.Equal(new[] { "D:" }, methods.Get(method, "LogicalDisk").GetValue());
         Assert.Equal(0u, methods.Invoke(method).IntegralObject.GetValue());
+    }
+
+    [Fact]
+    public async Task MessagesAfterAFullPageWithAnUnreadableMessageAreStillRead()
+    {
+        // A notifications database of its own, migrated as the worker migrates its own.
+        var connectionString = new SqliteConnectionStringBuilder { DataSource = _satellite.Database("paging.sqlite3") }.ToString();
+        await MelneRio.Agent.DataCollectionService.DataCollectionServiceMigrator.Migrator.MigrateAsync(connectionString);
+        var repository = new NotificationMessageRepository(new ContextProvider(new ConnectionString(connectionString)),
+            Options.Create(new DataCollectionServiceConfig()), NullLogger<NotificationMessageRepository>.Instance);
+        // The first message's data lacks its type, so it cannot be read back; a thousand readable ones follow it.
+        INotificationDataDto data = new CollectionStateEventDto { CollectionName = "Volumes" };
+        await repository.SaveAsync(Enumerable.Range(0, 1001).Select(i => new NotificationMessageItem(Guid.NewGuid(),
+            NotificationMessageType.CollectionStateChanged, data, i == 0 ? "{}" : JsonSerializer.Serialize(data), BatchInfo.Empty)));
+
+        var result = await repository.GetFromBeginning(long.MaxValue, 0, long.MaxValue);
+
+        Assert.Equal(1000, result.Messages.Count);
+    }
+
+    [Fact]
+    public void DatabaseMovedAsideAgainReplacesItsEarlierBackup()
+    {
+        var folder = Directory.CreateTempSubdirectory("dcsbackup").FullName;
+        try
+        {
+            var database = Path.Combine(folder, "collector.sqlite3");
+            var backupMaker = new SQLiteBackupMaker(NullLogger<SQLiteBackupMaker>.Instance);
+            File.WriteAllText(database, "first");
+            backupMaker.PerformBackup(database, keepOriginalFiles: false);
+            File.WriteAllText(database, "second");
+
+            backupMaker.PerformBackup(database, keepOriginalFiles: false);
+
+            Assert.False(File.Exists(database));
+            Assert.Equal("second", File.ReadAllText(database + ".bckp"));
+        }
+        finally
+        {
+            Directory.Delete(folder, true);
+        }
+    }
+
+    private sealed class ConnectionString(string value) : INotificationsDbConnectionStringProvider
+    {
+        public string Resolve() => value;
     }
 
     /// <summary>
