@@ -91,4 +91,26 @@ public class DeploymentDatabaseTests
         Assert.Equal(new byte[] { 1, 2, 3 }, reader.GetRequiredService<IDeploymentTaskStore>().Find(activityId)!.SerializedTaskSharedStore);
         Assert.Equal(activityId, reader.GetRequiredService<IDeploymentActivityParametersStore>().GetNext()!.ActivityId);
     }
+
+    /// <summary>
+    /// A pooled resource's item, saved with the serializer that wrote its bytes, comes back with that serializer, so
+    /// the resource pool can read it after a restart.
+    /// </summary>
+    [Fact]
+    public void ResourceHandlerItemsComeBackWithTheirSerializer()
+    {
+        var file = Path.Combine(Path.GetTempPath(), $"deployment-{Guid.NewGuid():N}.db");
+        using (var provider = DeploymentTestDbContext.CreateServices(file).BuildServiceProvider())
+            provider.GetRequiredService<IDeploymentResourceHandlersStore>().Save(new DeploymentResourceHandlerItemModel
+            {
+                Type = "UpdaterRestClientResource", Key = "UpdaterRestConnection:AB12", Counter = 1,
+                SerializerType = SerializerType.Json, SerializedResource = new byte[] { 1 },
+                SerializedResourceParameters = new byte[] { 2 }, SerializedReleasePolicies = new byte[] { 3 }
+            });
+
+        using var reader = DeploymentTestDbContext.CreateServices(file).BuildServiceProvider();
+        var store = reader.GetRequiredService<IDeploymentResourceHandlersStore>();
+        Assert.Equal(SerializerType.Json, store.FindItem("UpdaterRestClientResource", "UpdaterRestConnection:AB12").SerializerType);
+        Assert.Equal(SerializerType.Json, Assert.Single(store.GetItems("UpdaterRestClientResource")).SerializerType);
+    }
 }

@@ -180,6 +180,19 @@ public class DeploymentScenarioTests
         Assert.False(Directory.Exists(Path.Combine(work, "target")));
     }
 
+    /// <summary>
+    /// The host's choice of an update for an agent (031 asks each package whether it applies): a patch whose version
+    /// descriptor gives three parts applies to an older build of the same major and minor version.
+    /// </summary>
+    [Fact]
+    public void PatchWithAThreePartVersionAppliesToAnOlderBuildOfItsVersion()
+    {
+        var patch = new PatchingPackageInfo("Agent", new Version(13, 0, 2), OsFamily.Windows, "AgentPackage", "MelneRio.Agent.x64.msp");
+
+        Assert.True(patch.CanApply(new AgentStatusInfo { Version = new Version(13, 0, 1, 500) }));
+        Assert.False(patch.CanApply(new AgentStatusInfo { Version = new Version(13, 0, 2, 0) }));
+    }
+
     private static AdditionalComponentInstallationSpec Component(string name, string packages)
         => new(name, new Version(8, 0, 17), Path.Combine(packages, name + ".exe"), packages, new[] { "/quiet" },
             new FileSignatureVerificationSpec(new[] { "CN=.NET" }, 1, null));

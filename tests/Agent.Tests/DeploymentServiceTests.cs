@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using MelneRio.Agent.Deployment.Common;
 using Xunit;
 
 namespace Agent.Tests;
@@ -34,6 +37,31 @@ public class DeploymentServiceTests
         File.Delete(log);
         Run(service, "OneAgentDeploySvc", "Reboot");
         Assert.Contains("Unknown command Reboot", File.ReadAllText(log));
+    }
+
+    /// <summary>
+    /// A command's result as the service writes it and the transport reads it back: a key whose value is null and a
+    /// decimal number, read on a machine whose culture writes numbers with a decimal comma.
+    /// </summary>
+    [Fact]
+    public void ResultWithANullValueAndADecimalReadsBackOnACommaCulture()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            var xml = new DeployGResult(new Dictionary<string, object> { ["log"] = null, ["port"] = 8080, ["progress"] = 12.5 }).AsXml();
+
+            var result = new DeployGResult(xml);
+            Assert.Null(result.Error);
+            Assert.True(result.TryGetValue("port", out int port));
+            Assert.True(result.TryGetValue("progress", out double progress));
+            Assert.Equal((8080, 12.5), (port, progress));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     private static int Run(string folder, params string[] args)
