@@ -41,6 +41,7 @@ namespace MelneRio.Agent.Deployment.Management.Repositories
                     Type = resourceType,
                 };
                 var serializer = _serializerProvider.Current;
+                model.SerializerType = serializer.Type;
                 model.Counter = item.Counter;
                 model.TaskState = item.TaskState;
                 model.SerializedResource = serializer.Serialize(item.Resource);
