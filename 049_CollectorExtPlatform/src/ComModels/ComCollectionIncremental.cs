@@ -155,7 +155,7 @@ namespace Collector.ExtPlatform.ComModels
                 if (State is ECollectionState.InActive or ECollectionState.Delayed
                     or ECollectionState.LastCheck or ECollectionState.Error)
                 {
-                    SetState(ECollectionState.Active);
+                    SetState(ECollectionState.Active, string.Empty);
                 }
                 // log records
                 if (Log.IsEnabled(Serilog.Events.LogEventLevel.Verbose))
