@@ -419,4 +419,29 @@ public class CollectorEngineTests : IDisposable
         ((IDatabaseStorage)_Collector).Disconnect();
         Assert.Throws<InvalidOperationException>(() => collector.Start());
     }
+
+    [Fact]
+    public async Task AContextThatWritesAgainAfterItsReleaseWaitsForTheSingleWriterGate()
+    {
+        // Connect chose SQLite, which turns the single-writer gate on.
+        using var first = new Context(_Collector.ConnectionString);
+        using var second = new Context(_Collector.ConnectionString);
+        MelneRio.Collector.EF.SingleWriterSemaphore.WaitByContext(first);
+        MelneRio.Collector.EF.SingleWriterSemaphore.ReleaseByContext(first, false);
+        MelneRio.Collector.EF.SingleWriterSemaphore.WaitByContext(first);
+
+        // The first context writes again, so the second one waits until it releases.
+        var other = MelneRio.Collector.EF.SingleWriterSemaphore.WaitByContextAsync(second, CancellationToken.None);
+        try
+        {
+            await Task.WhenAny(other, Task.Delay(500));
+            Assert.False(other.IsCompleted);
+        }
+        finally
+        {
+            MelneRio.Collector.EF.SingleWriterSemaphore.ReleaseByContext(first, false);
+            await other;
+            MelneRio.Collector.EF.SingleWriterSemaphore.ReleaseByContext(second, false);
+        }
+    }
 }
