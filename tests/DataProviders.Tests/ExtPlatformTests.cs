@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Collector.ExtPlatform;
 using Collector.ExtPlatform.ComModels;
 using Collector.ExtPlatform.Models;
@@ -54,5 +55,27 @@ public class ExtPlatformTests
 
         var record = Assert.IsType<AboutInfo>(Assert.Single(about.AllRecords).RecordData);
         Assert.Equal(typeof(AboutInfo).Assembly.GetName().Version, record.Version);
+    }
+
+    [Fact]
+    public async Task ACollectionBackFromAnEmptyResultIsConnectedAgain()
+    {
+        var properties = new Properties();
+        ((IProperties)properties)["ConnectionString"] = "";
+        ((IProperties)properties)["CollectionsDevastationToleranceMinutes"] = 5;
+        var config = new CollectorConfig(properties);
+        var log = new Serilog.LoggerConfiguration().CreateLogger();
+        var about = ComCollectionDefault.LoadOrCreateByColType(AboutInfo.CollectionName, Guid.NewGuid(), AboutInfo.ClassId, config, log);
+        about.RecordsChanged += _ => { };
+        about.Run();
+
+        Assert.True(await about.UpdateCollection(new[] { new AboutInfo() }));
+        // The platform suddenly answers with no records: the stored one is kept for the tolerance.
+        Assert.False(await about.UpdateCollection(Array.Empty<AboutInfo>()));
+        Assert.Equal(ECollectionState.Limping, about.State);
+        // It answers again, and the collection is connected once more.
+        Assert.True(await about.UpdateCollection(new[] { new AboutInfo() }));
+        Assert.Equal(ECollectionState.Connected, about.State);
+        await about.Stop();
     }
 }
