@@ -12,8 +12,11 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Threading.Tasks;
+using MelneRio.Agent.Host.AgentManagement;
 using MelneRio.Agent.Interface;
 using MelneRio.Agent.Interface.Models;
+using MelneRio.Agent.Interface.Models.Products;
+using MelneRio.Agent.Interface.Network;
 using MelneRio.Agent.Security.Certificates.Generators;
 using MelneRio.Agent.Security.Certificates.Storage;
 using MelneRio.Agent.Security.Models;
@@ -45,6 +48,27 @@ public class AgentHostTests : IDisposable
             agent.Kill(true);
         File.WriteAllText(SettingsFile, _settings);
         Directory.Delete(_root, true);
+    }
+
+    [Fact]
+    public void ASecondaryAgentThatLosesItsConnectionRaisesNoEvents()
+    {
+        ProtobufSurrogates.RegisterSurrogatesIfRequired();
+        var repository = new AgentStatusRepository(NullLogger<AgentStatusRepository>.Instance);
+        var agentId = new AgentId(Guid.NewGuid());
+        var instanceId = new AgentInstanceId(Guid.NewGuid());
+        var secondary = new MonitoredProductsInfo
+        {
+            Vbr = new VbrInstanceInfo { HighAvailability = new VbrHighAvailabilityInfo { HighAvailabilityEnabled = true, Role = VbrHighAvailabilityRole.Secondary } }
+        };
+        repository.UpdateAgentInfo(agentId, instanceId, new() { new AgentStatusInfo { AgentId = agentId, InstanceId = instanceId, Status = AgentStatus.Connected }, secondary }, false);
+        var events = new List<AgentStatusChange>();
+        repository.AgentStatusChangedEvent += (_, change) => events.Add(change);
+
+        repository.InvalidateAgentConnectionStatus(agentId, instanceId);
+
+        Assert.Equal(AgentStatus.Inaccessible, repository.GetAgentStatus(agentId, instanceId)!.Status);
+        Assert.Empty(events);
     }
 
     [Fact]

@@ -6,8 +6,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using Cyleno.SPP.Communication;
 using MelneRio.Agent.Interface.Contracts;
+using MelneRio.Agent.Interface.Extensions;
 using MelneRio.Agent.Interface.Models;
 using MelneRio.Agent.Interface.Models.Authentication;
+using MelneRio.Agent.Interface.Models.Products;
 using MelneRio.Agent.Interface.Network;
 using MelneRio.Enums;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -107,6 +109,24 @@ public class AgentInterfaceTests
         var now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         Assert.True(new JwtData { NotAfterUnixTime = (int)(now - 60) }.IsExpired());
         Assert.False(new JwtData { NotAfterUnixTime = (int)(now + 60) }.IsExpired());
+    }
+
+    [Fact]
+    public void ReadingABackupServerWithHighAvailabilityLeavesOtherServersPrimary()
+    {
+        ProtobufSurrogates.RegisterSurrogatesIfRequired();
+        var secondary = new VbrInstanceInfo
+        {
+            HighAvailability = new VbrHighAvailabilityInfo { HighAvailabilityEnabled = true, Role = VbrHighAvailabilityRole.Secondary }
+        };
+        using var stream = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(stream, secondary);
+        stream.Position = 0;
+
+        var back = ProtoBuf.Serializer.Deserialize<VbrInstanceInfo>(stream);
+
+        Assert.Equal(VbrHighAvailabilityRole.Secondary, back.HighAvailability.Role);
+        Assert.True(new MonitoredProductsInfo().IsOnPrimaryVbr());
     }
 
     private static int FreePort()

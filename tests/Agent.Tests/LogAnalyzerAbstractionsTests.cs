@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using MelneRio.Agent.LogAnalyzer.Abstractions.Extensions;
+using MelneRio.Agent.LogAnalyzer.Abstractions.Serialization;
 using MelneRio.Agent.LogAnalyzer.Abstractions.Signature;
 using MelneRio.Agent.LogAnalyzer.Abstractions.Signature.Mutable;
 using MelneRio.Agent.LogAnalyzer.Abstractions.Vbr;
@@ -32,6 +33,17 @@ public class LogAnalyzerAbstractionsTests
             n => Assert.IsType<NodeGroupOr>(n));
         Assert.Throws<JsonException>(() => JsonConvert.DeserializeObject<SignatureRoot>(
             "{\"Nodes\":[{\"NodeType\":\"NoSuchNode\"}]}", Settings));
+    }
+
+    [Fact]
+    public void TextElementConverter_ReadsTheElementObjectsItWrites()
+    {
+        var settings = new JsonSerializerSettings { Converters = { new StringEnumConverter(), new SignatureTextElementJsonConverter() } };
+        var elements = new List<TextElement> { new() { Type = TextElementTypeEnum.PlainText, Text = "Disk is full" } };
+
+        var back = JsonConvert.DeserializeObject<List<TextElement>>(JsonConvert.SerializeObject(elements, settings), settings);
+
+        Assert.Equal("Disk is full", Assert.Single(back).Text);
     }
 
     [Fact]
