@@ -42,12 +42,15 @@ namespace Utilities
 
             // The first call fixes the date that goes into the file name. After a month or more,
             // the cache is cleared and a new dated file name is used.
-            if (last_log_date == DateTime.MinValue)
-                last_log_date = DateTime.Now;
-            else if(last_log_date <= DateTime.Now.AddMonths(-1))
+            lock (m_Logs)
             {
-                m_Logs.Clear();
-                last_log_date = DateTime.Now;
+                if (last_log_date == DateTime.MinValue)
+                    last_log_date = DateTime.Now;
+                else if(last_log_date <= DateTime.Now.AddMonths(-1))
+                {
+                    m_Logs.Clear();
+                    last_log_date = DateTime.Now;
+                }
             }
 
             // Produces names like "app-log(05-03-24).txt". The date is when the current month's
@@ -82,6 +85,8 @@ namespace Utilities
 		/// </summary>
 		static public Log CreateInstance(string FileName, bool append)
 		{
+            lock (m_Logs)
+            {
 			Log myInstance;
             if (m_Logs.TryGetValue(FileName, out myInstance))
             {
@@ -89,9 +94,10 @@ namespace Utilities
                     return myInstance;
             }
 			myInstance = new Log(FileName, append);
-			m_Logs.Add(FileName, myInstance);
+			m_Logs[FileName] = myInstance;
 
 			return myInstance;
+            }
 		}
 
 
