@@ -355,7 +355,8 @@ namespace Utilities
 
         public void FireRunning(int progress, out int iTasksStateCommand)
         {
-            // Neither the type nor the texts are changed here; only progress is updated.
+            // The texts are kept; the type is set to RUNNING and progress is updated.
+            m_MainMessage.Type = MessageType.RUNNING;
             m_MainMessage.Progress = progress;
             TasksStatesCommands stateCommand;
             FireMsgEvent(m_MainMessage, out stateCommand);
