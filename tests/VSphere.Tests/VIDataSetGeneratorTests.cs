@@ -28,10 +28,8 @@ namespace VSphere.Tests
 
         private static StandInServer Start() => StandInServer.Start(Path.Combine(AppContext.BaseDirectory, "data", "vcenter.json"));
 
-        [Fact]
-        public void Generator_ExportsHostsAndVms_WithTheirNetworksAndDatastores()
+        private static (Dictionary<string, DBObject> Objects, IDictionary<string, List<ObjectPropertyRow>> Links) Generate(StandInServer server)
         {
-            using var server = Start();
             using var conn = Connect(server);
             VICollectedData data = new VIDataRetriever(conn, new List<string>(), new List<string>()).RetrieveData();
 
@@ -42,6 +40,14 @@ namespace VSphere.Tests
             generator.ScopeFilled += (s, e) => e.vcObjects.ForEach(o => objects.TryAdd(o.ObjRow.ObjectKey, o));
             generator.LinkScopeFilled += (s, e) => links = e.links;
             generator.FillDataSet(new Config(), "Protection", conn.Service.Content.rootFolder, data, null, null);
+            return (objects, links);
+        }
+
+        [Fact]
+        public void Generator_ExportsHostsAndVms_WithTheirNetworksAndDatastores()
+        {
+            using var server = Start();
+            var (objects, links) = Generate(server);
 
             string Prop(string key, VIPropType type) => objects[key].PropertyRows.First(p => p.PropertyID == (int)type).Value;
             string[] Parents(string child, VIPropType link) => links[child].Where(l => l.PropertyID == (int)link).Select(l => l.Value).ToArray();
@@ -80,15 +86,7 @@ namespace VSphere.Tests
             File.WriteAllText(path, inventory.ToJsonString());
             using var server = StandInServer.Start(path);
             File.Delete(path);
-            using var conn = Connect(server);
-            VICollectedData data = new VIDataRetriever(conn, new List<string>(), new List<string>()).RetrieveData();
-
-            VIDataSetGenerator generator = VIDataSetGenerator.Create(conn, data);
-            var objects = new Dictionary<string, DBObject>();
-            IDictionary<string, List<ObjectPropertyRow>> links = null;
-            generator.ScopeFilled += (s, e) => e.vcObjects.ForEach(o => objects.TryAdd(o.ObjRow.ObjectKey, o));
-            generator.LinkScopeFilled += (s, e) => links = e.links;
-            generator.FillDataSet(new Config(), "Protection", conn.Service.Content.rootFolder, data, null, null);
+            var (objects, links) = Generate(server);
 
             string network = Assert.Single(links["127.0.0.1_vm-21"].Where(l => l.PropertyID == (int)VIPropType._LINK_Network_)).Value;
             Assert.Equal("Disconnected VMs", objects[network].ObjRow.Name);
