@@ -28,10 +28,8 @@ namespace VSphere.Tests
 
         private static StandInServer Start() => StandInServer.Start(Path.Combine(AppContext.BaseDirectory, "data", "vcenter.json"));
 
-        [Fact]
-        public void Generator_ExportsHostsAndVms_WithTheirNetworksAndDatastores()
+        private static (Dictionary<string, DBObject> Objects, IDictionary<string, List<ObjectPropertyRow>> Links) Generate(StandInServer server)
         {
-            using var server = Start();
             using var conn = Connect(server);
             VICollectedData data = new VIDataRetriever(conn, new List<string>(), new List<string>()).RetrieveData();
 
@@ -42,6 +40,14 @@ namespace VSphere.Tests
             generator.ScopeFilled += (s, e) => e.vcObjects.ForEach(o => objects.TryAdd(o.ObjRow.ObjectKey, o));
             generator.LinkScopeFilled += (s, e) => links = e.links;
             generator.FillDataSet(new Config(), "Protection", conn.Service.Content.rootFolder, data, null, null);
+            return (objects, links);
+        }
+
+        [Fact]
+        public void Generator_ExportsHostsAndVms_WithTheirNetworksAndDatastores()
+        {
+            using var server = Start();
+            var (objects, links) = Generate(server);
 
             string Prop(string key, VIPropType type) => objects[key].PropertyRows.First(p => p.PropertyID == (int)type).Value;
             string[] Parents(string child, VIPropType link) => links[child].Where(l => l.PropertyID == (int)link).Select(l => l.Value).ToArray();
@@ -68,6 +74,25 @@ namespace VSphere.Tests
             Assert.Equal((VIObjectType.Storage, "VMFS"), (datastore.ObjRow.ObjectType, Prop(datastore.ObjRow.ObjectKey, VIPropType.OBJECTSTORAGETYPE)));
             // The VM's files, found by the datastore browser's search, belong to the datastore.
             Assert.Contains(objects.Values, o => o.ObjRow.ObjectType == VIObjectType.VMFile && o.ObjRow.Name == "web-01.vmx");
+        }
+
+        [Fact]
+        public void Generator_LinksAVmWithoutNetworksToItsHostsDisconnectedNetwork_AndNamesEachParentsType()
+        {
+            // vm-21 has no network (the server then leaves the property out).
+            var inventory = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "vcenter.json")));
+            inventory["objects"].AsArray().First(o => (string)o["id"] == "vm-21")["props"].AsObject().Remove("network");
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, inventory.ToJsonString());
+            using var server = StandInServer.Start(path);
+            File.Delete(path);
+            var (objects, links) = Generate(server);
+
+            string network = Assert.Single(links["127.0.0.1_vm-21"].Where(l => l.PropertyID == (int)VIPropType._LINK_Network_)).Value;
+            Assert.Equal("Disconnected VMs", objects[network].ObjRow.Name);
+            // The cluster's parent, past the datacenter's hidden host folder, is the datacenter.
+            string Prop(string key, VIPropType type) => objects[key].PropertyRows.First(p => p.PropertyID == (int)type).Value;
+            Assert.Equal(("Datacenter", "DC-East"), (Prop("127.0.0.1_domain-c7", VIPropType.ParentEntityType), Prop("127.0.0.1_domain-c7", VIPropType.ParentEntityName)));
         }
 
         [Fact]
