@@ -105,7 +105,9 @@ public class Field : IField, ISerializable, ISerializableInternal
             // output does not depend on the machine locale.
             var strValue = value is DateTime dt
                 ? dt.ToString("O")
-                : (string)Convert.ChangeType(value, typeof(string), System.Globalization.CultureInfo.InvariantCulture);
+                : value is IConvertible || value == null
+                    ? (string)Convert.ChangeType(value, typeof(string), System.Globalization.CultureInfo.InvariantCulture)
+                    : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
             writer.WriteAttributeString("value", strValue);
         }
 
