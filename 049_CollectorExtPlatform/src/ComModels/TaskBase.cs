@@ -275,6 +275,7 @@ namespace Collector.ExtPlatform.ComModels {
                 // update, gives Error.
                 thisInst._collectionsState =
                     (thisInst._collectedAtLeastOnce && (thisInst._collectionsState != ECollectionState.Error)
+                                                    && (thisInst._collectionsState != ECollectionState.Limping)
                         ? ECollectionState.Limping
                         : ECollectionState.Error);
                 thisInst._collectionsStateDescription = errorDescription;
