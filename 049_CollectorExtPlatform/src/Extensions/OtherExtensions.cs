@@ -22,7 +22,7 @@ namespace Collector.ExtPlatform.Extensions
                 return null;
             // GetInterfaces has no fixed order, so for a type implementing several IEnumerable<>
             // the one chosen is not fixed.
-            return enumerableType.GetInterfaces()
+            return enumerableType.GetInterfaces().Prepend(enumerableType)
                          .Where(t => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IEnumerable<>))
                          .Select(t => t.GetGenericArguments()[0]).FirstOrDefault().GetUnderlyingType();
         }
