@@ -80,8 +80,8 @@ namespace Collector.ExtPlatform.Loaders
             // The filtered sequence is lazy, so parsing and the warnings for dropped entries occur
             // while UpdateCollection enumerates it.
             await comCollection.UpdateCollection(foundItems).ConfigureAwait(false);
-            // Success means the collection reached the Updated state.
-            return comCollection.State == MelneRio.Collector.ECollectionState.Updated;
+            // Success means the collection reached the CollectedAndIntact state.
+            return comCollection.State == MelneRio.Collector.ECollectionState.CollectedAndIntact;
         }
     }
 }
