@@ -67,7 +67,7 @@ public class LoaderVMs
                 // view nodes collected intact.
                 if (plsVersion == PlatformsServiceVersionsEnum.Legacy)
                 {
-                    if (viewNodes.State == ECollectionState.CollectedAndIntact &&
+                    if (viewNodes.State == ECollectionState.CollectedAndIntact && entityId != null &&
                         vmNodeIdToProtectionDomainNode.TryGetValue(entityId, out var vmNode))
                     {
                         // A VM found under a domain node with no name gets an empty name, not
