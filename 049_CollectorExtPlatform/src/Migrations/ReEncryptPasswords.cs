@@ -137,7 +137,12 @@ namespace Collector.ExtPlatform.Migrations
                                 // so a buffer of the ciphertext length is enough. Only the first
                                 // count bytes are decoded.
                                 byte[] rawBytes = new byte[encryptedData.Length];
-                                var count = cryptoStream.Read(rawBytes, 0, rawBytes.Length);
+                                var count = 0;
+                                int read;
+                                while ((read = cryptoStream.Read(rawBytes, count, rawBytes.Length - count)) > 0)
+                                {
+                                    count += read;
+                                }
                                 memoryStream.Close();
                                 cryptoStream.Close();
                                 return Encoding.UTF8.GetString(rawBytes, 0, count);
