@@ -68,10 +68,9 @@ public class RestConnector : IRestConnector
         }
 
         var retries = _config.RestRetriesCount;
-        // Keeps looping while retries remain and the minimum time has not passed, and always runs
-        // until a response exists. With 2 retries and a 0 ms minimum, retries stop straight away,
-        // so one attempt runs.
-        while ((retries >= 0 && sw.ElapsedMilliseconds < _config.RestRetriesMinTimeMsec) || response == null)
+        // Keeps looping while retries remain or the minimum time has not passed, and always runs
+        // until a response exists. With 2 retries and a 0 ms minimum, up to three attempts run.
+        while ((retries >= 0 || sw.ElapsedMilliseconds < _config.RestRetriesMinTimeMsec) || response == null)
         {
             if (cancel.IsCancellationRequested)
             {
