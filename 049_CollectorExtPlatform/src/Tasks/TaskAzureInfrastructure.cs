@@ -122,14 +122,15 @@ namespace Collector.ExtPlatform.Tasks
             // same as a record without an Id.
             var infr = _infrastructuresCol.State == ECollectionState.Working ? _infrastructuresCol.FindRecord(_infrastructureKey) : null;
             // A record with a LossTime set counts as unavailable, so every client collection is
-            // marked failed with the infrastructure's description instead of being loaded.
+            // marked failed with a description of the loss instead of being loaded.
             if (_infrastructuresCol.State != ECollectionState.Working || infr is { LossTime: not null })
             {
+                var lossDescription = $"Infrastructure '{InfrastructureId}' is not available since {infr?.LossTime}";
                 Log.Warning("Infrastructure collection update failed. Infrastructure is not working properly");
                 foreach (var c in Collections)
-                    c.SetFailState(_infrastructuresCol.StateDescription);
+                    c.SetFailState(lossDescription);
 
-                return (_infrastructuresCol.State, _infrastructuresCol.StateDescription);
+                return (ECollectionState.Failed, lossDescription);
             }
 
             // A missing record or a blank Id means the infrastructure was removed from the
