@@ -128,13 +128,14 @@ public class VbrClient {
    /// cleared in finally so Cancel then does nothing.
    /// </summary>
    async private Task<PlatformServiceInfo> GetPlatformInfo() {
+      var cts = new CancellationTokenSource();
       try {
-         this._cancelTokenSource = new();
-         return await GetPlatformInfo(this._cancelTokenSource.Token);
+         this._cancelTokenSource = cts;
+         return await GetPlatformInfo(cts.Token);
       }
       finally {
-         this._cancelTokenSource.Dispose();
-         this._cancelTokenSource = null;
+         Interlocked.CompareExchange(ref this._cancelTokenSource, null, cts);
+         cts.Dispose();
       }
    }
 
