@@ -25,6 +25,10 @@ public abstract class AsynchronousQueue<T>
     /// value.
     /// </summary>
     protected CancellablePromise<T> _Promise;
+    /// <summary>
+    /// True while _Promise is pending and has already been returned by Dequeue.
+    /// </summary>
+    private bool _PromiseHandedOut;
 
     protected AsynchronousQueue(TaskScheduler scheduler)
     {
@@ -102,6 +106,11 @@ public abstract class AsynchronousQueue<T>
             {
                 _Supply.Enqueue(value);
             }
+            else if (_PromiseHandedOut)
+            {
+                _Promise = CreatePromise();
+                _PromiseHandedOut = false;
+            }
         }
     }
 
@@ -127,6 +136,7 @@ public abstract class AsynchronousQueue<T>
                 }
             }
 
+            _PromiseHandedOut = _Promise.Task == task;
             return task;
         }
     }
