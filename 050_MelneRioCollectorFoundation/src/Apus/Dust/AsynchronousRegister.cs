@@ -145,9 +145,9 @@ public abstract class AsynchronousRegister<T>
                     }
                     else if (task.IsFaulted)
                     {
-                        // task.Exception is an AggregateException, so the wrapper faults with that
-                        // aggregate wrapped once more.
-                        wrapped.TrySetException(task.Exception);
+                        // task.Exception is an AggregateException, so the wrapper faults with its
+                        // inner exceptions and awaiting it rethrows the original one.
+                        wrapped.TrySetException(task.Exception.InnerExceptions);
                     }
                     else
                     {
