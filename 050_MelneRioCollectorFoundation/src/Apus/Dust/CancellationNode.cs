@@ -179,7 +179,10 @@ namespace MelneRio.Collector.Foundation.Apus.Dust
             {
                 lock (_Guard)
                 {
-                    _TokenSource.Cancel();
+                    if (!_Cancelled)
+                    {
+                        _TokenSource.Cancel();
+                    }
                     _Cancelled = true;
                 }
 
@@ -200,7 +203,7 @@ namespace MelneRio.Collector.Foundation.Apus.Dust
                     }
 
                     Interlocked.Increment(ref _Count);
-                    return Task.FromResult<CancellationUnit>(new Unit(this, _TokenSource.Token));
+                    return Task.FromResult<CancellationUnit>(new Unit(this, TokenSource.Token));
                 }
             }
 
@@ -214,7 +217,7 @@ namespace MelneRio.Collector.Foundation.Apus.Dust
                     }
 
                     Interlocked.Increment(ref _Count);
-                    return Task.FromResult<CancellationUnit>(new LinkedUnit(this, _TokenSource.Token, linkedToken));
+                    return Task.FromResult<CancellationUnit>(new LinkedUnit(this, TokenSource.Token, linkedToken));
                 }
             }
 
@@ -222,8 +225,16 @@ namespace MelneRio.Collector.Foundation.Apus.Dust
             {
                 // The parent's count is raised before the branch exists, so the parent cannot
                 // complete while the branch still links to its token.
-                Interlocked.Increment(ref _Count);
-                return new Branch(this, _Scheduler);
+                lock (_Guard)
+                {
+                    if (_Cancelled)
+                    {
+                        return new Cancelled();
+                    }
+
+                    Interlocked.Increment(ref _Count);
+                    return new Branch(this, _Scheduler);
+                }
             }
 
             /// <summary>
@@ -288,6 +299,10 @@ namespace MelneRio.Collector.Foundation.Apus.Dust
                     // branch's own count.
                     Task.Delay(Timeout.InfiniteTimeSpan, _Linked.Token).ContinueWith(d =>
                     {
+                        lock (_Guard)
+                        {
+                            _Cancelled = true;
+                        }
                         _Parent.Release();
                         Decrement();
                     }, CancellationToken.None,TaskContinuationOptions.None, _Scheduler);
