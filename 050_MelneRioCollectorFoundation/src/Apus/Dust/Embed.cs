@@ -912,8 +912,7 @@ namespace MelneRio.Collector.Foundation.Apus.Dust
             {
                 if (consumer.Task.Status != TaskStatus.Canceled)
                 {
-                    consumer.SetResult(value);
-                    provide = true;
+                    provide |= consumer.TrySetResult(value);
                 }
             }
 
