@@ -42,7 +42,15 @@ public class PushLock : IDisposable
         {
             if (Interlocked.Increment(ref _Readers) == 1)
             {
-                _Write.Wait(cancellation);
+                try
+                {
+                    _Write.Wait(cancellation);
+                }
+                catch
+                {
+                    Interlocked.Decrement(ref _Readers);
+                    throw;
+                }
             }
         }
         finally
@@ -68,7 +76,15 @@ public class PushLock : IDisposable
         {
             if (Interlocked.Increment(ref _Readers) == 1)
             {
-                await _Write.WaitAsync(cancellation);
+                try
+                {
+                    await _Write.WaitAsync(cancellation);
+                }
+                catch
+                {
+                    Interlocked.Decrement(ref _Readers);
+                    throw;
+                }
             }
         }
         finally
