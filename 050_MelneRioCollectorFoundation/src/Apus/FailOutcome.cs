@@ -17,7 +17,7 @@ public class FailOutcome : Outcome
         // The out value is always assigned, even when the method reports false.
         exception = Exception_;
 
-        // The "&& false" makes this return false in every case, whatever Exception_ holds.
-        return (Exception_ is not null && false);
+        // Reports true only when Exception_ holds an exception.
+        return (Exception_ is not null);
     }
 }
