@@ -132,7 +132,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local
             {
                 lock (_StateGurad)
                 {
-                    _State = CollectorState.Stopping;
+                    ChangeState(CollectorState.Stopping);
                 }
 
                 StopSource_.Dispose();
@@ -158,7 +158,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local
                                 {
                                     Starter_ = null;
 
-                                    _State = CollectorState.Faulted;
+                                    ChangeState(CollectorState.Faulted);
                                 }
 
                                 return _State;
@@ -169,7 +169,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local
                         {
                             Starter_ = null;
 
-                            _State = CollectorState.Stopped;
+                            ChangeState(CollectorState.Stopped);
                         }
 
                         return _State;
@@ -208,7 +208,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local
                             {
                                 await startable.Start(linked.Token);
                             }
-                            catch (AggregateException aggregate) when (aggregate.InnerException is TaskCanceledException)
+                            catch (OperationCanceledException)
                             {
                                 linked.Dispose();
 
@@ -277,7 +277,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local
             {
                 // Set before the task is queued, so a Stop that arrives during stopping joins
                 // Stopper_ instead of stopping twice.
-                _State = CollectorState.Stopping;
+                ChangeState(CollectorState.Stopping);
 
                 Stopper_ = Task.Factory.StartNew
                 (
@@ -297,7 +297,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local
                                 {
                                     Stopper_ = null;
 
-                                    _State = CollectorState.Faulted;
+                                    ChangeState(CollectorState.Faulted);
                                 }
                             
                                 return _State;
@@ -308,7 +308,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local
                         {
                             Stopper_ = null;
 
-                            _State = CollectorState.Stopped;
+                            ChangeState(CollectorState.Stopped);
                         }
                     
                         return _State;
