@@ -45,7 +45,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
         private Dictionary<Dispenser, int>? _currentPlan;
         /// <summary>
         /// Set when a dispenser is released or a queue becomes empty or new. The next ProcessClaims
-        /// rebuilds the plan, but nothing shown here clears the flag again.
+        /// rebuilds the plan and clears the flag.
         /// </summary>
         private bool _needNewPlan;
         private readonly Task _claimsProcessor;
@@ -197,6 +197,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
             var newPlanFlag = _currentPlan == null || _needNewPlan;
             if (newPlanFlag)
             {
+                _needNewPlan = false;
                 _currentPlan = SharikovPP(cancellation);
             }
 
@@ -717,9 +718,13 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
             }
 
             // Slots held by this dispenser are returned to every quota. Its queue is dropped
-            // without completing the pending promises, and the next plan is rebuilt without it.
+            // and the pending promises complete with null, and the next plan is rebuilt without it.
             _quotas.ToList().ForEach(x => x.Value.Redeem(dispenser));
-            _claims.Remove(id, out _);
+            if (_claims.TryRemove(id, out var dropped))
+            {
+                foreach (var pending in dropped)
+                    pending.Promise.TrySetResult(null);
+            }
             _needNewPlan = true;
         }
 
