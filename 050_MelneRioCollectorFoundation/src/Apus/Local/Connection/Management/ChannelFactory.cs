@@ -54,7 +54,7 @@ public class ChannelFactory : Foundation.Apus.Connection.IChannelFactory, IChann
             var typeInstance = !_Options.Connection.Host.IsSpecified || (_Options.Connection.Host.IsSpecified && hostInstance.IsLocal);
             // A path without a machine name addresses the local computer; remote paths take the
             // form \\host\namespace.
-            var path = typeInstance ? new ManagementPath(@"\" + _Namespace) : new ManagementPath(@"\\" + hostInstance.Name + @"\" + _Namespace);
+            var path = typeInstance ? new ManagementPath(_Namespace) : new ManagementPath(@"\\" + hostInstance.Name + @"\" + _Namespace);
             var options = (System.Management.ConnectionOptions)_Options.Connection;
 
             // Credentials are only set for remote connections, since a local management connection
