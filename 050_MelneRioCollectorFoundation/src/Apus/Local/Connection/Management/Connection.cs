@@ -230,8 +230,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
                 .Factory.StartNew
                 (   ()      =>
                     {
-                        // Outcome of the query body. It is assigned on success or on a logged
-                        // failure. Cancellation leaves through an exception instead of a value.
+                        // Outcome of the query body. It is assigned on success, on a logged
+                        // failure, or on cancellation.
                         Foundation.Apus.Outcome
                         result
                         ;
@@ -343,7 +343,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
                                     // A failure event is raised first. If a listener marks it
                                     // ceased, the error is rethrown as OperationCanceledException.
                                     // The outer filter then skips logging and returning Fail, and
-                                    // the task ends as canceled. Otherwise the original exception
+                                    // the query resolves to Cancel. Otherwise the original exception
                                     // is rethrown with its stack intact.
                                     if
                                     (   !Raise
@@ -379,6 +379,17 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
                             result
                             =   Success
                                 ()
+                            ;
+                        }
+                        catch
+                        (   OperationCanceledException
+                                    e
+                        )
+                        {
+                            result
+                            =   Cancel
+                                (   e
+                                )
                             ;
                         }
                         catch
@@ -541,14 +552,14 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
                         (   "  SELECT"
                         );
 
-                    // Splitting on the keywords with surrounding spaces, and ignoring case, yields
+                    // Splitting on the keywords with surrounding whitespace, and ignoring case, yields
                     // selection, target and optional filter. For example, "select Name from Cls
                     // where X=1" gives ["Name", "Cls", "X=1"]. The leading "select " leaves an
                     // empty first piece, which is removed.
                     var parts
                         =   Regex.Split
                             (   query
-                            ,   "select | from | where "
+                            ,   @"select\s+|\s+from\s+|\s+where\s+"
                             ,   RegexOptions.IgnoreCase
                             )
                             .Where
@@ -2086,9 +2097,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
                                             // The key text is split on ',' and each pair on '='.
                                             // The value has its surrounding double quotes trimmed,
                                             // but the key is not trimmed. ToDictionary throws on a
-                                            // repeated key name, and a pair without '=' has no
-                                            // second element, so either case fails the whole
-                                            // parse.
+                                            // repeated key name, which fails the whole parse, and
+                                            // a pair without '=' is skipped.
                                             tuple.Key
                                             =   part.Value
                                                 .Split
@@ -2099,6 +2109,10 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
                                                 =>  pair.Split
                                                     (   '='
                                                     )
+                                                )
+                                                .Where
+                                                (   pair
+                                                =>  pair.Length > 1
                                                 )
                                                 .ToDictionary
                                                 (   pair
