@@ -195,14 +195,15 @@ internal class Response
                         var Full = string.Empty;
 
                         // Each path key is appended as Name=Value, the first one after the class
-                        // and a dot and later ones after a comma; keys 'A' and 'B' give
-                        // "Class.A=x,B=y".
+                        // and a dot and later ones after a comma; keys 'A' and 'B' with string
+                        // values give "Class.A=\"x\",B=\"y\"".
                         foreach (var Key in Node["Path"])
                         {
+                            var Value = Key.Get() is string Text ? "\"" + Text + "\"" : Key.Get();
                             if (string.IsNullOrEmpty(Full))
-                                Full = $"{Path}.{Key.Name}={Key.Get()}";
+                                Full = $"{Path}.{Key.Name}={Value}";
                             else
-                                Full += $",{Key.Name}={Key.Get()}";
+                                Full += $",{Key.Name}={Value}";
                         }
 
                         // A reference node with no path keys becomes the singleton form "Class=@".
