@@ -263,10 +263,9 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
                 // The shuttle owns the searcher and every resource made from it, and is disposed
                 // only in the last continuation below, once the run has finished.
                 var carrier = new Shuttle(ObjectSearcher, cancellation, scheduler);
-                // Task.Delay(-1) never elapses on its own. It ends only when the shutter token
-                // fires, either because FinishWith opened the shutter or because the caller's
-                // token was cancelled. TaskContinuationOptions.None lets the next step run in
-                // either case.
+                // Task.Delay(-1) never elapses on its own. It ends only when FinishWith opens the
+                // shutter, which happens for every outcome, including a cancelled run.
+                // TaskContinuationOptions.None lets the next step run.
                 var result =
                     Task.Delay(-1, carrier.Shutter.Token)
                     .ContinueWith
@@ -338,7 +337,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
                     // own end without cancelling the caller.
                     Shutter_ = new Lazy<CancellationTokenSource>(() => new CancellationTokenSource());
                     // The linked source fires when either the caller cancels or OpenShutter runs.
-                    // Execute waits on this one token for both kinds of ending.
+                    // Execute waits on the shutter token alone, so it resumes only after the last
+                    // link has been appended.
                     LinkedTokenSource_ = new Lazy<CancellationTokenSource>(() => CancellationTokenSource.CreateLinkedTokenSource(Cancellation_, Shutter_.Value.Token));
                 }
 
@@ -357,12 +357,12 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
                 public uint Count { get; set; }
 
                 /// <summary>
-                /// Appends a step that observes the caller's token. If that token is already
-                /// cancelled, the step is cancelled instead of run.
+                /// Appends a step that always runs. The step itself observes the caller's token,
+                /// so a cancelled run still ends through FinishWith.
                 /// </summary>
                 public Shuttle ContinueWith(Func<Shuttle, Shuttle> function)
                 {
-                    ContinueWith(function, Cancellation_, TaskContinuationOptions.None, Scheduler_);
+                    ContinueWith(function, CancellationToken.None, TaskContinuationOptions.None, Scheduler_);
 
                     return this;
                 }
@@ -426,7 +426,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.Management
                 {
                     get
                     {
-                        return LinkedTokenSource_.Value;
+                        return Shutter_.Value;
                     }
                 }
 
