@@ -37,17 +37,23 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
 
             #region Create
             /// <summary>
-            /// Deploys host and then user, and their ids overwrite any ids set directly.
+            /// Deploys host and then user when given as resources, and their ids overwrite any ids set directly.
             /// </summary>
             private async Task<Apus.Connection.Dispenser> Create(CancellationToken cancellation)
             {
                 // Deploy host instance.
-                var host = await Host_.Deploy(cancellation);
-                Options_.Connection.Host.Value = host.Id;
+                if (Host_ != null)
+                {
+                    var host = await Host_.Deploy(cancellation);
+                    Options_.Connection.Host.Value = host.Id;
+                }
 
                 // Deploy user instance.
-                var user = await User_.Deploy(cancellation);
-                Options_.Connection.User.Value = user.Id;
+                if (User_ != null)
+                {
+                    var user = await User_.Deploy(cancellation);
+                    Options_.Connection.User.Value = user.Id;
+                }
 
                 return
                     await Manager_.Create(Options_, cancellation);
