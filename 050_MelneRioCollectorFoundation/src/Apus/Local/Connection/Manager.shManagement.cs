@@ -61,14 +61,20 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
             private async Task<Apus.Connection.Dispenser> Create(CancellationToken cancellation)
             {
                 // Deploy host instance.
-                var host = await Host_.Deploy(cancellation);
-                // The deployed id replaces any id given earlier through Host(ulong) or
-                // Host(Instance).
-                Options_.Connection.Host.Value = host.Id;
+                if (Host_ != null)
+                {
+                    var host = await Host_.Deploy(cancellation);
+                    // The deployed id replaces any id given earlier through Host(ulong) or
+                    // Host(Instance).
+                    Options_.Connection.Host.Value = host.Id;
+                }
 
                 // Deploy user instance.
-                var user = await User_.Deploy(cancellation);
-                Options_.Connection.User.Value = user.Id;
+                if (User_ != null)
+                {
+                    var user = await User_.Deploy(cancellation);
+                    Options_.Connection.User.Value = user.Id;
+                }
 
                 return
                     await Manager_.Create(Namespace_, Options_, cancellation);
@@ -89,8 +95,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
             }
 
             /// <summary>
-            /// Only this overload sets Host_. Create dereferences Host_ (and likewise User_), so
-            /// the resource overloads are the ones that reach Create with both set.
+            /// Only this overload sets Host_. Create deploys Host_ (and likewise User_) only when
+            /// it is set; otherwise the id given through the other overloads is used.
             /// </summary>
             nRemote sHost<nRemote>.Host(Func<Apus.Catalog, Apus.Resource.Resource> resource)
             {
