@@ -77,7 +77,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
 
             nUserPolicyApply sHostPolicy<nHostQuotaApply, nUserPolicyApply>.User()
             {
-                return this;
+                return SetScopeNode("@user");
             }
 
             nManagementPolicyApply sPolicy<nCommonQuotaApply, nManagementPolicyApply>.Management()
@@ -92,7 +92,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
 
             nUserPolicy sHostPolicy<nHostQuota, nUserPolicy>.User()
             {
-                return this;
+                return SetScopeNode("@user");
             }
 
             nManagementQuotaApply sManagementPolicy<nManagementQuotaApply, nHostPolicyApply>.Quota()
