@@ -269,6 +269,10 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
                                                             stopwatch.Stop();
                                                          }
                                                       }
+                                                      catch (OperationCanceledException exception)
+                                                      {
+                                                         return Cancelled(exception);
+                                                      }
                                                       catch (Exception exception)
                                                          when (!(exception is OperationCanceledException))
                                                       {
@@ -316,8 +320,14 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
                                                                // there is no where clause there are two parts, so
                                                                // Target is drawn as the last child.
                                                                var parts = query.Split(new[] { "select ",
+                                                                                               "Select ",
+                                                                                               "SELECT ",
                                                                                                " from ",
-                                                                                               " where " },
+                                                                                               " From ",
+                                                                                               " FROM ",
+                                                                                               " where ",
+                                                                                               " Where ",
+                                                                                               " WHERE " },
                                                                                        StringSplitOptions.
                                                                                           RemoveEmptyEntries);
 
