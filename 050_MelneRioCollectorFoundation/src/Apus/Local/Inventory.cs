@@ -181,14 +181,17 @@ namespace MelneRio.Collector.Foundation.Apus.Local
             }, cancellation, TaskCreationOptions.None, _Scheduler);
 
             /// <summary>
-            /// The duplicate check runs on the caller's thread without the lock, so two inserts
+            /// The duplicate check runs on the caller's thread apart from the add, so two inserts
             /// racing on one id can both pass it; Dictionary.Add then throws inside the task.
             /// </summary>
             private Task Insert(ulong id, Apus.Instance.Instance @object, CancellationToken cancellation)
             {
-                if (Instances_.ContainsKey(id) == true)
+                lock (Guard_)
                 {
-                    throw new ArgumentException($"An instance with specified identifier '{id}' already exists.");
+                    if (Instances_.ContainsKey(id) == true)
+                    {
+                        throw new ArgumentException($"An instance with specified identifier '{id}' already exists.");
+                    }
                 }
 
                 return Task.Factory.StartNew(() =>
@@ -315,18 +318,26 @@ namespace MelneRio.Collector.Foundation.Apus.Local
             /// </summary>
             private Task<Apus.Instance.Instance> Get(ulong id, CancellationToken cancellation)
             {
-                if (Instances_.ContainsKey(id) == false)
+                lock (Guard_)
                 {
-                    throw new ArgumentOutOfRangeException(_WrongId());
+                    if (Instances_.ContainsKey(id) == false)
+                    {
+                        throw new ArgumentOutOfRangeException(_WrongId());
+                    }
                 }
 
                 return Task.Factory.StartNew(() =>
                 {
                     lock (Guard_)
                     {
-                        Instances_[id]++;
+                        if (Instances_.TryGetValue(id, out Unit unit) == false)
+                        {
+                            throw new ArgumentOutOfRangeException(_WrongId());
+                        }
 
-                        return Instances_[id].Instance;
+                        unit++;
+
+                        return unit.Instance;
                     }
 
                 }, cancellation, TaskCreationOptions.None, _Scheduler);
@@ -512,9 +523,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local
                 }
             }
 
-            // This still calls the checked GetInventory, so fetching the log manager by name
-            // through this overload throws before Start.
-            return GetInventory().Get(name);
+            // The started rule has been applied above, so the unchecked GetInventory is used.
+            return GetInventory(false).Get(name);
         }
 
         public override Task<T> Get<T>(string name)
@@ -566,15 +576,27 @@ namespace MelneRio.Collector.Foundation.Apus.Local
                 throw new InvalidOperationException("The Inventory has not been started yet.");
             }
 
-            // A Task<Instance> can only be cast to Task<T> when T is exactly
-            // Apus.Instance.Instance, so for any other T this throws.
-            Task<T> instance = GetInventory().Get(id) as Task<T>;
+            // The result is checked once the lookup completes; a mismatch releases the added
+            // reference and faults the task.
+            Task<T> instance = CastInstance<T>(id, GetInventory().Get(id));
             if (instance == null)
             {
                 throw new InvalidOperationException($"The instance with '{id}' identifier is not of type '{typeof(T)}'.");
             }
 
             return instance;
+        }
+
+        private async Task<T> CastInstance<T>(ulong id, Task<Apus.Instance.Instance> task)
+        {
+            Apus.Instance.Instance result = await task;
+            if (result is T instance)
+            {
+                return instance;
+            }
+
+            await GetInventory(false).Free(id);
+            throw new InvalidOperationException($"The instance with '{id}' identifier is not of type '{typeof(T)}'.");
         }
 
         public override Task<Apus.Instance.Instance> Get(ulong id)
