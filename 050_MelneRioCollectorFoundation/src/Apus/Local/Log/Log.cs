@@ -211,7 +211,7 @@ internal partial class Log
         {
             // Runs on the scheduler picked by Async, and TaskScheduler.Default when none is given.
             return Task.Factory.StartNew( () => _Action!( logger, _Message ), cancellation,
-                TaskCreationOptions.None, _Scheduler );
+                TaskCreationOptions.None, _Scheduler ?? TaskScheduler.Default );
         }
     }
 
