@@ -45,7 +45,7 @@ public static class LogTools
     /// <summary>
     /// Repeats the format used inline by the node classes; keep them the same.
     /// </summary>
-    public static string Sec( this TimeSpan span ) => $"{Convert.ToUInt64( span.TotalSeconds )}.{span.Milliseconds:000} sec";
+    public static string Sec( this TimeSpan span ) => $"{Convert.ToUInt64( Math.Truncate( span.TotalSeconds ) )}.{span.Milliseconds:000} sec";
 
     #endregion
 
