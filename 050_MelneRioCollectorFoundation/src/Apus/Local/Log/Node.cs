@@ -258,11 +258,11 @@ internal partial class Log
             public override node.Body Header( string left, string right ) => SetInfo( new Body( this ), left, right );
 
             /// <summary>
-            /// Whole seconds then milliseconds; because Convert rounds TotalSeconds, 1.6 s prints
-            /// as "2.600 sec".
+            /// Whole seconds then milliseconds; TotalSeconds is truncated, so 1.6 s prints
+            /// as "1.600 sec".
             /// </summary>
             public override node.Body Header( string action, TimeSpan span ) =>
-                SetInfo( new Body( this ), action, $"{Convert.ToUInt64( span.TotalSeconds )}.{span.Milliseconds:000} sec" );
+                SetInfo( new Body( this ), action, $"{Convert.ToUInt64( Math.Truncate( span.TotalSeconds ) )}.{span.Milliseconds:000} sec" );
         }
 
         #endregion
@@ -291,7 +291,7 @@ internal partial class Log
             public override node.Body Header( string left, string right ) => SetError( new Body( this ), left, right );
 
             public override node.Body Header( string action, TimeSpan span ) => SetError( new Body( this ), action,
-                $"{Convert.ToUInt64( span.TotalSeconds )}.{span.Milliseconds:000} sec" );
+                $"{Convert.ToUInt64( Math.Truncate( span.TotalSeconds ) )}.{span.Milliseconds:000} sec" );
         }
 
         #endregion
@@ -319,7 +319,7 @@ internal partial class Log
                 => WriteLine( this, left, right );
 
             public override node.Body Line( string left, TimeSpan span )
-                => WriteLine( this, left, $"{Convert.ToUInt64( span.TotalSeconds )}.{span.Milliseconds:000} sec" );
+                => WriteLine( this, left, $"{Convert.ToUInt64( Math.Truncate( span.TotalSeconds ) )}.{span.Milliseconds:000} sec" );
 
 
             /// <summary>
@@ -375,11 +375,10 @@ internal partial class Log
                 new imp.Left( this, _Right, new string( ' ', Convert.ToInt32( _Left ) ) );
 
             /// <summary>
-            /// Text longer than the left cell makes the padding count negative, and the string
-            /// constructor then throws.
+            /// Text longer than the left cell gets no padding and is written as it is.
             /// </summary>
             public override node.Left Left( string text ) =>
-                new imp.Left( this, _Right, $"{text}{new string( ' ', Convert.ToInt32( _Left - text.Length ) )}" );
+                new imp.Left( this, _Right, $"{text}{new string( ' ', Convert.ToInt32( Math.Max( 0, _Left - text.Length ) ) )}" );
 
             public override node.Left Left( string left, string right ) =>
                 new imp.Left( this, _Right, ( left, right ).Entry( _Left, '.' ) );
