@@ -140,7 +140,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Management
     {
       get => _Origin;
     }
-    public override Descriptor Descriptor { get; }
+    public override Descriptor Descriptor { get; } = new _Descriptor();
     public override Task<Descriptor> CreateDescriptor()
     {
       return CreateDescriptor(CancellationToken.None);
