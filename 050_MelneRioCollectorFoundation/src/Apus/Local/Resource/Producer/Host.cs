@@ -260,9 +260,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
 
                 public override int GetHashCode()
                 {
-                    // Inherits the base hash, so two equal descriptors are not promised the same
-                    // hash code.
-                    return base.GetHashCode();
+                    // Hashes the name ordinally, so two equal descriptors share the same hash code.
+                    return Name_ is null ? 0 : StringComparer.Ordinal.GetHashCode(Name_);
                 }
             }
         }
