@@ -28,7 +28,7 @@ public class User
     {
         Id_ = id;
         Origin_ = guid;
-        Descriptor = new Resource.Descriptor(name);
+        Descriptor = new Resource.Descriptor(name, password);
         Name_ = name;
         Password_ = password;
     }
@@ -51,7 +51,7 @@ public class User
         Scope_  = scope;
 
         // Scope must not be null here, because its descriptor is read.
-        Descriptor = new Resource.Descriptor(name, Scope_.Descriptor);
+        Descriptor = new Resource.Descriptor(name, password, Scope_.Descriptor);
     }
 
     /// <summary>

@@ -101,8 +101,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
                 return Task.Factory.StartNew<Task<D>>(async () =>
                     (
                         parameters.ContainsKey(Parameter.Host) ?
-                        (D)new Descriptor(UserName(), await (parameters[Parameter.Host] as Apus.Local.Resource.Resource).GetDescriptor(cancellation)) :
-                        new Descriptor(UserName())
+                        (D)new Descriptor(UserName(), Password(), await (parameters[Parameter.Host] as Apus.Local.Resource.Resource).GetDescriptor(cancellation)) :
+                        new Descriptor(UserName(), Password())
                     ),
                     cancellation,
                     TaskCreationOptions.None,
@@ -112,6 +112,11 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
                 string UserName()
                 {
                     return Parameters_[Parameter.Name] as string;
+                }
+
+                string Password()
+                {
+                    return Parameters_.GetValueOrDefault(Parameter.Password) as string;
                 }
             }
 
@@ -249,31 +254,37 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource.Producer
                 D
             {
                 private readonly string Name_;
+                private readonly string Password_;
                 /// <summary>
                 /// Descriptor of the linked host; null when no host is linked.
                 /// </summary>
                 private readonly D Scope_;
 
-                public Descriptor(string name)
+                public Descriptor(string name, string password)
                 {
                     Name_ = name;
+                    Password_ = password;
                 }
 
-                public Descriptor(string name, D scope)
+                public Descriptor(string name, string password, D scope)
                 {
                     Name_ = name; 
+                    Password_ = password;
                     Scope_ = scope;
                 }
 
                 public override bool Equals(object @object)
                 {
-                    // Never equal to anything, itself included.
-                    return false;
+                    // Equal when the user name, the password and the host scope match.
+                    return @object is Descriptor other
+                        && String.Equals(Name_, other.Name_, StringComparison.Ordinal)
+                        && String.Equals(Password_, other.Password_, StringComparison.Ordinal)
+                        && Object.Equals(Scope_, other.Scope_);
                 }
 
                 public override int GetHashCode()
                 {
-                    return base.GetHashCode();
+                    return (Name_?.GetHashCode() ?? 0) ^ (Scope_?.GetHashCode() ?? 0);
                 }
             }
         }
