@@ -118,8 +118,8 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
             private Func<Catalog, IDeployable> _ManagementUserFunc;
 
             /// <summary>
-            /// Created on first use by any SetManagement call; IsValueCreated later doubles as the
-            /// flag for whether management was configured at all.
+            /// Created on first use by any SetManagement call; IsValueCreated, with the stored host
+            /// and user ids and factories, later tells whether management was configured at all.
             /// </summary>
             private Lazy<Local.Management.Core.Server>
                                             _ManagementCore = new Lazy<Local.Management.Core.Server>();
@@ -378,9 +378,11 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Resource
             public override async System.Threading.Tasks.Task
             Initialize(Collector collector)
             {
-                // Nothing is resolved unless some setter has already touched the lazy core; a
-                // server that never configured management skips host and user lookup entirely.
-                if (_ManagementCore.IsValueCreated)
+                // Nothing is resolved unless some setter has already touched the lazy core or
+                // stored a host or user; a server that never configured management skips host
+                // and user lookup entirely.
+                if (_ManagementCore.IsValueCreated || _ManagementHostId.HasValue || _ManagementHostFunc != null
+                    || _ManagementUserId.HasValue || _ManagementUserFunc != null)
                 {
                     // A numeric host id takes precedence over a host factory; when both were set,
                     // the factory is ignored.
