@@ -55,7 +55,7 @@ public abstract class Response : IEnumerable<Response.Row>
             // Drops everything up to and including the first slash; when there is no slash,
             // IndexOf returns -1 and the whole string is kept.
             String _Crop(String f) => f.Substring(f.IndexOf(_Slash) + 1);
-            String _Trim(String i) => i.Substring(i.IndexOf(_Slash));
+            String _Trim(String i) => _RelativeDown + i;
             // A leaf without a slash is kept as a bare name, while a deeper branch keeps its
             // leading slash so the child collection sees a relative-down path.
             String _Branch(String branch) => branch.IndexOf(_Slash) < 0 ? branch : _Trim(branch);
