@@ -19,7 +19,7 @@ public static class ResponseExtension
             .Select(field => new
             {
                 Name = ((Response.INamedScope)field.Column.Scope).Name,
-                Value = field.Value.Get()
+                Value = field.Value?.Get()
             })
             .ToDictionary(
                 pair => pair.Name,
