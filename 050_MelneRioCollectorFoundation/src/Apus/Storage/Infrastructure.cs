@@ -281,6 +281,10 @@ namespace MelneRio.Collector.Foundation.Apus.Storage.File.XML
 
         Boolean _Started;
 
+        FileStream? _Guard;
+
+        long _LastId = -1;
+
         public Storage(TaskScheduler scheduler, String home)
             : base(scheduler, home)
         {
@@ -392,6 +396,11 @@ namespace MelneRio.Collector.Foundation.Apus.Storage.File.XML
                         var id = _Match.Groups["id"].Value;
 
                         var name = _Match.Groups["name"].Value;
+
+                        if (Int64.TryParse(id, out var found) && found > _LastId)
+                        {
+                            _LastId = found;
+                        }
                     }
 
                     foreach (var file in Directory.EnumerateFiles(_Home, "*.unit", SearchOption.TopDirectoryOnly))
@@ -489,7 +498,7 @@ namespace MelneRio.Collector.Foundation.Apus.Storage.File.XML
                 {
                     try
                     {
-                        await Task.Factory.StartNew(() => { return System.IO.File.Open(guard, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None); }, cancellation, TaskCreationOptions.None, _Scheduler);
+                        _Guard = await Task.Factory.StartNew(() => { return System.IO.File.Open(guard, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None); }, cancellation, TaskCreationOptions.None, _Scheduler);
 
                         break;
                     }
@@ -528,6 +537,10 @@ namespace MelneRio.Collector.Foundation.Apus.Storage.File.XML
                     _Units.Clear();
                 }
 
+                // The next Start locks the guard file again.
+                _Guard?.Dispose();
+                _Guard = null;
+
                 _Started = false;
             }, cancellation, TaskCreationOptions.None, _Scheduler);
 
@@ -553,7 +566,7 @@ namespace MelneRio.Collector.Foundation.Apus.Storage.File.XML
                     _Units.Remove(id);
                 }
 
-                System.IO.File.Delete(Path.Combine(_Home, $"{id}.xml"));
+                System.IO.File.Delete(Path.Combine(_Home, $"{id}.unit"));
             }, CancellationToken.None, TaskCreationOptions.None, _Scheduler);
 
         public override sealed Task<MelneRio.Collector.Foundation.Apus.Storage.Unit> Allocate()
@@ -562,9 +575,9 @@ namespace MelneRio.Collector.Foundation.Apus.Storage.File.XML
                 .Factory
                 .StartNew(() =>
                 {
-                    // The new unit always has id 0. The body is a fixed resource with a fresh Guid
+                    // Each new unit takes the next free id. The body is a fixed resource with a fresh Guid
                     // each call.
-                    var unit = new Unit(0);
+                    var unit = new Unit((ulong)Interlocked.Increment(ref _LastId));
 
                     unit.UnitBody =
                         new MelneRio.Collector.Foundation.Apus.Local.Resource.Storage.Storage.Resource
@@ -578,9 +591,8 @@ namespace MelneRio.Collector.Foundation.Apus.Storage.File.XML
                                 },
                         };
 
-                    // Every allocation writes to the same file name, so a later allocation
-                    // overwrites the earlier file.
-                    var path = Path.Combine(_Home, "0.xml");
+                    // Every allocation writes to its own file, named after the unit id.
+                    var path = Path.Combine(_Home, unit.Id + ".unit");
 
                     // With CloseOutput set, disposing the writer also closes the file stream it
                     // created for the path.
