@@ -25,7 +25,7 @@ public static class AsyncEnumerableExtensions
 					await using var cancellationTokenRegistration = cancellationToken.Register(() => cancelSource.TrySetResult());
 					if (await Task.WhenAny(moveNextTask, cancelSource.Task).ConfigureAwait(false) == moveNextTask)
 					{
-						if (!moveNextTask.Result)
+						if (!await moveNextTask.ConfigureAwait(false))
 							break;
 						yield return enumerator.Current;
 						continue;
@@ -45,7 +45,7 @@ public static class AsyncEnumerableExtensions
 					await using var cancellationTokenRegistration = timeoutCancellationTokenSource.Token.Register(() => cancelSource.TrySetResult());
 					if (await Task.WhenAny(moveNextTask, cancelSource.Task).ConfigureAwait(false) == moveNextTask)
 					{
-						if (!moveNextTask.Result)
+						if (!await moveNextTask.ConfigureAwait(false))
 							break;
 						yield return enumerator.Current;
 					}
