@@ -61,7 +61,7 @@ public static class RetryHelper
                 // The delay is also taken after the last failed attempt, so the final throw comes
                 // one delay later.
                 if (delay is not null)
-                    await Task.Delay(delay.Value);
+                    await Task.Delay(delay.Value).ConfigureAwait(false);
             }
         }
 
