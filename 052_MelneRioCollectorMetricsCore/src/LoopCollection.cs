@@ -104,9 +104,9 @@ namespace MelneRio.Collector.Metrics.Core
 
 		public override void Run()
 		{
-			// Ignores Run while a pass is in progress or a stop is pending, so a second loop is
+			// Ignores Run while a loop is still active or a stop is pending, so a second loop is
 			// not started over the first.
-			if (State is ECollectionState.CollectionInProgress or ECollectionState.AwaitStop)
+			if (_loopTask is { IsCompleted: false } || State is ECollectionState.CollectionInProgress or ECollectionState.AwaitStop)
 				return;
 
 			SetState(ECollectionState.Running, "Starting initiated");
