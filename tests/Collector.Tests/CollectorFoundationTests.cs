@@ -56,8 +56,8 @@ public class CollectorFoundationTests
         // The _Total instance is reported without an instance name.
         Assert.Equal(1572864, samples[("logicalDisk.readBytesPerSec.average", "")]);
         // A process's share is per core and is divided by the processor count the loader reads: the 5 rows of the
-        // processor class (4 processors and _Total), so 350 % gives 70.
-        Assert.Equal(70, samples[("process.processorTimePct.average", "sqlservr")]);
+        // processor class less _Total, 4 processors, so 350 % gives 87.
+        Assert.Equal(87, samples[("process.processorTimePct.average", "sqlservr")]);
         Assert.All(records, r => Assert.Equal(("HvHost", "HOST01"), ((string)r.Field("mt"), (string)r.Field("mv"))));
         Assert.Equal(ECollectionState.Stopped, loop.State);
     }

@@ -45,10 +45,10 @@ namespace MelneRio.Collector.Metrics.Performance.Loader
             if (m_CpuCount != 0)
                 return m_CpuCount;
 
-            // The counter starts at 1 and is decremented after the loop, so the result is the
+            // The counter starts at 0 and is decremented after the loop, so the result is the
             // number of processor rows minus one. The processor class returns one row per CPU plus
             // "_Total", so 4 CPUs give 5 rows and a count of 4.
-            m_CpuCount = 1;
+            int count = 0;
 
             var msg = Message.Factory
                     .Class("Win32_PerfFormattedData_PerfOS_Processor")
@@ -59,16 +59,17 @@ namespace MelneRio.Collector.Metrics.Performance.Loader
             await foreach (var unit in response.Enumerate(cancel)
                                                .WithCancellationTimeout(cancelTimeout, cancel))
             {
-                m_CpuCount++;
+                count++;
             }
 
             // With no rows, or only the _Total row, the count would be 0 or less; it is forced to
             // 1 so the later division never divides by zero.
-            if (--m_CpuCount <= 0)
+            if (--count <= 0)
             {
-                m_CpuCount = 1;
+                count = 1;
             }
 
+            m_CpuCount = count;
             return m_CpuCount;
         }
 
