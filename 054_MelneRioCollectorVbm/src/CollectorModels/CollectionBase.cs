@@ -134,8 +134,8 @@ namespace MelneRio.Collector.Vbm.CollectorModels
             {
                 ThrowIfDisposed();
                 Log.FunctionInfo("");
-                // Only the call that moves from running to stopped reports Stopped, so Stop from
-                // Dispose after an explicit Stop changes nothing.
+                // Only the call that moves from running to stopped reports Stopped, so a repeated
+                // Stop changes nothing.
                 if (Interlocked.CompareExchange(ref _running, 0, 1) == 1)
                 {
                     SetState(ECollectionState.Stopped, string.Empty);
@@ -196,9 +196,12 @@ namespace MelneRio.Collector.Vbm.CollectorModels
 
             if (Running)
             {
-                // Stop runs before the disposed check can block it, because it checks the same
-                // flag set above.
-                Stop();
+                // The running flag is cleared here directly, because Stop checks the flag set
+                // above and would throw.
+                if (Interlocked.CompareExchange(ref _running, 0, 1) == 1)
+                {
+                    SetState(ECollectionState.Stopped, string.Empty);
+                }
             }
 
             Log.FunctionInfo("");
@@ -229,7 +232,7 @@ namespace MelneRio.Collector.Vbm.CollectorModels
         #region Protected
         public void SetState(ECollectionState state, string description)
         {
-            // call of SetState from Stop will happen twice (Stop is called from both managed actions and dispose)
+            // call of SetState with Stopped can happen twice (from Stop and from Dispose)
             if (State == state && string.Equals(StateDesc, description, StringComparison.InvariantCultureIgnoreCase))
             {
                 Log.Information("State: '{state}' {description}", state, description);
