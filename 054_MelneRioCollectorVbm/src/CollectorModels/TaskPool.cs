@@ -343,6 +343,21 @@ namespace MelneRio.Collector.Vbm.CollectorModels
                     }
                     dbContext.Tasks.UpdateRange(pastTasks);
                     await dbContext.SaveChangesAsync(cancel);
+
+                    foreach (var t in pastTasks)
+                    {
+                        if (_tasks.TryRemove(t.TaskId, out var task))
+                        {
+                            Log.SuppressException(() => task.Stop());
+                        }
+
+                        var taskRemovedEvent = TaskRemoved;
+                        if (taskRemovedEvent != null)
+                        {
+                            var id = t.TaskId;
+                            Task.Run(() => Log.SuppressException(() => taskRemovedEvent.Invoke(id))).Forget(Log);
+                        }
+                    }
                 }
 
                 // Hosts and users are checked after old tasks are marked removed; a host or user
