@@ -108,15 +108,18 @@ namespace MelneRio.Collector.Vbm.CollectorModels
                 return;
             }
 
-            try
+            foreach (var handler in recordsDeletedEvent.GetInvocationList().Cast<RecordsDeletedDelegate>())
             {
-                // Handlers are awaited, so the deletion finishes only after the children react;
-                // their failures are logged and not rethrown.
-                await recordsDeletedEvent(this, records);
-            }
-            catch (Exception ex)
-            {
-                Log.FunctionError(ex);
+                try
+                {
+                    // Handlers are awaited, so the deletion finishes only after the children react;
+                    // their failures are logged and not rethrown.
+                    await handler(this, records);
+                }
+                catch (Exception ex)
+                {
+                    Log.FunctionError(ex);
+                }
             }
         }
 
