@@ -523,6 +523,8 @@ public partial class VbmCollectionStateful : VbmCollectionBase, IVbmCollectionSt
             if (ignoredCount != 0 || !await SendChanges(changes))
             {
                 ignoredCount += changes.Count;
+                // Nothing was removed, so the same rows would be fetched again.
+                break;
             }
             else
             {
@@ -639,6 +641,8 @@ public partial class VbmCollectionStateful : VbmCollectionBase, IVbmCollectionSt
                     if (ignoredCount != 0 || !await SendChanges(changes))
                     {
                         ignoredCount += changes.Count;
+                        // Nothing was removed, so the same rows would be fetched again.
+                        break;
                     }
                     else
                     {
