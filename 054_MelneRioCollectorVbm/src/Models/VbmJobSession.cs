@@ -204,6 +204,11 @@ public class VbmJobSession : Record
         // The entity tag is recorded only for version 8 sessions.
         session.ETag = content.ETag;
 
+        if (session.EndTime == DateTime.MinValue || session.EndTime == DateTime.MaxValue)
+        {
+            session.EndTime = null;
+        }
+
         // Same link handling as version 7: a non-GUID last segment leaves JobId null.
         if (content._links.TryGetValue("job", out var linkHal)
             && !string.IsNullOrEmpty(linkHal.Href))
