@@ -629,10 +629,9 @@ namespace MelneRio.Collector.Vbm.Rest
                     organizationSyncStates.Sum(s => s.Value.ChangedSite?.Count ?? 0) > 0)
                     logOp.FinishOperationText = null;
 
-                // When no site change is pending, the text is still null from earlier, so this
-                // turns it into a skip. When changes are pending it is also null here, which makes
-                // the branch below unreachable whenever this one runs.
-                if (logOp.FinishOperationText == null)
+                // When no site change is pending, this turns the text into a skip. When changes
+                // are pending the text stays null, so the branch below runs.
+                else
                 {
                     logOp.FinishOperationText = $"skip, no organizations to sync";
                     Log.Debug(logOp.FinishOperationText);
