@@ -91,11 +91,11 @@ namespace MelneRio.Collector.Vbm.Rest
                         }
                 );
 
-            // A null start date only changes the finish text of the log operation. Execution still
-            // continues to BeginUpdate.
+            // A null start date sets the finish text of the log operation and skips the update.
             if (collectionStartDate is null)
             {
                 logOp.FinishOperationText = "skip, events not synced";
+                return;
             }
 
             if (!await collection.BeginUpdate(ApiVersion, cancel))
@@ -243,10 +243,11 @@ namespace MelneRio.Collector.Vbm.Rest
                     }
                 );
 
-            // Only the log text changes here. The update below still runs.
+            // Without a start date the update below is skipped.
             if (collectionStartDate is null)
             {
                 logOp.FinishOperationText = "skip, events not synced";
+                return;
             }
 
             if (!await collection.BeginUpdate(ApiVersion, cancel))
