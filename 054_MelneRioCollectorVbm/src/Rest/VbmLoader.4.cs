@@ -46,13 +46,15 @@ internal partial class VbmLoader(Guid hostId, CollectorParams param, VbmCollecti
                         break;
                     case DbOrganization.SyncState.Sync:
                         Log.Information("Syncing all groups for organization {organizationId}", org.OrganizationId);
-                        await SyncOrganizationGroups(org.OrganizationId);
+                        if (!await SyncOrganizationGroups(org.OrganizationId))
+                        {
+                            continue;
+                        }
                         break;
                 }
 
-                // The request is cleared even when the group sync was skipped or failed, because
-                // the result of SyncOrganizationGroups is not checked here. An exception still
-                // leaves it pending.
+                // The request stays pending when the group sync was skipped or failed. An exception
+                // still leaves it pending.
                 await organizationManager.UpdateByOrgId(org.Id, o => { o.GroupSyncState = DbOrganization.SyncState.None; },
                     dbContext, cancel);
             }
