@@ -533,9 +533,8 @@ internal partial class VbmLoader(RestClient restClient, int apiVersion, ILogger 
             {
                 int batchShift = batchN * batchSize;
 
-                // Each batch deletes the host rows whose organization is outside that batch alone.
-                // With more than one batch, a later batch removes rows that earlier batches
-                // inserted.
+                // Only the first batch deletes the host rows whose organization is outside it.
+                // Later batches insert their rows after that delete, so their rows are kept.
                 var sqlTr = $"DELETE [dbo].[Collected_Vbm_Organizations_Sync_State] WHERE HostId = @HostId AND OrganizationId NOT IN (";
                 var paramsTr = new List<DbParameter> { collectorDb.MakeParameter("HostId", SqlDbType.UniqueIdentifier, value: hostId) };
 
@@ -560,10 +559,11 @@ internal partial class VbmLoader(RestClient restClient, int apiVersion, ILogger 
 
                 sqlTr += ")";
 
-                await collectorDb.ExecuteSqlRawAsync(sqlTr,
-                    paramsTr,
-                    cancel
-                );
+                if (batchN == 0)
+                    await collectorDb.ExecuteSqlRawAsync(sqlTr,
+                        paramsTr,
+                        cancel
+                    );
             }
             // The transaction is returned open. Commit or rollback is left to the caller.
             return txLogCollection.GetDbTransaction();
@@ -573,11 +573,11 @@ internal partial class VbmLoader(RestClient restClient, int apiVersion, ILogger 
             collection, eventManager, hostId, cancel, prepareDatabaseAsync
         );
 
-        // A missing start date is only noted on the operation text. The method still goes on to
-        // BeginUpdate.
+        // A missing start date is noted on the operation text and the sync is skipped.
         if (historySyncTime is null)
         {
             logOp.FinishOperationText = "skip, events not synced";
+            return;
         }
         if (! await collection.BeginUpdate(ApiVersion, cancel))
             return;
@@ -624,7 +624,7 @@ internal partial class VbmLoader(RestClient restClient, int apiVersion, ILogger 
                             $"SELECT @HostId, Id, {sqlStubProperties} " +
                             $"FROM [dbo].[Collected_Vbm_Organizations] new " +
                             $"WHERE HostId = @HostId {sqlKnownOrganizationsFilter}" +
-                            $"and not exists (select 1 from [dbo].[Collected_Vbm_Organizations_Sync_State] where HostId = @HostId AND Collected_Vbm_Organizations_Sync_State.Id = new.Id)",
+                            $"and not exists (select 1 from [dbo].[Collected_Vbm_Organizations_Sync_State] where HostId = @HostId AND Collected_Vbm_Organizations_Sync_State.OrganizationId = new.Id)",
                             sqlParams,
                             token
                         );
