@@ -457,7 +457,11 @@ namespace MelneRio.Collector.Vbm.Rest {
             }
 
             if (rpStatus == RpStatus.Offline) {
-                if (_offlineRepoIds.Add(rp.RepositoryId)) {
+                bool added;
+                lock (_offlineRepoIds) {
+                    added = _offlineRepoIds.Add(rp.RepositoryId);
+                }
+                if (added) {
                     Log.Information($"Marked repository {rp.RepositoryId} as offline");
                 }
 
