@@ -89,6 +89,7 @@ internal class VbmRestorePointLoaderV8 : VbmLoaderBase
         if (newCollectionStarts == null)
         {
             logOp.FinishOperationText = "skip, events not synced";
+            return;
         }
         // All five collections must begin an update before anything is loaded. If any one refuses,
         // the method returns without syncing.
