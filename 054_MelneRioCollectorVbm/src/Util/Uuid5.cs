@@ -46,7 +46,7 @@ internal static class Uuid5 {
         sha1CryptoServiceProvider.TransformBlock(namespaceBytes, 0, namespaceBytes.Length, null, 0);
 
         // Convert the name to bytes and hash that using the SHA1 service prover
-        var nameBytes = Encoding.ASCII.GetBytes(name);
+        var nameBytes = Encoding.UTF8.GetBytes(name);
         sha1CryptoServiceProvider.TransformFinalBlock(nameBytes, 0, nameBytes.Length);
 
         // Convert the hashed bytes from the service provider to a byte array for use in the GUID constructor
