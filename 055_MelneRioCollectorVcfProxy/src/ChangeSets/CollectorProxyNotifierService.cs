@@ -132,6 +132,7 @@ namespace MelneRio.Collector.Vcf.Proxy.ChangeSets
 
                         // A child notification is registered under its parent before dispatch, so
                         // a later parent notification waits for it.
+                        InvokingNotifications parentInvokingNotifications = null;
                         if (key.ParentId.HasValue)
                         {
                             if (!childInvokingNotifications.ContainsKey(key.ParentId.Value))
@@ -140,7 +141,8 @@ namespace MelneRio.Collector.Vcf.Proxy.ChangeSets
                                     new InvokingNotifications(key.ParentId.Value, key.ParentDescription, _logger));
                             }
 
-                            childInvokingNotifications[key.ParentId.Value].Add(notification.MessageId);
+                            parentInvokingNotifications = childInvokingNotifications[key.ParentId.Value];
+                            parentInvokingNotifications.Add(notification.MessageId);
                         }
 
                         // Snapshot of the children in flight when this notification was dequeued;
@@ -173,7 +175,7 @@ namespace MelneRio.Collector.Vcf.Proxy.ChangeSets
                                 // its parent forever.
                                 if (key.ParentId.HasValue)
                                 {
-                                    childInvokingNotifications[key.ParentId.Value].Remove(notification.MessageId);
+                                    parentInvokingNotifications.Remove(notification.MessageId);
                                 }
                             }
                         });
