@@ -65,7 +65,7 @@ public class CompositionFlushQueue : ICompositionFlushQueue, IDisposable
         {
             try
             {
-                _dataAvailable.Wait();
+                _dataAvailable.Wait(_tcs.Token);
                 // Entries are processed strictly in order; a long delay on the head entry holds
                 // back every entry behind it.
                 if (_queue.TryDequeue(out var entry))
@@ -73,7 +73,7 @@ public class CompositionFlushQueue : ICompositionFlushQueue, IDisposable
                     var timeout = entry.FlushTime - DateTime.Now;
                     if (timeout > TimeSpan.Zero)
                     {
-                        await Task.Delay(timeout);
+                        await Task.Delay(timeout, _tcs.Token);
                     }
 
                     if (entry.IsLastEntryForComposition() && !entry.Composition.IsEmpty)
@@ -103,6 +103,8 @@ public class CompositionFlushQueue : ICompositionFlushQueue, IDisposable
 
     public void Dispose()
     {
+        _tcs.Cancel();
+        _dataAvailable.Dispose();
         _tcs.Dispose();
     }
 }
