@@ -108,6 +108,7 @@ public sealed class RecordHandlerService : IDisposable, IRecordHandlerService
 
     private async Task Workflow()
     {
+        var cts = _cts;
         // Waits for any earlier workflow for this agent to release the keyed semaphore, including
         // one still finishing after StopWorkflow.
         await WorkflowSemaphore.Get(_agentId).WaitAsync("Record handler workflow", _logger);
@@ -120,18 +121,18 @@ public sealed class RecordHandlerService : IDisposable, IRecordHandlerService
 
         try
         {
-            while (!_cts.IsCancellationRequested)
+            while (!cts.IsCancellationRequested)
             {
                 try
                 {
                     bool hasResults;
                     // The worker slot is held only for the fetch and enqueue, not for the idle
                     // delay, so waiting agents do not use up the shared limit.
-                    using (await _recordHandlerConcurrencyLimiter.GetWorker(_cts.Token))
-                        hasResults = await WorkflowIteration(_cts.Token);
+                    using (await _recordHandlerConcurrencyLimiter.GetWorker(cts.Token))
+                        hasResults = await WorkflowIteration(cts.Token);
 
                     if (!hasResults)
-                        await Task.Delay(MonitorServiceSettings.VcfProxyRecordHandlerWaitInterval, _cts.Token);
+                        await Task.Delay(MonitorServiceSettings.VcfProxyRecordHandlerWaitInterval, cts.Token);
                 }
                 catch (Exception e)
                 {
@@ -139,7 +140,7 @@ public sealed class RecordHandlerService : IDisposable, IRecordHandlerService
 
                     // Cancellation during this delay throws out of the loop to the outer catch,
                     // which is how a stopped workflow ends.
-                    await Task.Delay(MonitorServiceSettings.VcfProxyRecordHandlerWaitInterval, _cts.Token);
+                    await Task.Delay(MonitorServiceSettings.VcfProxyRecordHandlerWaitInterval, cts.Token);
                 }
             }
         }
@@ -256,6 +257,7 @@ public sealed class RecordHandlerService : IDisposable, IRecordHandlerService
             catch (Exception e)
             {
                 _logger?.LogError(e, "Failed to enqueue message");
+                throw;
             }
         }
 
