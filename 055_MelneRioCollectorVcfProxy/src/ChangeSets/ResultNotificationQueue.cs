@@ -68,7 +68,10 @@ public sealed class ResultNotificationQueue : IResultNotificationQueue, IDisposa
         public void Release()
         {
             var releasedQueueCount = _queue.Queue.Remove(MessageIds);
-            _queue.Semaphore.Release(releasedQueueCount);
+            if (releasedQueueCount > 0)
+            {
+                _queue.Semaphore.Release(releasedQueueCount);
+            }
             _logger?.LogDebug("Remove {Count} result messages for agent {AgentId}", MessageIds.Length, _agentId);
         }
 
@@ -210,7 +213,6 @@ public sealed class ResultNotificationQueue : IResultNotificationQueue, IDisposa
     {
         if (_agentQueues.TryRemove(agentId, out var queue))
         {
-            queue.Dispose();
             var notificationsCount = queue.Queue.Count();
 
             _logger?.LogInformation("Agent {Id} unregistered, {Count} notifications removed", agentId, notificationsCount);
@@ -221,6 +223,7 @@ public sealed class ResultNotificationQueue : IResultNotificationQueue, IDisposa
                 queue.Semaphore.Release(notificationsCount);
             }
             _logger?.LogTrace("Semaphore free counter {counter}", queue.Semaphore.CurrentCount);
+            queue.Dispose();
         }
     }
 
