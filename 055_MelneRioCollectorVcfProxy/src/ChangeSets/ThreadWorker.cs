@@ -37,6 +37,9 @@ internal sealed class ThreadWorker : IDisposable
     public void Dispose()
     {
         _cancellationTokenSource.Cancel();
+        _event.Set();
+        if (Thread.CurrentThread != _thread)
+            _thread.Join();
         _cancellationTokenSource.Dispose();
         _event.Dispose();
     }
@@ -62,6 +65,8 @@ internal sealed class ThreadWorker : IDisposable
         while (!_cancellationTokenSource.IsCancellationRequested)
         {
             _event.WaitOne();
+            if (_cancellationTokenSource.IsCancellationRequested)
+                break;
             try
             {
                 _actionToExecute.Invoke();
