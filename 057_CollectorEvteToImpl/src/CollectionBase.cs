@@ -293,18 +293,18 @@ namespace Collector.EvteTo.Impl
         {
             try
             {
+                // A token already cancelled starts no cycle and is reported here as a cancellation
+                // (a task started with it would be Canceled later, on its own thread, unreported).
+                if (io_Context.Cts.IsCancellationRequested) ctsThrowCancelled(io_Context.Cts);
                 // LongRunning gives the cycle its own thread, since a cycle blocks on remote calls
                 // for a long time.
                 io_Context.Task = Task.Factory.StartNew(update, io_Context, io_Context.Cts.Token, TaskCreationOptions.LongRunning, m_TplTaskScheduler);
-                // A token already cancelled yields a task that is Canceled without ever running,
-                // which is reported here as a cancellation.
-                if (io_Context.Task.Status == TaskStatus.Canceled) ctsThrowCancelled(io_Context.Cts);
             }
             catch (Exception e)
             {
                 m_Log.Error(e);
                 // Cancellation is reported as Stopped; any other error as Fail with its message.
-                if (e is OperationCanceledException) m_State.Set(ECollectionState.Stopped);
+                if (e is OperationCanceledException) { m_InternalState = InternalState_Stopped; m_State.Set(ECollectionState.Stopped); }
                 else m_State.Set(ECollectionState.Error, e.Message);
                 throw;
             }
@@ -440,7 +440,7 @@ namespace Collector.EvteTo.Impl
                 }
                 m_Log.Info($"Getting updates completed in {DateTime.UtcNow - updateStart}");
                 io_Context.Cts.Token.ThrowIfCancellationRequested();
-                m_State.Set(ECollectionState.GettingUpdate);
+                m_State.Set(ECollectionState.Running);
                 fireUpdated(cset, io_Context.Cts);
             }
             catch (OperationCanceledException)
@@ -486,8 +486,9 @@ namespace Collector.EvteTo.Impl
                 // Cleared before rescheduling so the next cycle, which may start on this thread
                 // below, is not treated as overlapping.
                 m_IsUpdating = 0;
-                if (m_InternalState == InternalState_Stopped)
+                if (m_InternalState == InternalState_Stopped || m_InternalState == InternalState_Stopping)
                 {
+                    m_InternalState = InternalState_Stopped;
                     m_State.Set(ECollectionState.Stopped);
                 }
                 else if (m_InternalState == InternalState_Running)
