@@ -96,9 +96,9 @@ namespace Collector.EvteTo.Impl
             loadProperties();
 
             int maxQueryIntervalSec = Convert.ToInt32(m_PropertiesImpl.SafeAt("eventConfig.MaxQueryIntervalSec", m_DefaultMaxQueryIntervalSec));
-            if (maxQueryIntervalSec <= 0)
+            if (maxQueryIntervalSec <= 1)
             {
-                maxQueryIntervalSec = 1;
+                maxQueryIntervalSec = 2;
             }
             m_MaxQueryInterval = TimeSpan.FromSeconds(maxQueryIntervalSec);
             return updateImpl(i_Session);
