@@ -107,8 +107,10 @@ namespace Collector.EvteTo.Impl
                 if (thisExeAssembly != null)
                 {
                     // This replaces the default product name used in the log folder; if the lookup
-                    // throws, the default is kept.
-                    m_ProductName = FileVersionInfo.GetVersionInfo(thisExeAssembly.Location).ProductName;
+                    // throws or finds no name, the default is kept.
+                    string productName = FileVersionInfo.GetVersionInfo(thisExeAssembly.Location).ProductName;
+                    if (productName != null)
+                        m_ProductName = productName;
                 }
             }
             catch { }
