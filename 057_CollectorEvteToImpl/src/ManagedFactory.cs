@@ -138,7 +138,7 @@ namespace Collector.EvteTo.Impl
 					key = new Key
 					{
 						Class = i_ClassId,
-						Fields = i_pKeyFields
+						Fields = i_pKeyFields ?? Array.Empty<object>()
 					};
 				return new Record
 				{
