@@ -25,7 +25,7 @@ namespace Collector.EvteTo.Impl
             // Exchange returns the old value, so only one of several racing callers with the same
             // new state sees a change and raises the event.
             var prev = System.Threading.Interlocked.Exchange(ref m_Current, (int)i_NewState);
-            if (m_Current == prev) return false;
+            if (prev == (int)i_NewState) return false;
             // An empty or null description is passed to listeners as null, not as an empty
             // description.
             m_ParentEvent((ECollectionState)prev, i_NewState, (string.IsNullOrEmpty(i_UserData)) ? null : new StateDescription(i_UserData!));
