@@ -224,7 +224,7 @@ namespace Collector.EvteTo.Impl
             {
                 case "topology":
                      {
-                        var collection = new TopologyCollection(TimeSpan.MinValue, Guid.NewGuid(), m_Connection);
+                        var collection = new TopologyCollection(m_EsxTopologyUpdateInterval, Guid.NewGuid(), m_Connection);
                         return createImpl(collection.Id, collection);
                     }
                 case "topology_nonincremental":
