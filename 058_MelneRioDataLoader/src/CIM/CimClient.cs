@@ -29,9 +29,6 @@ namespace MelneRio.DataLoader.CIM
 
 			// Lazy defers decryption and connection until the first QueryInstances call.
 			_session = new Lazy<CimSession>(CreateSession);
-			// This overwrites the constructor argument, so every session times out after 30
-			// minutes.
-			_sessionTimeout = new TimeSpan(hours: 0, minutes: 30, seconds: 0);
 		}
 
 		public void Dispose()
