@@ -49,7 +49,8 @@ namespace MelneRio.DataLoader
         /// </summary>
         public object TryLoad(PropertyId propId, TimeSpan ttl, Func<object> loader)
         {
-            TaskCompletionSource<object> loaderTask;
+            TaskCompletionSource<object> loaderTask = null;
+            Task<object> pending = null;
             string strId = propId.ToString();
             lock (_lock)
             {
@@ -63,14 +64,22 @@ namespace MelneRio.DataLoader
                     }
                     else
                     {
-                        // Result blocks until the in-flight load completes and rethrows a failure
-                        // wrapped in AggregateException.
-                        return cashed.Value.Result;
+                        pending = cashed.Value;
                     }
                 }
 
-                loaderTask = new TaskCompletionSource<object>();
-                _cache[strId] = new Property() { Value = loaderTask.Task };
+                if (pending == null)
+                {
+                    loaderTask = new TaskCompletionSource<object>();
+                    _cache[strId] = new Property() { Value = loaderTask.Task };
+                }
+            }
+
+            if (pending != null)
+            {
+                // Result blocks until the in-flight load completes and rethrows a failure
+                // wrapped in AggregateException.
+                return pending.Result;
             }
 
             try
@@ -123,6 +132,11 @@ namespace MelneRio.DataLoader
                             return null;
                         }
                         
+                    }
+                    else if (!cashed.Value.IsCompleted)
+                    {
+                        // previous load is still running; keep serving the old value if available
+                        return (cashed.OldValue?.IsCompleted ?? false) ? cashed.OldValue.Result : null;
                     }
                     else
                     {
