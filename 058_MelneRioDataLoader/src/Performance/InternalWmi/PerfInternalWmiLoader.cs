@@ -53,9 +53,13 @@ namespace MelneRio.DataLoader.Performance.InternalWmi
 
 			foreach (ManagementObject objInstance in m_CylenoMiInvoker.GetInstances("PerfCounterData"))
 			{
-				// An id missing from the map throws KeyNotFoundException. This includes ids that
+				// An id missing from the map is skipped. This includes ids that
 				// were filtered out above.
-				KeyValuePair<PerfCategoryInfo.PerfCategory, string> idPair = m_IdToNameMap[Convert.ToInt32(objInstance["Id"])];
+				KeyValuePair<PerfCategoryInfo.PerfCategory, string> idPair;
+				if (!m_IdToNameMap.TryGetValue(Convert.ToInt32(objInstance["Id"]), out idPair))
+				{
+					continue;
+				}
 				List<PropData> data;
 				if (!m_Performance.Result.TryGetValue(idPair.Key, out data))
 				{
