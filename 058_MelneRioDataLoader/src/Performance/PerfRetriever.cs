@@ -227,9 +227,16 @@ namespace MelneRio.DataLoader.Performance
                 addHostErrorInfo(info.MoRef, HostErrorKeeper.Status.Error, "Timeout has reached while getting performance data.");
             }
 
+            List<PerfEntityMetric> perfData;
+            lock (m_PerfGuard)
+            {
+                perfData = m_PerfData;
+                m_PerfData = new List<PerfEntityMetric>();
+            }
+
             if (PerfDataPostDel != null)
             {
-                PerfDataPostDel(m_PerfData);
+                PerfDataPostDel(perfData);
             }
 
             deleteHostSampleInfo();
@@ -237,7 +244,7 @@ namespace MelneRio.DataLoader.Performance
             m_ThreadContexts.Clear();
             m_MorefDelegates.Clear();
 
-            return m_PerfData;
+            return perfData;
         }
         public HandlePerfResultDelegate HandlePerfResultDel { get; set; }
         public AdditionalLoadDelegate AdditionalLoadDel { get; set; }
