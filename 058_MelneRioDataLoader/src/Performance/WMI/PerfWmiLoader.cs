@@ -57,9 +57,9 @@ namespace MelneRio.DataLoader.Performance.WMI
 
          // The decrement takes off the extra 1 from the initial value and one more for the
          // "_Total" row the processor class returns beside each core. Example: 8 cores give 9
-         // rows, the loop leaves 10, the decrement leaves 8. With no rows the result falls to 0
+         // rows, the loop leaves 10, the decrement leaves 8. With no rows the result falls below 1
          // and is clamped to 1, so the later division by this count can never divide by zero.
-         if (--m_CpuCount <= 0)
+         if ((m_CpuCount -= 2) <= 0)
          {
             m_CpuCount = 1;
          }
