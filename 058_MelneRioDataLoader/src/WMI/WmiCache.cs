@@ -380,10 +380,11 @@ namespace MelneRio.DataLoader.WMI
 
                      var relPath = prop.Value.ToString();
                      // A reference containing '@' cannot be matched by path, so every instance of
-                     // the target class is returned; the key stays marked.
+                     // the target class is returned; the key is unmarked.
                      if (relPath.Contains('@'))
                      {
                         // bad value, avoid problem and load everything into memory...
+                        m_QueriedRelationClasses.Remove(key);
                         o_Result.AddRange(objects);
                         return;
                      }
@@ -393,9 +394,9 @@ namespace MelneRio.DataLoader.WMI
                      {
                         var relaInfoClassName = relInfo.Object.GetPropertyValue("__CLASS").ToString();
 
-                        // A reference to the source class is checked first, so when both ends have
-                        // the same class only the source side is recorded.
-                        if (relaInfoClassName == className)
+                        // A reference to the source class is checked first; when both ends have
+                        // the same class the first reference is the source and the second the target.
+                        if (relaInfoClassName == className && (relationType2 == null || className != i_ClassName))
                         {
                            relObjPath2 = relLookupKey;
                            relationType2 = prop.Name;
