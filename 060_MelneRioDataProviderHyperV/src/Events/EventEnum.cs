@@ -31,13 +31,12 @@ namespace MelneRio.DataProvider.HyperV.Events
 			bool isNext = true;
 			try
 			{
-				// When the current enumerator runs out, only the next one is tried; an empty
-				// middle enumerator ends the whole sequence early.
+				// When the current enumerator runs out, the following ones are tried in turn
+				// until one yields an event or all are used up.
 				if (m_CurrentEnumIndex < 0 || !m_Enums[m_CurrentEnumIndex].MoveNext())
 				{
-					if (++m_CurrentEnumIndex == m_Enums.Count)
-						isNext = false;
-					else
+					isNext = false;
+					while (!isNext && ++m_CurrentEnumIndex < m_Enums.Count)
 						isNext = m_Enums[m_CurrentEnumIndex].MoveNext();
 				}
 			}
