@@ -125,13 +125,14 @@ namespace MelneRio.DataProvider.HyperV.Inventory
                     worker.Join(m_AbortedThreadJoinTimeout);
                 }
 
-                // A stop request does not throw; Build returns the entities gathered so far, which
-                // may be a partial set.
+                // A stop request does not throw once the worker has ended; Build then returns the
+                // entities gathered so far, which may be a partial set.
                 if (signaledIdx == 0)
                 {
                     Log.Instance.Info("Abort signal has been received. Exit worker threads.");
                     worker.Interrupt();
-                    worker.Join(m_AbortedThreadJoinTimeout);
+                    if (!worker.Join(m_AbortedThreadJoinTimeout))
+                        throw new Exception("Worker thread did not stop after the abort signal.");
                 }
                 else if (signaledIdx == WaitHandle.WaitTimeout)
                 {
@@ -255,6 +256,8 @@ namespace MelneRio.DataProvider.HyperV.Inventory
                         }
                     }
                     catch { }
+
+                    m_LastCollectionTime = DateTime.UtcNow;
                 }
             }
             catch (Exception ex)
@@ -282,9 +285,9 @@ namespace MelneRio.DataProvider.HyperV.Inventory
                 return m_Entities;
             }
 
-            // The time is recorded when a collection starts, not when it succeeds, so a failed run
-            // still starts a fresh cache window.
-            m_LastCollectionTime = DateTime.UtcNow;
+            // The time is cleared when a collection starts and recorded only when it succeeds, so a
+            // failed run starts no cache window.
+            m_LastCollectionTime = DateTime.MinValue;
 
             // Getting inventory from sources.
             return null;
