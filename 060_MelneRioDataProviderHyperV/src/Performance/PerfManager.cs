@@ -23,8 +23,8 @@ namespace MelneRio.DataProvider.HyperV.Performance
       }
       public bool IsLoadVmHeartbeat
       {
-         // This setter ignores the value it is given and always enables heartbeat loading.
-         set { m_PerfEnum.IsLoadVmHeartbeat = true; }
+         // This setter passes the value it is given on to the enumerator.
+         set { m_PerfEnum.IsLoadVmHeartbeat = value; }
       }
       public int CollectionType
       {
