@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
+using System.Threading;
 using System.Threading.Tasks;
 using MelneRio.DataProvider.Api;
 using SelvoVio;
@@ -159,10 +160,17 @@ namespace MelneRio.DataProvider.HyperV.SCVMM
             var pl = _runspace.CreatePipeline();
             pl.Commands.Add(command);
             pl.Input.Close();
+            var finished = new ManualResetEvent(false);
+            pl.StateChanged += (s, e) =>
+            {
+               var st = e.PipelineStateInfo.State;
+               if (st == PipelineState.Completed || st == PipelineState.Failed || st == PipelineState.Stopped)
+                  finished.Set();
+            };
             pl.InvokeAsync();
-            // The output wait handle is waited on; a failure reason stored in the state info is
-            // rethrown, otherwise whatever output is available is returned without blocking.
-            if (pl.Output.WaitHandle.WaitOne(timeoutMs))
+            // The pipeline's completion is waited on; a failure reason stored in the state info is
+            // rethrown, otherwise all output is returned without blocking.
+            if (finished.WaitOne(timeoutMs))
             {
                if (pl.PipelineStateInfo.Reason != null)
                {
