@@ -92,6 +92,7 @@ namespace MelneRio.DataProvider.HyperV
                     createScVmmConnection();
                 
                 checkConnection();
+                checkTargetHostTimeDiff();
 
                 // The managers are created only after the target passed its checks, so a failed
                 // Login leaves them unchanged.
