@@ -81,12 +81,12 @@ namespace MelneRio.DataProvider.vCloud
                .TaskCache
                .TryGetTask(record.task);
 
-            if (taskRecord != null)
+            if (taskRecord != null && !string.IsNullOrEmpty(taskRecord._object))
             {
                // The lookup only matches on the moref value, because m_Entities compares by value.
                // The empty type string is therefore enough. If the task is not in the cache, the
                // entity stays null.
-               m_Entities.TryGetValue(new MoRef(string.Empty, taskRecord._object), out entity);
+               m_Entities.TryGetValue(new MoRef(string.Empty, GetMorefValueFromHref(taskRecord._object)), out entity);
             }
 
             blockingTasks.Add(
@@ -1116,11 +1116,10 @@ namespace MelneRio.DataProvider.vCloud
                      QueryAllRecordsAsync<QueryResultRecordType>("vm").GetAwaiter().GetResult();
                   foreach (var r in vmRefs)
                   {
-                     // VMs are looked up by the whole href. This only matches when the entity set
-                     // compares that same value.
+                     // VMs are looked up by the moref value derived from the href.
                      var vmMoref = new MoRef(
                         Vm.type_name,
-                        r.href
+                        GetMorefValueFromHref(r.href)
                         );
 
                      (m_Manager.FindEntity(vmMoref) as Vm)?.AddUser(
