@@ -136,7 +136,8 @@ namespace MelneRio.DataProvider.vCloud
             if (asm != null)
             {
                FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(asm.Location);
-               m_ProductName = fvi.ProductName;
+               if (!String.IsNullOrEmpty(fvi.ProductName))
+                  m_ProductName = fvi.ProductName;
             }
          }
          catch
