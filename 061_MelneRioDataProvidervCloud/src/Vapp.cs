@@ -45,6 +45,7 @@ namespace MelneRio.DataProvider.vCloud
             // fields.
             m_TaskStatus = VcdTaskStatus.Success;
             AutoDeleteTime = DateTime.MinValue;
+            AutoUndeployTime = DateTime.MinValue;
             m_TaskStatusMessage = string.Empty;
             IsExpired = i_Source.isExpiredSpecified && i_Source.isExpired;
 
