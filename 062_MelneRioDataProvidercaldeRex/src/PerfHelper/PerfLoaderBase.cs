@@ -545,10 +545,11 @@ abstract partial class PerfLoaderBase
         HostSystem result = null;
         if (entity.type == "VirtualMachine")
         {
-            // The cast throws if the entity found is not a VirtualMachine, and vm is not checked
-            // for null.
+            // The cast throws if the entity found is not a VirtualMachine; a vm that is not found
+            // leaves the result null.
             var vm = (VirtualMachine)Service.EntityManager.FindEntity(entity);
-            result = Service.EntityManager.FindEntity(vm.HostSystem) as HostSystem;
+            if (vm != null)
+                result = Service.EntityManager.FindEntity(vm.HostSystem) as HostSystem;
         }
         else if (entity.type == "HostSystem")
         {
