@@ -481,8 +481,8 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
         {
             DateTime stime = LoadServerTime();
             DateTime ltime = DateTime.UtcNow;
-            // This call's result is discarded, so stime is used as returned by the service.
-            stime.ToUniversalTime();
+            // The server time is converted to UTC before the span is taken.
+            stime = stime.ToUniversalTime();
             m_ServerToLocalSpan = ltime - stime;
         }
         #endregion
