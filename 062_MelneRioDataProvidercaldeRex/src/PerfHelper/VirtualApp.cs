@@ -138,14 +138,14 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
     public IRpResourceAllocation MemoryAllocation => m_MemoryAllocation;
 
     /// <summary>
-    /// The product properties read the summary directly and need a summary with product details to
-    /// have been received.
+    /// The product properties read the summary directly and return null until a summary with product
+    /// details has been received.
     /// </summary>
-    public string ProductName => m_Summary.product.name;
+    public string ProductName => m_Summary?.product?.name;
 
-    public string ProductVersion => m_Summary.product.version;
+    public string ProductVersion => m_Summary?.product?.version;
 
-    public string ProductVendor => m_Summary.product.vendor;
+    public string ProductVendor => m_Summary?.product?.vendor;
 
     public VaPowerState PowerState => m_PowerState;
 
