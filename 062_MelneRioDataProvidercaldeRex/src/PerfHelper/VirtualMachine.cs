@@ -577,6 +577,8 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper {
 				else {
 					m_Snapshots = new List<VmSnapshot>();
 					SnapshotAge = DateTime.MinValue;
+					CurrentSnapshotMorefValue = null;
+					CurrentSnapshotName = null;
 					m_SnapshotCount = 0;
 					m_VcdSnapshotMoref = null;
 					m_BackupTempSnapshotMinTime = DateTime.MinValue;
