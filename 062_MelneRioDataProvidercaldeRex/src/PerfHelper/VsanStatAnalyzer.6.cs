@@ -22,7 +22,8 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
                 {
                     IOs.Add(i_CurrentUtcTime, i_HostTimestamp, i_JsonData["nrIOs"].Value, null);
 
-                    if (i_JsonData["totalQTimeOrdered"] != null && i_JsonData["totalQTimeUnordered"] != null)
+                    bool hasQTime = i_JsonData["totalQTimeOrdered"] != null && i_JsonData["totalQTimeUnordered"] != null;
+                    if (hasQTime)
                     {
                         // Both latency series take the I/O count just recorded as their divisor,
                         // so IOs must be updated first.
@@ -30,7 +31,7 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
                     }
 
                     TLatency.Add(i_CurrentUtcTime, i_HostTimestamp, i_JsonData["totalLatency"].Value, IOs.GetLastValue());
-                    double qLatency = QLatency.GetLastSample().Avg;
+                    double qLatency = hasQTime ? QLatency.GetLastSample().Avg : 0d;
                     double tLatency = TLatency.GetLastSample().Avg;
 
                     // A negative average in either series yields -1 instead of a latency. Dividing
