@@ -133,6 +133,37 @@ internal abstract class Task : MoRef, ITask, IMoRef
 
     public virtual void WaitForFinished(int i_secTimeout)
     {
+        // The filter is destroyed however the wait ends, so it does not stay registered on the
+        // shared property collector until the finalizer runs.
+        try
+        {
+            waitForFinished(i_secTimeout);
+        }
+        finally
+        {
+            try
+            {
+                destroyFilter();
+            }
+            catch
+            {
+            }
+        }
+    }
+
+    private void destroyFilter()
+    {
+        m_Version = string.Empty;
+        if (m_Filter != null)
+        {
+            VimApi.ManagedObjectReference filter = m_Filter;
+            m_Filter = null;
+            m_Connection.SoapService.DestroyPropertyFilter(filter);
+        }
+    }
+
+    private void waitForFinished(int i_secTimeout)
+    {
         DateTime methodStart = DateTime.Now;
         // An empty version marks the first wait: the filter is created once, and later rounds
         // reuse it by passing the last version.
@@ -168,7 +199,7 @@ internal abstract class Task : MoRef, ITask, IMoRef
             int secTaken = Convert.ToInt32((DateTime.Now - methodStart).TotalSeconds);
             int secLeft = i_secTimeout - secTaken;
             secLeft = ((secLeft >= 0) ? secLeft : 0);
-            WaitForFinished(secLeft);
+            waitForFinished(secLeft);
         }
     }
 
