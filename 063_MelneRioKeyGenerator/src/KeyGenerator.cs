@@ -217,9 +217,9 @@ namespace MelneRio.KeyGenerator
 		public string GenerateDistributedVirtualSwitchKey(object dvSwitchMoRef)
 		{
 			// The required type is "DistributedVirtualSwitch" only when the object's own type
-			// matches that exactly, with case. Every other type is checked against
+			// matches that, ignoring case. Every other type is checked against
 			// "EvtetoDistributedVirtualSwitch", so both switch types pass.
-			ThrowArgumentMoRefException(dvSwitchMoRef, dvSwitchMoRef.GetMoType().Equals("DistributedVirtualSwitch") ? "DistributedVirtualSwitch" : "EvtetoDistributedVirtualSwitch");
+			ThrowArgumentMoRefException(dvSwitchMoRef, dvSwitchMoRef.GetMoType().Equals("DistributedVirtualSwitch", StringComparison.InvariantCultureIgnoreCase) ? "DistributedVirtualSwitch" : "EvtetoDistributedVirtualSwitch");
 			return GenerateDefaultKey(dvSwitchMoRef.GetValue());
 		}
 
