@@ -26,6 +26,7 @@ public sealed class PdfRenderer: RendererBase, IDisposable
    private SKImage? _watermark;
    private SKRectI? _brandingImageRect;
    private float _lastChartTotalHeight;
+   private float _chartRowHeight;
 
    public PdfDocumentConfiguration Configuration { get; }
    public SKRect BodyRect { get; private set; }
@@ -87,14 +88,12 @@ public sealed class PdfRenderer: RendererBase, IDisposable
 
    private void WriteEmphasisInline()
    {
-      // The pops run in sequence and stop at the first mismatch, so on a failed check one, two or
-      // three states have still been removed from the stack. The text is only appended to the
-      // definition content when the stack reads emphasis, then paragraph, then definition content
-      // from the top.
+      // The emphasis state is popped; the two states below it are only read, not removed. The
+      // text is only appended to the definition content when the stack reads emphasis, then
+      // paragraph, then definition content from the top.
       if (
          _renderingStates.Pop() == RenderingStates.BeginEmphasisInlineRendering &&
-         _renderingStates.Pop() == RenderingStates.BeginParagraphBlockRendering &&
-         _renderingStates.Pop() == RenderingStates.BeginDefinitionContentRendering)
+         _renderingStates.Take(2).SequenceEqual(new[] { RenderingStates.BeginParagraphBlockRendering, RenderingStates.BeginDefinitionContentRendering }))
       {
          // Emphasised text inside a definition's content is collected into the last item instead
          // of being drawn, because definition lists are laid out all at once when the list ends.
@@ -136,10 +135,7 @@ public sealed class PdfRenderer: RendererBase, IDisposable
       {
          if (inline is ContainerInline containerInline)
          {
-            foreach (var literalInline in containerInline.OfType<LiteralInline>())
-            {
-               text.Append(literalInline.Content.AsSpan());
-            }
+            AppendInlineText(containerInline, text);
          }
          else
          {
@@ -151,6 +147,25 @@ public sealed class PdfRenderer: RendererBase, IDisposable
       if (text.Length > 0)
       {
          WriteText(text.ToString());
+      }
+   }
+
+   private static void AppendInlineText(ContainerInline container, StringBuilder text)
+   {
+      foreach (var child in container)
+      {
+         switch (child)
+         {
+            case LiteralInline literal:
+               text.Append(literal.Content.AsSpan());
+               break;
+            case LineBreakInline:
+               text.Append(' ');
+               break;
+            case ContainerInline nested:
+               AppendInlineText(nested, text);
+               break;
+         }
       }
    }
 
@@ -263,6 +278,7 @@ public sealed class PdfRenderer: RendererBase, IDisposable
       _currentPage = _document.BeginPage(Configuration.PageWidth, Configuration.PageHeight);
       _currentPoint.X = BodyRect.Left;
       _currentPoint.Y = BodyRect.Top;
+      _chartRowHeight = 0;
       WriteClassifiedContentBanner();
       WritePagination();
       WriteWatermark();
@@ -307,10 +323,10 @@ public sealed class PdfRenderer: RendererBase, IDisposable
       if (scaledWidth > BodyRect.Width)
       {
          var sourceRect = new SKRectI(
-            (int)(BodyRect.Width - scaledWidth),
+            (int)((scaledWidth - BodyRect.Width) * skBitmap.Width / scaledWidth),
             0,
-            _brandingImageRect.Value.Right,
-            _brandingImageRect.Value.Bottom);
+            skBitmap.Width,
+            skBitmap.Height);
          var cropped = CropBitmap(skBitmap, sourceRect);
          _currentPage.DrawBitmap(
             cropped,
@@ -465,6 +481,10 @@ public sealed class PdfRenderer: RendererBase, IDisposable
       }
       // The image is decoded from the bytes of this string.
       using var image = SKImage.FromEncodedData(url);
+      if (image == null)
+      {
+         return;
+      }
       var newImageWidth = width ?? image.Width;
       var newImageHeight = height ?? image.Height;
       var newImageRect = new SKRect(
@@ -681,11 +701,12 @@ public sealed class PdfRenderer: RendererBase, IDisposable
       var heightPt = image.Height / DPI_SCALE;
 
       // Charts flow left to right like words. One that does not fit on the current row moves below
-      // the previous chart's total height.
+      // the tallest chart's total height on that row.
       if (_currentPoint.X + widthPt > BodyRect.Right)
       {
-         _currentPoint.Y += _lastChartTotalHeight + Styles.ChartGap;
+         _currentPoint.Y += _chartRowHeight + Styles.ChartGap;
          _currentPoint.X = BodyRect.Left;
+         _chartRowHeight = 0;
       }
 
       var chartName = (string)Configuration.Template.Data[chartParams.NameId.ToString()];
@@ -705,12 +726,14 @@ public sealed class PdfRenderer: RendererBase, IDisposable
          Bottom = _currentPoint.Y + _lastChartTotalHeight
       };
       _currentPage.DrawImage(image, imageRect);
+      _chartRowHeight = Math.Max(_chartRowHeight, _lastChartTotalHeight);
       _currentPoint.X += widthPt + Styles.ChartGap;
       // The cursor wraps early if a chart of the same width would not fit next on this row.
       if (_currentPoint.X + widthPt > BodyRect.Right)
       {
-         _currentPoint.Y += _lastChartTotalHeight + Styles.ChartGap;
+         _currentPoint.Y += _chartRowHeight + Styles.ChartGap;
          _currentPoint.X = BodyRect.Left;
+         _chartRowHeight = 0;
       }
    }
 
@@ -738,8 +761,9 @@ public sealed class PdfRenderer: RendererBase, IDisposable
 
       if (_currentPoint.X + picture.CullRect.Width > BodyRect.Right)
       {
-         _currentPoint.Y += _lastChartTotalHeight + Styles.ChartGap;
+         _currentPoint.Y += _chartRowHeight + Styles.ChartGap;
          _currentPoint.X = BodyRect.Left;
+         _chartRowHeight = 0;
       }
 
       var chartName = (string)Configuration.Template.Data[chartParams.NameId.ToString()];
@@ -753,11 +777,13 @@ public sealed class PdfRenderer: RendererBase, IDisposable
          _currentPoint.X,
          _currentPoint.Y + _lastChartTotalHeight - picture.CullRect.Height);
       _currentPage.DrawPicture(picture, imagePoint);
+      _chartRowHeight = Math.Max(_chartRowHeight, _lastChartTotalHeight);
       _currentPoint.X += picture.CullRect.Width + Styles.ChartGap;
       if (_currentPoint.X + picture.CullRect.Width > BodyRect.Right)
       {
-         _currentPoint.Y += _lastChartTotalHeight + Styles.ChartGap;
+         _currentPoint.Y += _chartRowHeight + Styles.ChartGap;
          _currentPoint.X = BodyRect.Left;
+         _chartRowHeight = 0;
       }
    }
 
