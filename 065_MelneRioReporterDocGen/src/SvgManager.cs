@@ -38,9 +38,9 @@ internal static class SvgManager
             // Removing prev is allowed here because Reverse has already buffered the nodes.
             foreach (var child in element.Nodes().Reverse())
             {
-                if (prev is XText && child is XElement { Name.LocalName: "tspan" } tspan)
+                if (prev is XText text && child is XElement { Name.LocalName: "tspan" } tspan)
                 {
-                    tspan.Value = prev.ToString();
+                    tspan.Value = text.Value;
                     prev.Remove();
                 }
 
