@@ -276,11 +276,11 @@ internal sealed class SNowAdapter : IDisposable
     {
         // Maps "%1".."%8" to alarm or record values. "%6" and any other text pass through
         // unchanged. "%4" is formatted in the server's local time zone and current culture. "%1"
-        // reads alarm.Name, while GetAlarm may return null, which MakeIncidentInfo allows for.
+        // reads alarm.Name, or gives an empty string when GetAlarm returned null.
         switch (value)
         {
             case "%1":
-                return alarm.Name;
+                return alarm?.Name ?? string.Empty;
             case "%2":
                 return dbIncident.EntityName;
             case "%3":
