@@ -779,7 +779,7 @@ namespace SelvoVio
         /// </summary>
         public static string ServiceNowIncidentDisplayNameTemplateDefault => "";
         public static int SyslogOutgoingQueueSizeDefault => 200000;
-        public static int SyslogSslRevocationModeDefault => 200000;
+        public static int SyslogSslRevocationModeDefault => (int)System.Security.Cryptography.X509Certificates.X509RevocationMode.Online;
         public static bool CheckSyslogCertificateRevocationDefault => true;
         /// <summary>
         /// 24 hours.
