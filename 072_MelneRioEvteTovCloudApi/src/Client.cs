@@ -112,12 +112,13 @@ namespace MelneRio.EvteTo.vCloud.Api
         {
             try
             {
-                // Session state is cleared first, so a failed login leaves the client with no
-                // credentials and no header.
+                // The header is cleared first, so a failed login leaves the client with no header;
+                // the credentials are kept so that a later request can sign in again.
                 _authViaRestApi = false;
-                _version = null;
-                _username = null;
-                _password = null;
+                _version = version;
+                _username = username;
+                _password = password;
+                _asProvider = asProvider;
                 _authHeader = null;
 
                 string userLoginUrl;
