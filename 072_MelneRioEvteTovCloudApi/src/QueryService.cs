@@ -39,7 +39,7 @@ namespace MelneRio.EvteTo.vCloud.Api
             public const string ExternalNetwork = "externalNetwork";
             public const string StrandedUser = "strandedUser";
             public const string Role = "role";
-            public const string Event = "@event";
+            public const string Event = "event";
             public const string ResourcePool = "resourcePool";
             public const string Datastore = "datastore";
             public const string NetworkPool = "networkPool";
