@@ -72,10 +72,10 @@ internal class RepeatingExecutor : IRequestExecutor
     {
         if (ex is CachingServiceException cachingServiceException)
         {
-            // Only 408, 429, 301 and 504–599 qualify; 500–503 and other codes fail at once.
+            // Only 408, 429, 301 and 502–599 qualify; 500–501 and other codes fail at once.
             return cachingServiceException.StatusCode switch
             {
-                >= 504 and < 600 => true,
+                >= 502 and < 600 => true,
                 301 => true,
                 408 => true,
                 HttpStatusCodeTooManyRequests => true,
