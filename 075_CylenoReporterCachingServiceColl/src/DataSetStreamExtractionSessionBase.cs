@@ -131,12 +131,13 @@ namespace Cyleno.Reporter.CachingService.Collector
 				FullMode = BoundedChannelFullMode.Wait
 			});
 			var downloadTasks = new List<Task>();
+			using var downloadCts = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
 			for (int i = 0; i < parallelStreams; i++)
 			{
 				// Every stream reads the same resource with the same session; each gets its own
 				// processor worker, or none when itemProcessor is null. With parallelStreams of
 				// zero nothing is written and the result is empty once the channel completes.
-				downloadTasks.Add(FillChannel(channel, requestTaskStatus.Result.ResourceId, itemProcessor?.CreateWorker(), cancellationToken));
+				downloadTasks.Add(FillChannel(channel, requestTaskStatus.Result.ResourceId, itemProcessor?.CreateWorker(), downloadCts.Token));
 			}
 
 			// Not awaited on purpose: the channel must be read concurrently or bounded writers
@@ -145,10 +146,18 @@ namespace Cyleno.Reporter.CachingService.Collector
 			_ = WaitDownloadCompletionCloseChannel(channel, downloadTasks);
 			var reportRead = channel.Reader.ReadAllAsync(cancellationToken);
 			long totalCount = 0;
-			await foreach (var item in reportRead)
+			try
 			{
-				totalCount++;
-				yield return item;
+				await foreach (var item in reportRead)
+				{
+					totalCount++;
+					yield return item;
+				}
+			}
+			finally
+			{
+				// Stops the download streams when the consumer leaves before the end.
+				downloadCts.Cancel();
 			}
 
 			// Reached only when the consumer enumerates to the end; breaking out early skips these
@@ -174,25 +183,30 @@ namespace Cyleno.Reporter.CachingService.Collector
 
 			var streamResponse = await _reporterClient.ReadReportDataStreamAsync(resourceId, _sessionUid!.Value, cancellationToken);
 
-			await foreach (var item in streamResponse.WithCancellation(cancellationToken))
+			try
 			{
-				// Null entries from the stream are skipped and are not counted in the consumer's
-				// total.
-				if (item != null)
+				await foreach (var item in streamResponse.WithCancellation(cancellationToken))
 				{
-					var copy = JsonSerializer.Deserialize<T>(item);
-					// The item is written before it is processed, so a processor may see an item
-					// after the consumer already received it.
-					await channel.Writer.WriteAsync(copy!, cancellationToken);
-					dataItemProcessor?.Process(copy);
+					// Null entries from the stream are skipped and are not counted in the consumer's
+					// total.
+					if (item != null)
+					{
+						var copy = JsonSerializer.Deserialize<T>(item);
+						// The item is written before it is processed, so a processor may see an item
+						// after the consumer already received it.
+						await channel.Writer.WriteAsync(copy!, cancellationToken);
+						dataItemProcessor?.Process(copy);
+					}
 				}
+
+				// Each stream owns its own worker, so EndOfItems fires once per stream, only when that
+				// stream ran to the end without throwing.
+				dataItemProcessor?.EndOfItems();
 			}
-
-			// Each stream owns its own worker, so EndOfItems fires once per stream, only when that
-			// stream ran to the end without throwing.
-			dataItemProcessor?.EndOfItems();
-
-			await streamResponse.DisposeAsync();
+			finally
+			{
+				await streamResponse.DisposeAsync();
+			}
 		}
 
 		private async Task WaitDownloadCompletionCloseChannel<T>(Channel<T> channel, IEnumerable<Task> tasks)
