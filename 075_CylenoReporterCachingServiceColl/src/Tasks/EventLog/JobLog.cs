@@ -90,7 +90,8 @@ public class JobLog : BaseLog<JobState>, IJobLog
 
         try
         {
-            if (_jobSessions.Values.All(jobSession => jobSession.Result != ExecutionResult.None))
+            if (State.Status != ExecutionStatus.Finished
+                && _jobSessions.Values.All(jobSession => jobSession.Result != ExecutionResult.None))
             {
                 State.EndTime = args.EndTime;
                 State.Status = ExecutionStatus.Finished;
