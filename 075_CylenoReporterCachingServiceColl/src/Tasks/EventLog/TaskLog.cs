@@ -79,7 +79,8 @@ public class TaskLog : BaseLog<TaskState>, ITaskLog
         {
             // A session whose result is still None counts as unfinished, so the task stays open
             // until all of them report.
-            if (_taskSessions.Values.All(session => session.Result != ExecutionResult.None))
+            if (State.Status != ExecutionStatus.Finished
+                && _taskSessions.Values.All(session => session.Result != ExecutionResult.None))
             {
                 State.EndTime = args.EndTime;
                 State.Status = ExecutionStatus.Finished;
