@@ -64,6 +64,9 @@ public sealed class TaskSessionLog : BaseLog<TaskSessionState>, ITaskSessionLog
         lock (_jobs)
         {
             _jobs.Add(job.JobId, job);
+            // A job added after the session finished opens it again, so its end finishes the
+            // session anew.
+            State.EndTime = null;
         }
         
         return job;
@@ -88,7 +91,7 @@ public sealed class TaskSessionLog : BaseLog<TaskSessionState>, ITaskSessionLog
                 finished = _jobs.Values.All(job => job.Result != ExecutionResult.None);
             }
             
-            if (finished)
+            if (finished && State.EndTime == null)
             {
                 State.EndTime = args.EndTime;
                 State.Result = CalculateResult();
