@@ -44,23 +44,31 @@ public class TaskManager : ITaskManager, IDisposable
 
     public async Task<bool> TryAddTaskAsync(ITaskRequest taskRequest, CancellationToken cancellationToken)
     {
-        // A request counts as accepted from AcceptRequestAsync until its task log raises Finished;
+        // A request counts as accepted from its reservation until its task log raises Finished;
         // until then every resubmission of the same UniqId returns false.
-        if (_requestWatcher.RequestBeenAccepted(taskRequest))
+        if (!_requestWatcher.TryReserveRequest(taskRequest))
             return false;
 
-        await AddTaskAsync(taskRequest, cancellationToken);
+        try
+        {
+            await AddTaskAsync(taskRequest, cancellationToken);
+        }
+        catch
+        {
+            _requestWatcher.ReleaseRequest(taskRequest);
+            throw;
+        }
 
         return true;
     }
 
     private async Task AddTaskAsync(ITaskRequest taskRequest, CancellationToken cancellationToken)
     {
-        // The check above and the accept below are not atomic, so two concurrent calls with the
-        // same UniqId can both get past the check.
+        // The reservation above is atomic, so only one of two concurrent calls with the
+        // same UniqId gets past it.
         var taskDefinition = _taskDefinitionFactory.CreateTaskDefinition(taskRequest);
         // The request is recorded before the task is queued, so a finish event can always find its
-        // mapping; if a later step throws, the UniqId stays accepted and later tries return false.
+        // mapping; if a later step throws, the caller releases the UniqId and the task log.
         var taskLog = await _requestWatcher.AcceptRequestAsync(taskRequest, taskDefinition, cancellationToken);
 
         var task = _taskFactory.CreateTask(taskDefinition);
@@ -124,6 +132,25 @@ public class TaskManager : ITaskManager, IDisposable
         public bool RequestBeenAccepted(ITaskRequest taskRequest)
         {
             return _acceptedRequests.ContainsKey(taskRequest.UniqId);
+        }
+
+        public bool TryReserveRequest(ITaskRequest taskRequest)
+        {
+            return _acceptedRequests.TryAdd(taskRequest.UniqId, taskRequest);
+        }
+
+        public void ReleaseRequest(ITaskRequest taskRequest)
+        {
+            foreach (var taskId in _taskRequestMapping.Where(p => p.Value == taskRequest.UniqId).Select(p => p.Key).ToArray())
+            {
+                _taskRequestMapping.TryRemove(taskId, out _);
+                if (_loggers.TryRemove(taskId, out var logger))
+                {
+                    logger.Finished -= OnTaskFinished;
+                    logger.Dispose();
+                }
+            }
+            _acceptedRequests.TryRemove(taskRequest.UniqId, out _);
         }
 
         private Task OnTaskFinished(object sender, FinishEventArgs args, CancellationToken cancellationToken)
