@@ -11,7 +11,7 @@ public enum BackupCollectingStatus
     /// The wire value "NA" maps to Unknown, so a status string that differs only by name still
     /// reads into this member.
     /// </summary>
-    [JsonPropertyName("NA")]
+    [JsonStringEnumMemberName("NA")]
     Unknown,
 
     [JsonPropertyName("Collecting")]
