@@ -37,7 +37,7 @@ public class DpapiEncryptionProvider : IEncryptionProvider
 
         // Input must be Base64 text as produced by Encrypt; other text throws FormatException.
         var encryptedDataBytes = Convert.FromBase64String(encryptedData);
-        var dataBytes = ProtectedData.Unprotect(encryptedDataBytes, Entropy, DataProtectionScope.CurrentUser);
+        var dataBytes = ProtectedData.Unprotect(encryptedDataBytes, Entropy, DataProtectionScope.LocalMachine);
         return System.Text.Encoding.Unicode.GetString(dataBytes);
     }
 }
