@@ -8,8 +8,6 @@ using Cyleno.Reporter.CachingService.Repository.DatabaseContext;
 namespace Cyleno.Reporter.CachingService.Migrations.Postgres.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(CachingServiceDbContext))]
-    [Migration("20250805114219_Initial")]
     public partial class Initial : Migration
     {
         /// <inheritdoc />
