@@ -16,6 +16,7 @@ internal class ClientCache : IClientCache
 
 	private readonly object _lock;
 	private CachedClient? _cachedClient;
+	private readonly List<ReporterItem> _replacedItems = new();
 	private ILogger<ClientCache> _logger;
 
 	public ClientCache(ILogger<ClientCache> logger)
@@ -26,7 +27,7 @@ internal class ClientCache : IClientCache
 
 	public IReporterClient GetOrAdd(string url, string certificateThumbprint, Func<ReporterItem> creationAction)
 	{
-        // Check, dispose and replace run as one step, so concurrent callers cannot interleave
+        // Check and replace run as one step, so concurrent callers cannot interleave
         // them.
         lock (_lock)
 		{
@@ -37,14 +38,14 @@ internal class ClientCache : IClientCache
 				{
 					_logger.LogInformation("Remove obsolete cached REST client for URL {URL} and certificate thumbprint {Certificate}",
                         _cachedClient.Key.Url, _cachedClient.Key.CertificateThumbprint);
-					// The stale item is disposed before its replacement is created.
-					_cachedClient.ReporterItem.DisposeSafe(_logger);
+					// The stale item is kept until the cache is disposed, as earlier callers may still use it.
+					_replacedItems.Add(_cachedClient.ReporterItem);
 				}
 				ReporterItem newClient = creationAction();
 				_cachedClient = new CachedClient(key, newClient);
                 _logger.LogInformation("REST client saved to cache for URL {URL} and certificate thumbprint {Certificate}", url, certificateThumbprint);
 			}
-			// A later call with another key disposes this client's resources.
+			// A later call with another key replaces this client in the cache.
 			return _cachedClient.ReporterItem.Client;
 		}
 	}
@@ -55,6 +56,11 @@ internal class ClientCache : IClientCache
 		{
             _cachedClient?.ReporterItem?.Dispose();
 			_cachedClient = null;
+			foreach (ReporterItem item in _replacedItems)
+			{
+				item.DisposeSafe(_logger);
+			}
+			_replacedItems.Clear();
 		}
 	}
 }
