@@ -353,11 +353,11 @@ internal class ReporterRestClientAdapter : IReporterClient
 		// Renaming a property here silently stops that field from being read.
 		var defaultGuid = new { success = false, data = new { resourceId = Guid.Empty }, error = new { message = "" } };
 		// Relies on the result object's ToString producing JSON text; if the payload has no "data"
-		// object, deserializedGuid.data is null and the next line throws a NullReferenceException,
-		// while a missing "error" just yields a null Error.
+		// object, the resource id falls back to Guid.Empty, while a missing "error" just yields a
+		// null Error.
 		var deserializedGuid = JsonConvert.DeserializeAnonymousType(result.ToString()!, defaultGuid);
 
-		return new RestTaskResult { Success = deserializedGuid.success, ResourceId = deserializedGuid.data.resourceId, Error = deserializedGuid.error?.message };
+		return new RestTaskResult { Success = deserializedGuid.success, ResourceId = deserializedGuid.data?.resourceId ?? Guid.Empty, Error = deserializedGuid.error?.message };
 	}
 
 	public Task<IReadOnlyCollection<RepositoryMultiplierItem>> GetRepositoryMultipliersAsync(Guid sessionUid, int batchSize, CancellationToken cancellationToken)
