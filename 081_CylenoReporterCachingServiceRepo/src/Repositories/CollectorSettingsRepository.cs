@@ -45,11 +45,11 @@ internal class CollectorSettingsRepository : RepositoryBase<CachingServiceDbCont
     public async Task<IReadOnlyCollection<IInfrastructureCollectorSettings>> GetInfrastructureCollectorInfo(
         CancellationToken cancellationToken)
     {
-        // Returns rows for all reporters, not only this one. The cancellation token is not passed
-        // to the query.
+        // Returns rows for this reporter only.
         return await DbContext.InfrastructureCollectorSettings
             .AsNoTracking()
-            .ToListAsync();
+            .Where(x => x.ReporterUid == _reporterUid)
+            .ToListAsync(cancellationToken);
     }
 
     private async Task Add<TEntity>(List<ICollectorSettings> result, CancellationToken cancellationToken)
