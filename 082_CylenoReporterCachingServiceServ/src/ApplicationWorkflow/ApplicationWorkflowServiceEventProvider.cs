@@ -107,8 +107,8 @@ internal sealed class ApplicationWorkflowServiceEventProvider : IObservable<IApp
             }
             _monitoredConfigurationChanges.DbConnectionString = config.ConnectionString;
 
-            // The full connection string is written to the log.
-            _logger.LogWarning("Database connection settings changed: {Val}", config.ConnectionString);
+            // Only the fact of the change is written to the log, not the connection string.
+            _logger.LogWarning("Database connection settings changed");
             var dbChangedEvent = new DataBaseChangedEvent();
             SendNotification(dbChangedEvent);
         }
