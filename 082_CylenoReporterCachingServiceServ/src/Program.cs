@@ -102,7 +102,10 @@ public class Program
             Console.WriteLine(ex);
             // Blocks until a key is pressed so a console run keeps the error visible; the return
             // value of -1 becomes the exit code.
-            Console.ReadKey();
+            if (Environment.UserInteractive && !Console.IsInputRedirected)
+            {
+                Console.ReadKey();
+            }
             return -1;
         }
     }
