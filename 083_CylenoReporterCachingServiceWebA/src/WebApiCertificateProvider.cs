@@ -17,6 +17,7 @@ namespace Cyleno.Reporter.CachingService.WebApi
         private readonly ICertificateRepository _certificateRepository;
         private X509Certificate2 _httpsCertificate;
         private X509Certificate2 _securityCertificate;
+        private readonly Dictionary<string, string> _temporaryThumbprints = new Dictionary<string, string>();
 
         public WebApiCertificateProvider(
             IOptions<WebApiHostConfiguration> httpsOptions, 
@@ -62,7 +63,8 @@ namespace Cyleno.Reporter.CachingService.WebApi
                 {
                     // An empty thumbprint keeps whatever certificate is cached, including a
                     // previously generated temporary one.
-                    if (string.Equals(certificate.Thumbprint, thumbprint) || string.IsNullOrEmpty(thumbprint))
+                    if (string.Equals(certificate.Thumbprint, thumbprint) || string.IsNullOrEmpty(thumbprint) ||
+                        (_temporaryThumbprints.TryGetValue(name, out var temporaryFor) && string.Equals(temporaryFor, thumbprint)))
                     {
                         return certificate;
                     }
@@ -85,6 +87,7 @@ namespace Cyleno.Reporter.CachingService.WebApi
                 if (certificate != null)
                 {
                     _log.LogInformation(name + " certificate: " + thumbprint);
+                    _temporaryThumbprints.Remove(name);
                     return certificate;
                 }
                 
@@ -95,6 +98,7 @@ namespace Cyleno.Reporter.CachingService.WebApi
             // found only until one is cached. After that, the cache check above returns it.
             certificate = new NewGeneratedCertificateProvider(CommonResources.CertificatesServiceHttpsCertificateFriendlyName).GetCertificate();
             _log.LogWarning($"Temporary {name} certificate with thumbprint {certificate.Thumbprint} created");
+            _temporaryThumbprints[name] = thumbprint;
             return certificate;
         }
 
