@@ -82,13 +82,16 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
                 {
                     // ignore
                 }
+
+                throw;
             }
         }
 
         private void LogException(HttpContext context, Exception ex)
         {
             // Disposing this reader also disposes the request body it wraps.
-            using (var reader = new StreamReader(context.Request.Body))
+            var body = context.Request.Body.CanRead ? context.Request.Body : Stream.Null;
+            using (var reader = new StreamReader(body))
             {
                 string data = reader.ReadToEndAsync().Result;
                 string message = TryHidePassword(data, context.Request.ContentType);
@@ -195,11 +198,18 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
             {
                 // ...and use that for the temporary response body
                 context.Response.Body = responseStreamCopy;
-                await _next(context);
+                try
+                {
+                    await _next(context);
 
-                string text = await FormatResponse(context, reqId);
-                _logger.LogInformation(text);
-                await responseStreamCopy.CopyToAsync(originalResponseBodyStream);
+                    string text = await FormatResponse(context, reqId);
+                    _logger.LogInformation(text);
+                    await responseStreamCopy.CopyToAsync(originalResponseBodyStream);
+                }
+                finally
+                {
+                    context.Response.Body = originalResponseBodyStream;
+                }
             }
         }
 
