@@ -145,8 +145,8 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
                 return ApiVersionParser.Default.Parse("1.0-rev0").ToString(_groupNameFormat);
             }
 
-            // The match on "latest" checks the whole path, so any path with that text is left out.
-            var latestVersion = specsPaths.Where(folder => !folder.Contains("latest")).Select(folder =>
+            // The "latest" folder is left out by its name, in any case, as it is recognised above.
+            var latestVersion = specsPaths.Where(folder => !string.Equals(new FileInfo(folder).Directory?.Name, "latest", StringComparison.InvariantCultureIgnoreCase)).Select(folder =>
             {
                 var info = new FileInfo(folder);
                 return  ApiVersionParser.Default.Parse(info.Directory?.Name.Substring(1));
