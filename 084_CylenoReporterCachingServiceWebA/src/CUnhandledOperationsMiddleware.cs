@@ -36,10 +36,10 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
                 }
                 
                 // At most one handler acts, because each one checks for a different status code.
-                HandleUnauthorized(context);
-                HandleNotFound(context);
-                HandleMethodNotAllowed(context);
-                HandleTooManyRequests(context);
+                await HandleUnauthorized(context);
+                await HandleNotFound(context);
+                await HandleMethodNotAllowed(context);
+                await HandleTooManyRequests(context);
             }
             catch (Exception ex)
             {
@@ -58,27 +58,27 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
             }
         }
 
-        private static void HandleUnauthorized(HttpContext context)
+        private static async Task HandleUnauthorized(HttpContext context)
         {
             if (context.Response.StatusCode != StatusCodes.Status401Unauthorized) return;
 
             string errMsg = CommonResources.WebApiErrorUnauthorized;
             Log.Error($"{errMsg}. Method: [{context.Request.Method}]");
 
-            WriteErrorBody(context, errMsg, ErrorCodeEnum.AccessDenied);
+            await WriteErrorBody(context, errMsg, ErrorCodeEnum.AccessDenied);
         }
 
-        private static void HandleMethodNotAllowed(HttpContext context)
+        private static async Task HandleMethodNotAllowed(HttpContext context)
         {
             if (context.Response.StatusCode != StatusCodes.Status405MethodNotAllowed) return;
 
             string errMsg = CommonResources.WebApiErrorMethodNotAllowed;
             Log.Error($"{errMsg}. Method: [{context.Request.Method}]");
                 
-            WriteErrorBody(context, errMsg, ErrorCodeEnum.MethodNotAllowed);
+            await WriteErrorBody(context, errMsg, ErrorCodeEnum.MethodNotAllowed);
         }
 
-        private static void HandleNotFound(HttpContext context)
+        private static async Task HandleNotFound(HttpContext context)
         {
             // A 404 that already has a content type carries its own body, so it is kept.
             if (context.Response.StatusCode != StatusCodes.Status404NotFound || context.Response.ContentType != null) return;
@@ -86,20 +86,20 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
             string errMsg = CommonResources.WebApiErrorNotFound;
             Log.Error($"{errMsg}. Path: [{(context.Request.Path.HasValue ? context.Request.Path.Value : string.Empty)}]");
                 
-            WriteErrorBody(context, errMsg, ErrorCodeEnum.NotFound);
+            await WriteErrorBody(context, errMsg, ErrorCodeEnum.NotFound);
         }
 
-        private static void HandleTooManyRequests(HttpContext context)
+        private static async Task HandleTooManyRequests(HttpContext context)
         {
             if (context.Response.StatusCode != StatusCodes.Status429TooManyRequests || context.Response.ContentType != null) return;
 
             string errMsg = CommonResources.WebApiErrorTooManyRequests;
             Log.Error($"{errMsg}. Path: [{(context.Request.Path.HasValue ? context.Request.Path.Value : string.Empty)}]");
 
-            WriteErrorBody(context, errMsg, ErrorCodeEnum.TooManyRequests);
+            await WriteErrorBody(context, errMsg, ErrorCodeEnum.TooManyRequests);
         }
 
-        private static async void WriteErrorBody(HttpContext context, string errMsg, ErrorCodeEnum errorCode)
+        private static async Task WriteErrorBody(HttpContext context, string errMsg, ErrorCodeEnum errorCode)
         {
             // The error body mirrors the request's content type, falling back to JSON. Only an
             // exact "application/xml" gets the XML serializer.
