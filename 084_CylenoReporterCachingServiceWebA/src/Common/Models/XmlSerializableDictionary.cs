@@ -17,10 +17,10 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework.Common.Models
 
         public void ReadXml(XmlReader reader)
         {
-            // A self-closing element holds no entries; reading past it would go beyond the
-            // element.
+            // A self-closing element holds no entries; only its own tag is consumed.
             if (reader.IsEmptyElement)
             {
+                reader.Read();
                 return;
             }
 
@@ -35,6 +35,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework.Common.Models
                 Add((TKey)key, (TValue)value);
                 reader.Read();
             }
+            reader.ReadEndElement();
         }
 
         public void WriteXml(XmlWriter writer)
