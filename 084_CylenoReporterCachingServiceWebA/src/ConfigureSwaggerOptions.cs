@@ -41,9 +41,9 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
             }
 
             AddSecurity(options);
-            // Each filter is registered without arguments, but ConsumesProducesOperationFilter
-            // only has a constructor that takes parameters.
-            options.OperationFilter<ConsumesProducesOperationFilter>();
+            // ConsumesProducesOperationFilter receives its default consume type and the allowed
+            // consumes and produces MIME types.
+            options.OperationFilter<ConsumesProducesOperationFilter>("application/json", _allowedConsumesMimeTypes, _allowedProducesMimeTypes);
             options.OperationFilter<VersionHeaderRequiredOperationFilter>();
         }
 
@@ -64,7 +64,13 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
             options.AddSecurityRequirement(
                 new OpenApiSecurityRequirement()
                 {
-                    {securityScheme, new List<string>()}
+                    {
+                        new OpenApiSecurityScheme()
+                        {
+                            Reference = new OpenApiReference() {Type = ReferenceType.SecurityScheme, Id = "Bearer"}
+                        },
+                        new List<string>()
+                    }
                 });
         }
     }
