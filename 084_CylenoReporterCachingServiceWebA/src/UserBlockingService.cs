@@ -113,8 +113,8 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
       }
 
       /// <summary>
-      /// The user entry is checked before the address entry; an expired user entry returns zero at
-      /// once, so the address entry is not checked in that call.
+      /// The user entry is checked before the address entry; an expired user entry is dropped and
+      /// the address entry is still checked in that call.
       /// </summary>
       private async Task<TimeSpan> GetBlockingTimeAsync(string userName, string address)
       {
@@ -128,12 +128,11 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
                if (currentTime.Subtract(userCounter.Last) > _setting.BlockingUserTimePeriod)
                {
                   _userLoginAttemtps.Remove(userName, out _);
-                  return TimeSpan.Zero;
                }
 
                // With MaxFailedUserAttempts of 3, the third failure blocks the next login attempt
                // for the full period, not the remaining time.
-               if (userCounter.Count >= _setting.MaxFailedUserAttempts)
+               else if (userCounter.Count >= _setting.MaxFailedUserAttempts)
                {
                   return _setting.BlockingUserTimePeriod;
                }
