@@ -51,8 +51,16 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
          }
          else if (type == typeof(DateTime))
          {
-            // An unparsable value throws FormatException instead of adding a model error.
-            modelAsObject = DateTime.Parse(valueAsString, culture, _supportedStyles);
+            // An unparsable value adds a model error and leaves the result unset.
+            if (!DateTime.TryParse(valueAsString, culture, _supportedStyles, out var parsed))
+            {
+               modelState.TryAddModelError(
+                  modelName,
+                  metadata.ModelBindingMessageProvider.AttemptedValueIsInvalidAccessor(
+                     valueAsString, metadata.DisplayName ?? metadata.Name));
+               return Task.CompletedTask;
+            }
+            modelAsObject = parsed;
          }
          else
          {
