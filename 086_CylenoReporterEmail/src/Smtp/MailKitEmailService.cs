@@ -60,7 +60,7 @@ public class MailKitEmailService : IDisposable, IAsyncDisposable
             if (CommonSettings.EmailForceSmtp7BitEncoding)
             {
                 // constrain content transfer encoding of all MIME parts
-                mimeMessage.Prepare(EncodingConstraint.EightBit);
+                mimeMessage.Prepare(EncodingConstraint.SevenBit);
                 // force quoting SMTP header values to Base64 if non-ascii
                 options.AlwaysQuoteParameterValues = true;
             }
@@ -169,7 +169,9 @@ public class MailKitEmailService : IDisposable, IAsyncDisposable
 
         try
         {
-            var uriBuilder = new UriBuilder(emailServer.ServerAddress);
+            var uriBuilder = new UriBuilder(emailServer.ServerAddress.Contains("://")
+                ? emailServer.ServerAddress
+                : "smtp://" + emailServer.ServerAddress);
             // Without an explicit port, 25 is used; "mail.example.org:587" keeps 587.
             if (uriBuilder.Port <= 0)
             {
