@@ -49,7 +49,7 @@ public static class EmailConvertersExtensions
         {
             Attachments =
                 {
-                    emailMessage.Attachments.Select(attachment => new EmailAttachment { Data = Google.Protobuf.ByteString.CopyFrom(attachment.Data), GraphId = attachment.GraphId, Name = attachment.Name, MimeType = attachment.MimeType ?? string.Empty, ContentId = attachment.ContentId ?? string.Empty })
+                    emailMessage.Attachments.Select(attachment => new EmailAttachment { Data = Google.Protobuf.ByteString.CopyFrom(attachment.Data), GraphId = attachment.GraphId ?? string.Empty, Name = attachment.Name, MimeType = attachment.MimeType ?? string.Empty, ContentId = attachment.ContentId ?? string.Empty })
                 },
             Body = emailMessage.Body.NotEmpty() ? emailMessage.Body : string.Empty,
             Subject = emailMessage.Subject.NotEmpty() ? emailMessage.Subject : string.Empty
