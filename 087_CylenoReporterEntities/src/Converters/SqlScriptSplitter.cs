@@ -16,7 +16,7 @@ namespace Cyleno.Reporter.Entities.Converters
         /// Matches GO at the start of a line, in any case, when it is followed only by a semicolon,
         /// a line comment or the end of the line.
         /// </summary>
-        private static readonly Regex RegexSplitScript = new Regex(@"^\s*go\s*((?=--)|;|$)",
+        private static readonly Regex RegexSplitScript = new Regex(@"^\s*go\s*(?:(?=--)|;|$)",
             RegexOptions.Multiline | RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
 
         #endregion
