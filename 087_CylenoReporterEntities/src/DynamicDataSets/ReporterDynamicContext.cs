@@ -1,6 +1,7 @@
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata;
+using System.Collections.Concurrent;
 using System.Reflection;
 using Serilog;
 using Cyleno.StructuredLogging;
@@ -25,7 +26,7 @@ namespace Cyleno.Reporter.Entities.DynamicDataSets
         /// </summary>
         private static readonly AsyncMonitor TmpTableEntityCacheInitLock = new();
 
-        private static readonly IDictionary<Guid, DynamicEntityInfo> DynamicEntityInfoCache = new Dictionary<Guid, DynamicEntityInfo>();
+        private static readonly IDictionary<Guid, DynamicEntityInfo> DynamicEntityInfoCache = new ConcurrentDictionary<Guid, DynamicEntityInfo>();
 
         private static readonly DbContextOptions<ReporterDynamicContext> DefaultOptions = new LazyDbOptions<ReporterDynamicContext>();
 
