@@ -1451,7 +1451,8 @@ namespace Cyleno.Reporter.Entities.Migrations
                     .HasColumnName("Value")
                     .HasColumnType("nvarchar(max)");
 
-                b.HasKey("ObjectId", "PropKey");
+                b.HasKey("ObjectId", "PropKey")
+                    .HasAnnotation("SqlServer:Clustered", false);
 
                 b.HasIndex("ObjectId")
                     .HasName("IDX_LatestObjectPropertyObjectID");
@@ -1887,7 +1888,8 @@ namespace Cyleno.Reporter.Entities.Migrations
                 b.Property<int?>("VcrootId")
                     .HasColumnName("VCRootID");
 
-                b.HasKey("ObjectId", "ObjectTypeId");
+                b.HasKey("ObjectId", "ObjectTypeId")
+                    .HasAnnotation("SqlServer:Clustered", false);
 
                 // ObjectID carries the clustered index. Since a table allows only one, the
                 // composite primary key cannot be clustered as well.
