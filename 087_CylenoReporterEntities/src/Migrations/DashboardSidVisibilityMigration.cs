@@ -9,7 +9,7 @@ namespace Cyleno.Reporter.Entities.Migrations
     [UsedImplicitly]
     [DbContext(typeof(ReporterDbContext))]
     [Migration("20200611132749_DashboardSidVisibilityMigration")]
-    public class DashboardSidVisibilityMigration : Microsoft.EntityFrameworkCore.Migrations.Migration
+    public partial class DashboardSidVisibilityMigration : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
