@@ -39,7 +39,9 @@ namespace Cyleno.Reporter.Entities.Migrations
                         while (reader.Read())
                         {
                             // GetString throws on a NULL column, so any definition with NULL
-                            // DefinitionData stops the whole migration here.
+                            // DefinitionData is skipped here and keeps its NULL value.
+                            if (reader.IsDBNull(1))
+                                continue;
                             var uid = reader.GetString(0);
                             // Encoding.Unicode is UTF-16 little-endian at two bytes per character,
                             // so "ab" becomes the four bytes 61 00 62 00. This matches what SQL
