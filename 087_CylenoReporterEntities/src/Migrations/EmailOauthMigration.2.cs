@@ -3,8 +3,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Cyleno.Reporter.Entities.Migrations;
 
-[DbContext(typeof(ReporterDbContext))]
-[Migration("20220621132323_EmailOauthMigration")]
 public partial class EmailOauthMigration : Migration
 {
     #region ctor
