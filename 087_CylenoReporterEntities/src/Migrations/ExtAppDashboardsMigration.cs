@@ -8,7 +8,7 @@ namespace Cyleno.Reporter.Entities.Migrations
 {
     [DbContext(typeof(ReporterDbContext))]
     [Migration("20230726130006_ExtAppDashboardsMigration")]
-    public class ExtAppDashboardsMigration : Migration
+    public partial class ExtAppDashboardsMigration : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
