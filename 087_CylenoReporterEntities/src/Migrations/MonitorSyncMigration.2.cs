@@ -1330,7 +1330,8 @@ namespace Cyleno.Reporter.Entities.Migrations
 
                 // One row per object and property key. This holds only the latest value, unlike
                 // ObjectProperty, which keeps rows per modification.
-                b.HasKey("ObjectId", "PropKey");
+                b.HasKey("ObjectId", "PropKey")
+                    .HasAnnotation("SqlServer:Clustered", false);
 
                 b.HasIndex("ObjectId")
                     .HasName("IDX_LatestObjectPropertyObjectID");
@@ -1747,7 +1748,8 @@ namespace Cyleno.Reporter.Entities.Migrations
 
                 // Keyed by object and object type together, so the same object id may appear under
                 // different types.
-                b.HasKey("ObjectId", "ObjectTypeId");
+                b.HasKey("ObjectId", "ObjectTypeId")
+                    .HasAnnotation("SqlServer:Clustered", false);
 
                 // Clustered on ObjectId alone, while the key is ObjectId plus ObjectTypeId, so
                 // rows for one object sit together whatever their type.
