@@ -3125,7 +3125,7 @@ namespace Cyleno.Reporter.Entities.Migrations
                     b.HasOne("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItem", "ExtensionItem")
                         .WithOne("ExtensionItemWidget")
                         .HasForeignKey("Cyleno.Reporter.Entities.Reporter.Extensions.ExtensionItemWidget", "Id")
-                        .OnDelete(DeleteBehavior.SetNull);
+                        .OnDelete(DeleteBehavior.Cascade);
 
                     b.HasOne("Cyleno.Reporter.Entities.Reporter.Resources.ResourceLibrary", "PreviewImage")
                         .WithMany("ExtensionItemWidgetPreviewImages")
