@@ -9,7 +9,7 @@ namespace Cyleno.Reporter.Entities.Migrations;
 /// <inheritdoc />
 [DbContext(typeof(ReporterDbContext))]
 [Migration("20200512122023_RemoveInfrastructureDefValueEverywhereMigration")]
-public class RemoveInfrastructureDefValueEverywhereMigration : Migration
+public partial class RemoveInfrastructureDefValueEverywhereMigration : Migration
 {
 	/// <inheritdoc />
 	protected override void Up(MigrationBuilder migrationBuilder)
