@@ -8,7 +8,7 @@ namespace Cyleno.Reporter.Entities.Migrations
 {
     [DbContext(typeof(ReporterDbContext))]
     [Migration("20231201171656_WebViewConfigMigration")]
-    public class WebViewConfigMigration : Migration
+    public partial class WebViewConfigMigration : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
