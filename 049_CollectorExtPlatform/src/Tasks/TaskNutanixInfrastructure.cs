@@ -152,13 +152,14 @@ namespace Collector.ExtPlatform.Tasks
 			if (_infrastructuresCol.State != ECollectionState.Working || infrastructureRecord == default ||
 			    infrastructureRecord.LossTime != default)
 			{
+				var lossDescription = $"Infrastructure '{InfrastructureId}' is not available since {infrastructureRecord?.LossTime}";
 				Log.Warning("Infrastructure collection update failed. Infrastructure is not working properly");
 				foreach (var c in Collections)
 				{
-					c.SetFailState(_infrastructuresCol.StateDescription);
+					c.SetFailState(lossDescription);
 				}
 
-				return (_infrastructuresCol.State, _infrastructuresCol.StateDescription);
+				return (ECollectionState.Failed, lossDescription);
 			}
 
 			// The id passed to every loader comes from the record data, not from InfrastructureId,
