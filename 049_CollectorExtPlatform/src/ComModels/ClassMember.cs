@@ -53,10 +53,10 @@ public class ClassMember : IMember
     
     /// <summary>
     /// Returns the IEnumerable&lt;T&gt; interface, not the element type; callers take the generic
-    /// argument themselves. An interface type itself is not in its own GetInterfaces, so a property
-    /// declared as IEnumerable&lt;T&gt; is not found.
+    /// argument themselves. The type itself is looked at first, since an interface is not in its own
+    /// GetInterfaces, so a property declared as IEnumerable&lt;T&gt; is found too.
     /// </summary>
-    private static Type FindGenericEnumerable(Type type) => type.GetInterfaces()
+    private static Type FindGenericEnumerable(Type type) => type.GetInterfaces().Prepend(type)
                                                                 .FirstOrDefault(t => t.IsGenericType &&
                                                                                      (t.GetGenericTypeDefinition() == typeof(IEnumerable<>)));
 
