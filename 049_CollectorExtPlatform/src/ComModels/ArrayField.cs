@@ -120,12 +120,11 @@ namespace Collector.ExtPlatform.ComModels
                         writer.WriteStartElement("item");
                         string stringValue;
                         // DateTime uses the round-trip "O" format. Other values convert with
-                        // invariant culture, so 1.5 becomes "1.5" on any machine. An element that
-                        // is not IConvertible makes ChangeType throw.
+                        // invariant culture, so 1.5 becomes "1.5" on any machine.
                         if (element is DateTime dt)
                             stringValue = dt.ToString("O");
                         else
-                            stringValue = (string)Convert.ChangeType(element, typeof(string), CultureInfo.InvariantCulture);
+                            stringValue = Convert.ToString(element, CultureInfo.InvariantCulture);
 
                         writer.WriteAttributeString("value", stringValue);
                         writer.WriteEndElement();
