@@ -68,6 +68,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
                                                 case 1:
                                                    tuple.key = part.part.Split(',').
                                                                     Select(n => n.Split('=')).
+                                                                    Where(e => e.Length > 1).
                                                                     ToDictionary(e => e[0],
                                                                                  f => f[1].Trim('"'));
                                                    break;
@@ -592,10 +593,9 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
                                                          Exception exception,
                                                          TimeSpan  Duration)
                                                       {
-                                                         // The path is parsed only when logging. A malformed
-                                                         // key list, such as a pair without '=' or a
-                                                         // duplicate name, throws from here and not from the
-                                                         // call itself.
+                                                         // The path is parsed only when logging. A key list
+                                                         // with a duplicate name throws from here and not from
+                                                         // the call itself; a pair without '=' is skipped.
                                                          var target = pars.Path.Create(path);
 
                                                          var body = _Log.Warn().Header(_Name + ": CALL", "Failed").
