@@ -147,7 +147,7 @@ internal class Log : IBaseLogger
             }
             if (_Assembly != null)
             {
-                m_ProductName = FileVersionInfo.GetVersionInfo(_Assembly.Location).ProductName;
+                m_ProductName = FileVersionInfo.GetVersionInfo(_Assembly.Location).ProductName ?? m_ProductName;
             }
         }
         catch
