@@ -34,7 +34,7 @@ internal partial class VbmLoader
 
     /// <summary>
     /// Applies the purge or full sync that each organization of the host asks of the collection and clears the request
-    /// (as the other syncs do for groups and sites), then turns the collection's queued events into records.
+    /// (a skipped or failed sync stays requested, as for groups), then turns the collection's queued events into records.
     /// </summary>
     private async Task SyncRequestedAndEvents<T>(OrganizationManager organizationManager, EventManager eventManager, Guid hostId,
         IVbmCollectionStateful collection, DbEvent.Object objectType, Func<DbOrganization, DbOrganization.SyncState> requested,
@@ -48,8 +48,8 @@ internal partial class VbmLoader
             {
                 if (requested(org) == DbOrganization.SyncState.Purge)
                     await collection.DeleteAllRecords(VbmOrganization.CreateKeyUid(org.OrganizationId), cancel);
-                else
-                    await syncOrganization(org.OrganizationId);
+                else if (!await syncOrganization(org.OrganizationId))
+                    continue;
                 await organizationManager.UpdateByOrgId(org.Id, clear, dbContext, cancel);
             }
         }
