@@ -43,11 +43,12 @@ namespace MelneRio.Collector.Vbm.Rest
                     {
                         Log.Information("Syncing all sites for organization {organizationId}", org.OrganizationId);
 
-                        await SyncAllSites(org.OrganizationId);
+                        if (!await SyncAllSites(org.OrganizationId))
+                            continue;
                     }
 
-                    // The state returns to None even when the sync was skipped or failed, so a
-                    // requested resync is not retried on the next run.
+                    // The state returns to None after a purge or a sync; a skipped or failed
+                    // resync stays requested for the next run.
                     await organizationManager.UpdateByOrgId(org.Id, o => 
                         o.SiteSyncState = DbOrganization.SyncState.None, dbContext, cancel);
                 }
