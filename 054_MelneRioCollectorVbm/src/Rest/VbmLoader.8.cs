@@ -38,11 +38,12 @@ internal partial class VbmLoader : VbmLoaderBase
                 else if (job.TeamSyncState == DbOrganization.SyncState.Sync)
                 {
                     Log.Information("Syncing all teams for organization {organizationId}", job.OrganizationId);
-                    await synFullTeamsForOrg(job.OrganizationId);
+                    if (!await synFullTeamsForOrg(job.OrganizationId))
+                        continue;
                 }
 
-                // The flag is reset to None after either branch, even when the full sync was
-                // skipped or failed, so a failed Sync is not retried on the next pass.
+                // The flag is reset to None after either branch; a skipped or failed Sync stays
+                // requested for the next pass.
                 await organizationManager.UpdateByOrgId(job.Id, o =>
                 {
                     o.TeamSyncState = DbOrganization.SyncState.None;
@@ -141,11 +142,11 @@ internal partial class VbmLoader : VbmLoaderBase
                 else if (job.UserSyncState == DbOrganization.SyncState.Sync)
                 {
                     Log.Information("Syncing all users for organization {organizationId}", job.OrganizationId);
-                    await synFullUsersForOrg(job.OrganizationId);
+                    if (!await synFullUsersForOrg(job.OrganizationId))
+                        continue;
                 }
 
-                // As with teams, UserSyncState returns to None whatever synFullUsersForOrg
-                // returned.
+                // As with teams, a skipped or failed Sync stays requested.
                 await organizationManager.UpdateByOrgId(job.Id, o =>
                 {
                     o.UserSyncState = DbOrganization.SyncState.None;
