@@ -131,6 +131,31 @@ public sealed class VbmCollectorTests : IDisposable
         Assert.Equal(2, StoredRecords()["RestorePoints"]);
     }
 
+    [Fact]
+    public async Task Outdated_records_that_no_composition_takes_are_kept_and_their_deletion_ends()
+    {
+        var (host, user) = Account();
+        var task = ((ICollector)_collector).TaskPool.Deploy("About", host.Id, user.Id, ETaskFeature.None);
+        var collection = VbmCollectionStateful.LoadOrCreateByType("RestorePoints", task.Id, VbmRestorePoint.ClassId, _collector.Config,
+            Serilog.Core.Logger.None);
+        var composition = ((ICollection)collection).CreateComposition(0);
+        composition.Updated += (_, _) => { };
+        collection.Run();
+        Assert.True(await collection.BeginUpdate(8, CancellationToken.None));
+        await new Loader(_collector.RestClient).Sync(new Endpoint(host.Id, host.Name, user.Name, Encryption.EncryptData("Passw0rd!")),
+            collection, new Dictionary<string, string>());
+        await collection.EndUpdate(CancellationToken.None);
+
+        composition.Close();
+        Assert.True(await collection.BeginUpdate(8, CancellationToken.None));
+        await Task.Run(() => collection.DeleteOutdatedRecords(CancellationToken.None)).WaitAsync(TimeSpan.FromSeconds(30));
+        Assert.Equal(3, StoredRecords()["RestorePoints"]);
+    }
+
+    [Fact]
+    public void Names_that_differ_only_in_accented_letters_get_their_own_uids() =>
+        Assert.NotEqual(Key.CreateUid("jürgen@contoso.example"), Key.CreateUid("jörgen@contoso.example"));
+
     private static VbmEvent Event(long id, string type, string objectId, long eTag) => VbmEvent.Parse(8, JObject.FromObject(new
     {
         id, type, objectId, eTag, organizationId = "6f2d1a4e-0b3c-4d5e-8f70-1a2b3c4d5e01", startDate = "2026-12-12T08:00:00Z",
