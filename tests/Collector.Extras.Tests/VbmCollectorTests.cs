@@ -135,8 +135,8 @@ public sealed class VbmCollectorTests : IDisposable
     public async Task Outdated_records_that_no_composition_takes_are_kept_and_their_deletion_ends()
     {
         var (host, user) = Account();
-        var task = ((ICollector)_collector).TaskPool.Deploy("About", host.Id, user.Id, ETaskFeature.None);
-        var collection = VbmCollectionStateful.LoadOrCreateByType("RestorePoints", task.Id, VbmRestorePoint.ClassId, _collector.Config,
+        var taskId = ((ICollector)_collector).TaskPool.Deploy("About", host.Id, user.Id, ETaskFeature.None).Id;
+        var collection = VbmCollectionStateful.LoadOrCreateByType("RestorePoints", taskId, VbmRestorePoint.ClassId, _collector.Config,
             Serilog.Core.Logger.None);
         var composition = ((ICollection)collection).CreateComposition(0);
         composition.Updated += (_, _) => { };
