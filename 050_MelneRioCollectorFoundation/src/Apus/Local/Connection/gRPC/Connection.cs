@@ -68,6 +68,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
                                                 case 1:
                                                    tuple.key = part.part.Split(',').
                                                                     Select(n => n.Split('=')).
+                                                                    Where(e => e.Length > 1).
                                                                     ToDictionary(e => e[0],
                                                                                  f => f[1].Trim('"'));
                                                    break;
@@ -269,6 +270,10 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
                                                             stopwatch.Stop();
                                                          }
                                                       }
+                                                      catch (OperationCanceledException exception)
+                                                      {
+                                                         return Cancelled(exception);
+                                                      }
                                                       catch (Exception exception)
                                                          when (!(exception is OperationCanceledException))
                                                       {
@@ -316,8 +321,14 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
                                                                // there is no where clause there are two parts, so
                                                                // Target is drawn as the last child.
                                                                var parts = query.Split(new[] { "select ",
+                                                                                               "Select ",
+                                                                                               "SELECT ",
                                                                                                " from ",
-                                                                                               " where " },
+                                                                                               " From ",
+                                                                                               " FROM ",
+                                                                                               " where ",
+                                                                                               " Where ",
+                                                                                               " WHERE " },
                                                                                        StringSplitOptions.
                                                                                           RemoveEmptyEntries);
 
@@ -582,10 +593,9 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection.gRPC
                                                          Exception exception,
                                                          TimeSpan  Duration)
                                                       {
-                                                         // The path is parsed only when logging. A malformed
-                                                         // key list, such as a pair without '=' or a
-                                                         // duplicate name, throws from here and not from the
-                                                         // call itself.
+                                                         // The path is parsed only when logging. A key list
+                                                         // with a duplicate name throws from here and not from
+                                                         // the call itself; a pair without '=' is skipped.
                                                          var target = pars.Path.Create(path);
 
                                                          var body = _Log.Warn().Header(_Name + ": CALL", "Failed").
