@@ -67,7 +67,9 @@ namespace Cyleno.StructuredLogging.Sinks.Files
 						continue;
 					}
 
-					if (!await _writer.TryWriteSomeDataAsync(true, cancel))
+					// A write is not cancelled halfway: its bytes could reach the file while the events stay queued,
+					// and Dispose would then write them twice.
+					if (!await _writer.TryWriteSomeDataAsync(true, CancellationToken.None))
 					{
 						await Task.Delay(RetryDelay, cancel);
 						continue;
