@@ -15,7 +15,7 @@ namespace Cyleno.Reporter.Entities.Migrations;
 /// </summary>
 [DbContext(typeof(ReporterDbContext))]
 [Migration("20240604173538_v13Migration")]
-public class v13Migration : Migration
+public partial class v13Migration : Migration
 {
 	/// <inheritdoc />
 	protected override void Up(MigrationBuilder migrationBuilder)
