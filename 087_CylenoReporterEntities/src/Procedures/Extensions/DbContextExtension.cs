@@ -189,7 +189,19 @@ namespace Cyleno.Reporter.Entities.Procedures.Extensions
                 }
                 catch (Exception ex)
                 {
-                    command.Transaction?.Rollback();
+                    try
+                    {
+                        command.Transaction?.Rollback();
+                    }
+                    catch (Exception rollbackEx)
+                    {
+                        Logger.Warning($"Sql Error: rollback failed: {rollbackEx.Message}");
+                    }
+                    finally
+                    {
+                        command.Transaction?.Dispose();
+                        command.Transaction = null;
+                    }
 
                     var exception = BaseSqlUiException.MakeException(ex);
                     Logger.Error(exception);
@@ -357,7 +369,21 @@ namespace Cyleno.Reporter.Entities.Procedures.Extensions
                     // The rollback does not receive the cancellation token, so it still runs after
                     // a cancellation.
                     if (command.Transaction != null)
-                        await command.Transaction.RollbackAsync();
+                    {
+                        try
+                        {
+                            await command.Transaction.RollbackAsync();
+                        }
+                        catch (Exception rollbackEx)
+                        {
+                            Logger.Warning($"Sql Error: rollback failed: {rollbackEx.Message}");
+                        }
+                        finally
+                        {
+                            await command.Transaction.DisposeAsync();
+                            command.Transaction = null;
+                        }
+                    }
 
                     var exception = BaseSqlUiException.MakeException(ex);
                     Logger.Error(exception);
