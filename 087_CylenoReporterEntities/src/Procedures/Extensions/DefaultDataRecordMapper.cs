@@ -18,6 +18,7 @@ public class DefaultDataRecordMapper<TModel> : IDataRecordMapper<TModel>
             {typeof(bool), (record, ordinal) => record.GetBoolean(ordinal)},
             {typeof(byte), (record, ordinal) => record.GetByte(ordinal)},
             {typeof(char), (record, ordinal) => record.GetChar(ordinal)},
+            {typeof(decimal), (record, ordinal) => record.GetDecimal(ordinal)},
             {typeof(double), (record, ordinal) => record.GetDouble(ordinal)},
             {typeof(float), (record, ordinal) => record.GetFloat(ordinal)},
             {typeof(Guid), (record, ordinal) => record.GetGuid(ordinal)},
