@@ -158,7 +158,7 @@ namespace Cyleno.Reporter.Entities
                 entity.HasOne(d => d.ExtensionItem)
                     .WithOne(p => p.ExtensionItemWidget)
                     .HasForeignKey<Entities.Reporter.Extensions.ExtensionItemWidget>(d => d.Id)
-                    .OnDelete(DeleteBehavior.SetNull);
+                    .OnDelete(DeleteBehavior.Cascade);
 
                 entity.HasOne(d => d.PreviewImage)
                     .WithMany(p => p.ExtensionItemWidgetPreviewImages)
@@ -235,7 +235,8 @@ namespace Cyleno.Reporter.Entities
             // key. Full history stays in ObjectProperty.
             modelBuilder.Entity<LatestObjectProperty>(entity =>
             {
-                entity.HasKey(e => new { e.ObjectId, e.PropKey });
+                entity.HasKey(e => new { e.ObjectId, e.PropKey })
+                    .IsClustered(false);
 
                 entity.HasIndex(e => e.ObjectId)
                     .HasDatabaseName("IDX_LatestObjectPropertyObjectID");
@@ -491,7 +492,8 @@ namespace Cyleno.Reporter.Entities
             // alone. Rows for one object are stored together whatever their type.
             modelBuilder.Entity<ViSessionTree>(entity =>
             {
-                entity.HasKey(e => new { e.ObjectId, e.ObjectTypeId });
+                entity.HasKey(e => new { e.ObjectId, e.ObjectTypeId })
+                    .IsClustered(false);
 
                 entity.HasIndex(e => e.ObjectId)
                     .HasDatabaseName("IX_ObjectID")
