@@ -173,6 +173,7 @@ public class DbRequestsScheduling<T> : DbConnectionInterceptor
 
     public override void ConnectionFailed(DbConnection connection, ConnectionErrorEventData eventData)
     {
+        OnConnectionClose((T)eventData.Context);
         // Every connection failure is rethrown as a user-facing SQL exception instead of
         // continuing with the original error.
         throw BaseSqlUiException.MakeException(eventData.Exception, null);
@@ -181,6 +182,7 @@ public class DbRequestsScheduling<T> : DbConnectionInterceptor
     public override async Task ConnectionFailedAsync(DbConnection connection, ConnectionErrorEventData eventData,
         CancellationToken cancellationToken = new CancellationToken())
     {
+        OnConnectionClose((T)eventData.Context);
         throw BaseSqlUiException.MakeException(eventData.Exception, null);
     }
 
