@@ -172,6 +172,7 @@ namespace Cyleno.Reporter.GrpcService
                     }
                 };
                 _grpcServer.Start();
+                GrpcCertThumbprint = grpcCert.Thumbprint;
             }
             catch (Exception e)
             {
