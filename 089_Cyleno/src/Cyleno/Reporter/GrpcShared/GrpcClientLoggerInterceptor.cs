@@ -237,7 +237,7 @@ namespace Cyleno.Reporter.GrpcShared
 											e.Key.IndexOf( "authorization", StringComparison.InvariantCultureIgnoreCase ) != -1 ||
 											e.Key.IndexOf( "authentication", StringComparison.InvariantCultureIgnoreCase ) != -1
 									? (e.Key, "***")
-									: (e.Key, e.Value) )
+									: (e.Key, e.IsBinary ? Convert.ToBase64String( e.ValueBytes ) : e.Value) )
 								.ToList();
 			if( hiddenMetadata.Count == 0 )
 				return string.Empty;
