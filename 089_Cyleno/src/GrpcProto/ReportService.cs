@@ -346,7 +346,7 @@ namespace GrpcProto {
       }
       // Entries from other are added into this map; values are strings, so nothing else needs
       // copying.
-      parameters_.Add(other.parameters_);
+      parameters_.MergeFrom(other.parameters_);
       if (other.SkipDataTables != false) {
         SkipDataTables = other.SkipDataTables;
       }
