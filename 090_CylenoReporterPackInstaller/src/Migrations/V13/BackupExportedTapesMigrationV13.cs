@@ -43,7 +43,7 @@ public class BackupExportedTapesMigrationV13 : IReportLayoutMigration
 					var sortByValue = sortByParameter.Value;
 					// An unknown or null label yields an empty string, which the next check treats
 					// as "no sort".
-					string sortByProperty = _sortByMapping.GetValueOrDefault(sortByValue, string.Empty);
+					string sortByProperty = sortByValue != null ? _sortByMapping.GetValueOrDefault(sortByValue, string.Empty) : string.Empty;
 					if (!string.IsNullOrEmpty(sortByProperty))
 					{
 						// The sort is set only when the layout really has that column, so a
