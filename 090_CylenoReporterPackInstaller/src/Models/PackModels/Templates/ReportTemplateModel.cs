@@ -59,13 +59,19 @@ namespace Cyleno.Reporter.PackInstaller.Models.PackModels.Templates
         [XmlAttribute("ObjectType")]
         public byte ObjectTypeSerializable
         {
-            // The getter throws when ObjectType is null. ShouldSerializeObjectType keeps the
+            // The getter throws when ObjectType is null. ShouldSerializeObjectTypeSerializable keeps the
             // serializer from reading it in that case.
             get => ObjectType!.Value;
             set => ObjectType = value;
         }
 
         public bool ShouldSerializeObjectType()
+        {
+            return ObjectType.HasValue;
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public bool ShouldSerializeObjectTypeSerializable()
         {
             return ObjectType.HasValue;
         }
