@@ -10,7 +10,7 @@ public static class HoursConverter
         var startTime = TimeOnly.FromTimeSpan(ParseHoursIntervalPart(fromValue));
         var endTime = TimeOnly.FromTimeSpan(ParseHoursIntervalPart(toValue));
 
-        return $"From {startTime.ToString(dateTimeFormat.ShortTimePattern)} {connector} to {endTime.ToString(dateTimeFormat.ShortTimePattern)}";
+        return $"{startTime.ToString(dateTimeFormat.ShortTimePattern)} {connector} {endTime.ToString(dateTimeFormat.ShortTimePattern)}";
     }
 
     private static TimeSpan ParseHoursIntervalPart(string input)
