@@ -170,12 +170,12 @@ public class IntervalPeriodConverter
 
         string MakeShortDateRange(DateRange dateRange, string shortDateFormat)
         {
-            return $"({dateRange.StartDate.ToString(shortDateFormat)} - {dateRange.EndDate.ToString(shortDateFormat)})";
+            return $"({dateRange.StartDate.ToString(shortDateFormat, dateTimeFormatInfo)} - {dateRange.EndDate.ToString(shortDateFormat, dateTimeFormatInfo)})";
         }
 
         string MakeShortDateTimeRange(DateRange dateRange, string shortDateFormat, string shortTimeFormat)
         {
-            return $"({dateRange.StartDate.ToString(shortDateFormat)} {dateRange.StartDate.ToString(shortTimeFormat)} - {dateRange.EndDate.ToString(shortDateFormat)} {dateRange.EndDate.ToString(shortTimeFormat)})";
+            return $"({dateRange.StartDate.ToString(shortDateFormat, dateTimeFormatInfo)} {dateRange.StartDate.ToString(shortTimeFormat, dateTimeFormatInfo)} - {dateRange.EndDate.ToString(shortDateFormat, dateTimeFormatInfo)} {dateRange.EndDate.ToString(shortTimeFormat, dateTimeFormatInfo)})";
         }
     }
 
