@@ -74,6 +74,8 @@ public class CachedDataForwardReader : IAsyncEnumerable<JsonElement>
         // loop. With a batch size of 500 and 1200 rows, fetches return 500, 500 and 200, so three
         // calls are made. When the row count is an exact multiple of the batch size, one extra
         // fetch returns an empty batch.
+        try
+        {
         do
         {
             _itemsCount = 0;
@@ -107,9 +109,12 @@ public class CachedDataForwardReader : IAsyncEnumerable<JsonElement>
                 _queryId, _totalCount, _fetchingTime, _renderingTime, _fetchingTotalTime, _renderingTotalTime);
 
         } while (_readingBatchSize == _itemsCount);
-
+        }
+        finally
+        {
         //release query
         await _forwardReaderService.ReleaseForwardQuery(_queryId, CancellationToken.None);
+        }
 
         _logger.Information(
             "QueryID: {0}, Total objects count: {1}, Total fetching time: {2} Total rendering time: {3}",
