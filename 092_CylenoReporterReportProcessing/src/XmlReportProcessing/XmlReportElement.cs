@@ -344,7 +344,7 @@ namespace Cyleno.Reporter.ReportProcessing.XmlReportProcessing
                 if ( part.Element( _ns + "ZIndex" ) == null ) { part.Add( new XElement( _ns + "ZIndex", "3" ) ); }
                 else { part.Element( _ns + "ZIndex" )?.SetValue( "3" ); }
 
-                var partAny =  part.Element("Height");
+                var partAny =  part.Element(_ns + "Height");
 var partHeight = "1in";
 // Height falls back to "1in" when none of these elements is found.
 if (partAny != null) { partHeight = partAny.Value; } else if (part.Parent?.Element("Height") != null){ partHeight = part.Parent?.Element("Height")?.Value; } else if (part.Parent?.Parent?.Element("Height") != null){ partHeight = part.Parent?.Parent.Element("Height")?.Value; }
@@ -654,7 +654,7 @@ if (partAny != null) { partHeight = partAny.Value; } else if (part.Parent?.Eleme
 
                 foreach ( Match match in matches )
                     if ( match.Groups.Count > 1 )
-                        result.Add( match.Groups[1].Value );
+                        result.Add( match.Groups[1].Success ? match.Groups[1].Value : match.Groups[4].Value );
             }
 
             return result;
