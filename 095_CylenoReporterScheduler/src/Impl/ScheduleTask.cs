@@ -37,6 +37,7 @@ namespace Cyleno.Reporter.Scheduler.Impl
         /// Interlocked so repeated requests collapse into a single restart.
         /// </summary>
         private int _restart;
+        private object _restartParameters;
         private readonly object _lock = new object();
 
         public int TaskId { get; }
@@ -197,6 +198,7 @@ namespace Cyleno.Reporter.Scheduler.Impl
                 // "already planned".
                 if (_running)
                 {
+                    _restartParameters = parameters;
                     LogOperation.FinishText = Interlocked.CompareExchange(ref _restart, 1, 0) == 0
                         ? "Task restart planned"
                         : "Task restart already planned";
@@ -255,8 +257,11 @@ namespace Cyleno.Reporter.Scheduler.Impl
 
             // State is cleared before any restart so the restart's StartTask sees _running as
             // false.
+            object restartParameters;
             lock (_lock)
             {
+                restartParameters = _restartParameters;
+                _restartParameters = null;
                 if (_currentSession is not null)
                     Log.SuppressException(_currentSession.Dispose);
                 if (_currentSessionScope is not null)
@@ -270,7 +275,7 @@ namespace Cyleno.Reporter.Scheduler.Impl
             // Takes the queued restart (1 to 0) atomically; a restart replaces the finished
             // notification, which fires only when nothing is queued.
             if (Interlocked.CompareExchange(ref _restart, 0, 1) == 1)
-                Task.Run(() => StartTask(null, true)).Forget(Log);
+                Task.Run(() => StartTask(null, true, restartParameters)).Forget(Log);
             else
                 OnTaskFinished?.Invoke(this);
         }
