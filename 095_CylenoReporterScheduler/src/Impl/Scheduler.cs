@@ -353,7 +353,7 @@ public class Scheduler : IScheduler, IDisposable
         // Only the session currently running for the task is returned. An id that belongs to an
         // earlier session of the same task still fails here.
         var scheduledSession = _tasks.TryGetValue(taskSession.TaskId, out var context2) ? context2.ExecutingSession : null;
-        if (scheduledSession is null)
+        if (scheduledSession is null || scheduledSession.SessionId != taskSessionId)
             throw new BadRequestException($"Task session \"{taskSessionId}\" is not running");
 
         return scheduledSession.TaskInstance;
