@@ -230,7 +230,7 @@ public partial class DashboardManager : IDashboardManager
             // The widget must belong to this dashboard. A widget id from another dashboard gives
             // "not found" rather than being updated.
             var widget = dashboard.Widgets.Any(w => w.Id == widgetId)
-                ? await dbContext.DashboardWidgets.FirstOrDefaultAsync(x => x.Id == widgetId)
+                ? await dbContext.DashboardWidgets.Include(x => x.Parameters).FirstOrDefaultAsync(x => x.Id == widgetId)
                 : null;
             if (widget == null)
             {
