@@ -69,7 +69,8 @@ public partial class DashboardManager : IDashboardManager
             .ThenInclude(t => t.ExtensionItem)
             .ThenInclude(e => e.ExtensionItemParameters)
             .ThenInclude(p => p.ExtensionParameterType)
-            .FirstOrDefaultAsync(w => w.Id == widgetId && w.Deleted == null, cancellationToken);
+            .FirstOrDefaultAsync(w => w.Id == widgetId && w.DashboardId == dashboardId && w.Deleted == null,
+                cancellationToken);
 
         if (dashboardWidget is null)
         {
