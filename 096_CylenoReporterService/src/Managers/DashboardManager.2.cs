@@ -332,6 +332,9 @@ namespace Cyleno.Reporter.Service.Managers
             throw new ObjectNotFoundException($"Dashboard with ID \"{dashboardId}\" not found");
          }
 
+         var userContext = await GetUserContext(userId, context, cancellationToken);
+         await ThrowIfNoReadAccess(dashboard, userContext, null);
+
          if (!dashboard.Publish)
          {
             throw new ObjectNotFoundException("Dashboard is not published");
