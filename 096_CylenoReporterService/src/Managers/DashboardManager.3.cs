@@ -72,6 +72,9 @@ namespace Cyleno.Reporter.Service.Managers
                 throw new ObjectNotFoundException($"Dashboard with id {dashboardId} does not exist");
             }
 
+            var user = userId == new TokenIdentity().AccessId ? null : await GetUserWithRoles(context, userId);
+            ThrowIfNoWriteAccess(dashboard, user);
+
             if (updateRequest.Sid == Guid.Empty)
             {
                 updateRequest.Sid = Guid.NewGuid();
