@@ -69,7 +69,7 @@ namespace Cyleno.Reporter.Service.Managers
             // Deleted rows are filtered out first. SingleOrDefault throws if more than one row
             // matches the id.
             var package = await context.ExtensionModules.AsNoTracking()
-                .Where(e => e.Deleted == null && e.ExtensionModuleType == Shared.Enums.ExtensionModuleType.ReportPack)
+                .Where(e => e.Deleted == null && e.ExtensionModuleType == Shared.Enums.ExtensionModuleType.WidgetPack)
                 .Select(e => new { e.Id, e.Name })
                 .SingleOrDefaultAsync(e => e.Id == packId, cancellationToken);
 
