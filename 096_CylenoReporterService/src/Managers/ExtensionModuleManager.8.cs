@@ -33,7 +33,7 @@ namespace Cyleno.Reporter.Service.Managers
         {
             // A parameter matches if either its type's Behavior or its type's Name equals the
             // BackupVITree enum name, ignoring case.
-            var backupParameter = parameterTemplatesInfos.FirstOrDefault(p => string.Equals(p.ExtensionParameterType.Behavior, nameof(ExtensionParameterTypeBehavior.BackupVITree), StringComparison.InvariantCultureIgnoreCase) ||
+            var backupParameter = parameterTemplatesInfos?.FirstOrDefault(p => string.Equals(p.ExtensionParameterType.Behavior, nameof(ExtensionParameterTypeBehavior.BackupVITree), StringComparison.InvariantCultureIgnoreCase) ||
                                                                               string.Equals(p.ExtensionParameterType.Name, nameof(ExtensionParameterTypeBehavior.BackupVITree), StringComparison.InvariantCultureIgnoreCase));
 
             if (backupParameter != null)
