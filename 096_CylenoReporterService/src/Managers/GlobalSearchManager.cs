@@ -166,11 +166,21 @@ namespace Cyleno.Reporter.Service.Managers
 				{
 					await CreateGlobalIndex(context, indexObj.IndexUid, userId, cancellationToken);
 				}
+				catch
+				{
+					lock (indexObj)
+					{
+						_luceneService.ClearIndex(indexObj.IndexUid);
+						Interlocked.Exchange(ref indexObj.NeedToUpdate, 1);
+					}
+
+					throw;
+				}
 				finally
 				{
 					// Reset in finally so a failed or cancelled build does not leave the index
-					// marked busy; NeedToUpdate stays 0, so the next rebuild only happens after
-					// another ClearIndexAsync.
+					// marked busy; a failed build clears the partial index and sets NeedToUpdate
+					// back to 1, so the next search rebuilds it.
 					Interlocked.Exchange(ref indexObj.CreationInProgress, 0);
 				}
 
