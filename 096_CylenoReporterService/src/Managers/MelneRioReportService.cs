@@ -309,7 +309,7 @@ namespace Cyleno.Reporter.Service.Managers
                 {
                     ReportId = reportId,
                     SessionId = sessionId,
-                    FileName = MakeDisplayFilename(report.ReportName, exportFormat, true),
+                    FileName = MakeDisplayFilename(report.ReportName, exportFormat == WebViewExportFormats.None ? WebViewExportFormats.Pdf : exportFormat, true),
                     DisplayName = report.ReportName,
                     Description = report.ReportDescription,
                     FileBytes = await File.ReadAllBytesAsync(fileResource.PhysicalFileName, cancellationToken),
@@ -411,9 +411,10 @@ namespace Cyleno.Reporter.Service.Managers
             async Task Action(FileResourceContext ctx, CancellationToken token)
             {
                 ctx.SetResourceInfo(MakeDisplayFilename(exportConfiguration.Filename, exportConfiguration.Format));
-                // The callback captures the context and report of this call, so it runs against
-                // the same database context after this method has returned.
-                await GenerateWebView(context, collectableResource, null, null, sharedReportId, report, ctx.PhysicalFileName, exportConfiguration.Format, token);
+                // The callback captures the report of this call and opens its own database
+                // context, since it may run after this method has returned.
+                await using var actionContext = new ReporterDbContext();
+                await GenerateWebView(actionContext, collectableResource, null, null, sharedReportId, report, ctx.PhysicalFileName, exportConfiguration.Format, token);
             }
         }
 
