@@ -32,7 +32,7 @@ public class DataSetRequest
       DataSetName = dataSetName;
       TemplateUid = templateUid;
 
-      // Duplicate parameter names make ToDictionary throw; a null Value throws on ToString.
+      // Duplicate parameter names make ToDictionary throw; a null Value is kept as null.
       var dict = parameters?.ToDictionary(k => k.Name, v =>
       {
          if (v.Value is DateTime date)
@@ -42,7 +42,7 @@ public class DataSetRequest
             return date.ToString("s");
          }
 
-         return v.Value.ToString();
+         return v.Value?.ToString();
       }, StringComparer.InvariantCulture);
 
       Parameters = dict ?? new Dictionary<string, string>();
