@@ -88,10 +88,10 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
         await CheckOrThrowHelper.CheckOrganizationOrThrow(context, organizationUid);
         await CheckOrThrowHelper.CheckSiteOrThrow(context, siteUid);
 
-        // LastProtectedDate takes the newest BackupTime across all of the site's restore points,
-        // deleted ones included, because the DeleteTime filter applies only to the Any() in the
-        // Where and not to this projection. For example, with points from the 1st and the 5th
-        // where the 5th is deleted, the date shown is the 5th.
+        // LastProtectedDate takes the newest BackupTime across the site's restore points that
+        // have no DeleteTime, so deleted ones are left out of this projection as well as the
+        // Any() in the Where. For example, with points from the 1st and the 5th
+        // where the 5th is deleted, the date shown is the 1st.
         var job = await context
             .VbmSite
             .AsNoTracking()
@@ -122,6 +122,7 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
 
                 // Restore points
                 LastProtectedDate = s.VbmSiteRestorePoints
+                    .Where(rp => rp.DeleteTime == null)
                     .Select(rp => rp.VbmRestorePoint!.BackupTime)
                     .OrderByDescending(date => date)
                     .FirstOrDefault()
