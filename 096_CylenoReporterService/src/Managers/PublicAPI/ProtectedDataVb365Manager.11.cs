@@ -25,7 +25,8 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
         await using var context = new ReporterDbContext();
 
         // A team is listed when at least one of its restore-point links is undeleted.
-        // LastProtectedDate is the newest BackupTime across its links, or the type's default when
+        // LastProtectedDate is the newest BackupTime across its undeleted links whose restore point is
+        // also undeleted, or the type's default when
         // the subquery yields nothing. For example, links at 1 May and 3 May give 3 May.
         return await context.VbmTeam
             .AsNoTracking()
@@ -46,7 +47,8 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
                 OrganizationName = team.VbmOrganization.Name,
                 Vb365ServerId = team.VbmServerId,
                 Vb365ServerName = team.VbmServer.VbmServerAsEntity.Name,
-                LastProtectedDate = team.VbmTeamRestorePoints
+                LastProtectedDate = team.VbmTeamRestorePoints.Where(trp => trp.DeleteTime == null
+                                                                           && trp.VbmRestorePoint != null && trp.VbmRestorePoint.DeleteTime == null)
                     .Select(rp => rp.VbmRestorePoint.BackupTime)
                     .OrderByDescending(date => date)
                     .FirstOrDefault()
