@@ -51,6 +51,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                         .ThenInclude(rp => rp.VbmCopyJob)
                     .Include(rp => rp.VbmServer)
                     .Where(rp => rp.DeleteTime == null
+                                && rp.VbmRestorePoint.DeleteTime == null
                                 && rp.VbmTeam != null
                                 && rp.VbmTeam.ObjectId == teamUid
                                 && rp.VbmTeam.OrganizationId == organizationUid)
