@@ -38,7 +38,8 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
             // another organization yields an empty page rather than an error.
             await CheckTeamOrThrow(context, teamUid);
 
-            // Rows with a null DeleteTime are kept; a team restore point must also match both the
+            // Rows with a null DeleteTime whose restore point exists with a null DeleteTime are
+            // kept; a team restore point must also match both the
             // team and the organization and sit on a server whose licence behaviour is in
             // LicenseSet.
             return await context.VbmRestorePointTeam
@@ -57,6 +58,8 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                 .ThenInclude(rp => rp.VbmCopyJob)
                 .Include(rp => rp.VbmServer)
                 .Where(rp => rp.DeleteTime == null
+                    && rp.VbmRestorePoint != null
+                    && rp.VbmRestorePoint.DeleteTime == null
                     && rp.VbmTeam != null
                     && rp.VbmTeam.ObjectId == teamUid
                     && rp.VbmTeam.OrganizationId == organizationUid)
