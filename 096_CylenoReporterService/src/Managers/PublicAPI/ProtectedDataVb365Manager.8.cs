@@ -159,7 +159,7 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
                 Uid = rp.RestorePointUid,
 
                 GroupUid = rp.VbmGroup!.ObjectId,
-                GroupName = rp.VbmGroup.Name,
+                GroupName = rp.VbmGroup.DisplayName,
 
                 OrganizationUid = rp.OrganizationId,
                 OrganizationName = rp.VbmOrganization.Name,
