@@ -109,7 +109,7 @@ public partial class ProtectedDataVb365Manager:IProtectedDataVb365Manager
                 #region Entity
                 Uid = rp.RestorePointUid,
                 GroupUid = rp.VbmGroup.ObjectId,
-                GroupName = rp.VbmGroup.Name,
+                GroupName = rp.VbmGroup.DisplayName,
                 OrganizationUid = rp.OrganizationId,
                 OrganizationName = rp.VbmOrganization.Name,
                 Vb365ServerId = rp.VbmServerId,
