@@ -101,8 +101,8 @@ public partial class ProtectedDataVmsManager : IProtectedDataVmsManager
             .AsNoTracking()
             .Select(it => new ProtectedVmInfo2
             {
-                VmId = it.VmUidInVbr != NutanixAhv ? (it.BackupObjectId >= 0 ? (Guid?)it.BackupObjectId : null) 
-                                                   : (it.BackupObjectId >= 0 && it.BackupObjectUniqueId == it.UniqueVmUid ? (Guid?)it.BackupObjectId : null),
+                VmId = it.VmUidInVbr != NutanixAhv ? (it.BackupObjectId >= 0 ? it.BackupObjectId : null) 
+                                                   : (it.BackupObjectId >= 0 && it.BackupObjectUniqueId == it.UniqueVmUid ? it.BackupObjectId : null),
                 Name = it.BackupObjectName,
                 ProtectedState = TypeMappingHelper.GetOneStateType(it.OneHierarchyPlusState),
                 HierarchyObjectId = it.BackupObjectUniqueId,
