@@ -15,7 +15,7 @@ using Cyleno.Reporter.SortAndFind.Extensions;
 
 namespace Cyleno.Reporter.Service.Managers.PublicAPI
 {
-    public class ProtectedDataVmsManager : IProtectedDataVmsManager
+    public partial class ProtectedDataVmsManager : IProtectedDataVmsManager
     {
         #region Implementation of IProtectedDataVmsManager
 
