@@ -85,7 +85,7 @@ LEFT JOIN `JOBTABLETABLES` jt ON j.uid  = jt.uid
                     // An empty count result gives 0 through FirstOrDefault, and the long is
                     // narrowed to int.
                     totalCount = Convert.ToInt32(jobTypes.FirstOrDefault());
-                    data = new Page<Dictionary<string, object>, dynamic>(connection.Query<Dictionary<string, object>>(sqlQuery.Sql, sqlQuery.Parameters).ToList(), totalCount);
+                    data = new Page<Dictionary<string, object>, dynamic>(connection.Query(sqlQuery.Sql, sqlQuery.Parameters).Cast<IDictionary<string, object>>().Select(row => new Dictionary<string, object>(row)).ToList(), totalCount);
                 }
 
                 // Each raw column dictionary is mapped to a typed row, and the total count from
