@@ -293,10 +293,10 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
             // Contains filter.
             var lastSessionUids = new HashSet<Guid>(jobSessions.Select(ls => ls.lastSessionUid));
 
-            // This keeps one session per job. ToDictionary throws on a repeated key, so a job with
-            // warning or failure rows in more than one session, or several such rows in one
-            // session, stops the whole call here.
-            var jobDetails = jobSessions.ToDictionary(kv => kv.jobUid, kv => kv.lastSessionUid);
+            // This keeps one session per job: when a job has several warning or failure rows,
+            // in one session or in several, the session of the first row returned is kept.
+            var jobDetails = jobSessions.GroupBy(kv => kv.jobUid)
+                .ToDictionary(g => g.Key, g => g.First().lastSessionUid);
 
             // The titles are grouped in memory after ToListAsync, so grouping is not translated to
             // SQL. Each session maps to the titles of all its warning and failure rows, in the
