@@ -33,7 +33,7 @@ public class VbrJobsManager : IVbrJobsManager
 		using var dbContext = new ReporterDbContext(useTracking: false);
 		var jobs = await dbContext.VbrApplicationAwareVmBackupJobs
 			.Include(j => j.ApplicationGroups)
-			.Include(j => j.ApplicationGroups.Select(g => g.Servers))
+			.ThenInclude(g => g.Servers)
 			.Where(j => j.Session.At(dbContext.GetLastDate()))
 			.OrderByDescending(x => x.CreationTimestamp)
 			.Select(job => new ApplicationBackupJobInfo
