@@ -98,7 +98,8 @@ public class VbrJobsManager : IVbrJobsManager
                 JobProtectedInfo = protectedInfo,
                  JobUnprotectedInfo = unprotectedInfo,
                 ImmutabilityEnabled = immutabilityInfo.GetValueOrDefault(),
-                DataCenter = dataCenterName ?? string.Empty
+                DataCenter = dataCenterName ?? string.Empty,
+                ItemCount = itemCount
             };
 
         // The total is counted with the same search predicate as the page query. Without that, the
@@ -164,10 +165,7 @@ public class VbrJobsManager : IVbrJobsManager
                     Tags = item.JobProtectedInfo?.Tags,
                     UnprotectedVms = item.JobUnprotectedInfo?.UnprotectedVmsCount ?? 0,
                     ProtectedVms = item.JobProtectedInfo?.ProtectedVmsCount ?? 0,
-                    ItemCount = item.Job.VmEntities.Count() +
-                                item.Job.BackupWindowVbrEntities.Count() +
-                                item.Job.BackupWindowNutanixEntities.Count() +
-                                item.Job.BackupWindowOracleEntities.Count(),
+                    ItemCount = item.ItemCount,
                     ProtectedItems = item.JobProtectedInfo?.ProtectedItemsCount,
                     UnprotectedItems = item.JobUnprotectedInfo?.UnprotectedItemsCount,
                     DataCenter = item.DataCenter,
