@@ -48,7 +48,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
         }
         public async Task<IPage<CloudDirectorBackupJobInfo2, Object?>> QueryCloudDirectorBackupJobAsync2(SortAndFindQuery query)
         {
-            var dataContext = await _dataContextFactory.CreateNewAsync();
+            await using var dataContext = await _dataContextFactory.CreateNewAsync();
 
             // Materialized once so the status lookup and the job query see the same id set.
             var prefilteredJobIds = (await GetGuidsByInfiniteQuery(query, dataContext)).ToArray();
