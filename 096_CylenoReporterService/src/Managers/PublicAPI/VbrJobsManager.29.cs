@@ -66,7 +66,7 @@ public class VbrJobsManager : IVbrJobsManager
                             RetentionType = x.Storage.Gfs.RetentionType,
                             IsEnabled = x.IsEnabled,
                             IsScheduledToRetry = x.ScheduleOptions.IsRetry,
-                            HasBackupSessions = x.JobType == VbrJobType.FilesBackup || x.JobType == VbrJobType.NasBackup
+                            HasBackupSessions = Enumerable.Contains(jobIdsWithBackupStatus, x.Id)
                         }
                     ).Where(privateQeury);
 
@@ -93,7 +93,7 @@ public class VbrJobsManager : IVbrJobsManager
                         // Jobs missing from the status lookup, such as ones added after it ran,
                         // get a null status instead of failing.
                         fileBackupJobInfo.BackupJobStatus = jobStatusesById.TryGetValue(fileBackupJobInfo.Id, out var backupStatus) ? backupStatus : null;
-                        // Overwrites the job-type value projected in SQL: whether past runs exist
+                        // Matches the value projected in SQL: whether past runs exist
                         // is decided only by the session lookup, so a files or NAS job with no
                         // sessions reports false.
                         fileBackupJobInfo.HasBackupSessions = jobIdsWithBackupStatus.Contains(fileBackupJobInfo.Id);
@@ -156,7 +156,7 @@ public class VbrJobsManager : IVbrJobsManager
                             RetentionType = x.Storage.Gfs.RetentionType,
                             IsEnabled = x.IsEnabled,
                             IsScheduledToRetry = x.ScheduleOptions.IsRetry,
-                            HasBackupSessions = x.JobType == VbrJobType.FilesBackup || x.JobType == VbrJobType.NasBackup
+                            HasBackupSessions = Enumerable.Contains(jobIdsWithBackupStatus, x.Id)
                         }
                     ).Where(privateQeury);
 
@@ -179,7 +179,7 @@ public class VbrJobsManager : IVbrJobsManager
                     foreach (var fileBackupJobInfo in data)
                     {
                         fileBackupJobInfo.BackupJobStatus = jobStatusesById.TryGetValue(fileBackupJobInfo.Id, out var backupStatus) ? backupStatus : null;
-                        // Replaces the job-type guess from SQL with the session lookup result.
+                        // Sets the session lookup result, matching the SQL projection.
                         fileBackupJobInfo.HasBackupSessions = jobIdsWithBackupStatus.Contains(fileBackupJobInfo.Id);
                     }
 
