@@ -35,6 +35,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                 .Where(mjs => mjs.BpJobSession != null &&
                               mjs.BpJobSession.DeleteTime == null &&
                               mjs.BpJobSession.JobId != Guid.Empty &&
+                              mjs.JobUid != null &&
                               mjs.JobUid != Guid.Empty &&
                               mjs.AgentUid != Guid.Empty)
                 .Select(mjs => new
@@ -248,8 +249,8 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
             }).ToDictionary(kv => kv.policyUid, kv => kv.getStatus());
 
             // These are the policy keys, not the worker uids; the null-forgiving Value assumes no
-            // policy key is null, which the JobUid filter on Guid.Empty does not by itself
-            // guarantee.
+            // policy key is null, which the JobUid filter on null
+            // guarantees.
             var allWorkersUids = workersOfPolicy.Select(worker => worker.Key!.Value).ToArray();
             var jobDetails = await GetJobDetailsAsync(context, allWorkersUids);
 
