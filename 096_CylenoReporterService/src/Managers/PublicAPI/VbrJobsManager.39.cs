@@ -6,7 +6,7 @@ using Cyleno.Reporter.Shared.Interfaces.PublicAPI;
 
 namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 
-public class VbrJobsManager : IVbrJobsManager
+public partial class VbrJobsManager : IVbrJobsManager
 {
 	public async Task<Dictionary<Guid, IEnumerable<string>>> GetDetailsForMultipleBackupJobsAsync(IEnumerable<Guid> jobUids, ReporterDbContext context)
 	{
