@@ -137,7 +137,7 @@ public partial class VbrJobsManager : IVbrJobsManager
                         .ToHashSet();
 
                     // Without tasks, the worker status comes from the session itself: any state in
-                    // the listed set maps to 4, otherwise the session result is mapped.
+                    // the listed set maps to 3 (running), otherwise the session result is mapped.
                     if (!taskStatuses.Any())
                     {
                         var state = g.First().State;
@@ -145,14 +145,14 @@ public partial class VbrJobsManager : IVbrJobsManager
 
                         if (new HashSet<int?> { 2, 3, 4, 5, 7, 8 }.Contains(state))
                         {
-                            return 4;
+                            return 3;
                         }
 
                         return sessionResult switch
                         {
                             2 => 1,
-                            3 => 3,
-                            4 => 2,
+                            3 => 2,
+                            4 => 4,
                             _ => 0
                         };
                     }
@@ -163,11 +163,11 @@ public partial class VbrJobsManager : IVbrJobsManager
                     {
                         if (taskStatuses.TryGetValue(2, out var failedStatus))
                         {
-                            return failedStatus;
+                            return 4;
                         }
                         if (taskStatuses.TryGetValue(3, out var warningStatus))
                         {
-                            return warningStatus;
+                            return 2;
                         }
                         if (taskStatuses.TryGetValue(1, out var successStatus))
                         {
@@ -185,7 +185,7 @@ public partial class VbrJobsManager : IVbrJobsManager
                         }
                         if (taskStatuses.TryGetValue(4, out var runningStatus))
                         {
-                            return runningStatus;
+                            return 3;
                         }
                         return 0;
                     }
