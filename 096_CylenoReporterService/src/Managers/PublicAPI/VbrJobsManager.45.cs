@@ -15,7 +15,7 @@ using Cyleno.Reporter.Shared.Infos.PublicAPI.VbrJobs;
 
 namespace Cyleno.Reporter.Service.Managers.PublicAPI;
 
-public class VbrJobsManager : IVbrJobsManager
+public partial class VbrJobsManager : IVbrJobsManager
 {
     public async ValueTask<IPage<VmBackupJobInfo, object?>> GetPageForVmBackupJobsAsync(SortAndFindQuery query)
     {
