@@ -178,15 +178,14 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                                         : BackupJobStatus.Undefined;
                                 }
 
-                                // Both 4 and 5 give Idle, so the Success branch cannot be reached
-                                // inside this block.
+                                // Any 5 gives Idle; otherwise 4 gives Success.
                                 if (ctaskStatus.Overlaps(new short[] { 4, 5 }))
                                 {
                                     if (ctaskStatus.TryGetValue(5, out short _))
                                         return BackupJobStatus.Idle;
                                     return ctaskStatus.TryGetValue(4, out short _)
-                                        ? BackupJobStatus.Idle
-                                        : BackupJobStatus.Success;
+                                        ? BackupJobStatus.Success
+                                        : BackupJobStatus.Idle;
                                 }
 
                                 // Task statuses outside 1 to 5 give Undefined.
