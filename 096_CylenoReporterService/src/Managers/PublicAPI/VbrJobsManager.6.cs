@@ -166,7 +166,7 @@ public partial class VbrJobsManager : IVbrJobsManager
 
 						if (taskStatuses.Contains(4))
 						{
-							return BackupJobStatus.Running;
+							return BackupJobStatus.Warning;
 						}
 
 						return BackupJobStatus.Warning;
