@@ -127,7 +127,7 @@ public partial class VbrJobsManager : IVbrJobsManager
 							    (short)TaskStatus.ResumedRunning,
 							    out short rrs))
 						{
-							return ApplicationBackupJobStatus.Cancelling;
+							return ApplicationBackupJobStatus.Running;
 						}
 						else if (sessionTaskStatuses.TryGetValue(
 							    (short)TaskStatus.ResumingAfterPause,
@@ -139,7 +139,7 @@ public partial class VbrJobsManager : IVbrJobsManager
 							    (short)TaskStatus.Running,
 							    out short r))
 						{
-							return ApplicationBackupJobStatus.Resuming;
+							return ApplicationBackupJobStatus.Running;
 						}
 
 						return ApplicationBackupJobStatus.NeverRun;
@@ -154,13 +154,13 @@ public partial class VbrJobsManager : IVbrJobsManager
 							    (short)TaskStatus.Cancelling,
 							    out short c))
 						{
-							return ApplicationBackupJobStatus.Running;
+							return ApplicationBackupJobStatus.Cancelling;
 						}
 						else if (sessionTaskStatuses.TryGetValue(
 							    (short)TaskStatus.Stopped,
 							    out short s))
 						{
-							return ApplicationBackupJobStatus.Running;
+							return ApplicationBackupJobStatus.Stopped;
 						}
 
 						return ApplicationBackupJobStatus.Stopped;
