@@ -399,7 +399,7 @@ AND bJobs.jobType = 2 -- Backup job (not a copy job).
             return ReadReportData(dataReader).ToList();
         });
 
-        return [];
+        return await jobsTask;
     }
 
     public async Task<IEnumerable<VbrJobInfoInternal>?> GetVbrJobStatusInfosAsync()
