@@ -135,7 +135,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                             transModeType = (int)t.Key,
                             count = t.Count()
                         })
-                        .OrderBy(t => t.count)
+                        .OrderByDescending(t => t.count)
                         .First().transModeType
                 })
                 .Select(rtm => {
