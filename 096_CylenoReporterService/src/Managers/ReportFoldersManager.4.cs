@@ -106,18 +106,8 @@ namespace Cyleno.Reporter.Service.Managers
                         return;
 
                     case ImportResolveConflict.Override:
-                        // Override retires the old report by marking it deleted and appending a
-                        // GUID to its name. The old name is freed for the import, and the retired
-                        // row stays apart from any later report with the same name.
-                        reports[reportName].Deleted = DateTime.UtcNow;
-                        reports[reportName].DisplayName += "_" + Guid.NewGuid();
-                        // The old report's tasks go before its row is saved, so none are left
-                        // pointing at a retired report.
-                        await DeleteAllReportTasks(context, reports[reportName].Id, false);
-                        // The entity came from an AsNoTracking query, so it has to be attached
-                        // with Update before SaveChangesAsync will write it.
-                        context.RsReports.Update(reports[reportName]);
-                        await context.SaveChangesAsync();
+                        // The old report is retired below, once the template and parameters
+                        // have been checked.
                         break;
                     
                     case ImportResolveConflict.Rename:
@@ -155,8 +145,8 @@ namespace Cyleno.Reporter.Service.Managers
                 })
                 .SingleOrDefaultAsync(t => t.Uid == report.ReportTemplateUid);
 
-            // This lookup runs after Override has already saved, so a missing template here leaves
-            // the old report retired and nothing imported in its place.
+            // This lookup runs before Override retires the old report, so a missing template here
+            // leaves the old report in place.
             if (reportDefinition == null)
                 throw new InvalidOperationException($"Cannot find report template with ID \"{report.ReportTemplateUid}\"");
 
@@ -184,6 +174,22 @@ namespace Cyleno.Reporter.Service.Managers
                     ExtensionItemParameterId = extensionItemParameter.Id
                 }
                 );
+            }
+
+            if (resolveConflict == ImportResolveConflict.Override && reports.ContainsKey(reportName))
+            {
+                // Override retires the old report by marking it deleted and appending a
+                // GUID to its name. The old name is freed for the import, and the retired
+                // row stays apart from any later report with the same name.
+                reports[reportName].Deleted = DateTime.UtcNow;
+                reports[reportName].DisplayName += "_" + Guid.NewGuid();
+                // The old report's tasks go before its row is saved, so none are left
+                // pointing at a retired report.
+                await DeleteAllReportTasks(context, reports[reportName].Id, false);
+                // The entity came from an AsNoTracking query, so it has to be attached
+                // with Update before SaveChangesAsync will write it.
+                context.RsReports.Update(reports[reportName]);
+                await context.SaveChangesAsync();
             }
 
             await context.RsReports.AddAsync(new Entities.Reporter.Reports.RsReport
