@@ -165,14 +165,13 @@ namespace Cyleno.Reporter.Service.Managers
                     if (!updateParameters.Name.Equals(report.Name, StringComparison.OrdinalIgnoreCase))
                     {
                         // Uniqueness is checked only among live reports with the same definition
-                        // in the request's FolderId, not in the report's current folder.
-                        // SingleOrDefaultAsync throws if more than one such report already exists.
+                        // in the report's current folder. Any existing match is a conflict.
                         if (await cnx.RsReports
                                 .Include(x => x.RsReportDefinition)
                                 .Where(x => x.RsReportDefinition.Name == report.RsReportDefinition.Name &&
-                                            x.RsFolderId == updateParameters.FolderId &&
+                                            x.RsFolderId == report.RsFolderId &&
                                             x.Name == updateParameters.Name && x.Deleted == null)
-                                .SingleOrDefaultAsync(CancellationToken.None) != null)
+                                .FirstOrDefaultAsync(CancellationToken.None) != null)
                         {
                             throw new ConflictException($"Report with specified name {updateParameters.Name} already exists");
                         }
@@ -277,15 +276,15 @@ namespace Cyleno.Reporter.Service.Managers
                     ImmutableDictionary<string, ExtensionItemParameter> extensionItemParameterDataList;
 
                     // Without a template change in this request, the extension is taken from the
-                    // report's current ExtensionDefinitionId. The blocking Wait loads parameters
-                    // only for an extension that was chosen above.
+                    // report's current ExtensionDefinitionId. Parameters are then loaded for
+                    // whichever extension was found.
                     if (extension == null)
                         extension = cnx.Extensions
                             .Include(x => x.ExtensionDefinition)
                             .Where(x => x.ExtensionDefinitionId == report.ExtensionDefinitionId)
                             .FirstOrDefault();
-                    else
-                        BlobStore.LoadExtensionParametersAsync(extension, cnx).Wait();
+                    if (extension != null)
+                        await BlobStore.LoadExtensionParametersAsync(extension, cnx);
                     extensionItemParameters = extension;
 
                     if (extensionItemParameters != null && extension!.Parameters != null)
@@ -340,9 +339,9 @@ namespace Cyleno.Reporter.Service.Managers
                     var parametersList = new List<RsReportParameterValue>();
                     foreach (var item in reportParametersValues)
                     {
-                        // New rows carry only the report and the parameter ID. Values collected in
-                        // reportParametersValues are not copied onto them.
-                        var value = cnx.RsReportParameterValues.Add(new RsReportParameterValue { ReportId = report.Id, ExtensionItemParameterId = item.ExtensionItemParameterId });
+                        // New rows carry the report, the parameter ID and the value collected in
+                        // reportParametersValues.
+                        var value = cnx.RsReportParameterValues.Add(new RsReportParameterValue { ReportId = report.Id, ExtensionItemParameterId = item.ExtensionItemParameterId, Value = item.Value });
                         parametersList.Add(value.Entity);
                     }
 
