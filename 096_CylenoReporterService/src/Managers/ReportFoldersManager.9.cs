@@ -65,7 +65,7 @@ namespace Cyleno.Reporter.Service.Managers
 
 			var context2 = await GetUserContext( userId, context, cancellationToken );
 
-			if ( !context2.IsNormalUser && context2.FolderUserId != folderUserId.UserId )
+			if ( context2.IsNormalUser && context2.FolderUserId != folderUserId.UserId )
 			{
 				throw new AccessDeniedException( "You do not have permissions to access this folder" );
 			}
