@@ -16,6 +16,7 @@ namespace Cyleno.Reporter.Service.Services
 
         private readonly CancellationTokenSource _disposeTokenSource = new CancellationTokenSource();
         private readonly PriorityQueue<AsyncState> _priorityQueue = new PriorityQueue<AsyncState>();
+        private readonly object _queueLock = new object();
 
         private readonly int _maxTaskCount;
         private volatile int _taskId;
@@ -43,11 +44,18 @@ namespace Cyleno.Reporter.Service.Services
 
                 // The counter is raised before the check, so it counts waiting as well as running
                 // callers. With a limit of 4, the fifth caller raises it to 5 and queues.
-                if (Interlocked.Increment(ref _currentTaskCount) > _maxTaskCount)
+                AsyncState state = null;
+                lock (_queueLock)
+                {
+                    if (Interlocked.Increment(ref _currentTaskCount) > _maxTaskCount)
+                    {
+                        state = new AsyncState(false);
+                        _priorityQueue.Enqueue(state, priority);
+                    }
+                }
+                if (state != null)
                 {
                     Logger.Info($"Task {taskId} waiting");
-                    var state = new AsyncState(false);
-                    _priorityQueue.Enqueue(state, priority);
                     var token = _disposeTokenSource.Token;
                     await state.WaitAsync(token, Timeout.Infinite);
                     // The wait can end through the shutdown token, so this throw keeps a cancelled
@@ -74,10 +82,13 @@ namespace Cyleno.Reporter.Service.Services
             {
                 // This runs on every exit, including cancellation and exceptions, so each caller
                 // gives back exactly the one count it took.
-                Interlocked.Decrement(ref _currentTaskCount);
-                // Each finishing caller releases at most one waiter, the one the queue yields for
-                // its priority.
-                CheckNextRun();
+                lock (_queueLock)
+                {
+                    Interlocked.Decrement(ref _currentTaskCount);
+                    // Each finishing caller releases at most one waiter, the one the queue yields for
+                    // its priority.
+                    CheckNextRun();
+                }
             }
         }
 
