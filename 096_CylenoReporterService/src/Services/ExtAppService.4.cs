@@ -158,7 +158,7 @@ namespace Cyleno.Reporter.Service.Services
 
             // When no matching user exists, the link falls back to DefaultBackupScope instead of
             // failing.
-            int? backupObjectId = await GetReporterObjectId(context, authorizedApp.EntityId, cancel);
+            int? backupObjectId = await GetReporterObjectId(context, authorizedApp.CrossAppUid, cancel);
             var result = new ExtApplicationJobCalendarInfo
             {
                JobCalendarLink = GetJobCalendarLink(backupObjectId ?? DefaultBackupScope, theme)
