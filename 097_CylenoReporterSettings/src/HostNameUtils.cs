@@ -57,10 +57,17 @@ namespace Cyleno.Reporter.Settings
                     }
 
                     addrSet.Add(ip);
-                    // A reverse lookup failure on any address aborts the loop; addresses already
-                    // gathered are kept.
-                    var foundHostentry = Dns.GetHostEntry(ip);
-                    hostSet.Add(foundHostentry.HostName);
+                    // A reverse lookup failure on one address skips only its host name; the loop
+                    // goes on with the remaining addresses.
+                    try
+                    {
+                        var foundHostentry = Dns.GetHostEntry(ip);
+                        hostSet.Add(foundHostentry.HostName);
+                    }
+                    catch (Exception)
+                    {
+                        // No reverse record for this address; it stays in the address set.
+                    }
                 }
 
                 // Reverse lookups can return empty names, which are dropped here; on failure this
