@@ -41,7 +41,7 @@ public static class EnumerableExtensions
         // XOR ignores order and cancels pairs: [a,b] and [b,a] hash alike, and [x,x] gives 0, the
         // same as a null sequence.
         return comparer != null 
-            ? seq.Aggregate(0, (a, v) => a ^ comparer.GetHashCode(v!)) 
+            ? seq.Aggregate(0, (a, v) => a ^ (v is null ? 0 : comparer.GetHashCode(v))) 
             : seq.Aggregate(0, (a, v) => a ^ EqualityComparer<TSource?>.Default.GetHashCode(v!));
     }
 
