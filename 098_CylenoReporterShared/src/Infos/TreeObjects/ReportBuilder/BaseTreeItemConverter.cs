@@ -86,9 +86,8 @@ namespace Cyleno.Reporter.Shared.Infos.TreeObjects.ReportBuilder
                     throw new JsonException($"Error reading json. Unexpected token \"{reader.TokenType}\" expected \"{JsonToken.PropertyName}\"");
                 }
 
-                // Property names are compared case-insensitively. Unknown properties fall through
-                // the switch, but only scalar values can be skipped that way; an unknown object or
-                // array value leaves the reader inside it and the following reads go wrong.
+                // Property names are compared case-insensitively. Unknown properties are skipped
+                // together with their value, whether scalar, object or array.
                 string property = (reader.Value as string ?? string.Empty).ToLowerInvariant();
 
                 switch (property)
@@ -128,6 +127,10 @@ namespace Cyleno.Reporter.Shared.Infos.TreeObjects.ReportBuilder
                     // the JSON wins.
                     case "childs":
                         items = this.ReadItems(reader, serializer);
+                        break;
+                    default:
+                        reader.Read();
+                        reader.Skip();
                         break;
                 }
 
