@@ -6,7 +6,7 @@ namespace Cyleno.Reporter.Shared.Interfaces
     public class LoginParsed 
     {
         private static readonly Regex ParsingRegex = new Regex(
-            @"\s*(((?<domain>[^\s\\@]*))?\\(?<login>[^\\@]+)\s*)?([(]?(?<upn>[^\\@(]+@[^\s\\@)]+)[)]?)?\s*",
+            @"\s*(((?<domain>[^\s\\@]*))?\\(?<login>(?:[^\s\\@]|\s(?!\s*[(][^\\@(]+@))*[^\s\\@])\s*)?([(]?(?<upn>[^\\@(]+@[^\s\\@)]+)[)]?)?\s*",
             RegexOptions.CultureInvariant);
 
         public string SanLogin { get; }
