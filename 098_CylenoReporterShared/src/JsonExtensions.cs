@@ -401,10 +401,12 @@ public static class JsonExtensions
 				foreach (var kv in value)
 				{
 					var key = kv.Key.ToString();
-					// Values are joined with commas: a string gives its characters as "a,b,c", and
+					// Values are joined with commas: a string is kept whole, and
 					// a collection gives its items, as for header-style string arrays. Every value
 					// is written as a string, never as nested JSON.
-					var origVal = string.Join(",", kv.Value);
+					var origVal = kv.Value is IEnumerable items && kv.Value is not string
+						? string.Join(",", items.Cast<object>())
+						: string.Join(",", kv.Value);
 
 					if (_fieldsToDeleteRegex.IsMatch(key))
 						continue;
@@ -575,7 +577,7 @@ public static class JsonExtensions
 					var maskedValueProp = new JsonProperty
 					{
 						Readable = true,
-						PropertyType = typeof(string),
+						PropertyType = typeof(object),
 						PropertyName = valProp.PropertyName,
 						ValueProvider = new MaskedKeyValueProvider(_fieldsToMaskRegex, keyProp.ValueProvider, valProp.ValueProvider)
 					};
