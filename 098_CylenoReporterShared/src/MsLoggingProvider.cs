@@ -116,7 +116,7 @@ namespace Cyleno.Reporter.Shared
                         // Only the token characters after "access_token=" are replaced, so the key
                         // stays visible. For example, "access_token=ab.cd" becomes
                         // "access_token=***".
-                        return Regex.Replace(message, @"(?<=access_token=)[\w\.]+", "***", RegexOptions.CultureInvariant|RegexOptions.IgnoreCase);
+                        return Regex.Replace(message, @"(?<=access_token=)[\w\.\-]+", "***", RegexOptions.CultureInvariant|RegexOptions.IgnoreCase);
                     }
                 }
 
