@@ -103,8 +103,13 @@ internal static class SelectAnonymousTypeBuilder
                 .Append('#')
                 .Append(TypeNameShortener.GetShortTypeName(property.Type));
 
-            // Recursive call to handle inner properties
-            WriteUniqueTypeName(sb, property.InnerProperties);
+            // Recursive call to handle inner properties, enclosed so nesting stays distinct from siblings
+            if (property.InnerProperties.Count > 0)
+            {
+                sb.Append('(');
+                WriteUniqueTypeName(sb, property.InnerProperties);
+                sb.Append(')');
+            }
         }        
     }
 }
