@@ -51,14 +51,14 @@ public class TypeNameShortener
     }
 
     /// <summary>
-    /// Types outside the table use Type.Name without namespace or generic arguments, e.g. "List`1".
-    /// So different types with equal simple names get the same tag.
+    /// Types outside the table use the full type name with namespace and generic arguments,
+    /// e.g. "System.Collections.Generic.List`1[System.Int32]".
     /// </summary>
     private static string GetBaseTypeShortName(Type type)
     {
         return
             BaseTypeShortNames.TryGetValue(type, out var shortName) ?
                 shortName :
-                type.Name;
+                type.ToString();
     }
 }
