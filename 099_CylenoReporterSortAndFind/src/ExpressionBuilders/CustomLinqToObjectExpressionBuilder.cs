@@ -405,7 +405,7 @@ public static class CustomLinqToObjectExpressionBuilder
             ApplyStringCompareCollation(ref newPropertyExpression, ref valueExpression, expression);
 
             // Value or property could be null (database value could be null also), thus we need additional check for nulls
-            return expression.Value is null
+            return expression.Value is null || (valueExpression.Type.IsValueType && Nullable.GetUnderlyingType(valueExpression.Type) is null)
                 ? Expression.NotEqual(newPropertyExpression, valueExpression)
                 : Expression.Or(Expression.NotEqual(newPropertyExpression, valueExpression),
                     Expression.Equal(newPropertyExpression, Expression.Constant(null, valueExpression.Type)));
