@@ -113,14 +113,14 @@ public static class ExpressionBuilderUtilities
 
     public static Expression EnumerablePropertyExpression(Type accessType, Expression accessExpression, string[] properties)
     {
-        // Null-propagating access: yields null of the member's type when the receiver is null, so
+        // Null-propagating access: yields the default of the member's type when the receiver is null, so
         // in-memory data with null links does not throw during evaluation.
         Expression ElvisOperator(Expression expression, MemberInfo property)
         {
             return Expression.Condition(
                 test: Expression.NotEqual(expression, Expression.Constant(null, expression.Type)),
                 ifTrue: Expression.MakeMemberAccess(expression, property),
-                ifFalse: Expression.Constant(null, GetMemberType(property)));
+                ifFalse: Expression.Default(GetMemberType(property)));
         }
         
         var member = accessType;
