@@ -74,7 +74,7 @@ public class DateTimeCompareExpressionBuilder
         {
             ToleranceDirection.None => (value, value),
             ToleranceDirection.Up => (value + tolerance, value),
-            ToleranceDirection.Down => (value, value - tolerance),
+            ToleranceDirection.Down => (value + TimeSpan.FromTicks(1), value - tolerance),
             ToleranceDirection.Both => (value + tolerance, value - tolerance),
             _ => throw new ArgumentOutOfRangeException(nameof(toleranceDirectionType), toleranceDirectionType, "Unknown tolerance type.")
         };
