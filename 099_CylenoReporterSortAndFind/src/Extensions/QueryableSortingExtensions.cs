@@ -21,7 +21,7 @@ public static class QueryableSortingExtensions
   ///    An <see cref="System.Linq.IOrderedQueryable" /> whose elements are sorted according to a key.
   /// </returns>
   public static IQueryable<T> ApplySorting<T>(this IQueryable<T> queryable, SortAndFindQuery query)
-    => (IOrderedQueryable<T>)ApplySorting((IQueryable)queryable, query);
+    => (IQueryable<T>)ApplySorting((IQueryable)queryable, query);
 
   /// <summary>
   ///    Sorts the elements of a sequence according to the query.
