@@ -149,7 +149,7 @@ namespace Cyleno.Reporter.SsrsClient.ReportGeneration
                         reportDefinition,
                         new Property[0],
                         out var warnings);
-                    foreach (Warning warning in warnings)
+                    foreach (Warning warning in warnings ?? new Warning[0])
                     {
                         Logger.Warn($"ObjectName:'{warning.ObjectName}', ObjectType:'{warning.ObjectType}', Severity:'{warning.Severity}', Code:'{warning.Code}', Message:'{warning.Message}'");
                     }
