@@ -293,7 +293,7 @@ namespace Cyleno.Reporter.Tasks.Jobs
                     });
 
                     // The img src is the attachment name, which ties each row to its inline part.
-                    dashImagesSb.AppendFormat("<tr><td><img src='{0}'/></td></tr>", filename);
+                    dashImagesSb.AppendFormat("<tr><td><img src='{0}'/></td></tr>", System.Net.WebUtility.HtmlEncode(filename));
                     i++;
                 }
 
