@@ -416,7 +416,8 @@ public class ConfigurationController(
             ? name
             : null;
 
-        if (ianaTimeZoneId is null || TimeZoneInfo.Local.SupportsDaylightSavingTime is false)
+        if (ianaTimeZoneId is null ||
+            (TimeZoneInfo.Local.SupportsDaylightSavingTime is false && TimeZoneInfo.Local.BaseUtcOffset.Minutes == 0))
         {
             var utcOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow);
             var offset = -(utcOffset.Hours);
