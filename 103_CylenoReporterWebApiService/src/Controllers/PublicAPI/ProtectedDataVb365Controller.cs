@@ -178,7 +178,9 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedGroupByOrganizationRestorePoints")]
 		public async Task<IActionResult> GetVbm365ProtectedGroupByOrganizationRestorePoints(Guid organizationUid, Guid groupUid)
 		{
-			var result = await agg.GetVb365ProtectedGroupByOrganizationRestorePointsAsync(organizationUid, groupUid, null);
+			var query = new SortAndFindQueryModel();
+			await TryUpdateModelAsync(query);
+			var result = await agg.GetVb365ProtectedGroupByOrganizationRestorePointsAsync(organizationUid, groupUid, query.ToQuery());
 			return Ok(result);
 		}
 
@@ -438,8 +440,10 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedGroupByOrganizationRestorePoints")]
 		public async Task<IActionResult> GetVbm365ProtectedGroupByOrganizationRestorePoints2(Guid organizationUid, Guid groupUid)
 		{
-			// As in 2.1, no query model is bound, so this call passes none.
-			var result = await agg.GetVbm365ProtectedGroupByOrganizationRestorePointsAsync2(organizationUid, groupUid, null);
+			// As in 2.1, the query model is bound from the request here rather than as a parameter.
+			var query = new SortAndFindQueryModel();
+			await TryUpdateModelAsync(query);
+			var result = await agg.GetVbm365ProtectedGroupByOrganizationRestorePointsAsync2(organizationUid, groupUid, query.ToQuery());
 			return Ok(result);
 		}
 
