@@ -2,6 +2,7 @@ using System;
 using Microsoft.AspNetCore.Http.Extensions;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Filters;
+using Microsoft.AspNetCore.Mvc.Infrastructure;
 using Serilog;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
 using Cyleno.Reporter.Shared;
@@ -47,7 +48,9 @@ public class LoggingAttribute : ActionFilterAttribute
         // block.
         using (logOperation)
         {
-            string status = context.HttpContext.Response?.StatusCode.ToString() ?? "An internal server error";
+            string status = ((context.Result as IStatusCodeActionResult)?.StatusCode
+                    ?? (context.Exception != null && !context.ExceptionHandled ? null : context.HttpContext.Response?.StatusCode))
+                ?.ToString() ?? "An internal server error";
 
             string? resultObjectInfo = null;
             if (context.Result is ObjectResult objectResult)
