@@ -49,7 +49,8 @@ public class SwaggerAuthOperationFilter : IOperationFilter
                     {
                         new OpenApiSecurityScheme {
                             Type = SecuritySchemeType.ApiKey,
-                            Scheme = "Bearer"
+                            Scheme = "Bearer",
+                            Reference = new OpenApiReference { Type = ReferenceType.SecurityScheme, Id = "Bearer" }
                         },
                         new List<string>()
                     }
