@@ -8,7 +8,7 @@ using Cyleno.StructuredLogging;
 namespace Cyleno.Reporter.WebApiService.Security
 {
     /// <summary>
-    /// Tickets live only in this process's memory. An entry stays until its id is looked up.
+    /// Tickets live only in this process's memory. An entry stays until its id is looked up or its ticket has expired.
     /// </summary>
     public class SignalRTicketStore
     {
@@ -24,6 +24,18 @@ namespace Cyleno.Reporter.WebApiService.Security
 
         public Guid StoreIdentity(AuthenticationTicket ticket)
         {
+            // The handler's ticket has no expiry of its own: it expires with its access token.
+            if (ticket.Properties.ExpiresUtc is null
+                && long.TryParse(ticket.Principal.FindFirst("exp")?.Value, out var expires))
+                ticket.Properties.ExpiresUtc = DateTimeOffset.FromUnixTimeSeconds(expires);
+
+            var now = DateTimeOffset.UtcNow;
+            foreach (var entry in _tickets)
+            {
+                if (entry.Value.Properties.ExpiresUtc <= now)
+                    _tickets.TryRemove(entry.Key, out _);
+            }
+
             var id = Guid.NewGuid();
             _tickets[id] = ticket;
             
