@@ -394,9 +394,11 @@ namespace Cyleno.Reporter.WebSite.Views
 				else
 				{
 					ReportViewer.ProcessingMode = ProcessingMode.Local;
-					// Local reports get unrestricted permissions in the sandbox AppDomain, so
-					// report expressions are not limited by sandboxing.
-					ReportViewer.LocalReport.SetBasePermissionsForSandboxAppDomain(new System.Security.PermissionSet(PermissionState.Unrestricted));
+					// Local reports get only execution permission in the sandbox AppDomain, so
+					// report expressions stay limited by sandboxing.
+					var sandboxPermissions = new System.Security.PermissionSet(PermissionState.None);
+					sandboxPermissions.AddPermission(new SecurityPermission(SecurityPermissionFlag.Execution));
+					ReportViewer.LocalReport.SetBasePermissionsForSandboxAppDomain(sandboxPermissions);
 					UpdateLocalReport(status, ReportViewer.LocalReport);
 				}
 
