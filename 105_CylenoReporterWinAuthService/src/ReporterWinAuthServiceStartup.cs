@@ -58,11 +58,15 @@ public class ReporterWinAuthServiceStartup
             app.UseHsts();
         }
 
-        app.UseCors(o => o.
-            AllowAnyMethod().
-            AllowAnyHeader().
-            SetIsOriginAllowed(_ => true).
-            AllowCredentials());
+        // Cross-origin requests only where the web API takes them too (ReporterSettings.EnableCors).
+        if (ReporterSettings.EnableCors)
+        {
+            app.UseCors(o => o.
+                AllowAnyMethod().
+                AllowAnyHeader().
+                SetIsOriginAllowed(_ => true).
+                AllowCredentials());
+        }
         app.UseProblemDetailsExceptionHandler();
         app.UseRouting();
         app.UseAuthentication();
