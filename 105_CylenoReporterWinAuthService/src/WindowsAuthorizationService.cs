@@ -67,6 +67,8 @@ public class WindowsAuthorizationService : IAuthorizationService
     {
         if (user == null) return false;
         if (!(user.Identity?.IsAuthenticated ?? false)) return false;
+        if (resource is HttpContext httpContext)
+            resource = httpContext.GetEndpoint();
         if (resource is RouteEndpoint routeEndpoint)
             return routeEndpoint.Metadata.OfType<AuthorizeAttribute>().Any();
 
