@@ -455,9 +455,10 @@ namespace Cyleno.Retriever
                 {
                     BaseLog.WriteError(ex);
                     LogMessage(ex.Message, DBCommon.Severity.Warning);
-                    // Only SqlException and InvalidOperationException abort the container. Other
-                    // setup failures are logged and the count reached so far is reported.
-                    if (ex is SqlException or System.InvalidOperationException)
+                    // Only SqlException, InvalidOperationException and OperationCanceledException
+                    // abort the container. Other setup failures are logged and the count reached
+                    // so far is reported.
+                    if (ex is SqlException or System.InvalidOperationException or OperationCanceledException)
                     {
                         throw;
                     }
