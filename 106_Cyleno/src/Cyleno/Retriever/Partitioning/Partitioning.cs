@@ -67,9 +67,8 @@ namespace Cyleno.Retriever.Partitioning
             var bEquals = false;
 
             // Every member of this group now shares one set object, so the union below can grow
-            // the set while it is being enumerated. A HashSet that is modified during foreach
-            // throws InvalidOperationException the next time the loop advances.
-            foreach (var item in _linkedPsc)
+            // the set. The loop therefore walks a snapshot of the names taken before it starts.
+            foreach (var item in new List<string>(_linkedPsc))
             {
                 if (pscInfosHolder.TryGetValue(item, out var vcInfoItm))
                 {
@@ -205,17 +204,16 @@ namespace Cyleno.Retriever.Partitioning
         }
 
         /// <summary>
-        /// A null argument leaves that map as it is. The dictionaries this builds use the default
-        /// comparer instead of the case-insensitive one used at construction, so later lookups
-        /// become case-sensitive.
+        /// A null argument leaves that map as it is. The dictionaries this builds use the same
+        /// case-insensitive comparer as at construction.
         /// </summary>
         public void SetJson(string? pscByVc, string? pscByName)
         {
             var opts = TagsManager.GetJsonSerializerOptions();
             if (pscByVc != null)
-                m_PSCs_by_VCs = JsonSerializer.Deserialize<Dictionary<string, string>>(pscByVc, opts)!;
+                m_PSCs_by_VCs = new Dictionary<string, string>(JsonSerializer.Deserialize<Dictionary<string, string>>(pscByVc, opts)!, StringComparer.OrdinalIgnoreCase);
             if (pscByName != null)
-                _pscByName = JsonSerializer.Deserialize<Dictionary<string, PscCachedInfo>>(pscByName, opts)!;
+                _pscByName = new Dictionary<string, PscCachedInfo>(JsonSerializer.Deserialize<Dictionary<string, PscCachedInfo>>(pscByName, opts)!, StringComparer.OrdinalIgnoreCase);
         }
     }
 
