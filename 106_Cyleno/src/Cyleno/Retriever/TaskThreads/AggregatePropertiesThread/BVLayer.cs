@@ -347,6 +347,10 @@ namespace Cyleno.Retriever.TaskThreads.AggregatePropertiesThread
                         {
                             if (aggExc.InnerExceptions != null)
                                 ProcessExceptions(cont.Host, errorMap, aggExc.InnerExceptions);
+
+                            // The expected assignments for this category are unknown, so none of its
+                            // existing assignments are treated as stale.
+                            assignmentsBefore.RemoveAll(a => string.Equals(a.TagCategory, kvp.Key, StringComparison.InvariantCultureIgnoreCase));
                         }
                     }
 
