@@ -106,6 +106,11 @@ namespace Cyleno.Retriever.TaskThreads.AggregatePropertiesThread
 
                 XmlDocument result = new XmlDocument();
 
+                // A single error stays the document's root; two or more go under one Errors root.
+                XmlNode root = result;
+                if (m_ErrorsByMessage.Count > 1)
+                    root = result.AppendChild(result.CreateElement("Errors"));
+
                 foreach (BV_Error error in m_ErrorsByMessage.Values)
                 {
                     try
@@ -114,11 +119,7 @@ namespace Cyleno.Retriever.TaskThreads.AggregatePropertiesThread
 
                         var node = result.ImportNode(temp_doc.DocumentElement, true);
 
-                        // Each error is appended as a root node; a second AppendChild on an
-                        // XmlDocument that already has a root throws InvalidOperationException,
-                        // which is rethrown and then logged by the outer catch, so no file is
-                        // written when there are two or more distinct errors.
-                        result.AppendChild(node);
+                        root.AppendChild(node);
                     }
                     catch (Exception exc)
                     {
