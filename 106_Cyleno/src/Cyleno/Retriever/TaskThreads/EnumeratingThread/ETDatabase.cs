@@ -321,11 +321,14 @@ namespace Cyleno.Retriever.TaskThreads.EnumeratingThread
 				m_etTags.RetrieveTagsData(cont, etRetriever, additionalData, vmwCfg);
 			}
 
-			// If the tag objects fail to save, the links are not written and the status already
-			// set by the failed save stands.
+			// If the tag objects fail to save, the links are not written and the failed save's
+			// status is recorded.
 			SessionStatus status = SaveObjectsToDataBase(additionalData.Objects, false);
 			if (status != SessionStatus.Backupped)
+			{
+				m_Progress.SetSessionStatus(status);
 				return;
+			}
 
 			AddLinksToDictionary(additionalData);
 
@@ -395,7 +398,10 @@ namespace Cyleno.Retriever.TaskThreads.EnumeratingThread
             SessionStatus status = SaveObjectsToDataBase(objects, false);
 
             if (status != SessionStatus.Backupped)
+            {
+                m_Progress.SetSessionStatus(status);
                 return;
+            }
 
             status = SaveObjectsToDataBase(null, true);
             m_Progress.IncrementTaskProgress("VI data saved.", 0);
@@ -427,7 +433,10 @@ namespace Cyleno.Retriever.TaskThreads.EnumeratingThread
 			SessionStatus status = SaveObjectsToDataBase(objects, false);
 
 			if (status != SessionStatus.Backupped)
+			{
+				m_Progress.SetSessionStatus(status);
 				return;
+			}
 
 			status = SaveObjectsToDataBase(null, true);
 			m_Progress.IncrementTaskProgress("VI data saved.", 0);
