@@ -133,7 +133,7 @@ namespace Cyleno.Retriever.TaskThreads.EnumeratingThread
                         BaseLog.WriteInfo("Stop collection due to tag collection error.");
                         // The session status is set before the throw so it is already recorded
                         // when the exception leaves this method.
-                        m_Progress.SetSessionStatus(SessionStatus.seSuccess);
+                        m_Progress.SetSessionStatus(SessionStatus.seFailed);
                         throw new Exception(errors.ToString());
                     }
 
