@@ -853,10 +853,10 @@ namespace DBReporter.DBClasses
                             obj.ObjectType = VIObjectType.Workstation;
                         }
                     }
-                    else if (pair.Value.ObjectType == VIObjectType.Workstation)
+                    else if (pair.Value.ObjectType == VIObjectType.Workstation && pair.Value is PartitionVM)
                     {
-                        // The cast assumes every Workstation here is a PartitionVM. A common
-                        // object with this type would throw InvalidCastException.
+                        // Only a PartitionVM with this type enters this branch, so the cast
+                        // below always succeeds.
                         PartitionVM obj = (PartitionVM)pair.Value;
                         if (obj.GetPropertyValue(VIPropType.StorageName) == null &&
                             obj.StorageIDs != null &&
