@@ -290,7 +290,13 @@ namespace Cyleno.Retriever.HyperV.SCVMM
             // Compares against member names without regard to case, using the current culture.
             if ( targetProperty.Properties[ "Members" ] == null || String.IsNullOrEmpty(getObjectTypeName(objectType)) )
                 return false;
-            IEnumerator enumerator = ((IEnumerable)targetProperty.Properties[ "Members" ].Value).GetEnumerator();
+            object members = targetProperty.Properties[ "Members" ].Value;
+            if ( members is PSObject )
+                members = ( members as PSObject ).BaseObject;
+            IEnumerable memberList = members as IEnumerable;
+            if ( memberList == null )
+                return false;
+            IEnumerator enumerator = memberList.GetEnumerator();
             while ( enumerator.MoveNext() )
             {
                 if ( string.Compare( enumerator.Current.ToString(), getObjectTypeName( objectType ), StringComparison.CurrentCultureIgnoreCase ) == 0 )
@@ -376,7 +382,7 @@ namespace Cyleno.Retriever.HyperV.SCVMM
                 foreach ( DictionaryEntry entry in customProperties )
                 {
                     creator.AddPropertyEx( objectKey, entry.Key.ToString(), VIPropType.CustomProperty_Name, i, entry.Key.ToString());
-                    creator.AddPropertyEx( objectKey, entry.Key.ToString(), VIPropType.CustomProperty_Value, i, entry.Value.ToString() );
+                    creator.AddPropertyEx( objectKey, entry.Key.ToString(), VIPropType.CustomProperty_Value, i, Convert.ToString( entry.Value ) );
                     i++;
                 }                                                        
             }
