@@ -95,8 +95,8 @@ namespace Cyleno.Retriever.HyperV.SCVMM
             // public events only when a handler is attached, and otherwise leave cancel false.
             _percentCounter.OnProgress = new SessionProgressEventHandler(progress);
             _percentCounter.OnWarning = new SessionProgressEventHandler(warning);
-            _wmiRetriever.OnProgress += OnProgress;
-            _wmiRetriever.OnWarning += OnWarning;
+            // The WMI retriever's messages are not forwarded here: HyperVDataRetriever subscribes
+            // its handlers to the WMI retriever itself.
         }
         /// <summary>
         /// Shared shape for progress callbacks: cancel must be assigned before returning, and
@@ -127,6 +127,7 @@ namespace Cyleno.Retriever.HyperV.SCVMM
         public void Reset()
         {
             _wmiRetriever.Reset();
+            _clusters.Clear();
             _vmmHelper.Initialize();
             createPercentCounter();
         }
