@@ -94,10 +94,8 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
             _properties.Add(VIPropType.VIPROP_ISSHARED, _mo.GetValue("IsClusterSharedVolume"));
             // The partition scan is limited to five minutes. After that, retrieve returns and the
             // task keeps running, so the capacity and partition list may still be incomplete.
-            using(Task t = Task.Run(new Action(this.retrieveDiskPartitions)))
-            {
-                t.Wait(TimeSpan.FromMinutes(5));
-            }
+            Task t = Task.Run(new Action(this.retrieveDiskPartitions));
+            t.Wait(TimeSpan.FromMinutes(5));
         }
 
         public override void AddObjectWithProperties(DataCreator creator)
