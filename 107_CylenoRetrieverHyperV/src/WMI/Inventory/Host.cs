@@ -309,10 +309,10 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
         {
             _virtualMachines = new List<VM>();
 
-            if (VirtualizationInvoker == null) return;
-
             try
             {
+                if (VirtualizationInvoker == null) return;
+
                 BaseLog.WriteInfo(String.Format("Retrieving virtual machines from host {0}", _name));
 
                 var collection =
@@ -723,7 +723,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
 
             // Storage allocations are read only in v2; on older hosts StorageAllocations stays
             // null.
-            if (VirtualizationInvoker.IsV2 == true)
+            if (isVirtualizationV2())
             {
                 try
                 {
@@ -743,6 +743,19 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
                     WMIHelper.ProcessException(message, e);
                     warning(message);
                 }
+            }
+        }
+
+        private bool isVirtualizationV2()
+        {
+            try
+            {
+                return VirtualizationInvoker?.IsV2 == true;
+            }
+            catch (Exception e)
+            {
+                BaseLog.WriteError(String.Format("Failed to resolve virtualization namespace for host {0}", FullName), e);
+                return false;
             }
         }
 
