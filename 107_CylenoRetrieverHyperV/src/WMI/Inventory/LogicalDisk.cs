@@ -29,11 +29,11 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
             }
             else
             {
-                // This branch dereferences ParentHVHost.Name, so a non-cluster disk needs a parent
-                // host even though the first argument allows it to be null.
+                // This branch uses ParentHVHost.Name when a parent host exists, and falls back to
+                // the server name otherwise, as the first argument does.
                 return ObjectKeyGenerator.GenerateHVLogicalDiskKey(
                     ParentHVHost != null ? ParentHVHost.Key : ServerName,
-                    ParentHVHost.Name,
+                    ParentHVHost != null ? ParentHVHost.Name : ServerName,
                     _mo.GetStringValue(VolumeSerialNumber_Property));
             }
         }
