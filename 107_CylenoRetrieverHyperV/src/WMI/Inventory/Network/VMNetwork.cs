@@ -152,7 +152,11 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory.Network
 
                     foreach ( ManagementObject port in ports )
                     {
-                        if ( port.GetValue( "HostResource" ) != null )
+                        // A port allocation names its adapter's settings in Parent; one without
+                        // Parent is taken as before.
+                        string parent = port.GetValue( "Parent" ) as string;
+                        if ( port.GetValue( "HostResource" ) != null && ( parent == null ||
+                             string.Equals( new ManagementPath( parent ).RelativePath, _mo.Path.RelativePath, StringComparison.OrdinalIgnoreCase ) ) )
                         {
                             string[] connection = (string[])port.GetValue( "HostResource" );
                             _connections.AddRange( connection );
