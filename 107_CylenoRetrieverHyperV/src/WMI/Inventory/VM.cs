@@ -509,7 +509,8 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
                     if (string.Compare(instanceId, VMId, true) == 0)
                     {
                         string[] addrArray = (string[])netConfig["IPAddresses"];
-                        _ipv4Addresses = string.Join(";", addrArray);
+                        if (addrArray != null)
+                            _ipv4Addresses = string.Join(";", addrArray);
                     }
                 }
             }
