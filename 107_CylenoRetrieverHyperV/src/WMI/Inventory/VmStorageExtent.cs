@@ -85,7 +85,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory
                                     {
                                         if (string.Compare(disk.GetStringValue("DeviceID"), Connection[0]) == 0)
                                         {
-                                            _name = disk.GetStringValue("ElementName");
+                                            _name = disk.GetStringValue("Caption");
                                             break;
                                         }
                                     }
