@@ -45,7 +45,12 @@ namespace Cyleno.Retriever.vCloud.Retrievers
             string orgKey = _keyGenerator.GetOrganizationKey(org.href);
 
             // save users
-            var users = org.Users.UserReference;
+            var users = org.Users?.UserReference;
+            if (users is null)
+            {
+               continue;
+            }
+
             foreach (ReferenceType user in users)
             {
                string userKey = _keyGenerator.GetUserKey(user.href);
