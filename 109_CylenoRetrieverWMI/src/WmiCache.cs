@@ -369,110 +369,123 @@ namespace Cyleno.Retriever.WMI
             string l_Class2 = (l_Class1.CompareTo(i_ClassName) <= 0) ? (l_Class1 + i_ClassName) : (i_ClassName + l_Class1);
             string l_ObjectKey = i_Invoker.FullPathPrefix + i_RelationName + l_Class2;
 
-            if (m_QueriedRelationClasses.Contains(l_ObjectKey))
+            lock (m_Lock)
             {
-                // Get from cache
-                var RelationToQuery = getLookupKey(i_Object);
-                MoInfo l_Info;
-                // Reached only after this pair was processed; the source object must have been
-                // cached by CacheGetInstances, otherwise this throws.
-                if (!m_ObjectLookup.TryGetValue(RelationToQuery, out l_Info))
+                if (m_QueriedRelationClasses.Contains(l_ObjectKey))
                 {
-                    throw new Exception(string.Format("Failed to get related objects. Object '{0}' was not found.", RelationToQuery));
-                }
-                List<MoInfo.Relation> l_Bucket;
-                // No bucket means the object has no such relation; the result is left unchanged
-                // and no hit is counted.
-                if (l_Info.TryGetRelation(i_RelationName + i_ClassName, out l_Bucket))
-                {
-                    foreach (var rel in l_Bucket)
+                    // Get from cache
+                    var RelationToQuery = getLookupKey(i_Object);
+                    MoInfo l_Info;
+                    // Reached only after this pair was processed; the source object must have been
+                    // cached by CacheGetInstances, otherwise this throws.
+                    if (!m_ObjectLookup.TryGetValue(RelationToQuery, out l_Info))
                     {
-                        o_Result.Add(rel.RelatedObject);
+                        throw new Exception(string.Format("Failed to get related objects. Object '{0}' was not found.", RelationToQuery));
                     }
-                    m_Stats.countGetRelHits++;
+                    List<MoInfo.Relation> l_Bucket;
+                    // No bucket means the object has no such relation; the result is left unchanged
+                    // and no hit is counted.
+                    if (l_Info.TryGetRelation(i_RelationName + i_ClassName, out l_Bucket))
+                    {
+                        foreach (var rel in l_Bucket)
+                        {
+                            o_Result.Add(rel.RelatedObject);
+                        }
+                        m_Stats.countGetRelHits++;
+                    }
+                    return;
                 }
-                return;
             }
 
-            try
+            // The instances are read outside the lock, as CacheGetInstances runs its WMI queries
+            // outside it. The first call is made only for its side effect of filling
+            // m_ObjectLookup with the source class, which reference matching below depends on.
+            CacheGetInstances(i_Invoker, l_Class1);
+            var l_Class2Collection = CacheGetInstances(i_Invoker, i_ClassName);
+            var l_Relations = CacheGetInstances(i_Invoker, i_RelationName);
+
+            lock (m_Lock)
             {
-                // Prohibit adding duplicates here - query WMI only once per (class1, class2, relation) combination
-                m_QueriedRelationClasses.Add(l_ObjectKey);
-
-                // Called only for its side effect of filling m_ObjectLookup with the source class,
-                // which reference matching below depends on.
-                CacheGetInstances(i_Invoker, l_Class1);
-                var l_Class2Collection = CacheGetInstances(i_Invoker, i_ClassName);
-
-                foreach (var relobj in CacheGetInstances(i_Invoker, i_RelationName))
+                // Prohibit adding duplicates here - build the relations only once per (class1, class2, relation) combination;
+                // another thread may have built them while the instances were read.
+                if (!m_QueriedRelationClasses.Add(l_ObjectKey))
                 {
-                    string l_Prop1 = null;
-                    string l_Prop2 = null;
-                    ManagementObject l_Class2Object = null;
+                    l_Relations = Enumerable.Empty<ManagementObject>();
+                }
 
-                    string path1 = string.Empty, path2 = string.Empty, path3 = string.Empty;
-                    foreach (var prop in relobj.Properties)
+                try
+                {
+                    foreach (var relobj in l_Relations)
                     {
-                        if (prop.Type == CimType.Reference && prop.Value != null)
+                        string l_Prop1 = null;
+                        string l_Prop2 = null;
+                        ManagementObject l_Class2Object = null;
+
+                        string path1 = string.Empty, path2 = string.Empty, path3 = string.Empty;
+                        foreach (var prop in relobj.Properties)
                         {
-                            MoInfo l_Info = null;
-                            var l_RelPath = prop.Value.ToString();
-                            // A reference containing '@' points to a singleton; instead of
-                            // matching, every instance of the target class is returned and the
-                            // remaining relation objects are not examined, leaving the pair marked
-                            // as queried with no relations recorded.
-                            if (l_RelPath.Contains('@'))
+                            if (prop.Type == CimType.Reference && prop.Value != null)
                             {
-                                o_Result.AddRange(l_Class2Collection);
-                                return;
-                            }
-                            path1 = getLookupKey(relobj, l_RelPath);
-                            if (m_ObjectLookup.TryGetValue(path1, out l_Info))
-                            {
-                                string l_ObjectClass = l_Info.Object.GetPropertyValue("__CLASS").ToString();
-                                // A reference is assigned to a side by the referenced object's
-                                // class; if both ends share one class, only the first branch runs
-                                // and the pair is not recorded.
-                                if (l_ObjectClass == l_Class1)
+                                MoInfo l_Info = null;
+                                var l_RelPath = prop.Value.ToString();
+                                // A reference containing '@' points to a singleton; instead of
+                                // matching, every instance of the target class is returned and the
+                                // remaining relation objects are not examined; the pair is unmarked so
+                                // later calls return the same result.
+                                if (l_RelPath.Contains('@'))
                                 {
-                                    path2 = path1;
-                                    l_Prop1 = prop.Name;
+                                    o_Result.AddRange(l_Class2Collection);
+                                    m_QueriedRelationClasses.Remove(l_ObjectKey);
+                                    return;
                                 }
-                                else if (l_ObjectClass == i_ClassName)
+                                path1 = getLookupKey(relobj, l_RelPath);
+                                if (m_ObjectLookup.TryGetValue(path1, out l_Info))
                                 {
-                                    path3 = path1;
-                                    l_Class2Object = l_Info.Object;
-                                    l_Prop2 = prop.Name;
+                                    string l_ObjectClass = l_Info.Object.GetPropertyValue("__CLASS").ToString();
+                                    // A reference is assigned to a side by the referenced object's
+                                    // class; if both ends share one class, the first reference takes
+                                    // the first side and the second reference takes the other.
+                                    if (l_ObjectClass == l_Class1 && (l_Prop1 == null || l_ObjectClass != i_ClassName))
+                                    {
+                                        path2 = path1;
+                                        l_Prop1 = prop.Name;
+                                    }
+                                    else if (l_ObjectClass == i_ClassName)
+                                    {
+                                        path3 = path1;
+                                        l_Class2Object = l_Info.Object;
+                                        l_Prop2 = prop.Name;
+                                    }
                                 }
                             }
                         }
-                    }
 
-                    MoInfo l_Info1, l_Info2;
-                    // A relation is recorded in both directions only when both ends were found in
-                    // the lookup.
-                    if (!string.IsNullOrEmpty(l_Prop1) && l_Class2Object != null && m_ObjectLookup.TryGetValue(path2, out l_Info1) && m_ObjectLookup.TryGetValue(path3, out l_Info2))
-                    {
-                        var cacheItem = new MoInfo.Relation();
+                        MoInfo l_Info1, l_Info2;
+                        // A relation is recorded in both directions only when both ends were found in
+                        // the lookup.
+                        if (!string.IsNullOrEmpty(l_Prop1) && l_Class2Object != null && m_ObjectLookup.TryGetValue(path2, out l_Info1) && m_ObjectLookup.TryGetValue(path3, out l_Info2))
+                        {
+                            var cacheItem = new MoInfo.Relation();
 
-                        cacheItem.Type = l_Prop1;
-                        cacheItem.RelatedObject = l_Class2Object;
-                        cacheItem.RelationObject = relobj;
-                        l_Info1.AddRelation(i_RelationName + i_ClassName, cacheItem);
+                            cacheItem.Type = l_Prop1;
+                            cacheItem.RelatedObject = l_Class2Object;
+                            cacheItem.RelationObject = relobj;
+                            l_Info1.AddRelation(i_RelationName + i_ClassName, cacheItem);
 
-                        cacheItem = new MoInfo.Relation();
-                        cacheItem.Type = l_Prop2;
-                        cacheItem.RelatedObject = l_Info1.Object;
-                        cacheItem.RelationObject = relobj;
-                        l_Info2.AddRelation(i_RelationName + l_Class1, cacheItem);
+                            cacheItem = new MoInfo.Relation();
+                            cacheItem.Type = l_Prop2;
+                            cacheItem.RelatedObject = l_Info1.Object;
+                            cacheItem.RelationObject = relobj;
+                            l_Info2.AddRelation(i_RelationName + l_Class1, cacheItem);
+                        }
                     }
                 }
-            }
-            catch
-            {
-                // Make another attempt if they throw.
-                m_QueriedRelationClasses.Remove(l_ObjectKey);
-                throw;
+                catch
+                {
+                    // Make another attempt if they throw.
+                    m_QueriedRelationClasses.Remove(l_ObjectKey);
+                    throw;
+                }
             }
 
             // Recurses once so the result is read from the freshly built lookup; the key is now in
