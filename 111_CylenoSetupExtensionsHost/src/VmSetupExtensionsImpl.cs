@@ -69,6 +69,8 @@ namespace Cyleno.Setup.Extensions.Host
 
                 // id follows the 1-based position, so a match at the first element gives ID 1.
                 uint id = 0;
+                lock (_extensions)
+                {
                 foreach (var extension in _extensions)
                 {
                     ++id;
@@ -89,6 +91,7 @@ namespace Cyleno.Setup.Extensions.Host
                     // The new element is last, so Count is its 1-based ID. For example, with 2
                     // loaded the new one gets 3.
                     extensionID = (uint)_extensions.Count;
+                }
                 }
             }
             catch (Exception ex)
