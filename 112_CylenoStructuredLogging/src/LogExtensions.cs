@@ -144,9 +144,8 @@ namespace Cyleno.StructuredLogging
 		/// and associated exception.</summary>
 		public static void Warn(this ILogger log, Exception ex, string? messageTemplate = null, params object?[] propertyValues)
 		{
-			// Unlike the other exception overloads, the template here is passed through as it is,
-			// including null.
-			log.Write(LogEventLevel.Warning, ex, messageTemplate, propertyValues);
+			// A null template becomes an empty string, so only the exception is logged.
+			log.Write(LogEventLevel.Warning, ex, messageTemplate ?? string.Empty, propertyValues);
 		}
 
 		#endregion
