@@ -39,6 +39,12 @@ namespace Cyleno.StructuredLogging
 			
 			lock (RebuildLock)
 			{
+				container = _curLogContainer;
+				if (container != null && (!_disposed || container.EmptyLogger))
+				{
+					return container;
+				}
+
 				if (_disposed)
 				{
 					if (_curLogContainer == null || !_curLogContainer.EmptyLogger)
