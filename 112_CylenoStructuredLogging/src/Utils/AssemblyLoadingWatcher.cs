@@ -58,7 +58,7 @@ namespace Cyleno.StructuredLogging.Utils
 				}
 				else
 				{
-					_log.Write(LogEventLevel.Debug, "Loaded assembly [{name}] File: [{asm.Location}]", name, asm.Location);
+					_log.Write(LogEventLevel.Debug, "Loaded assembly [{name}] File: [{location}]", name, asm.Location);
 				}
 			}
 			catch (Exception e)
