@@ -17,10 +17,10 @@ namespace Cyleno.StructuredLogging.Utils
 		/// lParam carries a managed object back to the callback; this only works because the call
 		/// is synchronous.
 		/// </summary>
-		private delegate bool EnumUiLanguagesProc(IntPtr lpLang, Data lParam);
+		private delegate bool EnumUiLanguagesProc(IntPtr lpLang, IntPtr lParam);
 
 		[DllImport("kernel32.dll", EntryPoint = "EnumUILanguagesW")]
-		private static extern bool EnumUILanguagesW(EnumUiLanguagesProc pUiLanguageEnumProc, uint dwFlags, Data lParam);
+		private static extern bool EnumUILanguagesW(EnumUiLanguagesProc pUiLanguageEnumProc, uint dwFlags, IntPtr lParam);
 
 		public static ICollection<CultureInfo> GetInstalledLanguages()
 		{
@@ -29,7 +29,16 @@ namespace Cyleno.StructuredLogging.Utils
 				var data = new Data();
 				EnumUiLanguagesProc callback = UiLanguageProc;
 				uint flags = 0;
-				EnumUILanguagesW(callback, flags, data);
+				var handle = GCHandle.Alloc(data);
+				try
+				{
+					EnumUILanguagesW(callback, flags, GCHandle.ToIntPtr(handle));
+				}
+				finally
+				{
+					handle.Free();
+				}
+				GC.KeepAlive(callback);
 				// Any failure, including platforms without kernel32, yields an empty list.
 				return data.Lcids.Select(id => CultureInfo.GetCultureInfo(id)).ToList();
 			}
@@ -39,11 +48,12 @@ namespace Cyleno.StructuredLogging.Utils
 			}
 		}
 
-		private static bool UiLanguageProc(IntPtr lpLang, Data lParam)
+		private static bool UiLanguageProc(IntPtr lpLang, IntPtr lParam)
 		{
 			// Each language arrives as a hexadecimal LCID string when flags is 0.
 			var lcid = Convert.ToInt32(Marshal.PtrToStringAuto(lpLang), 16);
-			lParam.Lcids.Add(lcid);
+			var data = (Data)GCHandle.FromIntPtr(lParam).Target;
+			data.Lcids.Add(lcid);
 			return true;
 		}
 	}
