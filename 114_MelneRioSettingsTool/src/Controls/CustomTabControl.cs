@@ -88,6 +88,8 @@ namespace MelneRio.SettingsTool.Controls
         /// </summary>
         void OnSelectedChangedImpl()
         {
+            // With no page left (the last one hidden), there is no button to highlight.
+            if (SelectedTab == null) { return; }
             var button = MatchButton(SelectedTab);
             foreach (var b in _matches.Select(m => m.Button))
             {
