@@ -254,6 +254,7 @@ namespace MelneRio.SettingsTool.Controls
 
                 foreach (Control control in Controls)
                     control.Enabled = false;
+                return;
             }
 
             textFilter.AutoCompleteCustomSource = new AutoCompleteStringCollection();
