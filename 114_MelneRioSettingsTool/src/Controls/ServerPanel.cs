@@ -176,7 +176,7 @@ namespace MelneRio.SettingsTool.Controls
             }
         }
 
-        private void btnRemove_Click(object sender, EventArgs e)
+        private async void btnRemove_Click(object sender, EventArgs e)
         {
             // A non-null cancel source means a cleanup is running, so this click acts as Cancel.
             if (_objectCleanupCancelSource != null)
@@ -184,10 +184,10 @@ namespace MelneRio.SettingsTool.Controls
                 Utilities.BaseLog.WriteInfo($"Cancelling object cleanup");
 
                 _objectCleanupCancelSource.Cancel();
-                // Blocks the UI thread until the task finishes. The task's own completion posts a
-                // second SetObjectCleanupResult through BeginInvoke, so the user can see two
+                // Waits, without blocking the UI thread, until the task finishes. The task's own
+                // completion calls SetObjectCleanupResult as well, so the user can see two
                 // result messages.
-                _objectCleanupTask.Wait();
+                await _objectCleanupTask;
 
                 SetObjectCleanupResult("Cancelled");
             }
@@ -295,12 +295,20 @@ namespace MelneRio.SettingsTool.Controls
             // cancellation affects stays 0 and the cache is left alone.
             if (affects > 0)
             {
-                // This block is outside the try, so an exception here escapes the task and
-                // SetObjectCleanupResult is never called, leaving the button in its Cancel state.
-                using (var manager = new DBReporter.DBClasses.RSCacheManager(sqlConnectionString, TimeSpan.FromSeconds(60000)))
+                // An exception here is caught so SetObjectCleanupResult is still called and the
+                // button leaves its Cancel state.
+                try
                 {
-                    manager.Update(-1);
-                    manager.Commit(-1);
+                    using (var manager = new DBReporter.DBClasses.RSCacheManager(sqlConnectionString, TimeSpan.FromSeconds(60000)))
+                    {
+                        manager.Update(-1);
+                        manager.Commit(-1);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Utilities.BaseLog.WriteError(ex);
+                    result = ex.Message;
                 }
             }
 
