@@ -208,7 +208,7 @@ namespace MelneRio.SettingsTool
             // dropped.
             if (!string.IsNullOrEmpty(commandString))
             {
-                commandString += "\nGO;\n";
+                commandString += "\n";
                 strCol.Add(commandString);
             }
             return strCol;
