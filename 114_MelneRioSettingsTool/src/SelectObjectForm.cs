@@ -277,8 +277,9 @@ namespace MelneRio.SettingsTool
                 this.treeViewObjects.Nodes.Clear();
                 // An empty or null list shows the "No data available" label and leaves the tree
                 // empty.
-                this.lblNoData.Visible = (theRootObjs == null || theRootObjs.Count == 0);
-                if (!this.lblNoData.Visible )
+                bool noData = (theRootObjs == null || theRootObjs.Count == 0);
+                this.lblNoData.Visible = noData;
+                if (!noData)
                 {
                     AddRootObject(this.treeViewObjects.Nodes, theRootObjs[0]);
                 }
