@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using System.Runtime.Remoting;
+using System.Reflection;
 using System.IO.MemoryMappedFiles;
 using ReportWriters;
 using GUIUtils;
@@ -77,7 +78,16 @@ namespace ReportViewer
                 try
                 {
                     Logger.LogString("Attempt: " + i.ToString());
-                    method.DynamicInvoke(args);
+                    try
+                    {
+                        method.DynamicInvoke(args);
+                    }
+                    catch (TargetInvocationException tie)
+                    {
+                        if (tie.InnerException is RemotingException)
+                            throw (RemotingException)tie.InnerException;
+                        throw;
+                    }
                     Logger.LogString("Method called successfully.");
                     break;
                 }
