@@ -219,9 +219,18 @@ namespace ReportViewer
             var vmrFiles = new List<VmrReader>();
             for (; ; )
             {
-                if (m_TaskQueue.Count == 0)
-                    break;
-                ReportTaskBase task = m_TaskQueue.Dequeue();
+                ReportTaskBase task;
+                lock (m_TaskQueue)
+                {
+                    if (m_TaskQueue.Count == 0)
+                    {
+                        // Cleared together with the empty check, so a file added after this point
+                        // starts a new thread.
+                        m_IsGenerating = false;
+                        break;
+                    }
+                    task = m_TaskQueue.Dequeue();
+                }
                 GetVmrFile(vmrFiles, task);
                 task.Generate();
                 // A cancel request covers only the current task. It is reset here so the next task
@@ -241,9 +250,8 @@ namespace ReportViewer
             }
             GC.Collect();
             GC.WaitForPendingFinalizers();
-            // Cleared before the event is raised, so a file added from a completion handler starts
-            // a new thread.
-            m_IsGenerating = false;
+            // The flag is already cleared before the event is raised, so a file added from a
+            // completion handler starts a new thread.
             if (m_Instance.AllTaskCompletedEv != null)
                 m_Instance.AllTaskCompletedEv();
         }
@@ -325,7 +333,8 @@ namespace ReportViewer
             // The ID is the counter value before the increment. The first task is "0". Each task
             // holds its own reference to the reader.
             var rt = new ReportTask(m_iLastID.ToString(), i_File.AddRef(), reportSet, m_ReportFactory);
-            m_TaskQueue.Enqueue(rt);
+            lock (m_TaskQueue)
+                m_TaskQueue.Enqueue(rt);
             m_AllTasks.Add(m_iLastID.ToString(), rt);
             ++m_iLastID;
 
@@ -502,7 +511,13 @@ namespace ReportViewer
             }
 
             // While a thread is running, the new tasks are left for its loop to take.
-            if (!m_IsGenerating)
+            bool start;
+            lock (m_TaskQueue)
+            {
+                start = !m_IsGenerating;
+                m_IsGenerating = true;
+            }
+            if (start)
             {
                 if (StartGeneration != null)
                     StartGeneration();
