@@ -137,7 +137,10 @@ namespace ReportViewer
             // To avoid flashes - if our background thread has already completed its work
             // then we do not need to repaint the UI since we are closing.
             if (m_CloseCondition == null || m_CloseCondition.IsShouldClose())
+            {
                 Close();
+                return;
+            }
             
             mainTimer.Start();
         }
