@@ -69,12 +69,10 @@ namespace Cyleno.Visoap
 			$"{Major}.{Minor}" : $"{Major}.{Minor}.{Update}";
 
 		/// <summary>
-		/// Compares the digit strings ordinally: 6.5.0 becomes "650" and 6.0.0 becomes "600". The
+		/// Compares Major, then Minor, then Update numerically. The
 		/// cast throws unless obj is a CApiVersion.
 		/// </summary>
-		public int CompareTo(object obj) => string.CompareOrdinal(AsString(),
-			((CApiVersion)obj).AsString());
-
-		private string AsString() => $"{Major}{Minor}{Update}";
+		public int CompareTo(object obj) => (Major, Minor, Update).CompareTo(
+			(((CApiVersion)obj).Major, ((CApiVersion)obj).Minor, ((CApiVersion)obj).Update));
 	}
 }
