@@ -103,6 +103,8 @@ namespace Cyleno.Visoap
 							"Failed to parce xml config. Element \"exactVersion\" not found");
 					apiVer		= CApiVersion.CreateFromString(exactNode.InnerText);
 				}
+				else
+					throw;
 			}
 
 			return new CClientConfig(apiVer);
