@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using ManagedObjectReference = evteto.lookupservice.ManagedObjectReference;
@@ -33,10 +34,10 @@ namespace Cyleno.Visoap
       private CLookupServiceClient(LsPortType servicePort)
       {
          ServicePort = servicePort;
-         _serviceContent = new Lazy<LookupServiceContent>(Connect);
+         _serviceContent = new Lazy<LookupServiceContent>(Connect, LazyThreadSafetyMode.PublicationOnly);
          // Building this forces the content fetch first; a null registration reference throws
          // ArgumentNullException there.
-         _serviceRegistration = new Lazy<CLookupServiceRegistration>(() => { return new CLookupServiceRegistration(_serviceContent.Value.serviceRegistration, this); });
+         _serviceRegistration = new Lazy<CLookupServiceRegistration>(() => { return new CLookupServiceRegistration(_serviceContent.Value.serviceRegistration, this); }, LazyThreadSafetyMode.PublicationOnly);
       }
 
       private LookupServiceContent Connect()
