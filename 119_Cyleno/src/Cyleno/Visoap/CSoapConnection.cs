@@ -812,7 +812,7 @@ namespace Cyleno.Visoap
             DateTime serverTime = GetServerTime();
             DateTime utcTime = DateTime.UtcNow;
 
-            serverTime.ToUniversalTime();
+            serverTime = serverTime.ToUniversalTime();
 
             // Server-local
             m_ServerToLocalSpan = utcTime - serverTime;
