@@ -38,8 +38,8 @@ namespace Cyleno.Visoap
       : base(i_Content)
     {
       _version = version;
-      // Info, summary, vm and host must all be present, since each is dereferenced with no null
-      // check.
+      // Info and summary must be present, since each is dereferenced with no null check. A missing
+      // vm or host list counts as zero.
       DatastoreInfo datastoreInfo = i_Content.Find<DatastoreInfo>("info");
       this.m_Name = datastoreInfo.name;
       this.m_Url = datastoreInfo.url;
@@ -91,9 +91,9 @@ namespace Cyleno.Visoap
         this.m_DiskCanonicalNames = new string[0];
       // The counts are array lengths, so an empty vm list gives VmCount 0.
       Array array = i_Content.Find<Array>("vm");
-      this.m_VmCount = array.Length;
+      this.m_VmCount = array?.Length ?? 0;
       array = i_Content.Find<Array>("host");
-      this.m_HostCount = array.Length;
+      this.m_HostCount = array?.Length ?? 0;
     }
 
     protected static string[] UniquePropertyNames => new string[5]
