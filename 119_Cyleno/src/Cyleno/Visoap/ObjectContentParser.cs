@@ -39,8 +39,8 @@ namespace Cyleno.Visoap
       {
          List<HostProfile> hps = new List<HostProfile>();
 
-         // These defaults carry over between profiles, so a profile lacking a property inherits
-         // the previous profile's value.
+         // These defaults are reset for each profile, so a profile lacking a property gets
+         // the default value.
          ManagedObjectReference mor = new ManagedObjectReference();
          DateTime created = new DateTime();
          DateTime modified = new DateTime();
@@ -55,6 +55,13 @@ namespace Cyleno.Visoap
             mor = oc.obj;
             if ("HostProfile" == mor.type)
             {
+               created = new DateTime();
+               modified = new DateTime();
+               name = String.Empty;
+               profile = new HostProfileConfigInfo();
+               referenceHost = new ManagedObjectReference();
+               entity = new ManagedObjectReference[0];
+               description = new ProfileDescription();
                foreach (DynamicProperty dp in oc.propSet)
                {
                   switch (dp.name)
