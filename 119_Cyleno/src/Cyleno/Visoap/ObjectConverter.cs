@@ -108,6 +108,11 @@ namespace Cyleno.Visoap
             {
                fieldInfoToSet.SetValue(targetObject, sourceValue);
             }
+            else if (sourceValue.GetType().IsEnum)
+            {
+               Type targetEnumType = Nullable.GetUnderlyingType(fieldInfoToSet.FieldType) ?? fieldInfoToSet.FieldType;
+               fieldInfoToSet.SetValue(targetObject, Enum.Parse(targetEnumType, sourceValue.ToString()));
+            }
             else if (sourceValue is string || sourceValue.GetType().IsValueType)
             {
                fieldInfoToSet.SetValue(targetObject, sourceValue);
