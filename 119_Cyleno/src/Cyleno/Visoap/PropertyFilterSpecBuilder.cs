@@ -110,12 +110,13 @@ public static class PropertyFilterSpecBuilder
 
         if (theType == SelectionType.Datacenter)
         {
-            // The datastore folder spec gets a child but is not returned, so it is not a starting
-            // point for this selection.
+            // The network and datastore folder specs are returned only when the API is
+            // 4.0-compatible.
             var retval = new List<SelectionSpec>(new SelectionSpec[] { dcToHostFolder, dcToVmFolder, resourcePool });
             if (apiVersion.Is40Compatible())
             {
                 retval.Add(dcToNetworkFolder);
+                retval.Add(dcToDsFolder);
             }
 
             return retval.ToArray();
