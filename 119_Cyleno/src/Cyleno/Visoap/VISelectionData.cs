@@ -275,7 +275,7 @@ namespace Cyleno.Visoap
             if (contentByType == null)
                 return new DynamicProperty[] { };
 
-            ObjectContent oc = contentByType.Find(oc => oc.obj.Value == refObj.Value);
+            ObjectContent oc = contentByType.Find(c => c.obj.Value == refObj.Value);
             if (oc == null)
                 return new DynamicProperty[] { };
             return RetrieveProperties(oc, propertyNames);
@@ -353,6 +353,8 @@ namespace Cyleno.Visoap
         private static void ChangePropertyObjectKey(DynamicProperty theProp, string suff)
         {
             // For example, a reference with Value "vm-12" and suffix "_b" becomes "vm-12_b".
+            if (theProp.val == null)
+                return;
             if (theProp.val is ManagedObjectReference)
                 ((ManagedObjectReference)theProp.val).Value = ((ManagedObjectReference)theProp.val).Value + suff;
             if (theProp.val is ManagedObjectReference[])
@@ -362,7 +364,7 @@ namespace Cyleno.Visoap
                         mor.Value = mor.Value + suff;
             }
 
-            // If val is null, this call throws. Members of a reference are reflected too, so a
+            // A null val has already returned above. Members of a reference are reflected too, so a
             // suffix added above might be added again here.
             foreach (System.Reflection.MemberInfo m in theProp.val.GetType().GetMembers())
             {
@@ -407,7 +409,7 @@ namespace Cyleno.Visoap
                     foreach (DynamicProperty prop in oc.propSet)
                     {
                         ChangePropertyObjectKey(prop, suff);
-                        if (prop.name == "name" && prop.val.GetType() == typeof(string))
+                        if (prop.name == "name" && prop.val is string)
                             prop.val = prop.val.ToString() + suff;
                         ChangePropertyName(prop.val, suff);
                     }
