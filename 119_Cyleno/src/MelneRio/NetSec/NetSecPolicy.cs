@@ -37,6 +37,7 @@ namespace MelneRio.NetSec
         public X509RevocationMode CylenoSslRevocationMode { get; set; } = X509RevocationMode.Online;
 
         private readonly object _trustedSslThumbprintsLock = new object();
+        private static readonly object SwapTrustedSslCertsLock = new object();
         /// <summary>
         /// Byte arrays need the content comparer, because a set of arrays would otherwise compare
         /// them by reference.
@@ -77,13 +78,13 @@ namespace MelneRio.NetSec
         }
 
         /// <summary>
-        /// Throws InvalidCastException for any other INetSecPolicy implementation. Two threads
-        /// swapping the same pair in opposite directions can deadlock, because the locks are taken
-        /// in opposite order.
+        /// Throws InvalidCastException for any other INetSecPolicy implementation. Swaps are
+        /// serialised through one shared lock, so concurrent swaps never hold each other's locks.
         /// </summary>
         public void SwapTrustedSslCerts(INetSecPolicy source)
         {
             var casted = (NetSecPolicy)source;
+            lock (SwapTrustedSslCertsLock)
             lock (this._trustedSslThumbprintsLock)
             {
                 lock (casted._trustedSslThumbprintsLock)
