@@ -96,7 +96,19 @@ public class VimSoapConnection : ISoapConnection<VimPortTypeClient>
     {
         if (_isConnected)
         {
-            Close();
+            try
+            {
+                Close();
+            }
+            catch
+            {
+                _clientInstance?.Abort();
+                _userSession = null;
+                _serviceContent = null;
+                _clientInstance = null;
+                _soapLoginClient = null;
+                _isConnected = false;
+            }
         }
 
         // Host, port and user go into the log only when secure-data logging is on; otherwise fixed
