@@ -138,7 +138,7 @@ namespace VISoap.PSHelper
     private static Runspace createRunSpace(bool automation, out PowerShellProcessInstance psInstance)
     {
       psInstance = null;
-      Runspace runspace;
+      Runspace runspace = null;
       if (automation)
       {
         var iss = InitialSessionState.Create();
@@ -148,9 +148,10 @@ namespace VISoap.PSHelper
         }
         catch (PSArgumentException e)//Module not found.
         {
+          PowerShellProcessInstance ppsi = null;
           try
           {
-            PowerShellProcessInstance ppsi = new PowerShellProcessInstance();
+            ppsi = new PowerShellProcessInstance();
             runspace = RunspaceFactory.CreateOutOfProcessRunspace(new TypeTable(new string[0]), ppsi);
             runspace.Open();
             Command cmd = createCommand("Import-Module", false, new[] {
@@ -187,6 +188,10 @@ namespace VISoap.PSHelper
             // Logs the original module-not-found error, not the fallback failure, which is
             // rethrown unchanged.
             BaseLog.WriteError(e);
+            if (runspace != null)
+              runspace.Dispose();
+            if (ppsi != null)
+              ppsi.Dispose();
             throw;
           }
         }
@@ -205,6 +210,7 @@ namespace VISoap.PSHelper
       if (_init)
         return;
       // The fallback runspace is already open, so the state check below avoids opening it twice.
+      Dispose();
       _runspace = createRunSpace(true, out m_PowerShellProcessInstance);
 
       if (_runspace.RunspaceStateInfo.State != RunspaceState.Opened)
@@ -216,7 +222,7 @@ namespace VISoap.PSHelper
             }
       );
       // Throws on login errors before _init is set, so the next call retries the whole setup with
-      // a fresh runspace; the earlier runspace is not disposed here.
+      // a fresh runspace; the earlier runspace is disposed at the start of that retry.
       ProcessResult(cmdResult);
       _init = true;
     }
