@@ -146,7 +146,7 @@ namespace VISoap.TagsRetriever
 
 		public override int GetHashCode()
 		{
-			return this._fullId.GetHashCode();
+			return StringComparer.InvariantCultureIgnoreCase.GetHashCode(this._fullId);
 		}
 
 		/// <summary>
