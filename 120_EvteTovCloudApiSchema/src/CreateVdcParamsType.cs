@@ -307,7 +307,6 @@ namespace EvteTo.vCloud.Api.Schema {
         }
 
         [XmlElementAttribute("NetworkingTenancyEnabled")]
-        [DefaultValueAttribute(false)]
         [DescriptionAttribute("38.1 always Whether this Org VDC is within a NSX Project. If not set, this value defaults to the Org Networking Setting for NSX Tenancy, but will only be enabled if the Provider VDC supports NSX Tenancy. If enabled, the network pool is configured automatically and cannot be manually specified. false")]
         public bool NetworkingTenancyEnabled {
             get {
@@ -315,7 +314,14 @@ namespace EvteTo.vCloud.Api.Schema {
             }
             set {
                 this._networkingTenancyEnabled = value;
+                this.NetworkingTenancyEnabledSpecified = true;
             }
+        }
+
+        [XmlIgnoreAttribute()]
+        public bool NetworkingTenancyEnabledSpecified {
+            get;
+            set;
         }
     }
 }
