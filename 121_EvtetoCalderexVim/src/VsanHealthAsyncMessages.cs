@@ -856,7 +856,7 @@ namespace Evteto.Calderex.Vim {
 
         private string ownerVcField;
         
-        [XmlElement(Order=0)]
+        [XmlElement("cluster", Order=0)]
         public ManagedObjectReference Cluster {
             get {
                 return this.clusterField;
@@ -866,7 +866,7 @@ namespace Evteto.Calderex.Vim {
             }
         }
         
-        [XmlElement(Order=1)]
+        [XmlElement("durationSec", Order=1)]
         public int DurationSec {
             get {
                 return this.durationSecField;
