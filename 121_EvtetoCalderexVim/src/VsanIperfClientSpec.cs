@@ -11,7 +11,7 @@ namespace Evteto.Calderex.Vim {
         private bool reverseField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(ElementName="reverse", Order=0)]
         public bool Reverse {
             get {
                 return this.reverseField;
