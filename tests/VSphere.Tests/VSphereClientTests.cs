@@ -6,13 +6,17 @@ namespace VSphere.Tests
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.Security.Cryptography.X509Certificates;
+    using System.Text.Json.Nodes;
     using _PerfHelperAPI;
     using Cyleno.Visoap;
     using Cyleno.Visoap.Performance;
     using MelneRio.NetSec;
     using VCenterStandIn;
     using VIConnectorWrp;
+    using VISoap.DataProvider.Connection;
+    using VISoap.DataProvider.Models;
     using Xunit;
+    using Vim = Evteto.Calderex.Vim;
 
     /// <summary>
     /// The vSphere client (119) and the connection probe (116) against the vCenter stand-in, each
@@ -81,6 +85,58 @@ namespace VSphere.Tests
             var assignments = tags.GetTagAssignment();
             Assert.Equal(new[] { "host-10", "vm-20", "vm-20", "vm-21", "vm-22" }, assignments.Select(a => a.MoRef.Value).OrderBy(v => v));
             Assert.Equal(new[] { "Environment", "Owner" }, assignments.Where(a => a.MoRef.Value == "vm-20").Select(a => a.TagCategory).OrderBy(c => c));
+        }
+
+        [Fact]
+        public void Connection_KeepsDatastoreWithoutVirtualMachines()
+        {
+            // A datastore that no VM uses: the server leaves its empty vm list out.
+            JsonNode inventory = JsonNode.Parse(File.ReadAllText(Data("vcenter.json")));
+            inventory["objects"].AsArray().Single(o => (string)o["id"] == "datastore-31")["props"].AsObject().Remove("vm");
+            string file = Path.Combine(Path.GetTempPath(), $"vcenter-no-vm-{Guid.NewGuid():N}.json");
+            File.WriteAllText(file, inventory.ToJsonString());
+            try
+            {
+                using var server = StandInServer.Start(file);
+                using var conn = Connect(server);
+                conn.RetrieveFolderTraversal(conn.Service.Content.rootFolder);
+
+                Datastore silver = conn.Datastores.Single(d => d.Name == "ds-silver");
+                Assert.Equal(0, silver.VmCount);
+                Assert.Contains(conn.Datastores, d => d.Name == "ds-gold");
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void VimConnection_ReconnectsAfterTheServerEndedItsSession()
+        {
+            using var server = StandInServer.Start(Data("vcenter.json"));
+            using var conn = new VimSoapConnection(new VimConfigurationInfo(VcUser, VcPassword, "127.0.0.1", server.Port, TimeSpan.FromSeconds(30)), TrustStandIn(server));
+            // The session ends on the server (as when it expires), so the logout of the old session fails.
+            conn.GetClientInstance().Logout(conn.GetServiceContentInfo().ServiceContent.sessionManager);
+
+            conn.Reconnect();
+
+            Assert.True(conn.IsConnected());
+            Vim.ServiceContent content = conn.GetServiceContentInfo().ServiceContent;
+            var spec = new Vim.PropertyFilterSpec
+            {
+                propSet = new[] { new Vim.PropertySpec { type = "Folder", pathSet = new[] { "name" } } },
+                objectSet = new[] { new Vim.ObjectSpec { obj = content.rootFolder } },
+            };
+            Vim.RetrieveResult result = conn.GetClientInstance().RetrievePropertiesEx(content.propertyCollector, new[] { spec }, new Vim.RetrieveOptions());
+            Assert.Equal(content.rootFolder.Value, Assert.Single(result.objects).obj.Value);
+        }
+
+        [Fact]
+        public void ApiVersion_ComparesItsPartsAsNumbers()
+        {
+            Assert.True(CApiVersion.CreateFromString("10.0").Is65orHigher());
+            Assert.True(CApiVersion.CreateFromString("6.10").CompareTo(CApiVersion.CreateFromString("6.5")) > 0);
         }
 
         [Fact]
