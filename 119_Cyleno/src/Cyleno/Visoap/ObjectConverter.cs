@@ -147,7 +147,11 @@ namespace Cyleno.Visoap
 
             if (sourceValue != null)
             {
-               if (sourceValue is string || sourceValue.GetType().IsValueType)
+               if (sourceValue.GetType().IsEnum)
+               {
+                  convertedValue = Enum.Parse(targetType.GetElementType(), sourceValue.ToString());
+               }
+               else if (sourceValue is string || sourceValue.GetType().IsValueType)
                {
                   convertedValue = sourceValue;
                }
