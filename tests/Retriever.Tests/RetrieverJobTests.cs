@@ -109,6 +109,23 @@ public class RetrieverJobTests
     }
 
     [Fact]
+    public void EvteTo_LinksPscGroups_AndKeepsThemThroughTheirJson()
+    {
+        var pscs = new Cyleno.Retriever.Partitioning.VCs_By_PSCs();
+        pscs.AddVC("PSC-A", "vc1");
+        pscs.AddVC("PSC-B", "vc2");
+        pscs.AddVC("PSC-C", "vc3");
+        pscs.AddLinkedPsc("PSC-A", new[] { "PSC-B" });
+        // Linking PSC-C to PSC-A merges the two groups.
+        pscs.AddLinkedPsc("PSC-C", new[] { "PSC-A" });
+        Assert.Equal(new[] { "vc1", "vc2" }, pscs.GetOtherVCsForPSC_FromVC("vc3").OrderBy(v => v));
+
+        var restored = new Cyleno.Retriever.Partitioning.VCs_By_PSCs();
+        restored.SetJson(pscs.GetPscByVcJson(), pscs.GetPscByNameJson());
+        Assert.Equal(new[] { "vc1", "vc2" }, restored.GetOtherVCsForPSC_FromVC("vc3").OrderBy(v => v));
+    }
+
+    [Fact]
     public void HyperV_ReadsTheExcludedHostsFromTheReporterDatabase_BeforeWmi()
     {
         var cont = new HyperVContainer { ID = 4, Host = "hvnode1.lab.local", User = @"LAB\reporter", Password = "P@ssw0rd", RootType = HyperVRootType.Host };
