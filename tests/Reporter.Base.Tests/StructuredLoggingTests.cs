@@ -72,6 +72,25 @@ namespace Reporter.Base.Tests
 		}
 
 		[Fact]
+		public void Warn_WithOnlyAnException_WritesTheEvent()
+		{
+			var sink = new EventsSink();
+			using var log = new LoggerConfiguration().WriteTo.Sink(sink).CreateLogger();
+
+			log.Warn(new InvalidOperationException("boom"));
+
+			var e = Assert.Single(sink.Events);
+			Assert.Equal(LogEventLevel.Warning, e.Level);
+			Assert.Equal("boom", e.Exception.Message);
+		}
+
+		private sealed class EventsSink : Serilog.Core.ILogEventSink
+		{
+			public System.Collections.Generic.List<LogEvent> Events { get; } = new();
+			public void Emit(LogEvent logEvent) => Events.Add(logEvent);
+		}
+
+		[Fact]
 		public void RollingFile_RotatesBySize_IndexesSameDayFiles_AndArchivesOverFilesLimit()
 		{
 			var path = Path.Combine(_dir, "app.log");
