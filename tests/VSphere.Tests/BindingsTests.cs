@@ -7,6 +7,7 @@ namespace VSphere.Tests
     using System.ServiceModel;
     using System.Text;
     using System.Threading.Tasks;
+    using System.Xml.Serialization;
     using Evteto.Calderex.Vim;
     using Xunit;
 
@@ -72,6 +73,28 @@ namespace VSphere.Tests
             Assert.Equal(new[] { "a", "b" }, Assert.IsType<string[]>(props[1].val));
             Assert.Equal("root", Assert.IsType<UserSession>(props[2].val).userName);
             Assert.Equal(ManagedEntityStatus.green, Assert.IsType<ManagedEntityStatus>(props[3].val));
+        }
+
+        [Fact]
+        public void VsanSpecs_SerializeTheirFieldsUnderTheSchemaNames()
+        {
+            static string Xml<T>(T value)
+            {
+                var writer = new StringWriter();
+                // As a request sends it: the spec element in the vsan namespace.
+                new XmlSerializer(typeof(T), new XmlRootAttribute("spec") { Namespace = "urn:vsan" }).Serialize(writer, value);
+                return writer.ToString();
+            }
+
+            Assert.Contains("<reverse>true</reverse>", Xml(new VsanIperfClientSpec { Reverse = true }));
+            string spec = Xml(new VsanClusterNetworkPerfTaskSpec
+            {
+                Cluster = new ManagedObjectReference { type = "ClusterComputeResource", Value = "domain-c8" },
+                DurationSec = 30,
+                DurationSecSpecified = true,
+            });
+            Assert.Contains(">domain-c8</cluster>", spec);
+            Assert.Contains("<durationSec>30</durationSec>", spec);
         }
 
         private static int FreePort()
