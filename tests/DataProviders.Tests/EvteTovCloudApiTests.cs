@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Xml.Serialization;
+using EvteTo.vCloud.Api.Schema;
 using MelneRio.EvteTo.vCloud.Api;
 using VCloudStandIn;
 using Xunit;
@@ -36,6 +38,18 @@ namespace DataProviders.Tests
             admin.IsEnabled = true;
             Assert.Equal(3, (await client.GetOrganizationsAsync()).Org.Count);
             client.Dispose();
+        }
+
+        [Fact]
+        public void CreateVdcParams_SendsNetworkingTenancyTheCallerTurnedOff()
+        {
+            var writer = new StringWriter();
+            new XmlSerializer(typeof(CreateVdcParamsType)).Serialize(writer, new CreateVdcParamsType { NetworkingTenancyEnabled = false });
+            Assert.Contains(">false</NetworkingTenancyEnabled>", writer.ToString());
+
+            writer = new StringWriter();
+            new XmlSerializer(typeof(CreateVdcParamsType)).Serialize(writer, new CreateVdcParamsType());
+            Assert.DoesNotContain("NetworkingTenancyEnabled", writer.ToString());
         }
     }
 }
