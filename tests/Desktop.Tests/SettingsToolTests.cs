@@ -182,6 +182,18 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void SplitsUpdateScriptIntoBatchesWithoutTheSeparator()
+        {
+            // The last batch has no GO line after it; it is sent as it is, with no separator of its own.
+            var read = typeof(DBUpdate).GetMethod("ReadTSQLScript", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            using (var reader = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes("SELECT 1\nGO\nSELECT 2\n"))))
+            {
+                var batches = ((System.Collections.Specialized.StringCollection)read.Invoke(null, new object[] { reader })).Cast<string>().ToList();
+                Assert.Equal(new[] { "SELECT 1", "SELECT 2" }, batches.Select(b => b.Trim()));
+            }
+        }
+
+        [Fact]
         public void SendsSyslogAuditMessageToUdpListener()
         {
             using (var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
