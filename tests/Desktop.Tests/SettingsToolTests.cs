@@ -131,6 +131,28 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void HidesTheLastShownPageOfTheTabControl()
+        {
+            using (var form = new Form())
+            {
+                var tabs = new CustomTabControl();
+                tabs.TabPages.Add(new TabPage("Mode"));
+                tabs.TabPages.Add(new TabPage("Metrics"));
+                var mode = new Button { Text = "Mode" };
+                var metrics = new Button { Text = "Metrics" };
+                form.Controls.AddRange(new Control[] { tabs, mode, metrics });
+                tabs.Init(mode, metrics);
+                form.Show();
+
+                tabs.Hide(mode);
+                tabs.Hide(metrics);
+
+                Assert.Equal(0, tabs.TabPages.Count);
+                Assert.False(metrics.Visible);
+            }
+        }
+
+        [Fact]
         public void ReadsDatabaseAndOutlivesTheConnectionsFinalizers()
         {
             // The read runs in Mono's C# shell, which ends on an exception of the finalizer thread as the tool does
