@@ -2685,8 +2685,8 @@ select [ID], [Deleted] from [reporter].[rs_Folder] where Deleted <= @Date
 )
 
 insert #FoldersIdsToDelete (Id) select [ID]
-	from deleting_folders where @RemoveMissing = 1 
-		or Deleted <= @Date
+	from deleting_folders where (@RemoveMissing = 1 
+		or Deleted <= @Date)
 		and not exists ( select 1 from [reporter].[TaskContainerReportingFolder] 
 			where FolderId = deleting_folders.ID)
 
