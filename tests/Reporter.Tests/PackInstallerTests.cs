@@ -46,6 +46,11 @@ public class PackInstallerTests
 		Assert.Equal([("@Period", "7", true), ("Scope", "", false)], report.ReportTemplateParameters.Select(p => (p.Name, p.DefaultValue, p.IsVisible)));
 		Assert.Equal(DataSourceType.StoredProcedureBackupTree, report.ReportTemplateDataSources.Single().Type);
 
+		// A report without an object type is written back without the attribute.
+		var written = new StringWriter();
+		new XmlSerializer(typeof(ReportPackModel)).Serialize(written, pack);
+		Assert.Equal([(byte?)5, null], Parse<ReportPackModel>(written.ToString()).ReportTemplates.Select(r => r.ObjectType));
+
 		// A module type in the manifest wins over the pack kind's own.
 		Assert.Equal(ExtensionModuleType.VulnerabilityPack, Parse<ResourcePackModel>("""<ResourcePack Name="CVE" ModuleType="VulnerabilityPack" />""").ModuleType);
 
