@@ -94,7 +94,7 @@ public static class QueryableSortingExtensions
   /// </summary>
   /// <param name="queryable">The queryable.</param>
   internal static IQueryable<T> ApplyDefaultSorting<T>(this IQueryable<T> queryable)
-    => (IOrderedQueryable<T>)ApplyDefaultSorting((IQueryable)queryable);
+    => (IQueryable<T>)ApplyDefaultSorting((IQueryable)queryable);
 
   /// <summary>
   ///    Sorts by the first primitive property.
