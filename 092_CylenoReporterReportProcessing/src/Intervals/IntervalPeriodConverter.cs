@@ -152,7 +152,7 @@ public class IntervalPeriodConverter
                     // day.
                     if (intervalPeriod.Interval == 1)
                     {
-                        return $"({DateOnly.FromDateTime(dateRange.StartDate).ToString(format.ShortDatePattern)})";
+                        return $"({DateOnly.FromDateTime(dateRange.StartDate).ToString(format.ShortDatePattern, format)})";
                     }
 
                     return MakeShortDateTimeRange(dateRange, format.ShortDatePattern, format.ShortTimePattern);
