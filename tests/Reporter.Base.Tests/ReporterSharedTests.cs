@@ -17,6 +17,8 @@ using Cyleno.Reporter.Shared.Infos.Credentials;
 using Cyleno.Reporter.Shared.Infos.Dashboards;
 using Cyleno.Reporter.Shared.Infos.JobCalendar;
 using Cyleno.Reporter.Shared.Infos.Reports;
+using Cyleno.Reporter.Shared.Infos.TreeObjects.ReportBuilder;
+using Cyleno.Reporter.Shared.Interfaces;
 using MelneRio.Enums;
 using Newtonsoft.Json;
 using Xunit;
@@ -166,6 +168,26 @@ namespace Reporter.Base.Tests
 
             Assert.Contains("-ExecutionType:\"SsrsCheck\"", arguments);
             Assert.Equal((ExecutionType.SsrsCheck, "ssrs-check", 8443), (parsed.ExecutionType, parsed.LogName, parsed.WebApiPort));
+        }
+
+        [Fact]
+        public void LoginParsed_ReadsTheDomainLoginAndUpnFormItWrites()
+        {
+            var parsed = new LoginParsed(@"CORP\jdoe (jdoe@corp.local)", true);
+            Assert.Equal(("CORP", "jdoe", "jdoe@corp.local"), (parsed.SanDomain, parsed.SanLogin, parsed.UpnUsername));
+            Assert.Equal(@"CORP\jdoe (jdoe@corp.local)", parsed.ToString());
+
+            // Parentheses that hold no UPN stay part of the login.
+            Assert.Equal("svc(reports)", new LoginParsed(@"CORP\svc(reports)", true).SanLogin);
+        }
+
+        [Fact]
+        public void BaseTreeItemConverter_SkipsPropertiesItDoesNotKnow()
+        {
+            var folder = Assert.IsType<FolderTreeItem>(JsonConvert.DeserializeObject<BaseTreeItem>(
+                "{\"id\":7,\"name\":\"Reports\",\"state\":{\"opened\":true},\"folderId\":3,\"childs\":[]}"));
+
+            Assert.Equal(("Reports", (int?)3), (folder.Name, folder.FolderId));
         }
     }
 }
