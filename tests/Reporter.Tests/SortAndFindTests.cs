@@ -152,6 +152,10 @@ public class SortAndFindTests
         // Tolerance 3 is a day on each side.
         Assert.Equal(new[] { 1, 3, 5 }, Filter(Where("Created", Operation.Equal, Day, tolerance: 3)));
         Assert.Equal(new[] { 1, 5 }, Filter(Where("Created", Operation.Equal, "2024-05-10T12:00:00")));
+        // Tolerance downwards still matches the searched date itself.
+        var dayOrUpToADayBefore = Where("Created", Operation.Equal, Day, tolerance: 3);
+        dayOrUpToADayBefore.ToleranceDirection = ToleranceDirection.Down;
+        Assert.Equal(new[] { 1, 5 }, Filter(dayOrUpToADayBefore));
     }
 
     [Fact]
