@@ -149,7 +149,7 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
                 {
                     Uid = rp.RestorePointUid,
                     GroupUid = rp.VbmGroup.ObjectId,
-                    GroupName = rp.VbmGroup.Name,
+                    GroupName = rp.VbmGroup.DisplayName,
                     OrganizationUid = rp.OrganizationId ?? Guid.Empty,
                     OrganizationName = rp.VbmOrganization.Name,
                     Vb365ServerId = rp.VbmServerId,

@@ -107,7 +107,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     {
                         Uid = rp.RestorePointUid,
                         GroupUid = rp.VbmGroup.ObjectId,
-                        GroupName = rp.VbmGroup.Name,
+                        GroupName = rp.VbmGroup.DisplayName,
                         OrganizationUid = rp.OrganizationId ?? Guid.Empty,
                         OrganizationName = rp.VbmOrganization.Name,
                         Vb365ServerId = rp.VbmServerId,
