@@ -158,7 +158,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                         OrganizationName = site.VbmOrganization.Name,
                         Vb365ServerId = site.VbmServerId,
                         Vb365ServerName = site.VbmServer.VbmServerAsEntity.Name,
-                        LastProtectedDate = site.VbmSiteRestorePoints.Select(rp => rp.VbmRestorePoint.BackupTime).OrderByDescending(date => date).FirstOrDefault()
+                        LastProtectedDate = site.VbmSiteRestorePoints.Where(rp => rp.DeleteTime == null).Select(rp => rp.VbmRestorePoint.BackupTime).OrderByDescending(date => date).FirstOrDefault()
                     })
                     .ToPageWithSelectAsync(query);
             }

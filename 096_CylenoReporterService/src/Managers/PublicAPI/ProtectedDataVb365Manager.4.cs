@@ -76,10 +76,9 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
             await CheckOrganizationOrThrow(context, organizationUid);
             await CheckSiteOrThrow(context, siteUid);
 
-            // LastProtectedDate is the latest BackupTime over all of the site's restore-point
-            // links, including links that have a DeleteTime, because only the Where filter
-            // excludes deleted links. For example, links from 1 May (deleted) and 3 April (active)
-            // give 1 May.
+            // LastProtectedDate is the latest BackupTime over the site's restore-point links that
+            // have no DeleteTime, as in the Where filter. For example, links from 1 May (deleted)
+            // and 3 April (active) give 3 April.
             return await context.VbmSite
                 .AsNoTracking()
                 .Include(s => s.VbmOrganization)
@@ -105,6 +104,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     Vb365ServerId = s.VbmServerId,
                     Vb365ServerName = s.VbmServer.VbmServerAsEntity.Name,
                     LastProtectedDate = s.VbmSiteRestorePoints
+                        .Where(rp => rp.DeleteTime == null)
                         .Select(rp => rp.VbmRestorePoint.BackupTime)
                         .OrderByDescending(date => date)
                         .FirstOrDefault()

@@ -163,7 +163,7 @@ public partial class ProtectedDataVb365Manager:IProtectedDataVb365Manager
                 OrganizationName = site.VbmOrganization.Name,
                 Vb365ServerId = site.VbmServerId,
                 Vb365ServerName = site.VbmServer.VbmServerAsEntity.Name,
-                LastProtectedDate = site.VbmSiteRestorePoints.Select(rp => (DateTime?)rp.VbmRestorePoint.BackupTime).OrderByDescending(date => date).FirstOrDefault()
+                LastProtectedDate = site.VbmSiteRestorePoints.Where(rp => rp.DeleteTime == null).Select(rp => (DateTime?)rp.VbmRestorePoint.BackupTime).OrderByDescending(date => date).FirstOrDefault()
                 #endregion
             })
             .ToPageWithSelectAsync(query);
