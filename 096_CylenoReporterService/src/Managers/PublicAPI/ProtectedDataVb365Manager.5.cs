@@ -28,8 +28,8 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
         await using var context = new ReporterDbContext();
 
         // A team is listed once it has at least one link with a null DeleteTime. Its
-        // LastProtectedDate is the latest BackupTime over all of its links, with no delete filter,
-        // and is the type's default when none is found.
+        // LastProtectedDate is the latest BackupTime over its undeleted links whose restore point
+        // is also undeleted, and is the type's default when none is found.
         return await context.VbmTeam
             .AsNoTracking()
             .Include(rp => rp.VbmServer)
@@ -50,6 +50,8 @@ public partial class ProtectedDataVb365Manager : IProtectedDataVb365Manager
                 Vb365ServerId = team.VbmServerId,
                 Vb365ServerName = team.VbmServer.VbmServerAsEntity.Name,
                 LastProtectedDate = team.VbmTeamRestorePoints
+                    .Where(rp => rp.DeleteTime == null && rp.VbmRestorePoint != null &&
+                                 rp.VbmRestorePoint.DeleteTime == null)
                     .Select(rp => rp.VbmRestorePoint.BackupTime)
                     .OrderByDescending(date => date)
                     .FirstOrDefault()
