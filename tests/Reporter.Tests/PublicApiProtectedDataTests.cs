@@ -6,6 +6,7 @@ using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Monitor;
 using Cyleno.Reporter.Entities.Monitor.Backup;
 using Cyleno.Reporter.Entities.Monitor.ProtectedData;
+using Cyleno.Reporter.Entities.Monitor.Vbm365;
 using Cyleno.Reporter.Shared.Enums;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
@@ -87,5 +88,38 @@ public class PublicApiProtectedDataTests(ReporterWebFixture web) : IClassFixture
 
 		await web.Get($"api/v2.3/protectedData/unstructuredData/fileShares/{Guid.NewGuid()}/backups", HttpStatusCode.NotFound);
 		await web.Get($"api/v2.3/protectedData/applications/{Guid.NewGuid()}/databases/backups", HttpStatusCode.NotFound);
+	}
+
+	[Fact]
+	public async Task Vb365_sites_and_teams_leave_deleted_restore_points_out()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		web.License = LicenseType.Full;
+		Guid organization = Guid.NewGuid(), site = Guid.NewGuid(), team = Guid.NewGuid(), older = Guid.NewGuid(), newer = Guid.NewGuid();
+		await using (var db = web.Db())
+		{
+			db.Add(new Entity { Id = 620, Type = 71, Name = "vb365-620", MorefType = "s", MorefValue = "s620" });
+			db.Add(new VbmServer { Id = 620, LicenseBehaviour = 1 });
+			db.Add(new VbmOrganization { Uid = organization, VbmServerId = 620, Name = "Fabrikam", Type = 1 });
+			db.Add(new VbmSite { ObjectId = site, OrganizationId = organization, VbmServerId = 620, RawId = "s1", Name = "Intranet" });
+			db.Add(new VbmTeam { ObjectId = team, OrganizationId = organization, VbmServerId = 620, DisplayName = "Sales" });
+			db.AddRange(new VbmRestorePoint { Uid = older, VbmServerId = 620, BackupTime = new DateTime(2024, 5, 1) },
+				new VbmRestorePoint { Uid = newer, VbmServerId = 620, BackupTime = new DateTime(2024, 5, 5), DeleteTime = new DateTime(2024, 5, 6) });
+			// The site's link to the newer point is deleted; the team's link to it is live, the point itself deleted.
+			db.AddRange(new VbmRestorePointSite { Uid = site, RestorePointUid = older, VbmServerId = 620 },
+				new VbmRestorePointSite { Uid = site, RestorePointUid = newer, VbmServerId = 620, DeleteTime = new DateTime(2024, 5, 6) });
+			db.AddRange(new VbmRestorePointTeam { Uid = team, RestorePointUid = older, VbmServerId = 620 },
+				new VbmRestorePointTeam { Uid = team, RestorePointUid = newer, VbmServerId = 620 });
+			await db.SaveChangesAsync();
+		}
+
+		var may1 = new DateTime(2024, 5, 1);
+		Assert.Equal(may1, (await web.Get($"api/v2.3/protectedData/vb365/organizations/{organization}/sites/{site}")).GetProperty("lastProtectedDate").GetDateTime());
+		Assert.Equal(may1, (await web.Get("api/v2.3/protectedData/vb365/sites")).GetProperty("items").EnumerateArray()
+			.Single(i => i.GetProperty("siteUid").GetGuid() == site).GetProperty("lastProtectedDate").GetDateTime());
+		Assert.Equal(may1, (await web.Get("api/v2.3/protectedData/vb365/teams")).GetProperty("items").EnumerateArray()
+			.Single(i => i.GetProperty("teamUid").GetGuid() == team).GetProperty("lastProtectedDate").GetDateTime());
+		var points = await web.Get($"api/v2.3/protectedData/vb365/organizations/{organization}/teams/{team}/restorePoints");
+		Assert.Equal(1, points.GetProperty("totalCount").GetInt32());
 	}
 }
