@@ -32,6 +32,7 @@ public partial class VbrJobsManager : IVbrJobsManager
             .Where(mjs => mjs.BpJobSession != null
                 && mjs.BpJobSession.DeleteTime == null
                 && mjs.BpJobSession.JobId != Guid.Empty
+                && mjs.JobUid != null
                 && mjs.JobUid != Guid.Empty
                 && mjs.AgentUid != Guid.Empty)
             .Select(mjs => new
