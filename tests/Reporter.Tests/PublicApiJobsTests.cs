@@ -123,4 +123,36 @@ public class PublicApiJobsTests(ReporterWebFixture web) : IClassFixture<Reporter
 		web.License = LicenseType.FreeStandard;
 		await web.Get($"api/v2.3/vbrJobs/backupCopyJobs/{Guid.NewGuid()}/childJobs", HttpStatusCode.NotFound);
 	}
+
+	[Fact]
+	public async Task Agent_policies_take_a_failed_worker_session_as_failed()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		web.License = LicenseType.Full;
+		Guid policy = Guid.NewGuid(), worker = Guid.NewGuid(), session = Guid.NewGuid(), agent = Guid.NewGuid();
+		Guid quietPolicy = Guid.NewGuid(), quietWorker = Guid.NewGuid(), quietSession = Guid.NewGuid(), unbound = Guid.NewGuid();
+		await using (var db = web.Db())
+		{
+			db.Add(new BpBackupServer { Id = 710, DbInstanceUid = Guid.NewGuid(), LicenseBehaviour = 1 });
+			db.AddRange(new BpJob { Uid = policy, BpServerId = 710, Name = "Laptops", Type = (int)MelneRio.Proto.BpJobType.EpAgentPolicy },
+				new BpJob { Uid = worker, BpServerId = 710, Name = "Laptops worker", Type = (int)MelneRio.Proto.BpJobType.EpAgentBackup },
+				new BpJob { Uid = quietPolicy, BpServerId = 710, Name = "Servers", Type = (int)MelneRio.Proto.BpJobType.EpAgentPolicy },
+				new BpJob { Uid = quietWorker, BpServerId = 710, Name = "Servers worker", Type = (int)MelneRio.Proto.BpJobType.EpAgentBackup });
+			db.AddRange(new BpJobSession { Uid = session, BpServerId = 710, JobId = worker, StartTime = new DateTime(2024, 7, 1), Duration = 60, Result = 4, State = 1 },
+				new BpJobSession { Uid = quietSession, BpServerId = 710, JobId = quietWorker, StartTime = new DateTime(2024, 7, 1), Duration = 60, Result = 4, State = 1 },
+				new BpJobSession { Uid = unbound, BpServerId = 710, JobId = worker, StartTime = new DateTime(2024, 6, 1), Duration = 60, Result = 2, State = 1 });
+			db.AddRange(new BpSessionTask { Uid = Guid.NewGuid(), BpServerId = 710, JobSessionUid = session, Status = 2 },
+				new BpSessionTask { Uid = Guid.NewGuid(), BpServerId = 710, JobSessionUid = session, Status = 1 });
+			db.AddRange(new BpMbaJobSession { Uid = session, BpServerId = 710, JobUid = policy, AgentUid = agent },
+				new BpMbaJobSession { Uid = quietSession, BpServerId = 710, JobUid = quietPolicy, AgentUid = agent },
+				new BpMbaJobSession { Uid = unbound, BpServerId = 710, JobUid = null, AgentUid = agent });
+			await db.SaveChangesAsync();
+		}
+
+		// One task failed (task status 2), and a session without tasks failed (result 4): both policies are Failed;
+		// the session that names no policy is left out.
+		var policies = (await web.Get("api/v2.1/vbrJobs/agentPolicies")).GetProperty("items").EnumerateArray()
+			.ToDictionary(p => p.GetProperty("name").GetString(), p => p.GetProperty("status").GetString());
+		Assert.Equal(("Failed", "Failed"), (policies["Laptops"], policies["Servers"]));
+	}
 }
