@@ -227,6 +227,37 @@ public class PublicApiTests(ReporterWebFixture web) : IClassFixture<ReporterWebF
 	}
 
 	[Fact]
+	public async Task Vb365_group_restore_points_of_an_organization_are_paged()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		web.License = LicenseType.Full;
+		Guid organization = Guid.NewGuid(), group = Guid.NewGuid();
+		await using (var db = web.Db())
+		{
+			db.Add(new Entity { Id = 72, Name = "vb365-groups.local" });
+			db.Add(new VbmServer { Id = 72, LicenseBehaviour = 1 });
+			db.Add(new VbmOrganization { Uid = organization, VbmServerId = 72, Name = "Fabrikam", Type = 1 });
+			db.Add(new VbmGroup { ObjectId = group, OrganizationId = organization, VbmServerId = 72, RawId = "g1", Name = "Sales" });
+			foreach (var day in new[] { 1, 2, 3 })
+			{
+				var point = Guid.NewGuid();
+				db.Add(new VbmRestorePoint { Uid = point, VbmServerId = 72, RawId = $"rp{day}", BackupTime = new DateTime(2024, 5, day) });
+				db.Add(new VbmRestorePointGroup { Uid = group, RestorePointUid = point, VbmServerId = 72, OrganizationId = organization });
+			}
+			await db.SaveChangesAsync();
+		}
+
+		// The query's paging and sorting reach the manager, as on the sibling routes.
+		foreach (var version in new[] { "2.1", "2.3" })
+		{
+			var page = await web.Get($"api/v{version}/protectedData/vb365/organizations/{organization}/groups/{group}/restorePoints?limit=2&sort=[{{\"property\":\"protectionDate\",\"direction\":\"descending\"}}]");
+			Assert.Equal(3, page.GetProperty("totalCount").GetInt32());
+			Assert.Equal(2, page.GetProperty("items").GetArrayLength());
+			Assert.Equal(new DateTime(2024, 5, 3), page.GetProperty("items")[0].GetProperty("protectionDate").GetDateTime());
+		}
+	}
+
+	[Fact]
 	public async Task Protected_cloud_virtual_machines_are_paged()
 	{
 		ReporterDbContext.OverrideDefaultOptions(web.Options);
