@@ -3,14 +3,17 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Security.Claims;
 using System.Threading.Tasks;
 using Autofac;
+using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Extensions.DependencyInjection;
 using MelneRio.Enums;
 using Cyleno.Reporter.Shared.Interfaces;
 using Cyleno.Reporter.Shared.Notifications;
 using Cyleno.Reporter.WebApiService.Controllers;
+using Cyleno.Reporter.WebApiService.Security;
 using Xunit;
 
 namespace ReporterWeb.Tests;
@@ -138,6 +141,25 @@ public class WebApiTests : IClassFixture<WebApiHost>
         // Notifications of one topic within the service's 2-second window go out merged, as the
         // list of their data.
         Assert.Equal("[\"dashboard 5\"]", data.Data?.ToString());
+    }
+
+    /// <summary>
+    /// A negotiate whose connection never follows leaves its ticket in the store: the tickets whose
+    /// access token has expired are removed when the next one is stored.
+    /// </summary>
+    [Fact]
+    public void Notification_tickets_of_expired_tokens_are_removed_when_a_ticket_is_stored()
+    {
+        var store = new SignalRTicketStore(StandIn<ICurrentRequestContext>.Create().Service);
+        static AuthenticationTicket Ticket(DateTimeOffset expires) => new(new ClaimsPrincipal(new ClaimsIdentity(
+            new[] { new Claim("exp", expires.ToUnixTimeSeconds().ToString()) }, "JWT")), "Bearer");
+
+        var expired = store.StoreIdentity(Ticket(DateTimeOffset.UtcNow.AddMinutes(-1)));
+        var valid = store.StoreIdentity(Ticket(DateTimeOffset.UtcNow.AddMinutes(10)));
+        store.StoreIdentity(Ticket(DateTimeOffset.UtcNow.AddMinutes(10)));
+
+        Assert.False(store.TryGetIdentity(expired, out _));
+        Assert.True(store.TryGetIdentity(valid, out _));
     }
 }
 
