@@ -131,6 +131,28 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void HidesTheLastShownPageOfTheTabControl()
+        {
+            using (var form = new Form())
+            {
+                var tabs = new CustomTabControl();
+                tabs.TabPages.Add(new TabPage("Mode"));
+                tabs.TabPages.Add(new TabPage("Metrics"));
+                var mode = new Button { Text = "Mode" };
+                var metrics = new Button { Text = "Metrics" };
+                form.Controls.AddRange(new Control[] { tabs, mode, metrics });
+                tabs.Init(mode, metrics);
+                form.Show();
+
+                tabs.Hide(mode);
+                tabs.Hide(metrics);
+
+                Assert.Equal(0, tabs.TabPages.Count);
+                Assert.False(metrics.Visible);
+            }
+        }
+
+        [Fact]
         public void ReadsDatabaseAndOutlivesTheConnectionsFinalizers()
         {
             // The read runs in Mono's C# shell, which ends on an exception of the finalizer thread as the tool does
@@ -178,6 +200,18 @@ namespace Desktop.Tests
 
                 Assert.Equal(7, form.SelectedObject);
                 Assert.Equal(@"Virtual Infrastructure\vc01\esx07", form.SelectedObjectName);
+            }
+        }
+
+        [Fact]
+        public void SplitsUpdateScriptIntoBatchesWithoutTheSeparator()
+        {
+            // The last batch has no GO line after it; it is sent as it is, with no separator of its own.
+            var read = typeof(DBUpdate).GetMethod("ReadTSQLScript", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            using (var reader = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes("SELECT 1\nGO\nSELECT 2\n"))))
+            {
+                var batches = ((System.Collections.Specialized.StringCollection)read.Invoke(null, new object[] { reader })).Cast<string>().ToList();
+                Assert.Equal(new[] { "SELECT 1", "SELECT 2" }, batches.Select(b => b.Trim()));
             }
         }
 
