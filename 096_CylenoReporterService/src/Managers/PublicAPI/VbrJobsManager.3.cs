@@ -249,8 +249,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
             }).ToDictionary(kv => kv.policyUid, kv => kv.getStatus());
 
             // These are the policy keys, not the worker uids; the null-forgiving Value assumes no
-            // policy key is null, which the JobUid filter on null
-            // guarantees.
+            // policy key is null, which the JobUid filter on null guarantees.
             var allWorkersUids = workersOfPolicy.Select(worker => worker.Key!.Value).ToArray();
             var jobDetails = await GetJobDetailsAsync(context, allWorkersUids);
 
