@@ -1,2 +1,2 @@
-// DataSetViProp.2.cs imports CalbeVex (005's namespace) and takes no type from it; declared here so the using resolves.
+// DataSetViProp.Accessors.cs imports CalbeVex (005's namespace) and takes no type from it; declared here so the using resolves.
 namespace CalbeVex { }
