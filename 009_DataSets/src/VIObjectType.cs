@@ -222,8 +222,8 @@ namespace DataSets
         /// Members that the retriever, the VI data set generator, the reporter's database access and the
         /// desktop tools name and no file of the first commit declares. Their stored numbers are unknown:
         /// they take the next free numbers above TYPE_MAX. Other spellings of a kind above (VIOBJECT_VM for
-        /// VirtualMachine, VI_Folder for Folder) are mended at their call sites, not aliased: a second
-        /// name on a value changes the name that ToString gives the first.
+        /// VirtualMachine, VI_Folder for Folder) are not aliased: their call sites use the names above, as a
+        /// second name on a value changes the name that ToString gives the first.
         /// </summary>
         ARG_SYSVOLUME = 172,
         AwsAccount = 176,
