@@ -30,7 +30,7 @@ namespace DBReporter.DBClasses
 			using (LoadTagsCache cmd = new LoadTagsCache(conn.Connection, hostName))
 			{
 				cmd.Command.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
-				using (SqlDataReader rdr = (SqlDataReader)cmd.ExecuteReader())
+				using (SqlDataReader rdr = cmd.ExecuteReader())
 				{
 					if (rdr.HasRows)
 					{
@@ -57,7 +57,7 @@ namespace DBReporter.DBClasses
 			using (LoadTagAssignmentCache cmd = new LoadTagAssignmentCache(conn.Connection, hostName))
 			{
 				cmd.Command.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
-				using (SqlDataReader rdr = (SqlDataReader)cmd.ExecuteReader())
+				using (SqlDataReader rdr = cmd.ExecuteReader())
 				{
 					if (rdr.HasRows)
 					{
@@ -87,7 +87,7 @@ namespace DBReporter.DBClasses
 			using (LoadTagsPscCache cmd = new LoadTagsPscCache(conn.Connection))
 			{
 				cmd.Command.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
-				using (SqlDataReader rdr = (SqlDataReader)cmd.ExecuteReader())
+				using (SqlDataReader rdr = cmd.ExecuteReader())
 				{
 					if (rdr.HasRows)
 					{

@@ -28,7 +28,7 @@ namespace DBPrivate
       string sessionIDsStr = string.Join(",", sessionIds);
       using (GetSessionsWithoutLogsByIDs withoutLogsByIDs = new GetSessionsWithoutLogsByIDs(sqlConnection))
       {
-        withoutLogsByIDs.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+        withoutLogsByIDs.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
         withoutLogsByIDs.SessionIDsStr = sessionIDsStr;
         using (SqlDataReader sqlDataReader = withoutLogsByIDs.ExecuteReader())
         {
@@ -88,7 +88,7 @@ namespace DBPrivate
       {
         using (GetLastSession getLastSession = new GetLastSession(sqlConnectionExt.Connection))
         {
-          getLastSession.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+          getLastSession.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
           int? nullable2 = nullable1;
           if (nullable2.HasValue)
             getLastSession.TaskType = nullable2.Value;
@@ -142,7 +142,7 @@ namespace DBPrivate
       List<TaskSession> taskSessionList = new List<TaskSession>();
       using (GetTaskSessionsWithoutLogs withoutLogs = new GetTaskSessionsWithoutLogs(sqlConnection))
       {
-        withoutLogs.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+        withoutLogs.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
         withoutLogs.startRow = startRow;
         withoutLogs.count = count;
         // The order column is sent as a byte, so OrderColumn values must fit in 0 to 255.
@@ -236,7 +236,7 @@ namespace DBPrivate
       {
         using (ClearBackupServerTasksUnderEM serverTasksUnderEm = new ClearBackupServerTasksUnderEM(sqlConnectionExt.Connection))
         {
-          serverTasksUnderEm.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+          serverTasksUnderEm.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
           serverTasksUnderEm.ExecuteNonQuery();
         }
       }
@@ -257,7 +257,7 @@ namespace DBPrivate
     private static TaskSession ReadTaskSession(PRBase sqlCmd)
     {
       TaskSession taskSession = (TaskSession) null;
-      sqlCmd.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+      sqlCmd.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
       SqlDataReader sqlDataReader = sqlCmd.ExecuteReader();
       if (((DbDataReader) sqlDataReader).Read())
       {
@@ -301,7 +301,7 @@ namespace DBPrivate
         {
           using (SetTaskStatus setTaskStatus = new SetTaskStatus(sqlConnectionExt.Connection))
           {
-            setTaskStatus.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+            setTaskStatus.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
             setTaskStatus.TaskID = taskID;
             // The status is sent as a byte, so TaskStatus values must fit in 0 to 255.
             setTaskStatus.TaskStatus = (byte) taskStatus;
@@ -336,7 +336,7 @@ namespace DBPrivate
       {
         using (SetImmediatelyFlag immediatelyFlag = new SetImmediatelyFlag(sqlConnectionExt.Connection))
         {
-          immediatelyFlag.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+          immediatelyFlag.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
           immediatelyFlag.TaskID = taskID;
           immediatelyFlag.Immediately = bImmediately;
           // The TaskOptions parameter is assigned only when a value is supplied. The two-argument
@@ -426,7 +426,7 @@ namespace DBPrivate
       {
         using (MarkTaskAsDeleted markTaskAsDeleted = new MarkTaskAsDeleted(sqlConnectionExt.Connection))
         {
-          markTaskAsDeleted.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+          markTaskAsDeleted.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
           markTaskAsDeleted.TaskID = taskID;
           markTaskAsDeleted.RemoveContainer = removeContainerIfIsLast;
           // The deletion time is taken in UTC on the client rather than on the server.
@@ -488,7 +488,7 @@ namespace DBPrivate
       StringKeyLowCaseDictionary<List<TaskServer>> keyLowCaseDictionary = new StringKeyLowCaseDictionary<List<TaskServer>>();
       using (GetProcessingContainers processingContainers = new GetProcessingContainers(sqlConn))
       {
-        processingContainers.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+        processingContainers.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
         processingContainers.TaskType = (byte) taskType;
         using (SqlDataReader sqlDataReader = processingContainers.ExecuteReader())
         {
@@ -521,7 +521,7 @@ namespace DBPrivate
         {
           using (SetSessionStatus setSessionStatus = new SetSessionStatus(sqlConnectionExt.Connection))
           {
-            setSessionStatus.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+            setSessionStatus.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
             setSessionStatus.SessionID = sessionId;
             setSessionStatus.StatusID = (byte) sessionStatus;
             num = setSessionStatus.ExecuteNonQuery();
@@ -540,7 +540,7 @@ namespace DBPrivate
         {
           using (InitFirstSession initFirstSession = new InitFirstSession(sqlConnectionExt.Connection))
           {
-            initFirstSession.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+            initFirstSession.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
             num = initFirstSession.ExecuteNonQuery();
           }
         }
@@ -557,7 +557,7 @@ namespace DBPrivate
         {
           using (SetSessionProgress setSessionProgress = new SetSessionProgress(sqlConnectionExt.Connection))
           {
-            setSessionProgress.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+            setSessionProgress.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
             setSessionProgress.SessionID = sessionID;
             // Progress is cast to byte without checking. Values outside 0 to 255 wrap, for example
             // 256 becomes 0.
@@ -601,7 +601,7 @@ namespace DBPrivate
       {
         using (GetTaskSubsessions getTaskSubsessions = new GetTaskSubsessions(sqlConnectionExt.Connection, parentSessionID))
         {
-          getTaskSubsessions.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+          getTaskSubsessions.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
           SqlDataReader sqlDataReader = getTaskSubsessions.ExecuteReader();
           if (((DbDataReader) sqlDataReader).HasRows)
           {
@@ -625,7 +625,7 @@ namespace DBPrivate
       {
         using (GetAggregatePropertiesTaskID propertiesTaskId = new GetAggregatePropertiesTaskID(sqlConnectionExt.Connection))
         {
-          propertiesTaskId.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+          propertiesTaskId.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
           SqlDataReader sqlDataReader = propertiesTaskId.ExecuteReader();
           // Returns the first non-NULL id found. Returns -1 when there are no rows or every value
           // is NULL.
@@ -652,7 +652,7 @@ namespace DBPrivate
         {
           using (GetUncommitedSessionList uncommitedSessionList = new GetUncommitedSessionList(sqlConnectionExt.Connection))
           {
-            uncommitedSessionList.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+            uncommitedSessionList.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
             SqlDataReader sqlDataReader = uncommitedSessionList.ExecuteReader();
             if (((DbDataReader) sqlDataReader).HasRows)
             {
@@ -774,7 +774,7 @@ namespace DBPrivate
         {
           using (ClearFailedSessionData failedSessionData = new ClearFailedSessionData(sqlConnectionExt.Connection))
           {
-            failedSessionData.CommandTimeout = (int) DBProvider.GetCommandTimeoutSeconds();
+            failedSessionData.CommandTimeout = DBProvider.GetCommandTimeoutSeconds();
             failedSessionData.TaskSessionIDs = str;
             num = failedSessionData.ExecuteNonQuery();
           }

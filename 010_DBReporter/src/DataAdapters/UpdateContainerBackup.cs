@@ -18,17 +18,17 @@ namespace DBReporter.DataAdapters
             : base("reporter.UpdateContainerBackup")
         {
             AddParameter("@ID", ParameterDirection.Input, "ID", DbType.Int32, 10, 0, 0);
-            AddParameter("@Server", ParameterDirection.Input, "Server", DbType.String, 0, 0, (int)255);
-            AddParameter("@Login", ParameterDirection.Input, "Login", DbType.String, 0, 0, (int)50);
+            AddParameter("@Server", ParameterDirection.Input, "Server", DbType.String, 0, 0, 255);
+            AddParameter("@Login", ParameterDirection.Input, "Login", DbType.String, 0, 0, 50);
             // The password parameter allows up to 2048 characters, far more than the 50 allowed
             // for the login.
-            AddParameter("@Password", ParameterDirection.Input, "Password", DbType.String, 0, 0, (int)2048);
+            AddParameter("@Password", ParameterDirection.Input, "Password", DbType.String, 0, 0, 2048);
             AddParameter("@Port", ParameterDirection.Input, "Port", DbType.Int32, 10, 0, 0);
             AddParameter("@UseSSL", ParameterDirection.Input, "UseSSL", DbType.Boolean, 0, 0, 0);
             AddParameter("@RootType", ParameterDirection.Input, "RootType", DbType.Int32, 10, 0, 0);
-            AddParameter("@RootObjectName", ParameterDirection.Input, "RootObjectName", DbType.String, 0, 0, (int)255);
-            AddParameter("@RootObjectKey", ParameterDirection.Input, "RootObjectKey", DbType.String, 0, 0, (int)300);
-            AddParameter("@RootObjectMoRef", ParameterDirection.Input, "RootObjectMoRef", DbType.String, 0, 0, (int)300);
+            AddParameter("@RootObjectName", ParameterDirection.Input, "RootObjectName", DbType.String, 0, 0, 255);
+            AddParameter("@RootObjectKey", ParameterDirection.Input, "RootObjectKey", DbType.String, 0, 0, 300);
+            AddParameter("@RootObjectMoRef", ParameterDirection.Input, "RootObjectMoRef", DbType.String, 0, 0, 300);
             // The date is sent as DbType.DateTime, so the parameter carries the date and the time
             // of day, not the date alone.
             AddParameter("@ModificationDate", ParameterDirection.Input, "ModificationDate", DbType.DateTime, 0, 0, 0);

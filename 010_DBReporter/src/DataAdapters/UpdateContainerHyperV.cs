@@ -19,16 +19,16 @@ namespace DBReporter.DataAdapters
             : base("reporter.UpdateContainerHyperV")
         {
             AddParameter("@ID", ParameterDirection.Input, "ID", DbType.Int32, 10, 0, 0);
-            AddParameter("@Server", ParameterDirection.Input, "Server", DbType.String, 0, 0, (int)255);
-            AddParameter("@Login", ParameterDirection.Input, "Login", DbType.String, 0, 0, (int)50);
+            AddParameter("@Server", ParameterDirection.Input, "Server", DbType.String, 0, 0, 255);
+            AddParameter("@Login", ParameterDirection.Input, "Login", DbType.String, 0, 0, 50);
             // Up to 2048 characters are allowed for the password, against 50 for the login.
-            AddParameter("@Password", ParameterDirection.Input, "Password", DbType.String, 0, 0, (int)2048);
+            AddParameter("@Password", ParameterDirection.Input, "Password", DbType.String, 0, 0, 2048);
             AddParameter("@Port", ParameterDirection.Input, "Port", DbType.Int32, 10, 0, 0);
             AddParameter("@UseSSL", ParameterDirection.Input, "UseSSL", DbType.Boolean, 0, 0, 0);
             AddParameter("@RootType", ParameterDirection.Input, "RootType", DbType.Int32, 10, 0, 0);
-            AddParameter("@RootObjectName", ParameterDirection.Input, "RootObjectName", DbType.String, 0, 0, (int)255);
-            AddParameter("@RootObjectKey", ParameterDirection.Input, "RootObjectKey", DbType.String, 0, 0, (int)300);
-            AddParameter("@RootObjectMoRef", ParameterDirection.Input, "RootObjectMoRef", DbType.String, 0, 0, (int)300);
+            AddParameter("@RootObjectName", ParameterDirection.Input, "RootObjectName", DbType.String, 0, 0, 255);
+            AddParameter("@RootObjectKey", ParameterDirection.Input, "RootObjectKey", DbType.String, 0, 0, 300);
+            AddParameter("@RootObjectMoRef", ParameterDirection.Input, "RootObjectMoRef", DbType.String, 0, 0, 300);
             AddParameter("@ModificationDate", ParameterDirection.Input, "ModificationDate", DbType.DateTime, 0, 0, 0);
             AddParameter("@UseCustomCredentials", ParameterDirection.Input, "UseCustomCredentials", DbType.Boolean, 0, 0, 0);
             AddParameter("@IsDeleted", ParameterDirection.Input, "IsDeleted", DbType.Boolean, 0, 0, 0);

@@ -18,9 +18,9 @@ namespace DBReporter.DataAdapters
             : base("reporter.UpdateContainerVCloud")
         {
             AddParameter("@ID", ParameterDirection.Input, "ID", DbType.Int32, 10, 0, 0);
-            AddParameter("@Server", ParameterDirection.Input, "Server", DbType.String, 0, 0, (int)255);
-            AddParameter("@Login", ParameterDirection.Input, "Login", DbType.String, 0, 0, (int)50);
-            AddParameter("@Password", ParameterDirection.Input, "Password", DbType.String, 0, 0, (int)2048);
+            AddParameter("@Server", ParameterDirection.Input, "Server", DbType.String, 0, 0, 255);
+            AddParameter("@Login", ParameterDirection.Input, "Login", DbType.String, 0, 0, 50);
+            AddParameter("@Password", ParameterDirection.Input, "Password", DbType.String, 0, 0, 2048);
             AddParameter("@ModificationDate", ParameterDirection.Input, "ModificationDate", DbType.DateTime, 0, 0, 0);
             AddParameter("@UseCustomCredentials", ParameterDirection.Input, "UseCustomCredentials", DbType.Boolean, 0, 0, 0);
             AddParameter("@IsDeleted", ParameterDirection.Input, "IsDeleted", DbType.Boolean, 0, 0, 0);

@@ -17,10 +17,10 @@ namespace DBReporter.DataAdapters
         public UpdateContainersCredentials() 
             : base("reporter.UpdateContainersCredentials")
         {
-            AddParameter("@Login", ParameterDirection.Input, "Login", DbType.String, 0, 0, (int)50);
+            AddParameter("@Login", ParameterDirection.Input, "Login", DbType.String, 0, 0, 50);
             // The parameter is named "@Pass" here, not "@Password", so the setter must use this
             // exact name.
-            AddParameter("@Pass", ParameterDirection.Input, "Pass", DbType.String, 0, 0, (int)2048);
+            AddParameter("@Pass", ParameterDirection.Input, "Pass", DbType.String, 0, 0, 2048);
         }
         
         public UpdateContainersCredentials(SqlConnection connection)

@@ -18,19 +18,19 @@ namespace DBReporter.DataAdapters
             : base("reporter.UpdateDashboard")
         {
             AddParameter("@ID", ParameterDirection.Input, "ID", DbType.Int32, 10, 0, 0);
-            AddParameter("@Author", ParameterDirection.Input, "Author", DbType.String, 0, 0, (int)500);
+            AddParameter("@Author", ParameterDirection.Input, "Author", DbType.String, 0, 0, 500);
             // A size of -1 marks a variable-length string with no fixed maximum, so dashboard
             // configuration of any length fits.
-            AddParameter("@Config", ParameterDirection.Input, "Config", DbType.String, 0, 0, (int)-1);
-            AddParameter("@Name", ParameterDirection.Input, "Name", DbType.String, 0, 0, (int)255);
+            AddParameter("@Config", ParameterDirection.Input, "Config", DbType.String, 0, 0, -1);
+            AddParameter("@Name", ParameterDirection.Input, "Name", DbType.String, 0, 0, 255);
             AddParameter("@Position", ParameterDirection.Input, "Position", DbType.Int32, 10, 0, 0);
             // Image and hover image are sent as Int32 values, not as image data.
             AddParameter("@DashboardImage", ParameterDirection.Input, "DashboardImage", DbType.Int32, 10, 0, 0);
             AddParameter("@DashboardImageHover", ParameterDirection.Input, "DashboardImageHover", DbType.Int32, 10, 0, 0);
             AddParameter("@Infrastructure", ParameterDirection.Input, "Infrastructure", DbType.Int32, 10, 0, 0);
-            AddParameter("@SampleSignature", ParameterDirection.Input, "SampleSignature", DbType.String, 0, 0, (int)1024);
+            AddParameter("@SampleSignature", ParameterDirection.Input, "SampleSignature", DbType.String, 0, 0, 1024);
             // The colour string allows at most 10 characters.
-            AddParameter("@DashboardColor", ParameterDirection.Input, "DashboardColor", DbType.String, 0, 0, (int)10);
+            AddParameter("@DashboardColor", ParameterDirection.Input, "DashboardColor", DbType.String, 0, 0, 10);
         }
         
         public UpdateDashboard(SqlConnection connection)

@@ -17,10 +17,10 @@ namespace DBReporter.DataAdapters
             : base("reporter.UpdateEmailMessageSetting")
         {
             AddParameter("@ID", ParameterDirection.Input, "ID", DbType.Int32, 10, 0, 0);
-            AddParameter("@To", ParameterDirection.Input, "To", DbType.String, 0, 0, (int)500);
-            AddParameter("@Subject", ParameterDirection.Input, "Subject", DbType.String, 0, 0, (int)300);
-            AddParameter("@Cc", ParameterDirection.Input, "Cc", DbType.String, 0, 0, (int)500);
-            AddParameter("@Bcc", ParameterDirection.Input, "Bcc", DbType.String, 0, 0, (int)500);
+            AddParameter("@To", ParameterDirection.Input, "To", DbType.String, 0, 0, 500);
+            AddParameter("@Subject", ParameterDirection.Input, "Subject", DbType.String, 0, 0, 300);
+            AddParameter("@Cc", ParameterDirection.Input, "Cc", DbType.String, 0, 0, 500);
+            AddParameter("@Bcc", ParameterDirection.Input, "Bcc", DbType.String, 0, 0, 500);
         }
         
         public UpdateEmailMessageSetting(SqlConnection connection)

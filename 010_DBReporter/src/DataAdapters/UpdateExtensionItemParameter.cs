@@ -17,44 +17,44 @@ namespace DBReporter.DataAdapters
             : base("reporter.UpdateExtensionItemParameter")
         {
             AddParameter("@ExtensionItem", ParameterDirection.Input, "ExtensionItem", DbType.Int32, 10, 0, 0);
-            AddParameter("@Name", ParameterDirection.Input, "Name", DbType.String, 0, 0, (int)300);
-            AddParameter("@ParamName", ParameterDirection.Input, "ParamName", DbType.String, 0, 0, (int)300);
+            AddParameter("@Name", ParameterDirection.Input, "Name", DbType.String, 0, 0, 300);
+            AddParameter("@ParamName", ParameterDirection.Input, "ParamName", DbType.String, 0, 0, 300);
             // DbType.Byte with precision 3 holds values 0 to 255; the byte-typed properties below
             // match this range.
             AddParameter("@ExtensionParameterType", ParameterDirection.Input, "ExtensionParameterType", DbType.Byte, 3, 0, 0);
             AddParameter("@Index", ParameterDirection.Input, "Index", DbType.Int32, 10, 0, 0);
             AddParameter("@Required", ParameterDirection.Input, "Required", DbType.Boolean, 0, 0, 0);
-            AddParameter("@EmptyText", ParameterDirection.Input, "EmptyText", DbType.String, 0, 0, (int)150);
+            AddParameter("@EmptyText", ParameterDirection.Input, "EmptyText", DbType.String, 0, 0, 150);
             // ColumnIndex and PageIndex are bytes, so each is limited to 0-255.
             AddParameter("@ColumnIndex", ParameterDirection.Input, "ColumnIndex", DbType.Byte, 3, 0, 0);
             AddParameter("@PageIndex", ParameterDirection.Input, "PageIndex", DbType.Byte, 3, 0, 0);
-            AddParameter("@PostfixText", ParameterDirection.Input, "PostfixText", DbType.String, 0, 0, (int)150);
+            AddParameter("@PostfixText", ParameterDirection.Input, "PostfixText", DbType.String, 0, 0, 150);
             AddParameter("@MinValue", ParameterDirection.Input, "MinValue", DbType.Int32, 10, 0, 0);
             AddParameter("@MaxValue", ParameterDirection.Input, "MaxValue", DbType.Int32, 10, 0, 0);
             AddParameter("@LabelWidth", ParameterDirection.Input, "LabelWidth", DbType.Int32, 10, 0, 0);
             AddParameter("@ParameterWidth", ParameterDirection.Input, "ParameterWidth", DbType.Int32, 10, 0, 0);
-            AddParameter("@Dependence", ParameterDirection.Input, "Dependence", DbType.String, 0, 0, (int)150);
+            AddParameter("@Dependence", ParameterDirection.Input, "Dependence", DbType.String, 0, 0, 150);
             AddParameter("@Visible", ParameterDirection.Input, "Visible", DbType.Boolean, 0, 0, 0);
-            AddParameter("@Group", ParameterDirection.Input, "Group", DbType.String, 0, 0, (int)300);
-            AddParameter("@Postback", ParameterDirection.Input, "Postback", DbType.String, 0, 0, (int)300);
-            AddParameter("@SPParamName", ParameterDirection.Input, "SPParamName", DbType.String, 0, 0, (int)300);
-            AddParameter("@Validator", ParameterDirection.Input, "Validator", DbType.String, 0, 0, (int)2048);
+            AddParameter("@Group", ParameterDirection.Input, "Group", DbType.String, 0, 0, 300);
+            AddParameter("@Postback", ParameterDirection.Input, "Postback", DbType.String, 0, 0, 300);
+            AddParameter("@SPParamName", ParameterDirection.Input, "SPParamName", DbType.String, 0, 0, 300);
+            AddParameter("@Validator", ParameterDirection.Input, "Validator", DbType.String, 0, 0, 2048);
             // A size of -1 means the default value has no length limit; all other strings here are
             // capped.
-            AddParameter("@DefaultValue", ParameterDirection.Input, "DefaultValue", DbType.String, 0, 0, (int)-1);
+            AddParameter("@DefaultValue", ParameterDirection.Input, "DefaultValue", DbType.String, 0, 0, -1);
             // ValueType holds at most 10 characters.
-            AddParameter("@ValueType", ParameterDirection.Input, "ValueType", DbType.String, 0, 0, (int)10);
-            AddParameter("@SQLSelectCommand", ParameterDirection.Input, "SQLSelectCommand", DbType.String, 0, 0, (int)300);
+            AddParameter("@ValueType", ParameterDirection.Input, "ValueType", DbType.String, 0, 0, 10);
+            AddParameter("@SQLSelectCommand", ParameterDirection.Input, "SQLSelectCommand", DbType.String, 0, 0, 300);
             // OldName is sent next to Name, so the procedure receives both the current and the
             // previous parameter name.
-            AddParameter("@OldName", ParameterDirection.Input, "OldName", DbType.String, 0, 0, (int)300);
+            AddParameter("@OldName", ParameterDirection.Input, "OldName", DbType.String, 0, 0, 300);
             // The only nullable parameter here; the constructor passes a Nullable<int> straight
             // through.
             AddParameter("@DataSourceId", ParameterDirection.Input, "DataSourceId", DbType.Int32, 10, 0, 0);
-            AddParameter("@GroupType", ParameterDirection.Input, "GroupType", DbType.String, 0, 0, (int)150);
-            AddParameter("@GroupName", ParameterDirection.Input, "GroupName", DbType.String, 0, 0, (int)150);
-            AddParameter("@GroupValue", ParameterDirection.Input, "GroupValue", DbType.String, 0, 0, (int)300);
-            AddParameter("@GroupDirection", ParameterDirection.Input, "GroupDirection", DbType.String, 0, 0, (int)150);
+            AddParameter("@GroupType", ParameterDirection.Input, "GroupType", DbType.String, 0, 0, 150);
+            AddParameter("@GroupName", ParameterDirection.Input, "GroupName", DbType.String, 0, 0, 150);
+            AddParameter("@GroupValue", ParameterDirection.Input, "GroupValue", DbType.String, 0, 0, 300);
+            AddParameter("@GroupDirection", ParameterDirection.Input, "GroupDirection", DbType.String, 0, 0, 150);
             AddParameter("@Order", ParameterDirection.Input, "Order", DbType.Int32, 10, 0, 0);
         }
         

@@ -14,14 +14,14 @@ namespace DBReporter.DataAdapters
             : base("reporter.UpdateExtensionModule")
         {
             AddParameter("@Id", ParameterDirection.Input, "Id", DbType.Int32, 10, 0, 0);
-            AddParameter("@Name", ParameterDirection.Input, "Name", DbType.String, 0, 0, (int)300);
+            AddParameter("@Name", ParameterDirection.Input, "Name", DbType.String, 0, 0, 300);
             AddParameter("@Version", ParameterDirection.Input, "Version", DbType.Int32, 10, 0, 0);
             AddParameter("@Basic", ParameterDirection.Input, "Basic", DbType.Boolean, 0, 0, 0);
             // A size of -1 places no length limit on Signature or Description.
-            AddParameter("@Signature", ParameterDirection.Input, "Signature", DbType.String, 0, 0, (int)-1);
-            AddParameter("@Description", ParameterDirection.Input, "Description", DbType.String, 0, 0, (int)-1);
+            AddParameter("@Signature", ParameterDirection.Input, "Signature", DbType.String, 0, 0, -1);
+            AddParameter("@Description", ParameterDirection.Input, "Description", DbType.String, 0, 0, -1);
             AddParameter("@FreeVersion", ParameterDirection.Input, "FreeVersion", DbType.Boolean, 0, 0, 0);
-            AddParameter("@UID", ParameterDirection.Input, "UID", DbType.String, 0, 0, (int)100);
+            AddParameter("@UID", ParameterDirection.Input, "UID", DbType.String, 0, 0, 100);
             // DbType.Byte limits the module type ID to 0-255, which matches the byte property.
             AddParameter("@ExtensionModuleTypeID", ParameterDirection.Input, "ExtensionModuleTypeID", DbType.Byte, 3, 0, 0);
             AddParameter("@PreviewImage", ParameterDirection.Input, "PreviewImage", DbType.Int32, 10, 0, 0);
