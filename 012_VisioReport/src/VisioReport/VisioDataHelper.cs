@@ -475,7 +475,7 @@ namespace VisioReport
             // A null Label passes this check and reaches StringToFormula.
             if (prop.Label != string.Empty)
             {
-                var labelF = VisioUtils.StringToFormula((string) prop.Label);
+                var labelF = VisioUtils.StringToFormula(prop.Label);
                 formulaSet.AddFormula(VisSectionIndices.visSectionProp, row, VisCellIndices.visCustPropsLabel, labelF);
             }
         }
