@@ -36,7 +36,7 @@ namespace ScriptUtils
 		{
 			// A size smaller than the text is raised to the text length.
 			if(a.Length > size)
-				size = (int)(a.Length);
+				size = a.Length;
 
 			_expand = false;
 
