@@ -101,7 +101,7 @@ public static class StringExtensions
 		if (dictionary == null)
 			return null;
 
-		return string.Join(", ", dictionary.Select(k => (string)$"{k.Key}={k.Value}"));
+		return string.Join(", ", dictionary.Select(k => $"{k.Key}={k.Value}"));
 	}
 
 	public static StringBuilder AppendIf<T>(this StringBuilder sb, bool check, T value)
