@@ -993,7 +993,7 @@ namespace VIDatasetCreator
                 List<String> thinProvisionedDevices = new List<string>();
                 foreach (VirtualDevice virtualDevice in vmcfg.hardware.device)
                 {
-                    if (virtualDevice is VirtualDisk && ((VirtualDevice)virtualDevice).backing is VirtualDiskFlatVer2BackingInfo)
+                    if (virtualDevice is VirtualDisk && virtualDevice.backing is VirtualDiskFlatVer2BackingInfo)
                     {
                         VirtualDisk disk = virtualDevice as VirtualDisk;
                         VirtualDiskFlatVer2BackingInfo backingInfo = ((VirtualDevice)disk).backing as VirtualDiskFlatVer2BackingInfo;
