@@ -41,8 +41,7 @@ namespace VisioReport.VISplitting
 
         public bool HasChilds {
             get {
-                bool yeah = (m_ChildNodes != null) && (m_ChildNodes.Count > 0);
-                return yeah;
+                return (m_ChildNodes != null) && (m_ChildNodes.Count > 0);
             }
         }
         public List<DataSetVi.DataTableObjectsRow> Members {
