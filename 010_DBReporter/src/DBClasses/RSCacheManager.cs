@@ -145,8 +145,7 @@ namespace DBReporter.DBClasses
     private bool Check(int sessionID)
     {
       var sessionTaskType = GetSessionTaskType(sessionID);
-      var result = m_AllowedTypes.Contains(sessionTaskType);
-      return result;
+      return m_AllowedTypes.Contains(sessionTaskType);
     }
 
     private Dictionary<string, object> toParamDic(int sessionID)

@@ -70,8 +70,7 @@ namespace DBCommon
         /// </summary>
         public String FormatSubjectMessage(String subj, String replaceWhat, String replaceWith)
         {
-            String result = Regex.Replace(Regex.Replace(subj, replaceWhat, replaceWith, RegexOptions.IgnoreCase), @"[\n,\r]+", "", RegexOptions.IgnoreCase);
-            return result;
+            return Regex.Replace(Regex.Replace(subj, replaceWhat, replaceWith, RegexOptions.IgnoreCase), @"[\n,\r]+", "", RegexOptions.IgnoreCase);
         }
 
         #endregion Methods

@@ -449,8 +449,7 @@ namespace DBPrivate
 
         public StringKeyLowCaseDictionary<int> GetObjectKeysIDsFromRoot(int chainId, string rootObjectKey, int sessionId, bool withBusinessView, ProductType productType)
         {
-            StringKeyLowCaseDictionary<int> retObjList = GetObjectKeysIDsFromRootXml(chainId, new string[] { rootObjectKey }, sessionId, withBusinessView, productType);
-            return retObjList;
+            return GetObjectKeysIDsFromRootXml(chainId, new string[] { rootObjectKey }, sessionId, withBusinessView, productType);
         }
 
         public StringKeyLowCaseDictionary<int> GetObjectKeysIDsFromRootXml(int chainID, string[] rootObjectKeys, int sessionID, bool withBusinessView, ProductType productType)
