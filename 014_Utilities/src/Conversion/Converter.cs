@@ -37,8 +37,7 @@ namespace Utilities.Conversion
         //Identical to the above with addition of EOL replacement
         public static string ReportStringValue(string value)
         {
-            var s = SingleQuoted(value).Replace('\n', ' ').Replace('\r', ' ');
-            return s;
+            return SingleQuoted(value).Replace('\n', ' ').Replace('\r', ' ');
         }
 
         public static byte ToByte(string value)
