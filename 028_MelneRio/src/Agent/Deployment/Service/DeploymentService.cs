@@ -192,8 +192,7 @@ namespace MelneRio.Agent.Deployment.Service
                     throw new ArgumentOutOfRangeException(nameof(command), commandCode.ToString());
             }
             action.SetArguments(args);
-            DeployGResult res = new DeployGResult(action.ExecuteAction());
-            return res;
+            return new DeployGResult(action.ExecuteAction());
         }
 
         private void SetCommandResult(DeployGResult result)
