@@ -484,7 +484,7 @@ namespace DBPrivate
       SqlConnection sqlConn,
       ReporterTaskType taskType)
     {
-      List<TaskServer> taskServerList1 = (List<TaskServer>) null;
+      List<TaskServer> serverTasks = (List<TaskServer>) null;
       StringKeyLowCaseDictionary<List<TaskServer>> keyLowCaseDictionary = new StringKeyLowCaseDictionary<List<TaskServer>>();
       using (GetProcessingContainers processingContainers = new GetProcessingContainers(sqlConn))
       {
@@ -499,13 +499,13 @@ namespace DBPrivate
             TaskServer taskServer = new TaskServer(sqlDataReader.GetInt32(0), sqlDataReader.GetString(1), sqlDataReader.GetString(2).ToLower(), sqlDataReader.GetInt32(3));
             // TryGetValue sets the out variable to null on a miss, which is what triggers creating
             // a new list.
-            keyLowCaseDictionary.TryGetValue(taskServer.ServerName, out taskServerList1);
-            if (taskServerList1 == null)
+            keyLowCaseDictionary.TryGetValue(taskServer.ServerName, out serverTasks);
+            if (serverTasks == null)
             {
-              taskServerList1 = new List<TaskServer>();
-              keyLowCaseDictionary.Add(taskServer.ServerName, taskServerList1);
+              serverTasks = new List<TaskServer>();
+              keyLowCaseDictionary.Add(taskServer.ServerName, serverTasks);
             }
-            taskServerList1.Add(taskServer);
+            serverTasks.Add(taskServer);
           }
         }
       }
@@ -727,7 +727,7 @@ namespace DBPrivate
           }
           else
             BaseLog.WriteInfo("clearData is false.");
-          foreach (int num1 in intList)
+          foreach (int failedSessionId in intList)
           {
             try
             {
@@ -735,18 +735,18 @@ namespace DBPrivate
               // failed rollback is logged and rethrown, but the finally block still commits that
               // session as failed before the exception leaves the loop. Ids later in the list are
               // then not processed.
-              this.AddLog(num1, sessionStatus != SessionStatus.Failed ? Severity.Warning : Severity.Error, string.Format("Collection {0}. Performing rollback to the previous session state...", (object) (sessionStatus == SessionStatus.Failed ? "has failed" : "was canceled by user")));
-              SSRS.RollbackSSRSCache(num1);
-              this.AddLog(num1, Severity.Information, "Rollback to the previous session state has been completed.");
+              this.AddLog(failedSessionId, sessionStatus != SessionStatus.Failed ? Severity.Warning : Severity.Error, string.Format("Collection {0}. Performing rollback to the previous session state...", (object) (sessionStatus == SessionStatus.Failed ? "has failed" : "was canceled by user")));
+              SSRS.RollbackSSRSCache(failedSessionId);
+              this.AddLog(failedSessionId, Severity.Information, "Rollback to the previous session state has been completed.");
             }
             catch
             {
-              this.AddLog(num1, Severity.Information, "Rollback to the previous session state has failed.");
+              this.AddLog(failedSessionId, Severity.Information, "Rollback to the previous session state has failed.");
               throw;
             }
             finally
             {
-              num += this.CommitFailedSession(num1, logMessage, sessionStatus != SessionStatus.Failed ? Severity.Warning : Severity.Error, setTaskStatusToNormal, sessionStatus);
+              num += this.CommitFailedSession(failedSessionId, logMessage, sessionStatus != SessionStatus.Failed ? Severity.Warning : Severity.Error, setTaskStatusToNormal, sessionStatus);
             }
           }
         }
