@@ -68,7 +68,7 @@ namespace ReportWriters
                     // 1048576 rows is the per-sheet limit of the Excel 2007 format; larger reports
                     // are refused before any conversion work starts.
                     if ((ExcelObjectModelEngine.GetVersion(excelApplication) == ExcelObjectModelEngine.Excel2007Version) &&
-                        (maxRowsSheet > 1048576))
+                        (maxRowsSheet > ExcelObjectModelEngine.MaxAvailableRowsPerSheetForExcel2007))
                     {
                         throw new WarningException("Report is too large to be opened.");
                     }
@@ -98,7 +98,7 @@ namespace ReportWriters
                     if (exception is WarningException) throw;
                     // 65536 rows is the per-sheet limit of the older .xls format, which applies
                     // when the installed Excel is not the expected version.
-                    if ((exception is WrongExcelVersionException) && (maxRowsSheet > 65536)) throw new WarningException("Report is too large to be opened.");
+                    if ((exception is WrongExcelVersionException) && (maxRowsSheet > ExcelObjectModelEngine.MaxAvailableRowsPerSheetForExcel2003)) throw new WarningException("Report is too large to be opened.");
                     try
                     {
                         if (!Utils.Hidden)

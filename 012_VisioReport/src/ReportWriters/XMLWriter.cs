@@ -2285,7 +2285,7 @@ namespace ReportWriters
                 {
                     // A WrongExcelVersionException with more than 65536 rows becomes a warning.
                     // Smaller reports still try to open the XML file.
-                    if (ct.CylenoReporterSheet.Table.Rows.Count > 65536)
+                    if (ct.CylenoReporterSheet.Table.Rows.Count > ExcelObjectModelEngine.MaxAvailableRowsPerSheetForExcel2003)
                     {
                         throw new WarningException("Report is too large to be opened.");
                     }
