@@ -190,35 +190,35 @@ namespace ScriptUtils
 		{
 			// Expects text like "x/key/value". With fewer than two slashes, or an empty key or
 			// value, the result is false.
-			int num = v.IndexOf('/');
-			int num2 = v.LastIndexOf('/');
-			if (num == num2)
+			int firstSlash = v.IndexOf('/');
+			int lastSlash = v.LastIndexOf('/');
+			if (firstSlash == lastSlash)
 			{
 				return false;
 			}
-			int num3 = num2 - num - 1;
-			int num4 = v.Length - num2 - 1;
-			if (num3 <= 0 || num4 <= 0)
+			int keyLength = lastSlash - firstSlash - 1;
+			int valueLength = v.Length - lastSlash - 1;
+			if (keyLength <= 0 || valueLength <= 0)
 			{
 				return false;
 			}
 			// The key lies between the first and last slash, so the key may itself contain
 			// slashes.
-			string text = v.Substring(num + 1, num3);
+			string key = v.Substring(firstSlash + 1, keyLength);
 			FlexString values;
-			if (m.TryGetValue(text, out values))
+			if (m.TryGetValue(key, out values))
 			{
 				bool result = false;
 				for (int i = 0; i < values.value.Count; i++)
 				{
-					string text2 = values.value[i];
-					text2 = text2.ToLowerInvariant();
+					string candidate = values.value[i];
+					candidate = candidate.ToLowerInvariant();
 					// First-character test is a cheap prefilter before the full substring compare.
-					if (text2.Length == num4 && (int)text2[0] == (int)(char.ToLower(v[num2 + 1])))
+					if (candidate.Length == valueLength && (int)candidate[0] == (int)(char.ToLower(v[lastSlash + 1])))
 					{
-						string text3 = v.Substring(num2 + 1, num4);
-						text3 = text3.ToLowerInvariant();
-						if (!(text2 != text3))
+						string wanted = v.Substring(lastSlash + 1, valueLength);
+						wanted = wanted.ToLowerInvariant();
+						if (!(candidate != wanted))
 						{
 							result = true;
 							break;
