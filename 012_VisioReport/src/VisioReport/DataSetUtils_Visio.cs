@@ -813,10 +813,10 @@ namespace VisioReport
 
         if (dsObjRow1 != null)
         {
-          string str1 = GetPropertyValue(dsObjRow1, moRefPropName);
-          if (!string.IsNullOrEmpty(str1))
+          string fromMoRef = GetPropertyValue(dsObjRow1, moRefPropName);
+          if (!string.IsNullOrEmpty(fromMoRef))
           {
-            visConnInfo.From = str1;
+            visConnInfo.From = fromMoRef;
           }
         }
 
@@ -828,10 +828,10 @@ namespace VisioReport
 
         if (dsObjRow2 != null)
         {
-          string str2 = GetPropertyValue(dsObjRow2, moRefPropName);
-          if (!string.IsNullOrEmpty(str2))
+          string toMoRef = GetPropertyValue(dsObjRow2, moRefPropName);
+          if (!string.IsNullOrEmpty(toMoRef))
           {
-            visConnInfo.To = str2;
+            visConnInfo.To = toMoRef;
           }
         }
       }
