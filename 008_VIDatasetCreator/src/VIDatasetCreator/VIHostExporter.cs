@@ -2285,20 +2285,20 @@ namespace VIDatasetCreator
                             }
                         }
 
-                        string val1 = "";
+                        string standbyPnicOrder = "";
                         if (policy.nicTeaming.nicOrder.standbyNic != null)
                         {
                             for (int counter = 0; counter < policy.nicTeaming.nicOrder.standbyNic.Length; counter++)
                             {
                                 if (policy.nicTeaming.nicOrder.standbyNic[counter] != null)
                                 {
-                                    val1 += counter == 0 ? policy.nicTeaming.nicOrder.standbyNic[counter] : ", " + policy.nicTeaming.nicOrder.standbyNic[counter];
+                                    standbyPnicOrder += counter == 0 ? policy.nicTeaming.nicOrder.standbyNic[counter] : ", " + policy.nicTeaming.nicOrder.standbyNic[counter];
                                 }
                             }
 
-                            if (!string.IsNullOrEmpty(val1))
+                            if (!string.IsNullOrEmpty(standbyPnicOrder))
                             {
-                                _context.mDSProxy.AddProperty(objKey, VIPropType.StandbyPnicOrder, val1, false);
+                                _context.mDSProxy.AddProperty(objKey, VIPropType.StandbyPnicOrder, standbyPnicOrder, false);
                             }
 
                             foreach (var nic in policy.nicTeaming.nicOrder.standbyNic)
@@ -2314,15 +2314,15 @@ namespace VIDatasetCreator
                             }
                         }
 
-                        string val2 = "";
+                        string unusedPnicOrder = "";
                         for (int counter = 0; counter < unusedPnics.Count; counter++)
                         {
-                            val2 += counter == 0 ? unusedPnics[counter] : ", " + unusedPnics[counter];
+                            unusedPnicOrder += counter == 0 ? unusedPnics[counter] : ", " + unusedPnics[counter];
                         }
 
-                        if (!string.IsNullOrEmpty(val2))
+                        if (!string.IsNullOrEmpty(unusedPnicOrder))
                         {
-                            _context.mDSProxy.AddProperty(objKey, VIPropType.UnusedPnicOrder, val2, false);
+                            _context.mDSProxy.AddProperty(objKey, VIPropType.UnusedPnicOrder, unusedPnicOrder, false);
                         }
                     }
                 }
