@@ -350,7 +350,7 @@ public class FlexNumber
     {
         if (double.TryParse(x.ToString(), out var r))
         {
-            return new FlexNumber((double)y.value + r);
+            return new FlexNumber(y.value + r);
         }
         return new FlexString(x.ToString() + y.ToString());
     }
@@ -425,7 +425,7 @@ public class FlexNumber
     {
         if (double.TryParse(x, out var r))
         {
-            return new FlexNumber((double)y.value + r);
+            return new FlexNumber(y.value + r);
         }
         return new FlexString(x.ToString() + y.ToString());
     }
