@@ -10,11 +10,11 @@ namespace MelneRio.TokenProvider
 		/// <summary>
 		/// ~auto_gcroot: releases the provider's GCHandle, if it holds one, and clears it.
 		/// </summary>
-		internal static unsafe void dyq(msclr.auq* a)
+		internal static unsafe void DestroyAutoProvider(msclr.auto_gcroot* a)
 		{
 			if (*(long*)a != 0L)
 			{
-				FreeProvider((aux*)a);
+				FreeProvider((gcroot*)a);
 			}
 		}
 
@@ -22,7 +22,7 @@ namespace MelneRio.TokenProvider
 		/// wstring::c_str: the text is in the 8-character buffer while the capacity (at offset 24) is below 8,
 		/// else at the pointer stored in its place.
 		/// </summary>
-		internal static unsafe char* djh(std.mf* a)
+		internal static unsafe char* StringValueCStr(std._String_val* a)
 		{
 			ulong capacity = *(ulong*)((byte*)a + 24);
 			return capacity > 7UL ? *(char**)a : (char*)a;

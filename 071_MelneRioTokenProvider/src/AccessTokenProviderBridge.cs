@@ -48,13 +48,13 @@ namespace MelneRio.TokenProvider
 			settings.DecryptDataFunc = new Func<string, string>(Encryption.DecryptData);
 			// The GetProvider result is discarded; the configuration is applied through the static
 			// SetConfig and not on this instance.
-			GetProvider((aux*)a);
+			GetProvider((gcroot*)a);
 			AccessTokenProvider.SetConfig(settings);
 		}
 
 		internal static unsafe void DeleteToken(Impl* a, int tokenId)
 		{
-			AccessTokenProvider provider = GetProvider((aux*)a);
+			AccessTokenProvider provider = GetProvider((gcroot*)a);
 			CancellationToken token = CancellationToken.None;
 			// Runs without a cancellation token, so the call cannot be cancelled from here.
 			provider.DeleteToken(tokenId, token);
@@ -116,7 +116,7 @@ namespace MelneRio.TokenProvider
 
 		internal static unsafe void DestroyProvider(NativeAccessTokenProvider* a)
 		{
-			DestroyImplPointer((std.aup*)a);
+			DestroyImplPointer((std.unique_ptr*)a);
 		}
 
 		internal static unsafe tstring* ForwardString(tstring* _Arg)
@@ -142,13 +142,13 @@ namespace MelneRio.TokenProvider
 			return result;
 		}
 
-		internal static unsafe std.aup* ConstructImplPointer(std.aup* a)
+		internal static unsafe std.unique_ptr* ConstructImplPointer(std.unique_ptr* a)
 		{
 			*(Impl**)a = null;
 			return a;
 		}
 
-		internal static unsafe std.aup* MoveImplPointer(std.aup* a, std.aup* _Right)
+		internal static unsafe std.unique_ptr* MoveImplPointer(std.unique_ptr* a, std.unique_ptr* _Right)
 		{
 			// Ownership moves: _Right is cleared before the old target of a is freed.
 			Impl* impl = *(Impl**)_Right;
@@ -157,43 +157,43 @@ namespace MelneRio.TokenProvider
 			return a;
 		}
 
-		internal static unsafe AccessTokenProvider GetAutoProvider(msclr.auq* a)
+		internal static unsafe AccessTokenProvider GetAutoProvider(msclr.auto_gcroot* a)
 		{
-			return GetProvider((aux*)a);
+			return GetProvider((gcroot*)a);
 		}
 
-		internal static unsafe msclr.auq* ConstructAutoProvider(msclr.auq* a, AccessTokenProvider _ptr)
+		internal static unsafe msclr.auto_gcroot* ConstructAutoProvider(msclr.auto_gcroot* a, AccessTokenProvider _ptr)
 		{
 			IntPtr handle = (IntPtr)GCHandle.Alloc(_ptr);
 			*(long*)a = (long)handle;
 			return a;
 		}
 
-		internal static unsafe Impl* GetImpl(std.aup* a)
+		internal static unsafe Impl* GetImpl(std.unique_ptr* a)
 		{
 			return *(Impl**)a;
 		}
 
-		internal static unsafe void DestroyImplPointer(std.aup* a)
+		internal static unsafe void DestroyImplPointer(std.unique_ptr* a)
 		{
 			// The Impl is 8 bytes, only the GCHandle slot, so it is released with a sized delete
 			// of 8.
 			Impl* impl = *(Impl**)a;
 			if (impl != null)
 			{
-				dyq((msclr.auq*)impl);
+				DestroyAutoProvider((msclr.auto_gcroot*)impl);
 				MarshalVectorHelper.delete(impl, 8UL);
 			}
 		}
 
-		internal static unsafe char* StringCStr(std.gp* a)
+		internal static unsafe char* StringCStr(std.wstring* a)
 		{
-			return djh((std.mf*)a);
+			return StringValueCStr((std._String_val*)a);
 		}
 
-		internal static unsafe char* StringData(std.gp* a)
+		internal static unsafe char* StringData(std.wstring* a)
 		{
-			return djh((std.mf*)a);
+			return StringValueCStr((std._String_val*)a);
 		}
 
 		internal static unsafe bool* ForwardBool(bool* _Arg)
@@ -210,25 +210,25 @@ namespace MelneRio.TokenProvider
 			return new string(_from_object);
 		}
 
-		internal static unsafe std.auu* ConstructCompressedPair(std.auu* a, std._Zero_then_variadic_args_t tag)
+		internal static unsafe std._Compressed_pair* ConstructCompressedPair(std._Compressed_pair* a, std._Zero_then_variadic_args_t tag)
 		{
 			*(long*)a = 0L;
 			return a;
 		}
 
-		internal static unsafe std.aup* ConstructImplPointer(std.aup* a, Impl* _Ptr)
+		internal static unsafe std.unique_ptr* ConstructImplPointer(std.unique_ptr* a, Impl* _Ptr)
 		{
 			*(Impl**)a = _Ptr;
 			return a;
 		}
 
-		internal static unsafe std.auv* ForwardDeleter(std.auv* _Arg)
+		internal static unsafe std.default_delete* ForwardDeleter(std.default_delete* _Arg)
 		{
 			return _Arg;
 		}
 
 		[SecuritySafeCritical]
-		internal static unsafe AccessTokenProvider GetProvider(aux* a)
+		internal static unsafe AccessTokenProvider GetProvider(gcroot* a)
 		{
 			IntPtr target = new IntPtr(*(long*)a);
 			GCHandle handle = (GCHandle)target;
@@ -237,7 +237,7 @@ namespace MelneRio.TokenProvider
 
 		[DebuggerStepThrough]
 		[SecurityCritical]
-		internal static unsafe void FreeProvider(aux* a)
+		internal static unsafe void FreeProvider(gcroot* a)
 		{
 			IntPtr target = new IntPtr(*(long*)a);
 			GCHandle handle = (GCHandle)target;
@@ -245,7 +245,7 @@ namespace MelneRio.TokenProvider
 			*(long*)a = 0L;
 		}
 
-		internal static unsafe aux* ConstructProviderRoot(aux* a, AccessTokenProvider t)
+		internal static unsafe gcroot* ConstructProviderRoot(gcroot* a, AccessTokenProvider t)
 		{
 			IntPtr handle = (IntPtr)GCHandle.Alloc(t);
 			*(long*)a = (long)handle;
@@ -253,18 +253,18 @@ namespace MelneRio.TokenProvider
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static unsafe bool HasProvider(msclr.auq* a)
+		internal static unsafe bool HasProvider(msclr.auto_gcroot* a)
 		{
 			// Reads the target of the stored handle, so the slot must hold a live handle.
-			return GetProvider((aux*)a) != null;
+			return GetProvider((gcroot*)a) != null;
 		}
 
-		internal static unsafe std.auv* GetDeleter(std.auu* a)
+		internal static unsafe std.default_delete* GetDeleter(std._Compressed_pair* a)
 		{
-			return (std.auv*)a;
+			return (std.default_delete*)a;
 		}
 
-		internal static unsafe void ResetImpl(std.aup* a, Impl* _Ptr)
+		internal static unsafe void ResetImpl(std.unique_ptr* a, Impl* _Ptr)
 		{
 			// The new pointer is stored before the old one is destroyed, so a never points to a
 			// freed Impl.
@@ -272,7 +272,7 @@ namespace MelneRio.TokenProvider
 			*(Impl**)a = _Ptr;
 			if (old != null)
 			{
-				dyq((msclr.auq*)old);
+				DestroyAutoProvider((msclr.auto_gcroot*)old);
 				MarshalVectorHelper.delete(old, 8UL);
 			}
 		}
@@ -280,25 +280,25 @@ namespace MelneRio.TokenProvider
 		/// <summary>
 		/// Hands ownership to the caller; a is cleared and nothing is destroyed.
 		/// </summary>
-		internal static unsafe Impl* ReleaseImpl(std.aup* a)
+		internal static unsafe Impl* ReleaseImpl(std.unique_ptr* a)
 		{
 			Impl* impl = *(Impl**)a;
 			*(Impl**)a = null;
 			return impl;
 		}
 
-		internal static unsafe void DeleteImpl(std.auv* a, Impl* _Ptr)
+		internal static unsafe void DeleteImpl(std.default_delete* a, Impl* _Ptr)
 		{
 			if (_Ptr != null)
 			{
-				dyq((msclr.auq*)_Ptr);
+				DestroyAutoProvider((msclr.auto_gcroot*)_Ptr);
 				MarshalVectorHelper.delete(_Ptr, 8UL);
 			}
 		}
 
 		internal static unsafe void* DestroyAndDeleteImpl(Impl* a, uint flags)
 		{
-			dyq((msclr.auq*)a);
+			DestroyAutoProvider((msclr.auto_gcroot*)a);
 			// Bit 0 of flags selects whether the memory is freed as well as destroyed.
 			if ((flags & 1U) != 0U)
 			{
@@ -309,10 +309,10 @@ namespace MelneRio.TokenProvider
 
 		internal static unsafe void DestroyImpl(Impl* a)
 		{
-			dyq((msclr.auq*)a);
+			DestroyAutoProvider((msclr.auto_gcroot*)a);
 		}
 
-		internal static unsafe std.auu* ConstructCompressedPair(std.auu* a, std._Zero_then_variadic_args_t tag, Impl** value)
+		internal static unsafe std._Compressed_pair* ConstructCompressedPair(std._Compressed_pair* a, std._Zero_then_variadic_args_t tag, Impl** value)
 		{
 			*(Impl**)a = *value;
 			return a;

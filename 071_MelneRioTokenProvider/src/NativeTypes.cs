@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 /// </summary>
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct aux
+internal struct gcroot
 {
 }
 

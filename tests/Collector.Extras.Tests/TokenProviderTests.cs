@@ -58,7 +58,7 @@ public class TokenProviderTests
         var impl = (Impl*)NativeMemory.Alloc(8);
         AccessTokenProviderBridge.ConstructImpl(impl);
         AccessTokenProviderBridge.Initialize(impl);
-        provider = AccessTokenProviderBridge.GetProvider((aux*)impl);
+        provider = AccessTokenProviderBridge.GetProvider((gcroot*)impl);
         return (IntPtr)impl;
     }
 

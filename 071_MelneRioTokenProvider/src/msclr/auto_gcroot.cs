@@ -8,7 +8,7 @@ namespace msclr
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct auq
+	internal struct auto_gcroot
 	{
 	}
 }

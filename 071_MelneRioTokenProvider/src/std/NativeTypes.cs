@@ -10,7 +10,7 @@ namespace std
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct aup
+	internal struct unique_ptr
 	{
 	}
 
@@ -19,7 +19,7 @@ namespace std
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct auu
+	internal struct _Compressed_pair
 	{
 	}
 
@@ -28,7 +28,7 @@ namespace std
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct auv
+	internal struct default_delete
 	{
 	}
 
@@ -38,16 +38,16 @@ namespace std
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
-	internal struct gp
+	internal struct wstring
 	{
 	}
 
 	/// <summary>
-	/// The wstring's value part, laid out as gp.
+	/// The wstring's value part, laid out as wstring.
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
-	internal struct mf
+	internal struct _String_val
 	{
 	}
 
