@@ -62,8 +62,7 @@ internal static class JsonExtensions
     {
         JObject? obj = token as JObject;
         if (obj == null) return null;
-        JArray? val = obj.Property(propName, StringComparison.OrdinalIgnoreCase)?.Value as JArray;
-        return val;
+        return obj.Property(propName, StringComparison.OrdinalIgnoreCase)?.Value as JArray;
     }
 
     public static bool? TryGetBool(this JToken token, string propName)
@@ -185,8 +184,7 @@ internal static class JsonExtensions
                 ContractResolver = new JsonContractResolver(fieldsToMask, fieldsToDelete)
             };
 
-            string result = JsonConvert.SerializeObject(src, formatting, settings);
-            return result;
+            return JsonConvert.SerializeObject(src, formatting, settings);
         }
         catch (Exception ex)
         {
