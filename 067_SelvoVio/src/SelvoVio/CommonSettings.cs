@@ -266,8 +266,7 @@ public partial class CommonSettings
 	{
 		get
 		{
-			TimeSpanSeconds result = new TimeSpanSeconds(300);
-			return result;
+			return new TimeSpanSeconds(300);
 		}
 	}
 
@@ -352,8 +351,7 @@ public partial class CommonSettings
 	{
 		get
 		{
-			TimeSpanMilliseconds result = new TimeSpanMilliseconds(1800000);
-			return result;
+			return new TimeSpanMilliseconds(1800000);
 		}
 	}
 
@@ -364,8 +362,7 @@ public partial class CommonSettings
 	{
 		get
 		{
-			TimeSpanMilliseconds result = new TimeSpanMilliseconds(30000);
-			return result;
+			return new TimeSpanMilliseconds(30000);
 		}
 	}
 
@@ -376,8 +373,7 @@ public partial class CommonSettings
 	{
 		get
 		{
-			TimeSpanHours result = new TimeSpanHours(168);
-			return result;
+			return new TimeSpanHours(168);
 		}
 	}
 
@@ -466,8 +462,7 @@ public partial class CommonSettings
 		{
 			// Both this tolerance and the reuse interval below are 3 seconds, but each is set on
 			// its own.
-			TimeSpanSeconds result = new TimeSpanSeconds(3);
-			return result;
+			return new TimeSpanSeconds(3);
 		}
 	}
 
@@ -475,8 +470,7 @@ public partial class CommonSettings
 	{
 		get
 		{
-			TimeSpanSeconds result = new TimeSpanSeconds(3);
-			return result;
+			return new TimeSpanSeconds(3);
 		}
 	}
 
@@ -643,8 +637,7 @@ public partial class CommonSettings
 		get
 		{
 			// 24 hours is one day.
-			TimeSpanHours result = new TimeSpanHours(24);
-			return result;
+			return new TimeSpanHours(24);
 		}
 	}
 
@@ -661,8 +654,7 @@ public partial class CommonSettings
 		get
 		{
 			// 240 seconds is four minutes.
-			TimeSpanSeconds result = new TimeSpanSeconds(240);
-			return result;
+			return new TimeSpanSeconds(240);
 		}
 	}
 
@@ -766,8 +758,7 @@ public partial class CommonSettings
 		get
 		{
 			// The three legacy lifetimes are 15, 60 and 720 minutes, and 720 minutes is 12 hours.
-			TimeSpanMinutes result = new TimeSpanMinutes(15);
-			return result;
+			return new TimeSpanMinutes(15);
 		}
 	}
 
@@ -775,8 +766,7 @@ public partial class CommonSettings
 	{
 		get
 		{
-			TimeSpanMinutes result = new TimeSpanMinutes(60);
-			return result;
+			return new TimeSpanMinutes(60);
 		}
 	}
 
@@ -784,8 +774,7 @@ public partial class CommonSettings
 	{
 		get
 		{
-			TimeSpanMinutes result = new TimeSpanMinutes(720);
-			return result;
+			return new TimeSpanMinutes(720);
 		}
 	}
 

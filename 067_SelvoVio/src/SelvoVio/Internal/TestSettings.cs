@@ -108,8 +108,7 @@ public partial class TestSettings
 	{
 		get
 		{
-			TimeSpanMilliseconds result = new TimeSpanMilliseconds(123);
-			return result;
+			return new TimeSpanMilliseconds(123);
 		}
 	}
 
@@ -125,8 +124,7 @@ public partial class TestSettings
 	{
 		get
 		{
-			TimeSpanSeconds result = new TimeSpanSeconds(321);
-			return result;
+			return new TimeSpanSeconds(321);
 		}
 	}
 
