@@ -119,8 +119,7 @@ namespace MelneRio.TokenProvider.Db
 
                         // Cancellation is checked after setup, just before the command runs.
                         cancel.ThrowIfCancellationRequested();
-                        T result = await readProc(command);
-                        return result;
+                        return await readProc(command);
                     }
                 }
                 catch (InvalidOperationException err)
