@@ -36,8 +36,7 @@ internal class RepeatingExecutor : IRequestExecutor
         {
             try
             {
-                var response = await _requestExecutor.RequestAsync(request, ct);
-                return response;
+                return await _requestExecutor.RequestAsync(request, ct);
             }
             catch (Exception ex)
             {
