@@ -254,7 +254,6 @@ internal class EventLogRepository : RepositoryBase<CachingServiceDbContext>, IEv
             cfg.CreateMap<JobSessionEventEntity, JobSessionEvent>();
         });
 
-        var mapper = cfg.CreateMapper();
-        return mapper;
+        return cfg.CreateMapper();
     }
 }
