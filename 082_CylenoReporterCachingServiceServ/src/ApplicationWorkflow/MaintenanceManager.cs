@@ -165,8 +165,7 @@ internal sealed class MaintenanceManager : IMaintenanceManager
             return new DatabaseInfo(false, null, null);
         }
 
-        var result = await _databaseHelper.GetDatabaseInfoAsync(connectionString, ct);
-        return result;
+        return await _databaseHelper.GetDatabaseInfoAsync(connectionString, ct);
     }
 
     public async Task ResetCache(CancellationToken cancellationToken)
