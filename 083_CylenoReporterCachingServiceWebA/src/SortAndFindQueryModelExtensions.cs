@@ -20,8 +20,7 @@ namespace Cyleno.Reporter.CachingService.WebApi
         {
             // The public model is mapped to the private model, which knows how to build the query.
             var privateModel = LazyMapper.Value.Map<SortAndFindQueryPrivateModel>(model);
-            var result = privateModel.ToQuery();
-            return result;
+            return privateModel.ToQuery();
         }
         
         private static IMapper InitMapper()

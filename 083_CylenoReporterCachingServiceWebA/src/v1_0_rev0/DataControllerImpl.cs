@@ -377,8 +377,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.v1_0_rev0
 				{
 					if (infrastructureCollectorInfo.Any(x => x.InfrastructureType == EInfrastructureType.RepositoryMultipliers))
 					{
-						var collectorInfo = await repository.Value.GetCollectingInfo(cancellationToken);
-						return collectorInfo;
+						return await repository.Value.GetCollectingInfo(cancellationToken);
 					}
 				}
 			}
