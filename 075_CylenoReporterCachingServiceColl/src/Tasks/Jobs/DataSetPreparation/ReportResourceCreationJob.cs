@@ -64,7 +64,7 @@ internal class ReportResourceCreationJob : ITaskJob
 
         // ToDictionary throws if two datasets share a name, so names in the request must be
         // unique.
-        var dataSetQueries = _resourceRequest.DataSets.ToDictionary(k => k.DataSetName, v => (IReadOnlyCollection<KeyValuePair<string, string>>)v.Parameters);
+        var dataSetQueries = _resourceRequest.DataSets.ToDictionary(k => k.DataSetName, v => v.Parameters);
         await repositoryHolder.Value.CreateReportResource(_resourceRequest.SessionId, _resourceRequest.ResourceId, _resourceRequest.TemplateId, dataSetQueries, dataSource, _tempTableStateLogger, cancellationToken);
     }
 }
