@@ -112,9 +112,8 @@ public class ReporterDynamicDbContext : ReportsEntityContext
     {
         string sql = "select * from " + schema + "." + tableName;
 
-        // The cast to IQueryable<object> relies on ApplyQueryWithSelect with true returning an
-        // object projection.
-        return ((IQueryable<object>)Set<T>().FromSqlRaw(sql).ApplyQueryWithSelect<T>(query, true)).AsAsyncEnumerable();
+        // ApplyQueryWithSelect with true returns an object projection (IQueryable<object>).
+        return Set<T>().FromSqlRaw(sql).ApplyQueryWithSelect<T>(query, true).AsAsyncEnumerable();
     }
 
     private async Task WriteToTable<T>(IEnumerable<object> entities, string schema, string tableName) where T : class
