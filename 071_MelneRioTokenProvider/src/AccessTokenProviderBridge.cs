@@ -96,13 +96,13 @@ namespace MelneRio.TokenProvider
 			// Values other than 0, 1 or 2 leave the builder's default encryption setting in place.
 			switch (encryptionMode)
 			{
-				case 0:
+				case (int)SqlEncryptMode.Optional:
 					builder.Encrypt = SqlConnectionEncryptOption.Optional;
 					break;
-				case 1:
+				case (int)SqlEncryptMode.Mandatory:
 					builder.Encrypt = SqlConnectionEncryptOption.Mandatory;
 					break;
-				case 2:
+				case (int)SqlEncryptMode.Strict:
 					builder.Encrypt = SqlConnectionEncryptOption.Strict;
 					break;
 			}
