@@ -41,15 +41,15 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
 
                 // A job can appear in several rows; grouping merges all their messages under one
                 // server and job key.
-                foreach (var jd in jobDetails.GroupBy(k => k.Key))
+                foreach (var jobDetailGroup in jobDetails.GroupBy(k => k.Key))
                 {
                     // Null and empty messages are dropped and the set keeps each distinct text
                     // once.
-                    var details = jd
+                    var details = jobDetailGroup
                         .SelectMany(d => new[] { d.Failures, d.RawFailures, d.RawWarnings })
                         .Where(d => !string.IsNullOrEmpty(d))
                         .ToHashSet();
-                    jobDetailsResult.TryAdd(jd.Key, details);
+                    jobDetailsResult.TryAdd(jobDetailGroup.Key, details);
                 }
 
 

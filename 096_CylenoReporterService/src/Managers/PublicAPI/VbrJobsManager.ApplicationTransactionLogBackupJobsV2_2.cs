@@ -56,7 +56,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
             var page = await jobsQuery
                 .Select(job => new ApplicationTransactionLogBackupJobInfo2
                 {
-                    ApplicationTransactionLogBackupJobUid = (Guid)job.Uid,
+                    ApplicationTransactionLogBackupJobUid = job.Uid,
                     ParentApplicationJobUid = job.BpChildJobRef!.ParentJobId,
                     BackupServerId = job.BpServerId,
                     Status = jobStatuses.ContainsKey(job.Uid) ? jobStatuses[job.Uid] : default(BackupJobStatus),

@@ -72,7 +72,7 @@ public partial class VbrJobsManager : IVbrJobsManager
 
             // Rows missing job_id or status, or with an unparsable job_id, are dropped; an
             // unparsable status becomes 1. A repeated job_id makes ToDictionary throw.
-            var lsi = rows
+            var procedureStatuses = rows
                 .Select(d => new
                 {
                     jobUid = d.TryGetValue("job_id", out var jobIdObj) ? jobIdObj : null,
@@ -88,20 +88,20 @@ public partial class VbrJobsManager : IVbrJobsManager
                 .Select(sel => new { sel.jobUid, Status = (BackupJobStatus)sel.StatusInt })
                 .ToDictionary(kv => kv.jobUid, kv => kv.Status);
 
-            // A status already known as anything other than Normal is overwritten by the
-            // procedure's value; a Normal one is kept. Jobs missing from jobStatuses are added.
-            foreach (var (guid, status) in lsi.Where(kv => !jobStatuses.TryGetValue(kv.Key, out var old) || old is not BackupJobStatus.None))
+            // A status already known as anything other than None is overwritten by the
+            // procedure's value; None is kept. Jobs missing from jobStatuses are added.
+            foreach (var (guid, status) in procedureStatuses.Where(kv => !jobStatuses.TryGetValue(kv.Key, out var old) || old is not BackupJobStatus.None))
             {
                 jobStatuses[guid] = status;
             }
         }
 
-        var opt = db.BpJob
+        var jobsWithSessions = db.BpJob
             .AsNoTracking()
             .Include(j => j.BpJobSessions)
                 .ThenInclude(js => js.BpSessionTasks);
 
-        var childJobs = opt
+        var childJobs = jobsWithSessions
             .Where(j => trueWorkers.Contains(j.Uid))
             .Select(j => new BackupCopyChildJobInfo
             {

@@ -152,9 +152,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
 
             // Sorting, filtering and paging from the ListModel are applied to the projected query,
             // and only then does it execute.
-            var result = await jobsQuery.ToPageWithSelectAsync(query);
-
-            return result;
+            return await jobsQuery.ToPageWithSelectAsync(query);
         }
 
         #endregion

@@ -55,7 +55,7 @@ public partial class VbrJobsManager : IVbrJobsManager
             LastRunDurationSec = jobStatuses.ContainsKey(job.Uid) && jobStatuses[job.Uid] == BackupJobStatus.Running ? null : 
                     job.BpJobSessions.OrderByDescending(s => s.StartTime).FirstOrDefault().Duration,
             AvgDurationSec = (int?) job.BpJobSessions.Average(d => d.Duration),
-            LastTransferredDataBytes = job.BpJobSessions.Select(s => new { s.StartTime, TransferedData = s.BpSessionTasks.Sum(t => (long?) t.Transferred) })
+            LastTransferredDataBytes = job.BpJobSessions.Select(s => new { s.StartTime, TransferedData = s.BpSessionTasks.Sum(t => t.Transferred) })
                                                                      .OrderByDescending(s => s.StartTime).First().TransferedData
         }).ToPageWithSelectAsync(query);
 

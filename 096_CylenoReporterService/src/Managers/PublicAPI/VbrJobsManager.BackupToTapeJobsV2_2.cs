@@ -60,7 +60,7 @@ public partial class VbrJobsManager : IVbrJobsManager
 
             // Grouping on every projected column yields one row per distinct combination; if a
             // job's records differ in, say, Status, that job appears more than once.
-            var query2 = context.BackupToTapeJobEntities
+            var jobsQuery = context.BackupToTapeJobEntities
                 .AsNoTracking()
                 .GroupBy(j => new
                 {
@@ -93,7 +93,7 @@ public partial class VbrJobsManager : IVbrJobsManager
 
             // Paging runs while the dynamic table still exists; the finally block drops it only
             // after this await returns.
-            return await query2.ToPageWithSelectAsync(query);
+            return await jobsQuery.ToPageWithSelectAsync(query);
         }
         finally
         {

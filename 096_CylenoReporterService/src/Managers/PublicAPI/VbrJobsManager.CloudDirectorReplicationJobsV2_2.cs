@@ -49,7 +49,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
             var jobDetails = await GetJobDetailsAsync(db, jobUids);
 
             // The query stays deferred, so the projection runs only on the page that is requested.
-            var query1 = db.BpJob
+            var jobsQuery = db.BpJob
                 .AsNoTracking()
                 .Include(job => job.BpBackupServer)
                 .Include(job => job.BpBackups)
@@ -78,7 +78,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                 });
             // Sorting, filtering and paging from the query run on the projected rows, so they act
             // on fields such as Status and LastRun, not on raw job columns.
-            return await query1.ToPageWithSelectAsync(query);
+            return await jobsQuery.ToPageWithSelectAsync(query);
         }
     }
 }

@@ -45,12 +45,12 @@ public partial class VbrJobsManager : IVbrJobsManager
 		{
 			FileBackupJobUid = job.Uid,
 			BackupServerId = job.BpServerId,
-			Status = jobStatuses.ContainsKey(job.Uid) ? jobStatuses[job.Uid] : 0,
+			Status = jobStatuses.ContainsKey(job.Uid) ? jobStatuses[job.Uid] : BackupJobStatus.Unknown,
 			Name = job.Name,
 			Description = job.Description,
 			LastRun = job.BpJobSessions.OrderBy(s => s.StartTime).LastOrDefault().StartTime,
 			LastRunDurationSec = (jobStatuses.ContainsKey(job.Uid) && jobStatuses[job.Uid] == BackupJobStatus.Running)
-									 ? null : (int?)job.BpJobSessions.OrderByDescending(s => s.StartTime).FirstOrDefault().Duration,
+									 ? null : job.BpJobSessions.OrderByDescending(s => s.StartTime).FirstOrDefault().Duration,
 			AvgDurationSec = (int?)job.BpJobSessions.Average(d => d.Duration),
 			LastTransferredDataBytes = job.BpJobSessions.Select(s => new { s.StartTime, TransferedData = s.BpSessionTasks.Sum(t => t.Transferred) }).OrderByDescending(s => s.StartTime).First().TransferedData,
 		}).ToPageWithSelectAsync(query);

@@ -44,7 +44,7 @@ public partial class VbrJobsManager : IVbrJobsManager
                 Name = job.Name,
                 Description = job.Description,
                 LastRun = job.BpJobSessions.OrderBy(s => s.StartTime).LastOrDefault().StartTime,
-                LastRunDurationSec = jobStatuses.ContainsKey(job.Uid) && (int) jobStatuses[job.Uid] == 5 ? null : job.BpJobSessions.OrderByDescending(s => s.StartTime).FirstOrDefault().Duration,
+                LastRunDurationSec = jobStatuses.ContainsKey(job.Uid) && jobStatuses[job.Uid] == BackupJobStatus.Running ? null : job.BpJobSessions.OrderByDescending(s => s.StartTime).FirstOrDefault().Duration,
                 AvgDurationSec = (int?)job.BpJobSessions.Average(d => d.Duration),
                 LastTransferredDataBytes = job.BpJobSessions.Select(s => new
                 {

@@ -106,7 +106,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     LastRun = job.BpJobSessions.OrderBy(s => s.StartTime).LastOrDefault()!.StartTime,
                     LastRunDurationSec = jobStatuses.ContainsKey(job.Uid) && jobStatuses[job.Uid] == BackupJobStatus.Running
                         ? null
-                        : (int?)job.BpJobSessions.OrderByDescending(s => s.StartTime).FirstOrDefault()!.Duration,
+                        : job.BpJobSessions.OrderByDescending(s => s.StartTime).FirstOrDefault()!.Duration,
                     AvgDurationSec = (int?)job.BpJobSessions.Average(d => d.Duration),
                     LastTransferredDataBytes = job.BpJobSessions.Select(s => new 
                         { 

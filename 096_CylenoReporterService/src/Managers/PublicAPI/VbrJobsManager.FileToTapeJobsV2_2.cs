@@ -30,7 +30,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                 .Where(job => VbrLicenseBehaviourHelper.NonVmsOnlyLicenseSet.Contains(job.BpBackupServer.LicenseBehaviour))
                 .Where(job => job.DeleteTime == null && 
                               job.Type.HasValue && 
-                              job.Type == 5)
+                              job.Type == (int)MelneRio.Proto.BpJobType.FileTapeBackup)
                 .Select(job => job.Uid)
                 .ToArrayAsync();
             var jobStatuses = await GetJobStatusesAsync(context, jobUids);
@@ -61,9 +61,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                 });
             // The query is composed but not executed until paging applies the caller's sort,
             // filter and page size.
-            var page = await queryable.ToPageWithSelectAsync(query);
-
-            return page;
+            return await queryable.ToPageWithSelectAsync(query);
         }
     }
 }

@@ -60,7 +60,7 @@ public partial class VbrJobsManager : IVbrJobsManager
                                          ObjectStoraBackupJobUid = job.Uid,
                                          BackupServerId = job.BpServerId,
 
-                                         Status = jobStatuses.ContainsKey(job.Uid) ? jobStatuses[job.Uid] : 0,
+                                         Status = jobStatuses.ContainsKey(job.Uid) ? jobStatuses[job.Uid] : BackupJobStatus.Unknown,
                                          Details = jobDetails.ContainsKey(job.Uid) ? jobDetails[job.Uid] : Array.Empty<string>(),
                                          Name = job.Name,
                                          Description = job.Description,

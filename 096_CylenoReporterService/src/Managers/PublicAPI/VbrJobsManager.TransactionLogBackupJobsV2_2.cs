@@ -49,7 +49,7 @@ public partial class VbrJobsManager : IVbrJobsManager
 		var jobDetails = await GetJobDetailsAsync(ctx, compatibleTransactionLogJobs);
 		// Only jobs on servers whose license behaviour is in VmsOnlyLicenseSet are kept, so a job
 		// that passed the schedule check above can still be left out here.
-		var rez = await (ctx.BpJob
+		var page = await (ctx.BpJob
 		                    .AsNoTracking()
 		                    .Include(job => job.BpJobSessions).ThenInclude(session => session.BpSessionTasks)
 		                    .Include(job => job.BpBackupServer)
@@ -70,7 +70,7 @@ public partial class VbrJobsManager : IVbrJobsManager
 			                                   BackupServerId = job.BpServerId,
 			                                   BackupServerName = job.BpBackupServer.BackupServerAsEntity.Name,
 			                                   LastRun = job.BpJobSessions.OrderByDescending(session => session.StartTime).FirstOrDefault().StartTime,
-			                                   LastTransferredDataBytes = (long?)job.BpJobSessions
+			                                   LastTransferredDataBytes = job.BpJobSessions
 					                                                                        .Select(s => new { StartTime = s.StartTime, TransferredData = s.BpSessionTasks.Sum(t => t.Transferred) })
 					                                                                        .OrderByDescending(s => s.StartTime).First().TransferredData, 
 			                                   ParentJob = new TransactionLogBackupParentJob
@@ -85,6 +85,6 @@ public partial class VbrJobsManager : IVbrJobsManager
 		// in the session with the latest StartTime. The parent is the grandparent when the parent
 		// itself has a parent, so a job nested two levels deep reports its top-level job; deeper
 		// nesting is not followed.
-		return rez;
+		return page;
 	}
 }

@@ -33,8 +33,8 @@ public partial class VbrJobsManager : Shared.Interfaces.PublicAPI.IVbrJobsManage
             .Include(job => job.BpBackupServer)
             .Where(job => VbrLicenseBehaviourHelper.VmsOnlyLicenseSet.Contains(job.BpBackupServer.LicenseBehaviour))
             .Where(job => job.DeleteTime == null &&
-                          ((job.Type == 2 && VmJobPlatformSet.Contains(job.Platform)) ||
-                           (job.Type == 2 && job.Platform == 8 && VmPlatformSet.Contains(job.PlatformId)) ||
+                          ((job.Type == (int)MelneRio.Proto.BpJobType.Replica && VmJobPlatformSet.Contains(job.Platform)) ||
+                           (job.Type == (int)MelneRio.Proto.BpJobType.Replica && job.Platform == 8 && VmPlatformSet.Contains(job.PlatformId)) ||
                            (job.Type == PolicyTempJobType && job.PlatformId == PlatformId.Nutanix && job.BpJobSessions!.OrderBy(session => session.StartTime).LastOrDefault().JobType == PlatformSnapshotCopyJobType)))
             .Select(job => job.Uid)
             .Distinct()
@@ -64,7 +64,7 @@ public partial class VbrJobsManager : Shared.Interfaces.PublicAPI.IVbrJobsManage
             {
                 VmReplicationJobUid = job.Uid,
                 BackupServerId = job.BpServerId,
-                Status = jobStatuses.ContainsKey(job.Uid) ?  jobStatuses[job.Uid] : 0,
+                Status = jobStatuses.ContainsKey(job.Uid) ?  jobStatuses[job.Uid] : BackupJobStatus.Unknown,
                 Name = job.Name,
                 Description = job.Description,
                 Platform = CalculateVmReplicationJobPlatform(job.Platform, job.PlatformId ?? null),

@@ -98,8 +98,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                 // Paging runs on the grouped query, so only the requested page is read from the
                 // database. The details lookup and the platform calculation are applied to the
                 // rows of that page only.
-                var result = await jobsQuery.ToPageWithSelectAsync(query);
-                return result;
+                return await jobsQuery.ToPageWithSelectAsync(query);
             }
             finally
             {
