@@ -18,7 +18,7 @@ public partial class VbrJobsManager : IVbrJobsManager
     /// Type id that marks a job as object-to-tape; only jobs of this type are returned, so changing
     /// it changes which jobs the page lists.
     /// </summary>
-    private const int ObjectToTapeJobTypeId = 49;
+    private const int ObjectToTapeJobTypeId = (int)MelneRio.Proto.BpJobType.ObjectStorageTapeBackup;
 
     public async Task<IPage<ObjectToTapeJobInfo, object>> GetObjectToTapeJobsAsync(SortAndFindQuery query = null)
     {

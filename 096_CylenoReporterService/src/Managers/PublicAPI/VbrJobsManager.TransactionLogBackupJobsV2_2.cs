@@ -31,7 +31,7 @@ public partial class VbrJobsManager : IVbrJobsManager
 		                                                      .Include(job => job.BpSqlLogBackupJobLegacy)
 		                                                      .Include(job => job.BpOracleLogBackupJobLegacy)
 		                                                      .AsNoTracking()
-		                                                      .Where(job => job.DeleteTime == null && new int?[] { 10, 12, 39 }.Contains(job.Type))
+		                                                      .Where(job => job.DeleteTime == null && new int?[] { (int)MelneRio.Proto.BpJobType.SqlLogBackup, (int)MelneRio.Proto.BpJobType.OracleLogBackup, (int)MelneRio.Proto.BpJobType.PostgreSqlLogBackup }.Contains(job.Type))
 		                                                      .Select(job => new
 		                                                                     {
 			                                                                     jobUid = job.Uid,
