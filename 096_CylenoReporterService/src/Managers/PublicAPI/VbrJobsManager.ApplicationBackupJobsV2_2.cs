@@ -161,7 +161,7 @@ public partial class VbrJobsManager : IVbrJobsManager
                 job.DeleteTime == null
                 && ApplicationBackupJobTypeSet.Contains(job.Type));
 
-        var page = await jobsQuery
+        return await jobsQuery
             .Select(job => new ApplicationBackupJobInfo2
             {
                 ApplicationBackupJobUid = job.Uid,
@@ -191,7 +191,5 @@ public partial class VbrJobsManager : IVbrJobsManager
                     .Sum(task => task.Transferred)
             })
             .ToPageWithSelectAsync(query);
-
-        return page;
     }
 }

@@ -53,7 +53,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                 .ThenInclude(session => session.BpSessionTasks)
                 .Where(job => jobUids.Contains(job.Uid));
 
-            var page = await jobsQuery
+            return await jobsQuery
                 .Select(job => new ApplicationTransactionLogBackupJobInfo2
                 {
                     ApplicationTransactionLogBackupJobUid = job.Uid,
@@ -68,8 +68,6 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     LastTransferredDataBytes = job.BpJobSessions.OrderByDescending(session => session.StartTime).FirstOrDefault(session => session.DeleteTime == null)!.BpSessionTasks.Where(task => task.DeleteTime == null).Sum(task => task.Transferred)
                 })
                 .ToPageWithSelectAsync(query);
-
-            return page;
         }
     }
 }

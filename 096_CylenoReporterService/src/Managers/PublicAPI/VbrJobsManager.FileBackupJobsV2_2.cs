@@ -56,7 +56,7 @@ public partial class VbrJobsManager : IVbrJobsManager
                 .Select(k => k.Key);
 
             // Jobs without any message get an empty Details array.
-            var result = await projectionQuery
+            return await projectionQuery
                 .Select(j => new FileBackupJobInfo2
                 {
                     FileBackupJobUid = j.FileBackupJobUid,
@@ -71,8 +71,6 @@ public partial class VbrJobsManager : IVbrJobsManager
                     LastTransferredDataBytes = j.LastTransferredDataBytes
                 })
                 .ToPageWithSelectAsync(query);
-
-            return result;
         }
         finally
         {

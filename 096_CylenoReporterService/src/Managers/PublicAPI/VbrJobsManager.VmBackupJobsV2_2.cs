@@ -97,10 +97,8 @@ public partial class VbrJobsManager : IVbrJobsManager
                     LastTransferredDataBytes = j.LastTransferredDataBytes
                 });
 
-            var result = await jobs
+            return await jobs
                 .ToPageWithSelectAsync(query);
-
-            return result;
         }
         finally
         {

@@ -59,7 +59,7 @@ public partial class VbrJobsManager : IVbrJobsManager
 
             // Grouping on every shown column yields one row per distinct job state; the details
             // are attached from the in-memory lookup, and jobs with no texts get an empty array.
-            var result = await context.VmCopyJobEntities.AsNoTracking()
+            return await context.VmCopyJobEntities.AsNoTracking()
                 .GroupBy(j => new
                 {
                     j.VmCopyJobUid,
@@ -90,8 +90,6 @@ public partial class VbrJobsManager : IVbrJobsManager
                     }
                 )
                 .ToPageWithSelectAsync(query);
-
-            return result;
         }
         finally
         {
