@@ -1,7 +1,0 @@
-using Cyleno.Reporter.Shared.Interfaces;
-
-namespace Cyleno.Reporter.Service.Managers;
-
-public partial class ReportFoldersManager : IReportFoldersManager
-{
-}
