@@ -66,7 +66,7 @@ namespace Cyleno.Reporter.Service.Managers
             throw new ObjectNotFoundException($"Widget with ID \"{widgetId}\" does not exist in dashboard with ID \"{dashboardId}\"");
          }
 
-         dij.ReportDataAccess(AuditSource.GetSource(),
+         _auditService.ReportDataAccess(AuditSource.GetSource(),
             $"Internal REST API method \"GET dashboard widget details\" was executed for the dashboard widget \"{widget.Caption}\" located at the dashboard \"{dashboard.Name}\".");
          var licenseInfo = await did.GetLicenseInfo(cancellationToken);
 
@@ -95,10 +95,10 @@ namespace Cyleno.Reporter.Service.Managers
           var widget = await CreateWidget(context, dashboardId, request, userId, cancellationToken);
           var licenseInfo = await did.GetLicenseInfo(cancellationToken);
 
-          dij.ReportAdminAction(AuditSource.GetSource(), $"Dashboard widget \"{widget.Caption}\" was created and added to the dashboard \"{dashboard.Name}\".", nameof(CreateDashboardWidget));
+          _auditService.ReportAdminAction(AuditSource.GetSource(), $"Dashboard widget \"{widget.Caption}\" was created and added to the dashboard \"{dashboard.Name}\".", nameof(CreateDashboardWidget));
           await context.SaveChangesAsync(cancellationToken);
-          await dif.AddWidget(widget.Id);
-          await dig.Notify(NotificationTopic.Dashboard, NotificationEventType.Update, dashboardId, dih.GetClientsExceptCurrent(dig));
+          await _widgetService.AddWidget(widget.Id);
+          await _notifier.Notify(NotificationTopic.Dashboard, NotificationEventType.Update, dashboardId, _clientConnectionProvider.GetClientsExceptCurrent(_notifier));
           return await CreateWidgetDetailsInfo(widget, licenseInfo.LicenseType);
       }
 
@@ -124,19 +124,19 @@ namespace Cyleno.Reporter.Service.Managers
           var widget = await UpdateWidget(context, dashboardId, widgetId, request, userId, cancellationToken);
           var updated = widgetOld.GetDiffAgainstNew(widget);
 
-          dij.ReportSettingsChange(AuditSource.GetSource(),
+          _auditService.ReportSettingsChange(AuditSource.GetSource(),
               $"{updated.CountOfModified} parameters of the widget \"{widget.Caption}\" were changed in the dashboard \"{dashboard.Name}\".",
               updated.Changes,dashboard.GetAuditAttributes());
 
-          var newScheduleConfigs = dif.UpdateWidget(widget);
+          var newScheduleConfigs = _widgetService.UpdateWidget(widget);
           await context.SaveChangesAsync(cancellationToken);
 
           foreach (var config in newScheduleConfigs)
           {
-              await dif.CreateOrUpdateSchedule(config);
+              await _widgetService.CreateOrUpdateSchedule(config);
           }
 
-          await dig.Notify(NotificationTopic.Dashboard, NotificationEventType.Update, dashboardId, dih.GetClientsExceptCurrent(dig));
+          await _notifier.Notify(NotificationTopic.Dashboard, NotificationEventType.Update, dashboardId, _clientConnectionProvider.GetClientsExceptCurrent(_notifier));
       }
 
       public async Task DeleteWidget(int dashboardId, int widgetId, int userId)
@@ -177,12 +177,12 @@ namespace Cyleno.Reporter.Service.Managers
          };
          await context.AuditWidgetsEvents.AddAsync(auditEvent);
 
-         dij.ReportAdminAction(AuditSource.GetSource(), $"Dashboard widget \"{widget.Caption}\" was deleted from the dashboard \"{dashboard.Name}\".", "DeleteDashboardWidget");
+         _auditService.ReportAdminAction(AuditSource.GetSource(), $"Dashboard widget \"{widget.Caption}\" was deleted from the dashboard \"{dashboard.Name}\".", "DeleteDashboardWidget");
 
          await context.SaveChangesAsync();
-         await dif.RemoveWidget(widgetId);
-         await dig.Notify(NotificationTopic.DashboardWidget, NotificationEventType.Update, dashboardId, dih.GetClientsExceptCurrent(dig));
-         din.ClearIndexAsync().Forget(null, nameof(DeleteWidget));
+         await _widgetService.RemoveWidget(widgetId);
+         await _notifier.Notify(NotificationTopic.DashboardWidget, NotificationEventType.Update, dashboardId, _clientConnectionProvider.GetClientsExceptCurrent(_notifier));
+         _searchIndexer.ClearIndexAsync().Forget(null, nameof(DeleteWidget));
       }
 
       public async Task<IEnumerable<DataSourceInfo>> GetDashboardWidgetDataSource(int dashboardId, int widgetId, int? sharedDashboardId, int userId)
@@ -209,10 +209,10 @@ namespace Cyleno.Reporter.Service.Managers
             throw new ObjectNotFoundException($"Widget with ID \"{widgetId}\" does not exist in dashboard with ID \"{dashboardId}\"");
          }
 
-         dij.ReportDataAccess(AuditSource.GetSource(),
+         _auditService.ReportDataAccess(AuditSource.GetSource(),
             $"Internal REST API method \"GET dashboard widget data source\" was executed for the dashboard widget with ID \"{widget.Id}\" located at the dashboard with ID \"{dashboard.Id}\".");
 
-         return await dif.GetWidgetDataSources(widgetId);
+         return await _widgetService.GetWidgetDataSources(widgetId);
       }
 
       public async Task<DashboardStyleInfo> GetDashboardStyle(int dashboardId)
@@ -227,7 +227,7 @@ namespace Cyleno.Reporter.Service.Managers
             throw new ObjectNotFoundException($"Dashboard with ID \"{dashboardId}\" not found");
          }
 
-         dij.ReportDataAccess(AuditSource.GetSource(),
+         _auditService.ReportDataAccess(AuditSource.GetSource(),
             $"Internal REST API method \"GET dashboard style\" was executed for the dashboard \"{dashboard.Name}\".");
          dashboard.DashboardImageId ??= DefaultDashboardIconId;
          return Mapper.Map<DashboardStyleInfo>(dashboard);
@@ -253,7 +253,7 @@ namespace Cyleno.Reporter.Service.Managers
 
          ThrowIfNoWriteAccess(dashboard, user);
 
-         dij.ReportSettingsChange(AuditSource.GetSource(),
+         _auditService.ReportSettingsChange(AuditSource.GetSource(),
             $"Style of the dashboard \"{dashboard.Name}\" was changed.",
             new AuditChangesCollection()
             .TrackSettingChange(nameof(dashboard.DashboardImageId), dashboard.DashboardImageId, updateRequest.DashboardImageId)
@@ -267,7 +267,7 @@ namespace Cyleno.Reporter.Service.Managers
 
          context.Dashboards.Update(dashboard);
          await context.SaveChangesAsync();
-         await dig.Notify(NotificationTopic.Dashboard, NotificationEventType.Update, dashboardId, dih.GetClientsExceptCurrent(dig));
+         await _notifier.Notify(NotificationTopic.Dashboard, NotificationEventType.Update, dashboardId, _clientConnectionProvider.GetClientsExceptCurrent(_notifier));
 
          return Mapper.Map<DashboardStyleInfo>(dashboard);
       }
@@ -287,14 +287,14 @@ namespace Cyleno.Reporter.Service.Managers
          ThrowIfNoWriteAccess(dashboard, user);
 
          var sourceMessageEnding = updateRequest.PublicAccess ? " was enabled" : " was disabled";
-         dij.ReportSettingsChange(AuditSource.GetSource(), $"Public access{sourceMessageEnding} for the dashboard \"{dashboard.Name}\".",
+         _auditService.ReportSettingsChange(AuditSource.GetSource(), $"Public access{sourceMessageEnding} for the dashboard \"{dashboard.Name}\".",
             new AuditChangesCollection()
                .TrackSettingChange(nameof(dashboard.Publish), dashboard.Publish, updateRequest.PublicAccess), dashboard.GetAuditAttributes());
          dashboard.Publish = updateRequest.PublicAccess;
 
          context.Dashboards.Update(dashboard);
          await context.SaveChangesAsync();
-         await dig.Notify(NotificationTopic.Dashboard, NotificationEventType.Update, dashboardId, dih.GetClientsExceptCurrent(dig));
+         await _notifier.Notify(NotificationTopic.Dashboard, NotificationEventType.Update, dashboardId, _clientConnectionProvider.GetClientsExceptCurrent(_notifier));
 
          return dashboard.Publish;
       }
@@ -308,7 +308,7 @@ namespace Cyleno.Reporter.Service.Managers
 
          await ThrowIfNoReadAccess(dashboard, user, sharedDashboardId, false);
 
-         dij.ReportDataAccess(AuditSource.GetSource(),
+         _auditService.ReportDataAccess(AuditSource.GetSource(),
             $"Internal REST API method \"GET dashboard public access state\" was executed for the dashboard \"{dashboard.Name}\".",
             dashboardId.ToString());
 

@@ -379,14 +379,14 @@ public partial class DashboardManager : IDashboardManager
         context.Dashboards.Update(dashboard);
         await context.SaveChangesAsync(cancel);
 
-        dij.ReportSettingsChange(AuditSource.GetSource(), $"Dashboard \"{dashboard.Name}\" was edited.", auditChanges, dashboard.GetAuditAttributes());
+        _auditService.ReportSettingsChange(AuditSource.GetSource(), $"Dashboard \"{dashboard.Name}\" was edited.", auditChanges, dashboard.GetAuditAttributes());
 
         var result = Mapper.Map<DashboardInfo>(dashboard);
         var restrictionsInfo = await did.GetDashboardRestrictionsInfoAsync(dashboard.Id, cancel);
         result.RestrictionType = restrictionsInfo.RestrictionType;
         result.SchedulingAvailable = restrictionsInfo.SchedulingAvailable;
         
-        await din.ClearIndexAsync();
+        await _searchIndexer.ClearIndexAsync();
         
         return result;
     }
@@ -498,7 +498,7 @@ public partial class DashboardManager : IDashboardManager
 
             foreach (var dashboardWidget in clonedWidgets)
             {
-                await dif.AddWidget(dashboardWidget.Id);
+                await _widgetService.AddWidget(dashboardWidget.Id);
             
                 var auditEvent = new AuditWidgetsEvent
                 {
@@ -526,7 +526,7 @@ public partial class DashboardManager : IDashboardManager
             result.RestrictionType = restrictionsInfo.RestrictionType;
             result.SchedulingAvailable = restrictionsInfo.SchedulingAvailable;
 
-            result.Starred = await (dim.IsDashboardStarred(dashboard.Id, identity, cancel));
+            result.Starred = await (_userProfileService.IsDashboardStarred(dashboard.Id, identity, cancel));
 
             var dashboardAuditChanges = new AuditChangesCollection()
                 .TrackSettingChange(nameof(Cyleno.Reporter.Entities.Reporter.Dashboards.Dashboard.Name), null, cloneDashboard.Name)
@@ -538,12 +538,12 @@ public partial class DashboardManager : IDashboardManager
                 .TrackSettingChange(nameof(Cyleno.Reporter.Entities.Reporter.Dashboards.Dashboard.Position), null, (int?)cloneDashboard.Position)
                 .TrackSettingChange(nameof(Cyleno.Reporter.Entities.Reporter.Dashboards.Dashboard.Sidvisibility), null, (bool?)cloneDashboard.Sidvisibility);
 
-            dij.ReportSettingsChange(AuditSource.GetSource(), $"Dashboard \"{dashboard.Name}\" was cloned.", dashboardAuditChanges, cloneDashboard.GetAuditAttributes());
+            _auditService.ReportSettingsChange(AuditSource.GetSource(), $"Dashboard \"{dashboard.Name}\" was cloned.", dashboardAuditChanges, cloneDashboard.GetAuditAttributes());
         }
 
         await did.UpdateRestrictions(RestrictionObjectType.Dashboard);
-        await dig.Notify(NotificationTopic.Dashboards, NotificationEventType.Create, result.DashboardId, dih.GetClientsExceptCurrent(dig));
-        din.ClearIndexAsync().Forget();
+        await _notifier.Notify(NotificationTopic.Dashboards, NotificationEventType.Create, result.DashboardId, _clientConnectionProvider.GetClientsExceptCurrent(_notifier));
+        _searchIndexer.ClearIndexAsync().Forget();
         return result;
     }
     public async Task DeleteDashboard(int dashboardId, int? userId)
@@ -572,16 +572,16 @@ public partial class DashboardManager : IDashboardManager
 
         foreach (var item in schedule)
         {
-            dif.Delete(item);
+            _widgetService.Delete(item);
         }
 
-        await din.ClearIndexAsync();
+        await _searchIndexer.ClearIndexAsync();
         
         var userInfo = userId == null
             ? $"{AuthenticationHandlerConstants.UserSchemeName} user"
             : $"{context.Users.First(u => u.Id == userId.Value).UserName}";
 
-        dij.ReportSettingsChange(userInfo, $"Dashboard \"{dashboard.Name}\" was deleted.");
+        _auditService.ReportSettingsChange(userInfo, $"Dashboard \"{dashboard.Name}\" was deleted.");
     }
 
     public async Task UpdateDashboardWidgetLayouts(int dashboardId, DashboardLayoutType layoutType, PatchLayoutRequest request, int userId)
@@ -842,7 +842,7 @@ public partial class DashboardManager : IDashboardManager
         auditChanges.TrackSettingChange("Graph Configuration", graphChanges);
         auditChanges.TrackSettingChange("Bar Configuration", barChartChanges);
 
-        dij.ReportSettingsChange(AuditSource.GetSource(), $"Widget layout for dashboard \"{existingLayoutsNames.First().Caption}\" was edited.", auditChanges);
+        _auditService.ReportSettingsChange(AuditSource.GetSource(), $"Widget layout for dashboard \"{existingLayoutsNames.First().Caption}\" was edited.", auditChanges);
     }
 
 }
