@@ -47,7 +47,7 @@ public partial class ExtAppService : IExtAppService
     /// </summary>
     public async Task<global::System.Collections.Generic.ICollection<global::Cyleno.Reporter.Shared.Infos.ExternalApplications.ExtApplicationCatalogInfo>> GetCrossAppCatalogs(Guid crossAppUid, string theme, CancellationToken cancel)
     {
-        using var _operationContext = deq.Operation($"Uid:\"{crossAppUid}\"");
+        using var _operationContext = _logger.Operation($"Uid:\"{crossAppUid}\"");
 
         try
         {
@@ -109,7 +109,7 @@ public partial class ExtAppService : IExtAppService
                 ];
 
             // audit event - catalogue "used"
-            dew.ReportDataAccess(AuditSource.GetSource(), $"Internal REST API method \"GET external application catalogs\" was executed for the application \"{authorizationByUid.AppType} {authorizationByUid.Hostname}\"", default);
+            _auditService.ReportDataAccess(AuditSource.GetSource(), $"Internal REST API method \"GET external application catalogs\" was executed for the application \"{authorizationByUid.AppType} {authorizationByUid.Hostname}\"", default);
 
             // The operation context keeps the serialised result, so the log of a successful call
             // shows exactly what was returned.
@@ -120,7 +120,7 @@ public partial class ExtAppService : IExtAppService
         {
             // The full exception is attached only when detailed logging is on; otherwise only the
             // message is logged. It is rethrown so the caller still sees the original failure.
-            deq.Error(CommonSettings.DetailedLogging ? e : null,
+            _logger.Error(CommonSettings.DetailedLogging ? e : null,
                 "Failed to get ExtApp report templates: {ErrorMessage}", e.Message);
             throw;
         }
@@ -133,7 +133,7 @@ public partial class ExtAppService : IExtAppService
     /// </summary>
     public async Task<global::System.Collections.Generic.ICollection<global::Cyleno.Reporter.Shared.Infos.ExternalApplications.ExtApplicationDashboardInfo>> GetCrossAppDashboards(Guid crossAppUid, String theme, CancellationToken cancel)
     {
-        using var _operationContext = deq.Operation($"Uid:\"{crossAppUid}\"");
+        using var _operationContext = _logger.Operation($"Uid:\"{crossAppUid}\"");
 
         List<ExtApplicationDashboardInfo> result = [];
 
@@ -215,7 +215,7 @@ public partial class ExtAppService : IExtAppService
 
 
             // audit event - dashboard catalogue "used"
-            dew.ReportDataAccess(AuditSource.GetSource(), $"Internal REST API method \"GET external application catalogs\" was executed for the application \"{authorizationByUid.AppType} {authorizationByUid.Hostname}\"", default);
+            _auditService.ReportDataAccess(AuditSource.GetSource(), $"Internal REST API method \"GET external application catalogs\" was executed for the application \"{authorizationByUid.AppType} {authorizationByUid.Hostname}\"", default);
 
             _operationContext.FinishOperationText = "Found: " + result.ToJsonSafe();
             return result;
@@ -223,7 +223,7 @@ public partial class ExtAppService : IExtAppService
         catch (Exception e)
         {
             // Failures are logged the same way as in the catalogue method, and rethrown unchanged.
-            deq.Error(CommonSettings.DetailedLogging ? e : null,
+            _logger.Error(CommonSettings.DetailedLogging ? e : null,
                 "Failed to get ExtApp dashboards: {ErrorMessage}", e.Message);
             throw;
         }
