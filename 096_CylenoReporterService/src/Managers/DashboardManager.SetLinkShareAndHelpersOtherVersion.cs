@@ -98,7 +98,7 @@ namespace Cyleno.Reporter.Service.Managers
                 .Where(d => !d.Task.Deleted && d.DashboardId == dashboardId).ToListAsync();
             foreach (var task in dashboardTasks)
             {
-                await die.TryRemoveTask(task.TaskId);
+                await _scheduler.TryRemoveTask(task.TaskId);
                 task.Task.Deleted = true;
                 task.Task.ModificationDate = DateTime.UtcNow;
                 context.Tasks.Update(task.Task);
@@ -302,7 +302,7 @@ namespace Cyleno.Reporter.Service.Managers
                     .ForEach(i => backupScopes.Add(i));
             }
 
-            var runningCollectAfterInitialCollect = await dil.ShowInitialCollectBanner(backupScopes.ToArray());
+            var runningCollectAfterInitialCollect = await _bannersProvider.ShowInitialCollectBanner(backupScopes.ToArray());
 
             return (widgetsResult, !runningCollectAfterInitialCollect);
         }
