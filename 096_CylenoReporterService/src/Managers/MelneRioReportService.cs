@@ -616,7 +616,7 @@ namespace Cyleno.Reporter.Service.Managers
             // A report ID of 0 marks a template run and is stored as null.
             await context.RsReportHistories.AddAsync(new RsReportHistory
             {
-                RsReportId = reportId == 0 ? (int?)null : reportId,
+                RsReportId = reportId == 0 ? null : reportId,
                 ReportTemplate = templateId,
                 Date = DateTime.UtcNow,
                 UserBy = userDetails.Name,

@@ -533,7 +533,7 @@ namespace Cyleno.Reporter.Service.Managers
                 var exported = type == ExportItemType.Folder
                     ? await ExportFolder(exportContext, id, cancel)
                     : new ExportedFolder { Reports = [ExportReport(await FindReport(exportContext, id, cancel))] };
-                return (object)JsonSerializer.Serialize(exported);
+                return JsonSerializer.Serialize(exported);
             }));
             return task.GetStatus();
         }
@@ -565,7 +565,7 @@ namespace Cyleno.Reporter.Service.Managers
                 // A folder's export goes in as a subfolder of the target; a report's, into the target itself.
                 var count = await Import(importContext, imported.Name == null ? imported : new ExportedFolder { Folders = [imported] }, folderId, user, resolveConflict, cancel);
                 _tasksRunner.ClearIndexAsync().Forget();
-                return (object)count;
+                return count;
             }));
             return task.GetStatus();
         }

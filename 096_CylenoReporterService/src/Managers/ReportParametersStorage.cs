@@ -18,7 +18,7 @@ public class ReportParametersStorage : IReportParametersStorage, IDisposable
    {
       var options = new MemoryCacheOptions
       {
-         SizeLimit = (long)ReporterSettings.ParametersCacheSizeLimit
+         SizeLimit = ReporterSettings.ParametersCacheSizeLimit
       };
       _memoryCache = new MemoryCache(options);
       _changeToken = new ConfigurationReloadToken();

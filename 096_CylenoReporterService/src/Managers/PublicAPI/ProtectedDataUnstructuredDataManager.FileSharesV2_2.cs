@@ -91,8 +91,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
 						});
 				// The query must be materialized here, inside the try, because the temporary table
 				// is dropped in finally; returning an unexecuted query would read a dropped table.
-				var ret = await fileShares.ToPageWithSelectAsync(query);
-				return ret;
+				return await fileShares.ToPageWithSelectAsync(query);
 			}
 			finally
 			{
