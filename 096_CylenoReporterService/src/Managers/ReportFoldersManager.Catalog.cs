@@ -47,7 +47,7 @@ namespace Cyleno.Reporter.Service.Managers
 
         private readonly IAuditService _auditService;
         private readonly ILicenseInformationService _restrictionUtility;
-        private readonly IGlobalSearchManager _tasksRunner;
+        private readonly IGlobalSearchManager _globalSearchManager;
         private readonly IAsyncTaskManager _asyncTaskManager;
         private readonly IScheduler _scheduler;
 
@@ -56,7 +56,7 @@ namespace Cyleno.Reporter.Service.Managers
         {
             _auditService = auditService;
             _restrictionUtility = licenseService;
-            _tasksRunner = globalSearchManager;
+            _globalSearchManager = globalSearchManager;
             _asyncTaskManager = asyncTaskManager;
             _scheduler = scheduler;
         }
@@ -167,7 +167,7 @@ namespace Cyleno.Reporter.Service.Managers
             await context.Entry(folder).Reference(f => f.User).LoadAsync();
 
             _auditService.ReportAdminAction(AuditSource.GetSource(), $"Report folder \"{folder.Name}\" was created.", nameof(CreateFolder));
-            _tasksRunner.ClearIndexAsync().Forget();
+            _globalSearchManager.ClearIndexAsync().Forget();
             return ToFolderInfo(folder);
         }
 
@@ -213,7 +213,7 @@ namespace Cyleno.Reporter.Service.Managers
             await context.SaveChangesAsync();
 
             _auditService.ReportSettingsChange(AuditSource.GetSource(), $"Report folder \"{folder.Name}\" was changed.", changes);
-            _tasksRunner.ClearIndexAsync().Forget();
+            _globalSearchManager.ClearIndexAsync().Forget();
             return ToFolderInfo(folder);
         }
 
@@ -241,7 +241,7 @@ namespace Cyleno.Reporter.Service.Managers
 
             await context.SaveChangesAsync();
             _auditService.ReportAdminAction(AuditSource.GetSource(), $"Report folder \"{folder.Name}\" was deleted.", nameof(DeleteFolder));
-            _tasksRunner.ClearIndexAsync().Forget();
+            _globalSearchManager.ClearIndexAsync().Forget();
             await _restrictionUtility.UpdateRestrictions(RestrictionObjectType.Report);
         }
 
@@ -264,7 +264,7 @@ namespace Cyleno.Reporter.Service.Managers
             await MoveContent(context, folderId, target.Id);
             await context.SaveChangesAsync();
             _auditService.ReportAdminAction(AuditSource.GetSource(), $"The content of the report folder \"{folder.Name}\" was moved to the folder \"{target.Name}\".", nameof(MoveFolderContent));
-            _tasksRunner.ClearIndexAsync().Forget();
+            _globalSearchManager.ClearIndexAsync().Forget();
         }
 
         /// <summary>
@@ -384,7 +384,7 @@ namespace Cyleno.Reporter.Service.Managers
             await AddReportEvent(context, report, template, ReportsEventType.Create, userId, cancellationToken);
 
             _auditService.ReportAdminAction(AuditSource.GetSource(), $"Report \"{report.DisplayName}\" was created.", nameof(CreateReport));
-            _tasksRunner.ClearIndexAsync().Forget();
+            _globalSearchManager.ClearIndexAsync().Forget();
             await _restrictionUtility.UpdateRestrictions(RestrictionObjectType.Report);
             return await ToReportInfo(await FindReport(context, report.Id, cancellationToken), context, user, cancellationToken);
         }
@@ -434,7 +434,7 @@ namespace Cyleno.Reporter.Service.Managers
             await AddReportEvent(context, report, report.RsReportDefinition, ReportsEventType.Modify, userId, cancellationToken);
 
             _auditService.ReportSettingsChange(AuditSource.GetSource(), $"Report \"{report.DisplayName}\" was edited.", changes);
-            _tasksRunner.ClearIndexAsync().Forget();
+            _globalSearchManager.ClearIndexAsync().Forget();
             return await ToReportInfo(report, context, user, cancellationToken);
         }
 
@@ -478,7 +478,7 @@ namespace Cyleno.Reporter.Service.Managers
 
             _auditService.ReportAdminAction(AuditSource.GetSource(),
                 $"Report \"{report.DisplayName}\" was {(moveParameters.Clone ? "copied" : "moved")} to the folder \"{target.Name}\" as \"{moved.DisplayName}\".", nameof(MoveReport));
-            _tasksRunner.ClearIndexAsync().Forget();
+            _globalSearchManager.ClearIndexAsync().Forget();
             return await ToReportInfo(await FindReport(context, moved.Id, cancellationToken), context, user, cancellationToken);
         }
 
@@ -564,7 +564,7 @@ namespace Cyleno.Reporter.Service.Managers
                 await using var importContext = new ReporterDbContext();
                 // A folder's export goes in as a subfolder of the target; a report's, into the target itself.
                 var count = await Import(importContext, imported.Name == null ? imported : new ExportedFolder { Folders = [imported] }, folderId, user, resolveConflict, cancel);
-                _tasksRunner.ClearIndexAsync().Forget();
+                _globalSearchManager.ClearIndexAsync().Forget();
                 return count;
             }));
             return task.GetStatus();

@@ -98,7 +98,7 @@ namespace Cyleno.Reporter.Service.Managers
 
             _auditService.ReportAdminAction(AuditSource.GetSource(), $"Report \"{rsReport.DisplayName}\" was deleted.", nameof(DeleteReport));
             // Not awaited, so clearing the index does not hold up the return.
-            _tasksRunner.ClearIndexAsync().Forget();
+            _globalSearchManager.ClearIndexAsync().Forget();
 
             await _restrictionUtility.UpdateRestrictions(new[] { RestrictionObjectType.Report, RestrictionObjectType.Dashboard });
         }
