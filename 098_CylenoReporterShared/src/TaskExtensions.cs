@@ -133,15 +133,15 @@ namespace Cyleno.Reporter.Shared
                 {
                     // The cancelled result has a fresh, already-cancelled token, so the original
                     // token is not passed on.
-                    return (Task<TResult>)Task.FromCanceled<TResult>(new CancellationToken(true));
+                    return Task.FromCanceled<TResult>(new CancellationToken(true));
                 }
                 if (finishedTask.IsFaulted && finishedTask.Exception is not null)
                 {
                     // The whole AggregateException is wrapped again, which adds one more level of
                     // aggregation for anyone awaiting the task.
-                    return (Task<TResult>)Task.FromException<TResult>(finishedTask.Exception);
+                    return Task.FromException<TResult>(finishedTask.Exception);
                 }
-                return (Task<TResult>)Task.FromResult(returnsFunc());
+                return Task.FromResult(returnsFunc());
             }, returnsFunc, TaskContinuationOptions.ExecuteSynchronously).Unwrap();
         }
 
@@ -153,14 +153,14 @@ namespace Cyleno.Reporter.Shared
 
                 if (finishedTask.IsCanceled)
                 {
-                    return (Task<TResult>)Task.FromCanceled<TResult>(new CancellationToken(true));
+                    return Task.FromCanceled<TResult>(new CancellationToken(true));
                 }
                 if (finishedTask.IsFaulted && finishedTask.Exception is not null)
                 {
                     return Task.FromException<TResult>(finishedTask.Exception);
                 }
                 // The mapping function runs only on success, so reading Result here cannot throw.
-                return (Task<TResult>)Task.FromResult(returnsFunc(finishedTask.Result));
+                return Task.FromResult(returnsFunc(finishedTask.Result));
             }, returnsFunc, TaskContinuationOptions.ExecuteSynchronously).Unwrap();
         }
 
