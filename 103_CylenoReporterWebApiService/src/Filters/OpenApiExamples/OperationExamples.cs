@@ -58,7 +58,7 @@ public class OperationExamples
                 result = "\"" + stringExample + "\"";
                 break;
             default:
-                result = (string) example.ToString();
+                result = example.ToString();
                 break;
         }
         return result;
