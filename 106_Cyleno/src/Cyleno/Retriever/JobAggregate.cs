@@ -382,8 +382,8 @@ namespace Cyleno.Retriever
 
                             // Hosts are always skipped. Clusters are skipped unless CACluster is
                             // set. Skipped objects still count as approved below.
-                            if ((DataSets.VIObjectType)currentObject.AdvancedTypeID == DataSets.VIObjectType.HostSystem ||
-                                (!SchedulingSettings.CACluster && (DataSets.VIObjectType)currentObject.AdvancedTypeID == DataSets.VIObjectType.ClusterComputeResource))
+                            if (currentObject.AdvancedTypeID == DataSets.VIObjectType.HostSystem ||
+                                (!SchedulingSettings.CACluster && currentObject.AdvancedTypeID == DataSets.VIObjectType.ClusterComputeResource))
                             {
                                 BaseLog.WriteInfo("Approval skipped for type:{1}, object:{0}", currentObject.VIPathStringWithObjectName,
                                     currentObj.TypeID);
@@ -402,7 +402,7 @@ namespace Cyleno.Retriever
                                         string targetObject = currentObj.MoRef;
                                         // Clusters are addressed by object name. Every other type
                                         // is addressed by its MoRef.
-                                        if ((DataSets.VIObjectType)currentObject.AdvancedTypeID == DataSets.VIObjectType.ClusterComputeResource)
+                                        if (currentObject.AdvancedTypeID == DataSets.VIObjectType.ClusterComputeResource)
                                         {
                                             targetObject = currentObject.ObjectName;
                                         }
