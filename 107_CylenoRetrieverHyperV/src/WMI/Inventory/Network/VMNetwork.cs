@@ -153,7 +153,7 @@ namespace Cyleno.Retriever.HyperV.WMI.Inventory.Network
                     foreach ( ManagementObject port in ports )
                     {
                         // A port allocation names its adapter's settings in Parent; one without
-                        // Parent is taken as before.
+                        // Parent counts for every adapter of the VM.
                         string parent = port.GetValue( "Parent" ) as string;
                         if ( port.GetValue( "HostResource" ) != null && ( parent == null ||
                              string.Equals( new ManagementPath( parent ).RelativePath, _mo.Path.RelativePath, StringComparison.OrdinalIgnoreCase ) ) )
