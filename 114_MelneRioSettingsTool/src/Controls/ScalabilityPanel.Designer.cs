@@ -1,1020 +1,485 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Data;
-using System.Linq;
-using System.Windows.Forms;
-using DBReporter.DataObjects.Common;
-using Microsoft.Data.SqlClient;
-using MelneRio.Enums;
-using MelneRio.SettingsTool.Annotations;
-using MelneRio.SettingsTool.Properties;
-using MelneRio.SettingsTool.SettingsTracker;
-using System.Text;
-
 namespace MelneRio.SettingsTool.Controls
 {
-    public partial class ScalabilityPanel : UserControl
+    partial class ScalabilityPanel
     {
-        #region Nested
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
 
-        private class BoxItem
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
         {
-            #region Fields
-
-            private readonly int? _id;
-
-            #endregion
-
-            #region Properties
-
-            public string Name { get; }
-
-            #endregion
-
-            #region Constructors
-
-            public BoxItem(string name, int? id = null)
+            if (disposing && (components != null))
             {
-                _id = id;
-                Name = name;
+                components.Dispose();
             }
-
-            #endregion
-
-            #region Object overrides
-
-            [CanBeNull]
-            public override string ToString()
-            {
-                if (!IsGroup())
-                    return " - - - - " + Name;
-                return Name;
-            }
-
-            #endregion
-
-            #region Methods
-
-            public bool IsGroup() => !_id.HasValue;
-
-            public int GetId()
-            {
-                if (!IsGroup())
-                    return _id.Value;
-                return -1;
-            }
-
-            #endregion
+            base.Dispose(disposing);
         }
 
-        private class CounterType
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
         {
-            #region Properties
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ScalabilityPanel));
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.mdataBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.panelTabs = new System.Windows.Forms.Panel();
+            this.btnTabPerfMetrics = new System.Windows.Forms.Button();
+            this.btnTabCollectMode = new System.Windows.Forms.Button();
+            this.tabControl = new MelneRio.SettingsTool.Controls.CustomTabControl();
+            this.tabInstallationType = new System.Windows.Forms.TabPage();
+            this.OrchImg = new System.Windows.Forms.PictureBox();
+            this.OrchText = new System.Windows.Forms.Label();
+            this.Orch = new System.Windows.Forms.RadioButton();
+            this.rbBackUp = new System.Windows.Forms.RadioButton();
+            this.rbAdvanced = new System.Windows.Forms.RadioButton();
+            this.rbTypical = new System.Windows.Forms.RadioButton();
+            this.label1 = new System.Windows.Forms.Label();
+            this.Metrics = new System.Windows.Forms.TabPage();
+            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.btnDefaults = new System.Windows.Forms.Button();
+            this.AllCheck = new System.Windows.Forms.CheckBox();
+            this.textFilter = new System.Windows.Forms.TextBox();
+            this.StateBox = new System.Windows.Forms.ComboBox();
+            this.CounterBox = new System.Windows.Forms.ComboBox();
+            this.MetricsGrid = new System.Windows.Forms.DataGridView();
+            this.Check = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.Counter = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Object = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ID = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.panelHead = new System.Windows.Forms.Panel();
+            this.panelBody = new System.Windows.Forms.Panel();
+            ((System.ComponentModel.ISupportInitialize)(this.mdataBindingSource)).BeginInit();
+            this.panelTabs.SuspendLayout();
+            this.tabControl.SuspendLayout();
+            this.tabInstallationType.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.OrchImg)).BeginInit();
+            this.Metrics.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.MetricsGrid)).BeginInit();
+            this.panelHead.SuspendLayout();
+            this.panelBody.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // panelTabs
+            // 
+            this.panelTabs.AutoSize = true;
+            this.panelTabs.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.panelTabs.BackgroundImage = global::MelneRio.SettingsTool.Properties.Resources.back_off;
+            this.panelTabs.Controls.Add(this.btnTabPerfMetrics);
+            this.panelTabs.Controls.Add(this.btnTabCollectMode);
+            this.panelTabs.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelTabs.Location = new System.Drawing.Point(8, 14);
+            this.panelTabs.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.panelTabs.MinimumSize = new System.Drawing.Size(0, 40);
+            this.panelTabs.Name = "panelTabs";
+            this.panelTabs.Size = new System.Drawing.Size(750, 40);
+            this.panelTabs.TabIndex = 101;
+            // 
+            // btnTabPerfMetrics
+            // 
+            this.btnTabPerfMetrics.AutoSize = true;
+            this.btnTabPerfMetrics.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.btnTabPerfMetrics.BackColor = System.Drawing.Color.Transparent;
+            this.btnTabPerfMetrics.Dock = System.Windows.Forms.DockStyle.Left;
+            this.btnTabPerfMetrics.FlatAppearance.BorderSize = 0;
+            this.btnTabPerfMetrics.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnTabPerfMetrics.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.btnTabPerfMetrics.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(47)))), ((int)(((byte)(133)))), ((int)(((byte)(173)))));
+            this.btnTabPerfMetrics.Location = new System.Drawing.Point(135, 0);
+            this.btnTabPerfMetrics.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.btnTabPerfMetrics.Name = "btnTabPerfMetrics";
+            this.btnTabPerfMetrics.Size = new System.Drawing.Size(131, 40);
+            this.btnTabPerfMetrics.TabIndex = 103;
+            this.btnTabPerfMetrics.Text = "Performance Metrics";
+            this.btnTabPerfMetrics.UseVisualStyleBackColor = false;
+            this.btnTabPerfMetrics.Click += new System.EventHandler(this.button_Click);
+            // 
+            // btnTabCollectMode
+            // 
+            this.btnTabCollectMode.AutoSize = true;
+            this.btnTabCollectMode.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.btnTabCollectMode.BackColor = System.Drawing.Color.Transparent;
+            this.btnTabCollectMode.BackgroundImage = global::MelneRio.SettingsTool.Properties.Resources.Back1;
+            this.btnTabCollectMode.Dock = System.Windows.Forms.DockStyle.Left;
+            this.btnTabCollectMode.FlatAppearance.BorderSize = 0;
+            this.btnTabCollectMode.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnTabCollectMode.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.btnTabCollectMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(47)))), ((int)(((byte)(133)))), ((int)(((byte)(173)))));
+            this.btnTabCollectMode.Location = new System.Drawing.Point(0, 0);
+            this.btnTabCollectMode.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.btnTabCollectMode.Name = "btnTabCollectMode";
+            this.btnTabCollectMode.Size = new System.Drawing.Size(135, 40);
+            this.btnTabCollectMode.TabIndex = 102;
+            this.btnTabCollectMode.Text = "Data Collection Mode";
+            this.btnTabCollectMode.UseVisualStyleBackColor = false;
+            this.btnTabCollectMode.Click += new System.EventHandler(this.button_Click);
+            // 
+            // tabControl
+            // 
+            this.tabControl.Controls.Add(this.tabInstallationType);
+            this.tabControl.Controls.Add(this.Metrics);
+            this.tabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl.Location = new System.Drawing.Point(0, 0);
+            this.tabControl.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.tabControl.Name = "tabControl";
+            this.tabControl.SelectedIndex = 0;
+            this.tabControl.Size = new System.Drawing.Size(758, 611);
+            this.tabControl.TabIndex = 200;
+            this.tabControl.TabStop = false;
+            this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
+            // 
+            // tabInstallationType
+            // 
+            this.tabInstallationType.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(241)))), ((int)(((byte)(241)))), ((int)(((byte)(232)))));
+            this.tabInstallationType.Controls.Add(this.OrchImg);
+            this.tabInstallationType.Controls.Add(this.OrchText);
+            this.tabInstallationType.Controls.Add(this.Orch);
+            this.tabInstallationType.Controls.Add(this.rbBackUp);
+            this.tabInstallationType.Controls.Add(this.rbAdvanced);
+            this.tabInstallationType.Controls.Add(this.rbTypical);
+            this.tabInstallationType.Controls.Add(this.label1);
+            this.tabInstallationType.Location = new System.Drawing.Point(4, 24);
+            this.tabInstallationType.Margin = new System.Windows.Forms.Padding(0);
+            this.tabInstallationType.Name = "tabInstallationType";
+            this.tabInstallationType.Padding = new System.Windows.Forms.Padding(0, 0, 12, 0);
+            this.tabInstallationType.Size = new System.Drawing.Size(750, 583);
+            this.tabInstallationType.TabIndex = 5;
+            this.tabInstallationType.Text = "Data Collection Mode";
+            // 
+            // OrchImg
+            // 
+            this.OrchImg.Image = global::MelneRio.SettingsTool.Properties.Resources.about;
+            this.OrchImg.Location = new System.Drawing.Point(63, 235);
+            this.OrchImg.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.OrchImg.Name = "OrchImg";
+            this.OrchImg.Size = new System.Drawing.Size(21, 25);
+            this.OrchImg.TabIndex = 54;
+            this.OrchImg.TabStop = false;
+            // 
+            // OrchText
+            // 
+            this.OrchText.AutoSize = true;
+            this.OrchText.Location = new System.Drawing.Point(94, 235);
+            this.OrchText.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.OrchText.Name = "OrchText";
+            this.OrchText.Size = new System.Drawing.Size(574, 60);
+            this.OrchText.TabIndex = 53;
+            this.OrchText.Text = resources.GetString("OrchText.Text");
+            // 
+            // Orch
+            // 
+            this.Orch.AutoSize = true;
+            this.Orch.Location = new System.Drawing.Point(41, 208);
+            this.Orch.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.Orch.Name = "Orch";
+            this.Orch.Size = new System.Drawing.Size(125, 19);
+            this.Orch.TabIndex = 204;
+            this.Orch.TabStop = true;
+            this.Orch.Text = "Orchestrator Mode";
+            this.Orch.UseVisualStyleBackColor = false;
+            // 
+            // rbBackUp
+            // 
+            this.rbBackUp.AutoSize = true;
+            this.rbBackUp.Location = new System.Drawing.Point(41, 171);
+            this.rbBackUp.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.rbBackUp.Name = "rbBackUp";
+            this.rbBackUp.Size = new System.Drawing.Size(154, 19);
+            this.rbBackUp.TabIndex = 203;
+            this.rbBackUp.TabStop = true;
+            this.rbBackUp.Text = "Cyleno backup data only";
+            this.rbBackUp.UseVisualStyleBackColor = false;
+            this.rbBackUp.CheckedChanged += new System.EventHandler(this.RadioModeCheckedChanged);
+            // 
+            // rbAdvanced
+            // 
+            this.rbAdvanced.AutoSize = true;
+            this.rbAdvanced.Location = new System.Drawing.Point(41, 132);
+            this.rbAdvanced.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.rbAdvanced.Name = "rbAdvanced";
+            this.rbAdvanced.Size = new System.Drawing.Size(455, 19);
+            this.rbAdvanced.TabIndex = 202;
+            this.rbAdvanced.TabStop = true;
+            this.rbAdvanced.Text = "Cyleno backup data and large-scale virtual infrastructure performance monitoring";
+            this.rbAdvanced.UseVisualStyleBackColor = false;
+            this.rbAdvanced.CheckedChanged += new System.EventHandler(this.RadioModeCheckedChanged);
+            // 
+            // rbTypical
+            // 
+            this.rbTypical.AutoSize = true;
+            this.rbTypical.Checked = true;
+            this.rbTypical.Location = new System.Drawing.Point(41, 92);
+            this.rbTypical.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.rbTypical.Name = "rbTypical";
+            this.rbTypical.Size = new System.Drawing.Size(395, 19);
+            this.rbTypical.TabIndex = 201;
+            this.rbTypical.TabStop = true;
+            this.rbTypical.Text = "Cyleno backup data and virtual infrastructure performance monitoring";
+            this.rbTypical.UseVisualStyleBackColor = false;
+            this.rbTypical.CheckedChanged += new System.EventHandler(this.RadioModeCheckedChanged);
+            // 
+            // label1
+            // 
+            this.label1.Location = new System.Drawing.Point(19, 60);
+            this.label1.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(580, 40);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "To optimally configure your deployment, select Cyleno ONE installation that best f" +
+    "its your infrastructure.";
+            // 
+            // Metrics
+            // 
+            this.Metrics.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(241)))), ((int)(((byte)(241)))), ((int)(((byte)(232)))));
+            this.Metrics.Controls.Add(this.textBox1);
+            this.Metrics.Controls.Add(this.btnDefaults);
+            this.Metrics.Controls.Add(this.AllCheck);
+            this.Metrics.Controls.Add(this.textFilter);
+            this.Metrics.Controls.Add(this.StateBox);
+            this.Metrics.Controls.Add(this.CounterBox);
+            this.Metrics.Controls.Add(this.MetricsGrid);
+            this.Metrics.Location = new System.Drawing.Point(4, 24);
+            this.Metrics.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.Metrics.Name = "Metrics";
+            this.Metrics.Size = new System.Drawing.Size(750, 583);
+            this.Metrics.TabIndex = 6;
+            this.Metrics.Text = "Performance Metrics";
+            // 
+            // textBox1
+            // 
+            this.textBox1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(241)))), ((int)(((byte)(241)))), ((int)(((byte)(232)))));
+            this.textBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.textBox1.Location = new System.Drawing.Point(5, 464);
+            this.textBox1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.textBox1.Multiline = true;
+            this.textBox1.Name = "textBox1";
+            this.textBox1.ReadOnly = true;
+            this.textBox1.Size = new System.Drawing.Size(600, 62);
+            this.textBox1.TabIndex = 205;
+            this.textBox1.TabStop = false;
+            this.textBox1.Text = "Description: ";
+            // 
+            // btnDefaults
+            // 
+            this.btnDefaults.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnDefaults.Location = new System.Drawing.Point(658, 464);
+            this.btnDefaults.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.btnDefaults.Name = "btnDefaults";
+            this.btnDefaults.Size = new System.Drawing.Size(88, 27);
+            this.btnDefaults.TabIndex = 206;
+            this.btnDefaults.Text = " Defaults";
+            this.btnDefaults.UseVisualStyleBackColor = true;
+            this.btnDefaults.Click += new System.EventHandler(this.btnDefaults_Click);
+            // 
+            // AllCheck
+            // 
+            this.AllCheck.AutoSize = true;
+            this.AllCheck.Location = new System.Drawing.Point(52, 70);
+            this.AllCheck.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.AllCheck.Name = "AllCheck";
+            this.AllCheck.Size = new System.Drawing.Size(15, 14);
+            this.AllCheck.TabIndex = 5;
+            this.AllCheck.UseVisualStyleBackColor = true;
+            this.AllCheck.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.AllCheck.MouseEnter += new System.EventHandler(this.AllCheck_MouseEnter);
+            // 
+            // textFilter
+            // 
+            this.textFilter.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+            this.textFilter.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.CustomSource;
+            this.textFilter.Location = new System.Drawing.Point(435, 35);
+            this.textFilter.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.textFilter.Name = "textFilter";
+            this.textFilter.Size = new System.Drawing.Size(310, 23);
+            this.textFilter.TabIndex = 203;
+            this.textFilter.TextChanged += new System.EventHandler(this.textFilter_TextChanged);
+            // 
+            // StateBox
+            // 
+            this.StateBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.StateBox.FormattingEnabled = true;
+            this.StateBox.Items.AddRange(new object[] {
+            "Any state",
+            "Enabled",
+            "Disabled"});
+            this.StateBox.Location = new System.Drawing.Point(312, 35);
+            this.StateBox.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.StateBox.Name = "StateBox";
+            this.StateBox.Size = new System.Drawing.Size(116, 23);
+            this.StateBox.TabIndex = 202;
+            this.StateBox.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
+            this.StateBox.SelectedValueChanged += new System.EventHandler(this.StateBox_SelectedValueChanged);
+            // 
+            // CounterBox
+            // 
+            this.CounterBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CounterBox.FormattingEnabled = true;
+            this.CounterBox.Items.AddRange(new object[] {
+            "All counters"});
+            this.CounterBox.Location = new System.Drawing.Point(8, 35);
+            this.CounterBox.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.CounterBox.Name = "CounterBox";
+            this.CounterBox.Size = new System.Drawing.Size(296, 23);
+            this.CounterBox.TabIndex = 201;
+            this.CounterBox.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
+            this.CounterBox.SelectedValueChanged += new System.EventHandler(this.CounterBox_SelectedValueChanged);
+            // 
+            // MetricsGrid
+            // 
+            this.MetricsGrid.AllowUserToAddRows = false;
+            this.MetricsGrid.AllowUserToDeleteRows = false;
+            this.MetricsGrid.AutoGenerateColumns = false;
+            this.MetricsGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.MetricsGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.MetricsGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.Check,
+            this.Counter,
+            this.Object,
+            this.ID});
+            this.MetricsGrid.DataSource = this.mdataBindingSource;
+            this.MetricsGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnKeystroke;
+            this.MetricsGrid.Location = new System.Drawing.Point(0, 65);
+            this.MetricsGrid.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.MetricsGrid.MultiSelect = false;
+            this.MetricsGrid.Name = "MetricsGrid";
+            dataGridViewCellStyle1.BackColor = System.Drawing.Color.White;
+            this.MetricsGrid.RowsDefaultCellStyle = dataGridViewCellStyle1;
+            this.MetricsGrid.Size = new System.Drawing.Size(746, 390);
+            this.MetricsGrid.TabIndex = 204;
+            this.MetricsGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.MetricsGrid_CellDoubleClick);
+            this.MetricsGrid.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.MetricsGrid_CellValueChanged);
+            this.MetricsGrid.CurrentCellChanged += new System.EventHandler(this.MetricsGrid_CurrentCellChanged);
+            this.MetricsGrid.MouseMove += new System.Windows.Forms.MouseEventHandler(this.MetricsGrid_MouseMove);
+            // 
+            // Check
+            // 
+            this.Check.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
+            this.Check.DataPropertyName = "Check";
+            this.Check.HeaderText = "";
+            this.Check.Name = "Check";
+            this.Check.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            this.Check.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
+            this.Check.Width = 34;
+            // 
+            // Counter
+            // 
+            this.Counter.DataPropertyName = "Counter";
+            this.Counter.HeaderText = "Counter";
+            this.Counter.Name = "Counter";
+            this.Counter.ReadOnly = true;
+            // 
+            // Object
+            // 
+            this.Object.DataPropertyName = "Object";
+            this.Object.HeaderText = "Object Type";
+            this.Object.Name = "Object";
+            this.Object.ReadOnly = true;
+            // 
+            // ID
+            // 
+            this.ID.DataPropertyName = "id";
+            dataGridViewCellStyle2.Padding = new System.Windows.Forms.Padding(20, 0, 0, 0);
+            this.ID.DefaultCellStyle = dataGridViewCellStyle2;
+            this.ID.FillWeight = 1F;
+            this.ID.HeaderText = "";
+            this.ID.Name = "ID";
+            this.ID.ReadOnly = true;
+            this.ID.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            this.ID.ToolTipText = " ";
+            this.ID.Visible = false;
+            // 
+            // panelHead
+            // 
+            this.panelHead.AutoSize = true;
+            this.panelHead.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.panelHead.Controls.Add(this.panelTabs);
+            this.panelHead.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelHead.Location = new System.Drawing.Point(0, 0);
+            this.panelHead.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.panelHead.Name = "panelHead";
+            this.panelHead.Padding = new System.Windows.Forms.Padding(8, 14, 0, 0);
+            this.panelHead.Size = new System.Drawing.Size(758, 54);
+            this.panelHead.TabIndex = 100;
+            // 
+            // panelBody
+            // 
+            this.panelBody.AutoSize = true;
+            this.panelBody.Controls.Add(this.tabControl);
+            this.panelBody.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelBody.Location = new System.Drawing.Point(0, 54);
+            this.panelBody.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.panelBody.Name = "panelBody";
+            this.panelBody.Size = new System.Drawing.Size(758, 611);
+            this.panelBody.TabIndex = 199;
+            // 
+            // ScalabilityPanel
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoSize = true;
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(241)))), ((int)(((byte)(241)))), ((int)(((byte)(232)))));
+            this.Controls.Add(this.panelBody);
+            this.Controls.Add(this.panelHead);
+            this.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.Name = "ScalabilityPanel";
+            this.Size = new System.Drawing.Size(758, 665);
+            this.VisibleChanged += new System.EventHandler(this.AdvancedScalabilityPanel_VisibleChanged);
+            ((System.ComponentModel.ISupportInitialize)(this.mdataBindingSource)).EndInit();
+            this.panelTabs.ResumeLayout(false);
+            this.panelTabs.PerformLayout();
+            this.tabControl.ResumeLayout(false);
+            this.tabInstallationType.ResumeLayout(false);
+            this.tabInstallationType.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.OrchImg)).EndInit();
+            this.Metrics.ResumeLayout(false);
+            this.Metrics.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.MetricsGrid)).EndInit();
+            this.panelHead.ResumeLayout(false);
+            this.panelHead.PerformLayout();
+            this.panelBody.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
 
-            public int Id { get; }
-
-            public string Name { get; }
-
-            public string[] Origin { get; }
-
-            #endregion
-
-            #region Constructors
-
-            public CounterType(int id, string name, string[] origin)
-            {
-                if (origin == null || origin.Length == 0)
-                    throw new ArgumentException(null, nameof(origin));
-
-                Id = id;
-                Name = name;
-                Origin = origin;
-            }
-
-            #endregion
-        }
-
-        private static class CounterTypeGroups
-        {
-            public const string caldeRex = "caldeRex counters";
-            public const string HyperV = "Hyper-V counters";
-            public const string Backup = "Backup counters";
-            public const string vCloud = "Cloud Director counters";
         }
 
         #endregion
 
-        #region Fields
-
-        private bool _firstInitialized;
-        private bool _initialized;
-        private readonly bool _isVaoDetected;
-        private readonly Dictionary<string, string> Id2N = new Dictionary<string, string>();
-        private readonly Dictionary<string, bool> _pendingChanges = new Dictionary<string, bool>();
-
-        private SettingsTracker.SettingsTracker _settingsTracker;
-
-        private Counters _counters;
-        private ScalabilityMode _scalabilityMode;
-        private DataTable _table;
-
-        private static readonly List<CounterType> CounterTypes = new List<CounterType>(49)
-        {
-            new CounterType(0, "Cyleno Backup & Replication Objects", new[] {CounterTypeGroups.Backup}),
-            new CounterType(1, "ESX(i) Host", new[] {CounterTypeGroups.caldeRex}),
-            new CounterType(2, "caldeRex Resource Pool", new[] {CounterTypeGroups.caldeRex}),
-            new CounterType(3, "caldeRex vCenter Server", new[] {CounterTypeGroups.caldeRex}),
-            new CounterType(4, "caldeRex Virtual Machine", new[] {CounterTypeGroups.caldeRex}),
-            new CounterType(5, "caldeRex Cluster", new[] {CounterTypeGroups.caldeRex}),
-            new CounterType(6, "caldeRex Datacenter", new[] {CounterTypeGroups.caldeRex}),
-            new CounterType(7, "caldeRex Folder", new[] {CounterTypeGroups.caldeRex}),
-            new CounterType(8, "caldeRex Compute Resource", new[] {CounterTypeGroups.caldeRex}),
-            new CounterType(9, "caldeRex Datastore", new[] {CounterTypeGroups.caldeRex}),
-            new CounterType(10, "caldeRex Datastore Folder", new[] {CounterTypeGroups.caldeRex}),
-            new CounterType(11, "caldeRex vApp", new[] {CounterTypeGroups.caldeRex}),
-            new CounterType(19, "Hyper-V Host", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(20, "Hyper-V Virtual Machine", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(21, "Hyper-V Cluster", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(22, "Hyper-V Host Group", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(23, "Hyper-V SCVMM Server", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(36, "Hyper-V Datastore Cluster", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(37, "Hyper-V Datastore Folder", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(38, "Hyper-V Physical Disk", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(39, "Hyper-V CSV 2008", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(40, "Hyper-V Cluster Resources", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(41, "Hyper-V CSV Folder", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(58, "Hyper-V CSV", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(59, "Hyper-V CSV Folder2", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(60, "Hyper-V Share", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(61, "Hyper-V Share Host", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(62, "Hyper-V Share Folder", new[] {CounterTypeGroups.HyperV}),
-            new CounterType(70, "Backup Enterprise Manager", new[] {CounterTypeGroups.Backup}),
-            new CounterType(71, "Backup Server", new[] {CounterTypeGroups.Backup}),
-            new CounterType(72, "Backup Repository", new[] {CounterTypeGroups.Backup}),
-            new CounterType(73, "Backup Repository Folder", new[] {CounterTypeGroups.Backup}),
-            new CounterType(74, "Backup Proxy", new[] {CounterTypeGroups.Backup}),
-            new CounterType(75, "Backup Proxy Folder", new[] {CounterTypeGroups.Backup}),
-            new CounterType(78, "WAN Accelerator", new[] {CounterTypeGroups.Backup}),
-            new CounterType(79, "WAN Accelerator Folder", new[] {CounterTypeGroups.Backup}),
-            new CounterType(80, "Tape Server", new[] {CounterTypeGroups.Backup}),
-            new CounterType(81, "Tape Server Folder", new[] {CounterTypeGroups.Backup}),
-            new CounterType(82, "Cloud Tenant", new[] {CounterTypeGroups.Backup}),
-            new CounterType(83, "Tenant Repository", new[] {CounterTypeGroups.Backup}),
-            new CounterType(84, "Cloud Gateway", new[] {CounterTypeGroups.Backup}),
-            new CounterType(85, "Tenant Repository", new[] {CounterTypeGroups.Backup}),
-            new CounterType(100, "Cloud Director", new[] {CounterTypeGroups.vCloud}),
-            new CounterType(101, "Cloud Director Organization", new[] {CounterTypeGroups.vCloud}),
-            new CounterType(102, "Cloud Director Organization VDC", new[] {CounterTypeGroups.vCloud}),
-            new CounterType(103, "Cloud Director vApp", new[] {CounterTypeGroups.vCloud}),
-            new CounterType(105, "Cloud Director Provider VDC", new[] {CounterTypeGroups.vCloud}),
-            new CounterType(106, "Cloud Director Provider VDC Folder", new[] {CounterTypeGroups.vCloud}),
-            new CounterType(107, "Cloud Director Organization Folder", new[] {CounterTypeGroups.vCloud})
-        };
-
-        private static readonly Dictionary<int, CounterType> CounterTypesById = CounterTypes.ToDictionary(t => t.Id);
-        private static readonly Dictionary<string, List<CounterType>> CounterTypesByGroup = GetCounterTypesByGroup();
-
-        #endregion
-
-        public ScalabilityPanel()
-        {
-            InitializeComponent();
-
-            var relatedProduct = MsiApi.EnumRelatedProducts("{CB0E33D4-A387-4DF1-B7D9-0470CAB082F5}");
-            _isVaoDetected = relatedProduct.Count > 0;
-        }
-
-        public void Init(SettingsTracker.SettingsTracker settingsTracker, bool isAdmin, out bool enablePanel)
-        {
-            _initialized = false;
-            _settingsTracker = settingsTracker;
-
-            enablePanel = ((CommonSettings.IsInstalled(Product.MonitorServer) || CommonSettings.IsInstalled(Product.ReporterServer)) &&
-                CommonSettings.IsSqlServerAvailable());
-
-            if (!enablePanel)
-                return;
-
-            if (!_firstInitialized)
-            {
-                tabControl.Init(btnTabCollectMode, btnTabPerfMetrics);
-
-                _firstInitialized = true;
-            }
-
-            try
-            {
-                DBPrivate.DBProvider.Initialize_(CommonSettings.SqlConnectionString, CommonSettings.SqlCommandTimeout);
-                ServerSettingsRow row;
-                try
-                {
-                    row = DBPrivate.DBProvider.Common.GetCommonServerSettings();
-                }
-                catch (Exception)
-                {
-                    MessageBox.Show(
-                        "Failed to connect to the database. Verify that the underlying Microsoft SQL Server instance is up, running, and accessible. Make sure that the user account specified in the connection settings has the required permissions assigned. SelvoVio Utility will be launched with limited functionality.",
-                        "SelvoVio Utility", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
-                }
-                _scalabilityMode = (ScalabilityMode)row.AdvancedScalability;
-
-                string freemode = row.FreeMode;
-                rbTypical.Checked = _scalabilityMode == ScalabilityMode.Typical;
-                rbAdvanced.Checked = _scalabilityMode == ScalabilityMode.Advanced;
-                rbBackUp.Checked = _scalabilityMode == ScalabilityMode.Backup;
-
-                if (_isVaoDetected && !string.IsNullOrEmpty(freemode))
-                {
-                    rbAdvanced.Enabled = false;
-                    rbTypical.Enabled = false;
-                    rbBackUp.Enabled = false;
-                    tabControl.Hide(btnTabPerfMetrics, true);
-                    Orch.Checked = true;
-                    rbAdvanced.Checked = false;
-                    rbTypical.Checked = false;
-                    rbBackUp.Checked = false;
-                }
-                else
-                {
-                    //Hide orchestrator mode from ui
-                    Orch.Visible = false;
-                    OrchImg.Visible = false;
-                    OrchText.Visible = false;
-                }
-                ReadDataCounters();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(
-                    "Failed to connect to the database. Verify that the underlying Microsoft SQL Server instance is up, running, and accessible. Make sure that the user account specified in the connection settings has the required permissions assigned. SelvoVio Utility will be launched with limited functionality.",
-                    "SelvoVio Utility", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Utilities.BaseLog.WriteInfo(ex);
-
-                foreach (Control control in Controls)
-                    control.Enabled = false;
-                return;
-            }
-
-            textFilter.AutoCompleteCustomSource = new AutoCompleteStringCollection();
-            for (int i = 1; i < MetricsGrid.Rows.Count; i++)
-            {
-                string[] counters = MetricsGrid.Rows[i].Cells[1].Value.ToString().Split(' ');
-                textFilter.AutoCompleteCustomSource.AddRange(counters);
-            }
-
-            settingsTracker.Add(GetScalabilityModeTrackedSetting());
-            settingsTracker.Add(GetScalabilityCountersTrackedSettingGroup());
-
-            _initialized = true;
-        }
-
-        private static string DataCountersQueryTypeToString(ScalabilityMode? mode)
-        {
-            switch (mode)
-            {
-                case ScalabilityMode.Typical:
-                    return "query_from_server_typical";
-                case ScalabilityMode.Advanced:
-                    return "query_from_server_advanced";
-                case ScalabilityMode.Backup:
-                    return "query_from_server_backup";
-                default:
-                    return "query_from_server";
-
-            }
-        }
-
-        private static DataTable CreateCounterTable()
-        {
-            return new DataTable
-            {
-                Columns =
-                {
-                    {"ID", typeof(int)},
-                    {"StringID", typeof(string)},
-                    {"Check", typeof(bool)},
-                    {"Counter", typeof(string)},
-                    {"ObjectID", typeof(string)},
-                    {"Object", typeof(string)},
-                    {"Desc", typeof(string)}
-                }
-            };
-        }
-
-        private void FillCounterTable(DataTable table, ScalabilityMode? mode)
-        {
-            const string queryText = "select * from monitor.PerfCounterInfo where visible > 0 and string_id not in ('cyleno.srv.cpu.usage.average', 'cyleno.srv.mem.usage.average', 'cyleno.srv.mem.pressure.average')" +
-                " order by name";
-
-            using (var con = new SqlConnection(CommonSettings.SqlConnectionString))
-            {
-                con.Open();
-
-                using (var command = new SqlCommand(queryText, con))
-                using (SqlDataReader dr = command.ExecuteReader())
-                {
-                    while (dr.Read())
-                    {
-                        DataRow dataRow = table.NewRow();
-                        dataRow["ID"] = dr["id"];
-                        dataRow["StringID"] = dr["string_id"];
-                        dataRow["Counter"] = (string) dr["name"];
-
-                        string id = (dr["string_id"] as string);
-                        switch (id)
-                        {
-                            case "bp.archiverep.usedSpace.latest":
-                            case "bp.externalrep.usedSpace.latest":
-                                dataRow["ObjectID"] = "72";
-                                break;
-
-                            default:
-                                dataRow["ObjectID"] = dr["entity_type"].ToString();
-                                break;
-                        }
-
-                        int typeId = int.Parse((string) dataRow["ObjectID"]);
-                        dataRow["Object"] = GetCounterTypeName(typeId);
-
-                        string dbColumn = DataCountersQueryTypeToString(mode);
-                        dataRow["Check"] = (bool)dr[dbColumn];
-                        dataRow["Desc"] = dr["description"];
-                        table.Rows.Add(dataRow);
-
-                        Id2N[(string) dr["string_id"]] = dr["name"].ToString();
-                    }
-
-                    _counters = new Counters();
-                }
-            }
-        }
-
-        private static Dictionary<string, List<CounterType>> GetCounterTypesByGroup([CanBeNull] ICollection<string> includeOnly = null)
-        {
-            var typesByGroup = new Dictionary<string, List<CounterType>>();
-            foreach (CounterType type in CounterTypes)
-            {
-                if (includeOnly != null && !includeOnly.Contains(type.Name, StringComparer.OrdinalIgnoreCase))
-                    continue;
-
-                foreach (var group in type.Origin)
-                {
-                    if (!typesByGroup.TryGetValue(group, out var types))
-                    {
-                        types = new List<CounterType>();
-                        typesByGroup.Add(group, types);
-                    }
-
-                    types.Add(type);
-                }
-            }
-            return typesByGroup;
-        }
-
-
-        private void AddCounterGroupToBox([NotNull] IReadOnlyDictionary<string, List<CounterType>> typesByGroup, string group)
-        {
-            var groupItem = new BoxItem(group);
-            CounterBox.Items.Add(groupItem);
-
-            if (typesByGroup.TryGetValue(group, out var types))
-            {
-                foreach (CounterType type in types)
-                {
-                    var item = new BoxItem(type.Name, type.Id);
-                    CounterBox.Items.Add(item);
-                }
-            }
-        }
-
-        private void ReadDataCounters(ScalabilityMode? mode = null)
-        {
-            try
-            {
-                _table = CreateCounterTable();
-
-                FillCounterTable(_table, mode);
-
-                if (CounterBox.Items.Count <= 4)
-                {
-                    Dictionary<string, List<CounterType>> typesByGroup = GetCounterTypesByGroup(_table.Rows.Cast<DataRow>()
-                        .Select(row => (string)row["Object"])
-                        .ToHashSet(StringComparer.OrdinalIgnoreCase));
-
-                    AddCounterGroupToBox(typesByGroup, CounterTypeGroups.caldeRex);
-                    AddCounterGroupToBox(typesByGroup, CounterTypeGroups.HyperV);
-                    AddCounterGroupToBox(typesByGroup, CounterTypeGroups.Backup);
-                    AddCounterGroupToBox(typesByGroup, CounterTypeGroups.vCloud);
-                }
-            }
-            catch (SqlException ex)
-            {
-                Utilities.BaseLog.WriteError(ex);
-                MessageBox.Show("Database connection error. Check connection settings.", "Connection");
-            }
-
-            FilterData();
-        }
-
-        private static bool FilterBp(DataRow row)
-        {
-            //filter out bp.* counters
-            return ((string) row["Counter"]).StartsWith("bp.", StringComparison.OrdinalIgnoreCase);
-        }
-
-        private bool FilterByCheck(DataRow row)
-        {
-            //filter by row state
-            bool isChecked = _pendingChanges.GetValueOrDefault((string)row["StringID"], (bool)row["Check"]);
-
-            // 1 = Enabled; 2 = Disabled
-            if (StateBox.SelectedIndex == 1)
-            {
-                if (!isChecked)
-                    return true;
-            }
-            else if (StateBox.SelectedIndex == 2)
-            {
-                if (isChecked)
-                    return true;
-            }
-
-            return false;
-        }
-
-        private static bool FilterByItem(DataRow counter, BoxItem item)
-        {
-            //filter by type and verify that a group case 
-            int id = int.Parse((string)counter["ObjectID"]);
-            if (id < 0)
-                return true;
-
-            //filter the group case 
-            if (item.IsGroup())
-            {
-                if (!CounterTypesByGroup.TryGetValue(item.Name, out var types))
-                    return false;
-
-                if (types.All(t => t.Id != id))
-                    return true;
-            }
-            else if (id != item.GetId())
-            {
-                return true;
-            }
-
-            return false;
-        }
-
-        private bool FilterByName(DataRow counter)
-        {
-            //filter by name
-            return !((string)counter["Counter"]).Contains(textFilter.Text, StringComparison.OrdinalIgnoreCase);
-        }
-
-        private void FilterData()
-        {
-            DataTable dt = CreateCounterTable();
-
-            foreach (DataRow Dr in _table.Rows)
-            {
-                if (FilterBp(Dr))
-                    continue;
-
-                if (FilterByCheck(Dr))
-                    continue;
-
-                //filter by type and verify that a group case 
-                if (CounterBox.SelectedIndex > 0)
-                {
-                    var item = (BoxItem)CounterBox.Items[CounterBox.SelectedIndex];
-                    if (FilterByItem(Dr, item))
-                        continue;
-                }
-
-                //filter by name
-                if (textFilter.Text.Length > 0 && FilterByName(Dr))
-                    continue;
-
-                //add the row to our filtered copy
-                DataRow destRow = dt.NewRow();
-                destRow["ID"] = Dr["ID"];
-                destRow["StringID"] = Dr["StringID"];
-                destRow["Check"] = _pendingChanges.GetValueOrDefault((string)Dr["StringID"], (bool)Dr["Check"]);
-                destRow["Counter"] = Dr["Counter"];
-                destRow["ObjectID"] = Dr["ObjectID"];
-                destRow["Object"] = Dr["Object"];
-                destRow["Desc"] = Dr["Desc"];
-                dt.Rows.Add(destRow);
-            }
-
-            MetricsGrid.DataSource = dt;
-            DataRowCollection rows = ((DataTable)MetricsGrid.DataSource).Rows;
-            int count = rows.Cast<DataRow>().Count(dr => (bool)dr["Check"]);
-            _allCheckAllow = false;
-            AllCheck.Checked = count > rows.Count / 2;
-            _allCheckAllow = true;
-        }
-
-        private void OnScalabilityChange()
-        {
-            if (rbTypical.Checked)
-                _scalabilityMode = ScalabilityMode.Typical;
-            if (rbAdvanced.Checked)
-                _scalabilityMode = ScalabilityMode.Advanced;
-            if (rbBackUp.Checked)
-                _scalabilityMode = ScalabilityMode.Backup;
-
-            _pendingChanges.Clear();
-            ReadDataCounters(_scalabilityMode);
-        }
-
-        public void SaveSettings()
-        {
-            if (!_initialized)
-                return;
-
-            if (!_settingsTracker.TryChange(GetScalabilityModeTrackedSetting(), () =>
-            {
-                DBPrivate.DBProvider.Common.SetAdvancedScalabilityMode((byte)_scalabilityMode);
-            })
-                || !TrySaveCounters())
-            {
-                MessageBox.Show(
-                    "Failed to save scalability settings",
-                    "Scalability Settings", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        private List<string> StrId2Name(List<string> list)
-        {
-            return list.Select(x => Id2N.GetValueOrDefault(x, x)).ToList();
-        }
-
-        private string Set2MainTab(object oid, bool st)
-        {
-            int id = (int)oid;
-            foreach (DataRow row in _table.Rows)
-            {
-                if ((int)row["ID"] == id)
-                {
-                    row.BeginEdit();
-                    row["Check"] = st;
-                    row.EndEdit();
-                    return row["StringID"].ToString();
-                }
-            }
-
-            return string.Empty;
-        }
-
-        private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (StateBox.SelectedIndex < 0)
-                StateBox.SelectedIndex = 0;
-
-            if (CounterBox.SelectedIndex < 0)
-                CounterBox.SelectedIndex = 0;
-        }
-
-        private void MetricsGrid_CurrentCellChanged(object sender, EventArgs e)
-        {
-            if (MetricsGrid.CurrentCell == null)
-            {
-                textBox1.Text = "Description: ";
-                return;
-            }
-
-            int row = MetricsGrid.CurrentCell.RowIndex;
-            var dt = (DataTable)MetricsGrid.DataSource;
-            textBox1.Text = @"Description: " + dt.Rows[row]["Desc"];
-            textBox1.ScrollBars = textBox1.Text.Length > 350 ? ScrollBars.Vertical : ScrollBars.None;
-        }
-
-        private void CountCheckersInTable()
-        {
-            if (MetricsGrid.DataSource.GetType().Name != "DataTable")
-                return;
-
-            DataRowCollection rows = ((DataTable)MetricsGrid.DataSource).Rows;
-            int count = 0;
-
-            foreach (object objRow in rows)
-            {
-                var row = (DataRow)objRow;
-                if (Convert.ToBoolean(row["Check"]))
-                    count++;
-            }
-
-            if (rows.Count == count)
-            {
-                _allCheckAllow = false;
-                AllCheck.Checked = true;
-            }
-
-            if (count == 0)
-            {
-                _allCheckAllow = false;
-                AllCheck.Checked = false;
-            }
-        }
-
-        private void MetricsGrid_MouseMove(object sender, MouseEventArgs e)
-        {
-            MetricsGrid.EndEdit();
-            MetricsGrid.ClearSelection();
-            CountCheckersInTable();
-        }
-
-        private void RadioModeCheckedChanged(object sender, EventArgs e)
-        {
-            OnScalabilityChange();
-        }
-
-        #region CounterManager
-
-        private static string GetCounterTypeName(int id)
-        {
-            if (!CounterTypesById.TryGetValue(id, out var type))
-                return string.Empty;
-
-            return type.Name;
-        }
-
-        private static string QuoteSqlString(string value)
-        {
-            return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
-        }
-
-        private static string MakeWhereQueryPart(HashSet<string> ids)
-        {
-            StringBuilder sb = new StringBuilder();
-            sb.Append(" WHERE string_id in (");
-            foreach (string id in ids)
-            {
-                sb.Append(QuoteSqlString(id)).Append(',');
-            }
-            sb.Remove(sb.Length - 1, 1);
-            sb.Append(')');
-
-            return sb.ToString();
-        }
-        private bool TrySaveCounters()
-        {
-            if (_table == null || _counters == null)
-                return true;
-            return _settingsTracker.TryChange(GetScalabilityCountersTrackedSettingGroup(), () =>
-            {
-                MetricsGrid.EndEdit();
-                _table.AcceptChanges();
-                MetricsGrid.EndEdit();
-
-                var rows = _table.Rows;
-                List<string> strTrue = new List<string>(_table.Rows.Count);
-                List<string> strFalse = new List<string>(_table.Rows.Count);
-                foreach (DataRow row in rows)
-                {
-                    string strId = Convert.ToString(row["StringID"]);
-                    if (Convert.ToBoolean(row["Check"]))
-                    {
-                        strTrue.Add(strId);
-                    }
-                    else
-                    {
-                        strFalse.Add(strId);
-                    }
-                }
-
-                HashSet<string> depTrue = new HashSet<string>(_table.Rows.Count);
-                HashSet<string> depFalse = new HashSet<string>(_table.Rows.Count);
-                foreach (string strId in strTrue)
-                {
-                    depTrue.Add(strId);
-                    foreach (string dependentStringId in _counters.GetDependsOnStringIds(strId))
-                        depTrue.Add(dependentStringId);
-                }
-
-                foreach (string strId in strFalse)
-                {
-                    depFalse.Add(strId);
-                    foreach (string dependentStringId in _counters.GetDependentStringIds(strId))
-                        depFalse.Add(dependentStringId);
-
-                    var dependentIds = _counters.GetDependsOn(strId);
-                    if (!dependentIds.Exists(x => x.Visible))
-                    {
-                        foreach (var id in dependentIds)
-                            depFalse.Add(id.StringId);
-                    }
-                }
-
-                using (var con = new SqlConnection(CommonSettings.SqlConnectionString))
-                {
-                    con.Open();
-                    
-                    if (depTrue.Count > 0)
-                    {
-                        using (var command = new SqlCommand("update monitor.PerfCounterInfo set query_from_server = 1 " + MakeWhereQueryPart(depTrue), con))
-                        {
-                            command.ExecuteNonQuery();
-                        }
-                    }
-                    if (depFalse.Count > 0)
-                    {
-                        using (var command = new SqlCommand("update monitor.PerfCounterInfo set query_from_server = 0 " + MakeWhereQueryPart(depFalse), con))
-                        {
-                            command.ExecuteNonQuery();
-                        }
-                    }
-                    
-                    var onlyTrue = _pendingChanges.Where(x => x.Value).ToList();
-                    if (onlyTrue.Count > 0)
-                    {
-                        StringBuilder sb = new StringBuilder("update monitor.PerfCounterInfo set query_from_server = 1 where string_id in (");
-                        foreach (var changeRecord in onlyTrue)
-                        {
-                            sb.Append(QuoteSqlString(changeRecord.Key)).Append(',');
-                        }
-                        sb.Remove(sb.Length - 1, 1);
-                        sb.Append(')');
-
-                        using (var command = new SqlCommand(sb.ToString(), con))
-                        {
-                            command.ExecuteNonQuery();
-                        }
-                    }
-
-                    var onlyFalse = _pendingChanges.Where(x => !x.Value).ToList();
-                    if (onlyFalse.Count > 0)
-                    {
-                        StringBuilder sb = new StringBuilder("update monitor.PerfCounterInfo set query_from_server = 0 where string_id in (");
-                        foreach (var changeRecord in onlyFalse)
-                        {
-                            sb.Append(QuoteSqlString(changeRecord.Key)).Append(',');
-                        }
-                        sb.Remove(sb.Length - 1, 1);
-                        sb.Append(')');
-
-                        using (var command = new SqlCommand(sb.ToString(), con))
-                        {
-                            command.ExecuteNonQuery();
-                        }
-                    }
-                }
-            });
-        }
-        #endregion
-
-        #region Filters
-        private void StateBox_SelectedValueChanged(object sender, EventArgs e)
-        {
-            FilterData();
-        }
-
-        private void CounterBox_SelectedValueChanged(object sender, EventArgs e)
-        {
-            FilterData();
-        }
-
-        private void textFilter_TextChanged(object sender, EventArgs e)
-        {
-            FilterData();
-        }
-
-        private void btnDefaults_Click(object sender, EventArgs e)
-        {
-            _pendingChanges.Clear();
-            ReadDataCounters(_scalabilityMode);
-        }
-
-        #endregion
-
-        #region Switch views
-
-        private void button_Click(object sender, EventArgs e)
-        {
-            tabControl.Click((Button)sender);
-        }
-
-        private void AdvancedScalabilityPanel_VisibleChanged(object sender, EventArgs e)
-        {
-            if (Visible)
-                tabControl.Click(btnTabCollectMode);
-        }
-
-        #endregion
-
-        private bool _allCheckAllow = true;
-        private void AllCheck_MouseEnter(object sender, EventArgs e)
-        {
-            _allCheckAllow = true;
-        }
-
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
-        {
-            if (!_allCheckAllow)
-            {
-                _allCheckAllow = true;
-                return;
-            }
-
-            if (AllCheck.Checked)
-            {
-                foreach (DataRow row in ((DataTable)MetricsGrid.DataSource).Rows)
-                {
-                    row["Check"] = true;
-                    Set2MainTab(row["ID"], true);
-                    _pendingChanges[(string) row["StringID"]] = true;
-                }
-            }
-            else
-            {
-                foreach (DataRow row in ((DataTable)MetricsGrid.DataSource).Rows)
-                {
-                    row["Check"] = false;
-                    Set2MainTab(row["ID"], false);
-                    _pendingChanges[(string)row["StringID"]] = false;
-                }
-            }
-            MetricsGrid.EndEdit();
-            FilterData();
-            tabControl_SelectedIndexChanged(sender, e);
-        }
-
-        private void MetricsGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            _sortDesc = !_sortDesc;
-            FilterData();
-        }
-
-        private bool _sortDesc;
-        private bool _inCellChange;
-        private DateTime _lastClick = DateTime.Now;
-        private void MetricsGrid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
-        {
-            try
-            {
-                DateTime currTime = DateTime.Now;
-                if (_lastClick.AddMilliseconds(400) > currTime)
-                    return;
-
-                if (_inCellChange)
-                {
-                    _inCellChange = false;
-                    return;
-                }
-
-                _lastClick = currTime;
-                if (e.RowIndex < 0)
-                    return;
-
-                if (e.RowIndex >= ((DataTable)MetricsGrid.DataSource).Rows.Count)
-                {
-                    return;
-                }
-
-                _inCellChange = true;
-                Utilities.BaseLog.WriteInfo("RowIndex = " + e.RowIndex);
-
-                //Hack for sorted data grid
-                string id = MetricsGrid.Rows[e.RowIndex].Cells[3].Value.ToString();
-                DataRow row = ((DataTable)MetricsGrid.DataSource).Rows[e.RowIndex];
-                for (int i = 0; i < ((DataTable)MetricsGrid.DataSource).Rows.Count; i++)
-                {
-                    DataRow rr = ((DataTable)MetricsGrid.DataSource).Rows[i];
-                    if (rr["ID"].ToString() == id)
-                    {
-                        row = rr;
-                    }
-                }
-                bool val = (bool)MetricsGrid.Rows[e.RowIndex].Cells[0].Value;
-                string sid = Set2MainTab(row["ID"], val);
-                _pendingChanges[(string)row["StringID"]] = val;
-                List<string> lsDependency = (val == true)
-                    ? _counters.GetDependsOnStringIds(sid)
-                    : _counters.GetDependentStringIds(sid);
-
-                if (lsDependency.Count > 0)
-                {
-                    List<string> slsDependency = StrId2Name(lsDependency);
-                    string slsDependencySting = string.Empty;
-                    foreach (string str in slsDependency)
-                    {
-                        slsDependencySting = slsDependencySting + str + Environment.NewLine;
-                    }
-
-                    //count previuos checks in bracket
-                    // (quantity of requaredCounters = count in bracket) = dialog won't be called
-                    HashSet<string> sequal = new HashSet<string>();
-                    for (int i = 0; i < MetricsGrid.Rows.Count; i++)
-                    {
-                        DataRow rr = ((DataTable)MetricsGrid.DataSource).Rows[i];
-                        if (lsDependency.Contains(rr["StringID"].ToString()) && val == (bool)rr["Check"])
-                        {
-                            sequal.Add(rr["StringID"].ToString());
-                        }
-                    }
-                    foreach (string dependency in lsDependency)
-                    {
-                        if (_pendingChanges.Keys.Contains(dependency) && _pendingChanges[dependency] == val)
-                            sequal.Add(dependency);
-                    }
-                    if (sequal.Count != lsDependency.Count) //if not all counters are checked
-                    {
-                        DialogResult dialogResult;
-                        if (val == true)
-                        {
-                            dialogResult = MessageBox.Show(
-                                "Counters listed below will also be enabled as they are required for calculation of the chosen counter:" +
-                                Environment.NewLine + Environment.NewLine + slsDependencySting,
-                                "Dependent Counters", MessageBoxButtons.OKCancel);
-                        }
-                        else
-                        {
-                            dialogResult = MessageBox.Show(
-                                "This counter is used for calculation of other counters. If you disable it, the following counters will be disabled too:" +
-                                Environment.NewLine + Environment.NewLine + slsDependencySting,
-                                "Dependent Counters", MessageBoxButtons.OKCancel);
-                        }
-                        if (DialogResult.OK == dialogResult)
-                        {
-                            foreach (string dependency in lsDependency)
-                            {
-                                _pendingChanges[dependency] = val;
-                            }
-                            MetricsGrid.Rows[e.RowIndex].Cells[0].Value = val;
-                            Set2MainTab(row["ID"], val);
-                        }
-                        else
-                        {
-                            _pendingChanges[row["StringID"].ToString()] = !val;
-                        }
-                    }
-                }
-
-                tabControl_SelectedIndexChanged(sender, e);
-                MetricsGrid.EndEdit();
-                MetricsGrid.Refresh();
-
-                CountCheckersInTable();
-                _inCellChange = false;
-                int i1 = MetricsGrid.FirstDisplayedScrollingRowIndex;
-                FilterData();
-                MetricsGrid.FirstDisplayedScrollingRowIndex = i1;
-            }
-            catch (Exception ex)
-            {
-                Utilities.BaseLog.WriteInfo(ex);
-                Utilities.BaseLog.WriteInfo("An error occurred while editing");
-                _inCellChange = false;
-            }
-
-        }
-
-
-
-        private TrackedSetting GetScalabilityModeTrackedSetting()
-        {
-            string value;
-
-            if (rbAdvanced.Checked)
-            {
-                value = "Advanced";
-            }
-            else if (rbTypical.Checked)
-            {
-                value = "Typical";
-            }
-            else if (rbBackUp.Checked)
-            {
-                value = "BackupDataOnly";
-            }
-            else if (Orch.Checked)
-            {
-                value = "OrchestratorMode";
-            }
-            else
-            {
-                value = "Unknown";
-            }
-
-            return new TrackedSetting("Scalability.DataCollectionMode", "enumeration", value,
-                TrackedSettingFlags.DcsRestartRequired | TrackedSettingFlags.RssRestartRequired);
-        }
-
-        private TrackedSettingGroup GetScalabilityCountersTrackedSettingGroup()
-        {
-            List<TrackedSetting> members = new List<TrackedSetting>();
-
-            foreach (DataRow row in _table.Rows)
-            {
-                members.Add(new TrackedSetting($"Performance.Counter.{row["StringID"]}", typeof(bool).ToString(), (bool)row["Check"] == true ? "Enabled" : "Disabled",
-                    TrackedSettingFlags.DcsRestartRequired | TrackedSettingFlags.RssRestartRequired));
-            }
-
-            return new TrackedSettingGroup("Scalability.CountersGroup", members.ToArray());
-        }
+        private System.Windows.Forms.TabPage tabInstallationType;
+        private System.Windows.Forms.RadioButton rbAdvanced;
+        private System.Windows.Forms.RadioButton rbTypical;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.RadioButton rbBackUp;
+        private Controls.CustomTabControl tabControl;
+        private System.Windows.Forms.TabPage Metrics;
+        private System.Windows.Forms.DataGridView MetricsGrid;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn Check;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Counter;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Object;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ID;
+        private System.Windows.Forms.BindingSource mdataBindingSource;
+        private System.Windows.Forms.TextBox textFilter;
+        private System.Windows.Forms.ComboBox StateBox;
+        private System.Windows.Forms.ComboBox CounterBox;
+        private System.Windows.Forms.CheckBox AllCheck;
+        private System.Windows.Forms.Button btnDefaults;
+        private System.Windows.Forms.Panel panelTabs;
+        private System.Windows.Forms.Button btnTabPerfMetrics;
+        private System.Windows.Forms.Button btnTabCollectMode;
+        private System.Windows.Forms.Label OrchText;
+        private System.Windows.Forms.RadioButton Orch;
+        private System.Windows.Forms.PictureBox OrchImg;
+        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.Panel panelHead;
+        private System.Windows.Forms.Panel panelBody;
     }
 }
