@@ -109,8 +109,7 @@ namespace Cyleno.Visoap
          var requestResult = _serviceRegistration.Value.List(filter);
 
          // The first registration the service returns is taken; null when none exist.
-         var result = requestResult?.FirstOrDefault();
-         return result;
+         return requestResult?.FirstOrDefault();
       }
    }
 }

@@ -779,8 +779,7 @@ namespace Cyleno.Visoap
             if (m_ServerToLocalSpan == null)
                 initServerTimeSpans();
 
-            DateTime result = (timeLocal - m_ServerToLocalSpan!.Value).ToUniversalTime();
-            return result;
+            return (timeLocal - m_ServerToLocalSpan!.Value).ToUniversalTime();
         }
 
         /// <summary>

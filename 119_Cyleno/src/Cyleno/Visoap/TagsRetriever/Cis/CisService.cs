@@ -90,8 +90,7 @@ namespace Cyleno.Visoap.TagsRetriever.Cis
         {
             using (var itemResponse = SendRequest(HttpMethod.Get, $"{TagPath}/{tagId}"))
             {
-                var t = itemResponse.Content.ReadAsStringAsync().GetAwaiter().GetResult();
-                return t;
+                return itemResponse.Content.ReadAsStringAsync().GetAwaiter().GetResult();
             }
         }
 
@@ -104,8 +103,7 @@ namespace Cyleno.Visoap.TagsRetriever.Cis
         {
             using (var itemResponse = SendRequest(HttpMethod.Get, $"{CategoryPath}/{category}"))
             {
-                var t = itemResponse.Content.ReadAsStringAsync().GetAwaiter().GetResult();
-                return t;
+                return itemResponse.Content.ReadAsStringAsync().GetAwaiter().GetResult();
             }
         }
 
