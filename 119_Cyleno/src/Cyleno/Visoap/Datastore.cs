@@ -45,8 +45,8 @@ namespace Cyleno.Visoap
       this.m_Url = datastoreInfo.url;
       this.m_Summary = i_Content.Find<DatastoreSummary>("summary");
       this.m_Browser = i_Content.Find<ManagedObjectReference>("browser");
-      this.m_FreeSpace = (long) this.m_Summary.freeSpace;
-      this.m_Capacity = (long) this.m_Summary.capacity;
+      this.m_FreeSpace = this.m_Summary.freeSpace;
+      this.m_Capacity = this.m_Summary.capacity;
       // The accessible flag is mapped onto the two-state enum.
       this.m_AccessibleState = !this.m_Summary.accessible ? DsAccessibleState.NotAccessible : DsAccessibleState.Accessible;
       // Type names match case-insensitively. nfs and nfs41 both map to Nfs, and any unlisted type
