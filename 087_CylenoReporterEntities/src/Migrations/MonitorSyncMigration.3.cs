@@ -1,8 +1,0 @@
-using Microsoft.EntityFrameworkCore.Migrations;
-
-namespace Cyleno.Reporter.Entities.Migrations
-{
-    public partial class MonitorSyncMigration : Migration
-    {
-    }
-}
