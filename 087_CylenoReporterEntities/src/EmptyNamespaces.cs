@@ -1,4 +1,4 @@
-// Namespaces that files of this part import (mostly ReporterDbContext.4.cs and some migrations)
+// Namespaces that files of this part import (mostly ReporterDbContext.DynamicEntitiesConfigure.cs and some migrations)
 // but take no type from. They are declared here so that those using directives resolve within
 // this part; a namespace without a type is not visible to other assemblies.
 namespace Cyleno.Reporter.DataService.Monitor.CommonDtos { }
