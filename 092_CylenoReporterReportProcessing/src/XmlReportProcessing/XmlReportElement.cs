@@ -259,39 +259,39 @@ namespace Cyleno.Reporter.ReportProcessing.XmlReportProcessing
             {
                 // Element names go into the pattern unescaped and are matched ignoring case. Only
                 // references written as RowNumber("name" are updated.
-                var tmp1 = "RowNumber\\(\"(?<pname>" + element + ")\"";
-                var tmp2 = "RowNumber(\"${pname}" + partPostfix + "\"";
-                buff = Regex.Replace( buff, tmp1, tmp2, RegexOptions.IgnoreCase );
+                var rePattern = "RowNumber\\(\"(?<pname>" + element + ")\"";
+                var reReplacement = "RowNumber(\"${pname}" + partPostfix + "\"";
+                buff = Regex.Replace( buff, rePattern, reReplacement, RegexOptions.IgnoreCase );
             }
 
             foreach ( string parameterName in _parameterNames )
             {
-                var tmp1 = "Parameters!(?<pname>" + parameterName + ")\\.Value";
-                var tmp2 = "Parameters!${pname}" + this.ReportFriendlyUid + ".Value";
-                buff = Regex.Replace( buff, tmp1, tmp2, RegexOptions.IgnoreCase );
+                var rePattern = "Parameters!(?<pname>" + parameterName + ")\\.Value";
+                var reReplacement = "Parameters!${pname}" + this.ReportFriendlyUid + ".Value";
+                buff = Regex.Replace( buff, rePattern, reReplacement, RegexOptions.IgnoreCase );
             }
 
             foreach ( string functionName in this.GetReportFunctionNames() )
             {
-                var tmp1 = "Code\\.(?<fname>" + functionName + ")\\s*\\(";
-                var tmp2 = "Code.${fname}" + this.ReportFriendlyUid + "(";
-                buff = Regex.Replace( buff, tmp1, tmp2, RegexOptions.IgnoreCase );
+                var rePattern = "Code\\.(?<fname>" + functionName + ")\\s*\\(";
+                var reReplacement = "Code.${fname}" + this.ReportFriendlyUid + "(";
+                buff = Regex.Replace( buff, rePattern, reReplacement, RegexOptions.IgnoreCase );
             }
 
             foreach ( string variableName in _variableNames )
             {
                 // Variable calls go through Code.var_, so they must agree with how GetReportCode
                 // renames the declarations.
-                var tmp1 = "Code\\.(?<fname>" + variableName + ")\\s*\\(";
-                var tmp2 = "Code.var_${fname}" + this.ReportFriendlyUid + "(";
-                buff = Regex.Replace( buff, tmp1, tmp2, RegexOptions.IgnoreCase );
+                var rePattern = "Code\\.(?<fname>" + variableName + ")\\s*\\(";
+                var reReplacement = "Code.var_${fname}" + this.ReportFriendlyUid + "(";
+                buff = Regex.Replace( buff, rePattern, reReplacement, RegexOptions.IgnoreCase );
             }
 
             foreach ( string variableName in _variableNames )
             {
-                var tmp1 = "Variables\\!(?<fn>" + variableName + ")\\.Value";
-                var tmp2 = "Variables!${fn}" + this.ReportFriendlyUid + ".Value";
-                buff = Regex.Replace( buff, tmp1, tmp2, RegexOptions.IgnoreCase );
+                var rePattern = "Variables\\!(?<fn>" + variableName + ")\\.Value";
+                var reReplacement = "Variables!${fn}" + this.ReportFriendlyUid + ".Value";
+                buff = Regex.Replace( buff, rePattern, reReplacement, RegexOptions.IgnoreCase );
             }
 
             // From here, part is a new parsed element detached from _root, so part.Parent is null.
@@ -611,23 +611,23 @@ if (partAny != null) { partHeight = partAny.Value; } else if (part.Parent?.Eleme
                 var buff1 = dataSetElement.ToString( SaveOptions.None );
                 foreach ( string parameterName in _parameterNames )
                 {
-                    var tmp1 = "Parameters!(?<pname>" + parameterName + ")\\.Value";
-                    var tmp2 = "Parameters!${pname}" + this.ReportFriendlyUid + ".Value";
-                    buff1 = Regex.Replace( buff1, tmp1, tmp2, RegexOptions.IgnoreCase );
+                    var rePattern = "Parameters!(?<pname>" + parameterName + ")\\.Value";
+                    var reReplacement = "Parameters!${pname}" + this.ReportFriendlyUid + ".Value";
+                    buff1 = Regex.Replace( buff1, rePattern, reReplacement, RegexOptions.IgnoreCase );
                 }
 
                 foreach ( string reportFunctionName in this.GetReportFunctionNames() )
                 {
-                    var tmp1 = "Code\\.(?<fname>" + reportFunctionName + ")\\s*\\(";
-                    var tmp2 = "Code.${fname}" + this.ReportFriendlyUid + "(";
-                    buff1 = Regex.Replace( buff1, tmp1, tmp2, RegexOptions.IgnoreCase );
+                    var rePattern = "Code\\.(?<fname>" + reportFunctionName + ")\\s*\\(";
+                    var reReplacement = "Code.${fname}" + this.ReportFriendlyUid + "(";
+                    buff1 = Regex.Replace( buff1, rePattern, reReplacement, RegexOptions.IgnoreCase );
                 }
 
                 foreach ( string reportVariablesName in this.GetReportVariablesNames() )
                 {
-                    var tmp1 = "Code\\.(?<fname>" + reportVariablesName + ")\\s*\\(";
-                    var tmp2 = "Code.var_${fname}" + this.ReportFriendlyUid + "(";
-                    buff1 = Regex.Replace( buff1, tmp1, tmp2, RegexOptions.IgnoreCase );
+                    var rePattern = "Code\\.(?<fname>" + reportVariablesName + ")\\s*\\(";
+                    var reReplacement = "Code.var_${fname}" + this.ReportFriendlyUid + "(";
+                    buff1 = Regex.Replace( buff1, rePattern, reReplacement, RegexOptions.IgnoreCase );
                 }
 
 
