@@ -401,9 +401,9 @@ public class IntervalPeriodConverter
     /// </summary>
     internal static int LocalFeedNumberStr(ReadOnlySpan<char> source, out int index)
     {
-        int number, temp;
-        index = temp = 0;
-        number = temp;
+        int number;
+        index = 0;
+        number = 0;
 
         foreach (var c in source)
         {
