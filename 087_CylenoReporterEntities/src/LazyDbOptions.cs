@@ -136,7 +136,7 @@ namespace Cyleno.Reporter.Entities
             // Default concurrency is two thirds of the pool, rounded down and never below 1; for
             // example a pool of 100 gives 66 and a pool of 1 gives 1. With a passed connection the
             // default pool of 100 is assumed unless SqlMaxPoolSize is set.
-            var maxConcurrency = Math.Max(1, MaxConcurrency ?? ((sqlMaxPoolSize ?? 100) * 2 / 3));
+            var maxConcurrency = Math.Max(1, MaxConcurrency ?? ((sqlMaxPoolSize ?? DefaultMaxPoolSize) * 2 / 3));
 
             optionsBuilder.AddInterceptors(
                 new DbRequestsScheduling<T>(maxConcurrency),
