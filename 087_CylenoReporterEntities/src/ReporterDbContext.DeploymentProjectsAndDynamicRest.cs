@@ -343,8 +343,7 @@ namespace Cyleno.Reporter.Entities
             // FromSqlRaw composes further LINQ operators on top of the raw SELECT as a subquery,
             // so callers can add Where, OrderBy or Select and have them run on the server; the
             // statement itself must stay a plain composable SELECT for that to work.
-            var queryResult = Set<TEntity>().FromSqlRaw(sqlStatement);
-            return queryResult;
+            return Set<TEntity>().FromSqlRaw(sqlStatement);
         }
 
         #endregion

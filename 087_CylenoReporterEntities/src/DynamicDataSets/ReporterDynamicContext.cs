@@ -150,8 +150,7 @@ namespace Cyleno.Reporter.Entities.DynamicDataSets
             // Takes the last "_" segment as a 32-hex-digit "N" guid. With a name like "T_<32 hex
             // digits>", that guid is returned. Any other suffix, or a name without "_", gives
             // Guid.Empty.
-            var id = Guid.TryParseExact(parts[^1], "N", out var guid) ? guid : Guid.Empty;
-            return id;
+            return Guid.TryParseExact(parts[^1], "N", out var guid) ? guid : Guid.Empty;
         }
 
         private string ProcedureParameterToString(IEnumerable<IProcedureParameter> parameters)
