@@ -36,8 +36,7 @@ public class GrpcLoggingInterceptor : Interceptor
         context.UserState.TryGetValue("user", out var user);
         // The "user" entry is cast with "as", so anything that is not a ClaimsPrincipal gives no
         // user info instead of an exception.
-        var info = $"Client:{cert} {(user as ClaimsPrincipal)?.GetInfo()}";
-        return info;
+        return $"Client:{cert} {(user as ClaimsPrincipal)?.GetInfo()}";
     }
 
     public override async Task<TResponse> UnaryServerHandler<TRequest, TResponse>(

@@ -69,8 +69,7 @@ namespace Cyleno.Reporter.GrpcService.GrpcServices
                     throw new AccessDeniedException("Access denied. Specified user must be a member of the \"Cyleno ONE Administrators\" group.");
                 }
 
-                var response = GrpcConverters.ToGrpcTokenForSetupResponse(authResult);
-                return response;
+                return GrpcConverters.ToGrpcTokenForSetupResponse(authResult);
             }
             catch (Exception ex)
             {
