@@ -9,7 +9,7 @@ namespace MelneRio.Collector.EF.Migrations.MsSql
     public partial class Init
     {
         /// <summary>
-        /// Creates the target model of this migration (Init.2.cs) on an empty database: the schemas, every table with
+        /// Creates the target model of this migration (Init.TargetModel.cs) on an empty database: the schemas, every table with
         /// its keys, foreign keys and indexes. The operations are the ones EF Core's model differ finds between no
         /// model and the target model, so Up creates exactly the tables that Down (Init.cs) drops.
         /// </summary>
