@@ -1,2 +1,2 @@
-// VsanStatAnalyzer.7.cs imports this namespace and takes no type from it.
+// VsanStatAnalyzer.DomObjectStats.cs imports this namespace and takes no type from it.
 namespace MelneRio.DataProvider.caldeRex.Wsdl { }

@@ -1,2 +1,2 @@
-// VsanStatAnalyzer.3.cs imports this namespace (the vim25 client's, Evteto.Calderex.Vim here) and takes no type from it.
+// VsanStatAnalyzer.Process.cs imports this namespace (the vim25 client's, Evteto.Calderex.Vim here) and takes no type from it.
 namespace EvteTo.Vim { }
