@@ -62,30 +62,30 @@ internal static class SimpleBinarySerializer
     {
         // Throws if fewer than 4 bytes remain at offset. A length other than -1 that is negative
         // or past the end makes the copy throw.
-        int num = BitConverter.ToInt32(data, offset);
-        if (num == -1)
+        int length = BitConverter.ToInt32(data, offset);
+        if (length == -1)
         {
             value = null;
             return 4;
         }
 
-        value = new byte[num];
-        Array.Copy(data, offset + 4, value, 0, num);
-        return 4 + num;
+        value = new byte[length];
+        Array.Copy(data, offset + 4, value, 0, length);
+        return 4 + length;
     }
 
     public static int Decode(byte[] data, int offset, out string value)
     {
-        int num = BitConverter.ToInt32(data, offset);
-        if (num == -1)
+        int length = BitConverter.ToInt32(data, offset);
+        if (length == -1)
         {
             value = null;
             return 4;
         }
 
         // Empty string round-trips as length 0, distinct from null (-1): 4 bytes either way.
-        value = Encoding.UTF8.GetString(data, offset + 4, num);
-        return 4 + num;
+        value = Encoding.UTF8.GetString(data, offset + 4, length);
+        return 4 + length;
     }
 
     public static int Decode(byte[] data, int offset, out int value)
