@@ -136,7 +136,7 @@ namespace MelneRio.Collector.Common
             // the wrapped objects.
             return GetResources()
                .Where((resource) => resource.Resource is T)
-               .Select((resource) => (Object)resource.Resource).Cast<T>();
+               .Select((resource) => resource.Resource).Cast<T>();
          }
 
          //=====================================================================================
@@ -145,7 +145,7 @@ namespace MelneRio.Collector.Common
             return GetResources()
                .Where((resource) => resource.Resource is T &&
                   StringComparer.InvariantCulture.Equals(resource.Name, name))
-               .Select((resource) => (Object)resource.Resource).Cast<T>();
+               .Select((resource) => resource.Resource).Cast<T>();
          }
 
          //=====================================================================================
@@ -153,7 +153,7 @@ namespace MelneRio.Collector.Common
          {
             return GetResources()
                .Where((resource) => resource.Resource is T && resource.Uid == uid)
-               .Select((resource) => (Object)resource.Resource).Cast<T>();
+               .Select((resource) => resource.Resource).Cast<T>();
          }
 
          //=====================================================================================

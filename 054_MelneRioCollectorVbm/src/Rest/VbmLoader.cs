@@ -284,8 +284,8 @@ internal partial class VbmLoader(RestClient restClient, int apiVersion, ILogger 
 
         try
         {
-            int maxOffset = (int)MonitorServiceSettings.CollectorVbmEventsMaxOffset;
-            int recordsPerRequest = (int)MonitorServiceSettings.CollectorVbmEventsRecordsPerPage;
+            int maxOffset = MonitorServiceSettings.CollectorVbmEventsMaxOffset;
+            int recordsPerRequest = MonitorServiceSettings.CollectorVbmEventsRecordsPerPage;
             
             var eventsResult = await SyncGenericArrayPagedV2
             (
@@ -297,7 +297,7 @@ internal partial class VbmLoader(RestClient restClient, int apiVersion, ILogger 
                 syncProc,
                 trackLastUnknownEvent,
                 offsetCap: (int)Math.Ceiling(maxOffset / (double)recordsPerRequest),
-                recordCap: (int)(3 * maxOffset),
+                recordCap: 3 * maxOffset,
                 TimeSpan.Zero,
                 cancel
             );
@@ -521,7 +521,7 @@ internal partial class VbmLoader(RestClient restClient, int apiVersion, ILogger 
             DbParameter[] paramsCollect = [
                 collectorDb.MakeParameter("HostId", SqlDbType.UniqueIdentifier, managed: false),
                 collectorDb.MakeParameter("OrganizationId", SqlDbType.UniqueIdentifier, managed: false),
-                collectorDb.MakeParameter("HistoryCollected", SqlDbType.Int, value: (bool)false, managed: true)
+                collectorDb.MakeParameter("HistoryCollected", SqlDbType.Int, value: false, managed: true)
             ];
             paramsCollect[0].Value = hostId;
 
