@@ -94,7 +94,7 @@ public class StaticPerf : LoopCollection
         record.Fields.Add(new FieldItem
         {
             Name = "TotalMemory",
-            Value = (long)totalMemory,
+            Value = totalMemory,
         });
 
         // Recorded as an Insert, while the performance loops emit Updates.

@@ -130,7 +130,7 @@ namespace Collector.EvteTo.Impl
                 fields.Add(m_RecordsFactory.CreateField("Time", (object)i_Event.CreatedTime));
                 fields.Add(m_RecordsFactory.CreateField("Initiator", (object)i_Event.InitiatedBy));
 
-                Api.IMoRef entity = i_Event.Entity as Api.IMoRef;
+                Api.IMoRef entity = i_Event.Entity;
                 // Events without an entity get empty strings rather than null for both moref
                 // fields.
                 string entityMorefType = string.Empty;

@@ -90,7 +90,7 @@ public class VbrClient {
    /// </summary>
    public static ICollection<PlatformServiceInfo> GetAllPlatforms(IConnector connector, Serilog.ILogger log, CancellationToken cancellationToken = default)
    {
-      var client = new VbrClient(connector, log as Serilog.ILogger);
+      var client = new VbrClient(connector, log);
       // Blocks until the whole sequence is read, acceptable because a server carries only a few
       // platforms.
       return client.GetManyPlatformsInfo(null, cancellationToken).ToBlockingEnumerable(cancellationToken).ToList(); // we expect a few platform instances on one VBR server

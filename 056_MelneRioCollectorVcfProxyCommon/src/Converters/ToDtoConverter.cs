@@ -85,7 +85,7 @@ namespace MelneRio.Collector.Vcf.Proxy.Common.Converters
          if (value is IFieldMethodResult fieldMethodResult)
          {
             // Arguments are read through the non-generic enumerator, in enumeration order.
-            var arguments = (IEnumerator) fieldMethodResult.GetEnumerator();
+            var arguments = fieldMethodResult.GetEnumerator();
             var argumentsDto = new System.Collections.Generic.List<FieldMethodArgumentDto>();
 
             while (arguments.MoveNext())

@@ -104,7 +104,7 @@ namespace MelneRio.DataProvider.HyperV.Inventory
 
 			// Polls about once a second; elapsed seconds are rounded, so the wait can end up to
 			// half a second early.
-			while (!IsFinished && Convert.ToInt32(((TimeSpan)(DateTime.Now - startTime)).TotalSeconds) < i_secTimeout)
+			while (!IsFinished && Convert.ToInt32((DateTime.Now - startTime).TotalSeconds) < i_secTimeout)
 			{
 				reloadPrivate();
 				System.Threading.Thread.Sleep(1000);
