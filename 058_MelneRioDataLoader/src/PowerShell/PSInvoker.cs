@@ -144,8 +144,7 @@ namespace MelneRio.DataLoader.PowerShell
          var cmd = new Command(commandName);
          foreach (var p in Params)
             cmd.Parameters.Add(p);
-         var Collection = Invoke(cmd);
-         return Collection;
+         return Invoke(cmd);
       }
 
       /// <summary>

@@ -44,8 +44,7 @@ namespace MelneRio.DataProvider.HyperV.SCVMM
             pwd.AppendChar(c);
          }
          var cred = new PSCredential(Creds.UserName, pwd);
-         var res = new CommandParameter(ParamName, cred);
-         return res;
+         return new CommandParameter(ParamName, cred);
       }
 
       /// <summary>

@@ -74,9 +74,8 @@ public class ChannelFactory : Foundation.Apus.Connection.IChannelFactory, IChann
 
             var scope = new ManagementScope(path, options);
             var connection = new Connection(_Collector, dispenser, id, scope);
-            var make = new Channel(_Collector, dispenser, id, new ConnectionOptions(_Options), connection);
 
-            return make;
+            return new Channel(_Collector, dispenser, id, new ConnectionOptions(_Options), connection);
         }, cancellation, TaskCreationOptions.None, _Collector.Scheduler);
     }
 
