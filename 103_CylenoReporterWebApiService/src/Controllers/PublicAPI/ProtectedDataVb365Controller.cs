@@ -34,7 +34,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		/// All data access goes through this manager. The controller adds only routing, versioning
 		/// and access attributes on top of it.
 		/// </summary>
-		private readonly IProtectedDataVb365Manager agg;
+		private readonly IProtectedDataVb365Manager _protectedDataVb365Manager;
 
 		/// <summary>
 		/// The manager is supplied by dependency injection. The controller keeps it for its own
@@ -42,7 +42,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		/// </summary>
 		public ProtectedDataVb365Controller(IProtectedDataVb365Manager protectedDataVb365Manager)
 		{
-			agg = protectedDataVb365Manager;
+			_protectedDataVb365Manager = protectedDataVb365Manager;
 		}
 
 		/// <summary>
@@ -65,7 +65,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 			// ToQuery is an extension method, so a null query reaches it without failing at this
 			// call site. How a null or empty model becomes default sorting and paging is decided
 			// inside ToQuery.
-			var result = await agg.GetAllVb365ProtectedUsersAsync(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVb365ProtectedUsersAsync(query.ToQuery());
 			// The manager's result is returned as is with 200. The Swagger attributes above
 			// declare a Page of the 2.1 model, so they must change if the manager's return type
 			// changes.
@@ -83,7 +83,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedUserRestorePoints")]
 		public async Task<IActionResult> GetAllVbm365ProtectedUserRestorePoints([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVb365ProtectedUserRestorePointsAsync(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVb365ProtectedUserRestorePointsAsync(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -101,7 +101,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 			// Both ids are passed in route order, organization first. The manager signature takes
 			// them in the same order, and the two are both Guid, so swapping them would still
 			// compile.
-			var result = await agg.GetVb365ProtectedUserByOrganizationAsync(organizationUid, userUid);
+			var result = await _protectedDataVb365Manager.GetVb365ProtectedUserByOrganizationAsync(organizationUid, userUid);
 			return Ok(result);
         }
 
@@ -118,7 +118,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
 			// The organization and user ids scope the result, and the query then sorts and filters
 			// within that scope.
-			var result = await agg.GetVb365ProtectedUserByOrganizatonRestorePointsAsync(organizationUid, userUid, query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetVb365ProtectedUserByOrganizatonRestorePointsAsync(organizationUid, userUid, query.ToQuery());
 			return Ok(result);
 		}
 
@@ -133,7 +133,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedGroups")]
 		public async Task<IActionResult> GetAllVbm365ProtectedGroups([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVb365ProtectedGroupsAsync(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVb365ProtectedGroupsAsync(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -148,7 +148,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedGroupRestorePoints")]
 		public async Task<IActionResult> GetAllVbm365ProtectedGroupRestorePoints([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVb365ProtectedGroupRestorePointsAsync(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVb365ProtectedGroupRestorePointsAsync(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -163,7 +163,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedGroupByOrganization")]
 		public async Task<IActionResult> GetVbm365ProtectedGroupByOrganization(Guid organizationUid, Guid groupUid)
         {
-			var result = await agg.GetVb365ProtectedGroupByOrganizationAsync(organizationUid, groupUid);
+			var result = await _protectedDataVb365Manager.GetVb365ProtectedGroupByOrganizationAsync(organizationUid, groupUid);
 			return Ok(result);
         }
 
@@ -180,7 +180,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		{
 			var query = new SortAndFindQueryModel();
 			await TryUpdateModelAsync(query);
-			var result = await agg.GetVb365ProtectedGroupByOrganizationRestorePointsAsync(organizationUid, groupUid, query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetVb365ProtectedGroupByOrganizationRestorePointsAsync(organizationUid, groupUid, query.ToQuery());
 			return Ok(result);
 		}
 
@@ -195,7 +195,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedSites")]
 		public async Task<IActionResult> GetAllVbm365ProtectedSites([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVb365ProtectedSitesAsync(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVb365ProtectedSitesAsync(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -210,7 +210,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedSiteRestorePoints")]
 		public async Task<IActionResult> GetAllVbm365ProtectedSiteRestorePoints([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
         {
-			var result = await agg.GetAllVb365ProtectedSiteRestorePointsAsync(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVb365ProtectedSiteRestorePointsAsync(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -225,7 +225,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedSiteByOrganization")]
 		public async Task<IActionResult> GetVbm365ProtectedSiteByOrganization(Guid organizationUid, Guid siteUid)
         {
-			var result = await agg.GetVb365ProtectedSiteByOrganizationAsync(organizationUid, siteUid);
+			var result = await _protectedDataVb365Manager.GetVb365ProtectedSiteByOrganizationAsync(organizationUid, siteUid);
 			return Ok(result);
 		}
 
@@ -240,7 +240,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedSiteRestorePoints")]
 		public async Task<IActionResult> GetVbm365ProtectedSiteRestorePoints(Guid organizationUid, Guid siteUid, [Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
         {
-			var result = await agg.GetVb365ProtectedSiteByOrganizationRestorePointsAsync(organizationUid, siteUid, query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetVb365ProtectedSiteByOrganizationRestorePointsAsync(organizationUid, siteUid, query.ToQuery());
 			return Ok(result);
 		}
 
@@ -255,7 +255,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedTeams")]
 		public async Task<IActionResult> GetAllVbm365ProtectedTeams([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVb365ProtectedTeamsAsync(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVb365ProtectedTeamsAsync(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -270,7 +270,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedTeamRestorePoints")]
 		public async Task<IActionResult> GetAllVbm365ProtectedTeamRestorePoints([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVb365ProtectedTeamRestorePointsAsync(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVb365ProtectedTeamRestorePointsAsync(query.ToQuery());
 			return Ok(result);
 		}
 		/// <summary>
@@ -288,7 +288,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedTeamByOrganization")]
 		public async Task<IActionResult> GetVbm365ProtectedTeamByOrganization(Guid organizationUid, Guid teamUid)
 		{
-			var result = await agg.GetVb365ProtectedTeamByOrganizationAsync(organizationUid, teamUid);
+			var result = await _protectedDataVb365Manager.GetVb365ProtectedTeamByOrganizationAsync(organizationUid, teamUid);
 			return Ok(result);
 		}
 
@@ -303,7 +303,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedTeamByOrganizationRestorePoints")]
 		public async Task<IActionResult> GetVbm365ProtectedTeamByOrganizationRestorePoints(Guid organizationUid, Guid teamUid, [Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetVb365ProtectedTeamByOrganizationRestorePointsAsync(organizationUid, teamUid, query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetVb365ProtectedTeamByOrganizationRestorePointsAsync(organizationUid, teamUid, query.ToQuery());
 			return Ok(result);
 		}
 
@@ -328,7 +328,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		{
 			// The manager's "2" methods return the newer models, which is the only difference
 			// between this action and its 2.1 counterpart.
-			var result = await agg.GetAllVbm365ProtectedUsersAsync2(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVbm365ProtectedUsersAsync2(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -344,7 +344,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedUserRestorePoints")]
 		public async Task<IActionResult> GetAllVbm365ProtectedUserRestorePoints2([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVbm365ProtectedUserRestorePointsAsync2(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVbm365ProtectedUserRestorePointsAsync2(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -360,7 +360,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedUserByOrganization")]
 		public async Task<IActionResult> GetVbm365ProtectedUserByOrganization2(Guid organizationUid, Guid userUid)
 		{
-			var result = await agg.GetVbm365ProtectedUserByOrganizationAsync2(organizationUid, userUid);
+			var result = await _protectedDataVb365Manager.GetVbm365ProtectedUserByOrganizationAsync2(organizationUid, userUid);
 			return Ok(result);
 		}
 
@@ -376,7 +376,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedUserByOrganizationRestorePoints")]
 		public async Task<IActionResult> GetVbm365ProtectedUserByOrganizationRestorePoints2(Guid organizationUid, Guid userUid, [Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetVbm365ProtectedUserByOrganizatonRestorePointsAsync2(organizationUid, userUid, query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetVbm365ProtectedUserByOrganizatonRestorePointsAsync2(organizationUid, userUid, query.ToQuery());
 			return Ok(result);
 		}
 
@@ -392,7 +392,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedGroups")]
 		public async Task<IActionResult> GetAllVbm365ProtectedGroups2([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVbm365ProtectedGroupsAsync2(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVbm365ProtectedGroupsAsync2(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -408,7 +408,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedGroupRestorePoints")]
 		public async Task<IActionResult> GetAllVbm365ProtectedGroupRestorePoints2([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVbm365ProtectedGroupRestorePointsAsync2(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVbm365ProtectedGroupRestorePointsAsync2(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -424,7 +424,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedGroupByOrganization")]
 		public async Task<IActionResult> GetVbm365ProtectedGroupByOrganization2(Guid organizationUid, Guid groupUid)
 		{
-			var result = await agg.GetVbm365ProtectedGroupByOrganizationAsync2(organizationUid, groupUid);
+			var result = await _protectedDataVb365Manager.GetVbm365ProtectedGroupByOrganizationAsync2(organizationUid, groupUid);
 			return Ok(result);
 		}
 
@@ -443,7 +443,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 			// As in 2.1, the query model is bound from the request here rather than as a parameter.
 			var query = new SortAndFindQueryModel();
 			await TryUpdateModelAsync(query);
-			var result = await agg.GetVbm365ProtectedGroupByOrganizationRestorePointsAsync2(organizationUid, groupUid, query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetVbm365ProtectedGroupByOrganizationRestorePointsAsync2(organizationUid, groupUid, query.ToQuery());
 			return Ok(result);
 		}
 
@@ -459,7 +459,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedSites")]
 		public async Task<IActionResult> GetAllVbm365ProtectedSites2([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVbm365ProtectedSitesAsync2(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVbm365ProtectedSitesAsync2(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -475,7 +475,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedSiteRestorePoints")]
 		public async Task<IActionResult> GetAllVbm365ProtectedSiteRestorePoints2([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVbm365ProtectedSiteRestorePointsAsync2(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVbm365ProtectedSiteRestorePointsAsync2(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -491,7 +491,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedSiteByOrganization")]
 		public async Task<IActionResult> GetVbm365ProtectedSiteByOrganization2(Guid organizationUid, Guid siteUid)
 		{
-			var result = await agg.GetVbm365ProtectedSiteByOrganizationAsync2(organizationUid, siteUid);
+			var result = await _protectedDataVb365Manager.GetVbm365ProtectedSiteByOrganizationAsync2(organizationUid, siteUid);
 			return Ok(result);
 		}
 
@@ -507,7 +507,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedSiteRestorePoints")]
 		public async Task<IActionResult> GetVbm365ProtectedSiteRestorePoints2(Guid organizationUid, Guid siteUid, [Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetVbm365ProtectedSiteByOrganizationRestorePointsAsync2(organizationUid, siteUid, query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetVbm365ProtectedSiteByOrganizationRestorePointsAsync2(organizationUid, siteUid, query.ToQuery());
 			return Ok(result);
 		}
 
@@ -523,7 +523,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedTeams")]
 		public async Task<IActionResult> GetAllVbm365ProtectedTeams2([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVbm365ProtectedTeamsAsync2(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVbm365ProtectedTeamsAsync2(query.ToQuery());
 			return Ok(result);
 		}
 
@@ -539,7 +539,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetAllVbm365ProtectedTeamRestorePoints")]
 		public async Task<IActionResult> GetAllVbm365ProtectedTeamRestorePoints2([Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetAllVbm365ProtectedTeamRestorePointsAsync2(query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetAllVbm365ProtectedTeamRestorePointsAsync2(query.ToQuery());
 			return Ok(result);
 		}
 		[HttpGet]
@@ -554,7 +554,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedTeamByOrganization")]
 		public async Task<IActionResult> GetVbm365ProtectedTeamByOrganization2(Guid organizationUid, Guid teamUid)
 		{
-			var result = await agg.GetVbm365ProtectedTeamByOrganizationAsync2(organizationUid, teamUid);
+			var result = await _protectedDataVb365Manager.GetVbm365ProtectedTeamByOrganizationAsync2(organizationUid, teamUid);
 			return Ok(result);
 		}
 
@@ -570,7 +570,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 		[ActionName("GetVbm365ProtectedTeamByOrganizationRestorePoints")]
 		public async Task<IActionResult> GetVbm365ProtectedTeamByOrganizationRestorePoints2(Guid organizationUid, Guid teamUid, [Microsoft.AspNetCore.Mvc.FromQuery] SortAndFindQueryModel query = null)
 		{
-			var result = await agg.GetVbm365ProtectedTeamByOrganizationRestorePointsAsync2(organizationUid, teamUid, query.ToQuery());
+			var result = await _protectedDataVb365Manager.GetVbm365ProtectedTeamByOrganizationRestorePointsAsync2(organizationUid, teamUid, query.ToQuery());
 			return Ok(result);
 		}
 	}

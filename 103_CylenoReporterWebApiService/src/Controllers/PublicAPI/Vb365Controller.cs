@@ -37,7 +37,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         /// Manager that runs every query. The controller only builds queries and turns empty
         /// single-item results into ObjectNotFoundException.
         /// </summary>
-        private IVb365Manager agm;
+        private IVb365Manager _vb365Manager;
 
         /// <summary>
         /// The manager comes from dependency injection. The controller keeps no state of its own,
@@ -45,7 +45,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         /// </summary>
         public Vb365Controller(IVb365Manager vbm365Manager)
         {
-            agm = vbm365Manager;
+            _vb365Manager = vbm365Manager;
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // The query parameter defaults to null, and ToQuery() is an extension method, so it is
             // still called when no query-string values arrive. How that case is turned into a
             // query depends on ToQuery().
-            var result = await agm.GetObjectRelationsAsync(query.ToQuery());
+            var result = await _vb365Manager.GetObjectRelationsAsync(query.ToQuery());
 
             return Ok(result);
         }
@@ -116,7 +116,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var result = await agm.GetObjectRelationsAsync(query);
+            var result = await _vb365Manager.GetObjectRelationsAsync(query);
 
             // A TotalCount of zero (or less) means no record has this id. Throwing keeps the
             // action from returning 200 with an empty body.
@@ -151,7 +151,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         [ActionName("GetVbm365Servers")]
         public async Task<IActionResult> GetVbm365Servers([FromQuery] SortAndFindQueryModel query = null)
         {
-            var result = await agm.GetVb365ServersAsync(query.ToQuery());
+            var result = await _vb365Manager.GetVb365ServersAsync(query.ToQuery());
 
             return Ok(result);
         }
@@ -192,7 +192,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var result = await agm.GetVb365ServersAsync(query);
+            var result = await _vb365Manager.GetVb365ServersAsync(query);
 
             // Zero matches become ObjectNotFoundException, which carries the server type and the
             // requested id.
@@ -225,7 +225,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         [ActionName("GetVbm365BackupProxyPools")]
         public async Task<IActionResult> GetVbm365BackupProxyPools([FromQuery] SortAndFindQueryModel query = null)
         {
-            var result = await agm.GetVbm365BackupProxyPoolsAsync(query.ToQuery());
+            var result = await _vb365Manager.GetVbm365BackupProxyPoolsAsync(query.ToQuery());
 
             return Ok(result);
         }
@@ -264,7 +264,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var result = await agm.GetVbm365BackupProxyPoolsAsync(query);
+            var result = await _vb365Manager.GetVbm365BackupProxyPoolsAsync(query);
 
             if (result.TotalCount <= 0)
             {
@@ -295,7 +295,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         [ActionName("GetVbm365BackupProxies")]
         public async Task<IActionResult> GetVbm365BackupProxies([FromQuery] SortAndFindQueryModel query = null)
         {
-            var result = await agm.GetVb365BackupProxiesAsync(query.ToQuery());
+            var result = await _vb365Manager.GetVb365BackupProxiesAsync(query.ToQuery());
 
             return Ok(result);
         }
@@ -334,7 +334,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var result = await agm.GetVb365BackupProxiesAsync(query);
+            var result = await _vb365Manager.GetVb365BackupProxiesAsync(query);
 
             if (result.TotalCount <= 0)
             {
@@ -365,7 +365,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         [ActionName("GetVbm365BackupRepositories")]
         public async Task<IActionResult> GetVbm365BackupRepositories([FromQuery] SortAndFindQueryModel query = null)
         {
-            var result = await agm.GetVb365BackupRepositoriesAsync(query.ToQuery());
+            var result = await _vb365Manager.GetVb365BackupRepositoriesAsync(query.ToQuery());
 
             return Ok(result);
         }
@@ -404,7 +404,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var result = await agm.GetVb365BackupRepositoriesAsync(query);
+            var result = await _vb365Manager.GetVb365BackupRepositoriesAsync(query);
 
             if (result.TotalCount <= 0)
             {
@@ -435,7 +435,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         [ActionName("GetVbm365ObjectStorageRepositories")]
         public async Task<IActionResult> GetVbm365ObjectStorageRepositories([FromQuery] SortAndFindQueryModel query = null)
         {
-            var result = await agm.GetVb365ObjectStorageRepositoriesAsync(query.ToQuery());
+            var result = await _vb365Manager.GetVb365ObjectStorageRepositoriesAsync(query.ToQuery());
 
             return Ok(result);
         }
@@ -474,7 +474,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var result = await agm.GetVb365ObjectStorageRepositoriesAsync(query);
+            var result = await _vb365Manager.GetVb365ObjectStorageRepositoriesAsync(query);
 
             if (result.TotalCount <= 0)
             {
@@ -505,7 +505,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         [ActionName("GetVbm365Organizations")]
         public async Task<IActionResult> GetVbm365Organizations([FromQuery] SortAndFindQueryModel query = null)
         {
-            var result = await agm.GetVb365OrganizationsAsync(query.ToQuery());
+            var result = await _vb365Manager.GetVb365OrganizationsAsync(query.ToQuery());
 
             return Ok(result);
         }
@@ -545,7 +545,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var result = await agm.GetVb365OrganizationsAsync(query);
+            var result = await _vb365Manager.GetVb365OrganizationsAsync(query);
 
             if (result.TotalCount <= 0)
             {
@@ -584,7 +584,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // The organization Guid and the converted query are separate arguments. The scope
             // therefore holds even when the query is empty.
-            var result = await agm.GetVb365UsersByOrganizationAsync(organizationUid, query.ToQuery());
+            var result = await _vb365Manager.GetVb365UsersByOrganizationAsync(organizationUid, query.ToQuery());
 
             return Ok(result);
         }
@@ -625,7 +625,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 
             // The organization is passed here, so the same userUid under a different
             // organizationUid can find nothing and throw.
-            var result = await agm.GetVb365UsersByOrganizationAsync(organizationUid, query);
+            var result = await _vb365Manager.GetVb365UsersByOrganizationAsync(organizationUid, query);
 
             if (result.TotalCount <= 0)
             {
@@ -659,7 +659,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         [ActionName("GetAllVbm365Users")]
         public async Task<IActionResult> GetAllVbm365Users([FromQuery] SortAndFindQueryModel query = null)
         {
-            var result = await agm.GetAllVb365UsersAsync(query.ToQuery());
+            var result = await _vb365Manager.GetAllVb365UsersAsync(query.ToQuery());
 
             return Ok(result);
         }
@@ -689,7 +689,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             [FromQuery] SortAndFindQueryModel query = null
         )
         {
-            var result = await agm.GetVb365GroupsByOrganizationAsync(organizationUid, query.ToQuery());
+            var result = await _vb365Manager.GetVb365GroupsByOrganizationAsync(organizationUid, query.ToQuery());
 
             return Ok(result);
         }
@@ -728,7 +728,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var result = await agm.GetVb365GroupsByOrganizationAsync(organizationUid, query);
+            var result = await _vb365Manager.GetVb365GroupsByOrganizationAsync(organizationUid, query);
 
             if (result.TotalCount <= 0)
             {
@@ -761,7 +761,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         [ActionName("GetAllVbm365Groups")]
         public async Task<IActionResult> GetAllVbm365Groups([FromQuery] SortAndFindQueryModel query = null)
         {
-            var result = await agm.GetAllVb365GroupsAsync(query.ToQuery());
+            var result = await _vb365Manager.GetAllVb365GroupsAsync(query.ToQuery());
 
             return Ok(result);
         }
@@ -791,7 +791,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             [FromQuery] SortAndFindQueryModel query = null
         )
         {
-            var result = await agm.GetVb365SitesByOrganizationAsync(organizationUid, query.ToQuery());
+            var result = await _vb365Manager.GetVb365SitesByOrganizationAsync(organizationUid, query.ToQuery());
 
             return Ok(result);
         }
@@ -830,7 +830,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var result = await agm.GetVb365SitesByOrganizationAsync(organizationUid, query);
+            var result = await _vb365Manager.GetVb365SitesByOrganizationAsync(organizationUid, query);
 
             if (result.TotalCount <= 0)
             {
@@ -863,7 +863,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         [ActionName("GetAllVbm365Sites")]
         public async Task<IActionResult> GetAllVbm365Sites([FromQuery] SortAndFindQueryModel query = null)
         {
-            var result = await agm.GetAllVb365SitesAsync(query.ToQuery());
+            var result = await _vb365Manager.GetAllVb365SitesAsync(query.ToQuery());
 
             return Ok(result);
         }
@@ -893,7 +893,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             [FromQuery] SortAndFindQueryModel query = null
         )
         {
-            var result = await agm.GetVb365TeamsByOrganizationAsync(organizationUid, query.ToQuery());
+            var result = await _vb365Manager.GetVb365TeamsByOrganizationAsync(organizationUid, query.ToQuery());
 
             return Ok(result);
         }
@@ -932,7 +932,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var result = await agm.GetVb365TeamsByOrganizationAsync(organizationUid, query);
+            var result = await _vb365Manager.GetVb365TeamsByOrganizationAsync(organizationUid, query);
 
             if (result.TotalCount <= 0)
             {
@@ -965,7 +965,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         [ActionName("GetAllVbm365Teams")]
         public async Task<IActionResult> GetAllVbm365Teams([FromQuery] SortAndFindQueryModel query = null)
         {
-            var result = await agm.GetAllVb365TeamsAsync(query.ToQuery());
+            var result = await _vb365Manager.GetAllVb365TeamsAsync(query.ToQuery());
 
             return Ok(result);
         }

@@ -42,7 +42,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // segment fails routing before the action runs. Sorting, filtering and paging all come
             // from the optional query model, which is converted with ToQuery and passed on
             // unchanged.
-            var totalObjects = await agp.GetAgentPolicyChildJobsAsync2(agentPolicyUid, query.ToQuery());
+            var totalObjects = await _vbrJobsManager.GetAgentPolicyChildJobsAsync2(agentPolicyUid, query.ToQuery());
             // The whole page object from the call is returned as the body. Swagger advertises
             // Page<AgentPolicyChildJobInfo2> for it.
             return Ok(totalObjects);
@@ -68,7 +68,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // The query model is optional. Whatever ToQuery produces from it, including from an
             // absent model, decides the sort, filter and paging of the application job list.
-            var totalObjects = await agp.GetApplicationBackupJobsAsync2(query.ToQuery());
+            var totalObjects = await _vbrJobsManager.GetApplicationBackupJobsAsync2(query.ToQuery());
             return Ok(totalObjects);
         }
 
@@ -105,7 +105,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 
             // The constructed equality query goes to the same call the application job list
             // endpoint uses, so both routes see the same data and the same filtering rules.
-            var jobs = await agp.GetApplicationBackupJobsAsync2(query);
+            var jobs = await _vbrJobsManager.GetApplicationBackupJobsAsync2(query);
 
             if (jobs.TotalCount > 0)
             {
@@ -147,7 +147,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // This lists log backup jobs across all application jobs, with the client's sort,
             // filter and paging passed through.
-            var totalObjects = await agp.GetApplicationTransactionLogBackupJobsAsync2(query.ToQuery());
+            var totalObjects = await _vbrJobsManager.GetApplicationTransactionLogBackupJobsAsync2(query.ToQuery());
             return Ok(totalObjects);
         }
 
@@ -173,7 +173,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // The parent application job Guid from the route is passed separately from the client
             // query. This keeps the listing scoped to that job whatever filter the client sends.
             // The method name is used here exactly as it is declared on the called member.
-            var totalObjects = await agp.GetApplicationTransactionLobBackupJobAsync2(applicationJobUid, query.ToQuery());
+            var totalObjects = await _vbrJobsManager.GetApplicationTransactionLobBackupJobAsync2(applicationJobUid, query.ToQuery());
             return Ok(totalObjects);
         }
 
@@ -198,7 +198,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // The same call also serves the single transaction log job route below, which wraps an
             // equality filter around it.
-            var totalObjects = await agp.GetTransactionLogBackupJobsAsync2(query.ToQuery());
+            var totalObjects = await _vbrJobsManager.GetTransactionLogBackupJobsAsync2(query.ToQuery());
             return Ok(totalObjects);
         }
 
@@ -235,7 +235,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             };
 
             // A one-row page is requested here, and the total count it reports is the found test.
-            var jobs = await agp.GetTransactionLogBackupJobsAsync2(query);
+            var jobs = await _vbrJobsManager.GetTransactionLogBackupJobsAsync2(query);
 
             // A count of zero means no job matched the route Guid. Any positive count returns the
             // first and only item of the one-row page.
@@ -272,7 +272,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // The same call backs the single object storage job route, which sends a one-row
             // equality query through it.
-            var totalObjects = await agp.GetAllObjectStorageBackupJobsAsync(query.ToQuery());
+            var totalObjects = await _vbrJobsManager.GetAllObjectStorageBackupJobsAsync(query.ToQuery());
             return Ok(totalObjects);
         }
 
@@ -308,7 +308,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 
             // The constructed one-row query goes through the list call, so visibility rules for
             // the list also apply to single-item lookups.
-            var jobs = await agp.GetAllObjectStorageBackupJobsAsync(query);
+            var jobs = await _vbrJobsManager.GetAllObjectStorageBackupJobsAsync(query);
 
             // Zero matches falls through to the not-found exception. Otherwise the single item of
             // the one-row page is returned.

@@ -58,7 +58,7 @@ public partial class VbrJobsController : BaseController
             },
         };
 
-        var jobs = await agp.GetBackupToTapeJobsAsync(query);
+        var jobs = await _vbrJobsManager.GetBackupToTapeJobsAsync(query);
         // TotalCount counts every match of the filter, not only the items on the returned page, so
         // it serves as the existence check.
         if (jobs.TotalCount > 0)
@@ -98,7 +98,7 @@ public partial class VbrJobsController : BaseController
     {
         // Paging, sorting and filtering all come from the caller's query model, converted by
         // ToQuery before the call.
-        var result = await agq.GetFailoverPlansAsync(
+        var result = await _failoverPlanManager.GetFailoverPlansAsync(
             query.ToQuery());
 
         // Returns the whole page object, including totals, not only the items.
@@ -140,7 +140,7 @@ public partial class VbrJobsController : BaseController
             },
         };
 
-        var jobs = await agq.GetFailoverPlansAsync(query);
+        var jobs = await _failoverPlanManager.GetFailoverPlansAsync(query);
         // A positive TotalCount means the plan exists even if paging returned fewer items than
         // counted.
         if (jobs.TotalCount > 0)
@@ -178,7 +178,7 @@ public partial class VbrJobsController : BaseController
         [FromQuery] SortAndFindQueryModel query = null)
     {
         // The caller's query model is converted into a paged query for the Backup Copy job list.
-        var jobs = await agp.GetBackupCopyJobsAsync(
+        var jobs = await _vbrJobsManager.GetBackupCopyJobsAsync(
             query.ToQuery());
 
         // The page is returned as is, so an empty result is a 200 with no items rather than "not
@@ -221,7 +221,7 @@ public partial class VbrJobsController : BaseController
             },
         };
 
-        var jobs = await agp.GetBackupCopyJobsAsync(query);
+        var jobs = await _vbrJobsManager.GetBackupCopyJobsAsync(query);
         // The check uses the filtered total rather than the page contents, as in the other by-ID
         // actions.
         if (jobs.TotalCount > 0)
@@ -260,7 +260,7 @@ public partial class VbrJobsController : BaseController
     {
         // The parent job ID is passed as its own argument, apart from the caller's sort and filter
         // query, so the parent always scopes the child list.
-        var backupCopyChildJobInfos = await agp.GetBackupCopyChildJobsAsync(
+        var backupCopyChildJobInfos = await _vbrJobsManager.GetBackupCopyChildJobsAsync(
             backupCopyJobUid,
             query.ToQuery());
 
@@ -290,7 +290,7 @@ public partial class VbrJobsController : BaseController
         [FromQuery] SortAndFindQueryModel query = null)
     {
         // Lists SureBackup jobs using the caller's paging and filter, converted by ToQuery.
-        var jobs = await agp.GetVmSureBackupJobsAsync(
+        var jobs = await _vbrJobsManager.GetVmSureBackupJobsAsync(
             query.ToQuery());
 
         // An empty page is still a successful response.
@@ -332,7 +332,7 @@ public partial class VbrJobsController : BaseController
             },
         };
 
-        var jobs = await agp.GetVmSureBackupJobsAsync(query);
+        var jobs = await _vbrJobsManager.GetVmSureBackupJobsAsync(query);
         // A total above zero confirms a match before the item is read.
         if (jobs.TotalCount > 0)
         {
@@ -367,7 +367,7 @@ public partial class VbrJobsController : BaseController
         [FromQuery] SortAndFindQueryModel query = null)
     {
         // Lists VM copy jobs using the caller's paging and filter.
-        var jobs = await agp.GetVmCopyJobsAsync(
+        var jobs = await _vbrJobsManager.GetVmCopyJobsAsync(
             query.ToQuery());
 
         // The page object is returned unchanged, with an empty list when nothing matches.

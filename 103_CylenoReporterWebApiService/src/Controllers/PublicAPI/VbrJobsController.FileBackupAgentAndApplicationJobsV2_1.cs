@@ -43,7 +43,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // The query parameter defaults to null when no query string values bind. ToQuery is an
             // extension method, so it is called on a possibly null model and must handle that
             // case.
-            var data = await this.agp.GetFileBackupJobsAsync(query.ToQuery());
+            var data = await this._vbrJobsManager.GetFileBackupJobsAsync(query.ToQuery());
             return Ok(data);
         }
         [HttpGet]
@@ -74,7 +74,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                     Value = fileBackupJobUid
                 }
             };
-            IPage<FileBackupJobInfo, object> data = await agp.GetFileBackupJobsAsync(query);
+            IPage<FileBackupJobInfo, object> data = await _vbrJobsManager.GetFileBackupJobsAsync(query);
             // TotalCount counts every match of the filter, not just the returned page. Zero means
             // no job has this uid, and the method throws instead of returning an empty 200.
             if (data.TotalCount > 0)
@@ -105,7 +105,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // Lists agent backup jobs with the caller's paging, sorting and filtering passed
             // through unchanged.
-            var data = await this.agp.GetAgentBackupJobsAsync(query.ToQuery());
+            var data = await this._vbrJobsManager.GetAgentBackupJobsAsync(query.ToQuery());
             return Ok(data);
         }
         [HttpGet]
@@ -134,7 +134,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                     Value = agentBackupJobUid
                 }
             };
-            IPage<AgentBackupJobInfo, object> data = await agp.GetAgentBackupJobsAsync(query);
+            IPage<AgentBackupJobInfo, object> data = await _vbrJobsManager.GetAgentBackupJobsAsync(query);
             // Zero total count means no agent backup job with this uid exists, so control falls
             // through to the throw.
             if (data.TotalCount > 0)
@@ -162,7 +162,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // Lists agent policies. Their child jobs are served by the separate childJobs route
             // below.
-            var data = await this.agp.GetAgentPoliciesAsync(query.ToQuery());
+            var data = await this._vbrJobsManager.GetAgentPoliciesAsync(query.ToQuery());
             return Ok(data);
         }
         [HttpGet]
@@ -194,7 +194,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             };
             // Only the count and first item are used. A page of one row is enough to tell found
             // from not found.
-            IPage<AgentPolicyInfo, object> data = await agp.GetAgentPoliciesAsync(query);
+            IPage<AgentPolicyInfo, object> data = await _vbrJobsManager.GetAgentPoliciesAsync(query);
             if (data.TotalCount > 0)
             {
                 return Ok(data.Items.SingleOrDefault());
@@ -222,7 +222,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // The policy uid is passed separately from the query, so a filter in the query narrows
             // within that policy's children. No existence check for the policy happens here.
-            var data = await this.agp.GetAgentPolicyChildJobsAsync(agentPolicyUid, query.ToQuery());
+            var data = await this._vbrJobsManager.GetAgentPolicyChildJobsAsync(agentPolicyUid, query.ToQuery());
             return Ok(data);
         }
 
@@ -241,7 +241,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         public async Task<IActionResult> GetApplicationBackupJobs([FromQuery] SortAndFindQueryModel query = null)
         {
             // Lists application backup jobs. Transaction log jobs are served by the logJobs route.
-            var data = await this.agp.GetApplicationBackupJobsAsync(query.ToQuery());
+            var data = await this._vbrJobsManager.GetApplicationBackupJobsAsync(query.ToQuery());
             return Ok(data);
         }
         [HttpGet]
@@ -270,7 +270,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                     Value = applicationBackupJobUid
                 }
             };
-            IPage<ApplicationBackupJobInfo, object> data = await agp.GetApplicationBackupJobsAsync(query);
+            IPage<ApplicationBackupJobInfo, object> data = await _vbrJobsManager.GetApplicationBackupJobsAsync(query);
             // A positive total means at least one job matched the uid. Otherwise the method throws
             // instead of returning a value.
             if (data.TotalCount > 0)
@@ -301,7 +301,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // Transaction log jobs have their own list method and no single-item endpoint in this
             // controller.
-            var data = await this.agp.GetApplicationTransactionLogBackupJobsAsync(query.ToQuery());
+            var data = await this._vbrJobsManager.GetApplicationTransactionLogBackupJobsAsync(query.ToQuery());
             return Ok(data);
         }
     }

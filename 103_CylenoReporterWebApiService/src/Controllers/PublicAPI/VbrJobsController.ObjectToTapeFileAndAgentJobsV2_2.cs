@@ -64,7 +64,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             };
             // The same data-access method serves the list endpoints and the single-item lookups,
             // so a filter that method does not support fails for both.
-            var pageInfo = await agp.GetObjectToTapeJobsAsync(query);
+            var pageInfo = await _vbrJobsManager.GetObjectToTapeJobsAsync(query);
 
             // Found-or-not is decided by TotalCount, the number of matches reported for the whole
             // query, not by how many items came back on this page. SingleOrDefault then throws if
@@ -98,7 +98,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // Paging, sorting and filtering all come from the query string through
             // SortAndFindQueryModel. The resulting Page object is returned as is, with the same
             // shape declared in the SwaggerResponse attribute.
-            var fileCopyJobsPageInfo = await agp.GetFileCopyJobsAsync2(query.ToQuery());
+            var fileCopyJobsPageInfo = await _vbrJobsManager.GetFileCopyJobsAsync2(query.ToQuery());
             return Ok(fileCopyJobsPageInfo);
         }
 
@@ -130,7 +130,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                     Collation = Collation.None
                 }
             };
-            var pageInfo = await agp.GetFileCopyJobsAsync2(query);
+            var pageInfo = await _vbrJobsManager.GetFileCopyJobsAsync2(query);
 
             // Same rule as the object-to-tape lookup: a positive TotalCount means found.
             // SingleOrDefault expects at most one item on the page.
@@ -160,7 +160,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // The file backup list takes its paging, sorting and filtering from the query string,
             // converted by ToQuery before the call.
-            var fileBackupJobsPageInfo = await agp.GetFileBackupJobsAsync2(query.ToQuery());
+            var fileBackupJobsPageInfo = await _vbrJobsManager.GetFileBackupJobsAsync2(query.ToQuery());
             return Ok(fileBackupJobsPageInfo);
         }
 
@@ -192,7 +192,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                     Collation = Collation.None
                 }
             };
-            var pageInfo = await agp.GetFileBackupJobsAsync2(query);
+            var pageInfo = await _vbrJobsManager.GetFileBackupJobsAsync2(query);
 
             // A positive TotalCount means the UID was found, and at most one item is expected on
             // the page.
@@ -222,7 +222,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // The agent backup job list passes the query-string model through ToQuery, so paging,
             // sorting and filtering behave as on the other lists.
-            var agentBackupJobsPageInfo = await agp.GetAgentBackupJobsAsync2(query.ToQuery());
+            var agentBackupJobsPageInfo = await _vbrJobsManager.GetAgentBackupJobsAsync2(query.ToQuery());
             return Ok(agentBackupJobsPageInfo);
         }
 
@@ -254,7 +254,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                     Collation = Collation.None
                 }
             };
-            var pageInfo = await agp.GetAgentBackupJobsAsync2(query);
+            var pageInfo = await _vbrJobsManager.GetAgentBackupJobsAsync2(query);
 
             // A positive TotalCount means the UID was found, and SingleOrDefault expects a single
             // item.
@@ -284,7 +284,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // Agent policies are listed through the same paged, sortable and filterable query path
             // as the jobs.
-            var agentPoliciesPageInfo = await agp.GetAgentPoliciesAsync2(query.ToQuery());
+            var agentPoliciesPageInfo = await _vbrJobsManager.GetAgentPoliciesAsync2(query.ToQuery());
             return Ok(agentPoliciesPageInfo);
         }
 
@@ -316,7 +316,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                     Collation = Collation.None
                 }
             };
-            var pageInfo = await agp.GetAgentPoliciesAsync2(query);
+            var pageInfo = await _vbrJobsManager.GetAgentPoliciesAsync2(query);
 
             // A positive TotalCount means the policy exists, and at most one item is expected on
             // the page.

@@ -63,7 +63,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             SortAndFindQuery sortQuery = query.ToQuery();
             // The list and the single-job lookup share this provider call. A change to its
             // filtering or shape affects both endpoints.
-            var page = await agp.GetCloudDirectorReplicationJobsAsync2(sortQuery);
+            var page = await _vbrJobsManager.GetCloudDirectorReplicationJobsAsync2(sortQuery);
             return Ok(page);
         }
 
@@ -109,7 +109,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // property is renamed and this string is not, the filter no longer selects the job and
             // the lookup falls through to not-found.
             sortQuery.Filter = new PredicateExpression { Collation = Collation.InvariantCultureIgnoreCase, Operation = Operation.Equal, Property = "CloudDirectorReplicationJobUid", Value = cloudDirectorReplicationJobUid };
-            var page = await agp.GetCloudDirectorReplicationJobsAsync2(sortQuery);
+            var page = await _vbrJobsManager.GetCloudDirectorReplicationJobsAsync2(sortQuery);
             // The check uses the total count of matches rather than the items on the page.
             if (page.TotalCount > 0)
             {
@@ -166,7 +166,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             SortAndFindQuery sortQuery = query.ToQuery();
             // The list and the single-job lookup below share this provider call. A change to its
             // filtering affects both endpoints.
-            var page = await agp.GetBackupToTapeJobsAsync2(sortQuery);
+            var page = await _vbrJobsManager.GetBackupToTapeJobsAsync2(sortQuery);
             return Ok(page);
         }
 
@@ -213,7 +213,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // The string must match the job info property name exactly. A mismatch turns every
             // lookup into not-found.
             sortQuery.Filter = new PredicateExpression { Collation = Collation.InvariantCultureIgnoreCase, Operation = Operation.Equal, Property = "BackupToTapeJobUid", Value = backupToTapeJobUid };
-            var page = await agp.GetBackupToTapeJobsAsync2(sortQuery);
+            var page = await _vbrJobsManager.GetBackupToTapeJobsAsync2(sortQuery);
             // The check uses the total match count rather than the number of items on the page.
             if (page.TotalCount > 0)
             {
@@ -270,7 +270,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             SortAndFindQuery sortQuery = query.ToQuery();
             // The list and the single-job lookup below share this provider call. A change to its
             // filtering affects both endpoints.
-            var page = await agp.GetBackupCopyJobsAsync2(sortQuery);
+            var page = await _vbrJobsManager.GetBackupCopyJobsAsync2(sortQuery);
             return Ok(page);
         }
 
@@ -318,7 +318,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // The string must match the job info property name exactly. A mismatch turns every
             // lookup into not-found.
             sortQuery.Filter = new PredicateExpression { Collation = Collation.InvariantCultureIgnoreCase, Operation = Operation.Equal, Property = "BackupCopyJobUid", Value = backupCopyJobUid };
-            var page = await agp.GetBackupCopyJobsAsync2(sortQuery);
+            var page = await _vbrJobsManager.GetBackupCopyJobsAsync2(sortQuery);
             // The check uses the total match count rather than the items on the page.
             if (page.TotalCount > 0)
             {
@@ -375,7 +375,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             SortAndFindQuery sortQuery = query.ToQuery();
             // The parent identifier goes to the provider as its own argument. This action raises
             // no not-found error itself, so what an unknown parent yields depends on the provider.
-            var page = await agp.GetBackupCopyChildJobsAsync2(backupCopyJobUid, sortQuery);
+            var page = await _vbrJobsManager.GetBackupCopyChildJobsAsync2(backupCopyJobUid, sortQuery);
             return Ok(page);
         }
 
@@ -421,7 +421,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             SortAndFindQuery sortQuery = query.ToQuery();
             // The list and the single-job lookup below share this provider call. A change to its
             // filtering affects both endpoints.
-            var page = await agp.GetVmSureBackupJobsAsync2(sortQuery);
+            var page = await _vbrJobsManager.GetVmSureBackupJobsAsync2(sortQuery);
             return Ok(page);
         }
 
@@ -467,7 +467,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // The string must match the job info property name exactly. A mismatch turns every
             // lookup into not-found.
             sortQuery.Filter = new PredicateExpression { Collation = Collation.InvariantCultureIgnoreCase, Operation = Operation.Equal, Property = "SureBackupJobUid", Value = sureBackupJobUid };
-            var page = await agp.GetVmSureBackupJobsAsync2(sortQuery);
+            var page = await _vbrJobsManager.GetVmSureBackupJobsAsync2(sortQuery);
             // The check uses the total match count rather than the items on the page.
             if (page.TotalCount > 0)
             {

@@ -53,7 +53,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var res = await agp.GetVmCopyJobsAsync(query);
+            var res = await _vbrJobsManager.GetVmCopyJobsAsync(query);
 
             // The branch is decided by TotalCount, not by Items. So a match the provider counts
             // but leaves out of the page still returns 200, and the body is null.
@@ -93,7 +93,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // The query binds from the query string and defaults to null. ToQuery is called on it
             // even when it is null, so this relies on ToQuery being an extension method that turns
             // a missing model into a default query.
-            var res = await agp.GetVmSnapshotOnlyJobsAsync(query.ToQuery());
+            var res = await _vbrJobsManager.GetVmSnapshotOnlyJobsAsync(query.ToQuery());
             return Ok(res);
         }
 
@@ -129,7 +129,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var res = await agp.GetVmSnapshotOnlyJobsAsync(query);
+            var res = await _vbrJobsManager.GetVmSnapshotOnlyJobsAsync(query);
 
             if (res.TotalCount > 0)
             {
@@ -163,7 +163,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // Same binding as the other list actions: a null model still goes through ToQuery, and
             // paging, sorting and filtering come from the query string.
-            var res = await agp.GetCdpPoliciesAsync(query.ToQuery());
+            var res = await _vbrJobsManager.GetCdpPoliciesAsync(query.ToQuery());
             return Ok(res);
         }
 
@@ -200,7 +200,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var res = await agp.GetCdpPoliciesAsync(query);
+            var res = await _vbrJobsManager.GetCdpPoliciesAsync(query);
 
             if (res.TotalCount > 0)
             {
@@ -234,7 +234,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // File-to-tape list, paged and filtered like the other list endpoints, with a null
             // query model handled by ToQuery.
-            var res = await agp.GetFileToTapeJobsAsync(query.ToQuery());
+            var res = await _vbrJobsManager.GetFileToTapeJobsAsync(query.ToQuery());
             return Ok(res);
         }
 
@@ -270,7 +270,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var res = await agp.GetFileToTapeJobsAsync(query);
+            var res = await _vbrJobsManager.GetFileToTapeJobsAsync(query);
 
             if (res.TotalCount > 0)
             {
@@ -304,7 +304,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // The route is fileCopyJobs, yet the summary describes file-to-object-storage jobs.
             // The provider call and the info type both use the FileCopy names.
-            var res = await agp.GetFileCopyJobsAsync(query.ToQuery());
+            var res = await _vbrJobsManager.GetFileCopyJobsAsync(query.ToQuery());
             return Ok(res);
         }
 
@@ -339,7 +339,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var res = await agp.GetFileCopyJobsAsync(query);
+            var res = await _vbrJobsManager.GetFileCopyJobsAsync(query);
 
             if (res.TotalCount > 0)
             {

@@ -34,7 +34,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // The route's guid constraint rejects non-guid ids before this runs. The application
             // job uid narrows the log jobs to that one job. ToQuery is an extension method, so it
             // is called even when no query string was given and query is null.
-            var page = await agp.GetApplicationTransactionLobBackupJobAsync(applicationJobUid, query.ToQuery());
+            var page = await _vbrJobsManager.GetApplicationTransactionLobBackupJobAsync(applicationJobUid, query.ToQuery());
             return Ok(page);
         }
 
@@ -50,7 +50,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // Query may be null when the caller sends no sort, page or filter parameters. ToQuery
             // still runs because it is an extension method, and whatever it returns sets the
             // defaults.
-            var page = await agp.GetTransactionLogBackupJobsAsync(query.ToQuery());
+            var page = await _vbrJobsManager.GetTransactionLogBackupJobsAsync(query.ToQuery());
             return Ok(page);
         }
 
@@ -79,7 +79,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var page = await agp.GetTransactionLogBackupJobsAsync(sortAndFindQuery);
+            var page = await _vbrJobsManager.GetTransactionLogBackupJobsAsync(sortAndFindQuery);
 
             // The result is judged by TotalCount rather than by the returned items. A match is
             // expected to be unique, because SingleOrDefault throws if the page holds more than
@@ -109,7 +109,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // Versions 2.2 and 2.3 share this action, so a change to it changes both versions of
             // the API.
-            var page = await agp.GetVmBackupJobsAsync2(query.ToQuery());
+            var page = await _vbrJobsManager.GetVmBackupJobsAsync2(query.ToQuery());
             return Ok(page);
         }
 
@@ -136,7 +136,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var page = await agp.GetVmBackupJobsAsync2(sortAndFindQuery);
+            var page = await _vbrJobsManager.GetVmBackupJobsAsync2(sortAndFindQuery);
 
             // The count is checked, not the items. SingleOrDefault throws if more than one job
             // shares the uid.
@@ -161,7 +161,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // Versions 2.2 and 2.3 share this action. A null query is passed through ToQuery like
             // in the other list endpoints.
-            var page = await agp.GetCloudDirectorBackupJobsAsync2(query.ToQuery());
+            var page = await _vbrJobsManager.GetCloudDirectorBackupJobsAsync2(query.ToQuery());
             return Ok(page);
         }
 
@@ -187,7 +187,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var page = await agp.GetCloudDirectorBackupJobsAsync2(sortAndFindQuery);
+            var page = await _vbrJobsManager.GetCloudDirectorBackupJobsAsync2(sortAndFindQuery);
 
             // A positive TotalCount is taken as a match. SingleOrDefault throws if the page holds
             // more than one item.
@@ -212,7 +212,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // Versions 2.2 and 2.3 share this action. A null query is passed through ToQuery like
             // in the other list endpoints.
-            var page = await agp.GetVmReplicationJobsAsync2(query.ToQuery());
+            var page = await _vbrJobsManager.GetVmReplicationJobsAsync2(query.ToQuery());
             return Ok(page);
         }
 
@@ -238,7 +238,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var page = await agp.GetVmReplicationJobsAsync2(sortAndFindQuery);
+            var page = await _vbrJobsManager.GetVmReplicationJobsAsync2(sortAndFindQuery);
 
             // A positive TotalCount is taken as a match. SingleOrDefault throws if more than one
             // item comes back.

@@ -45,7 +45,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // string was bound and query is null; how that empty case becomes a query is decided
             // inside the extension, not here. The provider's page is returned as is, so paging,
             // sorting and filtering all follow the caller's query.
-            var items = await agp.GetVmCopyJobsAsync2(query.ToQuery());
+            var items = await _vbrJobsManager.GetVmCopyJobsAsync2(query.ToQuery());
             return Ok(items);
         }
         
@@ -85,7 +85,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
 
             // The result is a page, not a single job, so the code below turns it into either one
             // item or a not-found error.
-            var page = await agp.GetVmCopyJobsAsync2(query);
+            var page = await _vbrJobsManager.GetVmCopyJobsAsync2(query);
             // TotalCount counts every match of the filter, not only the items in this page, so
             // zero here means no job has this uid.
             if (page.TotalCount > 0)
@@ -123,7 +123,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // The list of snapshot only jobs follows the same pattern as the VM copy job list: the
             // bound query, possibly null, goes through ToQuery and the provider's page is returned
             // unchanged.
-            var items = await agp.GetVmSnapshotOnlyJobsAsync2(query.ToQuery());
+            var items = await _vbrJobsManager.GetVmSnapshotOnlyJobsAsync2(query.ToQuery());
             return Ok(items);
         }
 
@@ -157,7 +157,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var page = await agp.GetVmSnapshotOnlyJobsAsync2(query);
+            var page = await _vbrJobsManager.GetVmSnapshotOnlyJobsAsync2(query);
             // Zero matches across the whole filter means the uid is unknown.
             if (page.TotalCount > 0)
             {
@@ -190,7 +190,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         {
             // The CDP policy list passes the caller's query straight to the provider and returns
             // its page.
-            var items = await agp.GetCdpPoliciesAsync2(query.ToQuery());
+            var items = await _vbrJobsManager.GetCdpPoliciesAsync2(query.ToQuery());
             return Ok(items);
         }
 
@@ -224,7 +224,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var page = await agp.GetCdpPoliciesAsync2(query);
+            var page = await _vbrJobsManager.GetCdpPoliciesAsync2(query);
             // TotalCount above zero means at least one policy matched the uid.
             if (page.TotalCount > 0)
             {
@@ -256,7 +256,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
         public async Task<IActionResult> GetFileToTapeJobs2([FromQuery] SortAndFindQueryModel query = null)
         {
             // The file to tape list follows the same pass-through pattern as the other lists.
-            var items = await agp.GetFileToTapeJobsAsync2(query.ToQuery());
+            var items = await _vbrJobsManager.GetFileToTapeJobsAsync2(query.ToQuery());
             return Ok(items);
         }
 
@@ -290,7 +290,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
                 }
             };
 
-            var page = await agp.GetFileToTapeJobsAsync2(query);
+            var page = await _vbrJobsManager.GetFileToTapeJobsAsync2(query);
             if (page.TotalCount > 0)
             {
                 // Only the single matching item is returned, not the page that wraps it, which
@@ -324,7 +324,7 @@ namespace Cyleno.Reporter.WebApiService.Controllers.PublicAPI
             // method without the 2 suffix; the declared 200 response type must stay in step with
             // what this provider returns. No by-ID action for object to tape jobs is defined in
             // this class.
-            var items = await agp.GetObjectToTapeJobsAsync(query.ToQuery());
+            var items = await _vbrJobsManager.GetObjectToTapeJobsAsync(query.ToQuery());
             return Ok(items);
         }
     }

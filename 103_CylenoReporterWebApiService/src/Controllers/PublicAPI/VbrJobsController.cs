@@ -308,8 +308,4 @@ public partial class VbrJobsController : BaseController
 
     private readonly IVbrJobsManager _vbrJobsManager;
     private readonly IFailoverPlanManager _failoverPlanManager;
-
-    // The other parts of this class read the two managers under these names.
-    private IVbrJobsManager agp => _vbrJobsManager;
-    private IFailoverPlanManager agq => _failoverPlanManager;
 }
