@@ -14,8 +14,8 @@ internal abstract class SimpleFilter
     /// Holds the subclass's Op adapter, which reads and writes the operation on the wrapped
     /// message; it is set once at construction.
     /// </summary>
-    protected readonly Types.Operation anc;
-    protected SimpleFilter(Types.Operation operation) => anc = operation;
+    protected readonly Types.Operation _OperationAdapter;
+    protected SimpleFilter(Types.Operation operation) => _OperationAdapter = operation;
     abstract protected Types.Operation GetOperation();
     abstract protected void SetOperation(Types.Operation value);
     public abstract string FieldName { get; set; }
@@ -70,7 +70,7 @@ internal abstract class SimpleFilter
 	/// The base field always holds an Op made by this class's constructor, so this cast does not
 	/// yield null.
 	/// </summary>
-	private Op _Operation => anc as Op;
+	private Op _Operation => _OperationAdapter as Op;
 	public SF_VBS(pelrinor.SimpleFilter source) 
 	    : base(new Op(source)) => _Source = source;
 	public SF_VBS() : this(new pelrinor.SimpleFilter()){}
@@ -133,7 +133,7 @@ internal abstract class SimpleFilter
     /// </summary>
     private sealed class SF_VEM : SimpleFilter
     {
-	private Op _Operation => anc as Op;
+	private Op _Operation => _OperationAdapter as Op;
 	private readonly EmPelriNor.SimpleFilter _Source = new EmPelriNor.SimpleFilter();
 	public SF_VEM(EmPelriNor.SimpleFilter source) : base(new Op(source)) => _Source = source;
 	public SF_VEM() : this(new EmPelriNor.SimpleFilter()) { }
