@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using BackupServerStandIn;
@@ -91,6 +92,22 @@ public class DMRequesterTests
         Assert.Contains(refused.Issues, issue => issue is Denied);
         Assert.Empty(unreachable.Units);
         Assert.IsAssignableFrom<Unavailable>(unreachable.Issues.First());
+    }
+
+    [Fact]
+    public void TheRequestBuilderWritesIntoTheTargetAndMessageSectionsOfItsTree()
+    {
+        var target = Target.Factory.Address(".").Management().Windows().Default()
+            .Authorization(Authorization.Factory.User().Current().Create()).Create();
+        var request = Request.Factory.Target(target).Message(Message.Factory.Class("Win32_Process").Select().Create()).Create();
+        void Set(string name, params object[] values) => request.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, values.Select(value => value.GetType()).ToArray())!.Invoke(request, values);
+
+        Set("SetCredentials", "backupadmin", "right");
+        Set("SetClass", "Win32_Process");
+        Set("SetStatic", "Create");
+
+        Assert.Equal("backupadmin", request["Target"]["Management"]["User"].Get<string>());
+        Assert.Equal("Create", request["Message"]["Call"]["Name"].Get<string>());
     }
 
     [Fact]

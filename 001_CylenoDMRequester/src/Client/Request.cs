@@ -47,8 +47,8 @@ namespace Cyleno.DM.Requester.Client
         internal Request(Cyleno.DM.Requester.Request.Public.Parameters parameters, RI root) : base(parameters)
         {
             _Request = (RI.Container)root;
-            _Target = default!;
-            _Message = default!;
+            _Target = (RI.Container)root[LF.Target._Name];
+            _Message = (RI.Container)root[LF.Message._Name];
         }
 
         internal void SetAddress(string address){
