@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using BackupServerStandIn;
@@ -92,6 +93,14 @@ public class DMRequesterTests
         Assert.Contains(refused.Issues, issue => issue is Denied);
         Assert.Empty(unreachable.Units);
         Assert.IsAssignableFrom<Unavailable>(unreachable.Issues.First());
+    }
+
+    [Fact]
+    public async Task ARecallWithATokenOnARemoteRequesterEndsInARequesterException()
+    {
+        await using var requester = await Requester.Create("remote");
+
+        await Assert.ThrowsAsync<RequesterException>(() => requester.Recall(Response.Identity.Empty, CancellationToken.None));
     }
 
     [Fact]

@@ -162,7 +162,7 @@ partial class Requester
             => await Post(request, CancellationToken.None);
 
         /// <summary>
-        /// Ignores the caller's token and passes CancellationToken.None.
+        /// Ignores the caller's token; the overload without one refuses the recall.
         /// </summary>
         public override async Task<Cyleno.DM.Requester.Response> Recall(Cyleno.DM.Requester.Response.Identity id, CancellationToken token)
             => await Recall(id);
