@@ -2107,7 +2107,7 @@ namespace VIDatasetCreator
                                 _context.mDSProxy.AddProperty(hbaKey, VIPropType.ObjectType, _context.GetObjectType(hba), false);
                             }
 
-                            _context.mDSProxy.AddLinkProperty(parentKey, hbaKey, VIObjectType.HostSystem, VIObjectType.HostInternetScsiHba);
+                            _context.mDSProxy.AddLinkProperty(parentKey, hbaKey, VIObjectType.HostSystem, type);
                         }
                     }
                     catch (Exception ex)
