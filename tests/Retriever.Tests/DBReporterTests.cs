@@ -1,6 +1,10 @@
 using System;
 using System.Data;
+using Cyleno.Reporter.Shared.Models;
+using DataSets;
 using DBReporter.DataAdapters;
+using DBReporter.DataObjects;
+using DBReporter.DataObjects.BusinessView;
 using Microsoft.ReportingServices.RdlObjectModel;
 using Xunit;
 
@@ -38,6 +42,21 @@ namespace Retriever.Tests
             Assert.Equal("3.54cm", width.ToString());
             Assert.True(new ReportSize("8.5in") > new ReportSize("21cm"));
             Assert.Throws<FormatException>(() => new ReportSize("12px"));
+        }
+
+        // A host made with its types gets a categorization request for a partition it has no value in.
+        [Fact]
+        public void HostWithoutCategoryGetsSetRequest()
+        {
+            var host = new PartitionCommonObject(7, VIObjectType.HostSystem, VIObjectType.HostSystem);
+            host.SetPartitionElement(new PartitionObjectElement<string>(2));
+            var requests = new dsIncomingRequests.IncomingRequestsDataTable();
+
+            host.CreateIncomingRequests(requests);
+
+            var request = Assert.Single(requests);
+            Assert.Equal(7, request.Object);
+            Assert.Equal(2, request.Partition);
         }
     }
 }

@@ -23,12 +23,11 @@ namespace DBReporter.DataObjects
         /// </summary>
         protected int m_objectID = -1;
         /// <summary>
-        /// The constructor ignores its type arguments, so ObjectType reads as (VIObjectType)(-1)
-        /// until the setter is called.
+        /// Set by the constructor from its object type argument.
         /// </summary>
         protected int m_typeID = -1;
         /// <summary>
-        /// Stays minus one until AdvancedTypeID is set, so IsBusinessViewType is false until then.
+        /// Set by the constructor from its advanced type argument; IsBusinessViewType reads it.
         /// </summary>
         protected int m_advancedTypeID = -1;
         /// <summary>
@@ -87,14 +86,15 @@ namespace DBReporter.DataObjects
         #region constructors
 
         /// <summary>
-        /// objectType and advancedTypeID are not stored here; callers must set ObjectType and
-        /// AdvancedTypeID afterwards.
+        /// Stores the identifier, the object type and the advanced type.
         /// </summary>
         public PartitionVIObject(int objectId, VIObjectType objectType,
             VIObjectType advancedTypeID)
         {
             m_properties = new Dictionary<VIPropType, object>();
             m_objectID = objectId;
+            m_typeID = (int)objectType;
+            m_advancedTypeID = (int)advancedTypeID;
             m_partitionRows = new List<PartitionRow>();
         }
 
