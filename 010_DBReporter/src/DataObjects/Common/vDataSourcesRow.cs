@@ -15,19 +15,19 @@ namespace DBReporter.DataObjects.Common
         {
         }
         
-        public vDataSourcesRow(int _name, int _connectionString)
+        public vDataSourcesRow(string _name, string _connectionString)
         {
             this.Name = _name;
             this.ConnectionString = _connectionString;
         }
         
         // Private and protected members.
-        private int _name;
+        private string _name;
         
-        private int _connectionString;
+        private string _connectionString;
         
         // Public members.
-        public int Name
+        public string Name
         {
             get
             {
@@ -39,7 +39,7 @@ namespace DBReporter.DataObjects.Common
             }
         }
         
-        public int ConnectionString
+        public string ConnectionString
         {
             get
             {
