@@ -778,6 +778,7 @@ namespace DBReporter.RS
 			var aGroupNodes = new List<XmlNode>();
 			var aContentNodes = new List<XmlNode>();
 			var aTablixMemberNodes = new List<XmlNode>();
+			var aTablixColumnNodes = new List<XmlNode>();
 			var groupByValue = string.Empty;
 			var groupByFields = new Dictionary<string, string>();
 
@@ -845,7 +846,7 @@ namespace DBReporter.RS
 			
 			foreach (PropertyRow property in aProperties)
 			{
-				aTablixMemberNodes.Add(tcTmpl != null ? tcTmpl.CloneNode(true) : null);
+				aTablixColumnNodes.Add(tcTmpl != null ? tcTmpl.CloneNode(true) : null);
 				aHeaderNodes.Add(GetHeaderNode(ttceTmplHeader.CloneNode(true), property.Name, property.DisplayName, property.ValueType));
 				string contentFormula = "=Fields!{0}.Value";
 				if (property.ValueType == "DateTimeUTC")
@@ -901,7 +902,7 @@ namespace DBReporter.RS
             }
 
             nodeTablix["TablixBody"]["TablixColumns"].RemoveAll(); //TablixColumn
-            foreach (XmlNode TablixColumn in aTablixMemberNodes)
+            foreach (XmlNode TablixColumn in aTablixColumnNodes)
             {
                 nodeTablix["TablixBody"]["TablixColumns"].AppendChild(TablixColumn);
             }
