@@ -727,8 +727,13 @@ namespace ReportWriters
                     nCell.HRef = href;
 
                     string esxKey = GetHostKeyFromNetworkKey(objRow as DataSetVi.DataTableObjectsRow);
-                    // An empty key returned for a network without a host makes Find return null,
-                    // so this line throws NullReferenceException.
+                    // A network without a host gets "N/A", as a missing link does in the other
+                    // relationship tables.
+                    if (string.IsNullOrEmpty(esxKey))
+                    {
+                        nRow.Cells.Add("N/A", DataType.String, CellStylesLibDefault.NormalRight);
+                        continue;
+                    }
                     string hostName = dt.Rows.Find(esxKey)["Value"].ToString();
 
                     WorksheetCell nCell1 = nRow.Cells.Add(hostName, DataType.String, CellStylesLibDefault.LinkRightFirstCell);
