@@ -62,8 +62,8 @@ namespace Utilities
             if (res != null)
             {
                 // Arrays expose no element fields, so elements are copied by index through the
-                // Array API; this works for any rank only while Length and GetValue(int) agree
-                // with the shape.
+                // Array API; each running number is spread over the dimensions, the last varying
+                // fastest, so any rank and lower bound are walked.
                 if (resType.IsArray)
                 {
                     /* The difference is that we can't get info about fields */
@@ -71,9 +71,14 @@ namespace Utilities
                     Array resAsArray = (Array) res;
 
                     int len = resAsArray.Length;
+                    int[] indices = new int[resAsArray.Rank];
                     for (int index = 0; index < len; index++)
                     {
-                        object tmpObj = objAsArray.GetValue(index);
+                        for (int dim = indices.Length - 1, rest = index; dim >= 0; rest /= resAsArray.GetLength(dim), dim--)
+                        {
+                            indices[dim] = resAsArray.GetLowerBound(dim) + rest % resAsArray.GetLength(dim);
+                        }
+                        object tmpObj = objAsArray.GetValue(indices);
                         /*Add obj copy to arrayCopy */
                         object brandNewCopy = null;
                         if (tmpObj != null)
@@ -94,7 +99,7 @@ namespace Utilities
                             }
                         }
 
-                        resAsArray.SetValue(brandNewCopy, index);
+                        resAsArray.SetValue(brandNewCopy, indices);
                     }
                 }
                 else
