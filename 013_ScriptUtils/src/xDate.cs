@@ -27,7 +27,7 @@ namespace ScriptUtils
 		{
 			// The number is read as a Windows file time, which counts 100-nanosecond ticks from
 			// the year 1601 in UTC, and the result is converted to local time.
-			Date = DateTime.FromFileTime(XConverter.ToInt(d));
+			Date = DateTime.FromFileTime((long)d.value);
 			Date = Trunc(Date);
 		}
 		public xDate(int d)

@@ -33,5 +33,12 @@ namespace Desktop.Tests
             var props = new Dictionary<uint, object> { { 861u, "" } };
             Assert.Equal(true, Compiler.Run(asm.Asm, "Act1", props, tags, none, none, new LoggerProxy()));
         }
+
+        [Fact]
+        public void DateFromANumberReadsTheWholeFileTime()
+        {
+            long fileTime = new DateTime(2024, 3, 5, 12, 0, 0, DateTimeKind.Utc).ToFileTimeUtc();
+            Assert.Equal(2024, new xDate(new FlexNumber(fileTime)).Date.Year);
+        }
     }
 }
