@@ -127,11 +127,11 @@ public class FlexString
     }
 
     /// <summary>
-    /// Returns true for equal strings too, so &lt; between FlexStrings is really &lt;= on text.
+    /// Returns false for strings equal but for case, as &lt; does between FlexStrings.
     /// </summary>
     protected static bool IsLessIgnoreCase(string x, string y)
     {
-        if (string.Compare(x, y, StringComparison.InvariantCultureIgnoreCase) <= 0)
+        if (string.Compare(x, y, StringComparison.InvariantCultureIgnoreCase) < 0)
         {
             return true;
         }
@@ -227,7 +227,7 @@ public class FlexString
 
     /// <summary>
     /// Date then integer rules apply only when each side has exactly one alternative. Otherwise
-    /// true if any pair orders x before or equal to y.
+    /// true if any pair orders x before y.
     /// </summary>
     public static bool operator <(FlexString x, FlexString y)
     {
@@ -259,7 +259,7 @@ public class FlexString
     }
 
     /// <summary>
-    /// With the text fallback, x &gt; y and x &lt; y can both be true, e.g. for equal strings.
+    /// With the text fallback, x &gt; y and x &lt; y can both be true, e.g. for several alternatives.
     /// </summary>
     public static bool operator >(FlexString x, FlexString y)
     {

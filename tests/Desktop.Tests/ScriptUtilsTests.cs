@@ -35,6 +35,15 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void EqualTextIsNeitherLessNorGreater()
+        {
+            Assert.False(new FlexString("sql01") < new FlexString("SQL01"));
+            Assert.False(new FlexString("sql01") > new FlexString("SQL01"));
+            Assert.True(new FlexString("sql01") <= new FlexString("SQL01"));
+            Assert.True(new FlexString("sql01") < new FlexString("sql02"));
+        }
+
+        [Fact]
         public void DateFromANumberReadsTheWholeFileTime()
         {
             long fileTime = new DateTime(2024, 3, 5, 12, 0, 0, DateTimeKind.Utc).ToFileTimeUtc();
