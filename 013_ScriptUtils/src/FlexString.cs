@@ -358,11 +358,11 @@ public class FlexString
     }
 
     /// <summary>
-    /// Mutates and returns the same instance a; the caller's object is changed in place.
+    /// Works on a copy; a itself is left as it was.
     /// </summary>
     public static FlexString operator +(string x, FlexString a)
     {
-        FlexString y = a;
+        FlexString y = new FlexString(a);
         for (int i = 0; i < y.value.Count; i++)
         {
             string yy = y.value[i];

@@ -10,8 +10,7 @@ internal static class XConverter
     }
 
     /// <summary>
-    /// An existing FlexString is returned as is, not copied, so later in-place + changes affect the
-    /// source.
+    /// An existing FlexString is returned as is, not copied.
     /// </summary>
     public static FlexString ToXStr(this object str)
     {

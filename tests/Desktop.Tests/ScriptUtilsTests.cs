@@ -44,6 +44,14 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void PrefixingTextLeavesTheValueAsItWas()
+        {
+            var env = new FlexString("PROD01");
+            Assert.Equal("env-PROD01", ("env-" + env).ToString());
+            Assert.Equal("PROD01", env.ToString());
+        }
+
+        [Fact]
         public void DateFromANumberReadsTheWholeFileTime()
         {
             long fileTime = new DateTime(2024, 3, 5, 12, 0, 0, DateTimeKind.Utc).ToFileTimeUtc();
