@@ -91,6 +91,19 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
         Assert.DoesNotContain((await contract.GetAsync(1 << 20, null)).Messages ?? new(), m => m.Data is RecordEventDto d && d.TaskId == task.Id);
     }
 
+    [Fact]
+    public async Task MigrationOfACollectionIsPulledAsAMigration()
+    {
+        var task = new TaskItem { Name = "Inventory" };
+        var to = Guid.NewGuid();
+        _satellite.Services.GetRequiredService<INotificationEventInvoker>()
+            .InvokeByTask(task.Id, strategy => strategy.OnCollectionMigrated(task, new Collection { Name = "Volumes" }, to));
+
+        var message = Assert.Single(await Pull(_satellite.EndPoint.GetProxyFor<INotificationMessageContract>(),
+            messages => messages.Where(m => m.Data is MigrationEventDto d && d.TaskId == task.Id), 1));
+        Assert.Equal((NotificationMessageType.CollectionMigrated, to), (message.MessageType, ((MigrationEventDto)message.Data).To));
+    }
+
     /// <summary>
     /// The job: the agent deploys the resource file's WMI task for the default host and the current user, lists its
     /// collections (which subscribes to them) and runs it; the collections' records are cached as notification

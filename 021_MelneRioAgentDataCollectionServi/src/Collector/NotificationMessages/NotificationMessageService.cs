@@ -238,9 +238,7 @@ public class NotificationMessageService : INotificationMessageService
             To = to
         };
         
-        // Migration messages are sent with the collection-completed type; only the payload type
-        // tells them apart.
-        await SaveMessageAsync(NotificationMessageType.CollectingCompleted, migratedMessage, BatchInfo.Empty, cancellationToken);
+        await SaveMessageAsync(NotificationMessageType.CollectionMigrated, migratedMessage, BatchInfo.Empty, cancellationToken);
     }
 
     public async Task SaveCollectionStateMessageAsync(ITask task, ICollection collection, ECollectionState state,
