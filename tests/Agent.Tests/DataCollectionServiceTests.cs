@@ -10,12 +10,14 @@ using System.Threading.Tasks;
 using Cyleno.SPP.Communication;
 using MelneRio.Agent.Core;
 using MelneRio.Agent.DataCollectionService;
+using MelneRio.Agent.DataCollectionService.CacheDb;
 using MelneRio.Agent.DataCollectionService.Collector;
 using MelneRio.Agent.DataCollectionService.Collector.NotificationMessages;
 using MelneRio.Agent.DataCollectionService.Collector.NotificationMessages.NotificationStrategies;
 using MelneRio.Agent.DataCollectionService.EF;
 using MelneRio.Agent.DataCollectionService.EF.Connection;
 using MelneRio.Agent.DataCollectionService.EF.Repositories;
+using MelneRio.Agent.DataCollectionService.EF.Vacuum;
 using MelneRio.Agent.DataCollectionService.Initialization.Worker;
 using MelneRio.Agent.DataCollectionService.Interface;
 using MelneRio.Agent.DataCollectionService.Interface.Collector;
@@ -102,6 +104,20 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
         var message = Assert.Single(await Pull(_satellite.EndPoint.GetProxyFor<INotificationMessageContract>(),
             messages => messages.Where(m => m.Data is MigrationEventDto d && d.TaskId == task.Id), 1));
         Assert.Equal((NotificationMessageType.CollectionMigrated, to), (message.MessageType, ((MigrationEventDto)message.Data).To));
+    }
+
+    [Fact]
+    public async Task EnqueueCancelledWhileSavingToTheCacheEndsAndOtherProducersGoOn()
+    {
+        var services = _satellite.Services;
+        using var queue = new NotificationMessageQueue(services.GetRequiredService<IThrottlingHandler>(), null, new SaveUntilCancelled(), null,
+            services.GetRequiredService<IDbVacuumManager>(), Options.Create(new DataCollectionServiceConfig()), NullLogger<NotificationMessageQueue>.Instance);
+        INotificationDataDto data = new CollectionEventDto { CollectionName = "Volumes" };
+        NotificationMessageItem Item() => new(Guid.NewGuid(), NotificationMessageType.CollectingStarted, data, JsonSerializer.Serialize(data), BatchInfo.Empty);
+        using var cancel = new CancellationTokenSource(TimeSpan.FromMilliseconds(200));
+
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => queue.EnqueueAsync(Item(), cancel.Token).WaitAsync(TimeSpan.FromSeconds(15)));
+        await queue.EnqueueAsync(Item(), CancellationToken.None).WaitAsync(TimeSpan.FromSeconds(15));
     }
 
     /// <summary>
@@ -283,6 +299,17 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
     {
         public override void Run() { }
         public override Task Stop() => Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// A cache save that lasts until the caller's token is cancelled (one without a token saves at once).
+    /// </summary>
+    private sealed class SaveUntilCancelled : INotificationMessageCacheSaver
+    {
+        public Task SaveAsync(NotificationMessageItem notification, CancellationToken cancellationToken) =>
+            cancellationToken.CanBeCanceled ? Task.Delay(Timeout.Infinite, cancellationToken) : Task.CompletedTask;
+
+        public Task FlushBatchAsync(Guid batchId, CancellationToken cancellationToken) => Task.CompletedTask;
     }
 
     private sealed class BatchRecord : RecordItem, IBatchRecord

@@ -156,8 +156,9 @@ namespace MelneRio.Agent.DataCollectionService.Collector.NotificationMessages
                 await _dbVacuumManager.BeforeNotificationEnqueueAsync(_queue.Count, cancellationToken);
 
                 // The item goes into the local cache before it is queued, so a crash after this
-                // point loses nothing. This call only returns once the save succeeds.
-                await SaveToDatabaseWithRetries(() => _cacheSaver.SaveAsync(item, cancellationToken));
+                // point loses nothing. This call returns once the save succeeds, or throws once the
+                // caller's token is cancelled.
+                await SaveToDatabaseWithRetries(() => _cacheSaver.SaveAsync(item, cancellationToken), cancellationToken);
 
                 _queue.Enqueue(item);
 
@@ -326,10 +327,10 @@ namespace MelneRio.Agent.DataCollectionService.Collector.NotificationMessages
         }
 
         /// <summary>
-        /// Retries forever every 5 seconds and never rethrows. While it retries, the database is
-        /// marked unavailable, which blocks EnqueueAsync.
+        /// Retries every 5 seconds until the save succeeds or the caller's token is cancelled. While
+        /// it retries, the database is marked unavailable, which blocks EnqueueAsync.
         /// </summary>
-        private async Task SaveToDatabaseWithRetries(Func<Task> action)
+        private async Task SaveToDatabaseWithRetries(Func<Task> action, CancellationToken cancellationToken = default)
         {
             var retryCount = 1;
 
@@ -348,7 +349,7 @@ namespace MelneRio.Agent.DataCollectionService.Collector.NotificationMessages
 
                     return;
                 }
-                catch (Exception e)
+                catch (Exception e) when (!cancellationToken.IsCancellationRequested)
                 {
                     _logger.Error(e, $@"Failed to save to the database (attempt {retryCount}), retrying...");
 
@@ -362,6 +363,13 @@ namespace MelneRio.Agent.DataCollectionService.Collector.NotificationMessages
                     // No cancellation token is passed here, so the delay and the retry loop keep
                     // going even after Dispose.
                     await Task.Delay(TimeSpan.FromSeconds(5));
+                }
+                catch
+                {
+                    // The caller gave up, so its retries end here and other producers no longer
+                    // wait for them.
+                    _databaseAvailableEvent.Set();
+                    throw;
                 }
 
                 retryCount++;
