@@ -14,6 +14,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MelneRio.Agent.Host.AgentManagement;
 using MelneRio.Agent.Interface;
+using MelneRio.Agent.Interface.HostInterfaces;
 using MelneRio.Agent.Interface.Models;
 using MelneRio.Agent.Interface.Models.Products;
 using MelneRio.Agent.Interface.Network;
@@ -94,6 +95,30 @@ public class AgentHostTests : IDisposable
             var testSatellite = new SatelliteId(new AgentId(agentId), new SatelliteType("TestSatellite"));
             await WaitForAsync(() => satellites.Any(s => s.Item2.Equals(testSatellite) && s.Item3.Status == SatelliteStatus.Active));
             Assert.Single(Directory.GetFiles(Path.Combine(_root, "Agent", "Packages"), "TestSatellite*.zip"));
+        }
+        finally
+        {
+            StopAgents();
+            shell.Stop();
+        }
+    }
+
+    [Fact]
+    public async Task AnAgentsConnectionIsReportedOncePerChannel()
+    {
+        var shell = StartShell();
+        var server = (IOneAgentHostServer)typeof(AgentShell).GetField("_agentHostServer", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(shell)!;
+        var channels = new ConcurrentQueue<Guid>();
+        server.OnClientConnected += channel => channels.Enqueue(channel.ChannelId);
+        var registered = new TaskCompletionSource<IAgentConnectedArgs>();
+        shell.OnAgentConnected += args => registered.TrySetResult(args);
+        try
+        {
+            await StartAgentAsync(Guid.NewGuid());
+            await registered.Task.WaitAsync(Wait);
+
+            Assert.NotEmpty(channels);
+            Assert.Equal(channels.Distinct(), channels);
         }
         finally
         {

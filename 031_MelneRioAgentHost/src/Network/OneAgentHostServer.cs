@@ -263,9 +263,7 @@ public class OneAgentHostServer : IOneAgentHostServer
 
                 logOp.SetSuccessResult($"Remote Agent {agentId} instance ID {instanceId} connected");
                 _logger.Info($"Agent endpoint connected. Waiting registration. {channel.GetTagsInfo()} ChannelId:{channel.ChannelId}");
-                // Connected is raised here and again by ConnectorObserver when the channel
-                // attaches, so listeners can see the same channel twice.
-                _onClientConnectedEvent.Raise(channel);
+                // Listeners hear of the connection from ConnectorObserver once the channel attaches.
             }
             else
             {
