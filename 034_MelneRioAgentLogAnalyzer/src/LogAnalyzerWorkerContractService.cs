@@ -106,14 +106,13 @@ namespace MelneRio.Agent.LogAnalyzer
                 Task.Run(async () =>
                 {
                     using var logOp = _logger.Operation($"JobId: '{jobId}'");
+                    // Disposing the stream when this task ends ends it for the reader. Without
+                    // this the reader would wait for more data. After an Abort below the end
+                    // carries the error.
+                    await using var stream = rpcStream;
                     try
                     {
-                        // Disposing the stream after the transfer ends it for the reader. Without
-                        // this the reader would wait for more data.
-                        await using (rpcStream)
-                        {
-                            await job.TransferDataAsync(rpcStream, cancel);
-                        }
+                        await job.TransferDataAsync(rpcStream, cancel);
                     }
                     catch (Exception e)
                     {

@@ -161,6 +161,7 @@ namespace MelneRio.Agent.LogAnalyzer.Jobs
             {
                 StagesCollector?.AddStage(JobStageSeverity.Error, JobStageType.FailMessage, "Failed to upload data logs to the remote server", ex.Message);
                 logOp.SetErrorResult(ex);
+                throw;
             }
         }
 
