@@ -3,12 +3,16 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Threading.Tasks;
 using MelneRio.Collector;
 using MelneRio.Collector.Foundation.Connector;
 using MelneRio.Collector.Foundation.Facade.Items;
 using MelneRio.Collector.Metrics.Performance;
+using MelneRio.NetSec;
 using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
 
@@ -70,5 +74,22 @@ public class CollectorFoundationTests
         Assert.Equal(PerfCategoryInfo.PerfCategory.HyperVHypervisorVirtualProcessor, PerfCategoryInfo.GetCategory("hypervisorHostVirtualProcessor.totalRunTime.average"));
         Assert.Throws<ArgumentException>(() => PerfCategoryInfo.GetCategory("availableBytes"));
         Assert.Throws<ArgumentException>(() => PerfCategoryInfo.GetCategory("Memory.availableBytes.average"));
+    }
+
+    /// <summary>A security policy that trusts no thumbprint.</summary>
+    public class UntrustingPolicy : DispatchProxy
+    {
+        protected override object Invoke(MethodInfo method, object[] args) => method.ReturnType == typeof(bool) ? false : null;
+    }
+
+    [Fact]
+    public async Task AnUntrustedCertificateIsRejectedByTheGivenSecurityPolicy()
+    {
+        await using var connector = ConnectorFactory.CreateConnector(new HostItem { Name = "vbr01" }, new UserItem { IsCurrent = true }, null,
+            DispatchProxy.Create<INetSecPolicy, UntrustingPolicy>());
+        using var key = ECDsa.Create();
+        using var certificate = new CertificateRequest("CN=vbr01", key, HashAlgorithmName.SHA256).CreateSelfSigned(DateTimeOffset.Now, DateTimeOffset.Now.AddDays(1));
+        var validate = connector.GetType().GetMethod("ValidateCertificate", BindingFlags.NonPublic | BindingFlags.Instance)!;
+        Assert.Equal(false, validate.Invoke(connector, ["vbr01", (ushort)443, certificate]));
     }
 }

@@ -107,13 +107,13 @@ public static class ConnectorFactory
                 if (IsWorkerAgent)
                     return true;
 
-                if (SecPolicy is not NetSecPolicy policy)
+                if (SecPolicy is not { } policy)
                     return null;
 
                 if (policy.IsTrustedSslThumbprint(hostname, port, certificate.GetCertHash()))
                     return true;
 
-                policy.AddUntrustedSslCertificate(hostname, port, certificate);
+                (policy as NetSecPolicy)?.AddUntrustedSslCertificate(hostname, port, certificate);
                 _logger.Warning(
                     $"Failed to validate {hostname}:{port} certificate: untrusted thumbprint {certificate.GetCertHashString()}");
 
