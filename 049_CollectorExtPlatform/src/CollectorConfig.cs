@@ -65,9 +65,9 @@ namespace Collector.ExtPlatform { public class CollectorConfig : CollectorConfig
         }
         public int LogLevel
         {
-            // -1 is the default; CollectorDbContext treats -1 as enabling sensitive data logging
-            // and detailed EF errors.
-            get => Get<int>(-1);
+            // 0 is the default and logs everything, as -1 does; CollectorDbContext treats an
+            // explicit -1 as enabling sensitive data logging and detailed EF errors.
+            get => Get<int>(0);
             set => Set(value);
         }
         public string LogNamePrefix

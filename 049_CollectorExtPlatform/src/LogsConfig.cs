@@ -6,7 +6,7 @@ namespace Collector.ExtPlatform
 {
     /// <summary>
     /// The collector's rolling log files in ConstantsExtPlatform.LogsDirectory: the main log and one per task. The
-    /// level is the collector's LogLevel setting (-1, the default, logs everything).
+    /// level is the collector's LogLevel setting (0, the default, or -1 logs everything).
     /// </summary>
     internal static class LogsConfig
     {

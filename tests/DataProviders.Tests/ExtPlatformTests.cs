@@ -7,6 +7,7 @@ using Collector.ExtPlatform;
 using Collector.ExtPlatform.ComModels;
 using Collector.ExtPlatform.Models;
 using MelneRio.Collector;
+using Microsoft.EntityFrameworkCore.Infrastructure;
 using Xunit;
 
 namespace DataProviders.Tests;
@@ -77,5 +78,21 @@ public class ExtPlatformTests
         Assert.True(await about.UpdateCollection(new[] { new AboutInfo() }));
         Assert.Equal(ECollectionState.Connected, about.State);
         await about.Stop();
+    }
+
+    [Fact]
+    public void TheStoreLogsQueryValuesOnlyWhenTheLogLevelAsksForThem()
+    {
+        var properties = new Properties();
+        ((IProperties)properties)["ConnectionString"] = "";
+        bool SensitiveDataLogged()
+        {
+            using var db = new CollectorDbContext(new CollectorConfig(properties), Serilog.Core.Logger.None);
+            return db.GetService<IDbContextOptions>().FindExtension<CoreOptionsExtension>()!.IsSensitiveDataLoggingEnabled;
+        }
+
+        Assert.False(SensitiveDataLogged());
+        ((IProperties)properties)["LogLevel"] = -1;
+        Assert.True(SensitiveDataLogged());
     }
 }
