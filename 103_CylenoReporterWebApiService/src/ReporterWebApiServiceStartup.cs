@@ -220,7 +220,7 @@ namespace Cyleno.Reporter.WebApiService
                app.UseCors(o => o
                   .AllowAnyMethod()
                   .AllowAnyHeader()
-                  .SetIsOriginAllowed(origin => true)
+                  .WithOrigins(ReporterSettings.CorsOrigins)
                   .AllowCredentials());
             }
 

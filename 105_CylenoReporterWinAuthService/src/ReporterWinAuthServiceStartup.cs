@@ -64,7 +64,7 @@ public class ReporterWinAuthServiceStartup
             app.UseCors(o => o.
                 AllowAnyMethod().
                 AllowAnyHeader().
-                SetIsOriginAllowed(_ => true).
+                WithOrigins(ReporterSettings.CorsOrigins).
                 AllowCredentials());
         }
         app.UseProblemDetailsExceptionHandler();

@@ -163,6 +163,55 @@ public class WebApiTests : IClassFixture<WebApiHost>
     }
 }
 
+[Collection(ReporterPorts.Name)]
+public class WebApiCorsTests
+{
+    private static void Set(string name, object value)
+    {
+        var settings = typeof(SelvoVio.ReporterSettings).Assembly.GetType("NativeMethods")!;
+        settings.GetMethod("Set", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)!.MakeGenericMethod(typeof(object))
+            .Invoke(null, [settings.GetField("Legacy", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)!.GetValue(null), value, name]);
+    }
+
+    /// <summary>
+    /// With cross-origin requests enabled, a preflight from an origin of the settings' list is let
+    /// through with credentials, and one from any other site is not: by the web API and by the
+    /// Windows-login endpoint, which answers with a token to a browser's own Windows login.
+    /// </summary>
+    [Theory]
+    [InlineData("api/v2.3/about")]
+    [InlineData("winauth")]
+    public async Task Cors_lets_only_the_listed_origins_through(string path)
+    {
+        Set(nameof(SelvoVio.ReporterSettings.EnableCors), true);
+        Set(nameof(SelvoVio.ReporterSettings.CorsOrigins), new[] { "https://ui.example.test" });
+        try
+        {
+            using IDisposable host = path == "winauth" ? new WinAuthHost() : new WebApiHost();
+            using var client = new HttpClient(new HttpClientHandler { ServerCertificateCustomValidationCallback = (_, _, _, _) => true })
+                { BaseAddress = new Uri($"https://127.0.0.1:{SelvoVio.ReporterSettings.WebApiHttpsPort}/") };
+            Task<HttpResponseMessage> Preflight(string origin)
+            {
+                var request = new HttpRequestMessage(HttpMethod.Options, path);
+                request.Headers.Add("Origin", origin);
+                request.Headers.Add("Access-Control-Request-Method", "POST");
+                return client.SendAsync(request);
+            }
+
+            using var listed = await Preflight("https://ui.example.test");
+            Assert.Equal("https://ui.example.test", listed.Headers.GetValues("Access-Control-Allow-Origin").Single());
+            Assert.Equal("true", listed.Headers.GetValues("Access-Control-Allow-Credentials").Single());
+            using var foreign = await Preflight("https://other.example.test");
+            Assert.False(foreign.Headers.Contains("Access-Control-Allow-Origin"));
+        }
+        finally
+        {
+            Set(nameof(SelvoVio.ReporterSettings.EnableCors), null);
+            Set(nameof(SelvoVio.ReporterSettings.CorsOrigins), null);
+        }
+    }
+}
+
 [CollectionDefinition(Name, DisableParallelization = true)]
 public class ReporterPorts
 {

@@ -53,6 +53,7 @@ namespace SelvoVio
         public static int MaxUploadFileSizeBytes => NativeMethods.Get(get_handle(), MaxUploadFileSizeBytesDefault);
         public static TimeSpanSeconds ServiceUnavailableRetryAfter => NativeMethods.Get(get_handle(), ServiceUnavailableRetryAfterDefault);
         public static bool EnableCors => NativeMethods.Get(get_handle(), EnableCorsDefault);
+        public static string[] CorsOrigins => NativeMethods.Get(get_handle(), CorsOriginsDefault);
         public static bool EnableSwaggerOauth => NativeMethods.Get(get_handle(), EnableSwaggerOauthDefault);
         public static bool EnablePasswordLogin => NativeMethods.Get(get_handle(), EnablePasswordLoginDefault);
         public static bool EnableWinLogin => NativeMethods.Get(get_handle(), EnableWinLoginDefault);
@@ -209,6 +210,7 @@ namespace SelvoVio
         private static int MaxUploadFileSizeBytesDefault => 30000000;
         private static TimeSpanSeconds ServiceUnavailableRetryAfterDefault => new TimeSpanSeconds(30);
         private static bool EnableCorsDefault => false;
+        private static string[] CorsOriginsDefault => new string[0];
         private static bool EnableSwaggerOauthDefault => false;
         private static bool EnablePasswordLoginDefault => true;
         private static bool EnableWinLoginDefault => true;
