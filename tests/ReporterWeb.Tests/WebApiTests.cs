@@ -144,6 +144,23 @@ public class WebApiTests : IClassFixture<WebApiHost>
     }
 
     /// <summary>
+    /// The client's address that audit and token fingerprints take: X-Forwarded-For counts only when
+    /// a proxy on the same machine passed the request on; a client connecting directly keeps its own.
+    /// </summary>
+    [Theory]
+    [InlineData("203.0.113.5", "203.0.113.5")]
+    [InlineData("127.0.0.1", "198.51.100.7")]
+    public void Remote_address_takes_the_forwarded_one_only_from_a_local_proxy(string connection, string expected)
+    {
+        var context = new Microsoft.AspNetCore.Http.DefaultHttpContext();
+        context.Connection.RemoteIpAddress = IPAddress.Parse(connection);
+        context.Request.Headers["X-Forwarded-For"] = "198.51.100.7";
+        var accessor = new Cyleno.Reporter.WebApiService.Providers.HttpContextCustomAccessor { HttpContext = context };
+
+        Assert.Equal(expected, accessor.GetRemoteAddress());
+    }
+
+    /// <summary>
     /// A negotiate whose connection never follows leaves its ticket in the store: the tickets whose
     /// access token has expired are removed when the next one is stored.
     /// </summary>

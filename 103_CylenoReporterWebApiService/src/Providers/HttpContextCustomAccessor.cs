@@ -209,7 +209,7 @@ public class HttpContextCustomAccessor : IHttpContextAccessor, ICurrentRequestCo
 
         IPAddress remoteAddress = HttpContext.Connection.RemoteIpAddress;
         string forwardedFor = HttpContext.Request.Headers[XForwardForHeaderName].FirstOrDefault();
-        if (forwardedFor.NotEmpty() && forwardedFor is { })
+        if (forwardedFor.NotEmpty() && forwardedFor is { } && remoteAddress != null && IPAddress.IsLoopback(remoteAddress))
         {
             forwardedFor = forwardedFor.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).LastOrDefault() ?? string.Empty;
             string ip = ParseXForwardRegex.Match(forwardedFor).Groups["ip"].Value;
