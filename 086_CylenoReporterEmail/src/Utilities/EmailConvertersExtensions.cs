@@ -128,7 +128,7 @@ public static class EmailConvertersExtensions
                     UseSsl = server.Smtp.UseSsl,
                     Port = server.Smtp.Port,
                     Username = server.Smtp.Username ?? string.Empty,
-                    Password = server.Smtp.Password ?? string.Empty
+                    Password = string.Empty
                 };
                 break;
             default:
