@@ -53,7 +53,7 @@ namespace Cyleno.Reporter.GrpcService
             // The server requests but does not verify client certificates during TLS, so this is
             // the only certificate check for services that use this interceptor.
             var result = await _clientCertParser.TryGetClientCertType(context);
-            // None covers both a missing certificate and an unrecognised one. Either way the call
+            // Unknown covers both a missing certificate and an unrecognised one. Either way the call
             // fails with an unauthorized error.
             if (result == GrpcClientCertificateType.Unknown)
             {
