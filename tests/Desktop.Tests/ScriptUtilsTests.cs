@@ -33,5 +33,29 @@ namespace Desktop.Tests
             var props = new Dictionary<uint, object> { { 861u, "" } };
             Assert.Equal(true, Compiler.Run(asm.Asm, "Act1", props, tags, none, none, new LoggerProxy()));
         }
+
+        [Fact]
+        public void EqualTextIsNeitherLessNorGreater()
+        {
+            Assert.False(new FlexString("sql01") < new FlexString("SQL01"));
+            Assert.False(new FlexString("sql01") > new FlexString("SQL01"));
+            Assert.True(new FlexString("sql01") <= new FlexString("SQL01"));
+            Assert.True(new FlexString("sql01") < new FlexString("sql02"));
+        }
+
+        [Fact]
+        public void PrefixingTextLeavesTheValueAsItWas()
+        {
+            var env = new FlexString("PROD01");
+            Assert.Equal("env-PROD01", ("env-" + env).ToString());
+            Assert.Equal("PROD01", env.ToString());
+        }
+
+        [Fact]
+        public void DateFromANumberReadsTheWholeFileTime()
+        {
+            long fileTime = new DateTime(2024, 3, 5, 12, 0, 0, DateTimeKind.Utc).ToFileTimeUtc();
+            Assert.Equal(2024, new xDate(new FlexNumber(fileTime)).Date.Year);
+        }
     }
 }

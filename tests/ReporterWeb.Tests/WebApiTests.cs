@@ -144,6 +144,23 @@ public class WebApiTests : IClassFixture<WebApiHost>
     }
 
     /// <summary>
+    /// The client's address that audit and token fingerprints take: X-Forwarded-For counts only when
+    /// a proxy on the same machine passed the request on; a client connecting directly keeps its own.
+    /// </summary>
+    [Theory]
+    [InlineData("203.0.113.5", "203.0.113.5")]
+    [InlineData("127.0.0.1", "198.51.100.7")]
+    public void Remote_address_takes_the_forwarded_one_only_from_a_local_proxy(string connection, string expected)
+    {
+        var context = new Microsoft.AspNetCore.Http.DefaultHttpContext();
+        context.Connection.RemoteIpAddress = IPAddress.Parse(connection);
+        context.Request.Headers["X-Forwarded-For"] = "198.51.100.7";
+        var accessor = new Cyleno.Reporter.WebApiService.Providers.HttpContextCustomAccessor { HttpContext = context };
+
+        Assert.Equal(expected, accessor.GetRemoteAddress());
+    }
+
+    /// <summary>
     /// A negotiate whose connection never follows leaves its ticket in the store: the tickets whose
     /// access token has expired are removed when the next one is stored.
     /// </summary>
@@ -160,6 +177,55 @@ public class WebApiTests : IClassFixture<WebApiHost>
 
         Assert.False(store.TryGetIdentity(expired, out _));
         Assert.True(store.TryGetIdentity(valid, out _));
+    }
+}
+
+[Collection(ReporterPorts.Name)]
+public class WebApiCorsTests
+{
+    private static void Set(string name, object value)
+    {
+        var settings = typeof(SelvoVio.ReporterSettings).Assembly.GetType("NativeMethods")!;
+        settings.GetMethod("Set", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)!.MakeGenericMethod(typeof(object))
+            .Invoke(null, [settings.GetField("Legacy", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)!.GetValue(null), value, name]);
+    }
+
+    /// <summary>
+    /// With cross-origin requests enabled, a preflight from an origin of the settings' list is let
+    /// through with credentials, and one from any other site is not: by the web API and by the
+    /// Windows-login endpoint, which answers with a token to a browser's own Windows login.
+    /// </summary>
+    [Theory]
+    [InlineData("api/v2.3/about")]
+    [InlineData("winauth")]
+    public async Task Cors_lets_only_the_listed_origins_through(string path)
+    {
+        Set(nameof(SelvoVio.ReporterSettings.EnableCors), true);
+        Set(nameof(SelvoVio.ReporterSettings.CorsOrigins), new[] { "https://ui.example.test" });
+        try
+        {
+            using IDisposable host = path == "winauth" ? new WinAuthHost() : new WebApiHost();
+            using var client = new HttpClient(new HttpClientHandler { ServerCertificateCustomValidationCallback = (_, _, _, _) => true })
+                { BaseAddress = new Uri($"https://127.0.0.1:{SelvoVio.ReporterSettings.WebApiHttpsPort}/") };
+            Task<HttpResponseMessage> Preflight(string origin)
+            {
+                var request = new HttpRequestMessage(HttpMethod.Options, path);
+                request.Headers.Add("Origin", origin);
+                request.Headers.Add("Access-Control-Request-Method", "POST");
+                return client.SendAsync(request);
+            }
+
+            using var listed = await Preflight("https://ui.example.test");
+            Assert.Equal("https://ui.example.test", listed.Headers.GetValues("Access-Control-Allow-Origin").Single());
+            Assert.Equal("true", listed.Headers.GetValues("Access-Control-Allow-Credentials").Single());
+            using var foreign = await Preflight("https://other.example.test");
+            Assert.False(foreign.Headers.Contains("Access-Control-Allow-Origin"));
+        }
+        finally
+        {
+            Set(nameof(SelvoVio.ReporterSettings.EnableCors), null);
+            Set(nameof(SelvoVio.ReporterSettings.CorsOrigins), null);
+        }
     }
 }
 
