@@ -9,8 +9,8 @@ using MelneRio.Agent.LogAnalyzer.Interface.Types;
 namespace MelneRio.Agent.LogAnalyzer.Scheduler
 {
     /// <summary>
-    /// Wraps one IJob with its status, start time and stop cause. Status moves Initial, Ready,
-    /// Working, then Finished, Failed or Canceled, with Stopping possible in between.
+    /// Wraps one IJob with its status, start time and stop cause. Status moves Waiting, WaitingToRun,
+    /// Running, then Finished, Faulted or Canceled, with Stopping possible in between.
     /// </summary>
     internal class JobItem : IDisposable
     {
@@ -104,7 +104,7 @@ namespace MelneRio.Agent.LogAnalyzer.Scheduler
 
                 _jobStartTime = DateTimeOffset.Now;
                 _status = JobStatus.WaitingToRun;
-                // Status is set to Ready before the task starts, so a second StartTask on this
+                // Status is set to WaitingToRun before the task starts, so a second StartTask on this
                 // item throws and does not start another run.
                 _task = Task.Run(WorkAsync);
             }
@@ -146,7 +146,7 @@ namespace MelneRio.Agent.LogAnalyzer.Scheduler
 
         private void StopInternal(bool waitStopping)
         {
-            // A job never started has no task to wait for, so status stays Initial.
+            // A job never started has no task to wait for, so status stays Waiting.
             if (_status == JobStatus.Waiting || Finished)
                 return;
 
@@ -169,7 +169,7 @@ namespace MelneRio.Agent.LogAnalyzer.Scheduler
             if (Disposed)
                 return;
 
-            // Set without the lock, so a concurrent Stop can see Ready and then have Stopping
+            // Set without the lock, so a concurrent Stop can see WaitingToRun and then have Stopping
             // overwritten here.
             _status = JobStatus.Running;
 
