@@ -12,6 +12,11 @@ using MelneRio.Collector.EF.Full;
 using MelneRio.Collector.Storage.Database.Corvus.Full.Request;
 using MelneRio.Collector.Storage.Database.Corvus.Full.Request.Collection;
 using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Migrations.Operations;
 using Xunit;
 using Engine = MelneRio.Collector.Collector;
 
@@ -418,6 +423,19 @@ public class CollectorEngineTests : IDisposable
 
         ((IDatabaseStorage)_Collector).Disconnect();
         Assert.Throws<InvalidOperationException>(() => collector.Start());
+    }
+
+    /// <summary>The SQL Server migrations add the concurrency groups in their own migration: no earlier target model
+    /// holds them, so the script makes no stray tables for them and the step from Eraser's model creates them.</summary>
+    [Fact]
+    public void SqlServerMigrationsAddTheConcurrencyGroupsInTheirOwnMigration()
+    {
+        using var context = new MelneRio.Collector.EF.Migrations.MsSql.FullMsSqlMigrationContext("Server=none");
+        Assert.DoesNotContain("ConcurrencyGroupEntity", context.GetService<IMigrator>().GenerateScript());
+        IRelationalModel Model(Migration m) => context.GetService<IModelRuntimeInitializer>().Initialize(m.TargetModel).GetRelationalModel();
+        var steps = context.GetService<IMigrationsModelDiffer>().GetDifferences(
+            Model(new MelneRio.Collector.EF.Migrations.MsSql.Eraser()), Model(new MelneRio.Collector.EF.Migrations.MsSql.ConcurrencyGroup()));
+        Assert.Equal(new[] { "concurrency.group", "resource.concurrency.group" }, steps.OfType<CreateTableOperation>().Select(o => o.Name));
     }
 
     [Fact]

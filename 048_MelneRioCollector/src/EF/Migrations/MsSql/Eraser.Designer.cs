@@ -1859,16 +1859,6 @@ namespace MelneRio.Collector.EF.Migrations.MsSql
                     b.Navigation("PropertySet");
                 });
 
-            modelBuilder.Entity("MelneRio.Collector.EF.Full.ConcurrencyGroupResourceEntity", b =>
-                {
-                    b.HasOne("MelneRio.Collector.EF.Full.ResourceEntity", "Resource")
-                        .WithOne("ConcurrencyGroupResource")
-                        .HasForeignKey("MelneRio.Collector.EF.Full.ConcurrencyGroupResourceEntity", "resource_id")
-                        .OnDelete(DeleteBehavior.Cascade);
-
-                    b.Navigation("Resource");
-                });
-
             modelBuilder.Entity("MelneRio.Collector.EF.Full.EntryEntity", b =>
                 {
                     b.HasOne("MelneRio.Collector.EF.Full.LogEntity", "Log")
@@ -2014,10 +2004,6 @@ namespace MelneRio.Collector.EF.Migrations.MsSql
 
             modelBuilder.Entity("MelneRio.Collector.EF.Full.TaskEntity", b =>
                 {
-                    b.HasOne("MelneRio.Collector.EF.Full.ConcurrencyGroupEntity", "ConcurrencyGroup")
-                        .WithMany("Task")
-                        .HasForeignKey("ConcurrencyGroupId");
-
                     b.HasOne("MelneRio.Collector.EF.Full.HostEntity", "Host")
                         .WithMany("Tasks")
                         .HasForeignKey("host_id")
@@ -2033,8 +2019,6 @@ namespace MelneRio.Collector.EF.Migrations.MsSql
                         .HasForeignKey("user_id")
                         .OnDelete(DeleteBehavior.Cascade)
                         .IsRequired();
-
-                    b.Navigation("ConcurrencyGroup");
 
                     b.Navigation("Host");
 
@@ -2187,11 +2171,6 @@ namespace MelneRio.Collector.EF.Migrations.MsSql
                     b.Navigation("Relatives");
                 });
 
-            modelBuilder.Entity("MelneRio.Collector.EF.Full.ConcurrencyGroupEntity", b =>
-                {
-                    b.Navigation("Task");
-                });
-
             modelBuilder.Entity("MelneRio.Collector.EF.Full.HostEntity", b =>
                 {
                     b.Navigation("Tasks");
@@ -2251,8 +2230,6 @@ namespace MelneRio.Collector.EF.Migrations.MsSql
                     b.Navigation("BackupIncrementalResource");
 
                     b.Navigation("BackupTaskResource");
-
-                    b.Navigation("ConcurrencyGroupResource");
                 });
 
             modelBuilder.Entity("MelneRio.Collector.EF.Full.TaskEntity", b =>

@@ -1808,16 +1808,6 @@ b.HasOne("MelneRio.Collector.EF.Full.LogEntity", "Log")
             b.Navigation("PropertySet");
         });
 
-        modelBuilder.Entity("MelneRio.Collector.EF.Full.ConcurrencyGroupResourceEntity", b =>
-        {
-b.HasOne("MelneRio.Collector.EF.Full.ResourceEntity", "Resource")
-                .WithOne("ConcurrencyGroupResource")
-                .HasForeignKey("MelneRio.Collector.EF.Full.ConcurrencyGroupResourceEntity", "resource_id")
-                .OnDelete(DeleteBehavior.Cascade);
-
-            b.Navigation("Resource");
-        });
-
         modelBuilder.Entity("MelneRio.Collector.EF.Full.EntryEntity", b =>
         {
 // The FK is nullable but still cascades. Deleting a log removes its entries, and entries with a
@@ -1988,12 +1978,6 @@ b.HasOne("MelneRio.Collector.EF.Full.ClassEntity", "Class")
 
         modelBuilder.Entity("MelneRio.Collector.EF.Full.TaskEntity", b =>
         {
-// ConcurrencyGroupId is a shadow FK under its CLR-style name, not snake_case like the others. It
-// is optional with no delete rule.
-b.HasOne("MelneRio.Collector.EF.Full.ConcurrencyGroupEntity", "ConcurrencyGroup")
-                .WithMany("Task")
-                .HasForeignKey("ConcurrencyGroupId");
-
             // Deleting a host removes its tasks and everything that cascades from them.
             b.HasOne("MelneRio.Collector.EF.Full.HostEntity", "Host")
                 .WithMany("Tasks")
@@ -2012,8 +1996,6 @@ b.HasOne("MelneRio.Collector.EF.Full.ConcurrencyGroupEntity", "ConcurrencyGroup"
                 .HasForeignKey("user_id")
                 .OnDelete(DeleteBehavior.Cascade)
                 .IsRequired();
-
-            b.Navigation("ConcurrencyGroup");
 
             b.Navigation("Host");
 
@@ -2175,11 +2157,6 @@ b.Navigation("BackupCollection");
             b.Navigation("Relatives");
         });
 
-        modelBuilder.Entity("MelneRio.Collector.EF.Full.ConcurrencyGroupEntity", b =>
-        {
-b.Navigation("Task");
-        });
-
         modelBuilder.Entity("MelneRio.Collector.EF.Full.HostEntity", b =>
         {
 b.Navigation("Tasks");
@@ -2228,7 +2205,7 @@ b.Navigation("Component");
 b.Navigation("BackupRecord");
         });
 
-        // A resource is the principal for six optional one-to-one backup and concurrency rows.
+        // A resource is the principal for five optional one-to-one backup rows.
         // Each is kept at most one per resource by a unique filtered index.
         modelBuilder.Entity("MelneRio.Collector.EF.Full.ResourceEntity", b =>
         {
@@ -2241,8 +2218,6 @@ b.Navigation("BackupClassResource");
             b.Navigation("BackupIncrementalResource");
 
             b.Navigation("BackupTaskResource");
-
-            b.Navigation("ConcurrencyGroupResource");
         });
 
         modelBuilder.Entity("MelneRio.Collector.EF.Full.TaskEntity", b =>

@@ -2034,18 +2034,6 @@ namespace MelneRio.Collector.EF.Migrations.MsSql
                     b.Navigation("PropertySet");
                 });
 
-            modelBuilder.Entity("MelneRio.Collector.EF.Full.ConcurrencyGroupResourceEntity", b =>
-                {
-                    // Optional, with cascade. Deleting a resource deletes its concurrency group
-                    // resource row.
-                    b.HasOne("MelneRio.Collector.EF.Full.ResourceEntity", "Resource")
-                        .WithOne("ConcurrencyGroupResource")
-                        .HasForeignKey("MelneRio.Collector.EF.Full.ConcurrencyGroupResourceEntity", "resource_id")
-                        .OnDelete(DeleteBehavior.Cascade);
-
-                    b.Navigation("Resource");
-                });
-
             modelBuilder.Entity("MelneRio.Collector.EF.Full.EntryEntity", b =>
                 {
                     // log_id is nullable but the relationship cascades. Deleting a log deletes its
@@ -2224,14 +2212,6 @@ namespace MelneRio.Collector.EF.Migrations.MsSql
 
             modelBuilder.Entity("MelneRio.Collector.EF.Full.TaskEntity", b =>
                 {
-                    // The foreign key is the shadow property ConcurrencyGroupId, which keeps EF's
-                    // own naming rather than the snake_case used elsewhere. It is optional and no
-                    // delete behaviour is set, so the database does not cascade from the group to
-                    // its tasks.
-                    b.HasOne("MelneRio.Collector.EF.Full.ConcurrencyGroupEntity", "ConcurrencyGroup")
-                        .WithMany("Task")
-                        .HasForeignKey("ConcurrencyGroupId");
-
                     // Required, with cascade. Deleting a host deletes its tasks and everything
                     // cascading from them.
                     b.HasOne("MelneRio.Collector.EF.Full.HostEntity", "Host")
@@ -2253,8 +2233,6 @@ namespace MelneRio.Collector.EF.Migrations.MsSql
                         .HasForeignKey("user_id")
                         .OnDelete(DeleteBehavior.Cascade)
                         .IsRequired();
-
-                    b.Navigation("ConcurrencyGroup");
 
                     b.Navigation("Host");
 
@@ -2419,11 +2397,6 @@ namespace MelneRio.Collector.EF.Migrations.MsSql
                     b.Navigation("Relatives");
                 });
 
-            modelBuilder.Entity("MelneRio.Collector.EF.Full.ConcurrencyGroupEntity", b =>
-                {
-                    b.Navigation("Task");
-                });
-
             modelBuilder.Entity("MelneRio.Collector.EF.Full.HostEntity", b =>
                 {
                     b.Navigation("Tasks");
@@ -2483,8 +2456,6 @@ namespace MelneRio.Collector.EF.Migrations.MsSql
                     b.Navigation("BackupIncrementalResource");
 
                     b.Navigation("BackupTaskResource");
-
-                    b.Navigation("ConcurrencyGroupResource");
                 });
 
             modelBuilder.Entity("MelneRio.Collector.EF.Full.TaskEntity", b =>
