@@ -139,7 +139,7 @@ namespace Collector.ExtPlatform.ComModels
 
          // Changed entries are keyed by the stored instance, which carries the new data and times,
          // so ApplyChangesToDb updates the existing row. Records present only on one side get null
-         // here and were already classed as Added or Deleted.
+         // here and were already classed as Added or Removed.
          foreach (var p in dbRecords.Select(dbR =>
                                          (dbR, receivedRecords.TryGetValue(dbR, out var r) ? r : null)))
          {
