@@ -76,6 +76,14 @@ public class CollectorFoundationTests
         Assert.Throws<ArgumentException>(() => PerfCategoryInfo.GetCategory("Memory.availableBytes.average"));
     }
 
+    [Fact]
+    public async Task AConsumerGetsAValueProvidedBeforeItAsked()
+    {
+        var outlet = new MelneRio.Collector.Foundation.Apus.Dust.Outlet<int>(TaskScheduler.Default);
+        outlet.Provide(5);
+        Assert.Equal(5, await outlet.Require().WaitAsync(TimeSpan.FromSeconds(5)));
+    }
+
     /// <summary>A security policy that trusts no thumbprint.</summary>
     public class UntrustingPolicy : DispatchProxy
     {

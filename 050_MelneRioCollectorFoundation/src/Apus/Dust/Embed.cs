@@ -923,11 +923,11 @@ namespace MelneRio.Collector.Foundation.Apus.Dust
         private readonly ConcurrentQueue<TaskCompletionSource<T>> _Required = new ConcurrentQueue<TaskCompletionSource<T>>();
 
         /// <summary>
-        /// Both semaphores start at zero with a maximum of one, so Wait(0) succeeds only after a
-        /// Release.
+        /// Both semaphores start free with a maximum of one: _Minor admits one waiter for _Major, and
+        /// _Major lets one Duty run at a time.
         /// </summary>
-        private readonly SemaphoreSlim _Major = new SemaphoreSlim(0, 1);
-        private readonly SemaphoreSlim _Minor = new SemaphoreSlim(0, 1);
+        private readonly SemaphoreSlim _Major = new SemaphoreSlim(1, 1);
+        private readonly SemaphoreSlim _Minor = new SemaphoreSlim(1, 1);
 
         private readonly TaskScheduler _Scheduler;
 
