@@ -84,6 +84,18 @@ public class CollectorFoundationTests
         Assert.Equal(5, await outlet.Require().WaitAsync(TimeSpan.FromSeconds(5)));
     }
 
+    [Fact]
+    public async Task AConsumerPassesOverACancelledOneAndWaitsWhenNoValueIsLeft()
+    {
+        var outlet = new MelneRio.Collector.Foundation.Apus.Dust.Outlet<int>(TaskScheduler.Default);
+        outlet.Provide(1);
+        _ = outlet.Require(new CancellationToken(true));
+        var first = outlet.Require(CancellationToken.None);
+        var second = await Task.Factory.StartNew(() => outlet.Require()).WaitAsync(TimeSpan.FromSeconds(5));
+        Assert.Equal(1, await first);
+        Assert.False(second.IsCompleted);
+    }
+
     /// <summary>A security policy that trusts no thumbprint.</summary>
     public class UntrustingPolicy : DispatchProxy
     {

@@ -935,7 +935,7 @@ namespace MelneRio.Collector.Foundation.Apus.Dust
         {
             if (!demand.IsEmpty && !supply.IsEmpty)
             {
-                while (demand.TryPeek(out var consumer))
+                while (!supply.IsEmpty && demand.TryPeek(out var consumer))
                 {
                     if (consumer.Task.Status != TaskStatus.Canceled)
                     {
@@ -944,6 +944,8 @@ namespace MelneRio.Collector.Foundation.Apus.Dust
 
                         consumer.SetResult(provided);
                     }
+                    else
+                        demand.TryDequeue(out _);
                 }
             }
         }
