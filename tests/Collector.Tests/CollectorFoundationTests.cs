@@ -96,6 +96,26 @@ public class CollectorFoundationTests
         Assert.False(second.IsCompleted);
     }
 
+    private sealed class Named() : FieldMethodItem("Named")
+    {
+        public int Passed = -1;
+        protected override IMethodArgumentPrototype[] Declaration() => [new MethodArgumentItem { IsIn = true, Name = "Name" }];
+        protected override Task<IFieldMethodResult?> Call(IFieldMethodArgument[] arguments, CancellationToken token)
+        {
+            Passed = arguments.Length;
+            return Task.FromResult<IFieldMethodResult?>(null);
+        }
+    }
+
+    [Fact]
+    public void AMethodReadBeforeAnyArgumentWasSetGetsAndListsItsDeclaredArguments()
+    {
+        var method = new Named();
+        _ = method.Value;
+        Assert.Equal(1, method.Passed);
+        Assert.True(((IFieldMethod)new Named()).GetEnumerator().MoveNext());
+    }
+
     /// <summary>A security policy that trusts no thumbprint.</summary>
     public class UntrustingPolicy : DispatchProxy
     {

@@ -29,8 +29,8 @@ public abstract class MethodItem :
 
     private void InitArguments()
     {
-        // Exchange makes the declaration run once even under concurrent Set or Get calls, but a
-        // second caller can return before the first has finished filling the dictionary.
+        // Exchange makes the declaration run once even under concurrent callers, but a second
+        // caller can return before the first has finished filling the dictionary.
         if (Interlocked.Exchange(ref _argumentsInited, 1) == 0)
         {
             foreach (var arg in Declaration())
@@ -44,6 +44,7 @@ public abstract class MethodItem :
 
     private object? SyncCall(CancellationToken cancellationToken)
     {
+        InitArguments();
         try
         {
             // Blocks on the task, so a Call that continues on the calling synchronization context
@@ -123,13 +124,22 @@ public abstract class MethodItem :
     #region Enumerator
 
     IEnumerator IMemberMethodPrototype.GetEnumerator()
-        => GetEnumerator();
+    {
+        InitArguments();
+        return GetEnumerator();
+    }
 
     IEnumerator IFieldMethod.GetEnumerator()
-        => GetEnumerator();
+    {
+        InitArguments();
+        return GetEnumerator();
+    }
 
     IEnumerator IEnumerable.GetEnumerator()
-        => GetEnumerator();
+    {
+        InitArguments();
+        return GetEnumerator();
+    }
 
     #endregion
 
@@ -174,6 +184,7 @@ public abstract class MethodItem :
             Events?.Invoke(this, new MethodCallEventBegin());
 
             _tokenSource = new CancellationTokenSource();
+            _method.InitArguments();
             _method.Call(_method._arguments.Values.ToArray(), _tokenSource.Token)
                 .ContinueWith(result =>
                               {
