@@ -116,6 +116,20 @@ public class CollectorFoundationTests
         Assert.True(((IFieldMethod)new Named()).GetEnumerator().MoveNext());
     }
 
+    private sealed class Target : TaskItem
+    {
+        public object? Resource;
+        protected override ICollection OnDeploy(object resource, IDeploymentData data) => (Resource = resource) as ICollection;
+    }
+
+    [Fact]
+    public void ATaskIsDeployedWithTheResourceObjectItWasGiven()
+    {
+        var (task, resource) = (new Target(), Guid.NewGuid());
+        Assert.Throws<NotSupportedException>(() => task.Deploy(resource, null));
+        Assert.Equal(resource, task.Resource);
+    }
+
     /// <summary>A security policy that trusts no thumbprint.</summary>
     public class UntrustingPolicy : DispatchProxy
     {

@@ -110,10 +110,9 @@ namespace MelneRio.Collector.Foundation.Facade.Items
 
         public object Deploy(object resource, IDeploymentData data)
         {
-            // The resource is passed on only if it is a string; any other type reaches OnDeploy as
-            // null. A null result throws, and adding with update allowed replaces a collection
-            // already held under the same Id.
-            var collection = OnDeploy(resource as string, data) ?? throw new NotSupportedException();
+            // The resource is passed on as given. A null result throws, and adding with update
+            // allowed replaces a collection already held under the same Id.
+            var collection = OnDeploy(resource, data) ?? throw new NotSupportedException();
             AddItem(collection, true);
             return collection;
         }
