@@ -10,7 +10,7 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Connection
     {
         /// <summary>
         /// Forwards management settings to a lazily created core dispenser. Host and user set by id
-        /// or by factory are only stored here.
+        /// or by factory are kept here, and Resolve reads them.
         /// </summary>
         protected new class Core
             : Apus.Connection.Manager.Core
