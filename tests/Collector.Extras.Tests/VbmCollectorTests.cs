@@ -153,6 +153,44 @@ public sealed class VbmCollectorTests : IDisposable
     }
 
     [Fact]
+    public async Task V7_session_history_after_a_full_page_goes_on_below_its_oldest_end_time()
+    {
+        // 1001 sessions that ended a minute apart, newest first: a full page of 1000 (the page size), then the rest.
+        var data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "vbm-data.json")));
+        var template = data["resources"]!["JobSessions"]![0]!;
+        data["resources"]!["JobSessions"] = new JArray(Enumerable.Range(1, 1001).Select(i =>
+        {
+            var session = template.DeepClone();
+            session["id"] = Guid.NewGuid();
+            session["endTime"] = DateTimeOffset.UtcNow.AddMinutes(-i);
+            return session;
+        }));
+        var file = Path.Combine(Path.GetTempPath(), $"vbm-data-{Guid.NewGuid():N}.json");
+        File.WriteAllText(file, data.ToString());
+        using var server = VbmStandIn.Start(file);
+        File.Delete(file);
+        ((NetSecPolicy)_collector.Config.NetSecPolicy).AddTrustedSslThumbprint("127.0.0.1", server.Port, server.Certificate.GetCertHash());
+        var host = ((ICollector)_collector).HostPool.Create($"127.0.0.1:{server.Port}");
+        var taskId = ((ICollector)_collector).TaskPool.Deploy("About", host.Id, Account().User.Id, ETaskFeature.None).Id;
+        VbmCollectionStateful Collection(string name, Guid classId)
+        {
+            var collection = VbmCollectionStateful.LoadOrCreateByType(name, taskId, classId, _collector.Config, Serilog.Core.Logger.None);
+            ((ICollection)collection).CreateComposition(0).Updated += (_, _) => { };
+            collection.Run();
+            return collection;
+        }
+
+        var sessions = Collection("CollectionJobSession", VbmJobSession.ClassId);
+        await new VbmLoader(_collector.RestClient, 7, Serilog.Core.Logger.None).SyncJobSessions(
+            new Endpoint(host.Id, host.Name, "vbmadmin", Encryption.EncryptData("Passw0rd!")), _collector.EventManager, new Dictionary<Guid, VbmJob>(),
+            new Dictionary<Guid, VbmCopyJob>(), new Dictionary<Guid, VbmBackupRepository>(), host.Id, sessions,
+            Collection("CollectionJobSessionLogItems", VbmJobSessionLogItem.ClassId), Collection("CollectionJobSessionObject", VbmJobSessionObject.ClassId),
+            CancellationToken.None).WaitAsync(TimeSpan.FromSeconds(60));
+        Assert.True(sessions.HistoryCollected);
+        Assert.Equal(1001, StoredRecords()["CollectionJobSession"]);
+    }
+
+    [Fact]
     public void Names_that_differ_only_in_accented_letters_get_their_own_uids() =>
         Assert.NotEqual(Key.CreateUid("jürgen@contoso.example"), Key.CreateUid("jörgen@contoso.example"));
 

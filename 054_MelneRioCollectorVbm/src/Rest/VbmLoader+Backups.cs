@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MelneRio.Collector.Vbm.CollectorModels;
 using MelneRio.Collector.Vbm.Models;
+using MelneRio.Collector.Vbm.Util;
 using SelvoVio;
 using Cyleno.StructuredLogging;
 
@@ -136,7 +137,13 @@ namespace MelneRio.Collector.Vbm.Rest
                     var historyResult = (await SyncGenericArray<VbmJobSession>(
                         endpoint, $"JobSessions",
                         sessionsCollection,
-                        (src) => Task.FromResult((true, VbmJobSession.Parse(ApiVersion, src, repositories))),
+                        (src) =>
+                        {
+                            var session = VbmJobSession.Parse(ApiVersion, src, repositories);
+                            // The page's oldest end time becomes the next LastHistoryDate, the upper bound of the next page.
+                            minEndTime = Utils.Min(minEndTime, session.EndTime);
+                            return Task.FromResult((true, session));
+                        },
                         cancel, queryParams)).Item1;
 
                     if (historyResult.Ok)
