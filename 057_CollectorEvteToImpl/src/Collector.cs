@@ -73,11 +73,12 @@ namespace Collector.EvteTo.Impl
         }
 
         /// <summary>
-        /// Only records the state; collections are started through their own Run, not from here.
+        /// Records the state and raises CollectorStateChanged; collections are started through their own Run, not from here.
         /// </summary>
         public void Start()
         {
             m_State = ECollectorState.Running;
+            CollectorStateChanged?.Invoke(m_State);
         }
 
         /// <summary>
@@ -89,6 +90,7 @@ namespace Collector.EvteTo.Impl
             foreach (var x in m_TaskPool)
                 ((ITaskImpl)x).Stop();
             m_State = ECollectorState.Stopped;
+            CollectorStateChanged?.Invoke(m_State);
         }
 
         public void Suspend()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
@@ -15,6 +16,17 @@ namespace DataProviders.Tests
     /// </summary>
     public class CollectorEvteToImplTests
     {
+        [Fact]
+        public void StartAndStop_RaiseTheStateChangedEvent()
+        {
+            var collector = new Collector.EvteTo.Impl.Collector();
+            var states = new List<ECollectorState>();
+            collector.CollectorStateChanged += states.Add;
+            collector.Start();
+            collector.Stop();
+            Assert.Equal([ECollectorState.Running, ECollectorState.Stopped], states);
+        }
+
         [Fact]
         public void ACollectionIsRunningBetweenCycles_AndRunsAgainAfterALostListenerOrAStop()
         {
