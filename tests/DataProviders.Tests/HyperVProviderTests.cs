@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.Json.Nodes;
 using System.Threading;
 using MelneRio.DataProvider.Api;
 using MelneRio.DataProvider.Api.EntityInterfaces;
@@ -87,6 +88,35 @@ namespace DataProviders.Tests
             finally
             {
                 service.Logout();
+            }
+        }
+
+        [Fact]
+        public void AVmJobEndingInAnExceptionFinishesItsTaskAsError()
+        {
+            var service = LoginToCluster();
+            string file = Path.GetTempFileName();
+            try
+            {
+                var repository = JsonNode.Parse(File.ReadAllText(Environment.GetEnvironmentVariable("WMI_STANDIN_REPOSITORY")));
+                var host = repository["hv01.lab.test"];
+                var v2 = host[@"root\virtualization\v2"];
+                v2["__types"]["Msvm_ComputerSystem.RequestStateChange"] = new JsonObject { ["ReturnValue"] = "UInt32" };
+                v2["__types"]["Msvm_ConcreteJob"] = new JsonObject { ["JobState"] = "UInt16" };
+                v2["__methods"]["Msvm_ComputerSystem.RequestStateChange"] = new JsonObject { ["ReturnValue"] = 4096, ["Job"] = "Msvm_ConcreteJob.InstanceID=\"J1\"" };
+                v2["Msvm_ConcreteJob"] = new JsonArray(new JsonObject { ["InstanceID"] = "J1", ["JobState"] = 10 });
+                repository["HV01"] = host.DeepClone(); // the node's name, as the cluster gives it
+                File.WriteAllText(file, repository.ToJsonString());
+                Environment.SetEnvironmentVariable("WMI_STANDIN_REPOSITORY", file);
+
+                var task = ((IEntityManagerHyperV)service.EntityManager).VmPowerOff("2F1C6A52-8E0B-4B6C-9F0E-3A1D2C4B5E61");
+                task.WaitForFinished(2);
+                Assert.Equal(TaskState.Error, task.State);
+            }
+            finally
+            {
+                service.Logout();
+                File.Delete(file);
             }
         }
 

@@ -42,8 +42,8 @@ namespace MelneRio.DataProvider.HyperV.Inventory
 			}
 
 			JobState jobState = (JobState)(UInt16)m_Task["JobState"];
-			// JobState values other than these three leave State as it was and IsFinished false,
-			// so waiting goes on until the timeout.
+			// A job that ends in Terminated, Killed or Exception finishes the task as Error; other
+			// JobState values leave State as it was and IsFinished false, so waiting goes on.
 			switch (jobState)
 			{
 				case JobState.Starting:
@@ -56,6 +56,13 @@ namespace MelneRio.DataProvider.HyperV.Inventory
 
 				case JobState.Completed:
 					State = TaskState.Success;
+					IsFinished = true;
+					break;
+
+				case JobState.Terminated:
+				case JobState.Killed:
+				case JobState.Exception:
+					State = TaskState.Error;
 					IsFinished = true;
 					break;
 			}
@@ -125,7 +132,10 @@ namespace MelneRio.DataProvider.HyperV.Inventory
 		{
 			Starting = 3,
 			Running = 4,
-			Completed = 7
+			Completed = 7,
+			Terminated = 8,
+			Killed = 9,
+			Exception = 10
 		}
 	}
 }
