@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using MelneRio.DataProvider.Api;
 using MelneRio.DataProvider.caldeRex.PerfHelper;
 using MelneRio.DataProvider.caldeRex.PerfHelper.VimSoap;
@@ -179,19 +180,20 @@ internal abstract class Task : MoRef, ITask, IMoRef
             throw new Exception("VM direct operation has timed out");
         }
         m_Version = us.version;
-        // Exactly one update from this task's own filter is expected; anything else is treated as
-        // a failure.
-        if (us.filterSet == null || us.filterSet.Length != 1 || us.filterSet[0].filter == null || (us.filterSet[0].filter.Value != m_Filter.Value) || us.filterSet[0].objectSet == null)
+        // The session's property collector is shared: the update set also carries the filters of
+        // other tasks and of the inventory updater. Only this task's own filter update is read; a
+        // set without one is no change of this task, and the wait goes on.
+        VimApi.PropertyFilterUpdate own = us.filterSet?.FirstOrDefault(f => f.filter != null && f.filter.Value == m_Filter.Value);
+        if (own != null)
         {
-            throw new Exception("Unexpected error has occurred while performing direct VM operation");
+            VimApi.ObjectUpdate[] ou = own.objectSet;
+            if (ou == null || ou.Length != 1 || ou[0].changeSet.Length != 1)
+            {
+                throw new Exception("Unexpected error has occurred while performing direct VM operation");
+            }
+            VimApi.TaskInfo ti = (VimApi.TaskInfo)ou[0].changeSet[0].val;
+            reloadPrivate(ti);
         }
-        VimApi.ObjectUpdate[] ou = us.filterSet[0].objectSet;
-        if (ou.Length != 1 || ou[0].changeSet.Length != 1)
-        {
-            throw new Exception("Unexpected error has occurred while performing direct VM operation");
-        }
-        VimApi.TaskInfo ti = (VimApi.TaskInfo)ou[0].changeSet[0].val;
-        reloadPrivate(ti);
         if (!IsFinished)
         {
             // Remaining time is carried over to the next round and clamped at 0. Example: 60 s
