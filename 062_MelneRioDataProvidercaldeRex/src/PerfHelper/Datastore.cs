@@ -115,8 +115,8 @@ namespace MelneRio.DataProvider.caldeRex.PerfHelper
                     m_DatastoreType = DsType.Unknown;
                 } // end if-else
 
-                // This uses the info found above; when info was not part of this update, cInfo is
-                // null and the disk names become empty.
+                // This uses the info found above, which is the last one stored when info was not part
+                // of this update; only a volume that is not VMFS gets no disk names.
                 VmfsDatastoreInfo cVmfsInfo = cInfo as VmfsDatastoreInfo;
                 if( cVmfsInfo != null )
                 {
