@@ -105,6 +105,8 @@ public class ControllersTests
             state = (await Json(await client.GetAsync($"api/v1/asyncTasks/{taskId}"), HttpStatusCode.OK))["status"]!.GetValue<string>();
         }
         Assert.Equal("success", state);
+        // Every row of the stand-in's data is in section 1.
+        Assert.Equal(new[] { 1 }, (await Json(await client.GetAsync($"api/v1/asyncTasks/{taskId}"), HttpStatusCode.OK))["sectionsReady"]!.AsArray().Select(s => s!.GetValue<int>()));
 
         var page = await Json(await client.PostAsJsonAsync($"api/v1/data/queryDataSet/{sessionId}/{resourceId}/dsData", new
         {

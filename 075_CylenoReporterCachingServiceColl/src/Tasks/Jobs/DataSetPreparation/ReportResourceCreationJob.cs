@@ -58,13 +58,20 @@ internal class ReportResourceCreationJob : ITaskJob
             return;
         }
         
-        // This registers the collection as it stands now, before any data is read; the reader has
-        // no calculator yet at this point, so the registered value is empty.
-        _asyncTaskManager.SectionsReady(_asyncTaskId, dataSource.SectionsReady);
+        // Registered before any data is read; the registered collection asks the reader again each
+        // time it is read, so the task reports the sections as they become ready.
+        _asyncTaskManager.SectionsReady(_asyncTaskId, new LiveSectionsReady(dataSource));
 
         // ToDictionary throws if two datasets share a name, so names in the request must be
         // unique.
         var dataSetQueries = _resourceRequest.DataSets.ToDictionary(k => k.DataSetName, v => v.Parameters);
         await repositoryHolder.Value.CreateReportResource(_resourceRequest.SessionId, _resourceRequest.ResourceId, _resourceRequest.TemplateId, dataSetQueries, dataSource, _tempTableStateLogger, cancellationToken);
+    }
+
+    private sealed class LiveSectionsReady(ExternalSourceReader reader) : IReadOnlyCollection<int>
+    {
+        public int Count => reader.SectionsReady.Count;
+        public IEnumerator<int> GetEnumerator() => reader.SectionsReady.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }
