@@ -1,6 +1,7 @@
 using Microsoft.Extensions.Hosting;
 using Cyleno.Reporter.CachingService.Resources;
 using System;
+using System.Threading.Tasks;
 
 namespace Cyleno.Reporter.CachingService.WebApi.Framework
 {
@@ -40,10 +41,9 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
         }
 
         /// <summary>
-        /// async void: the caller cannot await startup, and a StartAsync failure is not passed back
-        /// to it.
+        /// A failure to create or start the host is passed back to the caller through the task.
         /// </summary>
-        public async void StartWebHost()
+        public async Task StartWebHost()
         {
             _webHost = _hostCreator.CreateWebHost();
             await _webHost.StartAsync();
@@ -59,7 +59,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
 
             await _webHost.StopAsync();
             _webHost.Dispose();
-            StartWebHost();
+            await StartWebHost();
         }
 
         public void Dispose()

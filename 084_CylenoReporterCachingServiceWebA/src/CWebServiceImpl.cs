@@ -57,7 +57,7 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
                 // is still in progress.
                 _disposables.Add(CWebHostStarter.Instance);
 
-                CWebHostStarter.Instance.StartWebHost();
+                CWebHostStarter.Instance.StartWebHost().GetAwaiter().GetResult();
             }
             catch (Exception e)
             {

@@ -31,6 +31,7 @@ using Cyleno.Reporter.CachingService.Service;
 using Cyleno.Reporter.CachingService.Service.ApplicationWorkflow;
 using Cyleno.Reporter.CachingService.WebApi;
 using Cyleno.Reporter.CachingService.WebApi.Framework;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.Extensions.Configuration;
@@ -226,6 +227,21 @@ public class ServiceStartTests
     private readonly CachingServiceHost _service;
 
     public ServiceStartTests(CachingServiceHost service) => _service = service;
+
+    private sealed class HostOnPort(int port) : IWebApiHostCreator
+    {
+        public IHost CreateWebHost() => Host.CreateDefaultBuilder().ConfigureWebHostDefaults(w => w.UseUrls($"http://127.0.0.1:{port}").Configure(_ => { })).Build();
+    }
+
+    [Fact]
+    public void WebService_WhoseWebHostCannotStart_StopsTheApplication()
+    {
+        var lifetime = new Microsoft.Extensions.Hosting.Internal.ApplicationLifetime(null!);
+        // The running service's port is taken.
+        new CWebServiceImpl(lifetime, new HostOnPort(_service.Port), new CWebServiceConfiguration("Second", _service.Port)).StartAsync(default);
+        lifetime.NotifyStarted();
+        Assert.True(lifetime.ApplicationStopping.IsCancellationRequested);
+    }
 
     [Fact]
     public async Task ProgramMain_StopsAtTheLicenceCheck()
