@@ -92,7 +92,7 @@ AS
 			SELECT 
 			'{{'
 			+ ISNULL('""StartTime"":""' + convert(nvarchar, cast(CAST(GETUTCDATE() as date) as datetime) + cast(cast(DATEADD(minute, {totalMinutes}, StartDate) as time) as datetime), 127)  + '"",', '')
-			+ ISNULL('""TimeZoneId"":"""",', '')
+			+ ISNULL('""TimeZoneId"":""' + [TimeZoneID] + '"",', '')
 			+ ISNULL('""ScheduleType"":' + convert(nvarchar,  TypeID) + ',', '')
 			+ (CASE WHEN [Disabled]=1 THEN '""Disabled"" : true, ' ELSE '' END)
 			+ '""Periodically"":{{' +	
