@@ -84,6 +84,23 @@ namespace Reporter.Base.Tests
 			Assert.Equal("boom", e.Exception.Message);
 		}
 
+		[Fact]
+		public void FileWriter_DrainsAQueueWhoseLaterEventAloneExceedsTheBuffer()
+		{
+			var path = Path.Combine(_dir, "drain.log");
+			var type = typeof(LogProvider).Assembly.GetType("Cyleno.StructuredLogging.Sinks.Files.FileWriter")!;
+			var writer = Activator.CreateInstance(type, path, new Serilog.Formatting.Display.MessageTemplateTextFormatter("{Message}{NewLine}"), null, null, null)!;
+			foreach (var text in new[] { "small", new string('x', 5000) })
+				type.GetMethod("TryEnqueueLog")!.Invoke(writer, [new LogEvent(DateTimeOffset.Now, LogEventLevel.Information, null,
+					new Serilog.Parsing.MessageTemplateParser().Parse(text), Array.Empty<LogEventProperty>())]);
+
+			// Draining writes "small" alone, then the oversized event as a batch of its own.
+			var drain = System.Threading.Tasks.Task.Run(() => (System.Threading.Tasks.Task<bool>)type.GetMethod("TryWriteSomeDataAsync")!.Invoke(writer, [false, CancellationToken.None])!);
+			Assert.True(drain.Wait(TimeSpan.FromSeconds(10)) && drain.Result);
+			((IDisposable)writer).Dispose();
+			Assert.Contains(new string('x', 5000), Read(path));
+		}
+
 		private sealed class EventsSink : Serilog.Core.ILogEventSink
 		{
 			public System.Collections.Generic.List<LogEvent> Events { get; } = new();

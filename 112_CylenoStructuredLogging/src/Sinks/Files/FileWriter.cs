@@ -160,10 +160,10 @@ namespace Cyleno.StructuredLogging.Sinks.Files
 								continue;
 							}
 
-							// The i != 0 guard lets the first item of the snapshot be written even
-							// when it alone exceeds _bufferSize, so an oversized event can never
+							// The buf.Length != 0 guard lets the first item of each batch be written
+							// even when it alone exceeds _bufferSize, so an oversized event can never
 							// stall the queue.
-							if (buf.Length + queueItem.Data.Length > _bufferSize && i != 0)
+							if (buf.Length + queueItem.Data.Length > _bufferSize && buf.Length != 0)
 								break;
 
 							buf.Write(queueItem.Data, 0, queueItem.Data.Length);
