@@ -76,6 +76,60 @@ public class CollectorFoundationTests
         Assert.Throws<ArgumentException>(() => PerfCategoryInfo.GetCategory("Memory.availableBytes.average"));
     }
 
+    [Fact]
+    public async Task AConsumerGetsAValueProvidedBeforeItAsked()
+    {
+        var outlet = new MelneRio.Collector.Foundation.Apus.Dust.Outlet<int>(TaskScheduler.Default);
+        outlet.Provide(5);
+        Assert.Equal(5, await outlet.Require().WaitAsync(TimeSpan.FromSeconds(5)));
+    }
+
+    [Fact]
+    public async Task AConsumerPassesOverACancelledOneAndWaitsWhenNoValueIsLeft()
+    {
+        var outlet = new MelneRio.Collector.Foundation.Apus.Dust.Outlet<int>(TaskScheduler.Default);
+        outlet.Provide(1);
+        _ = outlet.Require(new CancellationToken(true));
+        var first = outlet.Require(CancellationToken.None);
+        var second = await Task.Factory.StartNew(() => outlet.Require()).WaitAsync(TimeSpan.FromSeconds(5));
+        Assert.Equal(1, await first);
+        Assert.False(second.IsCompleted);
+    }
+
+    private sealed class Named() : FieldMethodItem("Named")
+    {
+        public int Passed = -1;
+        protected override IMethodArgumentPrototype[] Declaration() => [new MethodArgumentItem { IsIn = true, Name = "Name" }];
+        protected override Task<IFieldMethodResult?> Call(IFieldMethodArgument[] arguments, CancellationToken token)
+        {
+            Passed = arguments.Length;
+            return Task.FromResult<IFieldMethodResult?>(null);
+        }
+    }
+
+    [Fact]
+    public void AMethodReadBeforeAnyArgumentWasSetGetsAndListsItsDeclaredArguments()
+    {
+        var method = new Named();
+        _ = method.Value;
+        Assert.Equal(1, method.Passed);
+        Assert.True(((IFieldMethod)new Named()).GetEnumerator().MoveNext());
+    }
+
+    private sealed class Target : TaskItem
+    {
+        public object? Resource;
+        protected override ICollection OnDeploy(object resource, IDeploymentData data) => (Resource = resource) as ICollection;
+    }
+
+    [Fact]
+    public void ATaskIsDeployedWithTheResourceObjectItWasGiven()
+    {
+        var (task, resource) = (new Target(), Guid.NewGuid());
+        Assert.Throws<NotSupportedException>(() => task.Deploy(resource, null));
+        Assert.Equal(resource, task.Resource);
+    }
+
     /// <summary>A security policy that trusts no thumbprint.</summary>
     public class UntrustingPolicy : DispatchProxy
     {
