@@ -709,8 +709,16 @@ internal class SchedulerSession: IScheduleTaskSession
         await context.TaskSessionLogs.AddAsync(logEntry, _disposeCts.Token);
         await context.SaveChangesAsync(_disposeCts.Token);
         // The id is recorded so the DB sync in UpdateJobProgressFromDbSafe does not raise the same
-        // entry again or fire Warning or Fail a second time.
-        _logEventsIdHash.Add(logEntry.Id);
+        // entry again or fire Warning or Fail a second time. A sync that ran between the save and
+        // this line has raised the entry already, so it is not raised again here.
+        lock (_logEventsIdHash)
+        {
+            if (!_logEventsIdHash.Add(logEntry.Id))
+            {
+                return;
+            }
+        }
+
         OnAddSessionLog?.Invoke(logEntry.Details);
     }
 
@@ -839,14 +847,21 @@ internal class SchedulerSession: IScheduleTaskSession
 
             obj.SetProgress(progressValue);
 
+            int[] seenIds;
+            lock (obj._logEventsIdHash)
+            {
+                seenIds = obj._logEventsIdHash.ToArray();
+            }
+
             var logs = await session.TaskSessionLogs
-                .Where(s => s.SessionId == obj.SessionId && !obj._logEventsIdHash.ToArray().Contains(s.Id))
+                .Where(s => s.SessionId == obj.SessionId && !seenIds.Contains(s.Id))
                 .OrderBy(s => s.Id)
                 .ToListAsync();
 
             // HashSet.Add returns false for ids already seen, so each log entry fires its trigger
-            // and event at most once, even when several loops run.
-            foreach (var log in logs.Where(log => obj._logEventsIdHash.Add(log.Id)))
+            // and event at most once, even when several loops run. The set is shared with
+            // AddSessionLogAsync on the task's thread, so it is only used under its lock.
+            foreach (var log in logs.Where(log => { lock (obj._logEventsIdHash) return obj._logEventsIdHash.Add(log.Id); }))
             {
                 // The level is taken back from the text prefix written by AddSessionLogAsync, so
                 // the prefix constants and this check must stay in step.

@@ -12,6 +12,7 @@ using Cyleno.Reporter.Shared.Enums;
 using Cyleno.Reporter.Shared.Infos;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Diagnostics;
 using Xunit;
 
 namespace Reporter.Tests;
@@ -101,6 +102,59 @@ public class SchedulerTests : IDisposable
 		Assert.Equal(ScheduleSessionStatus.Success, session!.Status);
 		Assert.True(session.IsCommited);
 		Assert.Equal(100, session.Progress);
+	}
+
+	[Fact]
+	public async Task Session_raises_each_log_entry_once_while_the_progress_sync_runs()
+	{
+		// Each session log entry is held a moment after it is saved, so the sync's next tick sees it.
+		var options = ReporterSqlite.Open(out var keeper, "Task", "TaskSession", "SessionLog");
+		using var _ = keeper;
+		ReporterDbContext.OverrideDefaultOptions(new DbContextOptionsBuilder<ReporterDbContext>(options).AddInterceptors(new SlowLogSave()).Options);
+		var raised = new ConcurrentQueue<string>();
+		var builder = new ContainerBuilder();
+		builder.Register(c => new LoggingJob(c.Resolve<IScheduleTaskSession>(), raised)).Keyed<IScheduleTaskInstance>(TaskType.IndexesUpgrade);
+		using var container = builder.Build();
+		using var scheduler = new Scheduler(container);
+		scheduler.Start();
+
+		var daily = Plan(ScheduleType.Daily, DateTime.UtcNow.AddHours(-1));
+		daily.Daily = new SchedulePlanDaily { DaysOfWeek = Enum.GetValues<DayOfWeek>() };
+		var session = await scheduler.RunTask(AddTask(daily));
+		await session.WaiterForFinish.WaitAsync();
+		scheduler.Stop();
+
+		Assert.Equal(Enumerable.Range(0, 5).Select(i => $"[Info]: entry {i}"), raised.OrderBy(d => d));
+	}
+
+	private sealed class SlowLogSave : SaveChangesInterceptor
+	{
+		public override async ValueTask<int> SavedChangesAsync(SaveChangesCompletedEventData eventData, int result, CancellationToken cancellationToken = default)
+		{
+			if (eventData.Context!.ChangeTracker.Entries<TaskSessionLog>().Any())
+				await Task.Delay(100, cancellationToken);
+			return result;
+		}
+	}
+
+	private sealed class LoggingJob : IScheduleTaskInstance
+	{
+		private readonly IScheduleTaskSession _session;
+
+		public LoggingJob(IScheduleTaskSession session, ConcurrentQueue<string> raised)
+		{
+			_session = session;
+			session.OnAddSessionLog += raised.Enqueue;
+		}
+
+		public async Task Execute(IProgress<int> progress, CancellationToken cancel)
+		{
+			_session.SyncProgressFromDb(TimeSpan.FromMilliseconds(10));
+			for (var i = 0; i < 5; i++)
+				await _session.AddSessionLogInfoAsync($"entry {i}");
+		}
+
+		public Task Rollback(IProgress<int> progress, ScheduleTaskRollbackReason rollbackReason, CancellationToken cancel) => Task.CompletedTask;
 	}
 
 	private sealed class RecordingJob(IScheduleTaskSession session, ConcurrentQueue<int> executed) : IScheduleTaskInstance
