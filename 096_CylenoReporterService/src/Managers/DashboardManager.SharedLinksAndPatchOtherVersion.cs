@@ -200,7 +200,7 @@ public partial class DashboardManager : IDashboardManager
         var changeCollection = new AuditChangesCollection(null, null);
 
         operation.Trace("Updating dashboard");
-        await UpdateDashboardInfo(context, isDashboardChanged, changeCollection);
+        await UpdateDashboardInfo(context, dashboard, updateParameters, isDashboardChanged, changeCollection);
 
         await TryAssignPasteItemsToNewFolder(context, dashboard);
 
