@@ -614,8 +614,8 @@ public partial class DashboardManager : IDashboardManager
             LayoutType = layoutType,
             ForEdit = true
         };
-        var range = await WidgetsUtility.UpdateWidgetLayouts(dashboardId, layoutType, request.WidgetLayouts, userId);
         var existingLayouts = await GetWidgetLayouts(dashboardId, request1, userId);
+        var range = await WidgetsUtility.UpdateWidgetLayouts(dashboardId, layoutType, request.WidgetLayouts, userId);
         
         var auditChanges = new AuditChangesCollection();
         var graphChanges = new AuditChangesCollection();
