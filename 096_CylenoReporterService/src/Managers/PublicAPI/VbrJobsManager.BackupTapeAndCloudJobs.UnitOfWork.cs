@@ -60,9 +60,9 @@ public class VbrJobsManager : IVbrJobsManager
     public async Task<IPage<BackupJobInfo>> GetBackupJobsAsync(SortAndFindQuery query)
     {
         var (preferences, userId) = await _userPreferencesService.LoadPreferences();
-        // The culture is built from preferences.TimeZoneId. GetCultureInfo throws
-        // CultureNotFoundException if that value is not a culture name the platform knows.
-        var culture = CultureInfo.GetCultureInfo(preferences.TimeZoneId);
+        // Dates are written in the culture of the request; preferences.TimeZoneId names a time zone,
+        // not a culture.
+        var culture = CultureInfo.CurrentCulture;
  
         using var ctx = _unitOfWorkProvider.CreateReadOnlyContext();
         
@@ -182,7 +182,7 @@ public class VbrJobsManager : IVbrJobsManager
     public async Task<IPage<BackupToTapeJobInfo>> GetBackupToTapeJobsAsync(SortAndFindQuery query)
     {
         var (preferences, userId) = await _userPreferencesService.LoadPreferences();
-        var culture = CultureInfo.GetCultureInfo(preferences.TimeZoneId);
+        var culture = CultureInfo.CurrentCulture;
 
         // Get job summaries through service
         var summaries = await _jobManagementService.GetBackupToTapeJobSummariesAsync(query);
@@ -256,7 +256,7 @@ public class VbrJobsManager : IVbrJobsManager
     public async Task<IPage<BackupToCloudJobInfo>> GetBackupToCloudJobsAsync(SortAndFindQuery query)
     {
         var (preferences, userId) = await _userPreferencesService.LoadPreferences();
-        var culture = CultureInfo.GetCultureInfo(preferences.TimeZoneId);
+        var culture = CultureInfo.CurrentCulture;
 
         // Get job summaries through service
         var summaries = await _jobManagementService.GetBackupToCloudJobSummariesAsync(query);
