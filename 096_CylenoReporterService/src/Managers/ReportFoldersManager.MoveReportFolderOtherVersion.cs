@@ -231,11 +231,9 @@ namespace Cyleno.Reporter.Service.Managers
 
 				modifiedReport.DisplayName = moveParameters.Name;
 				modifiedReport.Description = moveParameters.Description;
-				// Moving also hands ownership of the report to the user who moved it.
-				modifiedReport.UserId = user.Id;
 				modifiedReport.RsFolderId = moveParameters.ParentFolderId;
 				// Update marks the whole entity as modified, so every column is written, not only
-				// the four changed above.
+				// the three changed above.
 				dbContext.RsReports.Update(modifiedReport);
 				await dbContext.SaveChangesAsync(cancellationToken);
 
