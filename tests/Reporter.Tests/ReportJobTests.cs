@@ -10,6 +10,8 @@ using Cyleno.Reporter.Email;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Common;
 using Cyleno.Reporter.Entities.Reporter.Dashboards;
+using Cyleno.Reporter.Entities.Reporter.Reports;
+using Cyleno.Reporter.Entities.Reporter.Resources;
 using Cyleno.Reporter.Entities.Reporter.Scheduling;
 using Cyleno.Reporter.Entities.Reporter.Tasks;
 using Cyleno.Reporter.Scheduler;
@@ -17,6 +19,8 @@ using Cyleno.Reporter.Shared.Enums;
 using Cyleno.Reporter.Shared.Infos.Dashboards;
 using Cyleno.Reporter.Shared.Infos.Email;
 using Cyleno.Reporter.Shared.Infos.Licensing;
+using Cyleno.Reporter.Shared.Infos.ReportDataInfos;
+using Cyleno.Reporter.Shared.Infos.Reports;
 using Cyleno.Reporter.Shared.Interfaces;
 using Cyleno.Reporter.Shared.Interfaces.Accessor;
 using Cyleno.Reporter.Tasks.Jobs.Reporting;
@@ -113,6 +117,50 @@ public class ReportJobTests(ReporterWebFixture web) : IClassFixture<ReporterWebF
 		// 2070 + 30 pixels of margin: strips of 1000, 1000 and 100, each inline under its own name.
 		Assert.Equal(3, data.Split("Content-Disposition: inline").Length - 1);
 		Assert.Contains("Capacity_Now2.png", data);
+		Assert.DoesNotContain(log.Calls, c => c.Method == nameof(IScheduleTaskSession.AddSessionLogErrorAsync));
+		(job as IDisposable)?.Dispose();
+	}
+
+	[Fact]
+	public async Task A_folder_job_whose_report_ends_with_warnings_finishes_in_the_warning_state()
+	{
+		ReporterDbContext.OverrideDefaultOptions(web.Options);
+		await using (var db = web.Db())
+		{
+			db.Add(new CommonUser { Id = 4, Name = "folder-owner", DisplayName = "Folder owner", RoleType = AccessTokenRole.Administrator });
+			db.Add(new RsFolder { Id = 92, Name = "Weekly", UserId = 4 });
+			db.Add(new ResourceLibrary { Id = 93, Filename = "inventory.json", Data = Encoding.UTF8.GetBytes("{}") });
+			db.Add(new RsReportDefinition { Id = 93, Name = "inventory", DisplayName = "Inventory", Uid = Guid.NewGuid(), ReportType = ReportTemplateType.WebView });
+			db.Add(new DefinitionResource { Id = 93, DefinitionId = 93, ResourceId = 93, DefinitionType = DefinitionType.WebView });
+			db.Add(new RsReport { Id = 94, RsReportDefinitionId = 93, RsFolderId = 92, DisplayName = "Inventory" });
+			db.Add(new TaskBase { Id = 95, TaskName = "Folder job", TaskType = TaskType.ScheduleFolder });
+			db.Add(new TaskContainerReportingFolder
+			{
+				TaskId = 95, FolderId = 92, UserId = 4, ReportSettings = ReportScheduleSettings.Default(), EmailSettings = new ReportEmailMessageSetting()
+			});
+			await db.SaveChangesAsync();
+		}
+
+		var (session, log) = StandIn<IScheduleTaskSession>.Create((m, _) => m.Name switch
+		{
+			"get_TaskId" => 95, "get_SessionId" => 2, "get_TaskName" => "Folder job", _ => null
+		});
+		await using var scope = web.Scope.BeginLifetimeScope(b =>
+		{
+			b.RegisterInstance(StandIn<IMonitorLicenseAccessor>.Create((m, _) => m.Name == nameof(IMonitorLicenseAccessor.GetLicenseInfo)
+				? Task.FromResult(new MelneRioLicenseInfo { ExpirationDate = DateTime.UtcNow.AddDays(30) }) : null).Service);
+			// A Web View report whose sections were partly rendered with errors.
+			b.RegisterInstance(StandIn<IMelneRioReportService>.Create((m, _) => m.Name == nameof(IMelneRioReportService.BuildScheduleWebViewReport)
+				? Task.FromResult(new ReportResultDataDto { ReportId = 94, DisplayName = "Inventory", FileName = "Inventory.pdf", FileBytes = [1], ResultType = ReportResultType.OkWithWarnings })
+				: null).Service);
+			b.RegisterInstance(StandIn<IEmailService>.Create().Service);
+		});
+		var job = scope.ResolveKeyed<IScheduleTaskInstance>(TaskType.ScheduleFolder,
+			new TypedParameter(typeof(IScheduleTaskSession), session), new TypedParameter(typeof(Serilog.ILogger), Serilog.Log.Logger));
+
+		await job.Execute(null, default);
+
+		Assert.Contains(log.Calls, c => c.Method == nameof(IScheduleTaskSession.SetWarnStateAsync));
 		Assert.DoesNotContain(log.Calls, c => c.Method == nameof(IScheduleTaskSession.AddSessionLogErrorAsync));
 		(job as IDisposable)?.Dispose();
 	}

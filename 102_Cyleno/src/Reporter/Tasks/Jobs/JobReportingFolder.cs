@@ -226,8 +226,9 @@ public class JobReportingFolder : IScheduleTaskInstance
                     case ReportResultType.WrongUser:
                         await Session.AddSessionLogWarnAsync("\"" + reportDisplayName + "\" report is not available for the current user");
                         break;
-                    // Warning results reach this switch and fall into the default branch, which
-                    // throws, after the session has already been set to the warning state.
+                    // Warning results reach this switch too; their section warnings are already in
+                    // the session log, and the session is already in the warning state.
+                    case ReportResultType.OkWithWarnings:
                     case ReportResultType.Ok:
                         break;
                     default:
