@@ -31,7 +31,7 @@ public class VCloudVApp
     /// </summary>
     private static readonly IDictionary<string, VIPropType> AttributeTypes = new Dictionary<string, VIPropType>(StringComparer.InvariantCultureIgnoreCase)
     {
-        { "cpuAllocationInMhz", VIPropType.CPU },
+        { "cpuAllocationInMhz", VIPropType.cpuAllocationMhz },
         { "numberOfCpus", VIPropType.numCpu },
         { "autoUndeployDate", VIPropType.autoUndeployDate },
         { "autoDeleteDate", VIPropType.autoDeleteDate },
