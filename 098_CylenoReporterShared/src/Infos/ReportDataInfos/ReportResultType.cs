@@ -22,7 +22,5 @@ namespace Cyleno.Reporter.Shared.Infos.ReportDataInfos
         RootObjectIsMissing,
         LicenceRestricted,
         WrongUser,
-        // A result that the report jobs of 102 name and no file declares.
-        SuccessEmpty,
     }
 }

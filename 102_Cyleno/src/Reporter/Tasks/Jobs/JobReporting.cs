@@ -191,10 +191,10 @@ namespace Cyleno.Reporter.Tasks.Jobs
             // Progress is split into ranges: generation 0 to 70, mail 70 to 80, copying 80 to 85
             // and the command 85 to 100.
             var reports = await Generate(taskConfig, new ProgressPartInt(progress, 0, 70), cancelToken);
-            // SuccessEmpty counts as deliverable but also as not fully successful, so an empty
-            // report alone sets the warning state.
+            // OkWithWarnings counts as deliverable but also as not fully successful, so a report
+            // with warnings alone sets the warning state.
             bool haveFailedReports = reports.Any(r => r.ResultType != ReportResultType.Ok);
-            var reportsData = reports.Where(r => r.ResultType is ReportResultType.Ok or ReportResultType.SuccessEmpty).ToList();
+            var reportsData = reports.Where(r => r.ResultType is ReportResultType.Ok or ReportResultType.OkWithWarnings).ToList();
             if (reportsData.Count != 0)
             {
                 await SendMail(taskConfig, reportsData, new ProgressPartInt(progress, 70, 80), cancelToken);
