@@ -10,6 +10,7 @@ namespace VSphere.Tests
     using _PerfHelperAPI;
     using Cyleno.Visoap;
     using Cyleno.Visoap.Performance;
+    using Cyleno.Visoap.TagsRetriever.Cis;
     using MelneRio.NetSec;
     using VCenterStandIn;
     using VIConnectorWrp;
@@ -85,6 +86,18 @@ namespace VSphere.Tests
             var assignments = tags.GetTagAssignment();
             Assert.Equal(new[] { "host-10", "vm-20", "vm-20", "vm-21", "vm-22" }, assignments.Select(a => a.MoRef.Value).OrderBy(v => v));
             Assert.Equal(new[] { "Environment", "Owner" }, assignments.Where(a => a.MoRef.Value == "vm-20").Select(a => a.TagCategory).OrderBy(c => c));
+        }
+
+        [Fact]
+        public void Categories_ReadsAnUncachedCategoryFromTheCategoryEndpoint()
+        {
+            using var server = StandInServer.Start(Data("vcenter.json"));
+            using var cis = new CisService(new UriBuilder("https", "127.0.0.1", server.Port).Uri.ToString(), TimeSpan.FromSeconds(30), TrustStandIn(server));
+            cis.Authorize(VcUser, VcPassword);
+
+            Categories.CategoryModel category = new Categories(cis).GetCategoryInfo("urn:vmomi:InventoryServiceCategory:5a3f1c2e-8d4b-4f6a-9e21-3b7c0d9e1a01:GLOBAL");
+
+            Assert.Equal("Environment", category.name);
         }
 
         [Fact]

@@ -37,7 +37,7 @@ namespace Cyleno.Visoap.TagsRetriever.Cis
          // try to find in cache
          if (!_catsInfoCache.TryGetValue(sCatID, out CategoryModel catInfo))
          {
-            catInfo = JsonConvert.DeserializeObject<CategoryModel>(_cisService.GetTagInfo(sCatID));
+            catInfo = JsonConvert.DeserializeObject<CategoryModel>(_cisService.GetCategory(sCatID));
             _catsInfoCache.Add(sCatID, catInfo);
          }
          return catInfo;
