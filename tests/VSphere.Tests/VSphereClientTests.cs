@@ -101,6 +101,17 @@ namespace VSphere.Tests
         }
 
         [Fact]
+        public void TagsLayer_ReadsTheTypesACategoryCanBeAttachedTo()
+        {
+            using var server = StandInServer.Start(Data("vcenter.json"));
+            using var conn = Connect(server);
+
+            CInvSvcCategoryInfo environment = new TagsLayer(null, conn).QueryAllCategoryInfos().Single(c => c.Name == "Environment");
+
+            Assert.Equal("VirtualMachine;HostSystem", environment.AssociableEntityTypes);
+        }
+
+        [Fact]
         public void Connection_KeepsDatastoreWithoutVirtualMachines()
         {
             // A datastore that no VM uses: the server leaves its empty vm list out.

@@ -57,6 +57,7 @@ namespace Cyleno.Visoap.TagsRetriever.Cis
          public string name;
          public string description;
          public string cardinality;
+         [JsonProperty("associable_types")]
          public string[] associableTypes;
          string[] usedBy;
       }
