@@ -44,12 +44,12 @@ namespace Evteto.Calderex.Vim {
         /// <remarks/>
         [MessageBodyMember(Namespace="urn:vsan", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute("returnval")]
-        public VsanPerfEntityMetricCSV[] returnval;
+        public VsanPerfTopEntities[] returnval;
         
         public QueryVsanPerfTopEntitiesResponse() {
         }
         
-        public QueryVsanPerfTopEntitiesResponse(VsanPerfEntityMetricCSV[] returnval) {
+        public QueryVsanPerfTopEntitiesResponse(VsanPerfTopEntities[] returnval) {
             this.returnval = returnval;
         }
     }

@@ -520,10 +520,10 @@ namespace Evteto.Calderex.Vim {
         }
         
         /// <summary>
-        /// Wraps the top-entities spec into a request and returns the VsanPerfEntityMetricCSV array
+        /// Wraps the top-entities spec into a request and returns the VsanPerfTopEntities array
         /// from returnval.
         /// </summary>
-        public Evteto.Calderex.Vim.VsanPerfEntityMetricCSV[] QueryVsanPerfTopEntities(Evteto.Calderex.Vim.ManagedObjectReference _this, Evteto.Calderex.Vim.ManagedObjectReference cluster, Evteto.Calderex.Vim.VsanPerfTopQuerySpec querySpec) {
+        public Evteto.Calderex.Vim.VsanPerfTopEntities[] QueryVsanPerfTopEntities(Evteto.Calderex.Vim.ManagedObjectReference _this, Evteto.Calderex.Vim.ManagedObjectReference cluster, Evteto.Calderex.Vim.VsanPerfTopQuerySpec querySpec) {
             Evteto.Calderex.Vim.QueryVsanPerfTopEntitiesRequest inValue = new Evteto.Calderex.Vim.QueryVsanPerfTopEntitiesRequest();
             inValue._this = _this;
             inValue.cluster = cluster;

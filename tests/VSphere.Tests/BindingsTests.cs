@@ -76,6 +76,37 @@ namespace VSphere.Tests
         }
 
         [Fact]
+        public async Task QueryVsanPerfTopEntities_ReadsTheTopEntitiesOfTheMetric()
+        {
+            int port = FreePort();
+            using var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/vsanHealth/");
+            listener.Start();
+            Task server = Task.Run(async () =>
+            {
+                var ctx = await listener.GetContextAsync();
+                byte[] body = Encoding.UTF8.GetBytes(
+                    "<soapenv:Envelope xmlns:soapenv='http://schemas.xmlsoap.org/soap/envelope/'><soapenv:Body>" +
+                    "<QueryVsanPerfTopEntitiesResponse xmlns='urn:vsan'><returnval><metricId xmlns='urn:vim25'><label>iopsRead</label></metricId>" +
+                    "<entities xmlns='urn:vim25'/><entities xmlns='urn:vim25'/></returnval></QueryVsanPerfTopEntitiesResponse></soapenv:Body></soapenv:Envelope>");
+                ctx.Response.ContentType = "text/xml; charset=utf-8";
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            });
+
+            var client = new VsanhealthPortTypeClient(new BasicHttpBinding(), new EndpointAddress($"http://127.0.0.1:{port}/vsanHealth"));
+            var result = client.QueryVsanPerfTopEntities(
+                new ManagedObjectReference { type = "VsanPerformanceManager", Value = "vsan-performance-manager" },
+                new ManagedObjectReference { type = "ClusterComputeResource", Value = "domain-c8" },
+                new VsanPerfTopQuerySpec { entity = "virtual-machine", metricId = "iopsRead" });
+            await server;
+
+            var top = Assert.IsType<VsanPerfTopEntities>(Assert.Single(result));
+            Assert.Equal("iopsRead", top.metricId.label);
+            Assert.Equal(2, top.entities.Length);
+        }
+
+        [Fact]
         public void VsanSpecs_SerializeTheirFieldsUnderTheSchemaNames()
         {
             static string Xml<T>(T value)
