@@ -43,11 +43,11 @@ public class DMRequesterTests
     /// Posts the query and collects the units; the server's certificate is accepted when it is the
     /// stand-in's one (by thumbprint), every other issue aborts the request.
     /// </summary>
-    private static async Task<(List<Unit> Units, List<Issue> Issues)> Run(Target target, string where, X509Certificate2 trusted)
+    private static async Task<(List<Unit> Units, List<Issue> Issues)> Run(Target target, string where, X509Certificate2 trusted, params string[] select)
     {
         var issues = new List<Issue>();
         await using var requester = await Requester.Create();
-        var query = Message.Factory.Class("SbJob").Select();
+        var query = select.Length == 0 ? Message.Factory.Class("SbJob").Select() : Message.Factory.Class("SbJob").Select(select);
         var request = Request.Factory.Target(target).Message(where is null ? query.Create() : query.Where(where).Create()).Create();
         var response = (await requester.Post(request)).Handle(async issue =>
         {
@@ -76,6 +76,18 @@ public class DMRequesterTests
         Assert.Equal("job-3", unit["InstanceUid"].Get<string>());
         Assert.Equal("Replica Check", unit["Name"].Get<string>());
         Assert.IsAssignableFrom<UntrustedCertificate>(Assert.Single(issues));
+    }
+
+    [Fact]
+    public async Task ASelectListKeepsTheNamedFieldsOnly()
+    {
+        await using var server = await StandInServer.StartAsync(DataStore.Parse(Data));
+
+        var (units, _) = await Run(DataService(server.Port, Authorization.Factory.AsMelneRio().User().Current().Create()),
+            "Usn > 1005", server.Certificate, "name", "usn");
+
+        Assert.Equal(["Replica Check", "Weekly"], units.Select(unit => unit["Name"].Get<string>()).Order());
+        Assert.All(units, unit => Assert.False(unit.Contains("ScheduleEnabled")));
     }
 
     [Fact]

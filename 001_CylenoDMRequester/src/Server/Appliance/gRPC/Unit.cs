@@ -26,9 +26,9 @@ internal class Unit : global::Cyleno.DM.Requester.Unit
     {
         foreach (var field in source.Descriptor.Fields.InFieldNumberOrder())
         {
-            // A field is kept only when the select list is null, empty or does not name it
-            // (case-insensitive); a listed name drops that field.
-            if (selectList == null || selectList.Length == 0 || !selectList.Contains(field.Name, StringComparer.OrdinalIgnoreCase))
+            // A field is kept only when the select list is null, empty or names it
+            // (case-insensitive); with a list, every field it does not name is dropped.
+            if (selectList == null || selectList.Length == 0 || selectList.Contains(field.Name, StringComparer.OrdinalIgnoreCase))
             {
                 // For a call reply, the field named "result" is renamed to the ReturnValue member
                 // name so handlers find the return value under one name.
