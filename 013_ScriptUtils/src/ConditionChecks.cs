@@ -116,8 +116,8 @@ namespace ScriptUtils
 					// The time of day is dropped, so date comparisons work at day granularity.
 					return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
 				}
-				// For these ids a missing value means null, so every date condition except
-				// not-equal returns false; other missing ids fall through to MinValue.
+				// For these ids a missing value means null, so every date condition, not-equal
+				// included, returns false; other missing ids fall through to MinValue.
 				if (id == 433u || id == 693u || id == 10021u)
 				{
 					return null;
