@@ -11,6 +11,7 @@ using Cyleno.SPP.Communication;
 using MelneRio.Agent.Core;
 using MelneRio.Agent.DataCollectionService;
 using MelneRio.Agent.DataCollectionService.CacheDb;
+using MelneRio.Agent.DataCollectionService.CacheDb.Repositories;
 using MelneRio.Agent.DataCollectionService.Collector;
 using MelneRio.Agent.DataCollectionService.Collector.NotificationMessages;
 using MelneRio.Agent.DataCollectionService.Collector.NotificationMessages.NotificationStrategies;
@@ -118,6 +119,20 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
 
         await Assert.ThrowsAnyAsync<OperationCanceledException>(() => queue.EnqueueAsync(Item(), cancel.Token).WaitAsync(TimeSpan.FromSeconds(15)));
         await queue.EnqueueAsync(Item(), CancellationToken.None).WaitAsync(TimeSpan.FromSeconds(15));
+    }
+
+    [Fact]
+    public async Task CachedMessagesReplayedAfterTheWorkflowBeganWaitingAreSaved()
+    {
+        var services = _satellite.Services;
+        var saved = new SavedMessages();
+        // Two slots: the replay of three cached messages goes on only as the workflow saves them.
+        using var queue = new NotificationMessageQueue(services.GetRequiredService<IThrottlingHandler>(), saved, null, new LateCache(),
+            services.GetRequiredService<IDbVacuumManager>(), Options.Create(new DataCollectionServiceConfig { NotificationMessagesQueueSize = 2 }),
+            NullLogger<NotificationMessageQueue>.Instance);
+
+        await queue.InitAsync(CancellationToken.None).WaitAsync(TimeSpan.FromSeconds(15));
+        await WaitUntil(() => saved.Count == 3);
     }
 
     /// <summary>
@@ -310,6 +325,45 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
             cancellationToken.CanBeCanceled ? Task.Delay(Timeout.Infinite, cancellationToken) : Task.CompletedTask;
 
         public Task FlushBatchAsync(Guid batchId, CancellationToken cancellationToken) => Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// A local cache whose three messages come only after the queue's workflow has found it empty and begun waiting.
+    /// </summary>
+    private sealed class LateCache : INotificationMessageCacheRepository
+    {
+        public async System.Collections.Generic.IAsyncEnumerable<NotificationMessageItem> GetNotificationMessagesAsync(CancellationToken cancellationToken = default)
+        {
+            await Task.Delay(TimeSpan.FromSeconds(3), cancellationToken);
+            INotificationDataDto data = new CollectionEventDto { CollectionName = "Volumes" };
+            for (var i = 0; i < 3; i++)
+                yield return new NotificationMessageItem(Guid.NewGuid(), NotificationMessageType.CollectingStarted, data, JsonSerializer.Serialize(data), BatchInfo.Empty);
+        }
+
+        public Task SaveAsync(System.Collections.Generic.IEnumerable<NotificationMessageItem> notifications, CancellationToken cancellationToken = default) => throw new NotSupportedException();
+        public Task<int> RemoveNotificationAndAllBeforeAsync(Guid messageId, CancellationToken cancellationToken = default) => throw new NotSupportedException();
+        public Task<int> CountAsync(CancellationToken cancellationToken = default) => throw new NotSupportedException();
+    }
+
+    /// <summary>
+    /// The main database: counts the messages saved.
+    /// </summary>
+    private sealed class SavedMessages : INotificationMessageRepository
+    {
+        private int _count;
+        public int Count => _count;
+
+        public Task SaveAsync(System.Collections.Generic.IEnumerable<NotificationMessageItem> items)
+        {
+            Interlocked.Add(ref _count, items.Count());
+            return Task.CompletedTask;
+        }
+
+        public Task<NotificationMessageDto> FindAsync(Guid messageId) => Task.FromResult<NotificationMessageDto>(null);
+        public Task<int> RemoveAsync(IdentifiersIntervalDto[] messageIds) => throw new NotSupportedException();
+        public Task<NotificationMessageDto> FindAsync(long ordinalId) => throw new NotSupportedException();
+        public Task<NotificationMessagesResultDto> GetFromBeginning(long byteSizeLimit, long minimalId, long maximalId) => throw new NotSupportedException();
+        public Task<int> CountAsync() => throw new NotSupportedException();
     }
 
     private sealed class BatchRecord : RecordItem, IBatchRecord

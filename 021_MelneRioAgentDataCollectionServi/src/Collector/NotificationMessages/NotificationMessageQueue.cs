@@ -127,6 +127,8 @@ namespace MelneRio.Agent.DataCollectionService.Collector.NotificationMessages
                 await _queueSizeSemaphore.WaitAsync(cancellationToken);
 #pragma warning restore VC1003
                 _queue.Enqueue(item);
+                // Wakes the workflow loop, which may have emptied the queue and begun waiting.
+                _dataAvailableEvent.Set();
 
                 enqueuedAmount++;
             }
