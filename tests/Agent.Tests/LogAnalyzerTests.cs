@@ -79,6 +79,26 @@ public class LogAnalyzerTests : IClassFixture<LogAnalyzerTests.Analysis>
         Assert.Equal(("app.log", 5L), (retry.LogFilename, retry.LogLineNumber));
     }
 
+    [Fact]
+    public async Task AJobOfAnAgentInSingleComponentModeIsCanceledAndLeavesTheList()
+    {
+        // Its satellite never starts a job; one not yet started is stopped and ends Canceled.
+        var agentId = new AgentId(Guid.NewGuid());
+        var master = await _analysis.StartMasterAsync(agentId, AgentWorkMode.Mydomain_OneComponent);
+        var jobId = master.StartLogAnalysis(agentId, new AnalysisJobConfig
+        {
+            LogsStartTime = DateTimeOffset.Now.AddDays(-1), Placement = AnalysisPlacement.OnMaster
+        }).ValueOrThrow;
+
+        var until = DateTime.UtcNow + TimeSpan.FromSeconds(30);
+        JobState state;
+        while ((state = master.GetJobState(agentId, jobId).ValueOrThrow).JobStatus != JobStatus.Canceled)
+        {
+            Assert.True(DateTime.UtcNow < until, $"Job not canceled: {state}");
+            await Task.Delay(500);
+        }
+    }
+
     public sealed class Analysis : IAsyncLifetime
     {
         private readonly string _root = Directory.CreateTempSubdirectory("loganalyzer").FullName;
@@ -153,6 +173,16 @@ public class LogAnalyzerTests : IClassFixture<LogAnalyzerTests.Analysis>
             var result = MasterContract.GetLogAnalysisResult(agentId, jobId).ValueOrThrow;
             Assert.True(result != null, $"No result: {state}\n{Output()}");
             return (jobId, result);
+        }
+
+        /// <summary>
+        /// The master contract of one more satellite, whose agent works in the given mode.
+        /// </summary>
+        public async Task<ILogAnalyzerMasterContract> StartMasterAsync(AgentId agentId, AgentWorkMode workMode)
+        {
+            _agent.WorkModes[agentId] = workMode;
+            Start(agentId, _masterSettings);
+            return (await RegistrationOfAsync(agentId)).GetProxyFor<ILogAnalyzerMasterContract>();
         }
 
         public async Task RestartMasterAsync()
@@ -263,6 +293,7 @@ public class LogAnalyzerTests : IClassFixture<LogAnalyzerTests.Analysis>
     private sealed class FakeAgent : IAgentContract
     {
         public ConcurrentDictionary<AgentId, ChannelEndPoint> Registrations { get; } = new();
+        public ConcurrentDictionary<AgentId, AgentWorkMode> WorkModes { get; } = new();
 
         public SatelliteRegistrationResult RegisterSatelliteConnection(SatelliteConnectionRegistrationInfo registrationInfo)
         {
@@ -270,7 +301,7 @@ public class LogAnalyzerTests : IClassFixture<LogAnalyzerTests.Analysis>
             return SatelliteRegistrationResult.Success(new AgentStatusInfo
             {
                 AgentId = registrationInfo.AgentId, AgentType = AgentType.Master, HostName = "agent", Version = new Version(1, 0),
-                Status = AgentStatus.Connected, AgentWorkMode = AgentWorkMode.Normal, InstanceId = new AgentInstanceId(Guid.NewGuid())
+                Status = AgentStatus.Connected, AgentWorkMode = WorkModes.GetValueOrDefault(registrationInfo.AgentId, AgentWorkMode.Normal), InstanceId = new AgentInstanceId(Guid.NewGuid())
             });
         }
 

@@ -266,10 +266,13 @@ public class JobScheduler : IDisposable
                     continue;
                 }
                 // In this work mode every job is stopped instead of started; stopped jobs are
-                // removed on later ticks once MustBeRemoved is set.
+                // removed on later ticks once MustBeRemoved is set, and one never started (still
+                // Waiting, which Stop leaves) at once.
                 if(_agentStatusInfoNotifier.AgentStatusInfo.AgentWorkMode == AgentWorkMode.Mydomain_OneComponent)
                 {
                     jobItem.Stop(JobStopCause.ServiceStop);
+                    if (jobItem.JobStatus == JobStatus.Waiting)
+                        RemoveJobItem(jobItem);
                     continue;
                 }
 
