@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MelneRio.Agent.Configuration;
 using MelneRio.Agent.Configuration.PackageManagement;
+using MelneRio.Agent.Configuration.Utils;
 using MelneRio.Agent.Interface.Models;
 using MelneRio.Agent.Security.CylenoSentry;
 using Microsoft.Extensions.Configuration;
@@ -106,6 +107,39 @@ public class AgentConfigurationTests : IDisposable
         File.WriteAllText(Path.Combine(_folder, SatelliteManifestParser.ManifestFileName), "<Manifest><Type>Remedy</Type></Manifest>");
         Assert.False(parser.TryReadSatelliteManifest(_folder, out _));
         Assert.False(parser.TryReadSatelliteManifest(Path.Combine(_folder, "missing"), out _));
+    }
+
+    [Fact]
+    public async Task TasksStartedFromAFlowThatTookTheLockBeforeTakeItInTurn()
+    {
+        var semaphore = new SemaphoreSlim(1);
+        using (await semaphore.AsLock().AcquireAsync())
+        {
+        }
+
+        var inside = new TaskCompletionSource();
+        var leave = new TaskCompletionSource();
+        var first = Task.Run(async () =>
+        {
+            using (await semaphore.AsLock().AcquireAsync())
+            {
+                inside.SetResult();
+                await leave.Task;
+            }
+        });
+        await inside.Task;
+        var second = Task.Run(async () =>
+        {
+            using (await semaphore.AsLock().AcquireAsync())
+            {
+            }
+        });
+
+        // The second waits while the first holds the lock, and takes it once the first lets it go.
+        await Task.Delay(300);
+        Assert.False(second.IsCompleted);
+        leave.SetResult();
+        await Task.WhenAll(first, second).WaitAsync(TimeSpan.FromSeconds(10));
     }
 
     private static MelneRio.Agent.Configuration.PackageManagement.Models.SatelliteManifestInfo Parse(SatelliteManifestParser parser, string xml)

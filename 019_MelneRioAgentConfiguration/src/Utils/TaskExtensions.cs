@@ -301,7 +301,7 @@ namespace MelneRio.Agent.Configuration.Utils
         {
             // The map has to be created in the caller's async context before any await. A value
             // set inside the async method would not flow back out to the caller.
-            SemaphoreLockContainer.InitAsyncLocal();
+            SemaphoreLockContainer.InitAsyncLocal(semaphore);
             return new SemaphoreLockContainer(semaphore);
         }
 
@@ -321,10 +321,13 @@ namespace MelneRio.Agent.Configuration.Utils
                 _semaphore = semaphore;
             }
 
-            internal static void InitAsyncLocal()
+            internal static void InitAsyncLocal(SemaphoreSlim semaphore)
             {
-                if (SemaphoreHeldMap.Value == null)
-                    SemaphoreHeldMap.Value = new Dictionary<SemaphoreSlim, Boolean>();
+                // A flow that does not hold the semaphore yet takes its own copy of the map it
+                // started with, so flows started from one parent do not share their locks.
+                var map = SemaphoreHeldMap.Value;
+                if (map == null || !(map.TryGetValue(semaphore, out Boolean held) && held))
+                    SemaphoreHeldMap.Value = map == null ? new Dictionary<SemaphoreSlim, Boolean>() : new Dictionary<SemaphoreSlim, Boolean>(map);
             }
 
             public async Task<IDisposable> AcquireAsync(CancellationToken cancel = default, ILogger logger = null,
