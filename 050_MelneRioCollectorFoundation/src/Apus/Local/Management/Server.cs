@@ -74,6 +74,15 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Management
       return value;
     }
     /// <summary>
+    /// Copies a context map into the named-value collection the dispenser chain takes.
+    /// </summary>
+    private static ManagementNamedValueCollection Map(Dictionary<string, object> map)
+    {
+      var collection = new ManagementNamedValueCollection();
+      foreach (var (k, v) in map) collection.Add(k, v);
+      return collection;
+    }
+    /// <summary>
     /// Shared by both public constructors. The factory may capture _Host and _User before they are
     /// assigned, because the lambda runs only when _Dispenser.Value is read.
     /// </summary>
@@ -95,9 +104,29 @@ namespace MelneRio.Collector.Foundation.Apus.Local.Management
             var i = await _Host.Value;
             var r = m.Host(i);
             var u = await _User.Value;
-            // The user is chained onto the host, and the namespace onto the user, before the
-            // dispenser is created.
-            var d = await r.User(u).Namespace(_Namespace).Create();
+            // The user is chained onto the host, and the namespace onto the user; the options set
+            // on this server then tune the dispenser before it is created.
+            var t = r.User(u).Namespace(_Namespace);
+            if (_ConnectionContext != null) t = t.Connection().Context(Map(_ConnectionContext));
+            if (_ConnectionTimeout.HasValue) t = t.Connection().Timeout(_ConnectionTimeout.Value);
+            if (_Locale != null) t = t.Connection().Locale(_Locale);
+            if (_Authority != null) t = t.Connection().Authority(_Authority);
+            if (_EnablePrivileges.HasValue) t = t.Connection().EnablePrivileges(_EnablePrivileges.Value);
+            if (_ImpersonationLevel.HasValue) t = t.Connection().Impersonation(_ImpersonationLevel.Value);
+            if (_AuthenticationLevel.HasValue) t = t.Connection().Authentication(_AuthenticationLevel.Value);
+            if (_EnumerationContext != null) t = t.Enumeration().Context(Map(_EnumerationContext));
+            if (_EnumerationTimeout.HasValue) t = t.Enumeration().Timeout(_EnumerationTimeout.Value);
+            if (_ReturnImmediately.HasValue) t = t.Enumeration().ReturnImmediately(_ReturnImmediately.Value);
+            if (_BlockSize.HasValue) t = t.Enumeration().BlockSize(_BlockSize.Value);
+            if (_Rewindable.HasValue) t = t.Enumeration().Rewindable(_Rewindable.Value);
+            if (_UseAmendedQualifiers.HasValue) t = t.Enumeration().UseAmendedQualifiers(_UseAmendedQualifiers.Value);
+            if (_EnsureLocatable.HasValue) t = t.Enumeration().EnsureLocatable(_EnsureLocatable.Value);
+            if (_PrototypeOnly.HasValue) t = t.Enumeration().PrototypeOnly(_PrototypeOnly.Value);
+            if (_DirectRead.HasValue) t = t.Enumeration().DirectRead(_DirectRead.Value);
+            if (_EnumerateDeep.HasValue) t = t.Enumeration().EnumerateDeep(_EnumerateDeep.Value);
+            if (_InvocationContext != null) t = t.Invocation().Context(Map(_InvocationContext));
+            if (_InvocationTimeout.HasValue) t = t.Invocation().Timeout(_InvocationTimeout.Value);
+            var d = await t.Create();
             return d;
           }).Unwrap());
     }
