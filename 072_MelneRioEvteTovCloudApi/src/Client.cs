@@ -305,8 +305,8 @@ namespace MelneRio.EvteTo.vCloud.Api
         internal async Task<T> GetXsdAsync<T>(
             string url, HttpStatusCode successCode, CancellationToken cancel, bool anonymous = false)
         {
-            // Authenticated requests need a session, because _version is null until a login
-            // succeeds.
+            // Authenticated requests need a login first, because _version is null until a login
+            // is tried, and again after a logout.
             string acceptHeader = anonymous ? null : "application/*+xml;version=" + _version.Version;
             using (Stream stream = await SendAsync(HttpMethod.Get, url, successCode, cancel, anonymous, acceptHeader))
             {
