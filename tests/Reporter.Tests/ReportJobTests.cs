@@ -122,7 +122,7 @@ public class ReportJobTests(ReporterWebFixture web) : IClassFixture<ReporterWebF
 	}
 
 	[Fact]
-	public async Task A_folder_job_whose_report_ends_with_warnings_finishes_in_the_warning_state()
+	public async Task A_report_or_folder_job_whose_report_ends_with_warnings_delivers_it_and_finishes_in_the_warning_state()
 	{
 		ReporterDbContext.OverrideDefaultOptions(web.Options);
 		await using (var db = web.Db())
@@ -138,75 +138,53 @@ public class ReportJobTests(ReporterWebFixture web) : IClassFixture<ReporterWebF
 			{
 				TaskId = 95, FolderId = 92, UserId = 4, ReportSettings = ReportScheduleSettings.Default(), EmailSettings = new ReportEmailMessageSetting()
 			});
-			await db.SaveChangesAsync();
-		}
-
-		var (session, log) = StandIn<IScheduleTaskSession>.Create((m, _) => m.Name switch
-		{
-			"get_TaskId" => 95, "get_SessionId" => 2, "get_TaskName" => "Folder job", _ => null
-		});
-		await using var scope = web.Scope.BeginLifetimeScope(b =>
-		{
-			b.RegisterInstance(StandIn<IMonitorLicenseAccessor>.Create((m, _) => m.Name == nameof(IMonitorLicenseAccessor.GetLicenseInfo)
-				? Task.FromResult(new MelneRioLicenseInfo { ExpirationDate = DateTime.UtcNow.AddDays(30) }) : null).Service);
-			// A Web View report whose sections were partly rendered with errors.
-			b.RegisterInstance(StandIn<IMelneRioReportService>.Create((m, _) => m.Name == nameof(IMelneRioReportService.BuildScheduleWebViewReport)
-				? Task.FromResult(new ReportResultDataDto { ReportId = 94, DisplayName = "Inventory", FileName = "Inventory.pdf", FileBytes = [1], ResultType = ReportResultType.OkWithWarnings })
-				: null).Service);
-			b.RegisterInstance(StandIn<IEmailService>.Create().Service);
-		});
-		var job = scope.ResolveKeyed<IScheduleTaskInstance>(TaskType.ScheduleFolder,
-			new TypedParameter(typeof(IScheduleTaskSession), session), new TypedParameter(typeof(Serilog.ILogger), Serilog.Log.Logger));
-
-		await job.Execute(null, default);
-
-		Assert.Contains(log.Calls, c => c.Method == nameof(IScheduleTaskSession.SetWarnStateAsync));
-		Assert.DoesNotContain(log.Calls, c => c.Method == nameof(IScheduleTaskSession.AddSessionLogErrorAsync));
-		(job as IDisposable)?.Dispose();
-	}
-
-	[Fact]
-	public async Task A_report_job_whose_report_ends_with_warnings_mails_it_and_finishes_in_the_warning_state()
-	{
-		ReporterDbContext.OverrideDefaultOptions(web.Options);
-		await using (var db = web.Db())
-		{
-			db.Add(new CommonUser { Id = 5, Name = "report-owner", DisplayName = "Report owner", RoleType = AccessTokenRole.Administrator });
-			db.Add(new ResourceLibrary { Id = 96, Filename = "capacity.json", Data = Encoding.UTF8.GetBytes("{}") });
-			db.Add(new RsReportDefinition { Id = 96, Name = "capacity", DisplayName = "Capacity", Uid = Guid.NewGuid(), ReportType = ReportTemplateType.WebView });
-			db.Add(new DefinitionResource { Id = 96, DefinitionId = 96, ResourceId = 96, DefinitionType = DefinitionType.WebView });
-			db.Add(new RsReport { Id = 97, RsReportDefinitionId = 96, DisplayName = "Capacity" });
 			db.Add(new TaskBase { Id = 98, TaskName = "Report job", TaskType = TaskType.ScheduleReporting });
 			db.Add(new TaskContainerReporting
 			{
-				TaskId = 98, ReportId = 97, UserId = 5, ReportSettings = ReportScheduleSettings.Default(), EmailSettings = new ReportEmailMessageSetting { To = "ops@example.test" }
+				TaskId = 98, ReportId = 94, UserId = 4, ReportSettings = ReportScheduleSettings.Default(), EmailSettings = new ReportEmailMessageSetting { To = "ops@example.test" }
 			});
 			await db.SaveChangesAsync();
 		}
 
+		var folder = await RunWithAReportThatEndsWithWarnings(TaskType.ScheduleFolder, 95, StandIn<IEmailService>.Create());
+		var single = await RunWithAReportThatEndsWithWarnings(TaskType.ScheduleReporting, 98,
+			StandIn<IEmailService>.Create((m, _) => m.Name == nameof(IEmailService.HaveAnyRecipient) ? true : null));
+
+		Assert.DoesNotContain(folder.Session.Calls, c => c.Method == nameof(IScheduleTaskSession.AddSessionLogErrorAsync));
+		Assert.Contains(single.Mails.Calls, c => c.Method == nameof(IEmailService.SendAsync));
+		foreach (var (session, _) in new[] { folder, single })
+		{
+			Assert.Contains(session.Calls, c => c.Method == nameof(IScheduleTaskSession.SetWarnStateAsync));
+			Assert.DoesNotContain(session.Calls, c => c.Method == nameof(IScheduleTaskSession.SetFailStateAsync));
+		}
+	}
+
+	/// <summary>
+	/// Runs the job of the given task with a Web View report whose sections were partly rendered with errors.
+	/// </summary>
+	private async Task<(StandIn<IScheduleTaskSession> Session, StandIn<IEmailService> Mails)> RunWithAReportThatEndsWithWarnings(
+		TaskType type, int taskId, (IEmailService Service, StandIn<IEmailService> Record) email)
+	{
 		var (session, log) = StandIn<IScheduleTaskSession>.Create((m, _) => m.Name switch
 		{
-			"get_TaskId" => 98, "get_SessionId" => 3, "get_TaskName" => "Report job", _ => null
+			"get_TaskId" => taskId, "get_SessionId" => taskId, "get_TaskName" => "Warning job", _ => null
 		});
-		var (email, mails) = StandIn<IEmailService>.Create((m, _) => m.Name == nameof(IEmailService.HaveAnyRecipient) ? true : null);
 		await using var scope = web.Scope.BeginLifetimeScope(b =>
 		{
 			b.RegisterInstance(StandIn<IMonitorLicenseAccessor>.Create((m, _) => m.Name == nameof(IMonitorLicenseAccessor.GetLicenseInfo)
 				? Task.FromResult(new MelneRioLicenseInfo { ExpirationDate = DateTime.UtcNow.AddDays(30) }) : null).Service);
 			b.RegisterInstance(StandIn<IMelneRioReportService>.Create((m, _) => m.Name == nameof(IMelneRioReportService.BuildScheduleWebViewReport)
-				? Task.FromResult(new ReportResultDataDto { ReportId = 97, DisplayName = "Capacity", FileName = "Capacity.pdf", FileBytes = [1], ResultType = ReportResultType.OkWithWarnings })
+				? Task.FromResult(new ReportResultDataDto { ReportId = 94, DisplayName = "Inventory", FileName = "Inventory.pdf", FileBytes = [1], ResultType = ReportResultType.OkWithWarnings })
 				: null).Service);
-			b.RegisterInstance(email);
+			b.RegisterInstance(email.Service);
 		});
-		var job = scope.ResolveKeyed<IScheduleTaskInstance>(TaskType.ScheduleReporting,
+		var job = scope.ResolveKeyed<IScheduleTaskInstance>(type,
 			new TypedParameter(typeof(IScheduleTaskSession), session), new TypedParameter(typeof(Serilog.ILogger), Serilog.Log.Logger));
 
 		await job.Execute(null, default);
 
-		Assert.Contains(mails.Calls, c => c.Method == nameof(IEmailService.SendAsync));
-		Assert.Contains(log.Calls, c => c.Method == nameof(IScheduleTaskSession.SetWarnStateAsync));
-		Assert.DoesNotContain(log.Calls, c => c.Method == nameof(IScheduleTaskSession.SetFailStateAsync));
 		(job as IDisposable)?.Dispose();
+		return (log, email.Record);
 	}
 
 	private static void SetSetting<T>(string name, T value)
