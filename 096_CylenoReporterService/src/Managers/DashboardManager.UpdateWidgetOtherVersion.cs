@@ -88,7 +88,7 @@ public partial class DashboardManager : IDashboardManager
         Dictionary<string, ExtensionItemParameter> templateParameters;
 
         if (request.WidgetTemplateId > 0 &&
-            dashboardWidget.ExtensionItemWidget.ExtensionItem.Id != request.WidgetTemplateId)
+            dashboardWidget.ExtensionItemWidgetId != request.WidgetTemplateId)
         {
             dashboardWidget.DashboardWidgetParameterValues.Clear();
 
