@@ -6,6 +6,7 @@ using Cyleno.Reporter.Service.Extensions;
 using Cyleno.Reporter.Shared.Infos.PublicAPI.VbrJobs;
 using Cyleno.Reporter.SortAndFind.Abstractions;
 using Cyleno.Reporter.SortAndFind.Abstractions.Page;
+using Cyleno.Reporter.SortAndFind.Extensions;
 using Page = Cyleno.Reporter.SortAndFind.Abstractions.Page.Page;
 using IVbrJobsManager = Cyleno.Reporter.Shared.Interfaces.PublicAPI.IVbrJobsManager;
 
@@ -159,10 +160,7 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     .ToArray(), context))
                 ?? throw new InvalidOperationException("Cannot determine backup job errors");
 
-            var result = new Page<TransactionLogBackupJobInfo2>()
-            {
-                TotalCount = array.Length,
-                Entities = array.Select(j => new TransactionLogBackupJobInfo2
+            var result = await array.Select(j => new TransactionLogBackupJobInfo2
                 {
                     Uid = j.uid,
                     Name = j.jobName,
@@ -170,7 +168,8 @@ namespace Cyleno.Reporter.Service.Managers.PublicAPI
                     Errors = errorsMap.TryGetValue(j.uid, out var err) ? err.Where(f => f.IsNotEmpty()).ToHashSet() : null,
                     Flags = SelectTransactionLogBackupJobInfoFlags(j.hasBackupInfo, j.hasRestoreInfo, j.hasReplInfo)
                 })
-            };
+                .AsQueryable()
+                .ToPageWithSelectAsync(query);
 
             return result;
         }
