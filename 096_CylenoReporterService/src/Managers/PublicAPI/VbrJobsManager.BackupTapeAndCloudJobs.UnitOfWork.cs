@@ -241,7 +241,7 @@ public class VbrJobsManager : IVbrJobsManager
                     LastResult = job.LastRunResult,
                     NextRun = job.NextRun(isYearInterval)
                                   .WithNamedFormat(preferences.DateFormat, culture)?.UtcDateTime,
-                    Duration = DateTime.UtcNow,
+                    Duration = _formattingService.FormatSpan(job.JobDuration()),
                     Directory = job.Directory,
                     DataCenter = job.DataCenterName
                 }
@@ -312,7 +312,7 @@ public class VbrJobsManager : IVbrJobsManager
                     LastResult = job.LastRunResult,
                     NextRun = job.NextRun(isYearInterval)
                                   .WithNamedFormat(preferences.DateFormat, culture)?.UtcDateTime,
-                    Duration = DateTime.UtcNow,
+                    Duration = _formattingService.FormatSpan(job.JobDuration()),
                     ProcessedVmsCount = job.ProcessedVmsCount ?? 0,
                     BackupFilesCount = job.BackupFilesCount ?? 0,
                     UsedSourceSize = job.UsedSourceSize,
