@@ -207,6 +207,33 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void StorageReportKeepsEachVmsSnapshotFileApart()
+        {
+            // web01 and db01 on esx1.lab each have a snapshot file 1 on ds1, labelled without property ids.
+            var ds = new VmrReader(WriteVmr("snapshots.vmr", d =>
+            {
+                var creator = new DataSetCreator(d);
+                creator.AddObject("ds1", VIObjectType.Storage.ToString(), "ds1");
+                creator.AddConnector("h1", "ds1", "HostSystemStorage");
+                foreach (var vm in new[] { "vm1", "vm2" })
+                {
+                    var name = d.DataTableObjects.FindByKey(vm).Value;
+                    creator.AddConnector("ds1", vm, "StorageVirtualMachine");
+                    creator.AddProperty(vm, 0, "Vmx File", "[ds1] " + name + "/" + name + ".vmx", false);
+                    creator.AddProperty(vm, 0, "Snapshot file 1 Name", name + "-000001.vmdk", false);
+                }
+                foreach (var p in d.DataTableProperties.Where(p => p.Label.StartsWith("Snapshot")))
+                    p["PropertyID"] = DBNull.Value;
+            })).DataSet;
+            var config = new ExcelReportConfig { bStorageReport = true, PathInfo = ReportWriters.ReportFormatters.Reporter.Visio.Utils.GeneratePathInfoForExcel_(Path.Combine(Root, "Storage")) };
+            new XMLWriter(ds, new Notificator("storage"), config).GenerateReport();
+            var cells = Rows(config.PathInfo.StorageMatrix_FileName, "Data").SelectMany(r => r.Elements(Ss + "Cell")).Select(c => c.Value).ToList();
+            Assert.Contains("[ds1] web01/web01-000001.vmdk", cells);
+            Assert.Contains("[ds1] db01/db01-000001.vmdk", cells);
+            Assert.DoesNotContain("[ds1] web01/db01-000001.vmdk", cells);
+        }
+
+        [Fact]
         public void MainWindowGeneratesVisioReportThroughVisio()
         {
             var file = WriteVmr("visio.vmr", VisioConfiguration);

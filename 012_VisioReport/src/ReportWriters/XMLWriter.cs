@@ -1836,10 +1836,10 @@ namespace ReportWriters
                             {
                                 isRootFolderPath = vmProp.Label.StartsWith("Snapshot file") && vmProp.Label.EndsWith("Size (MB) numeric");
                                 isVmFileName = vmProp.Label.StartsWith("Snapshot file") && vmProp.Label.EndsWith("Name");
-                                // Without a property ID, the key is the label with letters and
-                                // parentheses removed. Example: "Snapshot file 3 Name" becomes
-                                // "3".
-                                vmFileKey = Regex.Replace(vmProp.Label, "[a-zA-Z()]+", string.Empty).Trim();
+                                // Without a property ID, the key is the VM's key and the label
+                                // with letters and parentheses removed. Example: "Snapshot file 3
+                                // Name" of vm-12 becomes "vm-12_3".
+                                vmFileKey = vmRow.Key + "_" + Regex.Replace(vmProp.Label, "[a-zA-Z()]+", string.Empty).Trim();
                             }
                             
                             if (vmFileKey != null && (isRootFolderPath || isVmFileName))
