@@ -249,7 +249,7 @@ namespace ScriptUtils
 			string b = v.Substring(num2 + 1, v.Length - num2 - 1);
 			for (int i = 0; i < key.value.Count; i++)
 			{
-				string a = key.value[i];
+				string a = key.value[i].ToLowerInvariant();
 				if (logic(a, b))
 				{
 					return true;

@@ -35,6 +35,21 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void TagTextConditionsIgnoreCaseOfTheValue()
+        {
+            // The tag env of value PROD01 starts with prod and contains od0.
+            var none = new Dictionary<string, FlexString>();
+            var tags = new Dictionary<string, FlexString> { { "env", new FlexString("PROD01") } };
+            var props = new Dictionary<uint, object> { { 861u, "" } };
+            foreach (var check in new[] { Tuple.Create("StartsWithValue(861,\"/tags/env/prod\")", true), Tuple.Create("NotContainsValue(861,\"/tags/env/od0\")", false) })
+            {
+                var asm = Compiler.BuildCondition(check.Item1);
+                Assert.False(asm.IsError, asm.ErrorText);
+                Assert.Equal(check.Item2, Compiler.Run(asm.Asm, "Act1", props, tags, none, none, new LoggerProxy()));
+            }
+        }
+
+        [Fact]
         public void EqualTextIsNeitherLessNorGreater()
         {
             Assert.False(new FlexString("sql01") < new FlexString("SQL01"));
