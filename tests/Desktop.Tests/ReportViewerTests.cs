@@ -207,6 +207,31 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void InventoryReportWritesDiskSizeAsNumberOnCommaDecimalMachine()
+        {
+            // web01 alone, in the business view's group Env/Prod, with a disk of 1,536 KB.
+            var ds = new VmrReader(WriteVmr("disk.vmr", d =>
+            {
+                new DataSetCreator(d).AddProperty("vm1", 0, "Virtual Disk 1 summary", "1,536 KB", false);
+                new DataSetCreator(d).AddProperty("vm1", 0, "Env", "Env", "Prod", false);
+                DataSetOptions.BusinessViewGroupsToDatatable(d, "<custom:businessview><category Name=\"Env\"><group>Prod</group></category></custom:businessview>");
+            })).DataSet;
+            var config = new ExcelReportConfig { bInventoryReport = true, PathInfo = ReportWriters.ReportFormatters.Reporter.Visio.Utils.GeneratePathInfoForExcel_(Path.Combine(Root, "Inventory")) };
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.True(new XMLWriter(ds, new Notificator("inventory"), config).GenerateReport());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Contains(Rows(config.PathInfo.InventoryReport_FileName, "Cyleno ONE Reporter"),
+                r => r.Elements(Ss + "Cell").Select(c => c.Value).SequenceEqual(new[] { "Virtual Disk 1 summary(MB) numeric", "1.5" }));
+        }
+
+        [Fact]
         public void StorageReportKeepsEachVmsSnapshotFileApart()
         {
             // web01 and db01 on esx1.lab each have a snapshot file 1 on ds1, labelled without property ids.

@@ -513,7 +513,7 @@ namespace ReportWriters
                                 string tmp = val.Replace(" KB", string.Empty);
                                 tmp = tmp.Replace(",", string.Empty);
                                 tmp = tmp.Replace("'", string.Empty);
-                                tmp = Math.Round(Convert.ToDouble(tmp) / 1024, 3).ToString();
+                                tmp = Math.Round(Convert.ToDouble(tmp) / 1024, 3).ToString(System.Globalization.CultureInfo.InvariantCulture);
                                 vDiskRow.Cells.Add(tmp, DataType.Number, CellStylesLibDefault.NormalRight);
                             }
                         }
