@@ -179,7 +179,8 @@ public class SortAndFindTests
                 Aggregations =
                 [
                     new GroupingAggregation { Property = "Size", Function = Aggregation.Sum },
-                    new GroupingAggregation { Property = "Id", Function = Aggregation.Count }
+                    new GroupingAggregation { Property = "Id", Function = Aggregation.Count },
+                    new GroupingAggregation { Property = "Created", Function = Aggregation.Max }
                 ],
                 Sorting = Direction.Desc
             }
@@ -191,6 +192,7 @@ public class SortAndFindTests
         Assert.Equal(new object[] { Kind.Copy, Kind.Replica, Kind.Backup }, page.Items.Select(g => Field(g, "Kind")));
         Assert.Equal(new object[] { 12, 20, 40 }, page.Items.Select(g => Field(g, "Size_Sum")));
         Assert.Equal(new object[] { 1, 1, 3 }, page.Items.Select(g => Field(g, "Id_Count")));
+        Assert.Equal(new object[] { Day.AddDays(3), Day.AddHours(-30), Day.AddMinutes(5) }, page.Items.Select(g => Field(g, "Created_Max")));
     }
 
     [Fact]

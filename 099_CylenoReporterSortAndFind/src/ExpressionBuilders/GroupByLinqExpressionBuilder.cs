@@ -459,7 +459,8 @@ public static class GroupByLinqExpressionBuilder
 
     /// <summary>
     /// Average, Max, Min and Sum are picked by overload on the element type, so they get no type
-    /// arguments (null). Count and LongCount are generic in TSource and need the element type. Any
+    /// arguments (null). Count and LongCount are generic in TSource and need the element type, and
+    /// so do Max and Min over a type without its own overload (a date, a string, an enum). Any
     /// other function name throws ArgumentOutOfRangeException.
     /// </summary>
     internal static Type[]? GetAggregationTypeParameters(string aggregationFunction, Type aggregationPropertyType)
@@ -467,6 +468,10 @@ public static class GroupByLinqExpressionBuilder
         // https://learn.microsoft.com/en-us/dotnet/api/system.linq.enumerable.average?view=net-8.0
         return aggregationFunction switch
         {
+            "Max" or "Min" when typeof(Enumerable).GetMethod(aggregationFunction,
+                [typeof(IEnumerable<>).MakeGenericType(aggregationPropertyType)]) is null => [
+                aggregationPropertyType
+            ],
             "Average" or
                 "Max" or
                 "Min" or
