@@ -44,8 +44,13 @@ namespace Cyleno.Reporter.CachingService.WebApi.Framework
 
         private void HandleConsumes(OpenApiOperation operation)
         {
-            // RequestBody is dereferenced directly, so an operation without a body would throw
-            // here. An empty content map gets the default type.
+            // An operation without a body is left unchanged. An empty content map gets the default
+            // type.
+            if (operation.RequestBody == null)
+            {
+                return;
+            }
+
             if (operation.RequestBody.Content.Any() == false)
             {
                 operation.RequestBody.Content.Add(this._defaultType, new OpenApiMediaType());

@@ -7,9 +7,13 @@ using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Authentication.JwtBearer;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc.ApiExplorer;
+using Microsoft.AspNetCore.Mvc.Controllers;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using Microsoft.Extensions.Options;
+using Microsoft.OpenApi.Models;
+using Swashbuckle.AspNetCore.SwaggerGen;
 using Cyleno.Reporter.CachingService.Common.Models.Abstract.Security;
 using Cyleno.Reporter.CachingService.Common.Models.Configuration;
 using Cyleno.Reporter.CachingService.WebApi.Framework;
@@ -136,5 +140,18 @@ public class WebApiFrameworkTests
         Assert.Equal(200, await Send(ReportsEntityContext.EntityHash));
         Assert.Equal(200, await Send(null));
         Assert.Equal(2, passed);
+    }
+
+    [Fact]
+    public void ConsumesFilter_LeavesAGetOperationWithoutARequestBody()
+    {
+        var filter = new ConsumesProducesOperationFilter("application/json", new[] { "application/json" }, new[] { "application/json" });
+        var method = typeof(WebApiFrameworkTests).GetMethod(nameof(ConsumesFilter_LeavesAGetOperationWithoutARequestBody))!;
+        var description = new ApiDescription { HttpMethod = "GET", ActionDescriptor = new ControllerActionDescriptor { MethodInfo = method } };
+        var operation = new OpenApiOperation();
+
+        filter.Apply(operation, new OperationFilterContext(description, null, null, method));
+
+        Assert.Null(operation.RequestBody);
     }
 }
