@@ -4,7 +4,10 @@ using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using Cyleno.Reporter.CachingService.Client;
+using Cyleno.Reporter.CachingService.Collector.Tasks.EventLog.NullObjects;
 using Cyleno.Reporter.CachingService.Collector.Tasks.Flow;
+using Cyleno.Reporter.CachingService.Collector.Tasks.Jobs;
+using Cyleno.Reporter.CachingService.Collector.Tasks.Jobs.DataSetPreparation;
 using Cyleno.Reporter.CachingService.Common;
 using Cyleno.Reporter.CachingService.Common.Models.Abstract.ReporterClient;
 using Cyleno.Reporter.CachingService.Common.Models.Abstract.ReporterClient.Models;
@@ -14,6 +17,7 @@ using Cyleno.Reporter.CachingService.Common.Models.Tasks.EventLog;
 using Cyleno.Reporter.CachingService.Common.Models.Tasks.EventLog.Entries;
 using Cyleno.Reporter.CachingService.ReporterClient;
 using Cyleno.Reporter.CachingService.Repository.Repositories;
+using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
 
 namespace CachingService.Tests;
@@ -129,5 +133,30 @@ public class ClientCollectorRepositoryFaultTests : IClassFixture<RepositoryDatab
         Assert.True(await manager.TryAddTaskAsync(flow, CancellationToken.None));
         Assert.False(await manager.TryAddTaskAsync(flow, CancellationToken.None));
         Assert.Equal(1, flow.Enqueued);
+    }
+
+    // Like the event-log repository, refuses a write once the job's token is cancelled.
+    private sealed class CancellableJobLog : NullJobSessionLog, IJobSessionLog
+    {
+        Task IJobSessionLog.LogInfoAsync(string message, CancellationToken cancellationToken)
+        {
+            cancellationToken.ThrowIfCancellationRequested();
+            return Task.CompletedTask;
+        }
+    }
+
+    [Fact]
+    public async Task WaitResourceInUseJob_GivesTheSemaphoreBack_WhenCancelledWhileWaitingForIt()
+    {
+        using var collectEnded = new SemaphoreSlim(0, 1);
+        using var cancel = new CancellationTokenSource();
+        var job = new WaitResourceInUseJob(Guid.NewGuid(), collectEnded, null!, new TempTableStateLogger(cancel.Token), NullLogger.Instance);
+
+        var waiting = job.ExecuteAsync(new CancellableJobLog(), cancel.Token);
+        cancel.Cancel();
+        collectEnded.Release();
+
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => waiting);
+        Assert.Equal(1, collectEnded.CurrentCount);
     }
 }

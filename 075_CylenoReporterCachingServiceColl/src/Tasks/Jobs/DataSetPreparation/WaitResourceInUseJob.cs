@@ -37,10 +37,10 @@ internal sealed class WaitResourceInUseJob : ITaskJob
 
         // From here the semaphore is held, and the finally block is what gives it back on every
         // exit path.
-        await jobSessionLog.LogInfoAsync("Cached dataset is currently in use. Waiting for release.", cancellationToken);
-
         try
         {
+            await jobSessionLog.LogInfoAsync("Cached dataset is currently in use. Waiting for release.", cancellationToken);
+
             while (true)
             {
                 // The delay comes before the first check, so even an already released resource
