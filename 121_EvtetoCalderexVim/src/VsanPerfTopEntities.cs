@@ -4,7 +4,7 @@ namespace Evteto.Calderex.Vim
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim25")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vsan")]
     public class VsanPerfTopEntities : DynamicData {
         
         private VsanPerfMetricId metricIdField;

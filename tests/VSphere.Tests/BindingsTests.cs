@@ -85,10 +85,11 @@ namespace VSphere.Tests
             Task server = Task.Run(async () =>
             {
                 var ctx = await listener.GetContextAsync();
+                // The top entities' fields come in the vsan namespace, as the other vSAN types' do; the metric id's in vim25.
                 byte[] body = Encoding.UTF8.GetBytes(
                     "<soapenv:Envelope xmlns:soapenv='http://schemas.xmlsoap.org/soap/envelope/'><soapenv:Body>" +
-                    "<QueryVsanPerfTopEntitiesResponse xmlns='urn:vsan'><returnval><metricId xmlns='urn:vim25'><label>iopsRead</label></metricId>" +
-                    "<entities xmlns='urn:vim25'/><entities xmlns='urn:vim25'/></returnval></QueryVsanPerfTopEntitiesResponse></soapenv:Body></soapenv:Envelope>");
+                    "<QueryVsanPerfTopEntitiesResponse xmlns='urn:vsan'><returnval><metricId><label xmlns='urn:vim25'>iopsRead</label></metricId>" +
+                    "<entities/><entities/></returnval></QueryVsanPerfTopEntitiesResponse></soapenv:Body></soapenv:Envelope>");
                 ctx.Response.ContentType = "text/xml; charset=utf-8";
                 ctx.Response.OutputStream.Write(body, 0, body.Length);
                 ctx.Response.Close();
