@@ -256,6 +256,8 @@ namespace MelneRio.DataProvider.HyperV.Events
         private void loadEventsImpl(object i_ServerInfo)
         {
             Pair<NamedMoRef, ELoadState> info = null;
+            WinEventLoader.IEventLoader loader = null;
+            bool isLoaderTaken = false;
             
             try
             {
@@ -267,7 +269,6 @@ namespace MelneRio.DataProvider.HyperV.Events
                 Log.Instance.Info("Loading events for host: " + server.Name);
 
                 ELoadState loadState = ELoadState.ENone;
-                WinEventLoader.IEventLoader loader = null;
 
                 // The state is read under the lock because other threads write it.
                 lock (m_EventLoadGuard)
@@ -276,6 +277,11 @@ namespace MelneRio.DataProvider.HyperV.Events
                 }
 
                 loader = m_Service.Connections.GetEventConnection(server.Name);
+                // The host's loader is kept across enumerations, and a loader thread left running past
+                // the wait timeout may still be using it, so only one thread at a time takes it.
+                Monitor.TryEnter(loader, ref isLoaderTaken);
+                if (!isLoaderTaken)
+                    throw new TimeoutException("The event loader of host " + server.Name + " is still in use by an earlier load.");
                 // The limit is set on every call, even when the loader was already started.
                 loader.SetLoadLimit(m_LoadCount);
 
@@ -367,6 +373,11 @@ namespace MelneRio.DataProvider.HyperV.Events
                 setHostLoaded(info);
                 addHostErrorInfo(info.First, Status.ConnectionError, ex.Message);
                 
+            }
+            finally
+            {
+                if (isLoaderTaken)
+                    Monitor.Exit(loader);
             }
         }
 
