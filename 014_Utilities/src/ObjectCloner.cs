@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 
 namespace Utilities
@@ -104,10 +105,11 @@ namespace Utilities
                 }
                 else
                 {
-                    // Only fields declared on or inherited through this type's public view are
-                    // listed; private fields of base classes are not returned by GetFields, so
-                    // they stay shallow.
-                    FieldInfo[] infos = resType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase);
+                    // GetFields does not return the private fields of base classes, so each class
+                    // of the hierarchy lists its own fields and those are deepened too.
+                    List<FieldInfo> infos = new List<FieldInfo>();
+                    for (Type type = resType; type != null; type = type.BaseType)
+                        infos.AddRange(type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
 
                     foreach (FieldInfo info in infos)
                     {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Utilities;
 using Xunit;
 
@@ -14,6 +15,14 @@ public class ObjectClonerTests
         public Grid[,] Children = { { null, null } };
     }
 
+    // An auto-property's backing field is private to the class that declares it.
+    private class Owner
+    {
+        public List<string> Items { get; } = new() { "a" };
+    }
+
+    private class DerivedOwner : Owner { }
+
     [Fact]
     public void CloneCopiesTwoDimensionalArrays()
     {
@@ -25,5 +34,14 @@ public class ObjectClonerTests
         Assert.Null(copy.Children[0, 0]);
         Assert.NotSame(grid.Children[0, 1], copy.Children[0, 1]);
         Assert.Equal("c", copy.Children[0, 1].Cells[1, 0]);
+    }
+
+    [Fact]
+    public void CloneDeepensPrivateFieldsOfBaseClasses()
+    {
+        var owner = new DerivedOwner();
+        var copy = (DerivedOwner)ObjectCloner.CloneObject(owner);
+        copy.Items.Add("b");
+        Assert.Equal(new[] { "a" }, owner.Items);
     }
 }
