@@ -473,9 +473,10 @@ namespace DBReporter.RS
 			Process();
 
 			SsrsReport newReport = new SsrsReport(ReportDefinition) {TemplateReport = false};
-			newReport.ReportID = Guid.NewGuid().ToString();
 			newReport.Modifier = RowModifier.Added;
 			newReport.SetDefinitionXml(ReportContentString);
+			newReport.ReportID = Guid.NewGuid().ToString();
+			newReport.SaveXmlToTemplate();
 
 			return newReport;
 		}
