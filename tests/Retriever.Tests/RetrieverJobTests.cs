@@ -80,6 +80,22 @@ public class RetrieverJobTests
     }
 
     [Fact]
+    public void Wrapper_WithABinding_OpensItsClosedConnectionForTheOwnerCheck()
+    {
+        DBProvider.BindID = 5;
+        try
+        {
+            using var cmd = new DBReporter.DataAdapters.SetTaskStatus(new SqlConnection(ClosedDatabase));
+            // The check reaches the database, as the call after it does.
+            Assert.Throws<SqlException>(() => cmd.ExecuteNonQuery());
+        }
+        finally
+        {
+            DBProvider.BindID = 0;
+        }
+    }
+
+    [Fact]
     public void EvteTo_CollectsTheVCenter_AndStopsAtTheWritersSession()
     {
         using var server = StandInServer.Start(Path.Combine(AppContext.BaseDirectory, "data", "vcenter.json"));

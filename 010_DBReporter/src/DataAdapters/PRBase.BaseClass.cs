@@ -411,8 +411,9 @@ namespace DBReporter.DataAdapters
 
             try
             {
-                // This runs on the caller's connection, which must already be open, and inside the
-                // caller's transaction if there is one.
+                // This runs on the caller's connection, inside the caller's transaction if there is
+                // one; a closed connection, which the execute methods open after this check, is
+                // opened for the check and closed again.
                 using (SqlCommand cmd = new SqlCommand("reporter.GetServiceOwnerID", sqlConn))
                 {
                     if (sqlTrans != null)
@@ -420,7 +421,12 @@ namespace DBReporter.DataAdapters
 
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add(returnValue);
+                    bool bClose = sqlConn.State != ConnectionState.Open && sqlTrans == null;
+                    if (bClose)
+                        sqlConn.Open();
                     cmd.ExecuteNonQuery();
+                    if (bClose)
+                        sqlConn.Close();
                     if (returnValue.Value != null && returnValue.Value != DBNull.Value)
                         id = (int)returnValue.Value;
                 }
