@@ -82,6 +82,7 @@ public class RetrieverJobTests
     [Fact]
     public void Wrapper_WithABinding_OpensItsClosedConnectionForTheOwnerCheck()
     {
+        var bound = DBProvider.BindID;
         DBProvider.BindID = 5;
         try
         {
@@ -91,7 +92,7 @@ public class RetrieverJobTests
         }
         finally
         {
-            DBProvider.BindID = 0;
+            DBProvider.BindID = bound;
         }
     }
 
