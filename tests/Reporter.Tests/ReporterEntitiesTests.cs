@@ -1,10 +1,12 @@
 using System;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Common;
 using Cyleno.Reporter.Entities.Converters;
 using Cyleno.Reporter.Entities.DynamicRest.Models;
+using Cyleno.Reporter.Entities.Migrations;
 using Cyleno.Reporter.Entities.Monitor.Backup;
 using Cyleno.Reporter.Entities.Reporter.Scheduling;
 using Cyleno.Reporter.Entities.Reporter.Tasks;
@@ -13,6 +15,8 @@ using Cyleno.Reporter.Shared.Enums;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Migrations.Operations;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Reporter.Tests;
@@ -71,6 +75,17 @@ public class ReporterEntitiesTests
 			Assert.InRange(created, 0, sql.IndexOf($"ALTER TABLE [reporter].[{table}]", StringComparison.Ordinal));
 		}
 		Assert.Contains("DROP TABLE [reporter].[DashboardPublicAccess]", migrator.GenerateScript("20190603000000_PublicAccess", "20190527153342_DashboardColors"));
+	}
+
+	[Fact]
+	public void Scheduler_migration_writes_days_of_week_as_json_for_a_task_without_days()
+	{
+		// A periodic or monthly task has no Days; its DaysOfWeek falls back to this text in the schedule JSON.
+		var sql = string.Concat(new SchedulerMigration().UpOperations.OfType<SqlOperation>().Select(o => o.Sql));
+		var fallbacks = Regex.Matches(sql, @"""DaysOfWeek"": ' \+ ISNULL\(reporter\.WeekDaysToJsonArray\(\[Days\]\) ?, '([^']*)'\)");
+
+		Assert.Equal(2, fallbacks.Count);
+		Assert.All(fallbacks, m => JToken.Parse(m.Groups[1].Value));
 	}
 
 	[Fact]

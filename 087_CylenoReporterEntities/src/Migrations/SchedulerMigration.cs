@@ -102,7 +102,7 @@ AS
 				END)
 			+'	}},'
 			+ '""Daily"":{{' 
-			+		'""DaysOfWeek"": ' + ISNULL(reporter.WeekDaysToJsonArray([Days]), '')
+			+		'""DaysOfWeek"": ' + ISNULL(reporter.WeekDaysToJsonArray([Days]), '[]')
 			+		'}},'
 			+ '""MonthlyDays"":{{' 
 			+	    '""Months"": [' + ISNULL(REPLACE([Months],';',','), '') + '],'
@@ -111,7 +111,7 @@ AS
 			+ '""MonthlyWeekDays"":{{' 
 			+		'""Months"": [' + ISNULL(REPLACE([Months],';',','), '') + '],'
 			+		'""DayOfWeekAppearance"": [' + ISNULL(REPLACE(MonthWeekNumbers,';',','), '') + '],'
-			+		'""DaysOfWeek"": ' + ISNULL(reporter.WeekDaysToJsonArray([Days]) , '')
+			+		'""DaysOfWeek"": ' + ISNULL(reporter.WeekDaysToJsonArray([Days]) , '[]')
 			+		'}}'
 			+'}}'
 			FROM [reporter].[Task]
