@@ -12,6 +12,7 @@ using Cyleno.Reporter.Entities.Reporter.Scheduling;
 using Cyleno.Reporter.Entities.Reporter.Tasks;
 using Cyleno.Reporter.Entities.Utilities;
 using Cyleno.Reporter.Shared.Enums;
+using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
@@ -86,6 +87,23 @@ public class ReporterEntitiesTests
 
 		Assert.Equal(2, fallbacks.Count);
 		Assert.All(fallbacks, m => JToken.Parse(m.Groups[1].Value));
+	}
+
+	[Theory]
+	[InlineData(@"\\srv\share", @"\\srv\share\Q1")]
+	[InlineData(@"C:\Reports\", @"C:\Reports\Q1")]
+	public void Scheduler_migration_appends_the_task_name_to_the_output_folder(string folder, string expected)
+	{
+		// SQLite evaluates the migration's T-SQL expression once its string + is written ||.
+		var sql = string.Concat(new SchedulerMigration().UpOperations.OfType<SqlOperation>().Select(o => o.Sql));
+		var expression = Regex.Match(sql, @"SET rts\.\[ReportsFolderPath\]= (.*)").Groups[1].Value.TrimEnd()
+			.Replace("rts.[ReportsFolderPath]", $"'{folder}'").Replace("[reporter].[RemoveNonAlphaCharacters](tsk.[Name])", "'Q1'").Replace(" + ", " || ");
+		using var connection = new SqliteConnection("Data Source=:memory:");
+		connection.Open();
+		using var command = connection.CreateCommand();
+		command.CommandText = "SELECT " + expression;
+
+		Assert.Equal(expected, command.ExecuteScalar());
 	}
 
 	[Fact]

@@ -151,7 +151,8 @@ UPDATE [reporter].[Task]
 
             // Appends the task name to the output path, with every character outside letters,
             // digits, _ . @ and - replaced by '-'. "Q1 Sales/EU" becomes "Q1-Sales-EU". The outer
-            // REPLACE collapses the doubled backslash produced when the path already ends in one.
+            // REPLACE collapses the doubled backslash produced when the path already ends in one;
+            // the leading \\ of a network share path is put back in front.
             // Only rows of non-deleted tasks with a non-empty path are changed.
             migrationBuilder.Sql(@"
 Create Function [reporter].[RemoveNonAlphaCharacters](@Temp VarChar(1000))
@@ -168,7 +169,7 @@ Begin
 End
 GO
 UPDATE rts
-SET rts.[ReportsFolderPath]= REPLACE(rts.[ReportsFolderPath] + '\' + [reporter].[RemoveNonAlphaCharacters](tsk.[Name]),'\\','\')
+SET rts.[ReportsFolderPath]= CASE WHEN rts.[ReportsFolderPath] LIKE '\\%' THEN '\' ELSE '' END + REPLACE(rts.[ReportsFolderPath] + '\' + [reporter].[RemoveNonAlphaCharacters](tsk.[Name]),'\\','\')
 FROM [reporter].[ReportingTaskSettings] as rts
 LEFT JOIN [reporter].Task as tsk on tsk.ReportingSettingsID = rts.ID
 WHERE tsk.IsDeleted=0 AND LEN(rts.[ReportsFolderPath])>0
