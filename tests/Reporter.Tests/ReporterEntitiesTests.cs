@@ -107,6 +107,17 @@ public class ReporterEntitiesTests
 	}
 
 	[Fact]
+	public void Web_view_reports_rollback_restores_definition_resources_keyed_on_a_non_null_uid()
+	{
+		// As ReportsMigration and DefinitionDataSetsMigration left the table; the latter's rollback alters DefinitionData next.
+		var table = new WebViewReportsMigration().DownOperations.OfType<CreateTableOperation>().Single(t => t.Name == "DefinitionResources");
+		var key = table.Columns.Single(c => c.Name == table.PrimaryKey!.Columns.Single());
+
+		Assert.Equal(new[] { "DefinitionUid", "DefinitionData" }, table.Columns.Select(c => c.Name));
+		Assert.Equal(("DefinitionUid", "nvarchar(100)", false), (key.Name, key.ColumnType, key.IsNullable));
+	}
+
+	[Fact]
 	public void Queries_through_configured_joins_translate_to_sql()
 	{
 		using var context = NewContext();

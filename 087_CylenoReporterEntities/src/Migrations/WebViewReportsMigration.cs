@@ -108,8 +108,8 @@ public partial class WebViewReportsMigration : Migration
             name: "DefinitionResources",
             columns: table => new
             {
-                Resources = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
-                DefinitionUid = table.Column<byte[]>(type: "varbinary(max)", nullable: true),
+                DefinitionUid = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
+                DefinitionData = table.Column<byte[]>(type: "varbinary(max)", nullable: true),
             },
             constraints: table => table.PrimaryKey("PK_DefinitionResources", x => x.DefinitionUid),
             schema: "reporter",
