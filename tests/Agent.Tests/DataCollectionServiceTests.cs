@@ -111,8 +111,10 @@ public class DataCollectionServiceTests : IClassFixture<DataCollectionServiceTes
     public async Task EnqueueCancelledWhileSavingToTheCacheEndsAndOtherProducersGoOn()
     {
         var services = _satellite.Services;
+        // One slot: the next producer gets it only if the cancelled enqueue gave it back.
         using var queue = new NotificationMessageQueue(services.GetRequiredService<IThrottlingHandler>(), null, new SaveUntilCancelled(), null,
-            services.GetRequiredService<IDbVacuumManager>(), Options.Create(new DataCollectionServiceConfig()), NullLogger<NotificationMessageQueue>.Instance);
+            services.GetRequiredService<IDbVacuumManager>(), Options.Create(new DataCollectionServiceConfig { NotificationMessagesQueueSize = 1 }),
+            NullLogger<NotificationMessageQueue>.Instance);
         INotificationDataDto data = new CollectionEventDto { CollectionName = "Volumes" };
         NotificationMessageItem Item() => new(Guid.NewGuid(), NotificationMessageType.CollectingStarted, data, JsonSerializer.Serialize(data), BatchInfo.Empty);
         using var cancel = new CancellationTokenSource(TimeSpan.FromMilliseconds(200));

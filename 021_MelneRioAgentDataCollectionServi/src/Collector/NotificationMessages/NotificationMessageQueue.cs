@@ -155,12 +155,21 @@ namespace MelneRio.Agent.DataCollectionService.Collector.NotificationMessages
                 // DequeueNotificationAsync.
                 await _queueSizeSemaphore.WaitAsync("Adding new message to the NotificationMessageQueue", _logger, cancellationToken);
 
-                await _dbVacuumManager.BeforeNotificationEnqueueAsync(_queue.Count, cancellationToken);
+                try
+                {
+                    await _dbVacuumManager.BeforeNotificationEnqueueAsync(_queue.Count, cancellationToken);
 
-                // The item goes into the local cache before it is queued, so a crash after this
-                // point loses nothing. This call returns once the save succeeds, or throws once the
-                // caller's token is cancelled.
-                await SaveToDatabaseWithRetries(() => _cacheSaver.SaveAsync(item, cancellationToken), cancellationToken);
+                    // The item goes into the local cache before it is queued, so a crash after this
+                    // point loses nothing. This call returns once the save succeeds, or throws once the
+                    // caller's token is cancelled.
+                    await SaveToDatabaseWithRetries(() => _cacheSaver.SaveAsync(item, cancellationToken), cancellationToken);
+                }
+                catch
+                {
+                    // The item is not queued, so its slot is given back.
+                    _queueSizeSemaphore.Release();
+                    throw;
+                }
 
                 _queue.Enqueue(item);
 
