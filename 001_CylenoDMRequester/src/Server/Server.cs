@@ -493,6 +493,10 @@ namespace Cyleno.DM.Requester.Server
           catch (Exception X)
           {
             Logger?.LogError(X, $"Post #{read.Id}: Reading failed!");
+            // Once portions were read, the failure goes to the client as an issue before the final
+            // reply, so the portions sent so far are not taken for the whole answer.
+            if (Last != null)
+              await opinion.Answer(new imi.Undefined(X.Message));
           }
           finally
           {
