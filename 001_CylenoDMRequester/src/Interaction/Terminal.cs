@@ -327,9 +327,9 @@ namespace Cyleno.DM.Requester.Interaction {
 			public async Task<Interaction.Thread> FinalAnswer(Message message) {
 				var thread = new Thread(out var Writer);
 				await _Writer.WriteAsync(new Opinion(message.FinalReplyOn(_Message, ++_Next), Writer));
-				// After the final answer the writer is completed, so nothing more can be written
-				// through it.
-				_Writer.Complete();
+				// As in FinalReply, only the writer of an unnumbered original is completed; a numbered
+				// one came from the remote side, and its writer is the terminal's shared input.
+				if (!_Message.IsNumbered()) _Writer.Complete();
 				return thread;
 			}
 			/// <inheritdoc/><remarks/>
