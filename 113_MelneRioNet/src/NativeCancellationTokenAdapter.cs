@@ -26,7 +26,13 @@ namespace MelneRio.Net
 
         public void Dispose()
         {
-            _registration?.Unregister(null);
+            if (_registration != null)
+            {
+                // Waits for a callback already running, so that it does not cancel a disposed source.
+                using var unregistered = new ManualResetEvent(false);
+                if (_registration.Unregister(unregistered))
+                    unregistered.WaitOne();
+            }
             _event?.Dispose();
             _source.Dispose();
         }
