@@ -1,18 +1,23 @@
 using System;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using Cyleno.Reporter.Entities;
 using Cyleno.Reporter.Entities.Common;
 using Cyleno.Reporter.Entities.Converters;
 using Cyleno.Reporter.Entities.DynamicRest.Models;
+using Cyleno.Reporter.Entities.Migrations;
 using Cyleno.Reporter.Entities.Monitor.Backup;
 using Cyleno.Reporter.Entities.Reporter.Scheduling;
 using Cyleno.Reporter.Entities.Reporter.Tasks;
 using Cyleno.Reporter.Entities.Utilities;
 using Cyleno.Reporter.Shared.Enums;
+using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Migrations.Operations;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Reporter.Tests;
@@ -71,6 +76,45 @@ public class ReporterEntitiesTests
 			Assert.InRange(created, 0, sql.IndexOf($"ALTER TABLE [reporter].[{table}]", StringComparison.Ordinal));
 		}
 		Assert.Contains("DROP TABLE [reporter].[DashboardPublicAccess]", migrator.GenerateScript("20190603000000_PublicAccess", "20190527153342_DashboardColors"));
+	}
+
+	[Fact]
+	public void Scheduler_migration_writes_days_of_week_as_json_for_a_task_without_days()
+	{
+		// A periodic or monthly task has no Days; its DaysOfWeek falls back to this text in the schedule JSON.
+		var sql = string.Concat(new SchedulerMigration().UpOperations.OfType<SqlOperation>().Select(o => o.Sql));
+		var fallbacks = Regex.Matches(sql, @"""DaysOfWeek"": ' \+ ISNULL\(reporter\.WeekDaysToJsonArray\(\[Days\]\) ?, '([^']*)'\)");
+
+		Assert.Equal(2, fallbacks.Count);
+		Assert.All(fallbacks, m => JToken.Parse(m.Groups[1].Value));
+	}
+
+	[Theory]
+	[InlineData(@"\\srv\share", @"\\srv\share\Q1")]
+	[InlineData(@"C:\Reports\", @"C:\Reports\Q1")]
+	public void Scheduler_migration_appends_the_task_name_to_the_output_folder(string folder, string expected)
+	{
+		// SQLite evaluates the migration's T-SQL expression once its string + is written ||.
+		var sql = string.Concat(new SchedulerMigration().UpOperations.OfType<SqlOperation>().Select(o => o.Sql));
+		var expression = Regex.Match(sql, @"SET rts\.\[ReportsFolderPath\]= (.*)").Groups[1].Value.TrimEnd()
+			.Replace("rts.[ReportsFolderPath]", $"'{folder}'").Replace("[reporter].[RemoveNonAlphaCharacters](tsk.[Name])", "'Q1'").Replace(" + ", " || ");
+		using var connection = new SqliteConnection("Data Source=:memory:");
+		connection.Open();
+		using var command = connection.CreateCommand();
+		command.CommandText = "SELECT " + expression;
+
+		Assert.Equal(expected, command.ExecuteScalar());
+	}
+
+	[Fact]
+	public void Web_view_reports_rollback_restores_definition_resources_keyed_on_a_non_null_uid()
+	{
+		// As ReportsMigration and DefinitionDataSetsMigration left the table; the latter's rollback alters DefinitionData next.
+		var table = new WebViewReportsMigration().DownOperations.OfType<CreateTableOperation>().Single(t => t.Name == "DefinitionResources");
+		var key = table.Columns.Single(c => c.Name == table.PrimaryKey!.Columns.Single());
+
+		Assert.Equal(new[] { "DefinitionUid", "DefinitionData" }, table.Columns.Select(c => c.Name));
+		Assert.Equal(("DefinitionUid", "nvarchar(100)", false), (key.Name, key.ColumnType, key.IsNullable));
 	}
 
 	[Fact]

@@ -513,7 +513,7 @@ namespace ReportWriters
                                 string tmp = val.Replace(" KB", string.Empty);
                                 tmp = tmp.Replace(",", string.Empty);
                                 tmp = tmp.Replace("'", string.Empty);
-                                tmp = Math.Round(Convert.ToDouble(tmp) / 1024, 3).ToString();
+                                tmp = Math.Round(Convert.ToDouble(tmp) / 1024, 3).ToString(System.Globalization.CultureInfo.InvariantCulture);
                                 vDiskRow.Cells.Add(tmp, DataType.Number, CellStylesLibDefault.NormalRight);
                             }
                         }
@@ -1836,10 +1836,10 @@ namespace ReportWriters
                             {
                                 isRootFolderPath = vmProp.Label.StartsWith("Snapshot file") && vmProp.Label.EndsWith("Size (MB) numeric");
                                 isVmFileName = vmProp.Label.StartsWith("Snapshot file") && vmProp.Label.EndsWith("Name");
-                                // Without a property ID, the key is the label with letters and
-                                // parentheses removed. Example: "Snapshot file 3 Name" becomes
-                                // "3".
-                                vmFileKey = Regex.Replace(vmProp.Label, "[a-zA-Z()]+", string.Empty).Trim();
+                                // Without a property ID, the key is the VM's key and the label
+                                // with letters and parentheses removed. Example: "Snapshot file 3
+                                // Name" of vm-12 becomes "vm-12_3".
+                                vmFileKey = vmRow.Key + "_" + Regex.Replace(vmProp.Label, "[a-zA-Z()]+", string.Empty).Trim();
                             }
                             
                             if (vmFileKey != null && (isRootFolderPath || isVmFileName))
