@@ -159,12 +159,13 @@ public sealed class WebSiteFixture : IDisposable
 		_host.BeginOutputReadLine();
 		_host.BeginErrorReadLine();
 		Site = new Uri($"https://127.0.0.1:{port}/");
+		// nginx answers 502 until Mono's FastCGI server has opened its socket.
 		using var probe = Client();
 		for (var until = DateTime.Now.AddSeconds(90); ; Thread.Sleep(500))
 			try
 			{
-				probe.GetAsync("Views/Controls/ErrorViewControl.ascx").Wait();
-				break;
+				if (probe.GetAsync("Views/Controls/ErrorViewControl.ascx").Result.StatusCode != HttpStatusCode.BadGateway || DateTime.Now > until)
+					break;
 			}
 			catch (Exception) when (DateTime.Now < until)
 			{
