@@ -93,6 +93,9 @@ public class VbrRuntimeServiceTests : IDisposable
         try
         {
             var endPoint = await agent.Registrations.Reader.ReadAsync().AsTask().WaitAsync(Wait);
+            // The satellite may handle the registration's answer, and its work mode, after the calls begin; the
+            // agent's own call for a changed mode sets it first.
+            endPoint.GetProxyFor<ISatelliteWorkerContract>().ChangeWorkMode(workMode);
             await Task.Run(() => calls(endPoint.GetProxyFor<IVbrRuntimeServiceContract>())).WaitAsync(Wait);
         }
         finally
