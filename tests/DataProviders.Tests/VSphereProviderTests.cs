@@ -36,7 +36,7 @@ namespace DataProviders.Tests
 
                 var perf = (IVwPerfManager)service.PerfManager;
                 perf.InitLoader(30, 2, false, 1, 1);
-                var query = new PerfQuerySpecByTime { Entity = host, StartTimeUtc = DateTime.UtcNow.AddMinutes(-5), EndTimeUtc = DateTime.UtcNow };
+                var query = new PerfQuerySpecByTime { Entity = host, StartTimeUtc = DateTime.UtcNow.AddMinutes(-5), EndTimeUtc = DateTime.UtcNow.AddMinutes(1) };
                 var counters = new IPerfCounterQuerySpec[] { new PerfCounterQuerySpec { CounterId = "cpu.usage.average", MorefType = "HostSystem", TotalOnly = true } };
                 PerfEntityMetric metric = Assert.Single(perf.CreateRealtimeEnumByTime(new IPerfQuerySpecByTime[] { query }, counters, 20, null).LoadNext());
                 Assert.Equal(new long[] { 1250, 1310, 1420, 1380, 1500, 1460 }, Assert.Single((PerfMetricIntSeries[])metric.Series).Values);
